@@ -1,0 +1,5 @@
+namespace Atom {
+	public enum ShiftMode {
+		Read, Write
+	}
+} // namespace Atom

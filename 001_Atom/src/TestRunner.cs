@@ -1,0 +1,3 @@
+namespace Atom {
+	public delegate bool TestRunMonitor (TestRunner runner, TestRunner.Phase phase, string name, int id);
+}

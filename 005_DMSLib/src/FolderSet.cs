@@ -1,0 +1,10 @@
+namespace DMSLib
+{
+    public class FolderSet
+    {
+        public Folder this[int id]
+        {
+            get { return Folder.ByID(id); }
+        }
+    }
+}

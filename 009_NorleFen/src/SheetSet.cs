@@ -1,0 +1,16 @@
+using Atom;
+
+namespace NorleFen
+{
+    public class SheetSet
+    {
+        //Getters
+        public Sheet this[short id]
+        {
+            get
+            {
+                return Sheet.ByID(id);
+            }
+        }
+    }
+}

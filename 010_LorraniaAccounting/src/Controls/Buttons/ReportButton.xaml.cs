@@ -1,0 +1,9 @@
+namespace Lorrania.Accounting.Controls.Buttons {
+
+    public partial class ReportButton : Lorrania.Controls.LorraniaUserControl {
+
+        public ReportButton() {
+            InitializeComponent();
+        }
+    }
+}

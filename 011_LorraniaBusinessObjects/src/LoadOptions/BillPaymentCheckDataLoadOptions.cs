@@ -1,0 +1,19 @@
+/*
+ * Two switches, both false by default, cover the division and the status of a BillPaymentCheck.
+ */
+using Lorrania.BusinessObjects;
+
+namespace Lorrania.BusinessObjects.LoadOptions
+{
+	public class BillPaymentCheckDataLoadOptions : BaseDataLoadOptions<BillPaymentCheck>
+	{
+		public bool DivisionLoadWithBillPaymentCheck { get; set; }
+		
+		public bool BillPaymentCheckStatusLoadWithBillPaymentCheck { get; set; }
+		
+	
+		public BillPaymentCheckDataLoadOptions()
+	    {
+	    }
+	}
+}

@@ -1,0 +1,11 @@
+using CysaVio;
+using CysaVio.Authentication;
+using System.Linq.Expressions;
+
+namespace Lorrania.BusinessObjects.LoadOptions
+{
+    public class DaysOffDivisionDataLoadOptions : BaseDataLoadOptions<DaysOffDivision>
+    {
+        public bool DivisionLoadWithDaysOffDivision { get; set; }
+    }
+}

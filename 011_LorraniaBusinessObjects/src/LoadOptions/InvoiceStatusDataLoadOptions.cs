@@ -1,0 +1,13 @@
+using CysaVio;
+using CysaVio.Authentication;
+
+namespace Lorrania.BusinessObjects.LoadOptions
+{
+    /// <summary>
+    /// A class to hold invoice status loading options.
+    /// </summary>
+    public class InvoiceStatusDataLoadOptions : BaseDataLoadOptions<InvoiceStatus>
+    {
+
+    }
+}

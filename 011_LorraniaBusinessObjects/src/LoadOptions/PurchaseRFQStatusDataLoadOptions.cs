@@ -1,0 +1,15 @@
+using CysaVio;
+using CysaVio.Authentication;
+
+namespace Lorrania.BusinessObjects.LoadOptions
+{
+    /// <summary>
+    /// The PurchaseRFQStatusDataLoadOptions is used to specify that related objects
+    /// should be retrieved from the database for PurchaseRFQStatus objects.
+    /// This is used mainly for optimization to reduce the number
+    /// of database calls over the network to pull the data required on the page.
+    /// </summary>
+    public class PurchaseRFQStatusDataLoadOptions : BaseDataLoadOptions<PurchaseRFQStatus>
+    {
+    }
+}

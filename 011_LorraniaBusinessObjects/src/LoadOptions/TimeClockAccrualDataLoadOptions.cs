@@ -1,0 +1,13 @@
+/*
+ * Load options for TimeClockAccrual, adding nothing beyond its generic base class.
+ */
+using System.Data.Linq;
+using Lorrania.BusinessObjects.LoadOptions;
+
+namespace Lorrania.BusinessObjects.LoadOptions
+{
+    public class TimeClockAccrualDataLoadOptions : BaseDataLoadOptions<TimeClockAccrual>
+    {
+        
+    }
+}

@@ -1,0 +1,7 @@
+#region CopyRouterType
+public enum CopyRouterType
+{
+    CopyRouter,
+    UpdatedRouterEngineeringChange
+}
+#endregion

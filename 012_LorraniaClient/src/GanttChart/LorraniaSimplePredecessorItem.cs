@@ -1,0 +1,9 @@
+using DlhSoft.Windows.Controls;
+using DlhSoft.Windows.Data;
+
+namespace Lorrania.Client.GanttChart
+{
+    public class LorraniaSimplePredecessorItem : DlhSoft.Windows.Data.SimplePredecessorItem
+    {
+    }
+}

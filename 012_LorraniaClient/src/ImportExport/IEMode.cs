@@ -1,0 +1,11 @@
+namespace Lorrania.Client.ImportExport
+{
+
+    #region IEMode
+    public enum IEMode
+    {
+        Import,
+        Export
+    }
+    #endregion
+}

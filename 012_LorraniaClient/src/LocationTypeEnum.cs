@@ -1,0 +1,5 @@
+public enum LocationTypeEnum
+{
+    Add,
+    Edit
+}

@@ -1,0 +1,9 @@
+using Lorrania.BusinessObjects;
+
+namespace Lorrania.Client.Util
+{
+  public class MachinePermissions
+  {
+    public SecurityGroupModulePermission FixedAsset { get; set; }    
+  }
+}

@@ -1,0 +1,20 @@
+using Lorrania.BusinessObjects.Enums;
+using Lorrania.Client.Dictionary;
+using Lorrania.Client.UIManager;
+
+namespace Lorrania.Client.Util
+{
+    public class TimeClockEntryErrorHandler
+    {
+        public static void ShowErrorMessage(TimeClockDictionary.TimeClockEntryError errorType)
+        {
+            if (errorType == TimeClockDictionary.TimeClockEntryError.NoError)
+            {
+                return;
+            }
+
+            string msg = TimeClockEntryErrorDictionary.TimeClockEntryErrorList[errorType];
+            UIManager.UIManager.ShowWarningMessageBox(msg);
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace Lorrania.Controls
+{
+    using Lorrania.Resources;
+
+    public class LorraniaCommonDecimalTextBox : LorraniaDecimalTextBox
+    {
+        public LorraniaCommonDecimalTextBox()
+        {
+            FormatString = "#,##0.00";
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using System.Windows;
+using System.Windows.Controls;
+using DevComponents.WpfRibbon;
+
+namespace Lorrania.Controls
+{
+    public class LorraniaRibbonTab : RibbonTab
+    {
+        public LorraniaRibbonTab()
+            : base()
+        {
+        }
+    }
+}

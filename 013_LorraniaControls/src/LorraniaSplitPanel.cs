@@ -1,0 +1,12 @@
+namespace Lorrania.Controls
+{
+    using DevComponents.WpfDock;
+
+    public class LorraniaSplitPanel : SplitPanel
+    {
+        public LorraniaSplitPanel()
+        {
+
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace CysaVio.Enums
+{
+    public enum FileMode
+    {
+        ReadOnly = 0,
+        Edit = 1
+    }
+}

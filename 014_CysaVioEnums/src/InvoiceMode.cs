@@ -1,0 +1,8 @@
+namespace CysaVio.Enums
+{
+    public enum InvoiceMode
+    {
+        InvoiceMode = 0,
+        PackingSlipMode = 1
+    }
+}

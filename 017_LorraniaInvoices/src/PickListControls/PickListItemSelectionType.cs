@@ -1,0 +1,8 @@
+namespace Lorrania.Invoices.PickListControls
+{
+    public enum PickListItemSelectionType
+    {
+        SalesOrder,
+        WorkOrder
+    }
+}

@@ -1,0 +1,354 @@
+#pragma warning disable 1591
+
+namespace Lorrania.Invoices.Reports {
+    
+    
+    /// <summary>
+    ///Represents a strongly typed in-memory cache of data.
+    ///</summary>
+    [global::System.Serializable()]
+    [global::System.ComponentModel.DesignerCategoryAttribute("code")]
+    [global::System.ComponentModel.ToolboxItem(true)]
+    [global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedDataSetSchema")]
+    [global::System.Xml.Serialization.XmlRootAttribute("_InvoiceReportReportData")]
+    [global::System.ComponentModel.Design.HelpKeywordAttribute("vs.data.DataSet")]
+    public partial class _InvoiceReportReportData : global::System.Data.DataSet {
+        
+        /// <summary>
+        ///Represents the strongly named DataTable class.
+        ///</summary>
+        [global::System.Serializable()]
+        [global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedTableSchema")]
+        public partial class InvoiceReportReportDataDataTable : global::System.Data.TypedTableBase<InvoiceReportReportDataRow> {
+            
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
+            private void InitClass() {
+                this.columnInvoice_InvoicePK = new global::System.Data.DataColumn("Invoice_InvoicePK", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoice_InvoicePK);
+                this.columnInvoice_InvoiceNumber = new global::System.Data.DataColumn("Invoice_InvoiceNumber", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoice_InvoiceNumber);
+                this.columnInvoice_CreateDate = new global::System.Data.DataColumn("Invoice_CreateDate", typeof(global::System.DateTime), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoice_CreateDate);
+                this.columnInvoice_ConfirmedDate = new global::System.Data.DataColumn("Invoice_ConfirmedDate", typeof(global::System.DateTime), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoice_ConfirmedDate);
+                this.columnInvoice_PaymentDueDate = new global::System.Data.DataColumn("Invoice_PaymentDueDate", typeof(global::System.DateTime), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoice_PaymentDueDate);
+                this.columnInvoice_PostDate = new global::System.Data.DataColumn("Invoice_PostDate", typeof(global::System.DateTime), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoice_PostDate);
+                this.columnInvoice_ShipDate = new global::System.Data.DataColumn("Invoice_ShipDate", typeof(global::System.DateTime), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoice_ShipDate);
+                this.columnInvoice_DiscountDate = new global::System.Data.DataColumn("Invoice_DiscountDate", typeof(global::System.DateTime), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoice_DiscountDate);
+                this.columnInvoice_DiscountPercentage = new global::System.Data.DataColumn("Invoice_DiscountPercentage", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoice_DiscountPercentage);
+                this.columnInvoice_CurrencyPercent = new global::System.Data.DataColumn("Invoice_CurrencyPercent", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoice_CurrencyPercent);
+                this.columnInvoice_FreightCharge = new global::System.Data.DataColumn("Invoice_FreightCharge", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoice_FreightCharge);
+                this.columnInvoice_TotalAmount = new global::System.Data.DataColumn("Invoice_TotalAmount", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoice_TotalAmount);
+                this.columnInvoice_TaxableAmount = new global::System.Data.DataColumn("Invoice_TaxableAmount", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoice_TaxableAmount);
+                this.columnInvoice_TotalUnitWeight = new global::System.Data.DataColumn("Invoice_TotalUnitWeight", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoice_TotalUnitWeight);
+                this.columnInvoice_PurchaseOrderNumber = new global::System.Data.DataColumn("Invoice_PurchaseOrderNumber", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoice_PurchaseOrderNumber);
+                this.columnInvoice_FOB = new global::System.Data.DataColumn("Invoice_FOB", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoice_FOB);
+                this.columnInvoice_Comment = new global::System.Data.DataColumn("Invoice_Comment", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoice_Comment);
+                this.columnInvoice_CourierComment = new global::System.Data.DataColumn("Invoice_CourierComment", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoice_CourierComment);
+                this.columnInvoice_CourierTrakingNumber = new global::System.Data.DataColumn("Invoice_CourierTrakingNumber", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoice_CourierTrakingNumber);
+                this.columnInvoice_ShippingNotes = new global::System.Data.DataColumn("Invoice_ShippingNotes", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoice_ShippingNotes);
+                this.columnInvoice_BillingAddressName = new global::System.Data.DataColumn("Invoice_BillingAddressName", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoice_BillingAddressName);
+                this.columnInvoice_BillingAddress1 = new global::System.Data.DataColumn("Invoice_BillingAddress1", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoice_BillingAddress1);
+                this.columnInvoice_BillingAddress2 = new global::System.Data.DataColumn("Invoice_BillingAddress2", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoice_BillingAddress2);
+                this.columnInvoice_BillingAddressAlt = new global::System.Data.DataColumn("Invoice_BillingAddressAlt", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoice_BillingAddressAlt);
+                this.columnInvoice_BillingAddressCity = new global::System.Data.DataColumn("Invoice_BillingAddressCity", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoice_BillingAddressCity);
+                this.columnInvoice_BillingAddressZipCode = new global::System.Data.DataColumn("Invoice_BillingAddressZipCode", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoice_BillingAddressZipCode);
+                this.columnInvoice_ShippingAddressName = new global::System.Data.DataColumn("Invoice_ShippingAddressName", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoice_ShippingAddressName);
+                this.columnInvoice_ShippingAddress1 = new global::System.Data.DataColumn("Invoice_ShippingAddress1", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoice_ShippingAddress1);
+                this.columnInvoice_ShippingAddress2 = new global::System.Data.DataColumn("Invoice_ShippingAddress2", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoice_ShippingAddress2);
+                this.columnInvoice_ShippingAddressAlt = new global::System.Data.DataColumn("Invoice_ShippingAddressAlt", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoice_ShippingAddressAlt);
+                this.columnInvoice_ShippingAddressCity = new global::System.Data.DataColumn("Invoice_ShippingAddressCity", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoice_ShippingAddressCity);
+                this.columnInvoice_ShippingAddressZipCode = new global::System.Data.DataColumn("Invoice_ShippingAddressZipCode", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoice_ShippingAddressZipCode);
+                this.columnInvoiceLine_InvoiceLinePK = new global::System.Data.DataColumn("InvoiceLine_InvoiceLinePK", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_InvoiceLinePK);
+                this.columnInvoiceLine_JobNumber = new global::System.Data.DataColumn("InvoiceLine_JobNumber", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_JobNumber);
+                this.columnInvoiceLine_LineReferenceNumber = new global::System.Data.DataColumn("InvoiceLine_LineReferenceNumber", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_LineReferenceNumber);
+                this.columnInvoiceLine_MemoInvoiceNumber = new global::System.Data.DataColumn("InvoiceLine_MemoInvoiceNumber", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_MemoInvoiceNumber);
+                this.columnInvoiceLine_PartNumber = new global::System.Data.DataColumn("InvoiceLine_PartNumber", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_PartNumber);
+                this.columnInvoiceLine_Revision = new global::System.Data.DataColumn("InvoiceLine_Revision", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_Revision);
+                this.columnInvoiceLine_PurchaseOrderNumber = new global::System.Data.DataColumn("InvoiceLine_PurchaseOrderNumber", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_PurchaseOrderNumber);
+                this.columnInvoiceLine_StockLength = new global::System.Data.DataColumn("InvoiceLine_StockLength", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_StockLength);
+                this.columnInvoiceLine_StockWidth = new global::System.Data.DataColumn("InvoiceLine_StockWidth", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_StockWidth);
+                this.columnInvoiceLine_PieceWeight = new global::System.Data.DataColumn("InvoiceLine_PieceWeight", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_PieceWeight);
+                this.columnInvoiceLine_Quantity = new global::System.Data.DataColumn("InvoiceLine_Quantity", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_Quantity);
+                this.columnInvoiceLine_ForeignCurrencyPrice = new global::System.Data.DataColumn("InvoiceLine_ForeignCurrencyPrice", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_ForeignCurrencyPrice);
+                this.columnInvoiceLine_ExtendedAmount = new global::System.Data.DataColumn("InvoiceLine_ExtendedAmount", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_ExtendedAmount);
+                this.columnInvoiceLine_Price = new global::System.Data.DataColumn("InvoiceLine_Price", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_Price);
+                this.columnInvoiceLine_Cost = new global::System.Data.DataColumn("InvoiceLine_Cost", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_Cost);
+                this.columnInvoiceLine_CreateDate = new global::System.Data.DataColumn("InvoiceLine_CreateDate", typeof(global::System.DateTime), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_CreateDate);
+                this.columnInvoiceLine_DueDate = new global::System.Data.DataColumn("InvoiceLine_DueDate", typeof(global::System.DateTime), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_DueDate);
+                this.columnInvoiceLine_PromiseDate = new global::System.Data.DataColumn("InvoiceLine_PromiseDate", typeof(global::System.DateTime), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_PromiseDate);
+                this.columnInvoiceLine_LotPrice = new global::System.Data.DataColumn("InvoiceLine_LotPrice", typeof(bool), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_LotPrice);
+                this.columnInvoiceLine_NonCommissionable = new global::System.Data.DataColumn("InvoiceLine_NonCommissionable", typeof(bool), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_NonCommissionable);
+                this.columnInvoiceLine_Notes = new global::System.Data.DataColumn("InvoiceLine_Notes", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_Notes);
+                this.columnInvoiceLine_ShippingNotes = new global::System.Data.DataColumn("InvoiceLine_ShippingNotes", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_ShippingNotes);
+                this.columnInvoiceLine_RMANumber = new global::System.Data.DataColumn("InvoiceLine_RMANumber", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_RMANumber);
+                this.columnInvoiceLine_CreditNumber = new global::System.Data.DataColumn("InvoiceLine_CreditNumber", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_CreditNumber);
+                this.columnInvoiceLine_RMAReturnNumber = new global::System.Data.DataColumn("InvoiceLine_RMAReturnNumber", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_RMAReturnNumber);
+                this.columnParty_PartyPK = new global::System.Data.DataColumn("Party_PartyPK", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnParty_PartyPK);
+                this.columnParty_Name = new global::System.Data.DataColumn("Party_Name", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnParty_Name);
+                this.columnItem_ItemPK = new global::System.Data.DataColumn("Item_ItemPK", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnItem_ItemPK);
+                this.columnItem_PartNumber = new global::System.Data.DataColumn("Item_PartNumber", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnItem_PartNumber);
+                this.columnItem_Revision = new global::System.Data.DataColumn("Item_Revision", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnItem_Revision);
+                this.columnItem_Description = new global::System.Data.DataColumn("Item_Description", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnItem_Description);
+                this.columnItem_MaximumQuantityOnHand = new global::System.Data.DataColumn("Item_MaximumQuantityOnHand", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnItem_MaximumQuantityOnHand);
+                this.columnItem_MinimumQuantityOrder = new global::System.Data.DataColumn("Item_MinimumQuantityOrder", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnItem_MinimumQuantityOrder);
+                this.columnItem_ReorderPoint = new global::System.Data.DataColumn("Item_ReorderPoint", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnItem_ReorderPoint);
+                this.columnInvoice_UserDefinedPO = new global::System.Data.DataColumn("Invoice_UserDefinedPO", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoice_UserDefinedPO);
+                this.columnInvoiceLine_ShippingAddressName = new global::System.Data.DataColumn("InvoiceLine_ShippingAddressName", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_ShippingAddressName);
+                this.columnInvoiceLine_ShippingAddress1 = new global::System.Data.DataColumn("InvoiceLine_ShippingAddress1", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_ShippingAddress1);
+                this.columnInvoiceLine_ShippingAddress2 = new global::System.Data.DataColumn("InvoiceLine_ShippingAddress2", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_ShippingAddress2);
+                this.columnInvoiceLine_ShippingAddressAlt = new global::System.Data.DataColumn("InvoiceLine_ShippingAddressAlt", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_ShippingAddressAlt);
+                this.columnInvoiceLine_ShippingAddressCity = new global::System.Data.DataColumn("InvoiceLine_ShippingAddressCity", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_ShippingAddressCity);
+                this.columnInvoiceLine_ShippingAddressZipCode = new global::System.Data.DataColumn("InvoiceLine_ShippingAddressZipCode", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_ShippingAddressZipCode);
+                this.columnInvoiceLine_SalesTax1Name = new global::System.Data.DataColumn("InvoiceLine_SalesTax1Name", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_SalesTax1Name);
+                this.columnInvoiceLine_SalesTax1Rate = new global::System.Data.DataColumn("InvoiceLine_SalesTax1Rate", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_SalesTax1Rate);
+                this.columnInvoiceLine_SalesTaxType1Description = new global::System.Data.DataColumn("InvoiceLine_SalesTaxType1Description", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_SalesTaxType1Description);
+                this.columnInvoiceLine_SalesTax2Name = new global::System.Data.DataColumn("InvoiceLine_SalesTax2Name", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_SalesTax2Name);
+                this.columnInvoiceLine_SalesTax2Rate = new global::System.Data.DataColumn("InvoiceLine_SalesTax2Rate", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_SalesTax2Rate);
+                this.columnInvoiceLine_SalesTaxType2Description = new global::System.Data.DataColumn("InvoiceLine_SalesTaxType2Description", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_SalesTaxType2Description);
+                this.columnInvoiceLine_SalesTax3Name = new global::System.Data.DataColumn("InvoiceLine_SalesTax3Name", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_SalesTax3Name);
+                this.columnInvoiceLine_SalesTax3Rate = new global::System.Data.DataColumn("InvoiceLine_SalesTax3Rate", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_SalesTax3Rate);
+                this.columnInvoiceLine_SalesTaxType3Description = new global::System.Data.DataColumn("InvoiceLine_SalesTaxType3Description", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_SalesTaxType3Description);
+                this.columnInvoiceLine_SalesTax4Name = new global::System.Data.DataColumn("InvoiceLine_SalesTax4Name", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_SalesTax4Name);
+                this.columnInvoiceLine_SalesTax4Rate = new global::System.Data.DataColumn("InvoiceLine_SalesTax4Rate", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_SalesTax4Rate);
+                this.columnInvoiceLine_SalesTaxType4Description = new global::System.Data.DataColumn("InvoiceLine_SalesTaxType4Description", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_SalesTaxType4Description);
+                this.columnInvoiceLine_QuantityOrdered = new global::System.Data.DataColumn("InvoiceLine_QuantityOrdered", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_QuantityOrdered);
+                this.columnItemInventory_ItemInventoryPK = new global::System.Data.DataColumn("ItemInventory_ItemInventoryPK", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnItemInventory_ItemInventoryPK);
+                this.columnItemInventory_QuantityOnHand = new global::System.Data.DataColumn("ItemInventory_QuantityOnHand", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnItemInventory_QuantityOnHand);
+                this.columnItemInventory_QuantityDemand = new global::System.Data.DataColumn("ItemInventory_QuantityDemand", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnItemInventory_QuantityDemand);
+                this.columnItemInventory_QuantityWorkInProcess = new global::System.Data.DataColumn("ItemInventory_QuantityWorkInProcess", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnItemInventory_QuantityWorkInProcess);
+                this.columnItemInventory_QuantityPull = new global::System.Data.DataColumn("ItemInventory_QuantityPull", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnItemInventory_QuantityPull);
+                this.columnItemInventory_QuantityOrdered = new global::System.Data.DataColumn("ItemInventory_QuantityOrdered", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnItemInventory_QuantityOrdered);
+                this.columnItemInventory_StandardCost = new global::System.Data.DataColumn("ItemInventory_StandardCost", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnItemInventory_StandardCost);
+                this.columnItemInventory_LastCost = new global::System.Data.DataColumn("ItemInventory_LastCost", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnItemInventory_LastCost);
+                this.columnItemInventory_AverageCost = new global::System.Data.DataColumn("ItemInventory_AverageCost", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnItemInventory_AverageCost);
+                this.columnItemInventory_LastTransactionDate = new global::System.Data.DataColumn("ItemInventory_LastTransactionDate", typeof(global::System.DateTime), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnItemInventory_LastTransactionDate);
+                this.columnSalesOrder_PurchaseOrderNumber = new global::System.Data.DataColumn("SalesOrder_PurchaseOrderNumber", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnSalesOrder_PurchaseOrderNumber);
+                this.columnSalesOrderLine_JobNumber = new global::System.Data.DataColumn("SalesOrderLine_JobNumber", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnSalesOrderLine_JobNumber);
+                this.columnSalesOrderLine_PartNumber = new global::System.Data.DataColumn("SalesOrderLine_PartNumber", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnSalesOrderLine_PartNumber);
+                this.columnSalesOrderLine_Revision = new global::System.Data.DataColumn("SalesOrderLine_Revision", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnSalesOrderLine_Revision);
+                this.columnSalesOrderLineLot_UserDefined = new global::System.Data.DataColumn("SalesOrderLineLot_UserDefined", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnSalesOrderLineLot_UserDefined);
+                this.columnInvoice_CommissionAmount = new global::System.Data.DataColumn("Invoice_CommissionAmount", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoice_CommissionAmount);
+                this.columnInvoice_NonTaxableAmount = new global::System.Data.DataColumn("Invoice_NonTaxableAmount", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoice_NonTaxableAmount);
+                this.columnInvoice_SalesTax1Amount = new global::System.Data.DataColumn("Invoice_SalesTax1Amount", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoice_SalesTax1Amount);
+                this.columnInvoice_SalesTax2Amount = new global::System.Data.DataColumn("Invoice_SalesTax2Amount", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoice_SalesTax2Amount);
+                this.columnInvoice_SalesTax3Amount = new global::System.Data.DataColumn("Invoice_SalesTax3Amount", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoice_SalesTax3Amount);
+                this.columnInvoice_SalesTax4Amount = new global::System.Data.DataColumn("Invoice_SalesTax4Amount", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoice_SalesTax4Amount);
+                this.columnInvoice_ExternalReferenceNumber = new global::System.Data.DataColumn("Invoice_ExternalReferenceNumber", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoice_ExternalReferenceNumber);
+                this.columnInvoiceLine_SalesOrderLineReferenceNumber = new global::System.Data.DataColumn("InvoiceLine_SalesOrderLineReferenceNumber", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_SalesOrderLineReferenceNumber);
+                this.columnInvoiceLine_CertificationOfPerformanceRequired = new global::System.Data.DataColumn("InvoiceLine_CertificationOfPerformanceRequired", typeof(bool), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_CertificationOfPerformanceRequired);
+                this.columnInvoiceLine_HardwareApprovedSupplierRequired = new global::System.Data.DataColumn("InvoiceLine_HardwareApprovedSupplierRequired", typeof(bool), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_HardwareApprovedSupplierRequired);
+                this.columnInvoiceLine_MaterialApprovedSupplierRequired = new global::System.Data.DataColumn("InvoiceLine_MaterialApprovedSupplierRequired", typeof(bool), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_MaterialApprovedSupplierRequired);
+                this.columnInvoiceLine_OutsideProcessingApprovedSupplierRequired = new global::System.Data.DataColumn("InvoiceLine_OutsideProcessingApprovedSupplierRequired", typeof(bool), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_OutsideProcessingApprovedSupplierRequired);
+                this.columnInvoiceLine_RequiresSource = new global::System.Data.DataColumn("InvoiceLine_RequiresSource", typeof(bool), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_RequiresSource);
+                this.columnInvoiceLine_VendorUnit = new global::System.Data.DataColumn("InvoiceLine_VendorUnit", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_VendorUnit);
+                this.columnInvoiceLine_MarkupPercentage = new global::System.Data.DataColumn("InvoiceLine_MarkupPercentage", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_MarkupPercentage);
+                this.columnInvoiceLine_MSRP = new global::System.Data.DataColumn("InvoiceLine_MSRP", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_MSRP);
+                this.columnInvoiceLine_Taxable = new global::System.Data.DataColumn("InvoiceLine_Taxable", typeof(bool), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_Taxable);
+                this.columnInvoiceLine_CustomDescription = new global::System.Data.DataColumn("InvoiceLine_CustomDescription", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_CustomDescription);
+                this.columnItemInventory_QuantityReserved = new global::System.Data.DataColumn("ItemInventory_QuantityReserved", typeof(decimal), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnItemInventory_QuantityReserved);
+                this.columnItemInventory_LastOrderDate = new global::System.Data.DataColumn("ItemInventory_LastOrderDate", typeof(global::System.DateTime), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnItemInventory_LastOrderDate);
+                this.columnInvoice_CourierAccountNumber = new global::System.Data.DataColumn("Invoice_CourierAccountNumber", typeof(string), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoice_CourierAccountNumber);
+        		this.columnInvoiceLine_Priority = new global::System.Data.DataColumn("InvoiceLine_Priority", typeof(int), null, global::System.Data.MappingType.Element);
+                base.Columns.Add(this.columnInvoiceLine_Priority);
+                this.columnInvoice_InvoicePK.AutoIncrement = true;
+                this.columnInvoice_InvoicePK.AutoIncrementSeed = -1;
+                this.columnInvoice_InvoicePK.AutoIncrementStep = -1;
+                this.columnInvoice_InvoicePK.AllowDBNull = false;
+                this.columnInvoice_InvoicePK.ReadOnly = true;
+                this.columnInvoice_PurchaseOrderNumber.MaxLength = 50;
+                this.columnInvoice_FOB.MaxLength = 50;
+                this.columnInvoice_Comment.MaxLength = 2147483647;
+                this.columnInvoice_CourierComment.MaxLength = 2147483647;
+                this.columnInvoice_CourierTrakingNumber.MaxLength = 50;
+                this.columnInvoice_ShippingNotes.MaxLength = 2147483647;
+                this.columnInvoice_BillingAddressName.MaxLength = 50;
+                this.columnInvoice_BillingAddress1.MaxLength = 100;
+                this.columnInvoice_BillingAddress2.MaxLength = 100;
+                this.columnInvoice_BillingAddressAlt.MaxLength = 100;
+                this.columnInvoice_BillingAddressCity.MaxLength = 50;
+                this.columnInvoice_BillingAddressZipCode.MaxLength = 20;
+                this.columnInvoice_ShippingAddressName.MaxLength = 50;
+                this.columnInvoice_ShippingAddress1.MaxLength = 100;
+                this.columnInvoice_ShippingAddress2.MaxLength = 100;
+                this.columnInvoice_ShippingAddressAlt.MaxLength = 100;
+                this.columnInvoice_ShippingAddressCity.MaxLength = 50;
+                this.columnInvoice_ShippingAddressZipCode.MaxLength = 20;
+                this.columnInvoiceLine_InvoiceLinePK.AutoIncrement = true;
+                this.columnInvoiceLine_InvoiceLinePK.AutoIncrementSeed = -1;
+                this.columnInvoiceLine_InvoiceLinePK.AutoIncrementStep = -1;
+                this.columnInvoiceLine_InvoiceLinePK.ReadOnly = true;
+                this.columnInvoiceLine_MemoInvoiceNumber.MaxLength = 50;
+                this.columnInvoiceLine_PartNumber.MaxLength = 50;
+                this.columnInvoiceLine_Revision.MaxLength = 20;
+                this.columnInvoiceLine_PurchaseOrderNumber.MaxLength = 50;
+                this.columnInvoiceLine_Notes.MaxLength = 2147483647;
+                this.columnInvoiceLine_ShippingNotes.MaxLength = 2147483647;
+                this.columnInvoiceLine_RMANumber.MaxLength = 50;
+                this.columnInvoiceLine_CreditNumber.MaxLength = 50;
+                this.columnInvoiceLine_RMAReturnNumber.MaxLength = 50;
+                this.columnParty_PartyPK.AutoIncrement = true;
+                this.columnParty_PartyPK.AutoIncrementSeed = -1;
+                this.columnParty_PartyPK.AutoIncrementStep = -1;
+                this.columnParty_PartyPK.ReadOnly = true;
+                this.columnParty_Name.MaxLength = 50;
+                this.columnItem_ItemPK.AutoIncrement = true;
+                this.columnItem_ItemPK.AutoIncrementSeed = -1;
+                this.columnItem_ItemPK.AutoIncrementStep = -1;
+                this.columnItem_ItemPK.ReadOnly = true;
+                this.columnItem_PartNumber.MaxLength = 50;
+                this.columnItem_Revision.MaxLength = 20;
+                this.columnItem_Description.MaxLength = 50;
+                this.columnInvoice_UserDefinedPO.MaxLength = 50;
+                this.columnInvoiceLine_ShippingAddressName.MaxLength = 50;
+                this.columnInvoiceLine_ShippingAddress1.MaxLength = 100;
+                this.columnInvoiceLine_ShippingAddress2.MaxLength = 100;
+                this.columnInvoiceLine_ShippingAddressAlt.MaxLength = 100;
+                this.columnInvoiceLine_ShippingAddressCity.MaxLength = 50;
+                this.columnInvoiceLine_ShippingAddressZipCode.MaxLength = 20;
+                this.columnInvoiceLine_SalesTax1Name.MaxLength = 50;
+                this.columnInvoiceLine_SalesTaxType1Description.MaxLength = 100;
+                this.columnInvoiceLine_SalesTax2Name.MaxLength = 50;
+                this.columnInvoiceLine_SalesTaxType2Description.MaxLength = 100;
+                this.columnInvoiceLine_SalesTax3Name.MaxLength = 50;
+                this.columnInvoiceLine_SalesTaxType3Description.MaxLength = 100;
+                this.columnInvoiceLine_SalesTax4Name.MaxLength = 50;
+                this.columnInvoiceLine_SalesTaxType4Description.MaxLength = 100;
+                this.columnItemInventory_ItemInventoryPK.AutoIncrement = true;
+                this.columnItemInventory_ItemInventoryPK.AutoIncrementSeed = -1;
+                this.columnItemInventory_ItemInventoryPK.AutoIncrementStep = -1;
+                this.columnItemInventory_ItemInventoryPK.ReadOnly = true;
+                this.columnSalesOrder_PurchaseOrderNumber.MaxLength = 50;
+                this.columnSalesOrderLine_PartNumber.MaxLength = 70;
+                this.columnSalesOrderLine_Revision.MaxLength = 20;
+                this.columnSalesOrderLineLot_UserDefined.MaxLength = 50;
+                this.columnInvoice_ExternalReferenceNumber.MaxLength = 30;
+                this.columnInvoiceLine_CustomDescription.MaxLength = 2147483647;
+                this.columnInvoice_CourierAccountNumber.MaxLength = 100;
+            }
+        }
+        
+
+    }
+}
+
+#pragma warning restore 1591

@@ -1,0 +1,14 @@
+using Lorrania.BusinessObjects;
+using Lorrania.Trak.DataAccess.Gateway;
+
+namespace Lorrania.Kios.WorkOrders
+{
+    public class MetamationUtil
+    {
+        public static string GetThumbnail(Item item)
+        {
+            NorleFen.Hook.Enterprise.Login("YOUR_ENTERPRISE_APP_ID");
+            return MetamationIntegration.DataAccess.DocumentThumbnailDA.GetThumbnail(item);
+        }
+    }
+}

@@ -1,0 +1,33 @@
+using Lorrania.Persistence.CapacityPlanning.Dao;
+using Lorrania.BusinessObjects;
+using Lorrania.BusinessObjects.LoadOptions;
+using System.Data.Linq;
+using System.Linq.Expressions;
+
+namespace Lorrania.Persistence.CapacityPlanning.DaoImpl
+{
+    public class CapacityPlanningScheduleWorkCenterDao : BaseDao<CapacityPlanningScheduleWorkCenter>, ICapacityPlanningScheduleWorkCenterDao
+    {
+        /**************************************************************************
+         * Constructor(s)                                                         * 
+         **************************************************************************/
+        #region Constructor(s)
+        public CapacityPlanningScheduleWorkCenterDao()
+        {
+            LoadOptions = SetupLoadOptions(null);
+        }
+        #endregion
+
+        /**************************************************************************
+         * Method(s)                                                              * 
+         **************************************************************************/
+        #region Method(s)
+        public DataLoadOptions SetupLoadOptions(CapacityPlanningScheduleWorkCenterDataLoadOptions loadOptions)
+        {
+            var loadOptionsTemp = new DataLoadOptions();
+
+            return loadOptionsTemp;
+        }
+        #endregion
+    }
+}

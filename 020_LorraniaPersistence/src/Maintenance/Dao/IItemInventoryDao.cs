@@ -1,0 +1,9 @@
+namespace Lorrania.Persistence.Maintenance.Dao
+{
+    using Lorrania.BusinessObjects;
+
+    public interface IItemInventoryDao : IBaseDao<ItemInventory>
+    {
+        ItemInventory FindByItemId(int id);
+    }
+}

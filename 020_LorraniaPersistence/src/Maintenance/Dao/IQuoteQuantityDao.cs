@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+using Lorrania.BusinessObjects;
+
+namespace Lorrania.Persistence.Maintenance.Dao
+{
+    public interface IQuoteQuantityDao : IBaseDao<QuoteQuantity>
+    {
+        List<QuoteQuantity> FindByQuoteId(int id);
+    }
+}

@@ -1,0 +1,11 @@
+using System.Linq.Expressions;
+using Lorrania.BusinessObjects;
+using Lorrania.BusinessObjects.Maintenance;
+using Lorrania.Persistence.Maintenance.Dao;
+
+namespace Lorrania.Persistence.Maintenance.DaoImpl
+{
+    public class ApplicationTypeDao : BaseDao<ApplicationType>, IApplicationTypeDao
+    {
+    }
+}

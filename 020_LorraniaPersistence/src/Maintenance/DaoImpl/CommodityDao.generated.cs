@@ -1,0 +1,25 @@
+using System.Data.Linq;
+using Lorrania.Persistence.QueryParameters;
+using Lorrania.BusinessObjects;
+using Lorrania.BusinessObjects.LoadOptions;
+
+#pragma warning disable 1591        // disable warning for missing xml code comments
+
+namespace Lorrania.Persistence.Maintenance.DaoImpl
+{
+    public partial class CommodityDao : BaseDao<Commodity>, 
+        Lorrania.Persistence.Maintenance.Dao.ICommodityDao
+    {
+        public CommodityDao() : base()
+        {
+            LoadOptions = SetupLoadOptions(null);
+        }
+    
+        public DataLoadOptions SetupLoadOptions(CommodityDataLoadOptions loadOptions)
+        {
+            var dataLoadOptions = new DataLoadOptions();
+    
+            return dataLoadOptions;
+        }
+    }
+}

@@ -1,0 +1,36 @@
+using CysaVio;
+using System.Data.Linq;
+using Lorrania.BusinessObjects;
+using System.Transactions;
+using Lorrania.BusinessObjects.LoadOptions;
+using Lorrania.Persistence.Maintenance.Dao;
+
+namespace Lorrania.Persistence.Maintenance.DaoImpl
+{
+    /// <summary>
+    /// implements IKitComponentsShowTypeDao interface
+    /// </summary>
+    public class KitComponentsShowTypeDao : BaseDao<KitComponentsShowType>, IKitComponentsShowTypeDao
+    {
+
+        /// <summary>
+        /// constructor
+        /// </summary>
+        public KitComponentsShowTypeDao()
+        {
+            LoadOptions = SetupLoadOptions(null);
+        }
+     
+        /// <summary>
+        /// setup the Data load Options according to the loadOptions
+        /// </summary>
+        /// <param name="loadOptions">Load Options</param>
+        /// <returns>DataLoadOptions</returns>
+        public DataLoadOptions SetupLoadOptions(KitComponentsShowTypeDataLoadOptions loadOptions)
+        {
+            DataLoadOptions dlo = new DataLoadOptions();
+
+            return dlo;
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using Lorrania.BusinessObjects;
+using Lorrania.Persistence.Maintenance.Dao;
+using System.Data.Linq;
+using Lorrania.BusinessObjects.LoadOptions;
+using CysaVio;
+using Lorrania.Language;
+
+namespace Lorrania.Persistence.Maintenance.DaoImpl
+{
+    public class MachineMaintenanceCycleTypeDao : 
+        BaseDao<MachineMaintenanceCycleType>, 
+        IMachineMaintenanceCycleTypeDao
+    {
+        public MachineMaintenanceCycleTypeDao() : base() { }
+    }
+}

@@ -1,0 +1,17 @@
+using Lorrania.BusinessObjects;
+using Lorrania.BusinessObjects.LoadOptions;
+using Lorrania.Persistence.Maintenance.Dao;
+using System.Data.Linq;
+
+namespace Lorrania.Persistence.Maintenance.DaoImpl
+{
+    public class OperationFormulaTypeDao : BaseDao<OperationFormulaType>, IOperationFormulaTypeDao
+    {
+        public OperationFormulaTypeDao()
+        {
+          
+        }
+
+        
+    }
+}

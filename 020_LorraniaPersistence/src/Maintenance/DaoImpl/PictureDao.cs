@@ -1,0 +1,25 @@
+namespace Lorrania.Persistence.Maintenance.DaoImpl
+{
+    using System.Data.Linq;
+    using Lorrania.BusinessObjects;
+    using Lorrania.Persistence.Maintenance.Dao;
+
+    public class PictureDao : BaseDao<Picture>, IPictureDao
+    {
+        public PictureDao()
+        {
+            LoadOptions = SetupLoadOptions(null);
+        }
+
+        /// <summary>
+        /// Sets up the load options.
+        /// </summary>
+        /// <param name="loadOptions">The load options.</param>
+        /// <returns></returns>
+        public DataLoadOptions SetupLoadOptions(BusinessObjects.LoadOptions.PictureDataLoadOptions loadOptions)
+        {
+            DataLoadOptions dlo = new DataLoadOptions();
+            return dlo;
+        }
+    }
+}

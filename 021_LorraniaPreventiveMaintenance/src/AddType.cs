@@ -1,0 +1,1 @@
+public enum AddType {Add, Replace, Skip}

@@ -1,0 +1,9 @@
+using Lorrania.BusinessObjects;
+
+namespace Lorrania.PurchaseOrders.Util
+{
+    public class PurchaseOrderRequestPermissions
+    {
+        public SecurityGroupModulePermission ApprovePORequest { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+using Lorrania.BusinessObjects;
+namespace Lorrania.PurchaseOrders.Util
+{
+    public class PurchaseRFQPermissions
+    {
+        public SecurityGroupModulePermission PurchaseRFQChangeStatus { get; set; }
+        public SecurityGroupModulePermission PurchaseRFQDocument { get; set; }
+    }
+}

@@ -1,0 +1,69 @@
+/*
+ * Ribbon logout button: when clicked it finds the QuotingMain window that contains it and hands
+ * that window to QuotingMain.Logout, which closes work windows, frees the user slot and runs the
+ * login pass again.
+ */
+using System.Windows;
+using System.Windows.Media;
+using System.Windows.Automation;
+using System.Windows.Controls;
+
+using DevComponents.WpfRibbon;
+
+using Lorrania.BusinessObjects;
+using Lorrania.BusinessObjects.Maintenance;
+using Lorrania.BusinessObjects.Inventory;
+using Lorrania.Services;
+using Lorrania.Services.Inventory.Service;
+using Lorrania.Services.Maintenance.Service;
+using Lorrania.Quoting.Services.Service;
+using Lorrania.Utilities;
+using Lorrania.Utilities.Encrypt;
+using CysaVio;
+using Lorrania.Resources;
+using Lorrania.Client.Util;
+using Lorrania.Client.UIManager;
+using Lorrania.Client.EventManager.Util;
+using Lorrania.Controls;
+
+namespace Lorrania.QuotingMain.Controls.Buttons
+{
+    /// <summary>
+    /// Interaction logic for LogoutButton.xaml
+    /// </summary>
+    public partial class LogoutButton : LorraniaUserControl
+    {
+        #region Constructor
+        public LogoutButton()
+        {
+            InitializeComponent();
+        }
+        #endregion
+
+        #region Event
+
+        private void LogOutButtonDropDown_Click(object sender, RoutedEventArgs e)
+        {
+            UIElement element = e.OriginalSource as UIElement;
+            QuotingMain window = null;
+
+            // Walks up from the clicked element's parent and stops at the first ancestor whose
+            // type is exactly QuotingMain; if none is found, null is passed and Logout skips the
+            // title update.
+            while (window == null && element != null)
+            {
+                element = VisualTreeHelper.GetParent(element) as UIElement;
+
+                if (element != null && element.GetType() == typeof(QuotingMain))
+                {
+                    window = element as QuotingMain;
+                }
+            }
+
+            QuotingMain.Logout(window);
+        }
+
+        #endregion
+
+    }
+}

@@ -1,0 +1,13 @@
+using Lorrania.BusinessObjects;
+using Lorrania.Persistence;
+namespace Lorrania.SalesOrders.Util
+{
+    public enum DateTypeEnum
+    {
+        DueDate,
+        PromiseDate,
+        OriginalDate,
+        ExpectedReleaseDate,
+        ReleaseDate
+    }
+}

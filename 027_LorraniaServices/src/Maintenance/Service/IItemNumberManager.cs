@@ -1,0 +1,12 @@
+using Lorrania.Persistence.MaintenanceParameters;
+using Lorrania.BusinessObjects;
+using System.Data.Linq;
+using Lorrania.BusinessObjects.LoadOptions;
+
+namespace Lorrania.Services.Maintenance.Service
+{
+    public interface IItemNumberManager : IBaseManager<ItemNumber>
+    {
+        DataLoadOptions SetupLoadOptions(ItemNumberDataLoadOptions uofmLoadOptions);
+    }
+}

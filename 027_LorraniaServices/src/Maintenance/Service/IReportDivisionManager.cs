@@ -1,0 +1,20 @@
+using System.Collections.Generic;
+using Lorrania.BusinessObjects;
+using Lorrania.Services.Maintenance.Service;
+namespace Lorrania.Services.Maintenance.Service
+{
+	public interface IReportDivisionManager : IBaseManager<ReportDivision>
+	{
+		int CountByDivisionIdAndReportGroupCode(int divisionId, string code);
+		
+		void DeleteMasterByDivisionIdAndReportGroupCode (int divisionId, string code);
+		
+		List<ReportDivision> FindByReportId(int id);
+		
+		List<ReportDivision> FindByDivisionIdAndReportGroupCode(int divisionId, string code, bool visible);
+		
+		List<ReportDivision> FindByDivisionIdAndReportGroupCodeAndUserId(int divisionId, string code, int userId, bool visible);
+		
+		
+	}
+}

@@ -1,0 +1,12 @@
+using Lorrania.BusinessObjects;
+using Lorrania.Services.Maintenance.Service;
+using Lorrania.BusinessObjects.LoadOptions;
+using System.Data.Linq;
+
+namespace Lorrania.Services.Maintenance.Service
+{
+	public interface IUnitOfMeasureManager : IBaseManager<UnitOfMeasure>
+	{
+        DataLoadOptions SetupLoadOptions(UnitOfMeasureDataLoadOptions uofmLoadOptions);
+	}
+}

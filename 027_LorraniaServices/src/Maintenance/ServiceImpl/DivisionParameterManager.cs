@@ -1,0 +1,22 @@
+using Lorrania.Persistence;
+using Lorrania.Persistence.Maintenance.Dao;
+using Lorrania.BusinessObjects;
+using Lorrania.Services.Maintenance.Service;
+using Lorrania.BusinessObjects.Context;
+
+namespace Lorrania.Services.Maintenance.ServiceImpl
+{
+    public class DivisionParameterManager : BaseManager<DivisionParameter>,  IDivisionParameterManager
+    {
+
+        #region IDivisionParameterManager Members
+
+        public DivisionParameterManager()
+        {
+            Dao = DaoFactory.GetInstance().GetDao<IDivisionParameterDao>();
+        }
+
+        #endregion
+
+    }
+}

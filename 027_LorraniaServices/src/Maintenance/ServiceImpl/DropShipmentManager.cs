@@ -1,0 +1,35 @@
+using System.ServiceModel;
+
+using Lorrania.BusinessObjects;
+using Lib;
+using Lib.Wcf;
+using Lib.Persistence;
+using Lib.Persistence.Criterias;
+using Lorrania.Services.Maintenance.Service;
+
+using ServiceImpl = Lorrania.Services.Maintenance.ServiceImpl;
+
+using Lorrania.Persistence;
+using Lorrania.Persistence.Maintenance.Dao;
+using Lorrania.Persistence.Criterias;
+using Lorrania.Persistence.Util;
+
+namespace Lorrania.Services.Maintenance.ServiceImpl
+{
+    #region DropShipment Manager
+    public class DropShipmentManager : BaseManager<DropShipment>, IDropShipmentManager
+    {
+        #region Fields
+        private Lorrania.Persistence.Maintenance.DaoImpl.DropShipmentDao _dao;
+        #endregion
+
+        #region Constructors
+        public DropShipmentManager()
+        {
+            this._dao = (Lorrania.Persistence.Maintenance.DaoImpl.DropShipmentDao)DaoFactory.GetInstance().GetDao<IDropShipmentDao>();
+            base._baseDao = this._dao;
+        }
+        #endregion
+    }
+    #endregion
+}

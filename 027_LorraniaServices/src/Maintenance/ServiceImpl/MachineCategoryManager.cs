@@ -1,0 +1,36 @@
+using System.ServiceModel;
+
+using Lorrania.BusinessObjects;
+using Lorrania.BusinessObjects.LoadOptions;
+using Lib;
+using Lib.Wcf;
+using Lib.Persistence;
+using Lib.Persistence.Criterias;
+using Lorrania.Services.Maintenance.Service;
+using System.Data.Linq;
+
+using ServiceImpl = Lorrania.Services.Maintenance.ServiceImpl;
+
+using Lorrania.Persistence;
+using Lorrania.Persistence.Maintenance.Dao;
+using Lorrania.Persistence.Criterias;
+using Lorrania.Persistence.Util;
+
+namespace Lorrania.Services.Maintenance.ServiceImpl
+{
+    #region MachineCategory Manager
+    public class MachineCategoryManager : BaseManager<MachineCategory>, IMachineCategoryManager
+    {
+        public MachineCategoryManager()
+        {
+            this.Dao = DaoFactory.GetInstance().GetDao<IMachineCategoryDao>();
+        }
+
+        public DataLoadOptions SetupLoadOptions(MachineCategoryDataLoadOptions loadOptions)
+        {
+            IMachineCategoryDao dao = (IMachineCategoryDao)this.Dao;
+            return dao.SetupLoadOptions(loadOptions);
+        }
+    }
+    #endregion
+}

@@ -1,0 +1,15 @@
+using Lorrania.Services.Maintenance.Service;
+using Lorrania.BusinessObjects;
+using Lorrania.Persistence.Maintenance.DaoImpl;
+using Lorrania.Persistence;
+
+namespace Lorrania.Services.Maintenance.ServiceImpl
+{
+    public class MachineMaintenanceCycleTypeManager : BaseManager<MachineMaintenanceCycleType>, IMachineMaintenanceCycleTypeManager
+    {
+        public MachineMaintenanceCycleTypeManager()
+        {
+            this.Dao = DaoFactory.GetInstance().GetDao<IMachineMaintenanceCycleTypeDao>();
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using Lorrania.BusinessObjects;
+using Lorrania.Services.Maintenance.Service;
+using Lorrania.Persistence.Maintenance.DaoImpl;
+using Lorrania.Persistence;
+using Lorrania.Persistence.Maintenance.Dao;
+
+namespace Lorrania.Services.Maintenance.ServiceImpl
+{
+    public class MachineMaintenancePriorityManager : BaseManager<MachineMaintenancePriority>, IMachineMaintenancePriorityManager
+    {
+        public MachineMaintenancePriorityManager()
+        {
+            Dao = DaoFactory.GetInstance().GetDao<IMachineMaintenancePriorityDao>();
+        }
+    }
+}

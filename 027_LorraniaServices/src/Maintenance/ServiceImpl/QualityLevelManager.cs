@@ -1,0 +1,21 @@
+using Lorrania.Persistence;
+using Lorrania.Persistence.Maintenance.Dao;
+using Lorrania.BusinessObjects;
+using Lorrania.Services.Maintenance.Service;
+using Lorrania.BusinessObjects.Context;
+
+namespace Lorrania.Services.Maintenance.ServiceImpl
+{
+    public class QualityLevelManager : BaseManager<QualityLevel>,  IQualityLevelManager
+    {
+
+        #region IQualityLevelManager Members
+
+        public QualityLevelManager()
+        {
+            Dao = DaoFactory.GetInstance().GetDao<IQualityLevelDao>();
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,24 @@
+using Lorrania.BusinessObjects;
+using Lorrania.BusinessObjects.UIData;
+using Lorrania.Persistence;
+using Lorrania.Services.Maintenance.Service;
+using Lorrania.Persistence.Maintenance.Dao;
+
+
+namespace Lorrania.Services.Maintenance.ServiceImpl
+{
+    /// <summary>
+    /// This service handles all method invocations for ReportGroup .
+    /// </summary>
+    public class ReportGroupManager : BaseManager<ReportGroup>, IReportGroupManager
+    {
+        /// <summary>
+        /// This is an empty constructor that just inherits the base CTOR and sets the DAO.
+        /// </summary>
+        public ReportGroupManager()
+            : base()
+        {
+            this.Dao = DaoFactory.GetInstance().GetDao<IReportGroupDao>();
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using Lorrania.BusinessObjects;
+using Lorrania.Persistence;
+using Lorrania.Persistence.Maintenance.Dao;
+using Lorrania.Services.Maintenance.Service;
+using Lorrania.Services.ServiceUtil;
+
+
+namespace Lorrania.Services.Maintenance.ServiceImpl
+{
+    public class ShippingMethodTypeManager : BaseManager<ShippingMethodType>, IShippingMethodTypeManager
+    {
+        public ShippingMethodTypeManager()
+        {
+            Dao = DaoFactory.GetInstance().GetDao<IShippingMethodTypeDao>();
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using Lorrania.BusinessObjects;
+using Lorrania.Services.Query.Service;
+using Lorrania.Persistence.QueryParameters;
+using System.Data;
+
+namespace Lorrania.Services.Query.Service
+{
+	public interface IFixedAssetQueryManager : IBaseManager<FixedAsset>
+	{
+        DataTable FindByCondition(FixedAssetReportSearchCriteria criteria);
+	}
+}

@@ -1,0 +1,12 @@
+using Lorrania.Persistence.Daos;
+using Lorrania.BusinessObjects;
+
+namespace Lorrania.Services.WorkOrders.Service
+{
+    public interface IScheduleManager : IBaseManager<Schedule>
+    {
+        Schedule FindByScheduleType(string scheduleType);
+
+        bool ReInitializeSchedule(Schedule schedule);
+    }
+}

@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+using Lorrania.Persistence.Daos;
+using Lorrania.BusinessObjects;
+
+namespace Lorrania.Services.WorkOrders.Service
+{
+    public interface IWorkOrderJobManager : IBaseManager<WorkOrderJob>
+    {
+        List<WorkOrderJob> FindBySalesOrderLineId(int id);
+        List<WorkOrderJob> FindBySalesOrderLineLotId(int id);
+        List<WorkOrderJob> FindByWorkOrderId(int id);
+    }
+}

@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+using Lorrania.Persistence.Daos;
+using Lorrania.BusinessObjects;
+
+namespace Lorrania.Services.WorkOrders.Service
+{
+    public interface IWorkOrderProgramManager : IBaseManager<WorkOrderProgram>
+    {
+        List<WorkOrderProgram> FindByWorkOrderNestId(int id);
+
+        List<WorkOrderProgram> FindNotClockInByWorkOrderNestId(int id);
+        List<WorkOrderProgram > FindClockedInByWorkOrderNestId(int id);
+    }
+}

@@ -1,0 +1,43 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Ink;
+using System.Windows.Media.Animation;
+using Lorrania.Controls;
+using Lorrania.BusinessObjects;
+using CysaVio;
+
+namespace Lorrania.TimeClock.HumanResource
+{
+    public partial class EmergencyToolTip : LorraniaToolTip
+    {
+        #region Constructor
+
+        public EmergencyToolTip()
+            : base()
+        {
+            InitializeComponent();
+        }
+
+        #endregion
+
+        #region Methods
+        public override void SetData()
+        {
+            base.SetData();
+
+            detailsInformationGrid.DataContext = this.BusinessObject;
+
+            HREmergencyInfo item = this.BusinessObject as HREmergencyInfo;
+
+            txtAddress.TextBox.Text = item.Address;
+            txtCity.TextBox.Text = item.Address;
+            txtName.TextBox.Text = item.Address;
+            txtPhone.TextBox.Text = item.Address;
+            txtState.TextBox.Text = item.Address;
+            txtZipCode.TextBox.Text = item.Address;
+            txtRelationship.TextBox.Text = item.UserCodeItem.Code;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,5 @@
+public enum CopyRouterType : int
+{
+    CopyRouter = 0,
+    UpdatedRouterEngineeringChange = 1,
+}

@@ -1,0 +1,10 @@
+namespace Lorrania.WorkOrders.Report.Design
+{
+    public partial class WorkOrdersMainReport : Lorrania.Controls.LorraniaReport
+    {
+        public WorkOrdersMainReport()
+        {
+            this.InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace MelnoDex
+{
+    public enum AddressLinkType
+    {
+        OrganizationAddress = 0,
+        PartyAddress,
+        ContactAddress
+    }
+}

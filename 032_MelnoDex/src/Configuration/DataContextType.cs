@@ -1,0 +1,8 @@
+namespace MelnoDex.Configuration
+{
+    public enum DataContextType
+    {
+        Regular = 0,
+        Compact
+    }
+}

@@ -1,0 +1,4 @@
+namespace MelnoDex.LoadOptions
+{
+    public class CountryRegionDLO : BaseDataLoadOptions<CountryRegion> { }
+}

@@ -1,0 +1,6 @@
+namespace MelnoDex.LoadOptions
+{
+    public class FileAttributeTypeDLO: BaseDataLoadOptions<FileAttributeType>
+    {
+    }
+}

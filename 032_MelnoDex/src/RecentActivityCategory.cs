@@ -1,0 +1,7 @@
+namespace MelnoDex
+{
+    public enum RecentActivityCategory
+    {
+        CRM = 0
+    }
+}

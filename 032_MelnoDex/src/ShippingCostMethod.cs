@@ -1,0 +1,8 @@
+namespace MelnoDex
+{
+    public enum ShippingCostMethod
+    {
+        ManuallySet = 0,
+        LineItem
+    }
+}

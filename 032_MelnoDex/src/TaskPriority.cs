@@ -1,0 +1,12 @@
+namespace MelnoDex
+{
+    public enum TaskPriority
+    {
+        None = 0,
+        Low,
+        Normal,
+        High,
+        Urgent,
+        Immediate
+    }
+}

@@ -1,0 +1,8 @@
+using System.Windows;
+namespace Atom.Report
+{
+    // ==================================================================================
+    public partial class ReportEditor : Window
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using VisualQueryBuilder.Model;
+
+
+namespace VisualQueryBuilder.Serializers
+{
+    class ConnectionSerializer : SerializerBase
+    {            
+    }
+}

@@ -1,0 +1,340 @@
+using System;
+using System.Linq;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using VisualQueryBuilder.Enums;
+using VisualQueryBuilder.Managers;
+using VisualQueryBuilder.Entities;
+using Irony.Parsing;
+
+namespace VisualQueryBuilder.SqlQueryParser
+{
+    public static class QueryParser
+    {
+
+        static SqlGrammar _grammar = new SqlGrammar();
+        static LanguageData _language = new LanguageData(_grammar);
+		static Parser _parser = new Parser(_language);
+		
+        public static ParserResult ParseSql(string queryText, ConnectionType type, DataSourcesManager mgr, DataBaseEntity database)
+        {
+            _parser.Parse(queryText, "<source>");
+
+            var tree = _parser.Context.CurrentParseTree;
+
+            if (tree.Status != ParseTreeStatus.Parsed)
+            {
+                throw new ParserException(tree.ParserMessages[0].Message);
+            }
+            //lets get our select, restrictions, fields
+            ParseTreeNode selectNode = tree.Root.FirstChild;
+            ParseTreeNode restrictionNode = selectNode.ChildNodes[1];
+            ParseTreeNode fieldListNode = selectNode.ChildNodes[2].FirstChild;
+            ParseTreeNode fromNode = selectNode.ChildNodes[4];
+            ParseTreeNode whereNode = selectNode.ChildNodes[5];
+            ParseTreeNode groupByNode = selectNode.ChildNodes[6];
+            ParseTreeNode havingNode = selectNode.ChildNodes[7];
+            ParseTreeNode orderByNode = selectNode.ChildNodes[8];
+
+            ParseFromClause(fromNode, mgr, database);
+
+            ParserResult result=new ParserResult();
+            result.RestrictionType = ParseRestriction(restrictionNode);
+            result.Fields = ParseSelectColumns(fieldListNode, mgr, database);
+            result.GroupRecords = ParseGroupByClause(groupByNode, result.Fields);
+
+            ParseWhereClause(whereNode, result.Fields);
+            ParseWhereClause(havingNode, result.Fields);
+
+            return result;
+        }
+
+        private static void ParseWhereClause(ParseTreeNode node, IEnumerable<BuilderFieldRecord> fields)
+        {
+            var binExpressions = FindBinExpressions(node);
+            foreach (var expr in binExpressions)
+            {
+                var outputFields = fields.Where(f => FieldRecordEqual(f, expr.Field) || f.Alias == expr.Field);
+
+                if (outputFields.Count() > 0)
+                {
+
+                    var field = outputFields.First();
+
+                    field.ClauseValue = expr.ClauseValue;
+                }
+            }
+        }
+
+        private struct BinExpr
+        {
+            public string Field;
+            public string ClauseValue;
+
+            public static bool operator ==(BinExpr be1, BinExpr be2)
+            {
+                return be1.ClauseValue == be2.ClauseValue && be1.Field == be2.Field;
+            }
+
+            public static bool operator !=(BinExpr be1, BinExpr be2)
+            {
+                return !(be1 == be2);
+            }
+
+            public override bool Equals(object obj)
+            {
+                if (obj.GetType() == typeof(BinExpr))
+                {
+                    return (BinExpr)obj == this;
+                }
+                return base.Equals(obj);
+            }
+
+            public override int GetHashCode()
+            {
+                return base.GetHashCode();
+            }
+        }
+        private static IEnumerable<BinExpr> FindBinExpressions(ParseTreeNode node)
+        {
+
+            var idNodes = from n in node.ChildNodes where n.Term.Name == "Id" select n;
+
+            if (idNodes.Count() > 0)
+            {
+                var binOpNodes = from n in node.ChildNodes where n.Term.Name == "binOp" select n;
+
+                IEnumerable<ParseTreeNode> valueNodes = node.ChildNodes.Except(idNodes).Except(binOpNodes);
+
+                return new[]{ new BinExpr
+                {
+                    Field=String.Join(".", idNodes.First().ChildNodes.Select(n=>n.Token.Symbol.Text).ToArray()),
+                    ClauseValue=binOpNodes.First().FirstChild.Token.Symbol.Text + " " +  valueNodes.First().Token.Text
+                }};
+            }
+            else
+            {
+                IEnumerable<BinExpr> exprs = new BinExpr[0];
+                foreach (var child in node.ChildNodes)
+                {
+                    exprs = exprs.Union(FindBinExpressions(child));
+                }
+                return exprs;
+            }
+        }
+
+        private static bool ParseGroupByClause(ParseTreeNode node, ICollection<BuilderFieldRecord> fields)
+        {
+
+            if (node.ChildNodes.Count < 3)
+                return false;
+
+            foreach (var groupfield in node.ChildNodes[2].ChildNodes)
+            {
+                string gfname=String.Join(".",groupfield.ChildNodes.Select(n=>n.Token.Symbol.Text).ToArray());
+                BuilderFieldRecord gfield;
+
+                var qfields = from f in fields where FieldRecordEqual(f,gfname) select f;
+
+                if (qfields.Count() > 0)
+                {
+                    gfield = qfields.First();
+                }
+                else
+                {
+                    gfield = new BuilderFieldRecord() { FieldName = gfname, Output = false };
+
+                    fields.Add(gfield);
+                }
+            }
+
+            return true;
+        }
+
+        private static bool FieldRecordEqual(BuilderFieldRecord rec, string str)
+        {
+            var recparts = ((IEnumerable<string>)str.Split('.')).Reverse();
+            var otherparts = ((IEnumerable<string>)rec.FieldName.Split('.')).Reverse();
+            while (recparts.Count() > 0 && otherparts.Count() > 0)
+            {
+                if (recparts.First().ToUpper() != otherparts.First().ToUpper())
+                {
+                    return false;
+                }
+                recparts = recparts.Skip(1);
+                otherparts = otherparts.Skip(1);
+            }
+
+            return true;
+        }
+
+        private static QueryRestrictionType ParseRestriction(ParseTreeNode node)
+        {
+            QueryRestrictionType type = QueryRestrictionType.All;
+            if (node.ChildNodes.Count > 0)
+            {
+                string sst = node.FirstChild.Token.Symbol.Text;
+                try
+                {
+                    type = (QueryRestrictionType)Enum.Parse(typeof(QueryRestrictionType), sst);
+                }
+                catch (Exception)
+                {
+                    throw new ParserException(String.Format("Unknown restriction '{0}'", sst));
+                }
+            }
+
+            return type;
+        }
+
+        private static ObservableCollection<BuilderFieldRecord> ParseSelectColumns(ParseTreeNode node, DataSourcesManager mgr, DataBaseEntity database)
+        {
+            var fields = new ObservableCollection<BuilderFieldRecord>();
+
+            BuilderFieldRecord outputField;
+            foreach (var child in node.ChildNodes)
+            {
+                outputField = new BuilderFieldRecord();
+                outputField.Output = true;
+                var columnFields = child.FirstChild.FirstChild;
+
+                if (child.ChildNodes.Count > 1)
+                {
+                    outputField.Alias = child.ChildNodes[1].FirstChild.Token.Symbol.Text;
+                }
+
+                if (columnFields.Term.Name == "aggregate")
+                {
+                    string cltype = columnFields.ChildNodes[0].FirstChild.Term.Name;
+                    try
+                    {
+                        if (columnFields.ChildNodes[1].ChildNodes.Count > 0 && columnFields.ChildNodes[1].FirstChild.Token.Symbol.Text == "DISTINCT")
+                        {
+                            cltype = "Distinct" + cltype;
+                        }
+                        outputField.ClauseType = (ClauseType)Enum.Parse(typeof(ClauseType), cltype);
+                    }
+                    catch
+                    {
+                        throw new ParserException("Unknown aggregate function " + cltype);
+                    }
+                    outputField.FieldName = String.Join(".", columnFields.ChildNodes[2].FirstChild.ChildNodes.Select(n => n.Token.Symbol.Text).ToArray());
+                }
+
+                if (columnFields.FirstChild.Term.Name == "Id")
+                {
+                    outputField.FieldName = String.Join(".", columnFields.FirstChild.ChildNodes.Select(n => n.Token.Symbol.Text).ToArray());
+                }
+
+                fields.Add(outputField);
+
+                var parts = outputField.FieldName.Split('.');
+                var colName = parts.Last();
+
+                IEnumerable<TableEntity> columns = new TableEntity[0];
+
+                switch (parts.Length)
+                {
+                    case 1:
+                        columns = mgr.Tables.Where(t => t.Columns.Count(c => c.Name == colName) > 0);
+                        break;
+                    case 2:
+                        columns = mgr.Tables.Where(t => t.Name == parts[0] && (t.Columns.Count(c => c.Name == colName) > 0));
+                        break;
+                    case 3:
+                        columns = mgr.Tables.Where(t => (t.Name == parts[1] || t.Name == parts[0] + "." + parts[1]) && (t.Columns.Count(c => c.Name == colName) > 0));
+                        break;
+                }
+
+                ColumnEntity tableColumn = null;
+                if (columns.Count() == 1)
+                {
+                    tableColumn = GetTableColumn(colName, columns.First());
+                }
+                else
+                {
+                    throw new ParserException(String.Format("The multi-part identifier '{0}' could not be bound.", outputField.FieldName));
+
+                }
+
+                if (tableColumn != null)
+                {
+                    mgr.Columns.Add(tableColumn);
+                }
+            }
+
+            return fields;
+        }
+
+        private static void ParseFromClause(ParseTreeNode node, DataSourcesManager mgr, DataBaseEntity database)
+        {
+            var fromElements = node.ChildNodes[1].FirstChild;
+            var mainTable = GetTable(fromElements.ChildNodes, database);
+            if (mainTable != null)
+            {
+                mgr.Tables.Add(mainTable);
+            }
+
+            if (node.ChildNodes.Count > 2)
+            {
+                foreach (var join in node.ChildNodes[2].ChildNodes)
+                {
+                    var parentIdParts = join.ChildNodes[4].ChildNodes;
+
+                    var parentTable = GetTable(parentIdParts.Take(parentIdParts.Count - 1), database);
+
+                    var childIdParts = join.ChildNodes[6].ChildNodes;
+
+                    var childTable = GetTable(childIdParts.Take(childIdParts.Count - 1), database);
+
+                    var parentTableColumn = GetTableColumn(parentIdParts.Last().Token.Symbol.Text, parentTable);
+                    var childTableColumn = GetTableColumn(childIdParts.Last().Token.Symbol.Text, childTable);
+
+                    var relation = new Relation(parentTableColumn, childTableColumn);
+
+                    if (parentTable != null)
+                    {
+                        mgr.Tables.Add(parentTable);
+                    }
+                    if (childTable != null)
+                    {
+                        mgr.Tables.Add(childTable);
+                    }
+                    mgr.Relations.Add(relation);
+                }
+            }
+        }
+
+        private static TableEntity GetTable(IEnumerable<ParseTreeNode> fromNodes, DataBaseEntity database)
+        {
+            var idChild = fromNodes.Last().Token.Symbol.Text;
+            var schemaChild = fromNodes.Count() > 1 ? fromNodes.Reverse().Skip(1).First().Token.Symbol.Text : "";
+
+            return GetTable(idChild, schemaChild, database);
+        }
+
+        private static TableEntity GetTable(string table, string schema, DataBaseEntity database)
+        {
+            var tables = database.Tables.Where(t => t.Name == table || t.Name == (schema + "." + table));
+
+            if (tables.Count() > 0)
+            {
+                return tables.First();
+            }
+            else
+            {
+                return null;
+            }
+        }
+
+        private static ColumnEntity GetTableColumn(string column, TableEntity tbl)
+        {
+            var tablecol = from c in tbl.Columns where c.Name == column select c;
+            if (tablecol.Count() > 0)
+            {
+                return tablecol.First();
+            }
+            return null;
+        }
+    }
+}
