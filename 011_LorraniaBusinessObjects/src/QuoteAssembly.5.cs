@@ -17,7 +17,6 @@ namespace Lorrania.BusinessObjects {
 	using System.ComponentModel;
 	using System;
 
-	[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.QuoteAssembly")]
 	public partial class QuoteAssembly : BusinessEntityBase, INotifyPropertyChanging, INotifyPropertyChanged
 	{
 		/// <summary>

@@ -7,7 +7,6 @@ namespace Lorrania.BusinessObjects
 	using System.ComponentModel;
 	using System;
 
-	[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.QuoteAssembly")]
 	public partial class QuoteAssembly : BusinessEntityBase, INotifyPropertyChanging, INotifyPropertyChanged
 	{
 		
@@ -962,5 +961,102 @@ namespace Lorrania.BusinessObjects
 				}
 			}
 		}
+	
+		#region Extensibility Method Definitions
+		partial void OnUnitOfMeasureSetFKChanging(System.Nullable<int> value);
+		partial void OnUnitOfMeasureSetFKChanged();
+		partial void OnCalculationTypeFKChanging(System.Nullable<int> value);
+		partial void OnCalculationTypeFKChanged();
+		partial void OnRequestForQuoteLineFKChanging(System.Nullable<int> value);
+		partial void OnRequestForQuoteLineFKChanged();
+		partial void OnToolChanging(System.Nullable<bool> value);
+		partial void OnToolChanged();
+		partial void OnSequenceNumberChanging(System.Nullable<int> value);
+		partial void OnSequenceNumberChanged();
+		partial void OnBatchSizeChanging(System.Nullable<decimal> value);
+		partial void OnBatchSizeChanged();
+		partial void OnSetupTimeChanging(System.Nullable<decimal> value);
+		partial void OnSetupTimeChanged();
+		partial void OnSetupLaborCostChanging(System.Nullable<decimal> value);
+		partial void OnSetupLaborCostChanged();
+		partial void OnSetupEquipmentChargeChanging(System.Nullable<decimal> value);
+		partial void OnSetupEquipmentChargeChanged();
+		partial void OnSetupCostChanging(System.Nullable<decimal> value);
+		partial void OnSetupCostChanged();
+		partial void OnSetupPriceChanging(System.Nullable<decimal> value);
+		partial void OnSetupPriceChanged();
+		partial void OnSetupOperationProfitRateChanging(System.Nullable<decimal> value);
+		partial void OnSetupOperationProfitRateChanged();
+		partial void OnSetupOperationOverHeadRateChanging(System.Nullable<decimal> value);
+		partial void OnSetupOperationOverHeadRateChanged();
+		partial void OnSetupEmployeesChanging(System.Nullable<int> value);
+		partial void OnSetupEmployeesChanged();
+		partial void OnSetupEmployeeRateChanging(System.Nullable<decimal> value);
+		partial void OnSetupEmployeeRateChanged();
+		partial void OnSetupEmployeeOverHeadRateChanging(System.Nullable<decimal> value);
+		partial void OnSetupEmployeeOverHeadRateChanged();
+		partial void OnSetupMarkupPercentageChanging(System.Nullable<decimal> value);
+		partial void OnSetupMarkupPercentageChanged();
+		partial void OnSetupFormulaChanging(string value);
+		partial void OnSetupFormulaChanged();
+		partial void OnRunTimeChanging(System.Nullable<decimal> value);
+		partial void OnRunTimeChanged();
+		partial void OnRunLaborCostChanging(System.Nullable<decimal> value);
+		partial void OnRunLaborCostChanged();
+		partial void OnRunEquipmentChargeChanging(System.Nullable<decimal> value);
+		partial void OnRunEquipmentChargeChanged();
+		partial void OnRunCostChanging(System.Nullable<decimal> value);
+		partial void OnRunCostChanged();
+		partial void OnRunPriceChanging(System.Nullable<decimal> value);
+		partial void OnRunPriceChanged();
+		partial void OnRunOperationProfitRateChanging(System.Nullable<decimal> value);
+		partial void OnRunOperationProfitRateChanged();
+		partial void OnRunOperationOverHeadRateChanging(System.Nullable<decimal> value);
+		partial void OnRunOperationOverHeadRateChanged();
+		partial void OnRunEmployeesChanging(System.Nullable<int> value);
+		partial void OnRunEmployeesChanged();
+		partial void OnRunEmployeeRateChanging(System.Nullable<decimal> value);
+		partial void OnRunEmployeeRateChanged();
+		partial void OnRunEmployeeOverHeadRateChanging(System.Nullable<decimal> value);
+		partial void OnRunEmployeeOverHeadRateChanged();
+		partial void OnRunMarkupPercentageChanging(System.Nullable<decimal> value);
+		partial void OnRunMarkupPercentageChanged();
+		partial void OnRunFormulaChanging(string value);
+		partial void OnRunFormulaChanged();
+		partial void OnUnattendedOperationChanging(System.Nullable<bool> value);
+		partial void OnUnattendedOperationChanged();
+		partial void OnUnattendedPercentageChanging(System.Nullable<decimal> value);
+		partial void OnUnattendedPercentageChanged();
+		partial void OnDoNotUseDeliveryScheduleChanging(System.Nullable<bool> value);
+		partial void OnDoNotUseDeliveryScheduleChanged();
+		partial void OnVendorUnitChanging(System.Nullable<decimal> value);
+		partial void OnVendorUnitChanged();
+		partial void OnDrawingNumberChanging(string value);
+		partial void OnDrawingNumberChanged();
+		partial void OnMarkNumberChanging(string value);
+		partial void OnMarkNumberChanged();
+		partial void OnGrainDirectionChanging(System.Nullable<bool> value);
+		partial void OnGrainDirectionChanged();
+		partial void OnThicknessChanging(System.Nullable<decimal> value);
+		partial void OnThicknessChanged();
+		partial void OnToleranceChanging(System.Nullable<decimal> value);
+		partial void OnToleranceChanged();
+		partial void OnWeightFactorChanging(System.Nullable<decimal> value);
+		partial void OnWeightFactorChanged();
+		partial void OnStockWidthChanging(System.Nullable<decimal> value);
+		partial void OnStockWidthChanged();
+		partial void OnStockLengthChanging(System.Nullable<decimal> value);
+		partial void OnStockLengthChanged();
+		partial void OnLeadTimeChanging(System.Nullable<int> value);
+		partial void OnLeadTimeChanged();
+		partial void OnSetupChargeChanging(System.Nullable<decimal> value);
+		partial void OnSetupChargeChanged();
+		partial void OnMinimumChargeChanging(System.Nullable<decimal> value);
+		partial void OnMinimumChargeChanged();
+		partial void OnPartWidthChanging(System.Nullable<decimal> value);
+		partial void OnPartWidthChanged();
+		partial void OnPartLengthChanging(System.Nullable<decimal> value);
+		partial void OnPartLengthChanged();
+		#endregion
 	}
 }

@@ -17,7 +17,7 @@ namespace Lorrania.BusinessObjects
 {
 	[Table(Name = "dbo.ReportGroup")]
 	public class ReportGroup:
-         FRAMEWORK.BusinessEntityBase,System.ComponentModel.INotifyPropertyChanging,System.ComponentModel.INotifyPropertyChanged
+         BusinessEntityBase,System.ComponentModel.INotifyPropertyChanging,System.ComponentModel.INotifyPropertyChanged
 	{
 		private string _Code;
 		private string _Description;

@@ -20,7 +20,7 @@ namespace Lorrania.BusinessObjects
 	/// </summary>
 	[Table(Name = "dbo.ReportType")]
 	public class ReportType: 
-          FRAMEWORK.BusinessEntityBase  ,System.ComponentModel.INotifyPropertyChanging, System.ComponentModel.INotifyPropertyChanged
+          BusinessEntityBase  ,System.ComponentModel.INotifyPropertyChanging, System.ComponentModel.INotifyPropertyChanged
 	{
 		
 		private int _ReportTypePK;

@@ -27,7 +27,7 @@ namespace Lorrania.BusinessObjects
 	/// delete.
 	/// </summary>
 	[Table(Name="dbo.WorkOrderCollection")]
-	public class WorkOrderCollection : CysaVio.BusinessEntityBase, INotifyPropertyChanging, INotifyPropertyChanged
+	public class WorkOrderCollection : BusinessEntityBase, INotifyPropertyChanging, INotifyPropertyChanged
 	{
 		/// <summary>
 		/// This one shared instance, with an empty property name, is passed on every

@@ -1,22 +1,20 @@
 using System;
 
-namespace Lorrania.Services
+namespace Lorrania.Services.Cache
 {
-    public class Cache
+    public partial class CachedData
     {
-        public static CachedData CachedData = new CachedData();
-
         public static void ReNewCache()
         {
-            Type t = CachedData.GetType();
+            Type t = typeof(CachedData);
 
-            System.Reflection.FieldInfo[] fis = t.GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance);
+            System.Reflection.FieldInfo[] fis = t.GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static);
             foreach (var fi in fis)
             {
                 Type fieldType = fi.FieldType;
                 if (fieldType.IsGenericType && fieldType.GetGenericTypeDefinition() == typeof(System.Collections.ObjectModel.ObservableCollection<>))
                 {
-                    fi.SetValue(CachedData, null);
+                    fi.SetValue(null, null);
                 }
             }
 

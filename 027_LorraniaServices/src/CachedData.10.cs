@@ -7,12 +7,12 @@ using Lorrania.BusinessObjects;
 using Lorrania.Services.Maintenance.Service;
 using Lorrania.Services.TimeClock.Service;
 
-namespace Lorrania.Services
+namespace Lorrania.Services.Cache
 {
     public partial class CachedData : INotifyPropertyChanged
     {
         #region Properties
-        public ObservableCollection<Location> LocationFromCurrentDivisionList
+        public static ObservableCollection<Location> LocationFromCurrentDivisionList
         {
             get
             {
@@ -49,7 +49,7 @@ namespace Lorrania.Services
                 _locationFromCurrentDivisionList = value;
             }
         }
-        public void LoadLocationFromCurrentDivisionList()
+        public static void LoadLocationFromCurrentDivisionList()
         {
             IsLoading = true;
 
@@ -87,7 +87,7 @@ namespace Lorrania.Services
             IsLoading = false;     
         }
 
-        public ObservableCollection<Machine> MachineFromCurrentDivisionList
+        public static ObservableCollection<Machine> MachineFromCurrentDivisionList
         {
             get
             {
@@ -124,7 +124,7 @@ namespace Lorrania.Services
                 _machineFromCurrentDivisionList = value;
             }
         }
-        public void LoadMachineFromCurrentDivisionList()
+        public static void LoadMachineFromCurrentDivisionList()
         {
             IsLoading = true;
 
@@ -162,7 +162,7 @@ namespace Lorrania.Services
             IsLoading = false;
         }
 
-        public ObservableCollection<Operation> OperationFromCurrentDivisionList
+        public static ObservableCollection<Operation> OperationFromCurrentDivisionList
         {
             get
             {
@@ -199,7 +199,7 @@ namespace Lorrania.Services
                 _operationFromCurrentDivisionList = value;
             }
         }
-        public void LoadOperationFromCurrentDivisionList()
+        public static void LoadOperationFromCurrentDivisionList()
         {
             IsLoading = true;
 
@@ -237,7 +237,7 @@ namespace Lorrania.Services
             IsLoading = false;
         }
 
-        public ObservableCollection<Party> PartyFromCurrentDivisionList
+        public static ObservableCollection<Party> PartyFromCurrentDivisionList
         {
             get
             {
@@ -283,7 +283,7 @@ namespace Lorrania.Services
                 _partyFromCurrentDivisionList = value;
             }
         }
-        public void LoadPartyFromCurrentDivisionList()
+        public static void LoadPartyFromCurrentDivisionList()
         {
             IsLoading = true;
 
@@ -321,7 +321,7 @@ namespace Lorrania.Services
             IsLoading = false;
         }
 
-        public ObservableCollection<Shift> ShiftList
+        public static ObservableCollection<Shift> ShiftList
         {
             get
             {
@@ -358,7 +358,7 @@ namespace Lorrania.Services
                 _shiftList = value;
             }
         }
-        public void LoadShiftList()
+        public static void LoadShiftList()
         {
             IsLoading = true;
 
@@ -396,7 +396,7 @@ namespace Lorrania.Services
             IsLoading = false;
         }
 
-        public ObservableCollection<Shift> ShiftListFromCurrentDivision
+        public static ObservableCollection<Shift> ShiftListFromCurrentDivision
         {
             get
             {
@@ -433,7 +433,7 @@ namespace Lorrania.Services
                 _shiftFromCurrentDivisionList = value;
             }
         }
-        public void LoadShiftListFromCurrentDivision()
+        public static void LoadShiftListFromCurrentDivision()
         {
             IsLoading = true;
 
@@ -471,7 +471,7 @@ namespace Lorrania.Services
             IsLoading = false;
         }
 
-        public ObservableCollection<Site> SiteFromCurrentDivisionList
+        public static ObservableCollection<Site> SiteFromCurrentDivisionList
         {
             get
             {
@@ -508,7 +508,7 @@ namespace Lorrania.Services
                 _siteFromCurrentDivisionList = value;
             }
         }
-        public void LoadSiteFromCurrentDivisionList()
+        public static void LoadSiteFromCurrentDivisionList()
         {
             IsLoading = true;
 
@@ -546,7 +546,7 @@ namespace Lorrania.Services
             IsLoading = false;
         }
 
-        public ObservableCollection<User> UserFromCurrentDivisionList
+        public static ObservableCollection<User> UserFromCurrentDivisionList
         {
             get
             {
@@ -583,7 +583,7 @@ namespace Lorrania.Services
                 _userFromCurrentDivisionList = value;
             }
         }
-        public void LoadUserFromCurrentDivisionList()
+        public static void LoadUserFromCurrentDivisionList()
         {
             IsLoading = true;
 
@@ -621,7 +621,7 @@ namespace Lorrania.Services
             IsLoading = false;
         }
 
-        public ObservableCollection<User> SupervisorUserFromCurrentDivisionList
+        public static ObservableCollection<User> SupervisorUserFromCurrentDivisionList
         {
             get
             {
@@ -658,7 +658,7 @@ namespace Lorrania.Services
                 _supervisorUserFromCurrentDivisionList = value;
             }
         }
-        public void LoadSupervisorUserFromCurrentDivisionList()
+        public static void LoadSupervisorUserFromCurrentDivisionList()
         {
             IsLoading = true;
 

@@ -1,4 +1,4 @@
-namespace Lorrania.Services
+namespace Lorrania.Services.Cache
 {
     using System;
     using System.Collections.Generic;
@@ -15,7 +15,7 @@ namespace Lorrania.Services
     {
         #region Properties & Indexers
 
-        public ObservableCollection<User> ActiveUsersList
+        public static ObservableCollection<User> ActiveUsersList
         {
             get
             {
@@ -48,7 +48,7 @@ namespace Lorrania.Services
             
         }
 
-        public void LoadActiveUsersList()
+        public static void LoadActiveUsersList()
         {
             IsLoading = true;
 
@@ -79,7 +79,7 @@ namespace Lorrania.Services
             IsLoading = false;
         }
 
-        public ObservableCollection<WorkCenter> WorkCenterFromCurrentDivisionList
+        public static ObservableCollection<WorkCenter> WorkCenterFromCurrentDivisionList
         {
             get
             {
@@ -112,7 +112,7 @@ namespace Lorrania.Services
 
         }
 
-        public void LoadWorkCenterFromCurrentDivisionList()
+        public static void LoadWorkCenterFromCurrentDivisionList()
         {
             IsLoading = true;
 
@@ -143,15 +143,15 @@ namespace Lorrania.Services
             IsLoading = false;
         }
 
-        public ObservableCollection<global::Lorrania.BusinessObjects.ViewLog> ItemRecentlyViewed { get; set; }
+        public static ObservableCollection<global::Lorrania.BusinessObjects.ViewLog> ItemRecentlyViewed { get; set; }
 
-        public ObservableCollection<global::Lorrania.BusinessObjects.ViewLog> QuoteRecentlyViewed { get; set; }
+        public static ObservableCollection<global::Lorrania.BusinessObjects.ViewLog> QuoteRecentlyViewed { get; set; }
 
-        public ObservableCollection<global::Lorrania.BusinessObjects.ViewLog> RouterRecentlyViewed { get; set; }
+        public static ObservableCollection<global::Lorrania.BusinessObjects.ViewLog> RouterRecentlyViewed { get; set; }
 
-        public ObservableCollection<global::Lorrania.BusinessObjects.ViewLog> SalesOrderRecentlyViewed { get; set; }
+        public static ObservableCollection<global::Lorrania.BusinessObjects.ViewLog> SalesOrderRecentlyViewed { get; set; }
 
-        public ObservableCollection<global::Lorrania.BusinessObjects.ViewLog> WorkOrderRecentlyViewed { get; set; }
+        public static ObservableCollection<global::Lorrania.BusinessObjects.ViewLog> WorkOrderRecentlyViewed { get; set; }
         #endregion
 
 

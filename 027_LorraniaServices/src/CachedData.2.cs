@@ -19,7 +19,7 @@ using Lorrania.Services.Maintenance.Service;
 using Lorrania.Services.Accounting.Service;
 using Lorrania.Services.TimeClock.Service;
 
-namespace Lorrania.Services
+namespace Lorrania.Services.Cache
 {
 	public partial class CachedData : INotifyPropertyChanged
 	{
@@ -27,7 +27,7 @@ namespace Lorrania.Services
 		/// Set true at the start of each list Load method and false at its end. As an auto-property
 		/// it raises no PropertyChanged, so a data binding is not told when it changes.
 		/// </summary>
-		public bool IsLoading { get; set; }
+		public static bool IsLoading { get; set; }
 
 		public event PropertyChangedEventHandler PropertyChanged
 		{
@@ -52,7 +52,7 @@ namespace Lorrania.Services
 		/// <summary>
 		/// Runs when the object is created.
 		/// </summary>
-		public CachedData()
+		static CachedData()
 		{
 			// Loads the baseline timestamps eagerly, so the first list getter already has entries
 			// to compare against. The latest snapshot is still fetched lazily on first use.
@@ -65,7 +65,7 @@ namespace Lorrania.Services
 		/// Returns the accounting methods, loading them on first access and reloading them when the
 		/// server's entry for code "001" carries a later LastUpdate than the baseline entry.
 		/// </summary>
-		public ObservableCollection<AccountingMethod> AccountingMethodList
+		public static ObservableCollection<AccountingMethod> AccountingMethodList
 		{
 			get
 			{
@@ -124,7 +124,7 @@ namespace Lorrania.Services
 		/// Fetches every AccountingMethod through its manager, then refreshes this table's baseline
 		/// entry so the getter stops treating the list as out of date.
 		/// </summary>
-		public void LoadAccountingMethodList()
+		public static void LoadAccountingMethodList()
 		{
             IsLoading = true;
 			IAccountingMethodManager manager = ManagerFactory.GetInstance().GetManager<IAccountingMethodManager>();
@@ -175,7 +175,7 @@ namespace Lorrania.Services
         /// Applies the same load-or-refresh rule as AccountingMethodList to activity log types,
         /// keyed by code "002".
         /// </summary>
-        public ObservableCollection<ActivityLogType> ActivityLogTypeList
+        public static ObservableCollection<ActivityLogType> ActivityLogTypeList
         {
             get
             {
@@ -217,7 +217,7 @@ namespace Lorrania.Services
         /// Loads all activity log types and then swaps in the server's current "002" entry as the
         /// baseline.
         /// </summary>
-        public void LoadActivityLogTypeList()
+        public static void LoadActivityLogTypeList()
         {
             IsLoading = true;
             IActivityLogTypeManager manager = ManagerFactory.GetInstance().GetManager<IActivityLogTypeManager>();
@@ -258,7 +258,7 @@ namespace Lorrania.Services
         /// Address types follow the same timestamp rule, using code "003" in both the getter and
         /// its Load method.
         /// </summary>
-        public ObservableCollection<AddressType> AddressTypeList
+        public static ObservableCollection<AddressType> AddressTypeList
         {
             get
             {
@@ -300,7 +300,7 @@ namespace Lorrania.Services
         /// Loads all address types, then refreshes the "003" baseline entry so later reads return
         /// the cached list until the server timestamp moves again.
         /// </summary>
-        public void LoadAddressTypeList()
+        public static void LoadAddressTypeList()
         {
             IsLoading = true;
             IAddressTypeManager manager = ManagerFactory.GetInstance().GetManager<IAddressTypeManager>();
@@ -339,7 +339,7 @@ namespace Lorrania.Services
         /// Bill payment check statuses use code "145". Codes do not follow the order of the
         /// properties, so the getter and its Load method must be checked to use the same string.
         /// </summary>
-        public ObservableCollection<BillPaymentCheckStatus> BillPaymentCheckStatusList
+        public static ObservableCollection<BillPaymentCheckStatus> BillPaymentCheckStatusList
         {
             get
             {
@@ -380,7 +380,7 @@ namespace Lorrania.Services
         /// Loads all bill payment check statuses and records the server's "145" entry as the new
         /// baseline.
         /// </summary>
-        public void LoadBillPaymentCheckStatusList()
+        public static void LoadBillPaymentCheckStatusList()
         {
             IsLoading = true;
             IBillPaymentCheckStatusManager manager = ManagerFactory.GetInstance().GetManager<IBillPaymentCheckStatusManager>();
@@ -419,7 +419,7 @@ namespace Lorrania.Services
         /// Bill payment statuses are keyed by code "144", one below the check statuses, and follow
         /// the same refresh rule.
         /// </summary>
-        public ObservableCollection<BillPaymentStatus> BillPaymentStatusList
+        public static ObservableCollection<BillPaymentStatus> BillPaymentStatusList
         {
             get
             {
@@ -459,7 +459,7 @@ namespace Lorrania.Services
         /// <summary>
         /// Loads all bill payment statuses and then replaces the "144" baseline entry.
         /// </summary>
-        public void LoadBillPaymentStatusList()
+        public static void LoadBillPaymentStatusList()
         {
             IsLoading = true;
             IBillPaymentStatusManager manager = ManagerFactory.GetInstance().GetManager<IBillPaymentStatusManager>();
@@ -498,7 +498,7 @@ namespace Lorrania.Services
         /// Bulletin messages are reloaded under the same rule when the server's "004" entry is
         /// newer than the baseline.
         /// </summary>
-        public ObservableCollection<BulletinMessage> BulletinMessageList
+        public static ObservableCollection<BulletinMessage> BulletinMessageList
         {
             get
             {
@@ -536,7 +536,7 @@ namespace Lorrania.Services
         /// <summary>
         /// Loads all bulletin messages and then updates the "004" baseline entry.
         /// </summary>
-        public void LoadBulletinMessageList()
+        public static void LoadBulletinMessageList()
         {
             IsLoading = true;
             IBulletinMessageManager manager = ManagerFactory.GetInstance().GetManager<IBulletinMessageManager>();
@@ -575,7 +575,7 @@ namespace Lorrania.Services
         /// The baseline list: it holds the timestamps as they were when each reference list was
         /// last loaded, and each Load method updates one entry in place.
         /// </summary>
-        public ObservableCollection<CachedTable> CachedTableList
+        public static ObservableCollection<CachedTable> CachedTableList
         {
             get
             {
@@ -592,7 +592,7 @@ namespace Lorrania.Services
         /// <summary>
         /// Fetches every CachedTable entry from the server and stores them as the baseline.
         /// </summary>
-        public void LoadCachedTableList()
+        public static void LoadCachedTableList()
         {
             ICachedTableManager CachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
 
@@ -608,7 +608,7 @@ namespace Lorrania.Services
         /// The snapshot of server timestamps that each getter compares with the baseline. It is
         /// loaded once on first read.
         /// </summary>
-        public ObservableCollection<CachedTable> LatestCachedTableList
+        public static ObservableCollection<CachedTable> LatestCachedTableList
         {
             get
             {
@@ -623,7 +623,7 @@ namespace Lorrania.Services
         /// Refetches the server's current table entries. Calling this is what lets the getters
         /// notice newer data.
         /// </summary>
-        public void LoadLatestCachedTableList()
+        public static void LoadLatestCachedTableList()
         {
             // The baseline is loaded first, so the latest snapshot is never taken before the
             // baseline it is compared with.
@@ -645,7 +645,7 @@ namespace Lorrania.Services
 		/// <summary>
 		/// Calculation types follow the same rule, keyed by code "005".
 		/// </summary>
-		public ObservableCollection<CalculationType> CalculationTypeList
+		public static ObservableCollection<CalculationType> CalculationTypeList
 		{
 			get
             {
@@ -685,7 +685,7 @@ namespace Lorrania.Services
 		/// <summary>
 		/// Loads all calculation types and then records the server's "005" entry as the baseline.
 		/// </summary>
-		public void LoadCalculationTypeList()
+		public static void LoadCalculationTypeList()
 		{
             IsLoading = true;
 			ICalculationTypeManager manager = ManagerFactory.GetInstance().GetManager<ICalculationTypeManager>();
@@ -723,7 +723,7 @@ namespace Lorrania.Services
         /// <summary>
         /// Calendar periods follow the same rule, keyed by code "006".
         /// </summary>
-        public ObservableCollection<CalendarPeriod> CalendarPeriodList
+        public static ObservableCollection<CalendarPeriod> CalendarPeriodList
         {
             get
             {
@@ -764,7 +764,7 @@ namespace Lorrania.Services
         /// <summary>
         /// Loads all calendar periods and then records the server's "006" entry as the baseline.
         /// </summary>
-        public void LoadCalendarPeriodList()
+        public static void LoadCalendarPeriodList()
         {
             IsLoading = true;
             ICalendarPeriodManager manager = ManagerFactory.GetInstance().GetManager<ICalendarPeriodManager>();
@@ -802,7 +802,7 @@ namespace Lorrania.Services
         /// <summary>
         /// Applies the same timestamp rule to the catalog list, keyed by code "007".
         /// </summary>
-        public ObservableCollection<Catalog> CatalogList
+        public static ObservableCollection<Catalog> CatalogList
         {
             get
             {

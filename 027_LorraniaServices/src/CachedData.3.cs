@@ -9,10 +9,10 @@ using Lorrania.Services.Invoices.Service;
 using Lorrania.Services.Maintenance.Service;
 using Lorrania.Services.TimeClock.Service;
 
-namespace Lorrania.Services {
+namespace Lorrania.Services.Cache {
 	public partial class CachedData : INotifyPropertyChanged {
 		#region Document Type List
-		public void LoadDocumentTypeList() {
+		public static void LoadDocumentTypeList() {
 			IsLoading = true;
 			var documentTypeManager = ManagerFactory.GetInstance().GetManager<IDocumentTypeManager>();
 			if (documentTypeManager == null) {
@@ -43,7 +43,7 @@ namespace Lorrania.Services {
 		#endregion
 
 		#region EmploymentType List
-		public ObservableCollection<EmploymentType> EmploymentTypeList {
+		public static ObservableCollection<EmploymentType> EmploymentTypeList {
 			get {
 				CachedTable cachedTableSingle = CachedTableList.Where(cachedTable1 => cachedTable1.Code.Equals("021")).FirstOrDefault();
 				CachedTable latestCachedTableSingle = LatestCachedTableList.Where(cachedTable1 => cachedTable1.Code.Equals("021")).FirstOrDefault();
@@ -71,7 +71,7 @@ namespace Lorrania.Services {
 			set { _employmentTypeList = value; }
 		}
 
-		public void LoadEmploymentTypeList() {
+		public static void LoadEmploymentTypeList() {
 			IsLoading = true;
 			var employmentTypeManager = ManagerFactory.GetInstance().GetManager<IEmploymentTypeManager>();
 			if (employmentTypeManager == null) {
@@ -101,7 +101,7 @@ namespace Lorrania.Services {
 		#endregion
 
 		#region FailureType List
-		public ObservableCollection<FailureType> FailureTypeList {
+		public static ObservableCollection<FailureType> FailureTypeList {
 			get {
 				CachedTable cachedTableSingle = CachedTableList.Where(cachedTable1 => cachedTable1.Code.Equals("022")).FirstOrDefault();
 				CachedTable latestCachedTableSingle = LatestCachedTableList.Where(cachedTable1 => cachedTable1.Code.Equals("022")).FirstOrDefault();
@@ -129,7 +129,7 @@ namespace Lorrania.Services {
 			set { _failureTypeList = value; }
 		}
 
-		public void LoadFailureTypeList() {
+		public static void LoadFailureTypeList() {
 			IsLoading = true;
 			var failureTypeManager = ManagerFactory.GetInstance().GetManager<IFailureTypeManager>();
 			if (failureTypeManager == null) {
@@ -159,7 +159,7 @@ namespace Lorrania.Services {
 		#endregion
 
 		#region FreightCode List
-		public ObservableCollection<FreightCode> FreightCodeList {
+		public static ObservableCollection<FreightCode> FreightCodeList {
 			get {
 				CachedTable cachedTableSingle = CachedTableList.Where(cachedTable1 => cachedTable1.Code.Equals("024")).FirstOrDefault();
 				CachedTable latestCachedTableSingle = LatestCachedTableList.Where(cachedTable1 => cachedTable1.Code.Equals("024")).FirstOrDefault();
@@ -187,7 +187,7 @@ namespace Lorrania.Services {
 			set { _freightCodeList = value; }
 		}
 
-		public void LoadFreightCodeList() {
+		public static void LoadFreightCodeList() {
 			IsLoading = true;
 			var freightCodeManager = ManagerFactory.GetInstance().GetManager<IFreightCodeManager>();
 			if (freightCodeManager == null) {
@@ -217,7 +217,7 @@ namespace Lorrania.Services {
 		#endregion
 
 		#region FiscalCalendar List
-		public ObservableCollection<FiscalCalendar> FiscalCalendarList {
+		public static ObservableCollection<FiscalCalendar> FiscalCalendarList {
 			get {
 				CachedTable cachedTableSingle = CachedTableList.Where(cachedTable1 => cachedTable1.Code.Equals("023")).FirstOrDefault();
 				CachedTable latestCachedTableSingle = LatestCachedTableList.Where(cachedTable1 => cachedTable1.Code.Equals("023")).FirstOrDefault();
@@ -245,7 +245,7 @@ namespace Lorrania.Services {
 			set { _fiscalCalendarList = value; }
 		}
 
-		public void LoadFiscalCalendarList() {
+		public static void LoadFiscalCalendarList() {
 			IsLoading = true;
 			var fiscalCalendarManager = ManagerFactory.GetInstance().GetManager<IFiscalCalendarManager>();
 			if (fiscalCalendarManager == null) {
@@ -275,7 +275,7 @@ namespace Lorrania.Services {
 		#endregion
 
 		#region GeneralJournalEntryStatus List
-		public ObservableCollection<GeneralJournalEntryStatus> GeneralJournalEntryStatusList {
+		public static ObservableCollection<GeneralJournalEntryStatus> GeneralJournalEntryStatusList {
 			get {
 				CachedTable cachedTableSingle = CachedTableList.Where(cachedTable1 => cachedTable1.Code.Equals("141")).FirstOrDefault();
 				CachedTable latestCachedTableSingle = LatestCachedTableList.Where(cachedTable1 => cachedTable1.Code.Equals("141")).FirstOrDefault();
@@ -303,7 +303,7 @@ namespace Lorrania.Services {
 			set { _generalJournalEntryStatusList = value; }
 		}
 
-		public void LoadGeneralJournalEntryStatusList() {
+		public static void LoadGeneralJournalEntryStatusList() {
 			IsLoading = true;
 			var generalJournalEntryStatusManager = ManagerFactory.GetInstance().GetManager<IGeneralJournalEntryStatusManager>();
 			if (generalJournalEntryStatusManager == null) {
@@ -333,7 +333,7 @@ namespace Lorrania.Services {
 		#endregion
 
 		#region GeneralLedgerAccountType List
-		public ObservableCollection<GeneralLedgerAccountType> GeneralLedgerAccountTypeList {
+		public static ObservableCollection<GeneralLedgerAccountType> GeneralLedgerAccountTypeList {
 			get {
 				CachedTable cachedTableSingle = CachedTableList.Where(cachedTable1 => cachedTable1.Code.Equals("132")).FirstOrDefault();
 				CachedTable latestCachedTableSingle = LatestCachedTableList.Where(cachedTable1 => cachedTable1.Code.Equals("132")).FirstOrDefault();
@@ -361,7 +361,7 @@ namespace Lorrania.Services {
 			set { _generalLedgerAccountTypeList = value; }
 		}
 
-		public void LoadGeneralLedgerAccountTypeList() {
+		public static void LoadGeneralLedgerAccountTypeList() {
 			IsLoading = true;
 			var generalLedgerAccountTypeManager = ManagerFactory.GetInstance().GetManager<IGeneralLedgerAccountTypeManager>();
 			if (generalLedgerAccountTypeManager == null) {
@@ -391,7 +391,7 @@ namespace Lorrania.Services {
 		#endregion
 
 		#region ItemInventoryTransactionType List
-		public ObservableCollection<ItemInventoryTransactionType> ItemInventoryTransactionTypeList {
+		public static ObservableCollection<ItemInventoryTransactionType> ItemInventoryTransactionTypeList {
 			get {
 				CachedTable cachedTableSingle = CachedTableList.Where(cachedTable1 => cachedTable1.Code.Equals("029")).FirstOrDefault();
 				CachedTable latestCachedTableSingle = LatestCachedTableList.Where(cachedTable1 => cachedTable1.Code.Equals("029")).FirstOrDefault();
@@ -419,7 +419,7 @@ namespace Lorrania.Services {
 			set { _itemInventoryTransactionTypeList = value; }
 		}
 
-		public void LoadItemInventoryTransactionTypeList() {
+		public static void LoadItemInventoryTransactionTypeList() {
 			IsLoading = true;
 			var itemInventoryTransactionTypeManager = ManagerFactory.GetInstance().GetManager<IItemInventoryTransactionTypeManager>();
 			if (itemInventoryTransactionTypeManager == null) {
@@ -449,7 +449,7 @@ namespace Lorrania.Services {
 		#endregion
 
 		#region InvoiceStatus List
-		public ObservableCollection<InvoiceStatus> InvoiceStatusList {
+		public static ObservableCollection<InvoiceStatus> InvoiceStatusList {
 			get {
 				CachedTable cachedTableSingle = CachedTableList.Where(cachedTable1 => cachedTable1.Code.Equals("027")).FirstOrDefault();
 				CachedTable latestCachedTableSingle = LatestCachedTableList.Where(cachedTable1 => cachedTable1.Code.Equals("027")).FirstOrDefault();
@@ -477,7 +477,7 @@ namespace Lorrania.Services {
 			set { _invoiceStatusList = value; }
 		}
 
-		public void LoadInvoiceStatusList() {
+		public static void LoadInvoiceStatusList() {
 			IsLoading = true;
 			var invoiceStatusManager = ManagerFactory.GetInstance().GetManager<IInvoiceStatusManager>();
 			if (invoiceStatusManager == null) {
@@ -507,7 +507,7 @@ namespace Lorrania.Services {
 		#endregion
 
 		#region InvoiceLineItemType List
-		public ObservableCollection<InvoiceLineItemType> InvoiceLineItemTypeList {
+		public static ObservableCollection<InvoiceLineItemType> InvoiceLineItemTypeList {
 			get {
 				CachedTable cachedTableSingle = CachedTableList.Where(cachedTable1 => cachedTable1.Code.Equals("026")).FirstOrDefault();
 				CachedTable latestCachedTableSingle = LatestCachedTableList.Where(cachedTable1 => cachedTable1.Code.Equals("026")).FirstOrDefault();
@@ -535,7 +535,7 @@ namespace Lorrania.Services {
 			set { _invoiceLineItemTypeList = value; }
 		}
 
-		public void LoadInvoiceLineItemTypeList() {
+		public static void LoadInvoiceLineItemTypeList() {
 			IsLoading = true;
 			var invoiceLineItemTypeManager = ManagerFactory.GetInstance().GetManager<IInvoiceLineItemTypeManager>();
 			if (invoiceLineItemTypeManager == null) {

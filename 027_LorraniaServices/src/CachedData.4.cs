@@ -8,9 +8,9 @@ using Lorrania.Services.WorkOrders.Service;
 using System.Linq;
 using System.ComponentModel;
 
-namespace Lorrania.Services {
+namespace Lorrania.Services.Cache {
     public partial class CachedData : INotifyPropertyChanged {
-        public ObservableCollection<KitComponentsShowType> KitComponentsShowTypeList {
+        public static ObservableCollection<KitComponentsShowType> KitComponentsShowTypeList {
             get {
                 var cachedTable1 = CachedTableList.Where(table => table.Code.Equals("032")).FirstOrDefault();
                 var cachedTable2 = LatestCachedTableList.Where(table => table.Code.Equals("032")).FirstOrDefault();
@@ -31,7 +31,7 @@ namespace Lorrania.Services {
             }
         }
 
-        public void LoadKitComponentsShowTypeList() {
+        public static void LoadKitComponentsShowTypeList() {
             IsLoading = true;
             var kitComponentsShowTypeManager = ManagerFactory.GetInstance().GetManager<IKitComponentsShowTypeManager>();
             if (kitComponentsShowTypeManager == null) return;
@@ -55,7 +55,7 @@ namespace Lorrania.Services {
             IsLoading = false;
         }
 
-        public ObservableCollection<ImportExportType> ImportExportTypeList {
+        public static ObservableCollection<ImportExportType> ImportExportTypeList {
             get {
                 var cachedTable1 = CachedTableList.Where(table => table.Code.Equals("146")).FirstOrDefault();
                 var cachedTable2 = LatestCachedTableList.Where(table => table.Code.Equals("146")).FirstOrDefault();
@@ -76,7 +76,7 @@ namespace Lorrania.Services {
                 _importExportTypeList = value;
             }
         }
-        public void LoadImportExportTypeList() {
+        public static void LoadImportExportTypeList() {
             IsLoading = true;
             var importExportTypeManager = ManagerFactory.GetInstance().GetManager<IImportExportTypeManager>();
             if (importExportTypeManager == null) return;
@@ -100,7 +100,7 @@ namespace Lorrania.Services {
             IsLoading = false;
         }
 
-        public ObservableCollection<ItemClass> ItemClassList {
+        public static ObservableCollection<ItemClass> ItemClassList {
             get {
                 var cachedTable1 = CachedTableList.Where(table => table.Code.Equals("028")).FirstOrDefault();
                 var cachedTable2 = LatestCachedTableList.Where(table => table.Code.Equals("028")).FirstOrDefault();
@@ -121,7 +121,7 @@ namespace Lorrania.Services {
             }
         }
 
-        public void LoadItemClassList() {
+        public static void LoadItemClassList() {
             IsLoading = true;
             var itemClassManager = ManagerFactory.GetInstance().GetManager<IItemClassManager>();
             if (itemClassManager == null) return;
@@ -145,7 +145,7 @@ namespace Lorrania.Services {
             IsLoading = false;
         }
 
-        public ObservableCollection<ItemMPSType> ItemMPSTypeList {
+        public static ObservableCollection<ItemMPSType> ItemMPSTypeList {
             get {
                 var cachedTable1 = CachedTableList.Where(table => table.Code.Equals("125")).FirstOrDefault();
                 var cachedTable2 = LatestCachedTableList.Where(table => table.Code.Equals("125")).FirstOrDefault();
@@ -166,7 +166,7 @@ namespace Lorrania.Services {
             }
         }
 
-        public void LoadItemMPSTypeList() {
+        public static void LoadItemMPSTypeList() {
             IsLoading = true;
             var itemMPSTypeManager = ManagerFactory.GetInstance().GetManager<IItemMPSTypeManager>();
             if (itemMPSTypeManager == null) return;
@@ -190,7 +190,7 @@ namespace Lorrania.Services {
             IsLoading = false;
         }
 
-        public ObservableCollection<ItemNumber> ItemNumberList {
+        public static ObservableCollection<ItemNumber> ItemNumberList {
             get {
                 var cachedTable1 = CachedTableList.Where(table => table.Code.Equals("030")).FirstOrDefault();
                 var cachedTable2 = LatestCachedTableList.Where(table => table.Code.Equals("030")).FirstOrDefault();
@@ -211,7 +211,7 @@ namespace Lorrania.Services {
             }
         }
 
-        public void LoadItemNumberList() {
+        public static void LoadItemNumberList() {
             IsLoading = true;
             var itemNumberManager = ManagerFactory.GetInstance().GetManager<IItemNumberManager>();
             if (itemNumberManager == null) return;
@@ -235,7 +235,7 @@ namespace Lorrania.Services {
             IsLoading = false;
         }
 
-        public ObservableCollection<ItemType> ItemTypeList {
+        public static ObservableCollection<ItemType> ItemTypeList {
             get {
                 var cachedTable1 = CachedTableList.Where(table => table.Code.Equals("031")).FirstOrDefault();
                 var cachedTable2 = LatestCachedTableList.Where(table => table.Code.Equals("031")).FirstOrDefault();
@@ -256,7 +256,7 @@ namespace Lorrania.Services {
             }
         }
 
-        public void LoadItemTypeList() {
+        public static void LoadItemTypeList() {
             IsLoading = true;
             var itemTypeManager = ManagerFactory.GetInstance().GetManager<IItemTypeManager>();
             if (itemTypeManager == null) return;
@@ -280,7 +280,7 @@ namespace Lorrania.Services {
             IsLoading = false;
         }
 
-        public ObservableCollection<KitType> KitTypeList {
+        public static ObservableCollection<KitType> KitTypeList {
             get {
                 var cachedTable1 = CachedTableList.Where(table => table.Code.Equals("033")).FirstOrDefault();
                 var cachedTable2 = LatestCachedTableList.Where(table => table.Code.Equals("033")).FirstOrDefault();
@@ -301,7 +301,7 @@ namespace Lorrania.Services {
             }
         }
 
-        public void LoadKitTypeList() {
+        public static void LoadKitTypeList() {
             IsLoading = true;
             var kitTypeManager = ManagerFactory.GetInstance().GetManager<IKitTypeManager>();
             if (kitTypeManager == null) return;
@@ -325,7 +325,7 @@ namespace Lorrania.Services {
             IsLoading = false;
         }
 
-        public ObservableCollection<LocationType> LocationTypeList {
+        public static ObservableCollection<LocationType> LocationTypeList {
             get {
                 var cachedTable1 = CachedTableList.Where(table => table.Code.Equals("102")).FirstOrDefault();
                 var cachedTable2 = LatestCachedTableList.Where(table => table.Code.Equals("102")).FirstOrDefault();
@@ -346,7 +346,7 @@ namespace Lorrania.Services {
             }
         }
 
-        public void LoadLocationTypeList() {
+        public static void LoadLocationTypeList() {
             IsLoading = true;
             var locationTypeManager = ManagerFactory.GetInstance().GetManager<ILocationTypeManager>();
             if (locationTypeManager == null) return;
@@ -370,7 +370,7 @@ namespace Lorrania.Services {
             IsLoading = false;
         }
 
-        public ObservableCollection<LookupTable> LookupTableList {
+        public static ObservableCollection<LookupTable> LookupTableList {
             get {
                 var cachedTable1 = CachedTableList.Where(table => table.Code.Equals("138")).FirstOrDefault();
                 var cachedTable2 = LatestCachedTableList.Where(table => table.Code.Equals("138")).FirstOrDefault();
@@ -391,7 +391,7 @@ namespace Lorrania.Services {
             }
         }
 
-        public void LoadLookupTableList() {
+        public static void LoadLookupTableList() {
             IsLoading = true;
             var lookupTableManager = ManagerFactory.GetInstance().GetManager<ILookupTableManager>();
             if (lookupTableManager == null) return;

@@ -5,13 +5,13 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using Lorrania.BusinessObjects;
 
-namespace Lorrania.Services
+namespace Lorrania.Services.Cache
 {
     public partial class CachedData : INotifyPropertyChanged
     {
         #region Properties
 
-        public ObservableCollection<LookupTableType> LookupTableTypeList 
+        public static ObservableCollection<LookupTableType> LookupTableTypeList 
         { 
             get 
             {
@@ -29,7 +29,7 @@ namespace Lorrania.Services
                 bool fetch = false;
 
                 // Check if it already loaded from the database
-                if (this._lookupTableTypeList != null)
+                if (_lookupTableTypeList != null)
                 {
                     // Whenever CachedTable is not the same as the latestCachedTable, fetch from database
                     // Also, checked if the CachedTable is marked as Refreshable, that's if admin forced to reload the data
@@ -63,11 +63,11 @@ namespace Lorrania.Services
             }
             set
             {
-                this._lookupTableTypeList = value;
+                _lookupTableTypeList = value;
             }
         }
 
-        public void LoadLookupTableTypeList()
+        public static void LoadLookupTableTypeList()
         {
             IsLoading = true;
 
@@ -89,7 +89,7 @@ namespace Lorrania.Services
             List<LookupTableType> orderedObj = lookupTableTypeManager.FindAll();
 
             // store to cached data
-            ManagerUtil<LookupTableType>.ListToObsCollection(ref this._lookupTableTypeList, orderedObj);
+            ManagerUtil<LookupTableType>.ListToObsCollection(ref _lookupTableTypeList, orderedObj);
 
             // Update the cached table                
             if (CachedTableList != null)
@@ -112,7 +112,7 @@ namespace Lorrania.Services
         }
 
 
-        public ObservableCollection<LookupTableValue> LookupTableValueList
+        public static ObservableCollection<LookupTableValue> LookupTableValueList
         {
             get
             {
@@ -130,7 +130,7 @@ namespace Lorrania.Services
                 bool fetch = false;
 
                 // Check if it already loaded from the database
-                if (this._lookupTableValueList != null)
+                if (_lookupTableValueList != null)
                 {
                     // Whenever CachedTable is not the same as the latestCachedTable, fetch from database
                     // Also, checked if the CachedTable is marked as Refreshable, that's if admin forced to reload the data
@@ -163,11 +163,11 @@ namespace Lorrania.Services
             }
             set
             {
-                this._lookupTableValueList = value;
+                _lookupTableValueList = value;
             }
         }
 
-        public void LoadLookupTableValueList()
+        public static void LoadLookupTableValueList()
         {
             IsLoading = true;
 
@@ -189,7 +189,7 @@ namespace Lorrania.Services
             List<LookupTableValue> orderedObj = lookupTableValueManager.FindAll();
 
             // store to cached data
-            ManagerUtil<LookupTableValue>.ListToObsCollection(ref this._lookupTableValueList, orderedObj);
+            ManagerUtil<LookupTableValue>.ListToObsCollection(ref _lookupTableValueList, orderedObj);
 
             // Update the cached table                
             if (CachedTableList != null)
@@ -210,7 +210,7 @@ namespace Lorrania.Services
 
         }
 
-        public ObservableCollection<MachineAvailability> MachineAvailabilityList
+        public static ObservableCollection<MachineAvailability> MachineAvailabilityList
         {
             get
             {
@@ -228,7 +228,7 @@ namespace Lorrania.Services
                 bool fetch = false;
 
                 // Check if it already loaded from the database
-                if (this._machineAvailabilityList != null)
+                if (_machineAvailabilityList != null)
                 {
                     // Whenever CachedTable is not the same as the latestCachedTable, fetch from database
                     // Also, checked if the CachedTable is marked as Refreshable, that's if admin forced to reload the data
@@ -261,11 +261,11 @@ namespace Lorrania.Services
             }
             set
             {
-                this._machineAvailabilityList = value;
+                _machineAvailabilityList = value;
             }
         }
 
-        public void LoadMachineAvailabilityList()
+        public static void LoadMachineAvailabilityList()
         {
             IsLoading = true;
 
@@ -287,7 +287,7 @@ namespace Lorrania.Services
             List<MachineAvailability> orderedObj = machineAvailabilityManager.FindAll();
 
             // store to cached data
-            ManagerUtil<MachineAvailability>.ListToObsCollection(ref this._machineAvailabilityList, orderedObj);
+            ManagerUtil<MachineAvailability>.ListToObsCollection(ref _machineAvailabilityList, orderedObj);
 
             // Update the cached table                
             if (CachedTableList != null)
@@ -309,7 +309,7 @@ namespace Lorrania.Services
 
         }
 
-        public ObservableCollection<MachineCategory> MachineCategoryList
+        public static ObservableCollection<MachineCategory> MachineCategoryList
         {
             get
             {
@@ -327,7 +327,7 @@ namespace Lorrania.Services
                 bool fetch = false;
 
                 // Check if it already loaded from the database
-                if (this._machineCategoryList != null)
+                if (_machineCategoryList != null)
                 {
                     // Whenever CachedTable is not the same as the latestCachedTable, fetch from database
                     // Also, checked if the CachedTable is marked as Refreshable, that's if admin forced to reload the data
@@ -360,11 +360,11 @@ namespace Lorrania.Services
             }
             set
             {
-                this._machineCategoryList = value;
+                _machineCategoryList = value;
             }
         }
 
-        public void LoadMachineCategoryList()
+        public static void LoadMachineCategoryList()
         {
             IsLoading = true;
 
@@ -386,7 +386,7 @@ namespace Lorrania.Services
             List<MachineCategory> orderedObj = machineCategoryManager.FindAll();
 
             // store to cached data
-            ManagerUtil<MachineCategory>.ListToObsCollection(ref this._machineCategoryList, orderedObj);
+            ManagerUtil<MachineCategory>.ListToObsCollection(ref _machineCategoryList, orderedObj);
 
             // Update the cached table                
             if (CachedTableList != null)
@@ -408,7 +408,7 @@ namespace Lorrania.Services
 
         }
 
-        public ObservableCollection<MachineMaintenanceCycleType> MachineMaintenanceCycleTypeList
+        public static ObservableCollection<MachineMaintenanceCycleType> MachineMaintenanceCycleTypeList
         {
             get
             {
@@ -426,7 +426,7 @@ namespace Lorrania.Services
                 bool fetch = false;
 
                 // Check if it already loaded from the database
-                if (this._machineMaintenanceCycleTypeList != null)
+                if (_machineMaintenanceCycleTypeList != null)
                 {
                     // Whenever CachedTable is not the same as the latestCachedTable, fetch from database
                     // Also, checked if the CachedTable is marked as Refreshable, that's if admin forced to reload the data
@@ -459,11 +459,11 @@ namespace Lorrania.Services
             }
             set
             {
-                this._machineMaintenanceCycleTypeList = value;
+                _machineMaintenanceCycleTypeList = value;
             }
         }
 
-        public void LoadMachineMaintenanceCycleTypeList()
+        public static void LoadMachineMaintenanceCycleTypeList()
         {
             IsLoading = true;
 
@@ -485,7 +485,7 @@ namespace Lorrania.Services
             List<MachineMaintenanceCycleType> orderedObj = machineMaintenanceCycleTypeManager.FindAll();
 
             // store to cached data
-            ManagerUtil<MachineMaintenanceCycleType>.ListToObsCollection(ref this._machineMaintenanceCycleTypeList, orderedObj);
+            ManagerUtil<MachineMaintenanceCycleType>.ListToObsCollection(ref _machineMaintenanceCycleTypeList, orderedObj);
 
             // Update the cached table                
             if (CachedTableList != null)
@@ -507,7 +507,7 @@ namespace Lorrania.Services
 
         }
 
-        public ObservableCollection<MachineMaintenancePriority> MachineMaintenancePriorityList
+        public static ObservableCollection<MachineMaintenancePriority> MachineMaintenancePriorityList
         {
             get
             {
@@ -525,7 +525,7 @@ namespace Lorrania.Services
                 bool fetch = false;
 
                 // Check if it already loaded from the database
-                if (this._machineMaintenancePriorityList != null)
+                if (_machineMaintenancePriorityList != null)
                 {
                     // Whenever CachedTable is not the same as the latestCachedTable, fetch from database
                     // Also, checked if the CachedTable is marked as Refreshable, that's if admin forced to reload the data
@@ -558,11 +558,11 @@ namespace Lorrania.Services
             }
             set
             {
-                this._machineMaintenancePriorityList = value;
+                _machineMaintenancePriorityList = value;
             }
         }
 
-        public void LoadMachineMaintenancePriorityList()
+        public static void LoadMachineMaintenancePriorityList()
         {
             IsLoading = true;
 
@@ -584,7 +584,7 @@ namespace Lorrania.Services
             List<MachineMaintenancePriority> orderedObj = machineMaintenancePriorityManager.FindAll();
 
             // store to cached data
-            ManagerUtil<MachineMaintenancePriority>.ListToObsCollection(ref this._machineMaintenancePriorityList, orderedObj);
+            ManagerUtil<MachineMaintenancePriority>.ListToObsCollection(ref _machineMaintenancePriorityList, orderedObj);
 
             // Update the cached table                
             if (CachedTableList != null)
@@ -606,7 +606,7 @@ namespace Lorrania.Services
 
         }
 
-        public ObservableCollection<MachineSetupType> MachineSetupTypeList
+        public static ObservableCollection<MachineSetupType> MachineSetupTypeList
         {
             get
             {
@@ -624,7 +624,7 @@ namespace Lorrania.Services
                 bool fetch = false;
 
                 // Check if it already loaded from the database
-                if (this._machineSetupTypeList != null)
+                if (_machineSetupTypeList != null)
                 {
                     // Whenever CachedTable is not the same as the latestCachedTable, fetch from database
                     // Also, checked if the CachedTable is marked as Refreshable, that's if admin forced to reload the data
@@ -657,11 +657,11 @@ namespace Lorrania.Services
             }
             set
             {
-                this._machineSetupTypeList = value;
+                _machineSetupTypeList = value;
             }
         }
 
-        public void LoadMachineSetupTypeList()
+        public static void LoadMachineSetupTypeList()
         {
             IsLoading = true;
 
@@ -683,7 +683,7 @@ namespace Lorrania.Services
             List<MachineSetupType> orderedObj = machineSetupTypeManager.FindAll();
 
             // store to cached data
-            ManagerUtil<MachineSetupType>.ListToObsCollection(ref this._machineSetupTypeList, orderedObj);
+            ManagerUtil<MachineSetupType>.ListToObsCollection(ref _machineSetupTypeList, orderedObj);
 
             // Update the cached table                
             if (CachedTableList != null)
@@ -705,7 +705,7 @@ namespace Lorrania.Services
 
         }
 
-        public ObservableCollection<MachineUsageReadingType> MachineUsageReadingTypeList
+        public static ObservableCollection<MachineUsageReadingType> MachineUsageReadingTypeList
         {
             get
             {
@@ -723,7 +723,7 @@ namespace Lorrania.Services
                 bool fetch = false;
 
                 // Check if it already loaded from the database
-                if (this._machineUsageReadingTypeList != null)
+                if (_machineUsageReadingTypeList != null)
                 {
                     // Whenever CachedTable is not the same as the latestCachedTable, fetch from database
                     // Also, checked if the CachedTable is marked as Refreshable, that's if admin forced to reload the data
@@ -756,11 +756,11 @@ namespace Lorrania.Services
             }
             set
             {
-                this._machineUsageReadingTypeList = value;
+                _machineUsageReadingTypeList = value;
             }
         }
 
-        public void LoadMachineUsageReadingTypeList()
+        public static void LoadMachineUsageReadingTypeList()
         {
             IsLoading = true;
 
@@ -782,7 +782,7 @@ namespace Lorrania.Services
             List<MachineUsageReadingType> orderedObj = machineUsageReadingTypeManager.FindAll();
 
             // store to cached data
-            ManagerUtil<MachineUsageReadingType>.ListToObsCollection(ref this._machineUsageReadingTypeList, orderedObj);
+            ManagerUtil<MachineUsageReadingType>.ListToObsCollection(ref _machineUsageReadingTypeList, orderedObj);
 
             // Update the cached table                
             if (CachedTableList != null)
@@ -804,110 +804,110 @@ namespace Lorrania.Services
 
         }
 
-        public Schedule ScheduleWhiteBoard
+        public static Schedule ScheduleWhiteBoard
         {
             get
             {
-                if (this._scheduleWhiteBoard == null)
+                if (_scheduleWhiteBoard == null)
                 {
                     WorkOrders.Service.IScheduleManager manager = ManagerFactory.GetInstance().GetManager<WorkOrders.Service.IScheduleManager>();
-                    this._scheduleWhiteBoard = manager.FindByScheduleType("001");
+                    _scheduleWhiteBoard = manager.FindByScheduleType("001");
                 }
-                return this._scheduleWhiteBoard;
+                return _scheduleWhiteBoard;
             }
             set
             {
-                this._scheduleWhiteBoard = value;
+                _scheduleWhiteBoard = value;
             }
         }
 
-        public Schedule ScheduleCell
+        public static Schedule ScheduleCell
         {
             get
             {
-                if (this._scheduleCell == null)
+                if (_scheduleCell == null)
                 {
                     WorkOrders.Service.IScheduleManager manager = ManagerFactory.GetInstance().GetManager<WorkOrders.Service.IScheduleManager>();
-                    this._scheduleCell = manager.FindByScheduleType("003");
+                    _scheduleCell = manager.FindByScheduleType("003");
                 }
-                return this._scheduleCell;
+                return _scheduleCell;
             }
             set
             {
-                this._scheduleCell = value;
+                _scheduleCell = value;
             }
         }
 
-        public ScheduleType ScheduleTypeWhiteboard
+        public static ScheduleType ScheduleTypeWhiteboard
         {
             get
             {
-                if (this._scheduleTypeWhiteboard == null)
+                if (_scheduleTypeWhiteboard == null)
                 {
-                    if (this.ScheduleTypeList != null)
+                    if (ScheduleTypeList != null)
                     {
-                        foreach (ScheduleType st in this.ScheduleTypeList)
+                        foreach (ScheduleType st in ScheduleTypeList)
                         {
                             if (st.Code == ScheduleType.WhiteBoardCode)
-                                this._scheduleTypeWhiteboard = st;
+                                _scheduleTypeWhiteboard = st;
                         }
                     }
                 }
-                return this._scheduleTypeWhiteboard;
+                return _scheduleTypeWhiteboard;
             }
             set
             {
-                this._scheduleTypeWhiteboard = value;
+                _scheduleTypeWhiteboard = value;
             }
         }
 
-        public ScheduleType ScheduleTypeCell
+        public static ScheduleType ScheduleTypeCell
         {
             get
             {
-                if (this._scheduleTypeCell == null)
+                if (_scheduleTypeCell == null)
                 {
-                    if (this.ScheduleTypeList != null)
+                    if (ScheduleTypeList != null)
                     {
-                        foreach (ScheduleType st in this.ScheduleTypeList)
+                        foreach (ScheduleType st in ScheduleTypeList)
                         {
                             if (st.Code == ScheduleType.CellScheduleCode)
-                                this._scheduleTypeCell = st;
+                                _scheduleTypeCell = st;
                         }
                     }
                 }
-                return this._scheduleTypeCell;
+                return _scheduleTypeCell;
             }
             set
             {
-                this._scheduleTypeCell = value;
+                _scheduleTypeCell = value;
             }
         }
 
-        public ScheduleType ScheduleTypeGlobal
+        public static ScheduleType ScheduleTypeGlobal
         {
             get
             {
-                if (this._scheduleTypeGlobal == null)
+                if (_scheduleTypeGlobal == null)
                 {
-                    if (this.ScheduleTypeList != null)
+                    if (ScheduleTypeList != null)
                     {
-                        foreach (ScheduleType st in this.ScheduleTypeList)
+                        foreach (ScheduleType st in ScheduleTypeList)
                         {
                             if (st.Code == ScheduleType.GlobalScheduleCode)
-                                this._scheduleTypeGlobal = st;
+                                _scheduleTypeGlobal = st;
                         }
                     }
                 }
-                return this._scheduleTypeGlobal;
+                return _scheduleTypeGlobal;
             }
             set
             {
-                this._scheduleTypeGlobal = value;
+                _scheduleTypeGlobal = value;
             }
         }
 
-        public ObservableCollection<MachineMaintenanceScheduleType> MachineMaintenanceScheduleTypeList
+        public static ObservableCollection<MachineMaintenanceScheduleType> MachineMaintenanceScheduleTypeList
         {
             get
             {
@@ -925,7 +925,7 @@ namespace Lorrania.Services
                 bool fetch = false;
 
                 // Check if it already loaded from the database
-                if (this._machineMaintenanceScheduleTypeList != null)
+                if (_machineMaintenanceScheduleTypeList != null)
                 {
                     // Whenever CachedTable is not the same as the latestCachedTable, fetch from database
                     // Also, checked if the CachedTable is marked as Refreshable, that's if admin forced to reload the data
@@ -958,7 +958,7 @@ namespace Lorrania.Services
             }
             set
             {
-                this._machineMaintenanceScheduleTypeList = value;
+                _machineMaintenanceScheduleTypeList = value;
             }
         }
         #endregion

@@ -1,4 +1,4 @@
-namespace Lorrania.Services
+namespace Lorrania.Services.Cache
 {
     using System.Collections.Generic;
     using System.ComponentModel;
@@ -17,7 +17,7 @@ namespace Lorrania.Services
     {
         #region Cached Data List
         
-        public void LoadMachineMaintenanceScheduleTypeList() 
+        public static void LoadMachineMaintenanceScheduleTypeList() 
         {
             IsLoading = true;
             var MachineMaintenanceScheduleTypeManager = ManagerFactory.GetInstance().GetManager<IMachineMaintenanceScheduleTypeManager>();
@@ -44,7 +44,7 @@ namespace Lorrania.Services
         }
 
 
-        public ObservableCollection<MachineMaintenanceScheduleRequestStatus> MachineMaintenanceScheduleRequestStatusList
+        public static ObservableCollection<MachineMaintenanceScheduleRequestStatus> MachineMaintenanceScheduleRequestStatusList
         {
             get
             {
@@ -85,7 +85,7 @@ namespace Lorrania.Services
         /// <summary>
         /// Loads the list of MachineMaintenanceScheduleRequestStatus from the database using a MachineMaintenanceScheduleRequestStatusManager.
         /// </summary>
-        public void LoadMachineMaintenanceScheduleRequestStatusList() 
+        public static void LoadMachineMaintenanceScheduleRequestStatusList() 
         {
             IsLoading = true;
             var MachineMaintenanceScheduleRequestStatusManager = ManagerFactory.GetInstance().GetManager<IMachineMaintenanceScheduleRequestStatusManager>();
@@ -111,7 +111,7 @@ namespace Lorrania.Services
             IsLoading = false;
         }
 
-        public ObservableCollection<MachineMaintenanceScheduleWorkOrderStatus> MachineMaintenanceScheduleWorkOrderStatusList
+        public static ObservableCollection<MachineMaintenanceScheduleWorkOrderStatus> MachineMaintenanceScheduleWorkOrderStatusList
         {
             get
             {
@@ -152,7 +152,7 @@ namespace Lorrania.Services
         /// <summary>
         /// Loads the list of MachineMaintenanceScheduleWorkOrderStatus from the database using a MachineMaintenanceScheduleWorkOrderStatusManager.
         /// </summary>
-        public void LoadMachineMaintenanceScheduleWorkOrderStatusList() 
+        public static void LoadMachineMaintenanceScheduleWorkOrderStatusList() 
         {
             IsLoading = true;
             var MachineMaintenanceScheduleWorkOrderStatusManager = ManagerFactory.GetInstance().GetManager<IMachineMaintenanceScheduleWorkOrderStatusManager>();
@@ -178,7 +178,7 @@ namespace Lorrania.Services
             IsLoading = false;
         }
 
-        public ObservableCollection<MachineSetup> MachineSetupList
+        public static ObservableCollection<MachineSetup> MachineSetupList
         {
             get
             {
@@ -219,7 +219,7 @@ namespace Lorrania.Services
         /// <summary>
         /// Loads the list of MachineSetup from the database using a MachineSetupManager.
         /// </summary>
-        public void LoadMachineSetupList() 
+        public static void LoadMachineSetupList() 
         {
             IsLoading = true;
             var MachineSetupManager = ManagerFactory.GetInstance().GetManager<IMachineSetupManager>();
@@ -245,7 +245,7 @@ namespace Lorrania.Services
             IsLoading = false;
         }
 
-        public ObservableCollection<MachineStatus> MachineStatusList
+        public static ObservableCollection<MachineStatus> MachineStatusList
         {
             get
             {
@@ -286,7 +286,7 @@ namespace Lorrania.Services
         /// <summary>
         /// Loads the list of MachineStatus from the database using a MachineStatusManager.
         /// </summary>
-        public void LoadMachineStatusList() 
+        public static void LoadMachineStatusList() 
         {
             IsLoading = true;
             var MachineStatusManager = ManagerFactory.GetInstance().GetManager<IMachineStatusManager>();
@@ -312,7 +312,7 @@ namespace Lorrania.Services
             IsLoading = false;
         }
 
-        public ObservableCollection<MachineType> MachineTypeList
+        public static ObservableCollection<MachineType> MachineTypeList
         {
             get
             {
@@ -353,7 +353,7 @@ namespace Lorrania.Services
         /// <summary>
         /// Loads the list of MachineType from the database using a MachineTypeManager.
         /// </summary>
-        public void LoadMachineTypeList() 
+        public static void LoadMachineTypeList() 
         {
             IsLoading = true;
             var MachineTypeManager = ManagerFactory.GetInstance().GetManager<IMachineTypeManager>();
@@ -379,7 +379,7 @@ namespace Lorrania.Services
             IsLoading = false;
         }
 
-        public ObservableCollection<ManifestStatus> ManifestStatusList
+        public static ObservableCollection<ManifestStatus> ManifestStatusList
         {
             get
             {
@@ -420,7 +420,7 @@ namespace Lorrania.Services
         /// <summary>
         /// Loads the list of ManifestStatus from the database using a ManifestStatusManager.
         /// </summary>
-        public void LoadManifestStatusList() 
+        public static void LoadManifestStatusList() 
         {
             IsLoading = true;
             var ManifestStatusManager = ManagerFactory.GetInstance().GetManager<IManifestStatusManager>();
@@ -446,7 +446,7 @@ namespace Lorrania.Services
             IsLoading = false;
         }
 
-        public ObservableCollection<MaterialSource> MaterialSourceList
+        public static ObservableCollection<MaterialSource> MaterialSourceList
         {
             get
             {
@@ -459,7 +459,7 @@ namespace Lorrania.Services
         /// <summary>
         /// Loads the list of MaterialSource from the database using LInQ to SQL.
         /// </summary>
-        public void LoadMaterialSourceList() 
+        public static void LoadMaterialSourceList() 
         {
             IsLoading = true;
             using (LorraniaDataContext m = new LorraniaDataContext())
@@ -470,7 +470,7 @@ namespace Lorrania.Services
             IsLoading = false;
         }
 
-        public ObservableCollection<OperationFormula> OperationFormulaList
+        public static ObservableCollection<OperationFormula> OperationFormulaList
         {
             get
             {
@@ -510,7 +510,7 @@ namespace Lorrania.Services
         /// <summary>
         /// Loads the list of OperationFormula from the database using a OperationFormulaManager.
         /// </summary>
-        public void LoadOperationFormulaList() 
+        public static void LoadOperationFormulaList() 
         {
             IsLoading = true;
             var OperationFormulaManager = ManagerFactory.GetInstance().GetManager<IOperationFormulaManager>();
@@ -536,7 +536,7 @@ namespace Lorrania.Services
             IsLoading = false;
         }
 
-        public ObservableCollection<OperationFormulaType> OperationFormulaTypeList
+        public static ObservableCollection<OperationFormulaType> OperationFormulaTypeList
         {
             get
             {
@@ -577,7 +577,7 @@ namespace Lorrania.Services
         /// <summary>
         /// Loads the list of OperationFormulaType from the database using a OperationFormulaTypeManager.
         /// </summary>
-        public void LoadOperationFormulaTypeList() 
+        public static void LoadOperationFormulaTypeList() 
         {
             IsLoading = true;
             var OperationFormulaTypeManager = ManagerFactory.GetInstance().GetManager<IOperationFormulaTypeManager>();
@@ -603,7 +603,7 @@ namespace Lorrania.Services
             IsLoading = false;
         }
 
-        public ObservableCollection<OperationFormulaVariableType> OperationFormulaVariableTypeList
+        public static ObservableCollection<OperationFormulaVariableType> OperationFormulaVariableTypeList
         {
             get
             {

@@ -16,13 +16,13 @@ using Lorrania.Services.Common.Utilities;
 using Lorrania.Services.WorkOrders.Service;
 using Lorrania.Services.SalesOrders.Service;
 
-namespace Lorrania.Services
+namespace Lorrania.Services.Cache
 {
     public partial class CachedData : INotifyPropertyChanged
     {
         #region Properties
 
-        public ObservableCollection<RejectionType> RejectionTypeList
+        public static ObservableCollection<RejectionType> RejectionTypeList
         {
             get
             {
@@ -66,7 +66,7 @@ namespace Lorrania.Services
             set { _rejectionTypeList = value; }
         }
 
-        public void LoadRejectionTypeList()
+        public static void LoadRejectionTypeList()
         {
             IsLoading = true;
 
@@ -100,7 +100,7 @@ namespace Lorrania.Services
             IsLoading = false;
         }
 
-        public ObservableCollection<ReminderType> ReminderTypeList
+        public static ObservableCollection<ReminderType> ReminderTypeList
         {
             get
             {
@@ -144,7 +144,7 @@ namespace Lorrania.Services
             set { _reminderTypeList = value; }
         }
 
-        public void LoadReminderTypeList()
+        public static void LoadReminderTypeList()
         {
             IsLoading = true;
 
@@ -178,7 +178,7 @@ namespace Lorrania.Services
             IsLoading = false;
         }
 
-        public ObservableCollection<ReorderPolicy> ReorderPolicyList
+        public static ObservableCollection<ReorderPolicy> ReorderPolicyList
         {
             get
             {
@@ -222,7 +222,7 @@ namespace Lorrania.Services
             set { _reorderPolicyList = value; }
         }
 
-        public void LoadReorderPolicyList()
+        public static void LoadReorderPolicyList()
         {
             IsLoading = true;
 
@@ -256,7 +256,7 @@ namespace Lorrania.Services
             IsLoading = false;
         }
 
-        public ObservableCollection<Report> ReportList
+        public static ObservableCollection<Report> ReportList
         {
             get
             {
@@ -300,7 +300,7 @@ namespace Lorrania.Services
             set { _reportList = value; }
         }
 
-        public void LoadReportList()
+        public static void LoadReportList()
         {
             IsLoading = true;
 
@@ -334,7 +334,7 @@ namespace Lorrania.Services
             IsLoading = false;
         }
 
-        public ObservableCollection<ReportType> ReportTypeList
+        public static ObservableCollection<ReportType> ReportTypeList
         {
             get
             {
@@ -378,7 +378,7 @@ namespace Lorrania.Services
             set { _reportTypeList = value; }
         }
 
-        public void LoadReportTypeList()
+        public static void LoadReportTypeList()
         {
             IsLoading = true;
 
@@ -412,7 +412,7 @@ namespace Lorrania.Services
             IsLoading = false;
         }
 
-        public ObservableCollection<ReportGroup> ReportGroupList
+        public static ObservableCollection<ReportGroup> ReportGroupList
         {
             get
             {
@@ -456,7 +456,7 @@ namespace Lorrania.Services
             set { _reportGroupList = value; }
         }
 
-        public void LoadReportGroupList()
+        public static void LoadReportGroupList()
         {
             IsLoading = true;
 
@@ -490,7 +490,7 @@ namespace Lorrania.Services
             IsLoading = false;
         }
 
-        public ObservableCollection<RequestForQuoteStatus> RequestForQuoteStatusList
+        public static ObservableCollection<RequestForQuoteStatus> RequestForQuoteStatusList
         {
             get
             {
@@ -534,7 +534,7 @@ namespace Lorrania.Services
             set { _requestForQuoteStatusList = value; }
         }
 
-        public void LoadRequestForQuoteStatusList()
+        public static void LoadRequestForQuoteStatusList()
         {
             IsLoading = true;
 
@@ -568,7 +568,7 @@ namespace Lorrania.Services
             IsLoading = false;
         }
 
-        public ObservableCollection<RouterStatus> RouterStatusList
+        public static ObservableCollection<RouterStatus> RouterStatusList
         {
             get
             {
@@ -612,7 +612,7 @@ namespace Lorrania.Services
             set { _routerStatusList = value; }
         }
 
-        public void LoadRouterStatusList()
+        public static void LoadRouterStatusList()
         {
             IsLoading = true;
 
@@ -646,7 +646,7 @@ namespace Lorrania.Services
             IsLoading = false;
         }
 
-        public ObservableCollection<SalesOrderCorrespondanceType> SalesOrderCorrespondanceTypeList
+        public static ObservableCollection<SalesOrderCorrespondanceType> SalesOrderCorrespondanceTypeList
         {
             get
             {
@@ -690,7 +690,7 @@ namespace Lorrania.Services
             set { _salesOrderCorrespondanceTypeList = value; }
         }
 
-        public void LoadSalesOrderCorrespondanceTypeList()
+        public static void LoadSalesOrderCorrespondanceTypeList()
         {
             IsLoading = true;
 
@@ -724,7 +724,7 @@ namespace Lorrania.Services
             IsLoading = false;
         }
 
-        public ObservableCollection<SalesOrderLineItemType> SalesOrderLineItemTypeList
+        public static ObservableCollection<SalesOrderLineItemType> SalesOrderLineItemTypeList
         {
             get
             {

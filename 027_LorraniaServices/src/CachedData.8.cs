@@ -6,13 +6,13 @@ using Lorrania.BusinessObjects.Enums;
 using System.Collections.ObjectModel;
 using Lorrania.BusinessObjects;
 
-namespace Lorrania.Services
+namespace Lorrania.Services.Cache
 {
     public partial class CachedData : INotifyPropertyChanged
     {
         #region UserCodeCategoryList
 
-        public void LoadUserCodeCategoryList()
+        public static void LoadUserCodeCategoryList()
         {
             IsLoading = true;
             var ucMgr = ManagerFactory.GetInstance().GetManager<Lorrania.Services.HumanResource.Service.IUserCodeCategoryManager>();
@@ -46,7 +46,7 @@ namespace Lorrania.Services
 
         #region WorkCenterTypeList
 
-        public ObservableCollection<WorkCenterType> WorkCenterTypeList
+        public static ObservableCollection<WorkCenterType> WorkCenterTypeList
         {
             get
             {
@@ -84,7 +84,7 @@ namespace Lorrania.Services
                 _workCenterTypeList = value;
             }
         }
-        public void LoadWorkCenterTypeList()
+        public static void LoadWorkCenterTypeList()
         {
             IsLoading = true;
             var wctMgr = ManagerFactory.GetInstance().GetManager<Lorrania.Services.Maintenance.Service.IWorkCenterTypeManager>();
@@ -117,7 +117,7 @@ namespace Lorrania.Services
 
         #region WorkOrderAssemblyBOMStatusList
 
-        public ObservableCollection<WorkOrderAssemblyBOMStatus> WorkOrderAssemblyBOMStatusList
+        public static ObservableCollection<WorkOrderAssemblyBOMStatus> WorkOrderAssemblyBOMStatusList
         {
             get
             {
@@ -155,7 +155,7 @@ namespace Lorrania.Services
                 _workOrderAssemblyBOMStatusList = value;
             }
         }
-        public void LoadWorkOrderAssemblyBOMStatusList()
+        public static void LoadWorkOrderAssemblyBOMStatusList()
         {
             IsLoading = true;
             var wctqbmstMgr = ManagerFactory.GetInstance().GetManager<Lorrania.Services.WorkOrders.Service.IWorkOrderAssemblyBOMStatusManager>();
@@ -188,7 +188,7 @@ namespace Lorrania.Services
 
         #region WorkOrderAssemblyLaborStatusList
 
-        public ObservableCollection<WorkOrderAssemblyLaborStatus> WorkOrderAssemblyLaborStatusList
+        public static ObservableCollection<WorkOrderAssemblyLaborStatus> WorkOrderAssemblyLaborStatusList
         {
             get
             {
@@ -226,7 +226,7 @@ namespace Lorrania.Services
                 _workOrderAssemblyLaborStatusList = value;
             }
         }
-        public void LoadWorkOrderAssemblyLaborStatusList()
+        public static void LoadWorkOrderAssemblyLaborStatusList()
         {
             IsLoading = true;
             var wctqmMgr = ManagerFactory.GetInstance().GetManager<Lorrania.Services.WorkOrders.Service.IWorkOrderAssemblyLaborStatusManager>();
@@ -259,7 +259,7 @@ namespace Lorrania.Services
 
         #region WorkOrderStatus
 
-        public ObservableCollection<WorkOrderStatus> WorkOrderStatusList
+        public static ObservableCollection<WorkOrderStatus> WorkOrderStatusList
         {
             get
             {
@@ -297,7 +297,7 @@ namespace Lorrania.Services
                 _workOrderStatusList = value;
             }
         }
-        public void LoadWorkOrderStatusList()
+        public static void LoadWorkOrderStatusList()
         {
             IsLoading = true;
             var wctMgr = ManagerFactory.GetInstance().GetManager<Lorrania.Services.WorkOrders.Service.IWorkOrderStatusManager>();
@@ -330,7 +330,7 @@ namespace Lorrania.Services
 
         #region WorkOrderNestStatusList
 
-        public ObservableCollection<WorkOrderNestStatus> WorkOrderNestStatusList
+        public static ObservableCollection<WorkOrderNestStatus> WorkOrderNestStatusList
         {
             get
             {
@@ -368,7 +368,7 @@ namespace Lorrania.Services
                 _workOrderNestStatusList = value;
             }
         }
-        public void LoadWorkOrderNestStatusList()
+        public static void LoadWorkOrderNestStatusList()
         {
             IsLoading = true;
             var wctMgr = ManagerFactory.GetInstance().GetManager<Lorrania.Services.WorkOrders.Service.IWorkOrderNestStatusManager>();
@@ -401,7 +401,7 @@ namespace Lorrania.Services
 
         #region WorkOrderTypeOfHourList
 
-        public ObservableCollection<WorkOrderTypeOfHour> WorkOrderTypeOfHourList
+        public static ObservableCollection<WorkOrderTypeOfHour> WorkOrderTypeOfHourList
         {
             get
             {
@@ -439,7 +439,7 @@ namespace Lorrania.Services
                 _workOrderTypeOfHourList = value;
             }
         }
-        public void LoadWorkOrderTypeOfHourList()
+        public static void LoadWorkOrderTypeOfHourList()
         {
             IsLoading = true;
             var wctqwohtMgr = ManagerFactory.GetInstance().GetManager<Lorrania.Services.WorkOrders.Service.IWorkOrderTypeOfHourManager>();
@@ -472,7 +472,7 @@ namespace Lorrania.Services
 
         #region HRAwardsTypeList
 
-        public ObservableCollection<UserCodeItem> HRAwardsTypeList
+        public static ObservableCollection<UserCodeItem> HRAwardsTypeList
         {
             get
             {
@@ -510,7 +510,7 @@ namespace Lorrania.Services
                 _hrAwardsTypeList = value;
             }
         }
-        public void LoadHRAwardsTypeList()
+        public static void LoadHRAwardsTypeList()
         {
             IsLoading = true;
             var wctMgr = ManagerFactory.GetInstance().GetManager<Lorrania.Services.HumanResource.Service.IUserCodeItemManager>();
@@ -543,7 +543,7 @@ namespace Lorrania.Services
 
         #region HRBenefitTypeList
 
-        public ObservableCollection<UserCodeItem> HRBenefitTypeList
+        public static ObservableCollection<UserCodeItem> HRBenefitTypeList
         {
             get
             {
@@ -581,7 +581,7 @@ namespace Lorrania.Services
                 _hrBenefitsTpyeList = value;
             }
         }
-        public void LoadHRBenefitsTypeList()
+        public static void LoadHRBenefitsTypeList()
         {
             IsLoading = true;
             var wctMgr = ManagerFactory.GetInstance().GetManager<Lorrania.Services.HumanResource.Service.IUserCodeItemManager>();
@@ -614,7 +614,7 @@ namespace Lorrania.Services
 
         #region HRCertificateTypeList
 
-        public ObservableCollection<UserCodeItem> HRCertificateTypeList
+        public static ObservableCollection<UserCodeItem> HRCertificateTypeList
         {
             get
             {
@@ -652,7 +652,7 @@ namespace Lorrania.Services
                 _hrCertificatesTpyeList = value;
             }
         }
-        public void LoadHRCertificatesTypeList()
+        public static void LoadHRCertificatesTypeList()
         {
             IsLoading = true;
             var wctMgr = ManagerFactory.GetInstance().GetManager<Lorrania.Services.HumanResource.Service.IUserCodeItemManager>();

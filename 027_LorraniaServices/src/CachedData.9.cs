@@ -8,11 +8,11 @@ using Lorrania.Services.TimeClock.Service;
 using Lorrania.Services.TimeClock.Constant;
 using System.Linq;
 
-namespace Lorrania.Services {
+namespace Lorrania.Services.Cache {
     public partial class CachedData : INotifyPropertyChanged {
 
         #region Latest Cached Tables
-        public ObservableCollection<User> UserList {
+        public static ObservableCollection<User> UserList {
             get {
                 bool proceed = false;
                 CachedTable cachedTable = CachedTableList.Where(cachedTable1 => cachedTable1.Code.Equals("084")).FirstOrDefault();
@@ -46,7 +46,7 @@ namespace Lorrania.Services {
             }
         }//UserList
 
-        public void LoadUserList() {
+        public static void LoadUserList() {
             IsLoading = true;
 
             IUserManager userManager = ManagerFactory.GetInstance().GetManager<IUserManager>() as IUserManager;
@@ -75,7 +75,7 @@ namespace Lorrania.Services {
         }//LoadUserList
 
 
-        public ObservableCollection<Party> PartyList {
+        public static ObservableCollection<Party> PartyList {
             get {
                 bool proceed = false;
                 CachedTable cachedTable = CachedTableList.Where(cachedTable1 => cachedTable1.Code.Equals("051")).FirstOrDefault();
@@ -106,7 +106,7 @@ namespace Lorrania.Services {
                 _partyList = value;
             }
         }
-        public void LoadPartyList() {
+        public static void LoadPartyList() {
             IsLoading = true;
 
             IPartyManager partyManager = ManagerFactory.GetInstance().GetManager<IPartyManager>() as IPartyManager;
@@ -135,7 +135,7 @@ namespace Lorrania.Services {
         }//LoadPartyList
 
 
-        public ObservableCollection<Party> PartyActiveList {
+        public static ObservableCollection<Party> PartyActiveList {
             get {
                 bool proceed = false;
                 CachedTable cachedTable = CachedTableList.Where(cachedTable1 => cachedTable1.Code.Equals("051")).FirstOrDefault();
@@ -166,7 +166,7 @@ namespace Lorrania.Services {
                 _partyActiveList = value;
             }
         }
-        public void LoadPartyActiveList() {
+        public static void LoadPartyActiveList() {
             IsLoading = true;
 
             IPartyManager partyManager = ManagerFactory.GetInstance().GetManager<IPartyManager>() as IPartyManager;
@@ -195,7 +195,7 @@ namespace Lorrania.Services {
         }//LoadPartyActiveList
 
 
-        public ObservableCollection<Site> SiteList {
+        public static ObservableCollection<Site> SiteList {
             get {
                 bool proceed = false;
                 CachedTable cachedTable = CachedTableList.Where(cachedTable1 => cachedTable1.Code.Equals("075")).FirstOrDefault();
@@ -226,7 +226,7 @@ namespace Lorrania.Services {
                 _siteList = value;
             }
         }
-        public void LoadSiteList() {
+        public static void LoadSiteList() {
             IsLoading = true;
 
             ISiteManager siteManager = ManagerFactory.GetInstance().GetManager<ISiteManager>() as ISiteManager;
@@ -255,7 +255,7 @@ namespace Lorrania.Services {
         }//LoadSiteList
 
 
-        public ObservableCollection<WorkCenter> WorkCenterList {
+        public static ObservableCollection<WorkCenter> WorkCenterList {
             get {
                 bool proceed = false;
                 CachedTable cachedTable = CachedTableList.Where(cachedTable1 => cachedTable1.Code.Equals("088")).FirstOrDefault();
@@ -286,7 +286,7 @@ namespace Lorrania.Services {
                 _workCenterList = value;
             }
         }
-        public void LoadWorkCenterList() {
+        public static void LoadWorkCenterList() {
             IsLoading = true;
 
             IWorkCenterManager workCenterManager = ManagerFactory.GetInstance().GetManager<IWorkCenterManager>() as IWorkCenterManager;
@@ -315,7 +315,7 @@ namespace Lorrania.Services {
         }//LoadWorkCenterList
 
 
-        public ObservableCollection<Cell> CellFromCurrentDivisionList {
+        public static ObservableCollection<Cell> CellFromCurrentDivisionList {
             get {
                 bool proceed = false;
                 CachedTable cachedTable = CachedTableList.Where(cachedTable1 => cachedTable1.Code.Equals("123")).FirstOrDefault();
@@ -346,7 +346,7 @@ namespace Lorrania.Services {
                 _cellFromCurrentDivisionList = value;
             }
         }
-        public void LoadCellFromCurrentDivisionList() {
+        public static void LoadCellFromCurrentDivisionList() {
             IsLoading = true;
 
             ICellManager cellManager = ManagerFactory.GetInstance().GetManager<ICellManager>() as ICellManager;
@@ -376,7 +376,7 @@ namespace Lorrania.Services {
         }//LoadCellFromCurrentDivisionList
 
 
-        public ObservableCollection<DaysOff> DaysOffFromCurrentDivisionList {
+        public static ObservableCollection<DaysOff> DaysOffFromCurrentDivisionList {
             get {
                 bool proceed = false;
                 CachedTable cachedTable = CachedTableList.Where(cachedTable1 => cachedTable1.Code.Equals("016")).FirstOrDefault();
@@ -407,7 +407,7 @@ namespace Lorrania.Services {
                 _daysOffFromCurrentDivisionList = value;
             }
         }
-        public void LoadDaysOffFromCurrentDivisionList() {
+        public static void LoadDaysOffFromCurrentDivisionList() {
             IsLoading = true;
 
             IDaysOffManager daysOffManager = ManagerFactory.GetInstance().GetManager<IDaysOffManager>() as IDaysOffManager;
@@ -436,7 +436,7 @@ namespace Lorrania.Services {
         }//LoadDaysOffFromCurrentDivisionList
 
 
-        public ObservableCollection<Department> DepartmentFromCurrentDivisionList {
+        public static ObservableCollection<Department> DepartmentFromCurrentDivisionList {
             get {
                 bool proceed = false;
                 CachedTable cachedTable = CachedTableList.Where(cachedTable1 => cachedTable1.Code.Equals("017")).FirstOrDefault();
@@ -467,7 +467,7 @@ namespace Lorrania.Services {
                 _departmentFromCurrentDivisionList = value;
             }
         }
-        public void LoadDepartmentFromCurrentDivisionList() {
+        public static void LoadDepartmentFromCurrentDivisionList() {
             IsLoading = true;
 
             IDepartmentManager departmentManager = ManagerFactory.GetInstance().GetManager<IDepartmentManager>() as IDepartmentManager;
@@ -496,7 +496,7 @@ namespace Lorrania.Services {
         }//LoadDepartmentFromCurrentDivisionList
 
 
-        public ObservableCollection<GeneralLedgerAccount> GeneralLedgerAccountFromCurrentDivisionList {
+        public static ObservableCollection<GeneralLedgerAccount> GeneralLedgerAccountFromCurrentDivisionList {
             get {
                 bool proceed = false;
                 CachedTable cachedTable = CachedTableList.Where(cachedTable1 => cachedTable1.Code.Equals("025")).FirstOrDefault();
@@ -527,7 +527,7 @@ namespace Lorrania.Services {
                 _generalLedgerAccountFromCurrentDivisionList = value;
             }
         }
-        public void LoadGeneralLedgerAccountFromCurrentDivisionList() {
+        public static void LoadGeneralLedgerAccountFromCurrentDivisionList() {
             IsLoading = true;
 
             IGeneralLedgerAccountManager generalLedgerAccountManager = ManagerFactory.GetInstance().GetManager<IGeneralLedgerAccountManager>() as IGeneralLedgerAccountManager;

@@ -150,7 +150,7 @@ namespace Atom.PDF
             string str = new string(gr.Characters.ToArray());
             GlyphTypeface gtf = gr.GlyphTypeface;
             
-            DC.DrawString(str, MakeXFont(gtf, gr.FontRenderingEmSize), MakeXBrush(td.ForegroundBrush), gr.BaselineOrigin);
+            DC.DrawString(str, MakeXFont(gtf, gr.FontRenderingEmSize), MakeXBrush(td.ForegroundBrush), gr.BaselineOrigin.ToXPoint());
         }
 
         private void Draw(GeometryDrawing gd)
@@ -165,7 +165,7 @@ namespace Atom.PDF
             RectangleGeometry rg = geom as RectangleGeometry;
             if (rg != null)
             {
-                DC.DrawRectangle(xpen, xbrush, rg.Rect);
+                DC.DrawRectangle(xpen, xbrush, rg.Rect.ToXRect());
                 return;
             }
 
@@ -181,7 +181,7 @@ namespace Atom.PDF
             LineGeometry lg = geom as LineGeometry;
             if (lg != null)
             {
-                DC.DrawLine(xpen, lg.StartPoint, lg.EndPoint);
+                DC.DrawLine(xpen, lg.StartPoint.ToXPoint(), lg.EndPoint.ToXPoint());
                 return;
             }
 
@@ -208,7 +208,7 @@ namespace Atom.PDF
                         LineSegment ls = ps as LineSegment;
                         if (ls != null)
                         {
-                            path.AddLine(next, ls.Point);
+                            path.AddLine(next.ToXPoint(), ls.Point.ToXPoint());
                             next = ls.Point;
                             continue;
                         }
@@ -217,7 +217,7 @@ namespace Atom.PDF
                         {
                             for (int it = 0; it < pls.Points.Count; it++)
                             {
-                                path.AddLine(next, pls.Points[it]);
+                                path.AddLine(next.ToXPoint(), pls.Points[it].ToXPoint());
                                 next = pls.Points[it];
                             }
                             continue;
@@ -239,8 +239,8 @@ namespace Atom.PDF
             BitmapSource bs = id.ImageSource as BitmapSource;
             if (bs != null)
             {
-                XImage img = XImage.FromBitmapSource(bs);
-                DC.DrawImage(img, id.Rect);
+                XImage img = bs.ToXImage();
+                DC.DrawImage(img, id.Rect.ToXRect());
             }
         }
 
@@ -288,7 +288,7 @@ namespace Atom.PDF
             if (brush == null) return null;
             SolidColorBrush scb = brush as SolidColorBrush;
             if (scb != null)
-                return new XSolidBrush(XColor.FromArgb(scb.Color));
+                return new XSolidBrush(scb.Color.ToXColor());
             return XBrushes.White;
         }
 
@@ -299,7 +299,7 @@ namespace Atom.PDF
         private XPen MakeXPen(Brush brush, double thickness, PenLineCap cap, PenLineJoin join)
         {
             SolidColorBrush scb = brush as SolidColorBrush ?? Brushes.Black;
-            XPen res = new XPen(XColor.FromArgb(scb.Color), thickness);
+            XPen res = new XPen(scb.Color.ToXColor(), thickness);
             switch (cap)
             {
                 case PenLineCap.Flat:
@@ -393,7 +393,7 @@ namespace Atom.PDF
                     XMatrix m = DC.Transform;
                     // The corner is transformed by the current matrix, so the extent reflects
                     // every offset and scale above it.
-                    XPoint br = m.Transform((XPoint)dg.Bounds.BottomRight);
+                    XPoint br = m.Transform(dg.Bounds.BottomRight.ToXPoint());
                     if (iRender)
                         Draw(dg);
                     xmax = Math.Max(xmax, br.X);

@@ -1,7 +1,5 @@
 using System;
 using System.Text;
-using Atom.Report.PropEditor;
-using Atom.Report.ValueConverters;
 using System.Windows.Media;
 using System.Windows.Shapes;
 using System.Windows;

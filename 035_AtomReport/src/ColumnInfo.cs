@@ -1,4 +1,3 @@
-using Atom.Storage;
 using System;
 using System.Windows;
 

@@ -8,6 +8,6 @@ namespace Atom.Report
         /// <summary>
         /// Tells GetFriendlyName which name list a name comes from.
         /// </summary>
-        FieldName, ImageName, TableName, SubreportName
+        FieldName, ImageName, TableName, SubreportName, None, Field = FieldName, Table = TableName, Subreport = SubreportName
     }
 }

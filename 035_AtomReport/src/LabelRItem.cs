@@ -1,9 +1,6 @@
-using Atom.Report.Renderer;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using Atom.GFX.Res;
-using Atom.Report.Renderer.GRenderer;
 namespace Atom.Report {
   [ShiftableAttribute("Atom.LabelRItem", 2)]
   class LabelRItem : RItem {

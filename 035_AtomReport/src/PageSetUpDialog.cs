@@ -1,4 +1,3 @@
-using Atom.Math;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;

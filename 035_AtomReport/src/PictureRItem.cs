@@ -3,8 +3,6 @@ using System.Linq;
 using System.Text;
 using System.Windows;
 using System.Windows.Controls;
-using Atom.Windows;
-using Atom.Storage;
 using Atom.PDF;
 using System.Windows.Shapes;
 using System.Windows.Media;

@@ -7,7 +7,6 @@ using System.Windows;
 using System.Windows.Shapes;
 
 using Atom;
-using Atom.Controls;
 
 namespace Atom.Report {
     class SizingBorder : System.Windows.Controls.Border {

@@ -10,7 +10,6 @@ using System.Windows.Media;
 using System.Windows.Controls;
 using System.Windows.Shapes;
 using Atom.TreeUtils;
-using Atom.Windows;
 
 using TextBlock = System.Windows.Controls.TextBlock;
 
@@ -49,6 +48,9 @@ namespace Atom.Report
     FontPropSettings mFontSettings = new FontPropSettings();
 
     bool miRefreshColumns = true;
+
+    /// <summary>The columns as a typed property; dynamic access reaches the same value.</summary>
+    public List<ColumnInfo> ColumnSet { get { return (List<ColumnInfo>)Get( EProp.ColumnSet ); } }
 
     public TableRItem()
     {

@@ -266,7 +266,7 @@ namespace Atom
                     if (!string.IsNullOrEmpty(mi.InputGestureText))
                     {
                         KeyGesture g = null;
-                        if (Converter.TryConvert<KeyGesture>(mi.InputGestureText, ref g))
+                        if (Converter.TryConvert<KeyGesture>(mi.InputGestureText, out g))
                             mShortcuts[new Tuple<Key, ModifierKeys>(g.Key, g.Modifiers)] = rcmd;
                     }
                 }

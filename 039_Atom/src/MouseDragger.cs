@@ -15,7 +15,7 @@ namespace Atom
         protected MouseDragger()
         {
         }
-        protected enum DragState { DragOn, DragBegin, DragEnd, DragCancel }
+        protected enum DragState { DragOn, DragBegin, DragEnd, DragCancel, DragStart = DragBegin, Dragging = DragOn }
         MouseButton MouseButtonInAction;
         public Point StartPoint, PreviousPoint;
         public Vector Incremental;

@@ -21,6 +21,21 @@ namespace Atom
         public double Height;
         private int mnPrecedence;
 
+        /// <summary>
+        /// A leaf: a number or name drawn as plain text; it binds tighter than any operator, so it
+        /// is never parenthesized.
+        /// </summary>
+        public Node(MathBlock owner, string symbol)
+        {
+            Text = mOperText = symbol;
+            mOwner = owner;
+            mnPrecedence = PrecedenceUp;
+            mFT = new FormattedText(Text, System.Globalization.CultureInfo.CurrentUICulture, FlowDirection.LeftToRight, owner.TypeFace,
+                owner.FontSize, owner.Foreground);
+            Width = mFT.Width;
+            Height = mFT.Height;
+        }
+
         public Node(MathBlock owner, Operator oper, Stack<Node> operands)
         {
             Text = mOperText = oper.Name;

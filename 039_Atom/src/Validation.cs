@@ -116,9 +116,9 @@ namespace Atom
                 vR = value.ToString().ToLength(
                     ExpressionEvaluator.teUnitType.None, // assume value type
                   
-                    mTargetUnit, out length);
+                    mTargetUnit, ref length);
             else
-                vR = value.ToString().ToDouble(out length);
+                vR = value.ToString().ToDouble(ref length);
             
             if (vR != ValidationResult.ValidResult)   return vR;
             if (length < mfMin)

@@ -4,7 +4,6 @@ using System.Windows.Data;
 using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
-using AtomMessageLog;
 
 namespace Atom
 {

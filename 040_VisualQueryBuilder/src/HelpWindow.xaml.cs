@@ -6,11 +6,9 @@ using System.IO;
 
 using VisualQueryBuilder.DesignerItems;
 using VisualQueryBuilder.Managers;
-using VisualQueryBuilder.CommonTasks;
 using VisualQueryBuilder.Enums;
 
 using Wpf.Controls;
-using Odyssey.Controls;
 using System.Windows.Controls;
 
 namespace VisualQueryBuilder

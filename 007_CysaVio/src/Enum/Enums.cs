@@ -6,6 +6,7 @@
  * fill the product field of the registration URL.
  */
 using System;
+using MelnoDex.Configuration;
 
 namespace CysaVio.Enum
 {

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Net.Sockets;
 using System.IO;
+using SocketHelper;
 
 namespace CysaVio.FileServer
 {

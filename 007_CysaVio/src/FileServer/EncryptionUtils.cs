@@ -5,7 +5,6 @@
 using System;
 using System.Security.Cryptography;
 using System.Text;
-using ZipStorerLib;
 
 namespace CysaVio.FileServer {
 	public class EncryptionUtils {

@@ -1,8 +1,9 @@
 /*
- * Passes journal bytes to EncDec for encryption or decryption, with both directions using the same
+ * Passes journal bytes to MCryptoUtils (PriveVik) for encryption or decryption, with both directions using the same
  * key constant from the configuration.
  */
 using CysaVio.Configuration;
+using PriveVik;
 
 namespace CysaVio.Utilities
 {
@@ -10,13 +11,13 @@ namespace CysaVio.Utilities
     {
         public static byte[] EncryptData(byte[] data)
         {
-            byte[] newData = EncDec.Encrypt(data, LorraniaDocsConstants.JOURNAL_ENCRYPTION_KEY);
+            byte[] newData = MCryptoUtils.Encrypt(data, LorraniaDocsConstants.JOURNAL_ENCRYPTION_KEY);
             return newData;
         }
 
         public static byte[] DecryptData(byte[] data)
         {
-            byte[] newData = EncDec.Decrypt(data, LorraniaDocsConstants.JOURNAL_ENCRYPTION_KEY);
+            byte[] newData = MCryptoUtils.Decrypt(data, LorraniaDocsConstants.JOURNAL_ENCRYPTION_KEY);
             return newData;
         }
     }

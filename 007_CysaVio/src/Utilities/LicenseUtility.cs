@@ -13,6 +13,7 @@ using System.Globalization;
 using PriveVik;
 using MelnoDex;
 using CysaVio.Configuration;
+using MelnoDex.Configuration;
 using CysaVio.Enum;
 using System.Windows;
 

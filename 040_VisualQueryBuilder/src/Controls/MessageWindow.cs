@@ -77,7 +77,7 @@ namespace VisualQueryBuilder.Controls
                 Title = "Information";
             else if (type == MessageType.Ask)
                 Title = "Question";
-            else if (type == MessageType.Ask)
+            else if (type == MessageType.Warning)
                 Title = "Warning";
             else if (type == MessageType.Congratulation)
                 Title = "Congratulations!";

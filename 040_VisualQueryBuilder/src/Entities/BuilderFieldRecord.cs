@@ -5,6 +5,7 @@ using VisualQueryBuilder.Enums;
 
 namespace VisualQueryBuilder.Entities
 {
+	[Serializable]
 	public class BuilderFieldRecord
 	{
 		private string _fieldName;

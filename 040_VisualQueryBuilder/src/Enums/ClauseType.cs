@@ -14,6 +14,10 @@ namespace VisualQueryBuilder.Enums
         /// </summary>
         [EnumDisplayName("Where (default)")]
         Where, 
+        /// <summary>
+        /// A plain field with no aggregate, the same value as Where.
+        /// </summary>
+        None = Where,
         [EnumDisplayName("Avg")]
         Avg,
         [EnumDisplayName("Count")]

@@ -10,10 +10,8 @@ using System.Windows.Documents;
 
 using VisualQueryBuilder.Entities;
 using VisualQueryBuilder.Enums;
-using VisualQueryBuilder.Infrastructure;
 using VisualQueryBuilder.Interfaces;
 using VisualQueryBuilder.Model;
-using VisualQueryBuilder.Properties;
 
 using Irony.Parsing;
 

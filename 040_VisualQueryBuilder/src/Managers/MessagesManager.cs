@@ -11,7 +11,6 @@ using System.Windows;
 using System.Windows.Threading;
 using VisualQueryBuilder.Controls;
 using VisualQueryBuilder.Enums;
-using VisualQueryBuilder.Events;
 
 namespace VisualQueryBuilder.Managers
 {

@@ -19,7 +19,6 @@ using VisualQueryBuilder.Entities;
 using VisualQueryBuilder.Enums;
 using VisualQueryBuilder.Interfaces;
 using VisualQueryBuilder.Model;
-using VisualQueryBuilder.Utilities;
 
 namespace VisualQueryBuilder.Managers
 {

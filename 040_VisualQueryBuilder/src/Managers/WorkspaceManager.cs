@@ -11,6 +11,11 @@ namespace VisualQueryBuilder.Managers
     {
         public void SerializeObject(string filename)
         {
+            Workspace w = new Workspace();
+            Stream saveFileStream = File.Create(filename);
+            System.Runtime.Serialization.Formatters.Binary.BinaryFormatter serializer = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+            serializer.Serialize(saveFileStream, w);
+            saveFileStream.Close();
         }
 
         public void DeSerializeObject(string filename)

@@ -27,9 +27,9 @@ namespace VisualQueryBuilder.SqlQueryParser
                 throw new ParserException(tree.ParserMessages[0].Message);
             }
             //lets get our select, restrictions, fields
-            ParseTreeNode selectNode = tree.Root.FirstChild;
+            ParseTreeNode selectNode = tree.Root.ChildNodes[0];
             ParseTreeNode restrictionNode = selectNode.ChildNodes[1];
-            ParseTreeNode fieldListNode = selectNode.ChildNodes[2].FirstChild;
+            ParseTreeNode fieldListNode = selectNode.ChildNodes[2].ChildNodes[0];
             ParseTreeNode fromNode = selectNode.ChildNodes[4];
             ParseTreeNode whereNode = selectNode.ChildNodes[5];
             ParseTreeNode groupByNode = selectNode.ChildNodes[6];
@@ -108,8 +108,8 @@ namespace VisualQueryBuilder.SqlQueryParser
 
                 return new[]{ new BinExpr
                 {
-                    Field=String.Join(".", idNodes.First().ChildNodes.Select(n=>n.Token.Symbol.Text).ToArray()),
-                    ClauseValue=binOpNodes.First().FirstChild.Token.Symbol.Text + " " +  valueNodes.First().Token.Text
+                    Field=String.Join(".", idNodes.First().ChildNodes.Select(n=>n.Token.ValueString).ToArray()),
+                    ClauseValue=binOpNodes.First().ChildNodes[0].Term.Name + " " +  valueNodes.First().Token.Text
                 }};
             }
             else
@@ -131,7 +131,7 @@ namespace VisualQueryBuilder.SqlQueryParser
 
             foreach (var groupfield in node.ChildNodes[2].ChildNodes)
             {
-                string gfname=String.Join(".",groupfield.ChildNodes.Select(n=>n.Token.Symbol.Text).ToArray());
+                string gfname=String.Join(".",groupfield.ChildNodes.Select(n=>n.Token.ValueString).ToArray());
                 BuilderFieldRecord gfield;
 
                 var qfields = from f in fields where FieldRecordEqual(f,gfname) select f;
@@ -146,6 +146,7 @@ namespace VisualQueryBuilder.SqlQueryParser
 
                     fields.Add(gfield);
                 }
+                gfield.Output_GroupBy = true;
             }
 
             return true;
@@ -173,10 +174,10 @@ namespace VisualQueryBuilder.SqlQueryParser
             QueryRestrictionType type = QueryRestrictionType.All;
             if (node.ChildNodes.Count > 0)
             {
-                string sst = node.FirstChild.Token.Symbol.Text;
+                string sst = node.ChildNodes[0].Term.Name;
                 try
                 {
-                    type = (QueryRestrictionType)Enum.Parse(typeof(QueryRestrictionType), sst);
+                    type = (QueryRestrictionType)Enum.Parse(typeof(QueryRestrictionType), sst, true);
                 }
                 catch (Exception)
                 {
@@ -196,19 +197,19 @@ namespace VisualQueryBuilder.SqlQueryParser
             {
                 outputField = new BuilderFieldRecord();
                 outputField.Output = true;
-                var columnFields = child.FirstChild.FirstChild;
+                var columnFields = child.ChildNodes[0].ChildNodes[0];
 
                 if (child.ChildNodes.Count > 1)
                 {
-                    outputField.Alias = child.ChildNodes[1].FirstChild.Token.Symbol.Text;
+                    outputField.Alias = child.ChildNodes[1].ChildNodes[0].Token.ValueString;
                 }
 
                 if (columnFields.Term.Name == "aggregate")
                 {
-                    string cltype = columnFields.ChildNodes[0].FirstChild.Term.Name;
+                    string cltype = columnFields.ChildNodes[0].ChildNodes[0].Term.Name;
                     try
                     {
-                        if (columnFields.ChildNodes[1].ChildNodes.Count > 0 && columnFields.ChildNodes[1].FirstChild.Token.Symbol.Text == "DISTINCT")
+                        if (columnFields.ChildNodes[1].ChildNodes.Count > 0 && columnFields.ChildNodes[1].ChildNodes[0].Term.Name == "DISTINCT")
                         {
                             cltype = "Distinct" + cltype;
                         }
@@ -218,12 +219,12 @@ namespace VisualQueryBuilder.SqlQueryParser
                     {
                         throw new ParserException("Unknown aggregate function " + cltype);
                     }
-                    outputField.FieldName = String.Join(".", columnFields.ChildNodes[2].FirstChild.ChildNodes.Select(n => n.Token.Symbol.Text).ToArray());
+                    outputField.FieldName = String.Join(".", columnFields.ChildNodes[2].ChildNodes[0].ChildNodes.Select(n => n.Token.ValueString).ToArray());
                 }
 
-                if (columnFields.FirstChild.Term.Name == "Id")
+                if (columnFields.ChildNodes[0].Term.Name == "Id")
                 {
-                    outputField.FieldName = String.Join(".", columnFields.FirstChild.ChildNodes.Select(n => n.Token.Symbol.Text).ToArray());
+                    outputField.FieldName = String.Join(".", columnFields.ChildNodes[0].ChildNodes.Select(n => n.Token.ValueString).ToArray());
                 }
 
                 fields.Add(outputField);
@@ -268,7 +269,7 @@ namespace VisualQueryBuilder.SqlQueryParser
 
         private static void ParseFromClause(ParseTreeNode node, DataSourcesManager mgr, DataBaseEntity database)
         {
-            var fromElements = node.ChildNodes[1].FirstChild;
+            var fromElements = node.ChildNodes[1].ChildNodes[0];
             var mainTable = GetTable(fromElements.ChildNodes, database);
             if (mainTable != null)
             {
@@ -287,16 +288,16 @@ namespace VisualQueryBuilder.SqlQueryParser
 
                     var childTable = GetTable(childIdParts.Take(childIdParts.Count - 1), database);
 
-                    var parentTableColumn = GetTableColumn(parentIdParts.Last().Token.Symbol.Text, parentTable);
-                    var childTableColumn = GetTableColumn(childIdParts.Last().Token.Symbol.Text, childTable);
+                    var parentTableColumn = GetTableColumn(parentIdParts.Last().Token.ValueString, parentTable);
+                    var childTableColumn = GetTableColumn(childIdParts.Last().Token.ValueString, childTable);
 
                     var relation = new Relation(parentTableColumn, childTableColumn);
 
-                    if (parentTable != null)
+                    if (parentTable != null && !mgr.Tables.Contains(parentTable))
                     {
                         mgr.Tables.Add(parentTable);
                     }
-                    if (childTable != null)
+                    if (childTable != null && !mgr.Tables.Contains(childTable))
                     {
                         mgr.Tables.Add(childTable);
                     }
@@ -307,8 +308,8 @@ namespace VisualQueryBuilder.SqlQueryParser
 
         private static TableEntity GetTable(IEnumerable<ParseTreeNode> fromNodes, DataBaseEntity database)
         {
-            var idChild = fromNodes.Last().Token.Symbol.Text;
-            var schemaChild = fromNodes.Count() > 1 ? fromNodes.Reverse().Skip(1).First().Token.Symbol.Text : "";
+            var idChild = fromNodes.Last().Token.ValueString;
+            var schemaChild = fromNodes.Count() > 1 ? fromNodes.Reverse().Skip(1).First().Token.ValueString : "";
 
             return GetTable(idChild, schemaChild, database);
         }

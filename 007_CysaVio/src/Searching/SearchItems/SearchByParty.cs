@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Controls;
 using System.Windows;
 using System.Windows.Controls.Primitives;
-using CysaVio.CollectionObjects;
 using MelnoDex;
 using CysaVio.Utilities;
 using CysaVio.Configuration;

@@ -4,8 +4,6 @@ using System.Linq;
 using CysaVio;
 using Lorrania.BusinessObjects;
 using Lorrania.Persistence.Maintenance.Dao;
-using Lorrania.Persistence.System.DaoImpl;
-using Lorrania.Persistence.System.Dao;
 using System.Data.Linq;
 using System.Linq.Expressions;
 using Lorrania.Resources;

@@ -6,7 +6,7 @@ using System.Linq.Expressions;
 using Lorrania.Persistence.Maintenance.Dao;
 
 namespace Lorrania.Persistence.Maintenance.DaoImpl {
-    public class DocumentDao : BaseDao<Document>, IDocumentDao {
+    public partial class DocumentDao : BaseDao<Document>, IDocumentDao {
         public List<Document> FindByInvoiceId(int id, bool active, bool showAll) {
             List<Document> results = null;
             using (LorraniaDataContext lorraniaDataContext = new LorraniaDataContext()) {

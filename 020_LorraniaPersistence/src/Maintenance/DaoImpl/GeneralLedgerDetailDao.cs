@@ -11,7 +11,7 @@ using System.Data.Linq;
 
 namespace Lorrania.Persistence.Maintenance.DaoImpl
 {
-	public class GeneralLedgerDetailDao : BaseDao<GeneralLedgerDetail>, IGeneralLedgerDetailDao
+	public partial class GeneralLedgerDetailDao : BaseDao<GeneralLedgerDetail>, IGeneralLedgerDetailDao
 	{	
 		public static Func<LorraniaDataContext, int?, IQueryable<GeneralLedgerDetail>> FindByGeneralLedgerAccountIdCompiledQuery { get; set; }
 				

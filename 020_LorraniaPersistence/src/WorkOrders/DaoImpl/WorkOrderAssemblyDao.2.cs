@@ -20,10 +20,6 @@ namespace Lorrania.Persistence.WorkOrders.DaoImpl
 	{
 		#region Dao Implementation
 
-		public static Func<LorraniaDataContext, Int32?, Int32?, IQueryable<WorkOrderAssembly>> FindLaborByWorkOrderIdAndWorkOrderReleaseIdCompiledQuery { get; set; }
-
-		public static DataLoadOptions FindLaborByWorkOrderIdAndWorkOrderReleaseIdCompiledQueryLoadOptions { get; set; }
-
 		public List<WorkOrderAssembly> FindLaborByWorkOrderIdAndWorkOrderReleaseId( int workOrderId, int workOrderReleaseId )
 		{
 			List<WorkOrderAssembly> workOrderAssemblies = null;
@@ -60,10 +56,6 @@ namespace Lorrania.Persistence.WorkOrders.DaoImpl
 
 			return workOrderAssemblies;
 		}
-
-		public static Func<LorraniaDataContext, Int32?, Int32?, IQueryable<WorkOrderAssembly>> FindBillOfMaterialByWorkOrderIdAndWorkOrderReleaseIdCompiledQuery { get; set; }
-
-		public static DataLoadOptions FindBillOfMaterialByWorkOrderIdAndWorkOrderReleaseIdCompiledQueryLoadOptions { get; set; }
 
 		public List<WorkOrderAssembly> FindBillOfMaterialByWorkOrderIdAndWorkOrderReleaseId( int workOrderId, int workOrderReleaseId )
 		{
@@ -102,10 +94,6 @@ namespace Lorrania.Persistence.WorkOrders.DaoImpl
 			return workOrderAssemblies;
 		}
 
-
-		public static Func<LorraniaDataContext, Int32?, IQueryable<WorkOrderAssembly>> FindForKioskWOCollectionCompiledQuery { get; set; }
-
-		public static DataLoadOptions FindForKioskWOCollectionCompiledQueryLoadOptions { get; set; }
 
 		public List<WorkOrderAssembly> FindForKioskWOCollection( int workOrderId )
 		{

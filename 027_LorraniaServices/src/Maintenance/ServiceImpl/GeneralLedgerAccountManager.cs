@@ -5,7 +5,7 @@ using Lorrania.Persistence.Maintenance.DaoImpl;
 using Lorrania.Persistence.Maintenance.Dao;
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.ImportExport;
-using Lorrania.Cache;
+using Lorrania.Services.Cache;
 
 namespace Lorrania.Services.Maintenance.ServiceImpl
 {

@@ -3,7 +3,6 @@ using Lorrania.Persistence;
 using Lorrania.Persistence.Maintenance.DaoImpl;
 using Lorrania.Persistence.Maintenance.Dao;
 using Lorrania.BusinessObjects;
-using Lorrania.Cache;
 
 namespace Lorrania.Services.Maintenance.ServiceImpl
 {

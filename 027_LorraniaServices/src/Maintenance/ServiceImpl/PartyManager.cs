@@ -8,7 +8,7 @@ using Lorrania.Services.Maintenance.Service;
 using System.Data.Linq;
 using Lorrania.BusinessObjects.LoadOptions;
 using Lorrania.Persistence.Maintenance.DaoImpl;
-using Lorrania.Cache;
+using Lorrania.Services.Cache;
 using Lorrania.BusinessObjects.ImportExport;
 
 namespace Lorrania.Services.Maintenance.ServiceImpl

@@ -1,0 +1,72 @@
+/*
+ * Maps rows of dbo.CustomerGroup for LINQ to SQL in the style of the other entities: identity key,
+ * notifying setters, rowversion LastAccess and the associations that the other entities declare
+ * towards it.
+ */
+namespace Lorrania.BusinessObjects
+{
+	using System;
+	using System.ComponentModel;
+	using System.Data.Linq;
+	using System.Data.Linq.Mapping;
+
+	[Table(Name = "dbo.CustomerGroup")]
+	public partial class CustomerGroup : BusinessEntityBase, INotifyPropertyChanging, INotifyPropertyChanged
+	{
+		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
+
+		private int _CustomerGroupPK;
+		private string _Description;
+		private Binary _LastAccess;
+
+		public CustomerGroup()
+		{
+		}
+
+		[Column(Storage = "_CustomerGroupPK", AutoSync = AutoSync.OnInsert, DbType = "Int NOT NULL IDENTITY", IsPrimaryKey = true, IsDbGenerated = true, UpdateCheck = UpdateCheck.Never)]
+		public int CustomerGroupPK
+		{
+			get { return _CustomerGroupPK; }
+			set { if (_CustomerGroupPK != value) { SendPropertyChanging(); _CustomerGroupPK = value; SendPropertyChanged("CustomerGroupPK"); } }
+		}
+
+		[Column(Storage = "_Description", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string Description
+		{
+			get { return _Description; }
+			set { if (_Description != value) { SendPropertyChanging(); _Description = value; SendPropertyChanged("Description"); } }
+		}
+
+		[Column(Storage = "_LastAccess", AutoSync = AutoSync.Always, DbType = "rowversion", IsDbGenerated = true, IsVersion = true, UpdateCheck = UpdateCheck.Never)]
+		public Binary LastAccess
+		{
+			get { return _LastAccess; }
+			set { if (_LastAccess != value) { SendPropertyChanging(); _LastAccess = value; SendPropertyChanged("LastAccess"); } }
+		}
+
+		public event PropertyChangingEventHandler PropertyChanging;
+		public event PropertyChangedEventHandler PropertyChanged;
+
+		protected virtual void SendPropertyChanging()
+		{
+			if (PropertyChanging != null)
+			{
+				PropertyChanging(this, emptyChangingEventArgs);
+			}
+		}
+
+		protected virtual void SendPropertyChanged(string propertyName)
+		{
+			if (PropertyChanged != null)
+			{
+				PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+			}
+		}
+
+		public override int Id
+		{
+			get { return CustomerGroupPK; }
+			set { CustomerGroupPK = value; }
+		}
+	}
+}

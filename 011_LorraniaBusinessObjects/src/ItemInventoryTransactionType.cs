@@ -1,0 +1,80 @@
+/*
+ * Maps rows of dbo.ItemInventoryTransactionType for LINQ to SQL in the style of the other entities: identity key,
+ * notifying setters, rowversion LastAccess and the associations that the other entities declare
+ * towards it.
+ */
+namespace Lorrania.BusinessObjects
+{
+	using System;
+	using System.ComponentModel;
+	using System.Data.Linq;
+	using System.Data.Linq.Mapping;
+
+	[Table(Name = "dbo.ItemInventoryTransactionType")]
+	public partial class ItemInventoryTransactionType : BusinessEntityBase, INotifyPropertyChanging, INotifyPropertyChanged
+	{
+		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
+
+		private int _ItemInventoryTransactionTypePK;
+		private string _Code;
+		private string _Name;
+		private Binary _LastAccess;
+
+		public ItemInventoryTransactionType()
+		{
+		}
+
+		[Column(Storage = "_ItemInventoryTransactionTypePK", AutoSync = AutoSync.OnInsert, DbType = "Int NOT NULL IDENTITY", IsPrimaryKey = true, IsDbGenerated = true, UpdateCheck = UpdateCheck.Never)]
+		public int ItemInventoryTransactionTypePK
+		{
+			get { return _ItemInventoryTransactionTypePK; }
+			set { if (_ItemInventoryTransactionTypePK != value) { SendPropertyChanging(); _ItemInventoryTransactionTypePK = value; SendPropertyChanged("ItemInventoryTransactionTypePK"); } }
+		}
+
+		[Column(Storage = "_Code", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string Code
+		{
+			get { return _Code; }
+			set { if (_Code != value) { SendPropertyChanging(); _Code = value; SendPropertyChanged("Code"); } }
+		}
+
+		[Column(Storage = "_Name", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string Name
+		{
+			get { return _Name; }
+			set { if (_Name != value) { SendPropertyChanging(); _Name = value; SendPropertyChanged("Name"); } }
+		}
+
+		[Column(Storage = "_LastAccess", AutoSync = AutoSync.Always, DbType = "rowversion", IsDbGenerated = true, IsVersion = true, UpdateCheck = UpdateCheck.Never)]
+		public Binary LastAccess
+		{
+			get { return _LastAccess; }
+			set { if (_LastAccess != value) { SendPropertyChanging(); _LastAccess = value; SendPropertyChanged("LastAccess"); } }
+		}
+
+		public event PropertyChangingEventHandler PropertyChanging;
+		public event PropertyChangedEventHandler PropertyChanged;
+
+		protected virtual void SendPropertyChanging()
+		{
+			if (PropertyChanging != null)
+			{
+				PropertyChanging(this, emptyChangingEventArgs);
+			}
+		}
+
+		protected virtual void SendPropertyChanged(string propertyName)
+		{
+			if (PropertyChanged != null)
+			{
+				PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+			}
+		}
+
+		public override int Id
+		{
+			get { return ItemInventoryTransactionTypePK; }
+			set { ItemInventoryTransactionTypePK = value; }
+		}
+	}
+}

@@ -1,0 +1,64 @@
+/*
+ * Maps rows of dbo.ItemUsageReading for LINQ to SQL in the style of the other entities: identity key,
+ * notifying setters, rowversion LastAccess and the associations that the other entities declare
+ * towards it.
+ */
+namespace Lorrania.BusinessObjects
+{
+	using System;
+	using System.ComponentModel;
+	using System.Data.Linq;
+	using System.Data.Linq.Mapping;
+
+	[Table(Name = "dbo.ItemUsageReading")]
+	public partial class ItemUsageReading : BusinessEntityBase, INotifyPropertyChanging, INotifyPropertyChanged
+	{
+		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
+
+		private int _ItemUsageReadingPK;
+		private Binary _LastAccess;
+
+		public ItemUsageReading()
+		{
+		}
+
+		[Column(Storage = "_ItemUsageReadingPK", AutoSync = AutoSync.OnInsert, DbType = "Int NOT NULL IDENTITY", IsPrimaryKey = true, IsDbGenerated = true, UpdateCheck = UpdateCheck.Never)]
+		public int ItemUsageReadingPK
+		{
+			get { return _ItemUsageReadingPK; }
+			set { if (_ItemUsageReadingPK != value) { SendPropertyChanging(); _ItemUsageReadingPK = value; SendPropertyChanged("ItemUsageReadingPK"); } }
+		}
+
+		[Column(Storage = "_LastAccess", AutoSync = AutoSync.Always, DbType = "rowversion", IsDbGenerated = true, IsVersion = true, UpdateCheck = UpdateCheck.Never)]
+		public Binary LastAccess
+		{
+			get { return _LastAccess; }
+			set { if (_LastAccess != value) { SendPropertyChanging(); _LastAccess = value; SendPropertyChanged("LastAccess"); } }
+		}
+
+		public event PropertyChangingEventHandler PropertyChanging;
+		public event PropertyChangedEventHandler PropertyChanged;
+
+		protected virtual void SendPropertyChanging()
+		{
+			if (PropertyChanging != null)
+			{
+				PropertyChanging(this, emptyChangingEventArgs);
+			}
+		}
+
+		protected virtual void SendPropertyChanged(string propertyName)
+		{
+			if (PropertyChanged != null)
+			{
+				PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+			}
+		}
+
+		public override int Id
+		{
+			get { return ItemUsageReadingPK; }
+			set { ItemUsageReadingPK = value; }
+		}
+	}
+}

@@ -1,0 +1,93 @@
+/*
+ * Maps rows of dbo.MachineAvailability for LINQ to SQL in the style of the other entities: identity key,
+ * notifying setters, rowversion LastAccess and the associations that the other entities declare
+ * towards it.
+ */
+namespace Lorrania.BusinessObjects
+{
+	using System;
+	using System.ComponentModel;
+	using System.Data.Linq;
+	using System.Data.Linq.Mapping;
+
+	[Table(Name = "dbo.MachineAvailability")]
+	public partial class MachineAvailability : BusinessEntityBase, INotifyPropertyChanging, INotifyPropertyChanged
+	{
+		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
+
+		private int _MachineAvailabilityPK;
+		private string _Code;
+		private Binary _LastAccess;
+		private EntitySet<MachineMaintenanceScheduleRequest> _MachineMaintenanceScheduleRequests;
+
+		public MachineAvailability()
+		{
+			_MachineMaintenanceScheduleRequests = new EntitySet<MachineMaintenanceScheduleRequest>(new Action<MachineMaintenanceScheduleRequest>(attach_MachineMaintenanceScheduleRequests), new Action<MachineMaintenanceScheduleRequest>(detach_MachineMaintenanceScheduleRequests));
+		}
+
+		[Column(Storage = "_MachineAvailabilityPK", AutoSync = AutoSync.OnInsert, DbType = "Int NOT NULL IDENTITY", IsPrimaryKey = true, IsDbGenerated = true, UpdateCheck = UpdateCheck.Never)]
+		public int MachineAvailabilityPK
+		{
+			get { return _MachineAvailabilityPK; }
+			set { if (_MachineAvailabilityPK != value) { SendPropertyChanging(); _MachineAvailabilityPK = value; SendPropertyChanged("MachineAvailabilityPK"); } }
+		}
+
+		[Column(Storage = "_Code", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string Code
+		{
+			get { return _Code; }
+			set { if (_Code != value) { SendPropertyChanging(); _Code = value; SendPropertyChanged("Code"); } }
+		}
+
+		[Column(Storage = "_LastAccess", AutoSync = AutoSync.Always, DbType = "rowversion", IsDbGenerated = true, IsVersion = true, UpdateCheck = UpdateCheck.Never)]
+		public Binary LastAccess
+		{
+			get { return _LastAccess; }
+			set { if (_LastAccess != value) { SendPropertyChanging(); _LastAccess = value; SendPropertyChanged("LastAccess"); } }
+		}
+
+		[Association(Name = "MachineAvailability_MachineMaintenanceScheduleRequest", Storage = "_MachineMaintenanceScheduleRequests", ThisKey = "MachineAvailabilityPK", OtherKey = "MachineAvailabilityFK")]
+		public EntitySet<MachineMaintenanceScheduleRequest> MachineMaintenanceScheduleRequests
+		{
+			get { return _MachineMaintenanceScheduleRequests; }
+			set { _MachineMaintenanceScheduleRequests.Assign(value); }
+		}
+
+		public event PropertyChangingEventHandler PropertyChanging;
+		public event PropertyChangedEventHandler PropertyChanged;
+
+		protected virtual void SendPropertyChanging()
+		{
+			if (PropertyChanging != null)
+			{
+				PropertyChanging(this, emptyChangingEventArgs);
+			}
+		}
+
+		protected virtual void SendPropertyChanged(string propertyName)
+		{
+			if (PropertyChanged != null)
+			{
+				PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+			}
+		}
+
+		private void attach_MachineMaintenanceScheduleRequests(MachineMaintenanceScheduleRequest entity)
+		{
+			SendPropertyChanging();
+			entity.MachineAvailability = this;
+		}
+
+		private void detach_MachineMaintenanceScheduleRequests(MachineMaintenanceScheduleRequest entity)
+		{
+			SendPropertyChanging();
+			entity.MachineAvailability = null;
+		}
+
+		public override int Id
+		{
+			get { return MachineAvailabilityPK; }
+			set { MachineAvailabilityPK = value; }
+		}
+	}
+}

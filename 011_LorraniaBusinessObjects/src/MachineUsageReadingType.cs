@@ -1,0 +1,72 @@
+/*
+ * Maps rows of dbo.MachineUsageReadingType for LINQ to SQL in the style of the other entities: identity key,
+ * notifying setters, rowversion LastAccess and the associations that the other entities declare
+ * towards it.
+ */
+namespace Lorrania.BusinessObjects
+{
+	using System;
+	using System.ComponentModel;
+	using System.Data.Linq;
+	using System.Data.Linq.Mapping;
+
+	[Table(Name = "dbo.MachineUsageReadingType")]
+	public partial class MachineUsageReadingType : BusinessEntityBase, INotifyPropertyChanging, INotifyPropertyChanged
+	{
+		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
+
+		private int _MachineUsageReadingTypePK;
+		private string _Code;
+		private Binary _LastAccess;
+
+		public MachineUsageReadingType()
+		{
+		}
+
+		[Column(Storage = "_MachineUsageReadingTypePK", AutoSync = AutoSync.OnInsert, DbType = "Int NOT NULL IDENTITY", IsPrimaryKey = true, IsDbGenerated = true, UpdateCheck = UpdateCheck.Never)]
+		public int MachineUsageReadingTypePK
+		{
+			get { return _MachineUsageReadingTypePK; }
+			set { if (_MachineUsageReadingTypePK != value) { SendPropertyChanging(); _MachineUsageReadingTypePK = value; SendPropertyChanged("MachineUsageReadingTypePK"); } }
+		}
+
+		[Column(Storage = "_Code", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string Code
+		{
+			get { return _Code; }
+			set { if (_Code != value) { SendPropertyChanging(); _Code = value; SendPropertyChanged("Code"); } }
+		}
+
+		[Column(Storage = "_LastAccess", AutoSync = AutoSync.Always, DbType = "rowversion", IsDbGenerated = true, IsVersion = true, UpdateCheck = UpdateCheck.Never)]
+		public Binary LastAccess
+		{
+			get { return _LastAccess; }
+			set { if (_LastAccess != value) { SendPropertyChanging(); _LastAccess = value; SendPropertyChanged("LastAccess"); } }
+		}
+
+		public event PropertyChangingEventHandler PropertyChanging;
+		public event PropertyChangedEventHandler PropertyChanged;
+
+		protected virtual void SendPropertyChanging()
+		{
+			if (PropertyChanging != null)
+			{
+				PropertyChanging(this, emptyChangingEventArgs);
+			}
+		}
+
+		protected virtual void SendPropertyChanged(string propertyName)
+		{
+			if (PropertyChanged != null)
+			{
+				PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+			}
+		}
+
+		public override int Id
+		{
+			get { return MachineUsageReadingTypePK; }
+			set { MachineUsageReadingTypePK = value; }
+		}
+	}
+}

@@ -1,0 +1,8 @@
+using Lorrania.BusinessObjects;
+
+namespace Lorrania.Persistence.Invoices.Dao
+{
+    public interface IFreightCodeDao : IBaseDao<FreightCode>
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using Lorrania.BusinessObjects;
+
+namespace Lorrania.Services.CapacityPlanning.Service
+{
+    public interface ICapacityPlanningScheduleCalendarManager : IBaseManager<CapacityPlanningScheduleCalendar>
+    {
+    }
+}

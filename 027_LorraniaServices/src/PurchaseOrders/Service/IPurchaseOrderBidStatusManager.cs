@@ -1,0 +1,8 @@
+using Lorrania.BusinessObjects;
+
+namespace Lorrania.Services.PurchaseOrders.Service
+{
+    public interface IPurchaseOrderBidStatusManager : IBaseManager<PurchaseOrderBidStatus>
+    {
+    }
+}

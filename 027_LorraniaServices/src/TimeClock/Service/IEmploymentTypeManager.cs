@@ -1,0 +1,8 @@
+using Lorrania.BusinessObjects;
+
+namespace Lorrania.Services.TimeClock.Service
+{
+    public interface IEmploymentTypeManager : IBaseManager<EmploymentType>
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using Lorrania.BusinessObjects;
+
+namespace Lorrania.Services.WorkOrders.Service
+{
+    public interface IRouterStatusManager : IBaseManager<RouterStatus>
+    {
+    }
+}
