@@ -874,6 +874,16 @@ namespace Lorrania.BusinessObjects
 
         #region Views and Custom Properties
 
+
+		private System.Nullable<decimal> _AppliedAmount;
+
+		[Column(Storage = "_AppliedAmount", DbType = "Decimal(17,5)", UpdateCheck = UpdateCheck.Never)]
+		public System.Nullable<decimal> AppliedAmount
+		{
+			get { return this._AppliedAmount; }
+			set { if (this._AppliedAmount != value) { this.SendPropertyChanging(); this._AppliedAmount = value; this.SendPropertyChanged("AppliedAmount"); } }
+		}
+
         /// <summary>
         /// Exposes the primary key through the base type's Id, so setting Id runs the key setter
         /// and raises its change events.

@@ -13,7 +13,6 @@ using System.Data.Linq;
 using System.Data.Linq.Mapping;
 using System.ComponentModel;
 
-using CysaVio.Security;
 
 namespace Lorrania.BusinessObjects
 {

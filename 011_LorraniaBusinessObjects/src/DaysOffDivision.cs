@@ -12,7 +12,6 @@ using System.Data.Linq.Mapping;
 using System.Collections.Generic;
 using System.ComponentModel;
 
-using CysaVio.Security;
 
 namespace Lorrania.BusinessObjects
 {

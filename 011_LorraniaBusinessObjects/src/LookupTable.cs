@@ -407,6 +407,33 @@ namespace Lorrania.BusinessObjects
 
 		#region Business Logic
 
+
+		private System.Nullable<int> _CommodityFK;
+		private EntityRef<Commodity> _Commodity;
+
+		[Column(Storage = "_CommodityFK", DbType = "Int", UpdateCheck = UpdateCheck.Never)]
+		public System.Nullable<int> CommodityFK
+		{
+			get { return this._CommodityFK; }
+			set { if (this._CommodityFK != value) { if (this._Commodity.HasLoadedOrAssignedValue) throw new ForeignKeyReferenceAlreadyHasValueException(); this.SendPropertyChanging(); this._CommodityFK = value; this.SendPropertyChanged("CommodityFK"); } }
+		}
+
+		[Association(Name = "Commodity_LookupTable_Commodity", Storage = "_Commodity", ThisKey = "CommodityFK", OtherKey = "CommodityPK", IsForeignKey = true)]
+		public Commodity Commodity
+		{
+			get { return this._Commodity.Entity; }
+			set
+			{
+				if (this._Commodity.Entity != value || this._Commodity.HasLoadedOrAssignedValue == false)
+				{
+					this.SendPropertyChanging();
+					this._Commodity.Entity = value;
+					this._CommodityFK = value != null ? value.CommodityPK : default(System.Nullable<int>);
+					this.SendPropertyChanged("Commodity");
+				}
+			}
+		}
+
 		/// <summary>
 		/// Exposes the identity key through the base class Id, so code that compares Id with 0
 		/// treats an unsaved table as new.

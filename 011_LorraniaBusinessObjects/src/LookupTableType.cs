@@ -12,7 +12,6 @@ using System.Data.Linq.Mapping;
 using System.Data;
 using System.Linq.Expressions;
 using System.ComponentModel;
-using LORRANIA.Foundation.BusinessObjects;
 
 namespace Lorrania.BusinessObjects
 {

@@ -14,7 +14,6 @@ using System.Data;
 using System.Collections.Generic;
 using System.Linq.Expressions;
 using System.ComponentModel;
-using LORRANIA.Foundation.BusinessObjects;
 
 namespace Lorrania.BusinessObjects
 {

@@ -21,6 +21,7 @@ namespace Lorrania.BusinessObjects
 		private string _PrimaryContactEmail;
 		private string _PrimaryContactName;
 		private string _Phone;
+		private string _LorraniaDashboardConnection;
 		private Binary _LastAccess;
 		private EntityRef<CurrencyCode> _CurrencyCode;
 		private EntitySet<Party> _Parties;
@@ -75,6 +76,13 @@ namespace Lorrania.BusinessObjects
 		{
 			get { return _Phone; }
 			set { if (_Phone != value) { SendPropertyChanging(); _Phone = value; SendPropertyChanged("Phone"); } }
+		}
+
+		[Column(Storage = "_LorraniaDashboardConnection", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string LorraniaDashboardConnection
+		{
+			get { return _LorraniaDashboardConnection; }
+			set { if (_LorraniaDashboardConnection != value) { SendPropertyChanging(); _LorraniaDashboardConnection = value; SendPropertyChanged("LorraniaDashboardConnection"); } }
 		}
 
 		[Column(Storage = "_LastAccess", AutoSync = AutoSync.Always, DbType = "rowversion", IsDbGenerated = true, IsVersion = true, UpdateCheck = UpdateCheck.Never)]

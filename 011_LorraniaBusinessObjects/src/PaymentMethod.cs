@@ -272,6 +272,33 @@ namespace Lorrania.BusinessObjects
 			entity.PaymentMethod = null;
 		}
 
+
+		private System.Nullable<int> _GeneralLedgerAccountTypeFK;
+		private EntityRef<GeneralLedgerAccountType> _GeneralLedgerAccountType;
+
+		[Column(Storage = "_GeneralLedgerAccountTypeFK", DbType = "Int", UpdateCheck = UpdateCheck.Never)]
+		public System.Nullable<int> GeneralLedgerAccountTypeFK
+		{
+			get { return this._GeneralLedgerAccountTypeFK; }
+			set { if (this._GeneralLedgerAccountTypeFK != value) { if (this._GeneralLedgerAccountType.HasLoadedOrAssignedValue) throw new ForeignKeyReferenceAlreadyHasValueException(); this.SendPropertyChanging(); this._GeneralLedgerAccountTypeFK = value; this.SendPropertyChanged("GeneralLedgerAccountTypeFK"); } }
+		}
+
+		[Association(Name = "GeneralLedgerAccountType_PaymentMethod_GeneralLedgerAccountType", Storage = "_GeneralLedgerAccountType", ThisKey = "GeneralLedgerAccountTypeFK", OtherKey = "GeneralLedgerAccountTypePK", IsForeignKey = true)]
+		public GeneralLedgerAccountType GeneralLedgerAccountType
+		{
+			get { return this._GeneralLedgerAccountType.Entity; }
+			set
+			{
+				if (this._GeneralLedgerAccountType.Entity != value || this._GeneralLedgerAccountType.HasLoadedOrAssignedValue == false)
+				{
+					this.SendPropertyChanging();
+					this._GeneralLedgerAccountType.Entity = value;
+					this._GeneralLedgerAccountTypeFK = value != null ? value.GeneralLedgerAccountTypePK : default(System.Nullable<int>);
+					this.SendPropertyChanged("GeneralLedgerAccountType");
+				}
+			}
+		}
+
         /// <summary>
         /// Goes through the PaymentMethodPK setter, so writes made through Id raise the same events
         /// and are skipped when the value is equal.

@@ -11,9 +11,6 @@ using System;
 using System.ComponentModel;
 using System.Data.Linq;
 using System.Data.Linq.Mapping;
-using CysaVio.Enumerations;
-using CysaVio.Managers;
-using CysaVio.ReferenceObjects;
 
 namespace Lorrania.BusinessObjects
 {

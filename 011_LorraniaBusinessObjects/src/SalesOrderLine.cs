@@ -2843,6 +2843,56 @@ namespace Lorrania.BusinessObjects
 			entity.SalesOrderLine = null;
 		}
 
+
+		private System.Nullable<int> _AlternativeUnitOfMeasureSetFK;
+		private EntityRef<UnitOfMeasureSet> _UnitOfMeasureSet1;
+
+		[Column(Storage = "_AlternativeUnitOfMeasureSetFK", DbType = "Int", UpdateCheck = UpdateCheck.Never)]
+		public System.Nullable<int> AlternativeUnitOfMeasureSetFK
+		{
+			get { return this._AlternativeUnitOfMeasureSetFK; }
+			set { if (this._AlternativeUnitOfMeasureSetFK != value) { if (this._UnitOfMeasureSet1.HasLoadedOrAssignedValue) throw new ForeignKeyReferenceAlreadyHasValueException(); this.SendPropertyChanging(); this._AlternativeUnitOfMeasureSetFK = value; this.SendPropertyChanged("AlternativeUnitOfMeasureSetFK"); } }
+		}
+
+		[Association(Name = "UnitOfMeasureSet_SalesOrderLine_UnitOfMeasureSet1", Storage = "_UnitOfMeasureSet1", ThisKey = "AlternativeUnitOfMeasureSetFK", OtherKey = "UnitOfMeasureSetPK", IsForeignKey = true)]
+		public UnitOfMeasureSet UnitOfMeasureSet1
+		{
+			get { return this._UnitOfMeasureSet1.Entity; }
+			set
+			{
+				if (this._UnitOfMeasureSet1.Entity != value || this._UnitOfMeasureSet1.HasLoadedOrAssignedValue == false)
+				{
+					this.SendPropertyChanging();
+					this._UnitOfMeasureSet1.Entity = value;
+					this._AlternativeUnitOfMeasureSetFK = value != null ? value.UnitOfMeasureSetPK : default(System.Nullable<int>);
+					this.SendPropertyChanged("UnitOfMeasureSet1");
+				}
+			}
+		}
+
+		private System.Nullable<decimal> _AlternativeQuantity;
+
+		[Column(Storage = "_AlternativeQuantity", DbType = "Decimal(15,3)", UpdateCheck = UpdateCheck.Never)]
+		public System.Nullable<decimal> AlternativeQuantity
+		{
+			get { return this._AlternativeQuantity; }
+			set { if (this._AlternativeQuantity != value) { this.SendPropertyChanging(); this._AlternativeQuantity = value; this.SendPropertyChanged("AlternativeQuantity"); } }
+		}
+
+		private System.Nullable<decimal> _AlternativePrice;
+
+		[Column(Storage = "_AlternativePrice", DbType = "Decimal(17,5)", UpdateCheck = UpdateCheck.Never)]
+		public System.Nullable<decimal> AlternativePrice
+		{
+			get { return this._AlternativePrice; }
+			set { if (this._AlternativePrice != value) { this.SendPropertyChanging(); this._AlternativePrice = value; this.SendPropertyChanged("AlternativePrice"); } }
+		}
+
+		public UnitOfMeasureSet MainUnitOfMeasureSet
+		{
+			get { return this.UnitOfMeasureSet; }
+			set { this.UnitOfMeasureSet = value; }
+		}
     /// <summary>
     /// Primary Key
     /// </summary>

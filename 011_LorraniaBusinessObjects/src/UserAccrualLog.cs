@@ -109,6 +109,11 @@ namespace Lorrania.BusinessObjects
     	}
 
     	/// <summary>
+    	/// Kinds of accrual adjustment stored in AdjustmentType, in the order of AdjustmentAction.
+    	/// </summary>
+    	public enum AdjustmentTypeEnum { Accrue, Take, Edit, Usage }
+
+    	/// <summary>
     	/// Compares the stored integer with the Accrue and Take values of AdjustmentAction; a null
     	/// AdjustmentType or any other number yields an empty string.
     	/// </summary>

@@ -42,13 +42,14 @@ namespace Atom.Report
                     mnPage = (mnPage + 1) % mCanvases.Count;
                     goto default;
 
-                // Exports only the page being shown, as A4, to a fixed path and then opens that
-                // file; an existing file there is replaced.
+                // Exports only the page being shown, as A4, to test.pdf in the temp folder and then
+                // opens that file; an existing file there is replaced.
                 case Key.Return:
                     VisualPDF pdf = new VisualPDF("A4");
                     pdf.AddContent(mCanvases[mnPage], 1, 0, 0);
-                    pdf.SaveTo(@"c:\test.pdf");
-                    Process.Start(@"c:\test.pdf");
+                    string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "test.pdf");
+                    pdf.SaveTo(file);
+                    Process.Start(file);
 					goto default;
 
 				case Key.Escape:

@@ -22,11 +22,11 @@ namespace Atom
 				"|9|$ACADVER|1|AC1009"
 				+ "|9|$EXTMAX|10|{0}|20|{1}"
 				+ "|9|$EXTMIN|10|{2}|20|{3}")
-				.Replace("|", "\r\n"), drawingBound.Right, drawingBound.Top, drawingBound.Bottom, drawingBound.Left );
+				.Replace("|", "\r\n"), drawingBound.Right, drawingBound.Top, drawingBound.Left, drawingBound.Bottom );
 			Stm.WriteLine(("9|$LIMMAX|10|{0}|20|{1}"
 				+ "|9|$LIMMIN|10|{2}|20|{3}"
 				+ "|0|ENDSEC")
-				.Replace("|", "\r\n"), drawingBound.Right, drawingBound.Top, drawingBound.Bottom, drawingBound.Left);
+				.Replace("|", "\r\n"), drawingBound.Right, drawingBound.Top, drawingBound.Left, drawingBound.Bottom);
 		}
 
 		public void Dispose()

@@ -65,13 +65,6 @@ namespace VisualQueryBuilder
             tabControl.SelectedItem = tab;
         }
 
-        private void ShowDesigner()
-        {
-            var tab = (TabItem)tabControl.SelectedItem;
-            ((ScrollViewer)tab.Content).Content = Designer;
-            fieldsGrid.ItemsSource = Designer.Manager.QueryFieldRecords;
-        }
-
         private void Try(string error, Action action)
         {
             try
@@ -224,7 +217,8 @@ namespace VisualQueryBuilder
                 Try("Cannot load the workspace.", () =>
                 {
                     new WorkspaceManager().DeSerializeObject(dialog.FileName);
-                    ShowDesigner();
+                    ((ScrollViewer)((TabItem)tabControl.SelectedItem).Content).Content = Designer;
+                    fieldsGrid.ItemsSource = Designer.Manager.QueryFieldRecords;
                 });
             }
         }

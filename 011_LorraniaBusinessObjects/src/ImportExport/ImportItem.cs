@@ -18,6 +18,7 @@ namespace Lorrania.BusinessObjects.ImportExport
         public string PartNumber { get; set; }
         public string Description { get; set; }
         public string Price { get; set; }
+        public string UserDefinedDecimal1 { get; set; }
 
         /// <summary>
         /// Flat list of triples of column caption, property name and column width, so column i

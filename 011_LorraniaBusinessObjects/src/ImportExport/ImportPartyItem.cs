@@ -23,6 +23,9 @@ namespace Lorrania.BusinessObjects.ImportExport
         public string Phone { get; set; }
         public string Fax { get; set; }
         public string Email { get; set; }
+        public string CellPhone { get; set; }
+        public string Website { get; set; }
+        public string Notes { get; set; }
         public string BillingName { get; set; }
         public string BillingAddress1 { get; set; }
         public string BillingAddress2 { get; set; }

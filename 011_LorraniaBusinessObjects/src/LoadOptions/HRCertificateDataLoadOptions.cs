@@ -1,5 +1,4 @@
 using CysaVio;
-using CysaVio.Authentication;
 using System.Linq.Expressions;
 
 namespace Lorrania.BusinessObjects.LoadOptions

@@ -2,7 +2,6 @@ using System.Data.Linq;
 using System.Linq;
 using CysaVio;
 using System.Linq.Expressions;
-using CysaVio.Authentication;
 
 namespace Lorrania.BusinessObjects.LoadOptions
 {

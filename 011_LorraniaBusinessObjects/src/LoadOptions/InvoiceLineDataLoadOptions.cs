@@ -1,5 +1,4 @@
 using CysaVio;
-using CysaVio.Authentication;
 using System.Linq.Expressions;
 using System.Data.Linq;
 

@@ -1,5 +1,4 @@
 using CysaVio;
-using CysaVio.Authentication;
 
 namespace Lorrania.BusinessObjects.LoadOptions
 {

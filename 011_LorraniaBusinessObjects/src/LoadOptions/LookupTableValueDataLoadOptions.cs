@@ -2,7 +2,6 @@
  * Load options for LookupTableValue with one flag, false by default, for loading its LookupTable
  * alongside it.
  */
-using Lorrania.BusinessObjects.ListEntryConversions;
 using Lorrania.BusinessObjects.LoadOptions;
 using System.Data.Linq;
 

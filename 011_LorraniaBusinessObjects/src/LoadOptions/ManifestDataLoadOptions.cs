@@ -1,7 +1,6 @@
 using System.Data.Linq;
 using CysaVio;
 using System.Linq.Expressions;
-using CysaVio.Authentication;
 
 namespace Lorrania.BusinessObjects.LoadOptions
 {

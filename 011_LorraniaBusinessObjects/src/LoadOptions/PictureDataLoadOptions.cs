@@ -1,7 +1,6 @@
 using System.Linq;
 using System.Linq.Expressions;
 using CysaVio;
-using CysaVio.Authentication;
 
 namespace Lorrania.BusinessObjects.LoadOptions
 {

@@ -1,7 +1,6 @@
 /*
  * Load-options type for ProjectStatus that adds no settings beyond its base class.
  */
-using Lorrania.BusinessObjects.ListEntryConversions;
 using Lorrania.BusinessObjects.LoadOptions;
 using System.Data.Linq;
 

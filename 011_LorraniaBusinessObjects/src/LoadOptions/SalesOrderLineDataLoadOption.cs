@@ -2,7 +2,6 @@ using System.Linq;
 using System.Data.Linq;
 using System.Linq.Expressions;
 using CysaVio;
-using CysaVio.Authentication;
 
 namespace Lorrania.BusinessObjects.LoadOptions
 {

@@ -2,7 +2,6 @@
  * Load-options settings for WorkOrderProgramCollection: three boolean flags, each false by
  * default, named for the user, program and type-of-hour entities to load alongside it.
  */
-using Lorrania.BusinessObjects.ListEntryConversions;
 using Lorrania.BusinessObjects.LoadOptions;
 using System.Data.Linq;
 

@@ -1,0 +1,9 @@
+namespace Lorrania.BusinessObjects
+{
+    /// <summary>
+    /// Element type of QuoteAssembly.QuoteAssemblyQuantityList.
+    /// </summary>
+    public class QuoteAssemblyQuantity
+    {
+    }
+}
