@@ -38,6 +38,8 @@ namespace Atom {
 		IExpr Left { get; }
 		IExpr Right { get; }
 	}
+	public interface IOperandExpr : IExpr {
+	}
 	public interface IExpr {
 		string Payload { get; }
 		string Expr { get; }

@@ -2,9 +2,19 @@ using System.Collections;
 using System.Collections.Generic;
 using System;
 using System.Linq;
+using Atom;
 
-namespace Atom
+namespace ExpressionEvaluator
 {
+    // The names after the first ones are those the callers of AtomHi use.
+    public enum teResult { eOK, eSyntaxError, eTooManyCloseBrackets, eNullInput, eMathError,
+        Ok = eOK, SyntaxError = eSyntaxError, ExtraCloseBracketError = eTooManyCloseBrackets, EmptyError = eNullInput, ArgError = eMathError }
+
+    // The value indexes the unit factors to millimetres; a caller with no unit means millimetres.
+    public enum teUnitType { eMM, eInch, eCM, eM,
+        tMM = eMM, tIN = eInch, tCM = eCM, tM = eM, NONE = eMM, None = eMM, EURO = eMM, Metric = eMM, utMetric = eMM,
+        USC = eInch, Inch = eInch, utEnglish = eInch }
+
     /// <summary>
     /// Calculate the value of an arbitrary arithmetic and/or boolean expression.
     /// </summary>
@@ -28,8 +38,6 @@ namespace Atom
         };
 
         static readonly string[] funcs = new string[] { "sin", "cos", "tan", "asin", "acos", "atan", "log", "ln", "exp", "sqrt", "abs", "fix", "sqr", "mm", "in", "inch", "cm", "m" };
-
-        public enum teResult { eOK, eSyntaxError, eTooManyCloseBrackets, eNullInput, eMathError }
 
         private enum teTokenType { eNumber = 0, eOperator, eFunction, eEOF, eInvalid, ePunctuation, eWhitespace };
 
@@ -72,7 +80,6 @@ namespace Atom
         }
 
 
-        public enum teUnitType { eMM, eInch, eCM, eM };
         public bool HandleLengthUnits;
 
         teUnitType mDefaultUnit = teUnitType.eMM;

@@ -2,8 +2,9 @@ using System.Collections.Generic;
 using System;
 using System.Diagnostics;
 using System.Collections;
+using Atom;
 
-namespace Atom
+namespace ExpressionEvaluator
 {
     /// <summary>
     /// Partial extract of library that is concerned with expression trees.

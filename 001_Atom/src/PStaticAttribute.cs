@@ -33,6 +33,7 @@ namespace Atom
         public enum Format
         {
             Binary = 1,
+            BINARY = Binary,
             INI = 2
         }
 
@@ -149,12 +150,12 @@ namespace Atom
             sAssembliesWithPStatics.Add( assy );
         }
 
-        public static void Save( Assembly assy, Stream stream, string category, PStaticAttribute.Format fmt )
+        public static void Save( Assembly assy, Stream stream, string category = null, PStaticAttribute.Format fmt = Format.Binary )
         {
             Process( assy, stream, category, false );
         }
 
-        public static void Load( Assembly assy, Stream stream, string category, PStaticAttribute.Format fmt )
+        public static void Load( Assembly assy, Stream stream, string category = null, PStaticAttribute.Format fmt = Format.Binary )
         {
             Process( assy, stream, category, true );
         }

@@ -1,5 +1,5 @@
 namespace Atom {
 	public enum ShiftMode {
-		Read, Write
+		Read, Write, Load = Read, In = Read, Use = Write, Out = Write
 	}
 } // namespace Atom

@@ -3,7 +3,6 @@ using System.Data.SqlClient;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 
-using AtomHi;
 
 namespace DMSLib
 {
@@ -44,7 +43,8 @@ namespace DMSLib
     public enum ThumbnailFormat
     {
         PNG = 1,
-        PDGVec = 2
+        PDGVec = 2,
+        D3DMetaFile = PDGVec
     }
 
     #endregion

@@ -8,10 +8,8 @@ using System.Data;
 using System.Diagnostics;
 using System.ServiceModel;
 using Atom;
-using Atom.Web;
 using System.Xml.Linq;
 using System.ServiceModel.Channels;
-using Atom.Communicator;
 
 namespace DMSLib
 {
@@ -891,7 +889,7 @@ namespace DMSLib
         {
             bool fFirst = true;
             StringBuilder sb = new StringBuilder("SELECT ");
-            List<string> allfields = (from Field s in DMS.Profiles[idProfile].AllFields select s.FullName).ToList();
+            List<string> allfields = (from s in DMS.Profiles[idProfile].AllFields select s.FullName).ToList();
 	        foreach(string strCol in strcolnames.Split(','))
             {
                 if (!allfields.Contains(strCol))

@@ -3,7 +3,6 @@ using System.Data.SqlClient;
 using System.ServiceModel.Activation;
 using System.Reflection;
 using System.ServiceModel.Channels;
-using AtomHi;
 
 namespace DMSLib
 {

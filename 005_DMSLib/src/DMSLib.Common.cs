@@ -1,4 +1,3 @@
-using DMSBase;
 using System.ServiceModel;
 using System;
 using System.Collections.Generic;

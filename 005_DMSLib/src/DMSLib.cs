@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using DMSBase;
 using System.Xml.Linq;
 using System.Data.Common;
 using System.IO;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using AtomHi;
 
 namespace DMSLib
 {

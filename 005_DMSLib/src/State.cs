@@ -1,5 +1,4 @@
 namespace DMSLib {
-using DMSBase;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -5,7 +5,6 @@ using System.Data;
 using System.Linq;
 using System.Reflection;
 
-using AtomHi;
 
 namespace DMSLib
 {
@@ -251,7 +250,7 @@ namespace DMSLib
 							continue;
 
 						foreach (MethodInfo meth in type.GetMethods())
-							foreach (TransitionPredicateAttribute attr in meth.GetCustomAttributes(attrType, false).Cast<TransitionPredicateAttribute>())
+							foreach (TransitionPredicateAttribute attr in meth.GetCustomAttributes(attrType, false).OfType<TransitionPredicateAttribute>())
 							{
 								var t = DMS.Transitions[attr.TransitionName];
 								if (t == null)
@@ -292,7 +291,7 @@ namespace DMSLib
 							continue;
 
 						foreach (MethodInfo meth in type.GetMethods())
-							foreach (TransitionHandlerAttribute attr in meth.GetCustomAttributes(attrType, false).Cast<TransitionHandlerAttribute>())
+							foreach (TransitionHandlerAttribute attr in meth.GetCustomAttributes(attrType, false).OfType<TransitionHandlerAttribute>())
 							{
 								var t = DMS.Transitions[attr.TransitionName];
 								if (t == null)
@@ -393,7 +392,7 @@ namespace DMSLib
 
                     foreach (MethodInfo meth in type.GetMethods())
                     {
-                        foreach (TransitionPredicateAttribute attr in meth.GetCustomAttributes(transPredAttrType, false).Cast<TransitionPredicateAttribute>())
+                        foreach (TransitionPredicateAttribute attr in meth.GetCustomAttributes(transPredAttrType, false).OfType<TransitionPredicateAttribute>())
                         {
                             var t = DMS.Transitions[attr.TransitionName];
                             if (t == null)
@@ -403,7 +402,7 @@ namespace DMSLib
 
                             HandlerType ho = (HandlerType)Delegate.CreateDelegate(typeof(HandlerType), meth);
                         }
-                        foreach (TransitionHandlerAttribute attr in meth.GetCustomAttributes(transHandAttrType, false).Cast<TransitionHandlerAttribute>())
+                        foreach (TransitionHandlerAttribute attr in meth.GetCustomAttributes(transHandAttrType, false).OfType<TransitionHandlerAttribute>())
                         {
                             var t = DMS.Transitions[attr.TransitionName];
                             if (t == null)

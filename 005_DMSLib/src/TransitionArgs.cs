@@ -1,5 +1,4 @@
 using System;
-using AtomHi;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,3 @@
-using AtomHi;
 
 namespace DMSLib
 {

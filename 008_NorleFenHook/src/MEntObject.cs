@@ -285,7 +285,7 @@ namespace NorleFen.Hook
                             mval = string.Join(",", xx[0], UnitSystem.ToLength(thick));
                         }
 
-                        var mt = Material.Get(mval, metric ? UnitSystem.Unit.Metric : UnitSystem.Unit.American);
+                        var mt = Material.Get(mval, metric ? UnitSystem.Unit.Metric : UnitSystem.Unit.English);
                         if (mt != null)
                             mval = mt.ID.ToString();                            
 

@@ -24,6 +24,12 @@ namespace NorleFen
 		EnterpriseLite=10
 	}
 
+    /// <summary>Kinds of MacSheetDatas rows, kept in their Version column.</summary>
+    public enum MacDataType : short
+    {
+        Sheet = 1,
+    }
+
     public enum HEvent : short
     {
         SheetProduced=1,

@@ -484,6 +484,19 @@ namespace NorleFen
             return mat;
         }
         /// <summary>
+        /// Stocks, with quantity 0, each sheet size that other materials of this type have and this
+        /// one has not.
+        /// </summary>
+        public void AddSTDSheets()
+        {
+            var sheets = Sheet.All.ToList();
+            var mine = sheets.Where(x => x.MaterialID == ID).Select(x => new { x.Width, x.Height }).ToList();
+            var sizes = sheets.Where(x => x.MaterialID != ID && MEnt.Materials[x.MaterialID]?.MaterialType == MaterialType)
+                .Select(x => new { x.Width, x.Height }).Distinct().Where(x => !mine.Contains(x)).ToList();
+            foreach (var size in sizes) new Sheet(ID, size.Width, size.Height, 0);
+        }
+
+        /// <summary>
         /// Applies the SheetAdded transition to the parts of this material that are waiting for a sheet.
         /// </summary>
         /// <param name="idMat">ID of the material whose sheets were added.</param>

@@ -117,7 +117,7 @@ namespace NorleFen {
             return per * ToLength(val, u);
         }
 
-        public static double ToLength(double val) {
+        public static double ToLength(this double val) {
             return ToLength(val, sCurrentUnit);
         }
 
@@ -179,7 +179,7 @@ namespace NorleFen {
             return ToLengthUnit(val, digit);
         }
 
-        public static double ToThicknessUnit(double val, int digits) {
+        public static double ToThicknessUnit(double val, int digits = -1) {
             if (digits < 0) digits = ThicknessDigits;
             return ToLengthUnit(val, digits);
         }

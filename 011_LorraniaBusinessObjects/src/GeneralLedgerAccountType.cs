@@ -15,8 +15,8 @@ namespace Lorrania.BusinessObjects
 	{
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
 
-		public const string GENERAL_LEDGER_ACCOUNT_TYPE_CODE_001 = "001";
-		public const string GENERAL_LEDGER_ACCOUNT_TYPE_CODE_003 = "003";
+		public const string GENERAL_LEDGER_ACCOUNT_TYPE_CODE_001 = Lorrania.BusinessObjects.Code.GeneralLedgerAccountTypeCode.Bank;
+		public const string GENERAL_LEDGER_ACCOUNT_TYPE_CODE_003 = Lorrania.BusinessObjects.Code.GeneralLedgerAccountTypeCode.OtherCurrentAsset;
 
 		private int _GeneralLedgerAccountTypePK;
 		private string _Code;

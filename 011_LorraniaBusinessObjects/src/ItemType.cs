@@ -15,11 +15,11 @@ namespace Lorrania.BusinessObjects
 	{
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
 
-		public const string ITEM_TYPE_HARD = "HARD";
-		public const string ITEM_TYPE_INVE = "INVE";
-		public const string ITEM_TYPE_SERV = "SERV";
-		public const string ITEM_TYPE_WOOD = "WOOD";
-		public const int Assembly = 1;
+		public const string ITEM_TYPE_HARD = Lorrania.BusinessObjects.Code.ItemTypeCode.HardwareSupplies;
+		public const string ITEM_TYPE_INVE = Lorrania.BusinessObjects.Code.ItemTypeCode.Standard;
+		public const string ITEM_TYPE_SERV = Lorrania.BusinessObjects.Code.ItemTypeCode.OutsideProcessing;
+		public const string ITEM_TYPE_WOOD = Lorrania.BusinessObjects.Code.ItemTypeCode.Material;
+		public const int Assembly = Lorrania.BusinessObjects.Code.ItemTypeCode.StandardPK;
 
 		private int _ItemTypePK;
 		private string _Code;

@@ -1,7 +1,6 @@
 /*
- * Maps rows of dbo.PurchaseOrderReceivingQuery for LINQ to SQL in the style of the other entities: identity key,
- * notifying setters, rowversion LastAccess and the associations that the other entities declare
- * towards it.
+ * One row of the purchase-order receiving query (open lines to receive), read by
+ * PurchaseOrderReceivingQueryDao like the other query rows; no table of its own.
  */
 namespace Lorrania.BusinessObjects
 {
@@ -10,30 +9,20 @@ namespace Lorrania.BusinessObjects
 	using System.Data.Linq;
 	using System.Data.Linq.Mapping;
 
-	[Table(Name = "dbo.PurchaseOrderReceivingQuery")]
 	public partial class PurchaseOrderReceivingQuery : BusinessEntityBase, INotifyPropertyChanging, INotifyPropertyChanged
 	{
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
 
 		private int _PurchaseOrderReceivingQueryPK;
-		private Binary _LastAccess;
 
 		public PurchaseOrderReceivingQuery()
 		{
 		}
 
-		[Column(Storage = "_PurchaseOrderReceivingQueryPK", AutoSync = AutoSync.OnInsert, DbType = "Int NOT NULL IDENTITY", IsPrimaryKey = true, IsDbGenerated = true, UpdateCheck = UpdateCheck.Never)]
 		public int PurchaseOrderReceivingQueryPK
 		{
 			get { return _PurchaseOrderReceivingQueryPK; }
 			set { if (_PurchaseOrderReceivingQueryPK != value) { SendPropertyChanging(); _PurchaseOrderReceivingQueryPK = value; SendPropertyChanged("PurchaseOrderReceivingQueryPK"); } }
-		}
-
-		[Column(Storage = "_LastAccess", AutoSync = AutoSync.Always, DbType = "rowversion", IsDbGenerated = true, IsVersion = true, UpdateCheck = UpdateCheck.Never)]
-		public Binary LastAccess
-		{
-			get { return _LastAccess; }
-			set { if (_LastAccess != value) { SendPropertyChanging(); _LastAccess = value; SendPropertyChanged("LastAccess"); } }
 		}
 
 		public int? ItemId { get; set; }

@@ -15,9 +15,9 @@ namespace Lorrania.BusinessObjects
 	{
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
 
-		public const string WhiteBoardCode = "WB";
-		public const string CellScheduleCode = "CELL";
-		public const string GlobalScheduleCode = "GLOBAL";
+		public const string WhiteBoardCode = "001";
+		public const string CellScheduleCode = "003";
+		public const string GlobalScheduleCode = "002";
 
 		private int _ScheduleTypePK;
 		private string _Code;

@@ -45,6 +45,7 @@ namespace Lorrania.BusinessObjects
 		private string _Code;
 		private DateTime? _TerminationDate;
 		private string _Password;
+		private int? _CellFK;
 		private Binary _LastAccess;
 		private EntityRef<Shift> _Shift;
 		private EntityRef<PayrollCycle> _PayrollCycle;
@@ -379,6 +380,13 @@ namespace Lorrania.BusinessObjects
 		{
 			get { return _Password; }
 			set { if (_Password != value) { SendPropertyChanging(); _Password = value; SendPropertyChanged("Password"); } }
+		}
+
+		[Column(Storage = "_CellFK", DbType = "Int", UpdateCheck = UpdateCheck.Never)]
+		public int? CellFK
+		{
+			get { return _CellFK; }
+			set { if (_CellFK != value) { SendPropertyChanging(); _CellFK = value; SendPropertyChanged("CellFK"); } }
 		}
 
 		[Column(Storage = "_LastAccess", AutoSync = AutoSync.Always, DbType = "rowversion", IsDbGenerated = true, IsVersion = true, UpdateCheck = UpdateCheck.Never)]

@@ -7,8 +7,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Reflection;
 using Lorrania.BusinessObjects;
-using CysaVio.Constants;
-using CysaVio.Logger;
 
 namespace Lorrania.Persistence {
     public abstract class BaseDao<T> : IBaseDao<T> where T : BusinessEntityBase {

@@ -82,5 +82,16 @@ namespace Lorrania.Persistence
             }
             return colNames;
         }
+
+        /// <summary>
+        /// The condition that the text of field answers the string method ("StartsWith", "EndsWith",
+        /// "Contains" or "Equals") for value, for LINQ to SQL queries and lists alike.
+        /// </summary>
+        public static System.Linq.Expressions.Expression<Func<T, bool>> TextMatches(System.Linq.Expressions.Expression<Func<T, String>> field, String method, String value)
+        {
+            var call = System.Linq.Expressions.Expression.Call(field.Body, typeof(String).GetMethod(method, new[] { typeof(String) }),
+                System.Linq.Expressions.Expression.Constant(value ?? String.Empty));
+            return System.Linq.Expressions.Expression.Lambda<Func<T, bool>>(call, field.Parameters);
+        }
     }
 }

@@ -6,7 +6,6 @@ using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.Xml.Linq;
 using System.Xml.XPath;
-using DMSBase;
 
 
 #if SILVERLIGHT

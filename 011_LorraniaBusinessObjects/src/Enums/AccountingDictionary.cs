@@ -84,6 +84,10 @@ namespace Lorrania.BusinessObjects.Enums
             Receiving = Bills, Payment = BillPayments, Writeoff = Checks
         }
 
+        public enum SupplierCenterBillPaymentsFilterByEnum { AllBillPayments }
+
+        public enum SupplierCenterBillsFilterByEnum { AllBills, OpenBills, OverdueBills }
+
         public enum TrialBalanceReportSortByEnum { Account }
     }
 }

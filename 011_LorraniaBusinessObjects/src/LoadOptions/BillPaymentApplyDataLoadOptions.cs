@@ -10,5 +10,7 @@ namespace Lorrania.BusinessObjects.LoadOptions
         public bool PartyLoadWithSupplierAging { get; set; }
         public bool PurchaseOrderReceivingLoadWithSupplierAging { get; set; }
         public bool GeneralLedgerAccountLoadWithBillPaymentApply { get; set; }
+        public bool ExpenseAccountLoadWithBillPaymentApply { get; set; }
+        public bool DiscountAccountLoadWithBillPaymentApply { get; set; }
     }
 }

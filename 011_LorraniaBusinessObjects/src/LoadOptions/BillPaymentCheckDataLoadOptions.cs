@@ -15,5 +15,10 @@ namespace Lorrania.BusinessObjects.LoadOptions
 		public BillPaymentCheckDataLoadOptions()
 	    {
 	    }
+	    public bool GeneralLedgerAccountLoadWithBillPaymentCheck { get; set; }
+	    public bool PartyWithBillPaymentCheck { get; set; }
+	    public bool AddressWithBillPaymentCheck { get; set; }
+	    public bool StateWithAddress { get; set; }
+	    public bool UserWithBillPaymentCheck { get; set; }
 	}
 }

@@ -78,5 +78,6 @@ namespace Lorrania.BusinessObjects.LoadOptions
 		public bool QuoteDefaultApprovalByLoadWidthDivisionParamter { get; set; }
 		public bool CalendarPeriodLoadWithDivisionParamter { get; set; }
 		public bool FiscalCalendarLoadWidthDivisionParamter { get; set; }
+	    public bool CurrencyCodeLoadWithDivisionParamter { get; set; }
 	}
 }

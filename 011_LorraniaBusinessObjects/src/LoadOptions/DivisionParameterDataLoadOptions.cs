@@ -384,5 +384,6 @@ namespace Lorrania.BusinessObjects.LoadOptions
         /// <c>true</c> to load SalesTaxRoundingType; otherwise, <c>false</c>.
         /// </value>
         public bool SalesTaxRoundingTypeLoadWidthDivisionParamter { get; set; }
+        public bool CurrencyCodeLoadWithDivisionParamter { get; set; }
     }
 }

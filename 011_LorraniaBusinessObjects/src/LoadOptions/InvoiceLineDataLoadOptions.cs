@@ -27,5 +27,8 @@ namespace Lorrania.BusinessObjects.LoadOptions
         public bool HardwareCertificationLoadWithInvoiceLine { get; set; }
         public bool MaterialCertificationLoadWithInvoiceLine { get; set; }
         public bool OutsideProcessingCertificationLoadWithInvoiceLine { get; set; }
+        public bool InvoiceLoadWithInvoiceLine { get; set; }
+        public bool CustomerLoadWithInvoice { get; set; }
+        public bool AlternateUnitOfMessureSetLoadWithSalesOrderLine { get; set; }
     }
 }

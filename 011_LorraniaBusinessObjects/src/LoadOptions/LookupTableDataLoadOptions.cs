@@ -6,5 +6,6 @@ namespace Lorrania.BusinessObjects.LoadOptions
 	public class LookupTableDataLoadOptions : BaseDataLoadOptions<LookupTable>
 	{
 		public bool LookupTableTypeLoadWithLookupTable { get; set; }
+	    public bool CommodityLoadWithLookupTable { get; set; }
 	}
 }

@@ -134,5 +134,6 @@ namespace Lorrania.BusinessObjects.LoadOptions
             get;
             set;
         }
+        public bool OverheadRateTypeStatusLoadWithQuote { get; set; }
     }
 }

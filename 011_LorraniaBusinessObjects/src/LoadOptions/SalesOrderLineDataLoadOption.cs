@@ -129,5 +129,6 @@ namespace Lorrania.BusinessObjects.LoadOptions
         /// Gets or sets a value indicating whether to load SalesOrderLine data with the SalesOrderStatus related object
         /// </summary>
         public bool SalesOrderStatusLoadWithSalesOrderLine { get; set; }
+        public bool AlternateUnitOfMessureSetLoadWithSalesOrderLine { get; set; }
     }
 }

@@ -8,5 +8,7 @@ namespace Lorrania.BusinessObjects.LoadOptions
     public class SalesOrderLineLotDataLoadOptions : BaseDataLoadOptions<SalesOrderLineLot>
     {
         public bool SalesOrderLineLotStatusLoadWithSalesOrderLineLot { get; set; }
+        public bool SalesOrderLineLoadWithSalesOrderLineLot { get; set; }
+        public bool ItemLoadWithSalesOrderLine { get; set; }
     }
 }

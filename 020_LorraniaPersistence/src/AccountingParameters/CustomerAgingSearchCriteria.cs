@@ -1,8 +1,6 @@
 using System;
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.Enums;
-using CysaVio.Search.LSearch;
-using Lorrania.SharedFunctionLibrary;
 
 namespace Lorrania.Persistence.AccountingParameters
 {

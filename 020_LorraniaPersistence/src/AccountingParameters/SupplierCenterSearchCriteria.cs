@@ -3,7 +3,7 @@
 using System;
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.Enums;
-using Lorrania.BusinessObjects.Enums.AccountingDictionary;
+using static Lorrania.BusinessObjects.Enums.AccountingDictionary;
 
 #endregion
 

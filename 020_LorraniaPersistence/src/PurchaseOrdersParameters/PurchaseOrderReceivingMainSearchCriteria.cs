@@ -1,9 +1,8 @@
 using System;
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.Enums;
-using Lorrania.BusinessObjects.Enums.PurchaseOrderDictionary;
-using Lorrania.BusinessObjects.Enums.PurchaseOrderReceivingDictionary;
-using Lorrania.BusinessObjects.Interface;
+using static Lorrania.BusinessObjects.Enums.PurchaseOrderDictionary;
+using static Lorrania.BusinessObjects.Enums.PurchaseOrderReceivingDictionary;
 
 namespace Lorrania.Persistence.PurchaseOrdersParameters
 {

@@ -2,7 +2,7 @@ using System;
 using System.Linq.Expressions;
 using LinqKit;
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.Enums.PurchaseOrderDictionary;
+using static Lorrania.BusinessObjects.Enums.PurchaseOrderDictionary;
 
 namespace Lorrania.Persistence.PurchaseOrdersParameters
 {

@@ -1,6 +1,6 @@
 using System;
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.Enums.InvoiceDictionary;
+using static Lorrania.BusinessObjects.Enums.InvoiceDictionary;
 using System.Collections.ObjectModel;
 
 namespace Lorrania.Persistence.QueryParameters

@@ -1,6 +1,6 @@
 using System;
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.Enums.WorkOrderDictionary;
+using static Lorrania.BusinessObjects.Enums.WorkOrderDictionary;
 using CysaVio;
 
 namespace Lorrania.Persistence.QueryParameters

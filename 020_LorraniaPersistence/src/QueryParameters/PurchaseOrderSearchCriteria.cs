@@ -2,7 +2,7 @@ using System;
 using Lorrania.BusinessObjects;
 using System.Data.SqlTypes;
 using Lorrania.BusinessObjects.Enums;
-using Lorrania.BusinessObjects.Enums.PurchaseOrderDictionary;
+using static Lorrania.BusinessObjects.Enums.PurchaseOrderDictionary;
 
 namespace Lorrania.Persistence.QueryParameters
 {

@@ -1,6 +1,5 @@
 using System;
 using Lorrania.BusinessObjects;
-using Lorrania.SharedFunctionLibrary;
 
 namespace Lorrania.Persistence.QueryParameters
 {

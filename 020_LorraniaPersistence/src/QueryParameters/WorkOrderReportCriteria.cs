@@ -2,7 +2,7 @@ using System;
 using System.Data.SqlTypes;
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.Enums;
-using Lorrania.BusinessObjects.Enums.WorkOrderDictionary;
+using static Lorrania.BusinessObjects.Enums.WorkOrderDictionary;
 
 namespace Lorrania.Persistence.QueryParameters
 {

@@ -2,8 +2,8 @@ using System;
 
 using Lorrania.BusinessObjects;
 
-using Lorrania.BusinessObjects.Enums.SearchDictionary;
-using Lorrania.BusinessObjects.Enums.SalesOrderDictionary;
+using static Lorrania.BusinessObjects.Enums.SearchDictionary;
+using static Lorrania.BusinessObjects.Enums.SalesOrderDictionary;
 
 namespace Lorrania.Persistence.SalesOrdersParameters
 {

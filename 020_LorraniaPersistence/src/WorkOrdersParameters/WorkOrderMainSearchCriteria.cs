@@ -3,12 +3,10 @@
 using System;
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.Enums;
-using Lorrania.BusinessObjects.Accounting;
-using Lorrania.BusinessObjects.Enums.AccountingDictionary;
-using Lorrania.BusinessObjects.Enums.SearchDictionary;
-using Lorrania.BusinessObjects.Enums.WorkOrderDictionary;
+using static Lorrania.BusinessObjects.Enums.AccountingDictionary;
+using static Lorrania.BusinessObjects.Enums.SearchDictionary;
+using static Lorrania.BusinessObjects.Enums.WorkOrderDictionary;
 using InvoiceAlias = Lorrania.BusinessObjects.Invoice;
-using ReportFormatsAlias = Lorrania.BusinessObjects.ReportFormat;
 
 
 #endregion Developer Defined Using

@@ -1,4 +1,5 @@
 using System;
+using OpenMcdf;
 
 namespace Atom
 {
@@ -9,8 +10,8 @@ namespace Atom
     public partial class DocSummaryInformation : IDisposable
     {
         // The native doc summary information object
-        private unsafe IPropertySetStorage* mpPropSetStg;
-        private unsafe IPropertyStorage* mpPropStg;
+        private RootStorage mpPropSetStg;
+        private CfbStream mpPropStg;
 
         private void Cleanup()
         {

@@ -1,12 +1,13 @@
 using System;
 using System.IO;
+using OpenMcdf;
 
 namespace Atom
 {
     // Storage stuff
     public partial class StgStorage : IDisposable
     {
-        private unsafe IStorage* mpStg;
+        private Storage mpStg;
 
         public StgStorage(StgStorage parent, string name, FileMode mode, FileAccess access)
         {
@@ -28,7 +29,7 @@ namespace Atom
             Init( filename, mode, FileAccess.ReadWrite);
         }
 
-        public unsafe IStorage* Get()
+        public Storage Get()
         {
             return mpStg;
         }

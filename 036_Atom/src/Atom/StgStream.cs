@@ -1,12 +1,13 @@
 using System.Collections.Generic;
 using System.IO;
+using OpenMcdf;
 
 namespace Atom
 {
     // Stream stuff
     public partial class StgStream : Stream
     {
-        private unsafe IStream* mpStream;
+        private CfbStream mpStream;
         private readonly List<StgStorage> mStorages;
 
         private void Cleanup()

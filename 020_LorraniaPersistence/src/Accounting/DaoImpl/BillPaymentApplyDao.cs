@@ -5,7 +5,6 @@ using System.Linq;
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.LoadOptions;
 using CysaVio;
-using CysaVio.Application.Criterias;
 using Lorrania.Persistence.Accounting.Dao;
 
 namespace Lorrania.Persistence.Accounting.DaoImpl

@@ -7,7 +7,6 @@ using System.Linq.Expressions;
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.LoadOptions;
 using Lorrania.Persistence.Accounting.Dao;
-using CysaVio.Utility;
 
 namespace Lorrania.Persistence.Accounting.DaoImpl
 {

@@ -2,7 +2,6 @@ using System.Data.Linq;
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.LoadOptions;
 using Lorrania.Persistence.HumanResource.Dao;
-using Lorrania.Resources.Logger;
 using Lorrania.Resources;
 
 namespace Lorrania.Persistence.HumanResource.DaoImpl

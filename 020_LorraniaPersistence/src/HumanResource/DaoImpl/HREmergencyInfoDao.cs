@@ -2,7 +2,6 @@ using System.Linq.Expressions;
 using System.Data.Linq;
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.LoadOptions;
-using Lorrania.Persistence.Base.Dao;
 using Lorrania.Persistence.HumanResource.Dao;
 
 namespace Lorrania.Persistence.HumanResource.DaoImpl

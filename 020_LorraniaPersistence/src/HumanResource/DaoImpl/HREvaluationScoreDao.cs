@@ -4,7 +4,6 @@ using System.Linq;
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.LoadOptions;
 using Lorrania.Persistence.HumanResource.Dao;
-using CysaVio.Utility;
 
 
 namespace Lorrania.Persistence.HumanResource.DaoImpl

@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using Lorrania.Persistence.HumanResource.Dao;
 using Lorrania.BusinessObjects;
-using CysaVio.Error;
 using Lorrania.BusinessObjects.LoadOptions;
 using System.Data.Linq;
 using System.Transactions;
-using Lorrania.Resource.Foundation;
 
 namespace Lorrania.Persistence.HumanResource.DaoImpl
 {

@@ -1,12 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
-using CysaVio.Error;
 using Lorrania.Persistence.HumanResource.Dao;
 using Lorrania.BusinessObjects;
 using System.Transactions;
 using System.Data.Linq;
 using Lorrania.BusinessObjects.LoadOptions;
-using Lorrania.Resource.Foundation;
 
 namespace Lorrania.Persistence.HumanResource.DaoImpl
 {

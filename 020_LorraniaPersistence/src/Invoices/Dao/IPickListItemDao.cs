@@ -4,7 +4,7 @@ namespace Lorrania.Persistence.Invoices.Dao
     using System.Collections.Generic;
 
     using Lorrania.BusinessObjects;
-    using Lorrania.BusinessObjects.Enums.InvoiceDictionary;
+    using static Lorrania.BusinessObjects.Enums.InvoiceDictionary;
 
     public interface IPickListItemDao : IBaseDao<PickListItem>
     {

@@ -5,13 +5,10 @@ using System.Data.Common;
 using System.Data.Sql;
 using System.Data.SqlClient;
 using Lorrania.Persistence.Invoices.Dao;
-using Lorrania.Persistence.Masters.Dao;
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.Criteria;
 using System.Data.Linq;
 using System.Linq.Expressions;
 using Lorrania.BusinessObjects.LoadOptions;
-using Lorrania.Resources.Invoices;
 
 namespace Lorrania.Persistence.Invoices.DaoImpl
 {

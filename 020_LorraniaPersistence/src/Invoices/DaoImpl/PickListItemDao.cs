@@ -4,7 +4,7 @@ using System.Linq;
 using Lorrania.BusinessObjects;
 using Lorrania.Persistence.Invoices.Dao;
 using System.Data.Linq;
-using Lorrania.BusinessObjects.Enums.InvoiceDictionary;
+using static Lorrania.BusinessObjects.Enums.InvoiceDictionary;
 
 namespace Lorrania.Persistence.Invoices.DaoImpl
 {

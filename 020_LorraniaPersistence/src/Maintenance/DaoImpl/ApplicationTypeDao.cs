@@ -1,6 +1,5 @@
 using System.Linq.Expressions;
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.Maintenance;
 using Lorrania.Persistence.Maintenance.Dao;
 
 namespace Lorrania.Persistence.Maintenance.DaoImpl

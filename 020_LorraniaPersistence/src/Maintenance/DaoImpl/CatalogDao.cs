@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using System.Data.Linq;
-using Lorrania.BusinessObjects.QueryFilter;
 using Lorrania.Persistence.Maintenance.Dao;
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.LoadOptions;

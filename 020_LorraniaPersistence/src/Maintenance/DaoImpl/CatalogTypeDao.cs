@@ -9,7 +9,6 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
 
     using BusinessObjects;
     using BusinessObjects.LoadOptions;
-    using Foundation;
 
     /// <summary>
     /// Contain all operation regarding to CatalogType class.

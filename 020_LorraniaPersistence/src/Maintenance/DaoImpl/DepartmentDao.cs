@@ -2,11 +2,9 @@ using System.Collections.Generic;
 using System.Linq;
 using Lorrania.Persistence.Maintenance.Dao;
 using Lorrania.BusinessObjects;
-using CysaVio.Error;
 using System.Transactions;
 using System.Data.Linq;
 using Lorrania.BusinessObjects.LoadOptions;
-using Lorrania.Resource.Foundation;
 
 namespace Lorrania.Persistence.Maintenance.DaoImpl
 {

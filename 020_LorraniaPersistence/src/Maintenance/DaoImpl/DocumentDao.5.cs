@@ -5,7 +5,6 @@ using System.Data.Linq;
 using System.Transactions;
 using Lorrania.Persistence.Maintenance.Dao;
 using Lorrania.BusinessObjects;
-using Logger = CysaVio.BaseClasses.Singleton<CysaVio.EnterpriseServices.Logger>;
 
 namespace Lorrania.Persistence.Maintenance.DaoImpl
 {

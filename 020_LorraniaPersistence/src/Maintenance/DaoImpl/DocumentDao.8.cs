@@ -6,7 +6,6 @@ using System.Linq.Expressions;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
 
-using Lorrania.Persistence.Daos.Impl;
 using Lorrania.Persistence.Maintenance.Dao;
 using Lorrania.BusinessObjects;
 

@@ -5,8 +5,6 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Linq.Expressions;
 using Lorrania.Persistence;
-using Lorrania.Persistence.QueryHandlers;
-using Lorrania.Persistence.QueryHandlers.SqlQuery;
 using Lorrania.BusinessObjects.LoadOptions;
 using Lorrania.BusinessObjects;
 using Lorrania.Persistence.Maintenance.Dao;

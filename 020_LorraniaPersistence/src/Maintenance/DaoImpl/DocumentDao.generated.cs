@@ -7,7 +7,6 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using LinqKit;
 using Lorrania.BusinessObjects;
-using Lorrania.Persistence.Exceptions;
 using Lorrania.Resources;
 
 namespace Lorrania.Persistence.Maintenance.DaoImpl {

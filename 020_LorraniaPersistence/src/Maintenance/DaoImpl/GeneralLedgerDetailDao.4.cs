@@ -6,7 +6,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.Accounting;
 using Lorrania.BusinessObjects.Enums;
 using Lorrania.BusinessObjects.Utilities;
 using Lorrania.Persistence.Maintenance.Dao;

@@ -10,7 +10,7 @@ using Lorrania.BusinessObjects.Utilities;
 using System.Data.Linq;
 using System.Data;
 using Lorrania.BusinessObjects.Enums;
-using Lorrania.BusinessObjects.Enums.AccountingDictionary;
+using static Lorrania.BusinessObjects.Enums.AccountingDictionary;
 using System.Data.SqlClient;
 using Lorrania.Persistence.MaintenanceParameters;
 

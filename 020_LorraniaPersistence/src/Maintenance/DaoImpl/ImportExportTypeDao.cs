@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 
-using Md.Foundation.Persistence;
 
 using Lorrania.BusinessObjects;
 using Lorrania.Persistence.Maintenance.Dao;

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Text.RegularExpressions;
 
-using Md.Foundation.Persistence;
 using Lorrania.BusinessObjects;
 using Lorrania.Persistence.Maintenance.Dao;
 

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.LoadOptions;
-using CysaVio.Constants;
 using Lorrania.Persistence.Maintenance.Dao;
 
 

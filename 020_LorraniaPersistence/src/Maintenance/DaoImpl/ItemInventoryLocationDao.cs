@@ -6,7 +6,6 @@ using System.Data.Linq;
 using System.Linq;
 using System.Linq.Expressions;
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.Queryables;
 using CysaVio;
 using Lorrania.BusinessObjects.LoadOptions;
 

@@ -3,10 +3,8 @@ using System.Linq;
 using System.Linq.Expressions;
 using Lorrania.Persistence.Maintenance.Dao;
 using Lorrania.BusinessObjects;
-using CysaVio.Threading.Tasks;
 using System.Data.Linq;
 using Lorrania.BusinessObjects.LoadOptions;
-using DD = Lorrania.BusinessObjects.Enums.DebugDictionary;
 
 namespace Lorrania.Persistence.Maintenance.DaoImpl
 {

@@ -1,8 +1,6 @@
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.DataClasses;
 using System.Data.Linq;
 using System.Linq.Expressions;//for DataContext options - LoadWith
-using Lorrania.BusinessObjects.Generics;
 using Lorrania.Persistence.Maintenance.Dao;
 using Lorrania.BusinessObjects.LoadOptions;
 

@@ -5,7 +5,6 @@ using System.Linq.Expressions;
 using System.Data.Linq;
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.LoadOptions;
-using Lorrania.Persistence.Base.Dao;
 using Lorrania.Persistence.Maintenance.Dao;
 
 namespace Lorrania.Persistence.Maintenance.DaoImpl

@@ -3,7 +3,6 @@ using Lorrania.Persistence.Maintenance.Dao;
 using System.Data.Linq;
 using Lorrania.BusinessObjects.LoadOptions;
 using CysaVio;
-using Lorrania.Language;
 
 namespace Lorrania.Persistence.Maintenance.DaoImpl
 {

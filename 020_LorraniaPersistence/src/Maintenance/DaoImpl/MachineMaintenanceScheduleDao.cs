@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.Data.Linq;
-using Lorrania.BusinessObjects.QueryFilter;
 using Lorrania.Persistence.Maintenance.Dao;
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.LoadOptions;

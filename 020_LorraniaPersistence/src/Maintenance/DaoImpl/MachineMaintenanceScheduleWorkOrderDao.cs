@@ -308,5 +308,53 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
             //return our result
             return result;
         }
+
+        /// <summary>
+        /// The work orders of the work center (else of the division), narrowed by each filter given,
+        /// whose due date falls within the dates given; the newest first.
+        /// </summary>
+        public List<MachineMaintenanceScheduleWorkOrder> FindByCondition(Division division, WorkCenter workCenter, Machine machine,
+            MachineMaintenanceSchedule machineMaintenanceSchedule, Site site, User employee,
+            System.Collections.ObjectModel.ObservableCollection<MachineMaintenanceScheduleWorkOrderStatus> machineMaintenanceScheduleWorkOrderStatusList,
+            MachineMaintenancePriority machineMaintenancePriority, DateTime? fromDate, DateTime? toDate)
+        {
+            using (LorraniaDataContext dataContext = new LorraniaDataContext())
+            {
+                dataContext.ObjectTrackingEnabled = false;
+                dataContext.LoadOptions = this.LoadOptions;
+                return FindByCondition(dataContext.MachineMaintenanceScheduleWorkOrders, division, workCenter, machine, machineMaintenanceSchedule, site,
+                    employee, machineMaintenanceScheduleWorkOrderStatusList, machineMaintenancePriority, fromDate, toDate).ToList();
+            }
+        }
+
+        internal static IQueryable<MachineMaintenanceScheduleWorkOrder> FindByCondition(IQueryable<MachineMaintenanceScheduleWorkOrder> query, Division division,
+            WorkCenter workCenter, Machine machine, MachineMaintenanceSchedule machineMaintenanceSchedule, Site site, User employee,
+            ICollection<MachineMaintenanceScheduleWorkOrderStatus> statusList, MachineMaintenancePriority machineMaintenancePriority, DateTime? fromDate, DateTime? toDate)
+        {
+            if (workCenter != null)
+                query = query.Where(workOrder1 => workOrder1.Machine.WorkCenterFK == (int?)workCenter.Id);
+            else if (division != null)
+                query = query.Where(workOrder1 => workOrder1.Machine.DivisionFK == (int?)division.Id);
+            if (machine != null)
+                query = query.Where(workOrder1 => workOrder1.MachineFK == (int?)machine.Id);
+            if (machineMaintenanceSchedule != null)
+                query = query.Where(workOrder1 => workOrder1.MachineMaintenanceScheduleFK == (int?)machineMaintenanceSchedule.Id);
+            if (site != null)
+                query = query.Where(workOrder1 => workOrder1.Machine.SiteFK == (int?)site.Id);
+            if (employee != null)
+                query = query.Where(workOrder1 => workOrder1.InternalWorkerFK == (int?)employee.Id);
+            if (statusList != null && statusList.Count > 0)
+            {
+                List<int?> statusIds = statusList.Select(status1 => (int?)status1.Id).ToList();
+                query = query.Where(workOrder1 => statusIds.Contains(workOrder1.MachineMaintenanceScheduleWorkOrderStatusFK));
+            }
+            if (machineMaintenancePriority != null)
+                query = query.Where(workOrder1 => workOrder1.MachineMaintenancePriorityFK == (int?)machineMaintenancePriority.Id);
+            if (fromDate != null)
+                query = query.Where(workOrder1 => workOrder1.DueDateTime >= fromDate);
+            if (toDate != null)
+                query = query.Where(workOrder1 => workOrder1.DueDateTime <= toDate);
+            return query.OrderByDescending(workOrder1 => workOrder1.MachineMaintenanceScheduleWorkOrderPK);
+        }
     }
 }

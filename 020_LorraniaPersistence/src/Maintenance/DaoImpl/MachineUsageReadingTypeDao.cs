@@ -1,7 +1,6 @@
 using System.Data.Linq;
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.LoadOptions;
-using CysaVio.Helpers;
 using Lorrania.Persistence.Maintenance.Dao;
 
 namespace Lorrania.Persistence.Maintenance.DaoImpl

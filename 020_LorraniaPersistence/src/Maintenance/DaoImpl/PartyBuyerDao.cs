@@ -4,7 +4,6 @@ using Lorrania.BusinessObjects;
 using System.Data.Linq;
 using Lorrania.Persistence.Maintenance.Dao;
 using Lorrania.BusinessObjects.LoadOptions;
-using Lorrania.Persistence.Exceptions;
 
 namespace Lorrania.Persistence.Maintenance.DaoImpl
 {

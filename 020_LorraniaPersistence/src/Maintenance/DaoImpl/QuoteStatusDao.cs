@@ -3,7 +3,6 @@ using Lorrania.BusinessObjects;
 using CysaVio;
 using Lorrania.BusinessObjects.LoadOptions;
 using System.Data.Linq;
-using Lorrania.Language;
 
 namespace Lorrania.Persistence.Maintenance.DaoImpl
 {

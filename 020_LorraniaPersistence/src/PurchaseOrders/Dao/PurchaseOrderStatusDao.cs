@@ -1,6 +1,5 @@
 using System.Data.Linq;
 
-using Md.Foundation.Persistence;
 
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.LoadOptions;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.Linq;
 using System.Linq;
-using System.Linq.Dynamic;
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.Enums;
 using Lorrania.BusinessObjects.LoadOptions;

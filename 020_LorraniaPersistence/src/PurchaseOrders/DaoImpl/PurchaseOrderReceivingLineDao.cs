@@ -4,7 +4,6 @@ using System.Data.Linq;
 using System.Linq;
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.LoadOptions;
-using Lorrania.BusinessObjects.Notification;
 using Lorrania.Persistence.PurchaseOrders.Dao;
 using LinqKit;
 using System.Data;

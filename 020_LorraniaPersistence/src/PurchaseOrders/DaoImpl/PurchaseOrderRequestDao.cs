@@ -4,7 +4,7 @@ using System.Data.Linq;
 using System.Linq;
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.Enums;
-using Lorrania.BusinessObjects.Enums.PurchaseOrderDictionary;
+using static Lorrania.BusinessObjects.Enums.PurchaseOrderDictionary;
 using Lorrania.BusinessObjects.LoadOptions;
 using Lorrania.Persistence.PurchaseOrders.Dao;
 using Lorrania.Persistence.PurchaseOrdersParameters;

@@ -4,8 +4,6 @@ using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.Enums;
 using Lorrania.Persistence.Query.Dao;
 using System.Data.Linq.SqlClient;
-using Lorrania.Persistence.Query.StoredProc;
-using Lorrania.BusinessObjects.QueryResults;
 using Lorrania.Persistence.QueryParameters;
 using System.Data;
 using Lorrania.BusinessObjects.Utilities;
@@ -15,7 +13,7 @@ using System.Windows.Forms;
 
 namespace Lorrania.Persistence.Query.DaoImpl
 {
-    public class InvoiceQueryDao : BaseDao<
+    public partial class InvoiceQueryDao : BaseDao<
         Lorrania.BusinessObjects.InvoiceQuery>, Lorrania.Persistence.Query.Dao.IInvoiceQueryDao
     {
         #region SQL Statements for querying purpose

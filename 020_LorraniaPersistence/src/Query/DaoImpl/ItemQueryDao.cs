@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.Utilities;
-using Lorrania.BusinessObjects.Enums.ItemDictionary;
+using static Lorrania.BusinessObjects.Enums.ItemDictionary;
 using Lorrania.Persistence.QueryParameters;
 using Lorrania.Persistence.Query.Dao;
 using System.Data;

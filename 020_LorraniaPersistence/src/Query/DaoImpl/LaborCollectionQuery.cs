@@ -5,7 +5,7 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.Enums.LaborCollectionDictionary;
+using static Lorrania.BusinessObjects.Enums.LaborCollectionDictionary;
 using Lorrania.BusinessObjects.Utilities;
 using Lorrania.Persistence.Query.Dao;
 using Lorrania.Persistence.QueryParameters;

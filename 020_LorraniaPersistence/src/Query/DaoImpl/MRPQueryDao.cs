@@ -2,7 +2,6 @@ using System;
 using System.Linq.Expressions;
 using LinqKit;
 using Lorrania.BusinessObjects;
-using Lorrania.Persistence.Quality.Dao;
 using Lorrania.Persistence.QueryParameters;
 using System.Data;
 using System.Data.SqlClient;

@@ -18,7 +18,7 @@ namespace Lorrania.Persistence.Query.DaoImpl
     /// <summary>
     /// Purchase Order Receiving Query
     /// </summary>
-    public class PurchaseOrderReceivingQueryDao : BaseDao<PurchaseOrderReceivingQuery>, IPurchaseOrderReceivingQueryDao
+    public partial class PurchaseOrderReceivingQueryDao : BaseDao<PurchaseOrderReceivingQuery>, IPurchaseOrderReceivingQueryDao
     {
         /// <summary>
         /// Find PurchaseOrderReceiving By Criteria

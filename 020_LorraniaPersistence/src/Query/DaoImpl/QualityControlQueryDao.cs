@@ -7,7 +7,7 @@ using Config = Lorrania.BusinessObjects.Utilities.Config;
 using Lorrania.BusinessObjects;
 using Lorrania.Persistence.Query.Dao;
 using Lorrania.Persistence.QueryParameters;
-using Lorrania.BusinessObjects.Enums.QualityControlDictionary;
+using static Lorrania.BusinessObjects.Enums.QualityControlDictionary;
 
 
 namespace Lorrania.Persistence.Query.DaoImpl

@@ -7,8 +7,8 @@ namespace Lorrania.Persistence.Query.DaoImpl
     using System.Windows.Forms;
 
     using Lorrania.BusinessObjects;
-    using Lorrania.BusinessObjects.Enums.MiscellaneousDictionary;
-    using Lorrania.BusinessObjects.Enums.WorkOrderDictionary;
+    using static Lorrania.BusinessObjects.Enums.MiscellaneousDictionary;
+    using static Lorrania.BusinessObjects.Enums.WorkOrderDictionary;
     using Lorrania.BusinessObjects.Utilities;
     using Lorrania.Persistence.Query.Dao;
     using Lorrania.Persistence.QueryParameters;

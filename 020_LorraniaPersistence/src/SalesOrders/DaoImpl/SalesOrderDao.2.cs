@@ -8,7 +8,6 @@ using Lorrania.BusinessObjects.LoadOptions;
 using Lorrania.Persistence.SalesOrders.Dao;
 using Lorrania.Persistence.SalesOrdersParameters;
 using System.Data.Linq;
-using Lorrania.BusinessObjects.ExpressionBuilders;
 using LinqKit;
 namespace Lorrania.Persistence.SalesOrders.DaoImpl
 {

@@ -3,14 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using LinqKit;
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.SearchCriteria;
 using Lorrania.Persistence.SalesOrders.Dao;
 using System.Data.Linq;
 using Lorrania.BusinessObjects.LoadOptions;
 using CysaVio;
-using Lorrania.Utility;
-using Lorrania.Resources.ResourceKeys.Common;
-using Lorrania.Resources.ResourceKeys.SalesOrder;
 using Lorrania.Persistence.SalesOrdersParameters;
 
 

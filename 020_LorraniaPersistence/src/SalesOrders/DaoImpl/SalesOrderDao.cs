@@ -3,7 +3,6 @@ using System.Data.Linq;
 using System.Linq;
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.LoadOptions;
-using Lorrania.Persistence.Criterias.SalesOrder;
 using Lorrania.Persistence.SalesOrders.Dao;
 using Lorrania.Resources;
 

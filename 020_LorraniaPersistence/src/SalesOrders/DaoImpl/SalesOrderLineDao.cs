@@ -6,11 +6,8 @@ using System.Data.Linq;
 using System.Linq;
 using System.Transactions;
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.Criteria;
 using Lorrania.BusinessObjects.LoadOptions;
-using Lorrania.Common;
 using Lorrania.Persistence.SalesOrders.Dao;
-using Lorrania.Common.Helpers;
 
 using LinqKit;
 

@@ -10,7 +10,7 @@ namespace Lorrania.Persistence.SalesOrders.DaoImpl
 	using Lorrania.BusinessObjects;
 	using Lorrania.Persistence.SalesOrders.Dao;
 
-    public class SalesOrderLineLotDao : BaseDao<SalesOrderLineLot>, ISalesOrderLineLotDao
+    public partial class SalesOrderLineLotDao : BaseDao<SalesOrderLineLot>, ISalesOrderLineLotDao
     {
         #region Constructors
         public SalesOrderLineLotDao()

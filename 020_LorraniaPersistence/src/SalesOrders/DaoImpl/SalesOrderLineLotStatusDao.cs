@@ -2,7 +2,6 @@ using Lorrania.BusinessObjects;
 using Lorrania.Persistence.SalesOrders.Dao;
 using Lorrania.BusinessObjects.LoadOptions;
 using System.Data.Linq;
-using Lorrania.BusinessObjects.SalesOrders;
 using System.Transactions;
 
 namespace Lorrania.Persistence.SalesOrders.DaoImpl

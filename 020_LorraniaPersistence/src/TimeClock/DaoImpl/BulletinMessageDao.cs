@@ -4,7 +4,6 @@ using System.Linq;
 using System.Linq.Expressions;
 
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.LinqHelpers;
 using Lorrania.Persistence.TimeClock.Dao;
 using Lorrania.BusinessObjects.LoadOptions;
 

@@ -7,7 +7,6 @@ using System.Data.Linq;
 using Lorrania.Persistence.TimeClock.Dao;
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.LoadOptions;
-using Lorrania.BusinessObjects.InfrastructureLoadOptions;
 
 namespace Lorrania.Persistence.TimeClock.DaoImpl
 {

@@ -7,7 +7,6 @@ using System.Linq;
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.Enums;
 using Lorrania.BusinessObjects.LoadOptions;
-using CysaVio.Helpers;
 using System.Transactions;
 using System.Windows.Forms;
 using Lorrania.Persistence.TimeClock.Dao;

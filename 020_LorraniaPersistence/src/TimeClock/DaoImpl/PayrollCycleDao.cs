@@ -4,11 +4,8 @@ using System.Linq.Expressions;
 
 using LinqKit;
 
-using Md.Foundation.Persistence;
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.Exceptions;
 using Lorrania.BusinessObjects.LoadOptions;
-using Lorrania.BusinessObjects.QueryParameters;
 using CysaVio.Utilities;
 using Lorrania.Persistence.TimeClock.Dao;
 

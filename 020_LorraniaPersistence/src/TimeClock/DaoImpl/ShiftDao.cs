@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.DataClasses;
 using System.Data.Linq;
 using System.Linq.Expressions;//for DataContext options - LoadWith
-using Lorrania.BusinessObjects.Generics;
 using Lorrania.Persistence.TimeClock.Dao;
 using Lorrania.BusinessObjects.LoadOptions;
 

@@ -6,7 +6,6 @@ using System.Linq.Expressions;
 using System.Data.Linq;
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.Enums;
-using CysaVio.Helpers;
 using Lorrania.Persistence.TimeClock.Dao;
 using Lorrania.BusinessObjects.LoadOptions;
 

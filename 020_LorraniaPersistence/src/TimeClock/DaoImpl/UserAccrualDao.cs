@@ -5,7 +5,6 @@ using Lorrania.BusinessObjects;
 using System.Data.Linq;
 using Lorrania.Persistence.TimeClock.Dao;
 using Lorrania.BusinessObjects.LoadOptions;
-using CysaVio.Helpers;
 
 namespace Lorrania.Persistence.TimeClock.DaoImpl
 {

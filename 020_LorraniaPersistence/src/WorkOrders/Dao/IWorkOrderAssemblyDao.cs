@@ -4,7 +4,6 @@ namespace Lorrania.Persistence.WorkOrders.Dao
 	using System.Collections.Generic;
 	using Lorrania.BusinessObjects;
 	using Lorrania.Persistence.WorkOrders.DaoImpl;
-	using Lorrania.BusinessObjects.DataClass;
 	using Lorrania.BusinessObjects.Utilities;
 	using Lorrania.Persistence.QueryParameters;
 	

@@ -3,7 +3,6 @@ namespace Lorrania.Persistence.WorkOrders.Dao
 	using System.Collections.Generic;
 	using Lorrania.BusinessObjects;
 	using Lorrania.Persistence.WorkOrders.DaoImpl;
-	using Lorrania.BusinessObjects.DataClass;
 	using Lorrania.BusinessObjects.Enums;
 
 	public interface IWorkOrderCollectionDao : IBaseDao<WorkOrderCollection>

@@ -5,7 +5,6 @@ namespace Lorrania.Persistence.WorkOrders.Dao
 	using Lorrania.BusinessObjects;
 	using Lorrania.Persistence.WorkOrders.DaoImpl;
 	
-	using Lorrania.BusinessObjects.DataClass;
 	using Lorrania.BusinessObjects.Enums;
 	
 	public interface IWorkOrderReleaseDao : IBaseDao<WorkOrderRelease>

@@ -1,7 +1,6 @@
 using System.Data.Linq;
 
 using Lorrania.BusinessObjects;
-using CysaVio.Tools;
 
 using Lorrania.Persistence.WorkOrders.Dao;
 

@@ -5,7 +5,6 @@ using System.Linq.Expressions;
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.Enums;
 using Lorrania.BusinessObjects.LoadOptions;
-using CysaVio.WorkOrders.Interface;
 using Lorrania.Persistence.WorkOrders.Dao;
 using System.Data.Linq;
 

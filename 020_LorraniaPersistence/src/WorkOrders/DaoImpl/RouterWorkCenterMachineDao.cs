@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data.Linq;
 using System.Linq;
 using Lorrania.BusinessObjects;
-using CysaVio.Tools;
 using Lorrania.Persistence.WorkOrders.Dao;
 
 namespace Lorrania.Persistence.WorkOrders.DaoImpl

@@ -6,7 +6,6 @@ using System.Transactions;
 
 using Lorrania.BusinessObjects;
 using LO = Lorrania.BusinessObjects.LoadOptions;
-using DP = Lorrania.BusinessObjects.DynamicParameters;
 using Lorrania.Persistence.WorkOrders.Dao;
 using LinqKit;
 
@@ -141,9 +140,9 @@ namespace Lorrania.Persistence.WorkOrders.DaoImpl
 			selectItems.Add( "woa.QuantityProduced AS WorkOrderAssembly_QuantityProduced" );
 			selectItems.Add( "woa.PriorWorkCenter AS PriorWorkOrderAssembly_WorkCenter" );
 			selectItems.Add( "woa.PriorTotalEstimatedHours AS PriorWorkOrderAssembly_TotalEstimatedHours" );
-			selectItems.Add( "woa.MaterialDescription AS WorkOrderAssembly_MaterialDescription" );
-			selectItems.Add( "woa.HardwareDescription AS WorkOrderAssembly_HardwareDescription" );
-			selectItems.Add( "woa.OutsideProcessingDescription AS WorkOrderAssembly_OutsideProcessingDescription" );
+			selectItems.Add( "woa.MaterialDescription AS Material_MaterialDescription" );
+			selectItems.Add( "woa.HardwareDescription AS Material_HardwareDescription" );
+			selectItems.Add( "woa.OutsideProcessingDescription AS Material_OutsideProcessingDescription" );
 			
 			selectItems.Add( "wo.DueDate AS WorkOrder_DueDate" );
 			selectItems.Add( "wo.WorkOrderNumber AS WorkOrder_WorkOrderNumber" );

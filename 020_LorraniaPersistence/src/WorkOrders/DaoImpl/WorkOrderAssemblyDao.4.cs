@@ -8,11 +8,9 @@ using Lorrania.Persistence.WorkOrders.Dao;
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.LoadOptions;
 using Lorrania.BusinessObjects.Utilities;
-using Lorrania.BusinessObjects.InfrastructureLoadOptions;
 using Lorrania.Persistence.QueryParameters;
 using System.Data.SqlClient;
 using Lorrania.BusinessObjects.Enums;
-using Lorrania.BusinessObjects.Enums.InfrastructureDictionary;
 using System.Transactions;
 using System.Data;
 

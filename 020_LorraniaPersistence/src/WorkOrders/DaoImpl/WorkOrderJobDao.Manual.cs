@@ -4,7 +4,6 @@ using System.Linq;
 using Lorrania.BusinessObjects;
 using System.Data.Linq;
 using System.Linq.Expressions;
-using CysaVio.Persistence;
 
 namespace Lorrania.Persistence.WorkOrders.DaoImpl
 {

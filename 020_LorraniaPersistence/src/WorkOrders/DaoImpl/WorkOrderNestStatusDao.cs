@@ -2,7 +2,6 @@ using Lorrania.BusinessObjects;
 using Lorrania.Persistence.WorkOrders.Dao;
 using System.Data.Linq;
 using Lorrania.BusinessObjects.LoadOptions;
-using Lorrania.BusinessObjects.TypeBased;
 using LinqKit;
 using System.Data.Linq.SqlClient;
 

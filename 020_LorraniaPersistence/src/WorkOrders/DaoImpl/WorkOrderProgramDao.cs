@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data.Linq;
 using System.Linq;
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.CriteriaObject;
 using Lorrania.BusinessObjects.LoadOptions;
 using Lorrania.Persistence.WorkOrders.Dao;
 

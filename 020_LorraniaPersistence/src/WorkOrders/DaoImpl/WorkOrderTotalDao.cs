@@ -3,7 +3,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using Lorrania.Persistence.WorkOrders.Dao;
 using Lorrania.BusinessObjects;
-using CysaVio.Helpers;
 using Lorrania.Persistence;
 using System.Data.Linq;
 using Lorrania.BusinessObjects.LoadOptions;

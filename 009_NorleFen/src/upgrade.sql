@@ -1,0 +1,3 @@
+-- Upgrades of the MEnt database schema, read by UpgradeScript.GetFor(n): a line "[n]" starts the
+-- statements of schema version n, which GetFor wraps in one transaction. No upgrade is known, so
+-- this file has no section and GetFor returns an empty script for every version.

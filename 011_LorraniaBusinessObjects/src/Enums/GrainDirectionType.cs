@@ -1,0 +1,5 @@
+namespace Lorrania.BusinessObjects.Enums
+{
+    /// <summary>Grain direction of sheet material (see GrainDirectionTypeUtil).</summary>
+    public enum GrainDirectionType { None, Horizontal, Vertical }
+}

@@ -1,0 +1,5 @@
+namespace Lorrania.BusinessObjects.Enums
+{
+    /// <summary>Which operations the kiosk's labor collection lists.</summary>
+    public enum LaborStatusFilter { All, Current, CurrentAndNotStarted, Open, Published }
+}

@@ -1,0 +1,7 @@
+namespace Lorrania.BusinessObjects.LoadOptions
+{
+    public class BillPaymentApplyCreditDataLoadOptions : BaseDataLoadOptions<BillPaymentApplyCredit>
+    {
+        public bool CreditSupplierAgingLoadWithBillPaymentApplyCredit { get; set; }
+    }
+}

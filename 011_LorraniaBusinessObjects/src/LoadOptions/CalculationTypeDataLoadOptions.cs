@@ -1,0 +1,7 @@
+namespace Lorrania.BusinessObjects.LoadOptions
+{
+    public class CalculationTypeDataLoadOptions : BaseDataLoadOptions<CalculationType>
+    {
+        public bool ItemTypeLoadWithCalculationType { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Lorrania.BusinessObjects.LoadOptions
+{
+    public class CapacityPlanningItemDataLoadOptions : BaseDataLoadOptions<CapacityPlanningItem>
+    {
+    }
+}

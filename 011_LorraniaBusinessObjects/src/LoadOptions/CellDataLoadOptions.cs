@@ -1,0 +1,7 @@
+namespace Lorrania.BusinessObjects.LoadOptions
+{
+    public class CellDataLoadOptions : BaseDataLoadOptions<Cell>
+    {
+        public bool DivisionLoadWithCell { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Lorrania.BusinessObjects.LoadOptions
+{
+    public class CommentDataLoadOptions : BaseDataLoadOptions<Comment>
+    {
+        public bool CommentTypeLoadWithComment { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Lorrania.BusinessObjects.LoadOptions
+{
+    public class CustomerPaymentApplyCreditDataLoadOptions : BaseDataLoadOptions<CustomerPaymentApplyCredit>
+    {
+        public bool CreditCustomerPaymentLoadWithCustomerPaymentApplyCredit { get; set; }
+    }
+}

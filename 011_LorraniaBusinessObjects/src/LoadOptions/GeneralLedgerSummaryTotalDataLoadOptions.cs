@@ -1,0 +1,7 @@
+namespace Lorrania.BusinessObjects.LoadOptions
+{
+    public class GeneralLedgerSummaryTotalDataLoadOptions : BaseDataLoadOptions<GeneralLedgerSummaryTotal>
+    {
+        public bool GeneralLedgerAccountLoadWithGeneralLedgerSummaryTotal { get; set; }
+    }
+}

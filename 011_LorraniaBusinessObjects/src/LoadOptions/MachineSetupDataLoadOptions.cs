@@ -1,0 +1,7 @@
+namespace Lorrania.BusinessObjects.LoadOptions
+{
+    public class MachineSetupDataLoadOptions : BaseDataLoadOptions<MachineSetup>
+    {
+        public bool MachineSetupTypeLoadWithMachineSetup { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Lorrania.BusinessObjects.LoadOptions
+{
+    public class OperationFormulaDataLoadOptions : BaseDataLoadOptions<OperationFormula>
+    {
+        public bool OperationFormulaTypeLoadWithOperationFormula { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Lorrania.BusinessObjects.LoadOptions
+{
+    public class PaymentMethodDataLoadOptions : BaseDataLoadOptions<PaymentMethod>
+    {
+        public bool GeneralLedgerAccountTypeLoadWithPaymentMethod { get; set; }
+    }
+}

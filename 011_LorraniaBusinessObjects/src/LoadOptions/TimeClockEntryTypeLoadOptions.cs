@@ -1,0 +1,7 @@
+namespace Lorrania.BusinessObjects.LoadOptions
+{
+    public class TimeClockEntryTypeLoadOptions : BaseDataLoadOptions<TimeClockEntryType>
+    {
+        public bool TimeClockEntryType_TimeClockAccrual { get; set; }
+    }
+}

@@ -1,0 +1,5 @@
+namespace Lorrania.BusinessObjects
+{
+    /// <summary>Stored in PickListGroup.PickListGroupStatus.</summary>
+    public enum PickListGroupStatus { OPEN, CLOSED }
+}

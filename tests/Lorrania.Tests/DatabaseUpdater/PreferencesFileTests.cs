@@ -1,0 +1,42 @@
+using System;
+using System.IO;
+using System.Reflection;
+using CysaVio;
+using Lorrania.BusinessObjects.Utilities;
+using Xunit;
+
+namespace Lorrania.Tests.DatabaseUpdater
+{
+    public class PreferencesFileTests
+    {
+        [Fact]
+        public void TheWrittenPreferencesGiveBackTheConnectionString()
+        {
+            const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Static;
+            Type updater = typeof(CompareDatabases.DatabaseUpdater);
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()) + Path.DirectorySeparatorChar;
+            FieldInfo docs = updater.GetField("DIR_USER_DOCUMENTS", Private);
+            string oldDocs = (string)docs.GetValue(null), oldPath = ZalteVex.FILE_USER_PREFERENCES_PATH;
+            try
+            {
+                // The updater writes into its documents folder; the programs read ZalteVex's path.
+                docs.SetValue(null, dir);
+                ZalteVex.FILE_USER_PREFERENCES_PATH = Path.Combine(dir, "UserPreferences.ini");
+                Config.CONNECTION_STRING_LOADED = false;
+                string conn = @"Data Source=db1\SQLEXPRESS;Initial Catalog=Trak;User ID=sa;Password=p=q;";
+
+                updater.GetMethod("CreateDefaultConfigFile", Private).Invoke(null, new object[] { conn });
+
+                Assert.Equal(conn, Config.GetDBConnectionString());
+                Assert.StartsWith("[Database]", File.ReadAllText(ZalteVex.FILE_USER_PREFERENCES_PATH));
+            }
+            finally
+            {
+                docs.SetValue(null, oldDocs);
+                ZalteVex.FILE_USER_PREFERENCES_PATH = oldPath;
+                Config.CONNECTION_STRING_LOADED = false;
+                Directory.Delete(dir, true);
+            }
+        }
+    }
+}
