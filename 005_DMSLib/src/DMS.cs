@@ -846,6 +846,11 @@ namespace DMSLib
             }
         }
 
+        public static void Checkin(int idDoc, string checkinComment, string docfile)
+        {
+            Checkin(idDoc, checkinComment, docfile, (short)IDAnyState, -1);
+        }
+
         public static void Checkin(int idDoc, string checkinComment, string docfile, short idState, short idError)
         {
             Checkin(idDoc, checkinComment, docfile, idState, idError, true);

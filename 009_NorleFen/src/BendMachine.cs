@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.Collections.Generic;
 using DMSLib;
-using AtomLib;
-using NorleFen.Atom;
 
 namespace NorleFen
 {

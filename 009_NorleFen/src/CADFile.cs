@@ -3,8 +3,6 @@ using System.Linq;
 using System.Data;
 using System.Collections.Generic;
 using DMSLib;
-using AtomLib;
-using NorleFen.Atom;
 
 namespace NorleFen
 {

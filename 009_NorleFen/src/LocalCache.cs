@@ -149,7 +149,7 @@ namespace NorleFen
 				Directory.CreateDirectory(Path.GetDirectoryName(path));
 
 				info.Thumbnail = new ThumbnailData();
-				info.Thumbnail.Data = DMS.GetDocThumbnail(info.ID, ref info.Thumbnail.Format);
+				info.Thumbnail.Data = DMS.GetDocThumbnail(info.ID, out info.Thumbnail.Format);
 				if (info.Thumbnail.Data == null)
 					info.Thumbnail.Data = new byte[0];
 

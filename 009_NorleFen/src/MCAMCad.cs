@@ -9,9 +9,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DMSLib;
-using Atom.Diagnostics;
 using System.Data;
-using NorleFen.Nest;
 
 namespace NorleFen
 {

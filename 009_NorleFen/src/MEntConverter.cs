@@ -6,7 +6,6 @@ using System.Globalization;
 using Atom;
 using System.Windows;
 using System.Text;
-using Atom.DM;
 using Atom.Report;
 using System.Linq;
 

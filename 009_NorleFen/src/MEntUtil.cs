@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Mail;
@@ -56,8 +55,6 @@ namespace NorleFen
                 return DMSUtil.ComputeHash(stm);
         }
 
-        static Dictionary<string, MEntConverter> sConverters = new Dictionary<string, MEntConverter>(StringComparer.OrdinalIgnoreCase);
-
         /// <summary>
         /// The converter that displays values of a field whose semantics is s: the NorleFen
         /// converter named s + "Converter" (such as "Len" or "DueDate"), or null.
@@ -65,18 +62,9 @@ namespace NorleFen
         public static MEntConverter GetConvertorFromSemantics(string s)
         {
             if (string.IsNullOrEmpty(s)) return null;
-            MEntConverter mc;
-            lock (sConverters)
-            {
-                if (!sConverters.TryGetValue(s, out mc))
-                {
-                    Type t = typeof(MEntConverter).Assembly.GetType("NorleFen." + s + "Converter", false, true);
-                    if (t != null && !t.IsAbstract && typeof(MEntConverter).IsAssignableFrom(t) && t.GetConstructor(Type.EmptyTypes) != null)
-                        mc = (MEntConverter)Activator.CreateInstance(t);
-                    sConverters[s] = mc;
-                }
-            }
-            return mc;
+            Type t = typeof(MEntConverter).Assembly.GetType("NorleFen." + s + "Converter", false, true);
+            if (t == null || t.IsAbstract || !typeof(MEntConverter).IsAssignableFrom(t) || t.GetConstructor(Type.EmptyTypes) == null) return null;
+            return (MEntConverter)Activator.CreateInstance(t);
         }
 
         public static Stream GetProfileXml()

@@ -1,17 +1,13 @@
 using System.Windows;
 using DMSLib;
 using System.Windows.Forms;
-using AtomLib;
 using System.Windows.Controls;
 using System.Security.Cryptography;
-using Escher;
-using Borg.Controls;
 using System.Windows.Interop;
 using System.Security.Principal;
 using System.IO.Compression;
 using System.Windows.Media.Animation;
 using System.Data.SqlClient;
-using BLToolInterface;
 
 
 namespace NorleFen

@@ -14,7 +14,6 @@ using System.Linq;
 using DMSLib;
 using System.Data;
 using Atom;
-using Atom.Diagnostics;
 
 namespace NorleFen
 {

@@ -3,8 +3,6 @@ using System.Media;
 
 using DMSLib;
 
-using Borg.Controls;
-using AtomLib;
 using Microsoft.Win32;
 
 namespace NorleFen

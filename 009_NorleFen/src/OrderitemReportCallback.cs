@@ -5,8 +5,6 @@ using Atom.Report;
 using System.Collections;
 using System.Windows;
 using System.Windows.Media;
-using Atom.Controls;
-using Atom.Wpf;
 using DMSLib;
 
 namespace NorleFen

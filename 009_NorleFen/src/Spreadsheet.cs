@@ -6,7 +6,6 @@ using System.Data.OleDb;
 using System.IO;
 using System.Data;
 using Atom;
-using Atom.Rpc;
 using System.Collections;
 using System.Xml;
 using System.Windows.Controls;

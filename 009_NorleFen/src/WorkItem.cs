@@ -12,7 +12,6 @@ using System.Linq;
 using DMSLib;
 using Atom;
 using System.Data;
-using NorleFen.Nest;
 
 namespace NorleFen
 {

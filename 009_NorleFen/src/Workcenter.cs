@@ -158,7 +158,7 @@ namespace NorleFen {
 			/// <summary>
 			/// Position of the stored kind tag within kind.
 			/// </summary>
-			public int Kind { get { return Atom.Extensions.IndexOf<string>(kind, mstrKind); } }
+			public int Kind { get { return Array.IndexOf(kind, mstrKind); } }
 		}
 
 		public class SaveToDir : SendCode {

@@ -7,6 +7,7 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Reflection;
 using Lorrania.BusinessObjects;
+using CysaVio.Logger;
 
 namespace Lorrania.Persistence {
     public abstract class BaseDao<T> : IBaseDao<T> where T : BusinessEntityBase {

@@ -8,7 +8,7 @@ namespace Lorrania.Persistence.AccountingParameters
         #region Custom Properties
 
         public Party Customer { get; set; }
-        public Enums.AccountingDictionary.CustomerCenterShowTypeEnum ShowType { get; set; }
+        public BusinessObjects.Enums.AccountingDictionary.CustomerCenterShowTypeEnum ShowType { get; set; }
         public object FilterBy { get; set; }
         public DateTime? DateRangeFrom { get; set; }
         public DateTime? DateRangeTo { get; set; }
@@ -20,7 +20,7 @@ namespace Lorrania.Persistence.AccountingParameters
         public void ResetAll()
         {
             Customer = null;
-            ShowType = new Enums.AccountingDictionary.CustomerCenterShowTypeEnum();
+            ShowType = new BusinessObjects.Enums.AccountingDictionary.CustomerCenterShowTypeEnum();
             FilterBy = null;
             DateRangeFrom = null;
             DateRangeTo = null;

@@ -267,7 +267,7 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
                 DivisionDao.FindDefaultDivisionByUserIdCompiledQuery = CompiledQuery.Compile
                 (
                     (LorraniaDataContext dataContext1, int? id1) =>
-                       dataContext1.Divisions.Where(division1 => dataContext1.UserDivisions.Where(userDivision =>  userDivision.UserFK == id1 && userDivision.IsDefault == true && userDivision.Enabled == true).Select(userDivision => userDivision.DivisionFK).Distinct().Contains(division1.DivisionPK)).Select(division => division).FirstOrDefault()
+                       dataContext1.Divisions.Where(division1 => dataContext1.UserDivisions.Where(userDivision =>  userDivision.UserFK == id1 && userDivision.IsDefault == true && userDivision.Enabled == true).Select(userDivision => userDivision.DivisionFK).Distinct().Contains(division1.DivisionPK)).Select(division2 => division2).FirstOrDefault()
                 );
             }
 

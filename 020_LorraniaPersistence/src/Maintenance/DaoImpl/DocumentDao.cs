@@ -11,7 +11,7 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl {
             List<Document> results = null;
             using (LorraniaDataContext lorraniaDataContext = new LorraniaDataContext()) {
                 lorraniaDataContext.ObjectTrackingEnabled = false;
-                lorraniaDataContext.LoadOptions = DocumentDao.LoadOptions;
+                lorraniaDataContext.LoadOptions = LoadOptions;
                 List<Document> results2 = null;
                 List<Document> results3 = null;
                 List<Document> results4 = null;
@@ -19,14 +19,14 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl {
                 if (active && !showAll) {
                     results2 = (from document1 in lorraniaDataContext.Documents
                                 where document1.InvoiceFK == id && document1.Active == true && document1.URL != null
-                                select document1).Select((Document document) => {
+                                select document1).AsEnumerable().Select((Document document) => {
                                     return document;
                                 }).ToList<Document>();
                     results3 = (from document1 in lorraniaDataContext.Documents
                                 where ((from invoiceLine1 in lorraniaDataContext.InvoiceLines
                                         where invoiceLine1.InvoiceFK == id
                                         select invoiceLine1.ItemFK)).Distinct().Contains(document1.ItemFK) && document1.Active == true && document1.PrintWithPackingSlip == true && document1.URL != null
-                                select document1).Select((Document document) => {
+                                select document1).AsEnumerable().Select((Document document) => {
                                     return document;
                                 }).ToList<Document>();
                     results4 = (from document1 in lorraniaDataContext.Documents
@@ -35,7 +35,7 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl {
                                                 where invoiceLine1.InvoiceFK == id
                                                 select invoiceLine1.JobNumber)).Distinct().Contains(workOrderJob1.SalesOrderLine.JobNumber)
                                         select workOrderJob1.WorkOrderFK)).Distinct().Contains(document1.WorkOrderFK) && document1.Active == true && document1.PrintWithPackingSlip == true && document1.URL != null
-                                select document1).Select((Document document) => {
+                                select document1).AsEnumerable().Select((Document document) => {
                                     return document;
                                 }).ToList<Document>();
                     results5 = (from document1 in lorraniaDataContext.Documents
@@ -47,21 +47,21 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl {
                                                         select invoiceLine1.JobNumber)).Distinct().Contains(workOrderJob1.SalesOrderLine.JobNumber)
                                                 select workOrderJob1.WorkOrderFK)).Distinct().Contains((int?)((int)workOrderIssuing1.WorkOrderNumber))
                                         select workOrderIssuing1.ItemFK)).Distinct().Contains(document1.ItemFK) && document1.Active == true && document1.PrintWithPackingSlip == true && document1.URL != null
-                                select document1).Select((Document document) => {
+                                select document1).AsEnumerable().Select((Document document) => {
                                     return document;
                                 }).ToList<Document>();
                 }
                 else if (active && showAll != false) {
                     results2 = (from document1 in lorraniaDataContext.Documents
                                 where document1.InvoiceFK == id && document1.Active == true
-                                select document1).Select((Document document) => {
+                                select document1).AsEnumerable().Select((Document document) => {
                                     return document;
                                 }).ToList<Document>();
                     results3 = (from document1 in lorraniaDataContext.Documents
                                 where ((from invoiceLine1 in lorraniaDataContext.InvoiceLines
                                         where invoiceLine1.InvoiceFK == id
                                         select invoiceLine1.ItemFK)).Distinct().Contains(document1.ItemFK) && document1.Active == true
-                                select document1).Select((Document document) => {
+                                select document1).AsEnumerable().Select((Document document) => {
                                     return document;
                                 }).ToList<Document>();
                     results4 = (from document1 in lorraniaDataContext.Documents
@@ -70,7 +70,7 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl {
                                                 where invoiceLine1.InvoiceFK == id
                                                 select invoiceLine1.JobNumber)).Distinct().Contains(workOrderJob1.SalesOrderLine.JobNumber)
                                         select workOrderJob1.WorkOrderFK)).Distinct().Contains(document1.WorkOrderFK) && document1.Active == true
-                                select document1).Select((Document document) => {
+                                select document1).AsEnumerable().Select((Document document) => {
                                     return document;
                                 }).ToList<Document>();
                     results5 = (from document1 in lorraniaDataContext.Documents
@@ -82,21 +82,21 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl {
                                                         select invoiceLine1.JobNumber)).Distinct().Contains(workOrderJob1.SalesOrderLine.JobNumber)
                                                 select workOrderJob1.WorkOrderFK)).Distinct().Contains((int?)((int)workOrderIssuing1.WorkOrderNumber))
                                         select workOrderIssuing1.ItemFK)).Distinct().Contains(document1.ItemFK) && document1.Active == true
-                                select document1).Select((Document document) => {
+                                select document1).AsEnumerable().Select((Document document) => {
                                     return document;
                                 }).ToList<Document>();
                 }
                 else if (!active && !showAll) {
                     results2 = (from document1 in lorraniaDataContext.Documents
                                 where document1.InvoiceFK == id && ((document1.Active == null) || document1.Active == false) && document1.PrintWithPackingSlip == true && document1.URL != null
-                                select document1).Select((Document document) => {
+                                select document1).AsEnumerable().Select((Document document) => {
                                     return document;
                                 }).ToList<Document>();
                     results3 = (from document1 in lorraniaDataContext.Documents
                                 where ((from invoiceLine1 in lorraniaDataContext.InvoiceLines
                                         where invoiceLine1.InvoiceFK == id
                                         select invoiceLine1.ItemFK)).Distinct().Contains(document1.ItemFK) && ((document1.Active == null) || document1.Active == false) && document1.PrintWithPackingSlip == true && document1.URL != null
-                                select document1).Select((Document document) => {
+                                select document1).AsEnumerable().Select((Document document) => {
                                     return document;
                                 }).ToList<Document>();
                     results4 = (from document1 in lorraniaDataContext.Documents
@@ -105,7 +105,7 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl {
                                                 where invoiceLine1.InvoiceFK == id
                                                 select invoiceLine1.JobNumber)).Distinct().Contains(workOrderJob1.SalesOrderLine.JobNumber)
                                         select workOrderJob1.WorkOrderFK)).Distinct().Contains(document1.WorkOrderFK) && ((document1.Active == null) || document1.Active == false) && document1.PrintWithPackingSlip == true && document1.URL != null
-                                select document1).Select((Document document) => {
+                                select document1).AsEnumerable().Select((Document document) => {
                                     return document;
                                 }).ToList<Document>();
                     results5 = (from document1 in lorraniaDataContext.Documents
@@ -117,21 +117,21 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl {
                                                         select invoiceLine1.JobNumber)).Distinct().Contains(workOrderJob1.SalesOrderLine.JobNumber)
                                                 select workOrderJob1.WorkOrderFK)).Distinct().Contains((int?)((int)workOrderIssuing1.WorkOrderNumber))
                                         select workOrderIssuing1.ItemFK)).Distinct().Contains(document1.ItemFK) && ((document1.Active == null) || document1.Active == false) && document1.PrintWithPackingSlip == true && document1.URL != null
-                                select document1).Select((Document document) => {
+                                select document1).AsEnumerable().Select((Document document) => {
                                     return document;
                                 }).ToList<Document>();
                 }
                 else {
                     results2 = (from document1 in lorraniaDataContext.Documents
                                 where document1.InvoiceFK == id && ((document1.Active == null) || document1.Active == false)
-                                select document1).Select((Document document) => {
+                                select document1).AsEnumerable().Select((Document document) => {
                                     return document;
                                 }).ToList<Document>();
                     results3 = (from document1 in lorraniaDataContext.Documents
                                 where ((from invoiceLine1 in lorraniaDataContext.InvoiceLines
                                         where invoiceLine1.InvoiceFK == id
                                         select invoiceLine1.ItemFK)).Distinct().Contains(document1.ItemFK) && ((document1.Active == null) || document1.Active == false)
-                                select document1).Select((Document document) => {
+                                select document1).AsEnumerable().Select((Document document) => {
                                     return document;
                                 }).ToList<Document>();
                     results4 = (from document1 in lorraniaDataContext.Documents
@@ -140,7 +140,7 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl {
                                                 where invoiceLine1.InvoiceFK == id
                                                 select invoiceLine1.JobNumber)).Distinct().Contains(workOrderJob1.SalesOrderLine.JobNumber)
                                         select workOrderJob1.WorkOrderFK)).Distinct().Contains(document1.WorkOrderFK) && ((document1.Active == null) || document1.Active == false)
-                                select document1).Select((Document document) => {
+                                select document1).AsEnumerable().Select((Document document) => {
                                     return document;
                                 }).ToList<Document>();
                     results5 = (from document1 in lorraniaDataContext.Documents
@@ -152,7 +152,7 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl {
                                                         select invoiceLine1.JobNumber)).Distinct().Contains(workOrderJob1.SalesOrderLine.JobNumber)
                                                 select workOrderJob1.WorkOrderFK)).Distinct().Contains((int?)((int)workOrderIssuing1.WorkOrderNumber))
                                         select workOrderIssuing1.ItemFK)).Distinct().Contains(document1.ItemFK) && ((document1.Active == null) || document1.Active == false)
-                                select document1).Select((Document document) => {
+                                select document1).AsEnumerable().Select((Document document) => {
                                     return document;
                                 }).ToList<Document>();
                 }

@@ -25,7 +25,7 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
         /// </summary>
         /// <param name="loadOptions">Load選項</param>
         /// <returns></returns>
-        public DataLoadOptions SetupLoadOptions(LoadOptions.QuoteAssemblyMachineDataLoadOptions loadOptions)
+        public DataLoadOptions SetupLoadOptions(BusinessObjects.LoadOptions.QuoteAssemblyMachineDataLoadOptions loadOptions)
         {
             DataLoadOptions localLoadOptions = new DataLoadOptions();
 

@@ -10,16 +10,16 @@ namespace Lorrania.Persistence.SalesOrders.DaoImpl
 {
     public partial class SalesOrderDao : BaseDao<SalesOrder>, ISalesOrderDao
     {
-		public static Func<LorraniaDataContext, int, int, IQueryable<SalesOrder>> compiledQueryFindByCriteria = CompiledQuery.Compile((LorraniaDataContext context, int organizationId, int salesOrderId) =>
-			from salesOrder in context.SalesOrders
-			where salesOrder.OrganizationId == organizationId
-			where salesOrder.SalesOrderId == salesOrderId
-			select salesOrder);
+		public static Func<LorraniaDataContext, int, int, IQueryable<SalesOrder>> compiledQueryFindByCriteria = CompiledQuery.Compile((LorraniaDataContext context, int salesOrderStatusId, int count) =>
+			(from salesOrder in context.SalesOrders
+			where salesOrder.SalesOrderStatusFK == salesOrderStatusId
+			where salesOrder.SalesOrderLines.Any(salesOrderLine => salesOrderLine.SalesOrderLineLots.Any(salesOrderLineLot =>
+				salesOrderLineLot.DueDate >= DateTime.Today.AddMonths(-1) && salesOrderLineLot.DueDate <= DateTime.Today))
+			select salesOrder).Take(count));
 		
 		private static readonly Func<LorraniaDataContext, int, IQueryable<SalesOrder>> compiledQueryFindByProject = CompiledQuery.Compile((LorraniaDataContext context, int projectId) =>
             from salesOrder in context.SalesOrders
-            where salesOrder.ProjectId == projectId
-            where salesOrder.IsActive
+            where salesOrder.ProjectFK == projectId
             select salesOrder);
 
         #region Constructors

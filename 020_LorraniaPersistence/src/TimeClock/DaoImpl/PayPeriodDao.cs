@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Linq;
 using System.Linq;
+using LinqKit;
 
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.Enums;

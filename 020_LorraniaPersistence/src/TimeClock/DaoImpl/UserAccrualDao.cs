@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using LinqKit;
 using Lorrania.BusinessObjects;
 using System.Data.Linq;
 using Lorrania.Persistence.TimeClock.Dao;

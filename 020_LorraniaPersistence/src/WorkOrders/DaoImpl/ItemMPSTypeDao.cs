@@ -21,7 +21,7 @@ namespace Lorrania.Persistence.WorkOrders.DaoImpl
         /// </summary>
         /// <param name="loadOptions">Load選項</param>
         /// <returns></returns>
-        public DataLoadOptions SetupLoadOptions(LoadOptions.ItemMPSTypeDataLoadOptions loadOptions)
+        public DataLoadOptions SetupLoadOptions(BusinessObjects.LoadOptions.ItemMPSTypeDataLoadOptions loadOptions)
         {
             DataLoadOptions localLoadOptions = new DataLoadOptions();
             return localLoadOptions;

@@ -30,7 +30,7 @@ namespace Lorrania.Persistence.WorkOrders.DaoImpl
         /// </summary>
         /// <param name="loadOptions">Load選項</param>
         /// <returns></returns>
-        public DataLoadOptions SetupLoadOptions(LoadOptions.RouterWorkCenterMachineDataLoadOptions loadOptions)
+        public DataLoadOptions SetupLoadOptions(BusinessObjects.LoadOptions.RouterWorkCenterMachineDataLoadOptions loadOptions)
         {
             DataLoadOptions localLoadOptions = new DataLoadOptions();
 
