@@ -165,7 +165,9 @@ namespace Atom
 						catch (ReflectionTypeLoadException ex) { types = ex.Types.Where(t => t != null).ToArray(); }
 						foreach (var t in types)
 						{
-							var att = t.GetCustomAttribute<ShiftableAttribute>(false);
+							ShiftableAttribute att;
+							try { att = t.GetCustomAttribute<ShiftableAttribute>(false); }
+							catch (System.IO.FileNotFoundException) { continue; }	// attributes of a type from a host not present here
 							if (att != null)
 								sShiftables[att.Signature] = t;
 						}

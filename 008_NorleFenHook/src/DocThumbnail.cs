@@ -8,7 +8,6 @@ using System.IO;
 
 using Atom;
 using DMSLib;
-using MEnt;
 using System.Threading;
 
 namespace NorleFen.Hook

@@ -166,7 +166,7 @@ namespace NorleFen.Hook
                     if (k < 0) return null;
                     resName = name.Substring(0, k);
                     bool isDLL;
-                    resName = Path.Combine(HookUtils.GetEnterpriseDir(isDU: true), resName);
+                    resName = Path.Combine(HookUtils.GetEnterpriseDir(iThrow: true), resName);
                     if ((isDLL = File.Exists(resName + ".dll")) == false && !File.Exists(resName + ".exe")) return null;
                     return isDLL ? Assembly.LoadFile(resName + ".dll") : Assembly.LoadFile(resName + ".exe");
                 }

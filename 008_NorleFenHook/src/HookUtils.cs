@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using Atom;
 using DMSLib;
-using MEnt;
 
 namespace NorleFen.Hook
 {

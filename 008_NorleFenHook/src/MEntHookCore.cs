@@ -2,7 +2,6 @@ using System;
 using System.Linq.Expressions;
 using Atom;
 using DMSLib;
-using MEnt;
 namespace NorleFen.Hook {
     internal class Error : Notification {
         public Error(string msg, string name) {

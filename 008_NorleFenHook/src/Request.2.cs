@@ -1,6 +1,5 @@
 using Atom;
 using DMSLib;
-using MEnt;
 
 namespace NorleFen.Hook
 {

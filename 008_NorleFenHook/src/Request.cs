@@ -4,7 +4,6 @@ using System.Data;
 using System.Diagnostics;
 using System.Linq;
 using Atom;
-using Atom.Web;
 using DMSLib;
 using System.Xml.Linq;
 
@@ -33,6 +32,7 @@ namespace NorleFen.Hook
         public Request(XDocument doc)
         {
             Document = doc;
+            Response = new Response(this);
             //-----validate attributes--------
             if (Root == null || !Root.Name.LocalName.Equals("request"))
             {
@@ -85,7 +85,6 @@ namespace NorleFen.Hook
                                 Error("Incorrect limit format. Limit should be in start-count format e.g. (1-100).", "InvalidResultLimitFormat");
                         }
                     }
-                    Response = new Response(this);
                 }
             }
         }

@@ -46,6 +46,11 @@ namespace Lorrania.BusinessObjects
 		private System.Data.Linq.Binary _LastAccess;
 
 		/// <summary>
+		/// The programs by the project code the database version check takes (Trak is 1).
+		/// </summary>
+		public enum Application { Trak = 1 }
+
+		/// <summary>
 		/// No associations to set up, so every field keeps its default: the key is 0 and all
 		/// nullable columns are null.
 		/// </summary>

@@ -1,9 +1,13 @@
 namespace Lorrania.BusinessObjects
 {
     /// <summary>
-    /// Marker for the signed-in user handed to LorraniaUserContext (User implements it).
+    /// The signed-in user handed to LorraniaUserContext; the kiosk hands it a User.
     /// </summary>
     public interface IUser
+    {
+    }
+
+    public partial class User : IUser
     {
     }
 }

@@ -13,7 +13,6 @@ using System.Windows.Input;
 using System.Threading;
 using System.Drawing;
 using Lorrania.Controls.AdvControls;
-using Lorrania.Controls.Utils;
 
 namespace Lorrania.Controls
 {

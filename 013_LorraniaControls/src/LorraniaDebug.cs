@@ -6,6 +6,11 @@ namespace Lorrania.Controls
 {
     public class LorraniaDebug
     {
+        /// <summary>
+        /// Watch numbers of the steps of opening a record in a maintenance dialog.
+        /// </summary>
+        public enum Watch { MD_OpenObject, MD_OpenObj_GetData, MD_OpenObj_LoadDataTables, MD_OpenObj_BindControls, MD_OpenObj_SetupControls }
+
         private static LorraniaDebugWindow _debugWindow;
         public static LorraniaDebugWindow DebugWindow
         {

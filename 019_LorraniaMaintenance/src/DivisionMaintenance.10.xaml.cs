@@ -15,18 +15,6 @@ namespace Lorrania.Maintenance {
     /// </summary>
     public partial class DivisionMaintenance : LorraniaMaintenanceWindowUserControl {
 
-        #region Constructors
-
-        // Default constructor; calls InitializeComponenet, which builds XAML for the user control.
-        public DivisionMaintenance() {
-            InitializeComponent();
-
-            // Set up the User Control
-            this.SetupUserControl();
-        }
-
-        #endregion
-
         #region Methods
 
         // Sets up the commission accrued account combo box

@@ -5,14 +5,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.ServiceModel;
 using Lorrania.BusinessObjects;
-using Lorrania.Helpers;
-using Lorrania.Services.Customers.Service;
-using Lorrania.Services.Purchases.Service;
 using Lorrania.Services.Maintenance.Service;
-using Lorrania.Services.Items.Service;
-using Lorrania.Services.MetaItems.Service;
-using Lorrania.Services.Common.Service;
-using Lorrania.Services.Common.Utilities;
 using Lorrania.Services.WorkOrders.Service;
 using Lorrania.Services.SalesOrders.Service;
 

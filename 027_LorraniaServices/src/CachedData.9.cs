@@ -5,7 +5,6 @@ using System.ComponentModel;
 using Lorrania.BusinessObjects;
 using Lorrania.Services.Maintenance.Service;
 using Lorrania.Services.TimeClock.Service;
-using Lorrania.Services.TimeClock.Constant;
 using System.Linq;
 
 namespace Lorrania.Services.Cache {

@@ -67,6 +67,10 @@ namespace PriveVik
 				"64.125.78.85",
 				"128.138.188.172"
 			};
+			// The app setting TimeServers (comma-separated) points the check elsewhere, e.g. at this machine.
+			string timeServers = System.Configuration.ConfigurationManager.AppSettings["TimeServers"];
+			if (!string.IsNullOrEmpty(timeServers))
+				ss = timeServers.Split(',');
 
 			for (int i = 0; i < 5; i++) //try 5 times, to avoid network busy;
 			{

@@ -1,14 +1,16 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 
 namespace Lorrania.Resources
 {
     /// <summary>
     /// The texts the screens and reports show, looked up by section and key in the text store
     /// GUIText.txt that is embedded in this assembly (one "section|key=text" line per entry).
+    /// XAML may also hold an instance as a resource and bind to the common texts below.
     /// </summary>
-    public static class LorraniaGUILanguage
+    public class LorraniaGUILanguage
     {
         private static readonly Dictionary<string, string> _texts = Load();
 
@@ -20,6 +22,28 @@ namespace Lorrania.Resources
             string text;
             return _texts.TryGetValue(section + "|" + key, out text) ? text : key;
         }
+
+        /// <summary>
+        /// The text for section and key with {0}, {1}... replaced by the arguments (an exception, a
+        /// number); where the store has no entry, the key followed by the arguments, one a line.
+        /// </summary>
+        public static string GetGUIText(string section, string key, params string[] args)
+        {
+            string text;
+            if (_texts.TryGetValue(section + "|" + key, out text))
+                return string.Format(text, args);
+            return string.Join(Environment.NewLine, new[] { key }.Concat(args));
+        }
+
+        public string Details { get { return GetGUIText("Common", "Details"); } }
+        public string Code { get { return GetGUIText("Common", "Code"); } }
+        public string Description { get { return GetGUIText("Common", "Description"); } }
+        public string Comment { get { return GetGUIText("Common", "Comment"); } }
+        public string ToolTipNew { get { return GetGUIText("Common", "ToolTipNew"); } }
+        public string ToolTipSave { get { return GetGUIText("Common", "ToolTipSave"); } }
+        public string ToolTipDelete { get { return GetGUIText("Common", "ToolTipDelete"); } }
+        public string ToolTipReset { get { return GetGUIText("Common", "ToolTipReset"); } }
+        public string ToolTipClose { get { return GetGUIText("Common", "ToolTipClose"); } }
 
         private static Dictionary<string, string> Load()
         {

@@ -7,7 +7,7 @@ namespace Lorrania.BusinessObjects.Enums
     public enum FileMode
     {
         None, View, Edit, Add, Open, Partial,
-        Notset = None, Empty = None,
+        Notset = None, NotDefined = None, Empty = None,
         ViewMode = View, ViewOnly = View, Display = View, ReadOnly = View, ViewExist = View,
         EditMode = Edit, Modify = Edit, Update = Edit,
         Create = Add, New = Add, CreateNew = Add

@@ -6,7 +6,7 @@
  */
 namespace Lorrania.BusinessObjects.Enums
 {
-    public static class InvoiceDictionary
+    public class InvoiceDictionary
     {
         public enum InvoiceDateRangeOptionsEnum
         {

@@ -5,7 +5,7 @@
  */
 namespace Lorrania.BusinessObjects.Enums
 {
-    public static class ItemDictionary
+    public class ItemDictionary
     {
         public enum InventoryOptionsDictionaryEnum
         {

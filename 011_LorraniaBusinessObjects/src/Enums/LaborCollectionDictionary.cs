@@ -3,7 +3,7 @@ namespace Lorrania.BusinessObjects.Enums
     /// <summary>
     /// Options of the labor collection report.
     /// </summary>
-    public static class LaborCollectionDictionary
+    public class LaborCollectionDictionary
     {
         public enum LaborCollectionOptionsEnum
         {

@@ -5,7 +5,7 @@ namespace Lorrania.BusinessObjects.Enums
     {
         None, Customer, Salesperson, Buyer, Supplier, CustomerBuyer, PartyAddress, PartyContact, First,
         AdvanceSearch, AgentParty, DivisionParty, GlobalParty, OwnedParty, AllData, Invoice,
-        CompanyNumber, SearchByItemNumberVendor, OnlyPartyType, CollectData, Active,
+        CompanyNumber, SearchByItemNumberVendor, OnlyPartyType, CollectData, Active, Company, Vendor,
         CUSTOMER = Customer
     }
 }

@@ -5,7 +5,7 @@
  */
 namespace Lorrania.BusinessObjects.Enums
 {
-    public static class PurchaseOrderDictionary
+    public class PurchaseOrderDictionary
     {
         public enum PurchaseOrderQueryBOMEnum { No, Raw, WIP, PhantomHeader, MiscellaneousItem, ServicesItem, ToolingItem }
 

@@ -4,7 +4,7 @@
  */
 namespace Lorrania.BusinessObjects.Enums
 {
-    public static class PurchaseOrderReceivingDictionary
+    public class PurchaseOrderReceivingDictionary
     {
         public enum PurchaseOrderReceivingLookupByEnum
         {

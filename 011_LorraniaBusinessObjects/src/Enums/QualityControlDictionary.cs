@@ -5,7 +5,7 @@
  */
 namespace Lorrania.BusinessObjects.Enums
 {
-    public static class QualityControlDictionary
+    public class QualityControlDictionary
     {
         public enum QCDateRangeOptionsEnum { QC_ASSIGNED_NONE, Received, Approved }
 

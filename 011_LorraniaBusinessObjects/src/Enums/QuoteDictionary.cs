@@ -5,7 +5,7 @@
  */
 namespace Lorrania.BusinessObjects.Enums
 {
-    public static class QuoteDictionary
+    public class QuoteDictionary
     {
         public enum QuoteSearchByEnum
         {

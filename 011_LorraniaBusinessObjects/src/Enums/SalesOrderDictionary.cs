@@ -5,7 +5,7 @@
  */
 namespace Lorrania.BusinessObjects.Enums
 {
-    public static class SalesOrderDictionary
+    public class SalesOrderDictionary
     {
         public enum POStatusOptionsEnum
         {

@@ -5,7 +5,7 @@
  */
 namespace Lorrania.BusinessObjects.Enums
 {
-    public static class SearchDictionary
+    public class SearchDictionary
     {
         public enum SearchAtEnumBasic
         {

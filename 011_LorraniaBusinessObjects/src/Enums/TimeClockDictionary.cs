@@ -5,7 +5,7 @@
  */
 namespace Lorrania.BusinessObjects.Enums
 {
-    public static class TimeClockDictionary
+    public class TimeClockDictionary
     {
         /// <summary>
         /// EmploymentTypeAccrual.AccrualIntervalType: 1 is hours (the employment type screen stores

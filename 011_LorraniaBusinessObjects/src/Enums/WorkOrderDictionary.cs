@@ -7,7 +7,7 @@ using Lorrania.BusinessObjects.Code;
 
 namespace Lorrania.BusinessObjects.Enums
 {
-    public static class WorkOrderDictionary
+    public class WorkOrderDictionary
     {
         public enum MRPDateOptionsEnum
         {

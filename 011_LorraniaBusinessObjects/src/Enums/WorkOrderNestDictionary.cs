@@ -1,6 +1,6 @@
 namespace Lorrania.BusinessObjects.Enums
 {
-    public static class WorkOrderNestDictionary
+    public class WorkOrderNestDictionary
     {
         /// <summary>
         /// What the work order nest search matches; Header is the criteria's starting value.

@@ -4,6 +4,7 @@ using System.Windows.Input;
 using System.Windows.Media.Animation;
 using Lorrania.BusinessObjects;
 using Lorrania.Client.Controls;
+using Lorrania.Client.Util;
 using PriveVik;
 using System.Threading;
 using System.Windows.Threading;

@@ -26,7 +26,7 @@ namespace Lorrania.Client.CommonDialogs
 
         private void LicenseTrakPopupUserControl_Loaded(object sender, RoutedEventArgs e)
         {
-            if (LicenseUtil.CheckConcurrentUserStatus(UserContext.CurrentUser.Id) != LICENSE_STATUS.FoundConcurrentUser)
+            if (LicenseUtil.CheckConcurrentUserStatus(UserContext.CurrentUser.Id) != LicenseFuncResult.NoError)
             {
                 MessageBox.Show(Lorrania.Resources.LorraniaGUILanguage.GetGUIText("License", "ConcurrentUserStatusNotFoundErrorMessage"), "Error", MessageBoxButton.OK, MessageBoxImage.Error);
                 Application.Current.Shutdown();

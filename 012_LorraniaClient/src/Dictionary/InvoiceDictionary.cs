@@ -4,7 +4,7 @@ using Lorrania.Resources;
 
 namespace Lorrania.Client.Dictionary
 {
-    public static class InvoiceDictionary
+    public class InvoiceDictionary : Lorrania.BusinessObjects.Enums.InvoiceDictionary
     {
         public static bool ShowAmount { get; set; }
 

@@ -3,7 +3,7 @@ using Lorrania.Resources;
 
 namespace Lorrania.Client.Dictionary
 {
-    public static class ItemDictionary
+    public class ItemDictionary : Lorrania.BusinessObjects.Enums.ItemDictionary
     {
         public static Dictionary<int, string> ItemAdvancedSearchBy()
         {

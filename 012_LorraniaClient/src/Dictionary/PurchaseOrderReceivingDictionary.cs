@@ -7,7 +7,7 @@ using ReceivingEnums = Lorrania.BusinessObjects.Enums.PurchaseOrderReceivingDict
                 
 namespace Lorrania.Client.Dictionary
 {
-    public static class PurchaseOrderReceivingDictionary
+    public class PurchaseOrderReceivingDictionary : Lorrania.BusinessObjects.Enums.PurchaseOrderReceivingDictionary
     {
         #region Attributes
 

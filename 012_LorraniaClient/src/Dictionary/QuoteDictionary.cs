@@ -6,7 +6,7 @@ using LorraniaEnums = Lorrania.BusinessObjects.Enums.QuoteDictionary;
 
 namespace Lorrania.Client.Dictionary
 {
-    public static class QuoteDictionary
+    public class QuoteDictionary : Lorrania.BusinessObjects.Enums.QuoteDictionary
     {
         private static Dictionary<LorraniaEnums.QuoteSearchByEnum, string> _quoteSearchByEnum = null;
         private static Dictionary<LorraniaEnums.RequestForQuoteSearchByEnum, String> _requestForQuoteSearchBy = null;

@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace Lorrania.Client.Dictionary
 {
-    public static class SalesOrderDictionary
+    public class SalesOrderDictionary : Lorrania.BusinessObjects.Enums.SalesOrderDictionary
     {
         private static Dictionary<SalesOrderSearchByEnum, string> _salesOrderSearchBy;
         public static Dictionary<SalesOrderSearchByEnum, string> SalesOrderSearchBy

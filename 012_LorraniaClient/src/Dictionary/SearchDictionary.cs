@@ -7,7 +7,7 @@ namespace Lorrania.Client.Dictionary
     /// <summary>
     /// Holds all the lookup dictionary needed for searching filter.
     /// </summary>
-    public static class SearchDictionary
+    public class SearchDictionary : Lorrania.BusinessObjects.Enums.SearchDictionary
     {
         #region Static Fields
 

@@ -6,7 +6,7 @@ using Lorrania.BusinessObjects.Enums.TimeClockDictionary;
 
 namespace Lorrania.Client.Dictionary
 {
-    public static class TimeClockDictionary
+    public class TimeClockDictionary : Lorrania.BusinessObjects.Enums.TimeClockDictionary
     {
 
         private static Dictionary<AccrualIntervalTypeEnum, string> _accrualIntervalType;

@@ -6,7 +6,7 @@ using Lorrania.BusinessObjects.Enums;
 
 namespace Lorrania.Client.Dictionary
 {
-    public static class WorkOrderDictionary
+    public class WorkOrderDictionary : Lorrania.BusinessObjects.Enums.WorkOrderDictionary
     {
         private static Dictionary<WorkOrderDateRangeOptionsEnum, String> _workOrderDateRangeOptionsEnum;
         public static Dictionary<WorkOrderDateRangeOptionsEnum, String> WorkOrderDateRangeOptions

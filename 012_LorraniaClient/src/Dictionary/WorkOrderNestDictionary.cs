@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace Lorrania.Client.Dictionary
 {
-  public static class WorkOrderNestDictionary
+  public class WorkOrderNestDictionary : Lorrania.BusinessObjects.Enums.WorkOrderNestDictionary
   {
     #region Fields 
     #region WorkOrderNestSearchType

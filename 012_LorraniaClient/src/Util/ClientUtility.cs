@@ -38,5 +38,28 @@ namespace Lorrania.Client.Util
         LORRANIAQuoteIt,
         LORRANIAMaintenance,
         DrameTec,
+        LorraniaQuote = LORRANIAQuoteIt,
+        MAINTENANCE = LORRANIAMaintenance,
+        TRAK = DrameTec,
+    }
+
+    /// <summary>
+    /// The programs by the code they pass as "project" (logon, company set-up, licence item limits,
+    /// user contexts): Trak 1, Quoting 2, Preventive Maintenance 8.
+    /// </summary>
+    public static class ProjectType
+    {
+        public const int Tracking = 1;
+        public const int Quoting = 2;
+        public const int PreventiveMaintenance = 8;
+        public const int MAINTENANCE = PreventiveMaintenance;
+    }
+
+    public static class LorraniaConstants
+    {
+        /// <summary>
+        /// The version of the Trak database (ZalteVexData.DBVersion) that this client works with.
+        /// </summary>
+        public const double DATABASE_VERSION = 1;
     }
 }

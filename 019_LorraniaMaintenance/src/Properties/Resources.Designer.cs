@@ -40,5 +40,41 @@ namespace Lorrania.Maintenance.Properties
                 resourceCulture = value;
             }
         }
+
+        internal static string Text_CalendarMaintenanceWindowTitle {
+            get {
+                return ResourceManager.GetString("Text_CalendarMaintenanceWindowTitle", resourceCulture);
+            }
+        }
+
+        internal static string Text_CommodityMaintenanceWindowTitle {
+            get {
+                return ResourceManager.GetString("Text_CommodityMaintenanceWindowTitle", resourceCulture);
+            }
+        }
+
+        internal static string Text_DepartmentMaintenanceWindowTitle {
+            get {
+                return ResourceManager.GetString("Text_DepartmentMaintenanceWindowTitle", resourceCulture);
+            }
+        }
+
+        internal static string Text_GeneralLedgerAccountMaintenanceWindowTitle {
+            get {
+                return ResourceManager.GetString("Text_GeneralLedgerAccountMaintenanceWindowTitle", resourceCulture);
+            }
+        }
+
+        internal static string Text_LocationMaintenanceWindowTitle {
+            get {
+                return ResourceManager.GetString("Text_LocationMaintenanceWindowTitle", resourceCulture);
+            }
+        }
+
+        internal static string Text_RejectionTypeMaintenanceWindowTitle {
+            get {
+                return ResourceManager.GetString("Text_RejectionTypeMaintenanceWindowTitle", resourceCulture);
+            }
+        }
     }
 }

@@ -41,11 +41,11 @@ namespace Atom
         public object GetValue(int pid)
         {
             var stm = mpPropStg;
-            stm.Position = 28;                       // byte order, version, system id, class id
+            stm.Position = 24;                       // past byte order, version, system id, class id
             int nSections = stm.ReadInt();
             for (int s = 0; s < nSections; ++s)
             {
-                stm.Position = 32 + s * 20 + 16;     // past the section's format id
+                stm.Position = 28 + s * 20 + 16;     // past the section's format id
                 long start = stm.ReadUInt();
                 stm.Position = start + 4;            // past the section size
                 int nProps = stm.ReadInt();

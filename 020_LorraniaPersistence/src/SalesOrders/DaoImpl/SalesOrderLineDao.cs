@@ -422,6 +422,12 @@ namespace Lorrania.Persistence.SalesOrders.DaoImpl
        
         #endregion Custom Finders
 
-
+        /// <summary>
+        /// Logs a failed finder; the finder then returns what it has (null when nothing was read).
+        /// </summary>
+        private void HandleException(string method, Exception exception)
+        {
+            CysaVio.Logger.Log.Error(GetType().Name + "." + method + " failed: " + exception);
+        }
     }
 }

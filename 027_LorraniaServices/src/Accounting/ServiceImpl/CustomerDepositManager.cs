@@ -4,7 +4,6 @@ using Lorrania.Persistence;
 using Lorrania.Persistence.Accounting.Dao;
 using Lorrania.Persistence.AccountingParameters;
 using Lorrania.Services.Accounting.Service;
-using Lorrania.Services.ServiceUtil;
 
 namespace Lorrania.Services.Accounting.ServiceImpl {
     public class CustomerDepositManager : BaseManager<CustomerDeposit>, ICustomerDepositManager {

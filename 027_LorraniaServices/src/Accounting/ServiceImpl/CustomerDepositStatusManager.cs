@@ -2,7 +2,6 @@ using Lorrania.Persistence;
 using Lorrania.Persistence.Accounting.Dao;
 using Lorrania.BusinessObjects;
 using Lorrania.Services.Accounting.Service;
-using Lorrania.BusinessObjects.Context;
 
 namespace Lorrania.Services.Accounting.ServiceImpl
 {

@@ -2,10 +2,6 @@ using System.Collections.Generic;
 using System.ServiceModel;
 
 using Lorrania.BusinessObjects;
-using Lib;
-using Lib.Wcf;
-using Lib.Persistence;
-using Lib.Persistence.Criterias;
 using Lorrania.Services.Accounting.Service;
 
 using ServiceImpl = Lorrania.Services.Accounting.ServiceImpl;
@@ -13,8 +9,6 @@ using ServiceImpl = Lorrania.Services.Accounting.ServiceImpl;
 using Lorrania.Persistence;
 using Lorrania.Persistence.Accounting.Dao;
 using Lorrania.Persistence.AccountingParameters;
-using Lorrania.Persistence.Criterias;
-using Lorrania.Persistence.Util;
 
 namespace Lorrania.Services.Accounting.ServiceImpl
 {

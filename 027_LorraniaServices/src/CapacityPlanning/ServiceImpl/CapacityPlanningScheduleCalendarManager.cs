@@ -3,10 +3,8 @@ using System.Data.Linq;
 using Lorrania.Persistence;
 using Lorrania.Persistence.CapacityPlanning.Dao;
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.Exceptions;
 using Lorrania.Services.CapacityPlanning.Service;
 using Lorrania.BusinessObjects.LoadOptions;
-using Lorrania.BusinessObjects.Context;
 
 namespace Lorrania.Services.CapacityPlanning.ServiceImpl
 {

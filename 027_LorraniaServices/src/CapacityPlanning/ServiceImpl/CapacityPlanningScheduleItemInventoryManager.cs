@@ -4,7 +4,6 @@ using Lorrania.BusinessObjects.LoadOptions;
 using Lorrania.Persistence;
 using Lorrania.Persistence.CapacityPlanning.Dao;
 using Lorrania.Services.CapacityPlanning.Service;
-using Lorrania.Services.ServiceUtil;
 
 namespace Lorrania.Services.CapacityPlanning.ServiceImpl {
     public class CapacityPlanningScheduleItemInventoryManager : BaseManager<CapacityPlanningScheduleItemInventory>, ICapacityPlanningScheduleItemInventoryManager {

@@ -2,18 +2,12 @@ using System.ServiceModel;
 
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.LoadOptions;
-using Lib;
-using Lib.Wcf;
-using Lib.Persistence;
-using Lib.Persistence.Criterias;
 using Lorrania.Services.HumanResource.Service;
 
 using ServiceImpl = Lorrania.Services.HumanResource.ServiceImpl;
 using System.Data.Linq;
 using Lorrania.Persistence;
 using Lorrania.Persistence.HumanResource.Dao;
-using Lorrania.Persistence.Criterias;
-using Lorrania.Persistence.Util;
 
 namespace Lorrania.Services.HumanResource.ServiceImpl
 {

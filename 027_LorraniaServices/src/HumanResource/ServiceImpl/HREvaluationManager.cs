@@ -4,12 +4,9 @@ using System.Data.Linq;
 using Lorrania.Persistence;
 using Lorrania.Persistence.Accounting.Dao;
 using Lorrania.Persistence.HumanResource.Dao;
-using Lorrania.Persistence.TimeAndMaterial.Dao;
 using Lorrania.BusinessObjects;
 using Lorrania.Services.HumanResource.Service;
-using Lorrania.BusinessObjects.Exceptions;
 using Lorrania.BusinessObjects.LoadOptions;
-using Lorrania.BusinessObjects.Context;
 
 namespace Lorrania.Services.HumanResource.ServiceImpl
 {

@@ -4,10 +4,6 @@ using System.Data.Linq;
 
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.LoadOptions;
-using Lib;
-using Lib.Wcf;
-using Lib.Persistence;
-using Lib.Persistence.Criterias;
 using Lorrania.Services.HumanResource.Service;
 
 using ServiceImpl = Lorrania.Services.HumanResource.ServiceImpl;
@@ -15,8 +11,6 @@ using ServiceImpl = Lorrania.Services.HumanResource.ServiceImpl;
 
 using Lorrania.Persistence;
 using Lorrania.Persistence.HumanResource.Dao;
-using Lorrania.Persistence.Criterias;
-using Lorrania.Persistence.Util;
 
 namespace Lorrania.Services.HumanResource.ServiceImpl
 {

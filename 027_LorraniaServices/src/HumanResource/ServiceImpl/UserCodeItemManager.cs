@@ -6,9 +6,7 @@ using Lorrania.Persistence;
 using Lorrania.Persistence.HumanResource.Dao;
 using Lorrania.BusinessObjects;
 using Lorrania.Services.HumanResource.Service;
-using Lorrania.BusinessObjects.Exceptions;
 using Lorrania.BusinessObjects.LoadOptions;
-using Lorrania.BusinessObjects.Context;
 using Lorrania.Persistence.HumanResource.DaoImpl;
 
 namespace Lorrania.Services.HumanResource.ServiceImpl

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Lorrania.Persistence.InvoicesParameters;
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.Enums.InvoiceDictionary;
+using static Lorrania.BusinessObjects.Enums.InvoiceDictionary;
 
 
 namespace Lorrania.Services.Invoices.Service

@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using Lorrania.BusinessObjects;
 using Lorrania.Services.Maintenance.Service;
-using Lorrania.BusinessObjects.Enums.SearchDictionary;
-using Lorrania.BusinessObjects.Enums.QuoteDictionary;
+using static Lorrania.BusinessObjects.Enums.SearchDictionary;
+using static Lorrania.BusinessObjects.Enums.QuoteDictionary;
 
 namespace Lorrania.Services.Maintenance.Service
 {

@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using Lorrania.BusinessObjects;
 using Lorrania.Services.Maintenance.Service;
-using Lorrania.BusinessObjects.Enums.QuoteDictionary;
-using Lorrania.BusinessObjects.Enums.SearchDictionary;
+using static Lorrania.BusinessObjects.Enums.QuoteDictionary;
+using static Lorrania.BusinessObjects.Enums.SearchDictionary;
 using Lorrania.Persistence.QueryParameters;
 
 

@@ -2,8 +2,7 @@ using System;
 using System.Collections.Generic;
 using Lorrania.BusinessObjects;
 using Lorrania.Services.Maintenance.Service;
-using Lorrania.BusinessObjects.Enums.SearchDictionary;
-using Lorrania.Persistence.Filter;
+using static Lorrania.BusinessObjects.Enums.SearchDictionary;
 
 
 namespace Lorrania.Services.Maintenance.Service

@@ -4,7 +4,6 @@ using Lorrania.Services.Maintenance.Service;
 using Lorrania.Persistence.Maintenance.Dao;
 using Lorrania.Persistence;
 using Lorrania.BusinessObjects;
-using Lorrania.Services.ServiceUtil;
 
 namespace Lorrania.Services.Maintenance.ServiceImpl
 {

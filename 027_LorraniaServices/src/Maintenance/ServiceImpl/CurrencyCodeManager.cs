@@ -1,5 +1,4 @@
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.UIData;
 using Lorrania.Persistence;
 using Lorrania.Persistence.Maintenance.Dao;
 using Lorrania.Services;

@@ -4,8 +4,6 @@ using Lorrania.BusinessObjects.LoadOptions;
 using Lorrania.Persistence;
 using Lorrania.Persistence.Maintenance.Dao;
 using Lorrania.Services.Maintenance.Service;
-using Lorrania.Services.ServiceUtil;
-using Lorrania.Services.Security.Service;
 
 
 namespace Lorrania.Services.Maintenance.ServiceImpl

@@ -4,7 +4,6 @@ using Lorrania.Persistence;
 using Lorrania.Persistence.Maintenance.Dao;
 using Lorrania.BusinessObjects;
 using Lorrania.Services.Maintenance.Service;
-using Lorrania.BusinessObjects.Context;
 using Lorrania.Persistence.Maintenance.DaoImpl;
 
 namespace Lorrania.Services.Maintenance.ServiceImpl

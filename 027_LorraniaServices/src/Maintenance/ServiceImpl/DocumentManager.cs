@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.UIData;
 using Lorrania.BusinessObjects.LoadOptions;
 using Lorrania.Persistence;
 using Lorrania.Services.Maintenance.Service;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.UIData;
 using Lorrania.Persistence;
 using Lorrania.Services.Maintenance.Service;
 using Lorrania.Persistence.Maintenance.Dao;

@@ -4,7 +4,6 @@ using Lorrania.Persistence;
 using Lorrania.Persistence.Maintenance.Dao;
 using Lorrania.Persistence.Maintenance.DaoImpl;
 using Lorrania.Services.Maintenance.Service;
-using Lorrania.Services.ServiceUtil;
 
 
 namespace Lorrania.Services.Maintenance.ServiceImpl

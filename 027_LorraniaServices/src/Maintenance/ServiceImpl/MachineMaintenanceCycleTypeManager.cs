@@ -2,6 +2,7 @@ using Lorrania.Services.Maintenance.Service;
 using Lorrania.BusinessObjects;
 using Lorrania.Persistence.Maintenance.DaoImpl;
 using Lorrania.Persistence;
+using Lorrania.Persistence.Maintenance.Dao;
 
 namespace Lorrania.Services.Maintenance.ServiceImpl
 {

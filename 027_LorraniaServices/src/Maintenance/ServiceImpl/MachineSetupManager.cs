@@ -2,10 +2,6 @@ using System.ServiceModel;
 
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.LoadOptions;
-using Lib;
-using Lib.Wcf;
-using Lib.Persistence;
-using Lib.Persistence.Criterias;
 using Lorrania.Services.Maintenance.Service;
 
 using ServiceImpl = Lorrania.Services.Maintenance.ServiceImpl;
@@ -13,8 +9,6 @@ using System.Data.Linq;
 using Lorrania.Persistence;
 using Lorrania.Persistence.Maintenance.Dao;
 using Lorrania.Persistence.Maintenance.DaoImpl;
-using Lorrania.Persistence.Criterias;
-using Lorrania.Persistence.Util;
 
 namespace Lorrania.Services.Maintenance.ServiceImpl
 {

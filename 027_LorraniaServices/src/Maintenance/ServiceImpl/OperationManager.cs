@@ -1,5 +1,4 @@
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.UIData;
 using Lorrania.Persistence;
 using Lorrania.Services.Maintenance.Service;
 using Lorrania.Persistence.Maintenance.Dao;

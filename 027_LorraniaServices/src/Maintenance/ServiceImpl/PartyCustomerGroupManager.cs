@@ -3,8 +3,6 @@ using Lorrania.BusinessObjects;
 using Lorrania.Persistence;
 using Lorrania.Persistence.Maintenance.Dao;
 using Lorrania.Services.Maintenance.Service;
-using Lorrania.Services.ServiceUtil;
-using Lorrania.Services.Security.Service;
 
 
 namespace Lorrania.Services.Maintenance.ServiceImpl

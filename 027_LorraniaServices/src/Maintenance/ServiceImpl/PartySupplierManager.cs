@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.UIData;
 using Lorrania.Persistence;
 using Lorrania.Services.Maintenance.Service;
 using Lorrania.Persistence.Maintenance.Dao;

@@ -2,7 +2,6 @@ using Lorrania.Persistence;
 using Lorrania.Persistence.Maintenance.Dao;
 using Lorrania.BusinessObjects;
 using Lorrania.Services.Maintenance.Service;
-using Lorrania.BusinessObjects.Context;
 
 namespace Lorrania.Services.Maintenance.ServiceImpl
 {

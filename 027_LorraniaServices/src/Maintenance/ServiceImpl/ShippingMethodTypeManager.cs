@@ -2,7 +2,6 @@ using Lorrania.BusinessObjects;
 using Lorrania.Persistence;
 using Lorrania.Persistence.Maintenance.Dao;
 using Lorrania.Services.Maintenance.Service;
-using Lorrania.Services.ServiceUtil;
 
 
 namespace Lorrania.Services.Maintenance.ServiceImpl

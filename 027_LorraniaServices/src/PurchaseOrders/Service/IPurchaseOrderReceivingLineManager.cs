@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Lorrania.BusinessObjects;
 using Lorrania.Services.PurchaseOrders.Service;
 using System.ServiceModel;
-using Lorrania.BusinessObjects.Enums.SearchDictionary;
+using static Lorrania.BusinessObjects.Enums.SearchDictionary;
 
 namespace Lorrania.Services.PurchaseOrders.Service
 {

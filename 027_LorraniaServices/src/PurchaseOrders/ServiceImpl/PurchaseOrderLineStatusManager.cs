@@ -1,18 +1,12 @@
 using System.ServiceModel;
 
 using Lorrania.BusinessObjects;
-using Lib;
-using Lib.Wcf;
-using Lib.Persistence;
-using Lib.Persistence.Criterias;
 using Lorrania.Services.PurchaseOrders.Service;
 
 using ServiceImpl = Lorrania.Services.PurchaseOrders.ServiceImpl;
 
 using Lorrania.Persistence;
 using Lorrania.Persistence.PurchaseOrders.Dao;
-using Lorrania.Persistence.Criterias;
-using Lorrania.Persistence.Util;
 
 namespace Lorrania.Services.PurchaseOrders.ServiceImpl
 {

@@ -5,7 +5,6 @@ using Lorrania.Persistence;
 using Lorrania.Persistence.PurchaseOrders.Dao;
 using Lorrania.BusinessObjects;
 using Lorrania.Services.PurchaseOrders.Service;
-using Lorrania.BusinessObjects.Context;
 
 namespace Lorrania.Services.PurchaseOrders.ServiceImpl
 {

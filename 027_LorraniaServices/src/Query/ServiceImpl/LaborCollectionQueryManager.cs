@@ -4,7 +4,6 @@ using Lorrania.Persistence;
 using Lorrania.Persistence.Query.Dao;
 using Lorrania.BusinessObjects;
 using Lorrania.Services.Query.Service;
-using Lorrania.BusinessObjects.Context;
 using Lorrania.Persistence.QueryParameters;
 
 namespace Lorrania.Services.Query.ServiceImpl

@@ -1,10 +1,6 @@
 using System.ServiceModel;
 
 using Lorrania.BusinessObjects;
-using Lib;
-using Lib.Wcf;
-using Lib.Persistence;
-using Lib.Persistence.Criterias;
 using Lorrania.Services.Query.Service;
 using System.Data;
 
@@ -13,8 +9,6 @@ using ServiceImpl = Lorrania.Services.Query.ServiceImpl;
 using Lorrania.Persistence;
 using Lorrania.Persistence.Query.Dao;
 using Lorrania.Persistence.QueryParameters;
-using Lorrania.Persistence.Criterias;
-using Lorrania.Persistence.Util;
 
 namespace Lorrania.Services.Query.ServiceImpl
 {

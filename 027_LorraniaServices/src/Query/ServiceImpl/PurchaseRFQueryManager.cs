@@ -5,7 +5,6 @@ using Lorrania.Persistence;
 using Lorrania.Persistence.Query.Dao;
 using Lorrania.Persistence.QueryParameters;
 using Lorrania.Services.Query.Service;
-using Lorrania.Services.ServiceUtil;
 
 namespace Lorrania.Services.Query.ServiceImpl {
     public class PurchaseRFQueryManager : BaseManager<PurchaseRFQ>, IPurchaseRFQueryManager {

@@ -1,6 +1,5 @@
 using System.Data;
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.UIData;
 using Lorrania.Persistence;
 using Lorrania.Persistence.Query.Dao;
 using Lorrania.Services.Query.Service;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Lorrania.BusinessObjects;
 using Lorrania.Services.SalesOrders.Service;
 using System.ServiceModel;
-using Lorrania.BusinessObjects.QueryParameters;
 using Lorrania.Persistence.QueryParameters;
 using Lorrania.BusinessObjects.Enums;
 

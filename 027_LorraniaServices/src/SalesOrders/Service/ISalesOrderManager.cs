@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Lorrania.BusinessObjects;
 using Lorrania.Services.SalesOrders.Service;
-using Lorrania.BusinessObjects.Enums.SearchDictionary;
+using static Lorrania.BusinessObjects.Enums.SearchDictionary;
 using System.ServiceModel;
 using Lorrania.Persistence.SalesOrdersParameters;
 

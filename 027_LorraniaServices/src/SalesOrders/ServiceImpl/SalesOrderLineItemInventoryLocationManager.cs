@@ -4,7 +4,6 @@ using Lorrania.Persistence;
 using Lorrania.Persistence.SalesOrders.Dao;
 using Lorrania.BusinessObjects;
 using Lorrania.Services.SalesOrders.Service;
-using Lorrania.BusinessObjects.Context;
 
 namespace Lorrania.Services.SalesOrders.ServiceImpl
 {

@@ -6,7 +6,6 @@ using Lorrania.Persistence;
 using Lorrania.Persistence.SalesOrders.Dao;
 using Lorrania.BusinessObjects;
 using Lorrania.Services.SalesOrders.Service;
-using Lorrania.BusinessObjects.Context;
 using Lorrania.Persistence.QueryParameters;
 
 namespace Lorrania.Services.SalesOrders.ServiceImpl

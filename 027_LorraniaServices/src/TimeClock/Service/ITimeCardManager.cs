@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Lorrania.Persistence.Daos;
 using Lorrania.BusinessObjects;
-using Lorrania.Services.QueryParameters;
 
 namespace Lorrania.Services.TimeClock.Service
 {

@@ -1,4 +1,3 @@
-using Lorrania.Persistence.Daos;
 using Lorrania.BusinessObjects;
 using System.Data.Linq;
 using Lorrania.BusinessObjects.LoadOptions;

@@ -4,7 +4,6 @@ using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.LoadOptions;
 using Lorrania.Persistence;
 using Lorrania.Persistence.TimeClock.Dao;
-using Lorrania.Services.ServiceUtil;
 using Lorrania.Services.TimeClock.Service;
 
 namespace Lorrania.Services.TimeClock.ServiceImpl {

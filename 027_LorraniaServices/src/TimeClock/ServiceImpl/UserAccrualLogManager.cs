@@ -3,17 +3,10 @@ using System.ServiceModel;
 
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.LoadOptions;
-using Lib;
-using Lib.Wcf;
-using Lib.Persistence;
-using Lib.Persistence.Criterias;
 using Lorrania.Services.TimeClock.Service;
 using System.Data.Linq;
 using Lorrania.Persistence;
 using Lorrania.Persistence.TimeClock.Dao;
-using Lorrania.Persistence.TimeClockParameters;
-using Lorrania.Persistence.Criterias;
-using Lorrania.Persistence.Util;
 
 namespace Lorrania.Services.TimeClock.ServiceImpl
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Lorrania.Persistence.Daos;
 using Lorrania.BusinessObjects;
 using System.Data;
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Lorrania.Persistence.Daos;
 using Lorrania.BusinessObjects;
 
 namespace Lorrania.Services.WorkOrders.Service

@@ -1,4 +1,3 @@
-using Lorrania.Persistence.Daos;
 using Lorrania.BusinessObjects;
 
 namespace Lorrania.Services.WorkOrders.Service

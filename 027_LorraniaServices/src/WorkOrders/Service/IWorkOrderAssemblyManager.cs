@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
-using Lorrania.Persistence.Daos;
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.Utilities;
 using Lorrania.BusinessObjects.Enums;
 using Lorrania.Persistence.QueryParameters;
-using Lorrania.BusinessObjects.DataClass;
 
 
 namespace Lorrania.Services.WorkOrders.Service

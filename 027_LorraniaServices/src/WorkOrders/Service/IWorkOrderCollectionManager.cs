@@ -1,8 +1,6 @@
 using System.Collections.Generic;
-using Lorrania.Persistence.Daos;
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.Enums;
-using Lorrania.BusinessObjects.DataClass;
 
 namespace Lorrania.Services.WorkOrders.Service
 {

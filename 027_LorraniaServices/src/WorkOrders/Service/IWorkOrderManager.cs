@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Lorrania.Persistence.Daos;
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.DataClass;
 using Lorrania.Persistence.WorkOrdersParameters;
 
 namespace Lorrania.Services.WorkOrders.Service

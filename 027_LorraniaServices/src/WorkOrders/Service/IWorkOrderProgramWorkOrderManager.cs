@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Lorrania.Persistence.Daos;
 using Lorrania.BusinessObjects;
 
 namespace Lorrania.Services.WorkOrders.Service

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.UIData;
 using Lorrania.BusinessObjects.Enums;
 using Lorrania.Persistence;
 using Lorrania.Services.WorkOrders.Service;

@@ -7,7 +7,6 @@ using Lorrania.Persistence;
 using Lorrania.Persistence.WorkOrders.Dao;
 using Lorrania.BusinessObjects.Utilities;
 using Lorrania.BusinessObjects.Enums;
-using Lorrania.BusinessObjects.DataClass;
 using Lorrania.Persistence.QueryParameters;
 
 namespace Lorrania.Services.WorkOrders.ServiceImpl

@@ -4,7 +4,6 @@ using Lorrania.BusinessObjects;
 using System.Data.Linq;
 using Lorrania.Persistence;
 using Lorrania.Persistence.WorkOrders.Dao;
-using Lorrania.BusinessObjects.DataClass;
 using Lorrania.BusinessObjects.Enums;
 
 namespace Lorrania.Services.WorkOrders.ServiceImpl

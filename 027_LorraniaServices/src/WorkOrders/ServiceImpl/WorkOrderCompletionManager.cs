@@ -4,7 +4,6 @@ using Lorrania.BusinessObjects;
 using Lorrania.Persistence;
 using Lorrania.Persistence.WorkOrders.Dao;
 using Lorrania.Services.WorkOrders.Service;
-using Lorrania.Persistence.Exceptions;
 using System.Data.Linq;
 
 namespace Lorrania.Services.WorkOrders.ServiceImpl

@@ -5,7 +5,6 @@ using Lorrania.Persistence.WorkOrders.Dao;
 using Lorrania.Services.WorkOrders.Service;
 using Lorrania.Persistence;
 using Lorrania.Persistence.WorkOrdersParameters;
-using Lorrania.Persistence.Shared;
 
 namespace Lorrania.Services.WorkOrders.ServiceImpl
 {

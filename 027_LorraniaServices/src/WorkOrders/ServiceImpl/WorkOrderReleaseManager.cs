@@ -4,7 +4,6 @@ using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.Enums;
 using Lorrania.Persistence;
 using Lorrania.Persistence.WorkOrders.Dao;
-using Lorrania.Services.ServiceUtil;
 using Lorrania.Services.WorkOrders.Service;
 
 namespace Lorrania.Services.WorkOrders.ServiceImpl {

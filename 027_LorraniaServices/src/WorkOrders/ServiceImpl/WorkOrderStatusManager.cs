@@ -1,7 +1,6 @@
 using Lorrania.BusinessObjects;
 using Lorrania.Persistence;
 using Lorrania.Persistence.WorkOrders.Dao;
-using Lorrania.Services.ServiceUtil;
 using Lorrania.Services.WorkOrders.Service;
 
 namespace Lorrania.Services.WorkOrders.ServiceImpl {
