@@ -76,7 +76,7 @@ namespace Lorrania.Controls
 
             _hookedParent = Parent;
 
-            LorraniaDockWindow dockWindow = Parent as LorraniaDockWindow;
+            DockWindow dockWindow = Parent as DockWindow;
             if (dockWindow != null)
                 dockWindow.Closing += DockWindow_Closing;
 
@@ -210,7 +210,7 @@ namespace Lorrania.Controls
         /// </summary>
         protected virtual void CloseWindow()
         {
-            LorraniaDockWindow dockWindow = Parent as LorraniaDockWindow;
+            DockWindow dockWindow = Parent as DockWindow;
             if (dockWindow != null)
             {
                 dockWindow.Close();

@@ -365,7 +365,7 @@ namespace Lorrania.Maintenance
 
         private void AddUser()
         {
-            UserDivision userDivision = UIManager.UIManager.ShowDivisionUserMaintenanceDialog();
+            UserDivision userDivision = UIManager.UIManager.ShowDivisionUserMaintenanceDialog(null);
 
             if (userDivision != null)
             {

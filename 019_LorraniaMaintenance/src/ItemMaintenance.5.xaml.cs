@@ -15,7 +15,7 @@ namespace Lorrania.Maintenance {
     /// <summary>
     /// Interaction logic for ItemMaintenance.xaml
     /// </summary>
-    public partial class ItemMaintenance : Lorrania.Client.Controls.LorraniaMaintenanceWindowUserControl, System.Windows.Markup.IComponentConnector {
+    public partial class ItemMaintenance : Lorrania.Client.Controls.LorraniaMaintenanceWindowUserControl {
         protected override void SetMainButtonsStatus() {
             if (base.IsNew) {
                 this.newButton.IsEnabled = false;

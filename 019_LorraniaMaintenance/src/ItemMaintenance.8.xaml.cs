@@ -23,18 +23,6 @@ namespace Lorrania.Maintenance
 	/// </summary>
 	public partial class ItemMaintenance : LorraniaMaintenanceWindowUserControl
 	{
-		#region Private Members
-		private IActivityLogManager _activityManager;
-		private IItemKitManager _itemKitManager;
-		private IItemSerialNumberManager _itemSerialNumberManager;
-		private IItemSubstitutionManager _itemSubstitutionManager;
-		private ItemKit _itemKit;
-		private ItemSerialNumber _itemSerialNumber;
-		#endregion
-
-		#region Properties
-		private Item Item { get; set; }
-		#endregion
 
 		#region Methods
 		private void SetupInventoryTransactionDataGrid()

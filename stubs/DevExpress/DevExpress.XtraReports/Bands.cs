@@ -47,6 +47,10 @@ namespace DevExpress.XtraReports.UI
     {
     }
 
+    public class DetailReportBand : XtraReportBase
+    {
+    }
+
     public delegate void DataSourceRowEventHandler(object sender, DataSourceRowEventArgs e);
 
     public class DataSourceRowEventArgs : EventArgs

@@ -300,6 +300,17 @@ namespace DevExpress.XtraReports.UI
 
     public class XRSummary
     {
+        public XRSummary()
+        {
+        }
+
+        public XRSummary(SummaryRunning running, SummaryFunc func, string formatString)
+        {
+            Running = running;
+            Func = func;
+            FormatString = formatString;
+        }
+
         public string FormatString { get; set; }
         public SummaryFunc Func { get; set; }
         public SummaryRunning Running { get; set; }
@@ -313,11 +324,13 @@ namespace DevExpress.XtraReports.UI
     /// <summary>A mouse action on a control's printed brick in the preview.</summary>
     public class PreviewMouseEventArgs : EventArgs
     {
-        public PreviewMouseEventArgs(Brick brick)
+        public PreviewMouseEventArgs(System.Windows.Forms.Control previewControl, Brick brick)
         {
+            PreviewControl = previewControl;
             Brick = brick;
         }
 
+        public System.Windows.Forms.Control PreviewControl { get; private set; }
         public Brick Brick { get; private set; }
     }
 }
