@@ -25,6 +25,7 @@ namespace Lorrania.Controls
         public LorraniaTextBox()
         {
             Loaded += (sender, e) => UpdateEraser();
+            Unloaded += (sender, e) => RemoveEraser();
         }
 
         public bool ShowEraser
@@ -46,7 +47,7 @@ namespace Lorrania.Controls
 
         /// <summary>
         /// Adds or removes the eraser; before the box is loaded there is no adorner layer, and
-        /// Loaded does it then.
+        /// Loaded does it then. Unloading takes the eraser away with the box.
         /// </summary>
         private void UpdateEraser()
         {
@@ -59,11 +60,21 @@ namespace Lorrania.Controls
                 _eraser = new EraserAdorner(this);
                 layer.Add(_eraser);
             }
-            else if (!ShowEraser && _eraser != null)
+            else if (!ShowEraser)
             {
-                layer.Remove(_eraser);
-                _eraser = null;
+                RemoveEraser();
             }
+        }
+
+        private void RemoveEraser()
+        {
+            if (_eraser == null)
+                return;
+
+            AdornerLayer layer = VisualTreeHelper.GetParent(_eraser) as AdornerLayer;
+            if (layer != null)
+                layer.Remove(_eraser);
+            _eraser = null;
         }
 
         private class EraserAdorner : Adorner

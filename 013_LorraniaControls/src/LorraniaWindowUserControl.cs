@@ -88,7 +88,7 @@ namespace Lorrania.Controls
         private void DockWindow_Closing(object sender, CancelSourceRoutedEventArgs e)
         {
             if (!CanClose())
-                e.Cancel = true;
+                e.Handled = true; //TEMPCANCEL
         }
 
         private void Window_Closing(object sender, CancelEventArgs e)

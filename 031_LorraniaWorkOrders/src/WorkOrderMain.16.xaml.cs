@@ -30,8 +30,6 @@ namespace Lorrania.WorkOrders
     /// </summary>
     public partial class WorkOrderMain : LorraniaMaintenanceWindowUserControl
     {
-        private IWorkOrderCompletionManager _workOrderCompletionManager = null;
-
         #region Disassociated Tracking
 
         private void EditDisassociatedWorkOrderIssuing()

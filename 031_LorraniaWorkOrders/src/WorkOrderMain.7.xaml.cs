@@ -23,7 +23,7 @@ using Lorrania.Services;
 using Lorrania.Services.Cache;
 using Lorrania.WorkOrders.UIManager;
 using Item = Lorrania.BusinessObjects.Item;
-using WorkOrderPermissions = Lorrania.BusinessObjects.WorkOrderPermissions;
+using WorkOrderPermissions = Lorrania.WorkOrders.Util.WorkOrderPermissions;
 
 #endregion
 

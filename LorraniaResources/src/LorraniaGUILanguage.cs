@@ -15,24 +15,15 @@ namespace Lorrania.Resources
         private static readonly Dictionary<string, string> _texts = Load();
 
         /// <summary>
-        /// Returns the text stored for section and key, or the key itself where the store has none.
-        /// </summary>
-        public static string GetGUIText(string section, string key)
-        {
-            string text;
-            return _texts.TryGetValue(section + "|" + key, out text) ? text : key;
-        }
-
-        /// <summary>
-        /// The text for section and key with {0}, {1}... replaced by the arguments (an exception, a
-        /// number); where the store has no entry, the key followed by the arguments, one a line.
+        /// Returns the text stored for section and key, or the key itself where the store has none,
+        /// followed by the arguments (an exception, a number), one a line.
         /// </summary>
         public static string GetGUIText(string section, string key, params string[] args)
         {
             string text;
-            if (_texts.TryGetValue(section + "|" + key, out text))
-                return string.Format(text, args);
-            return string.Join(Environment.NewLine, new[] { key }.Concat(args));
+            if (!_texts.TryGetValue(section + "|" + key, out text))
+                text = key;
+            return args.Length == 0 ? text : string.Join(Environment.NewLine, new[] { text }.Concat(args));
         }
 
         public string Details { get { return GetGUIText("Common", "Details"); } }

@@ -4,16 +4,11 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.QueryModel;
-using Lorrania.Client.Common;
 using Lorrania.Client.Controls;
-using Lorrania.Client.JobControl;
-using Lorrania.Client.MessageBar;
 using Lorrania.Client.UIManager;
 using Lorrania.Controls;
 using Lorrania.Resources;
 using Lorrania.Services;
-using Lorrania.Services.Items.Service;
 using Lorrania.Services.WorkOrders.Service;
 
 namespace Lorrania.Client.AddWorkOrder

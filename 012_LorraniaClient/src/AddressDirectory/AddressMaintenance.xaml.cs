@@ -4,19 +4,15 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.Enum;
-using Lorrania.BusinessObjects.Filter;
 using Lorrania.Client.Controls;
 using Lorrania.Controls;
 using System.ComponentModel;
 using Lorrania.Client.UIManager;
 using Lorrania.Client.Util;
-using Lorrania.Client.View.Component.Grid;
 using Lorrania.Controls.AdvControls;
 using Lorrania.Resources;
 using Lorrania.Services.Cache;
 using Lorrania.Services.Maintenance.Service;
-using Lorrania.Services.Maintenance.Service.Impl;
 using Lorrania.Services;
 
 namespace Lorrania.Client.AddressDirectory

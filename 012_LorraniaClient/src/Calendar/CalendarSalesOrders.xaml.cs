@@ -6,18 +6,15 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using Lorrania.Client.Controls;
 using Lorrania.BusinessObjects;
-using Lorrania.Client.Controls.Grid;
 using Lorrania.Services;
 using Lorrania.Services.SalesOrders.Service;
 using Lorrania.Resources;
 using Lorrania.Client.UIManager;
 using System.Text.RegularExpressions;
-using Lorrania.Client.Core;
 using Lorrania.Services.PurchaseOrders.Service;
 using System.Windows.Threading;
 using DevExpress.XtraScheduler;
 using DevExpress.Xpf.Scheduler;
-using DevExpress.Xpf.Bars;
 
 namespace Lorrania.Client.Calendar
 {

@@ -9,7 +9,6 @@ using Lorrania.Client.Controls;
 using Lorrania.Client.UIManager;
 using Lorrania.Controls;
 
-using CysaVio.Core;
 using Lorrania.Client.Util;
 using Lorrania.Persistence;
 using Lorrania.Resources;
@@ -18,8 +17,6 @@ using Lorrania.Services.Cache;
 
 using Lorrania.Services.WorkOrders.Service;
 using DevExpress.Xpf.Scheduler;
-using DevExpress.Xpf.Editors;
-using DevExpress.Xpf.Printing;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraScheduler;
 

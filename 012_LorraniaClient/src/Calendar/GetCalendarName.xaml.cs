@@ -3,7 +3,6 @@ using System.Windows;
 using Lorrania.Client.Controls;
 using Lorrania.Resources;
 using Lorrania.Client.UIManager;
-using Lorrania.Resources.CustomResourcesTranslations;
 
 namespace Lorrania.Client.Calendar
 {

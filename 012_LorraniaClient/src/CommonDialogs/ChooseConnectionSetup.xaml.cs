@@ -9,7 +9,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.Enums.MiscellaneousDictionary;
+using static Lorrania.BusinessObjects.Enums.MiscellaneousDictionary;
 using Lorrania.Client.Controls;
 using Lorrania.Client.Dictionary;
 

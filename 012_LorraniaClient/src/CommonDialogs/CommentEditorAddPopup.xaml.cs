@@ -6,8 +6,6 @@ using System.Windows.Media.Animation;
 
 using Lorrania.Client.Controls;
 using Lorrania.Client.UIManager;
-using Lorrania.Core;
-using CysaVio.Core;
 using Lorrania.Client.Util;
 using Lorrania.Persistence;
 using Lorrania.Resources;

@@ -9,7 +9,6 @@ using Lorrania.Client.Controls;
 using Lorrania.Client.Setup;
 using Lorrania.Services.Cache;
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.Session;
 using Lorrania.Controls;
 using Lorrania.Services;
 using Lorrania.Services.Maintenance.Service;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Windows;
 using System.Diagnostics;
 using System.IO;
-using DevExpress.Xpf.Core;
 using Lorrania.Client.UIManager;
 using Lorrania.Services;
 using Lorrania.Services.Maintenance.Service;
@@ -11,12 +10,9 @@ using Lorrania.Resources;
 using Lorrania.Client.Controls;
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.Code;
-using Lorrania.Client.Properties;
 using CysaVio;
 using PriveVik;
-using Lorrania.Resources.CustomResourcesTranslations;
 using System.Windows.Threading;
-using Lorrania.Services.ImportExport.Service;
 
 namespace Lorrania.Client.CommonDialogs
 {

@@ -9,7 +9,6 @@ using Lorrania.Resources;
 using Lorrania.Services;
 using Lorrania.Services.Maintenance.Service;
 using Lorrania.Services.Maintenance.ServiceImpl;
-using Lorrania.Services.NonTransaction.Service;
 
 
 using UserServ = Lorrania.Services.Maintenance.Service;

@@ -1,7 +1,6 @@
 using System;
 using Lorrania.BusinessObjects;
 using Lorrania.Client.Controls;
-using Lorrania.Client.Opm;
 using Lorrania.Resources;
 using Lorrania.Services;
 using Lorrania.Services.Maintenance.Service;

@@ -5,10 +5,8 @@ using System.Windows.Controls;
 using System.Windows.Ink;
 using System.Windows.Media.Animation;
 using Lorrania.Controls;
-using SelveLioBusinessLibary.Data;
 using Lorrania.Client.Controls;
 using Lorrania.Services;
-using Lorrania.Client.BusinessObjects;
 
 namespace Lorrania.Client.CommonDialogs
 {

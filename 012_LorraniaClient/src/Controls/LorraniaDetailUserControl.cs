@@ -14,17 +14,11 @@ using Lorrania.BusinessObjects.Enums;
 
 using LorraniaResources = Lorrania.Resources;
 using Lorrania.Client.Report;
-using Lorrania.BusinessObjects.QueryBuilder;
-using Lorrania.Services.ControllerProxy;
 
 using PriveVik;
 using System.Windows.Controls;
 using System.Windows.Data;
-using Lorrania.BusinessObjects.Base;
-using Lorrania.Client.UIManager.MultipleSelection;
-using Lorrania.Client.Extensions;
 using Lorrania.Services.Cache;
-using Lorrania.BusinessObjects.DynamicUI;
 using Lorrania.Persistence;
 
 namespace Lorrania.Client.Controls

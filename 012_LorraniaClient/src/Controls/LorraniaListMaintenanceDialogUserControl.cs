@@ -4,8 +4,6 @@ using Lorrania.Client.Security;
 using Lorrania.Client.UIManager;
 using Lorrania.Controls;
 using Lorrania.Resources;
-using Lorrania.Security;
-using Lorrania.Util;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Markup;

@@ -9,7 +9,6 @@ using System.Windows.Data;
 using Lorrania.BusinessObjects;
 using Lorrania.Client.UIManager;
 using Lorrania.Client.Security;
-using Lorrania.Client.Utilities;
 using Lorrania.Controls;
 using Lorrania.Controls.Utilities;
 using Lorrania.Services.Cache;

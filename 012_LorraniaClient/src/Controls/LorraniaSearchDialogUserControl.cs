@@ -11,9 +11,7 @@ using System.Windows.Media.Effects;
 
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.Enums;
-using Lorrania.BusinessObjects.Query;
 using Lorrania.Client.UIManager;
-using Lorrania.Client.MenuManager;
 using Lorrania.Controls;
 
 namespace Lorrania.Client.Controls

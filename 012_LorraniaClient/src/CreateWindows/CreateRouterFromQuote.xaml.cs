@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Lorrania.BusinessObjects;
 using Lorrania.Client.Controls;
-using CysaVio.Core.Search;
 using Lorrania.Resources;
 using Lorrania.Services;
 using Lorrania.Services.Maintenance.Service;
@@ -15,7 +14,6 @@ using Lorrania.Client.Util;
 using System.ComponentModel;
 using Lorrania.Controls.AdvControls;
 using Lorrania.Services.Cache;
-using Lorrania.Controls.Search;
 
 
 namespace Lorrania.Client.CreateWindows

@@ -7,13 +7,8 @@ using Lorrania.Client.UIManager;
 using Lorrania.Client.Util;
 using Lorrania.Controls;
 using Lorrania.Persistence;
-using Lorrania.Controls.Commands;
 using Lorrania.Resources;
 using Lorrania.Services;
-using Lorrania.Services.Application;
-using Lorrania.Services.Globalization;
-using Lorrania.Services.BusinessEntityDescription;
-using Lorrania.Client.Settings;
 using Lorrania.Client.Controls;
 using CysaVio.Utilities;
 

@@ -10,13 +10,10 @@ using Lorrania.Client.Controls;
 using Lorrania.Client.UIManager;
 using Lorrania.Client.Util;
 using Lorrania.BusinessObjects.Enums;
-using Lorrania.Client.Commands;
 using Lorrania.Controls;
 using Lorrania.Resources;
 using Lorrania.Services;
 using Lorrania.Services.Maintenance.Service;
-using Lorrania.Services.Security.Service;
-using Lorrania.Services.Utilities;
 using Lorrania.Services.WorkOrders.Service;
 using Lorrania.Services.Cache;
 

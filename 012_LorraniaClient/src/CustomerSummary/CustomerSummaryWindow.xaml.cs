@@ -8,7 +8,6 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using Lorrania.Controls;
 using CysaVio;
-using CysaVio.Customizations;
 using Lorrania.Client.Controls;
 using Lorrania.Resources;
 using Lorrania.Client.UIManager;
@@ -19,7 +18,6 @@ using Lorrania.Services.SalesOrders.Service;
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.Code;
 using PriveVik;
-using Lorrania.Resources.CustomResourcesTranslations;
 
 namespace Lorrania.Client.CustomerSummary
 {

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Lorrania.BusinessObjects.Enums.InvoiceDictionary;
+using static Lorrania.BusinessObjects.Enums.InvoiceDictionary;
 using Lorrania.Resources;
 
 namespace Lorrania.Client.Dictionary

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Lorrania.Resources;
-using Lorrania.BusinessObjects.Enums.MiscellaneousDictionary;
+using static Lorrania.BusinessObjects.Enums.MiscellaneousDictionary;
 
 namespace Lorrania.Client.Dictionary
 {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Lorrania.Resources;
-using Lorrania.BusinessObjects.Enums.MiscellaneousDictionary;
+using static Lorrania.BusinessObjects.Enums.MiscellaneousDictionary;
 
 namespace Lorrania.Client.Dictionary
 {

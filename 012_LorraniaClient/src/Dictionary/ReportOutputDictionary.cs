@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Lorrania.Client.Report.Report;
+using static Lorrania.Client.Report.Report;
 using Lorrania.Resources;
 
 namespace Lorrania.Client.Dictionary

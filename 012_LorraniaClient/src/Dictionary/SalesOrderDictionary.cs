@@ -1,4 +1,4 @@
-using Lorrania.BusinessObjects.Enums.SalesOrderDictionary;
+using static Lorrania.BusinessObjects.Enums.SalesOrderDictionary;
 using Lorrania.Resources;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Lorrania.BusinessObjects.Enums.SearchDictionary;
+using static Lorrania.BusinessObjects.Enums.SearchDictionary;
 using Lorrania.Resources;
 
 namespace Lorrania.Client.Dictionary

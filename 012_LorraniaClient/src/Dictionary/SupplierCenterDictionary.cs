@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 using Lorrania.Resources;
-using Lorrania.BusinessObjects.Enums.AccountingDictionary;
+using static Lorrania.BusinessObjects.Enums.AccountingDictionary;
 
 namespace Lorrania.Client.Dictionary
 {

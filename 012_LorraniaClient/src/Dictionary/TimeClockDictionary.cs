@@ -1,8 +1,7 @@
 using System.Collections.Generic;
 using Lorrania.Resources;
 using System.Windows;
-using Lorrania.Client.Data;
-using Lorrania.BusinessObjects.Enums.TimeClockDictionary;
+using static Lorrania.BusinessObjects.Enums.TimeClockDictionary;
 
 namespace Lorrania.Client.Dictionary
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Lorrania.Resources;
-using Lorrania.BusinessObjects.Enums.WorkOrderDictionary;
+using static Lorrania.BusinessObjects.Enums.WorkOrderDictionary;
 using Lorrania.BusinessObjects.Enums;
 
 namespace Lorrania.Client.Dictionary

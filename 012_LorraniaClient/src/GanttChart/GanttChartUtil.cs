@@ -1,8 +1,8 @@
 using System;
 using System.Windows.Controls;
 using System.Windows;
-using DlhSoft.Windows.Controls;
 using DlhSoft.Windows.Data;
+using Schedule = DlhSoft.Windows.Data.Schedule;
 using Lorrania.BusinessObjects;
 
 namespace Lorrania.Client.GanttChart

@@ -1,4 +1,3 @@
-using DlhSoft.Windows.Controls;
 using DlhSoft.Windows.Data;
 
 namespace Lorrania.Client.GanttChart

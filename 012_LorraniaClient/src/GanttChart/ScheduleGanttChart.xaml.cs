@@ -16,7 +16,7 @@ namespace Lorrania.Client.GanttChart
     /// <summary>
     /// Interaction logic for ScheduleGanttChart.xaml
     /// </summary>
-    public partial class ScheduleGanttChart : Controls.LorraniaUserControl
+    public partial class ScheduleGanttChart : Lorrania.Controls.LorraniaUserControl
     {
         public ObservableCollection<GanttTask> Tasks
         {

@@ -1,11 +1,10 @@
 using Lorrania.BusinessObjects;
 using Lorrania.Services;
-using CysaVio.Cache;
 using System;
 
 namespace Lorrania.Client.GanttChart
 {
-    public class ScheduleGanttTask : DlhSoft.ProjectData.GanttChart.Controls.GanttTask
+    public class ScheduleGanttTask : GanttTask
     {
         public ScheduleDetail ScheduleDetail { get; set; }
 

@@ -7,14 +7,12 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using Lorrania.BusinessObjects;
 using Lorrania.Services.Maintenance.Service;
-using Lorrania.Client.Maintenance;
 using Lorrania.Services;
 using System.Threading;
 using Lorrania.BusinessObjects.ImportExport;
 using System.ComponentModel;
 using Lorrania.Client.Controls;
 using System.Windows.Threading;
-using Lorrania.Client.Common;
 
 namespace Lorrania.Client.ImportExport
 {

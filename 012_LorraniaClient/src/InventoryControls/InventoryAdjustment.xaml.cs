@@ -9,21 +9,13 @@ using Lorrania.Client.Controls;
 using Lorrania.Resources;
 using Lorrania.Services.Cache;
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.Report;
 using Lorrania.Client.Util;
 using Lorrania.Client.UIManager;
 using Lorrania.Client.Setup;
 using Lorrania.Controls;
 using Lorrania.Services;
 using Lorrania.Services.Maintenance.Service;
-using ItemPriceList = Lorrania.BusinessObjects.ItemPriceList;
-using Lorrania.Client.Maintenance.Masters;
-using Lorrania.BusinessObjects.Merchandise;
-using Lorrania.Client.Inventory.Maintenance;
-using Lorrania.BusinessObjects.Merchandise.Report;
 using System.Windows.Input;
-using Lorrania.BusinessObjects.Merchandise.InventoryReport;
-using Lorrania.Services.Merchandise;
 
 namespace Lorrania.Client.InventoryControls
 {

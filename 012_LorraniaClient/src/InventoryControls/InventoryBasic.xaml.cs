@@ -13,7 +13,6 @@ using Lorrania.BusinessObjects.Utilities;
 using Lorrania.Client.Controls;
 using Lorrania.Client.UIManager;
 using Lorrania.Client.Util;
-using Lorrania.Services.Interface;
 
 namespace Lorrania.Client.InventoryControls
 {

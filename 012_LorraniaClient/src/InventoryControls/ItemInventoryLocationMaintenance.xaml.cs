@@ -8,7 +8,6 @@ using Lorrania.Controls;
 using Lorrania.Resources;
 using Lorrania.Services;
 using Lorrania.Services.Maintenance.Service;
-using Lorrania.Util;
 using System.Windows;
 
 namespace Lorrania.Client.InventoryControls

@@ -4,8 +4,6 @@ namespace Lorrania.Client.InventoryControls
     using System.Windows.Controls;
     using System.Windows.Data;
     using Lorrania.BusinessObjects;
-    using Lorrania.BusinessObjects.FilterCriteria;
-    using Lorrania.Client.CommonResources;
     using Lorrania.Client.Controls;
     using Lorrania.Resources;
     using Lorrania.Services;

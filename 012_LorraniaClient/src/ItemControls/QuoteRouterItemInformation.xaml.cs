@@ -4,12 +4,8 @@ using Lorrania.Client.Controls;
 using Lorrania.Controls;
 using Lorrania.BusinessObjects;
 using CysaVio;
-using Lorrania.Client.Properties;
-using DevExpress.Xpf.Grid;
 using Lorrania.Resources;
-using Lorrania.Client.Resources;
 using Lorrania.Services;
-using Lorrania.Client.Layouts;
 
 
 namespace Lorrania.Client.ItemControls {

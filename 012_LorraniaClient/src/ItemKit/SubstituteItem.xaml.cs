@@ -5,16 +5,11 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Data;
 using Lorrania.BusinessObjects;
 using Lorrania.Client.Controls;
-using Lorrania.Client.Data;
 using Lorrania.Client.Util;
 using Lorrania.Resources;
-using Lorrania.Client.ItemDataService;
-using Lorrania.Services.Client.Service.Response;
 using Lorrania.Services.Maintenance.Service;
 using Lorrania.Controls;
 using Lorrania.Services;
-using Lorrania.Services.Persistence.Service;
-using Lorrania.Services.Client.Service.Request;
 
 namespace Lorrania.Client.ItemKit
 {

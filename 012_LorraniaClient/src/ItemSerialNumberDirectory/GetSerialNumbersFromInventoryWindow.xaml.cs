@@ -9,7 +9,6 @@ using System.Windows.Documents;
 using System.Windows.Media.Animation;
 using Lorrania.BusinessObjects;
 using Lorrania.Services;
-using Lorrania.Services.Maintenance.Exception;
 using Lorrania.Services.Maintenance.Service;
 using Lorrania.Controls;
 using Lorrania.Client.UIManager;

@@ -5,7 +5,6 @@ namespace Lorrania.Client.Log
     using System.Windows.Data;
 
     using Lorrania.BusinessObjects;
-    using Lorrania.Client.CommonResources;
     using Lorrania.Client.Controls;
     using Lorrania.Resources;
     using Lorrania.Services;

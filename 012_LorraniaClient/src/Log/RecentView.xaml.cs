@@ -24,7 +24,7 @@ namespace Lorrania.Client.Log
     {
         #region component
         IViewLogManager _viewLogManager;
-        ObservableCollection<ViewLog> _viewLogCollection;
+        ObservableCollection<BusinessObjects.ViewLog> _viewLogCollection;
         public delegate void ViewSelectedEventHandler(BusinessEntityBase entity);
         public event ViewSelectedEventHandler ViewSelected;
         #endregion
@@ -63,24 +63,24 @@ namespace Lorrania.Client.Log
             IsProcessing = true;
 
             recentViewDataGrid.ItemsSource = null;
-            List<ViewLog> list = null;
+            List<BusinessObjects.ViewLog> list = null;
 
             switch (_moduleCode)
             {
                 case "013":
                     if (CachedData.ItemRecentlyViewed == null)
                     {
-                        CachedData.ItemRecentlyViewed = new ObservableCollection<ViewLog>();
+                        CachedData.ItemRecentlyViewed = new ObservableCollection<BusinessObjects.ViewLog>();
                         list = _viewLogManager.FindByUserIdAndModuleCode(UserContext.CurrentUser.Id, _moduleCode);
 
                         if (list != null)
                         {
-                            CachedData.ItemRecentlyViewed = new ObservableCollection<ViewLog>(list);
+                            CachedData.ItemRecentlyViewed = new ObservableCollection<BusinessObjects.ViewLog>(list);
                         }
                     }
                     if (CachedData.ItemRecentlyViewed.Count > 20)
                     {
-                        List<ViewLog> oldestViewLog = CachedData.ItemRecentlyViewed.OrderBy(o => o.ViewTime).ToList();
+                        List<BusinessObjects.ViewLog> oldestViewLog = CachedData.ItemRecentlyViewed.OrderBy(o => o.ViewTime).ToList();
                         CachedData.ItemRecentlyViewed.Remove(oldestViewLog[0]);
                     }
                     this.recentViewDataGrid.ItemsSource = CachedData.ItemRecentlyViewed;
@@ -88,17 +88,17 @@ namespace Lorrania.Client.Log
                 case "201":
                     if (CachedData.QuoteRecentlyViewed == null)
                     {
-                        CachedData.QuoteRecentlyViewed = new ObservableCollection<ViewLog>();
+                        CachedData.QuoteRecentlyViewed = new ObservableCollection<BusinessObjects.ViewLog>();
                         list = _viewLogManager.FindByUserIdAndModuleCode(UserContext.CurrentUser.Id, _moduleCode);
 
                         if (list != null)
                         {
-                            CachedData.QuoteRecentlyViewed = new ObservableCollection<ViewLog>(list);
+                            CachedData.QuoteRecentlyViewed = new ObservableCollection<BusinessObjects.ViewLog>(list);
                         }
                     }
                     if (CachedData.QuoteRecentlyViewed.Count > 20)
                     {
-                        List<ViewLog> oldestViewLog = CachedData.QuoteRecentlyViewed.OrderBy(o => o.ViewTime).ToList();
+                        List<BusinessObjects.ViewLog> oldestViewLog = CachedData.QuoteRecentlyViewed.OrderBy(o => o.ViewTime).ToList();
                         CachedData.QuoteRecentlyViewed.Remove(oldestViewLog[0]);
                     }
                     recentViewDataGrid.ItemsSource = CachedData.QuoteRecentlyViewed;
@@ -106,17 +106,17 @@ namespace Lorrania.Client.Log
                 case "500":
                     if (CachedData.RouterRecentlyViewed == null)
                     {
-                        CachedData.RouterRecentlyViewed = new ObservableCollection<ViewLog>();
+                        CachedData.RouterRecentlyViewed = new ObservableCollection<BusinessObjects.ViewLog>();
                         list = _viewLogManager.FindByUserIdAndModuleCode(UserContext.CurrentUser.Id, _moduleCode);
 
                         if (list != null)
                         {
-                            CachedData.RouterRecentlyViewed = new ObservableCollection<ViewLog>(list);
+                            CachedData.RouterRecentlyViewed = new ObservableCollection<BusinessObjects.ViewLog>(list);
                         }
                     }
                     if (CachedData.RouterRecentlyViewed.Count > 20)
                     {
-                        List<ViewLog> oldestViewLog = CachedData.RouterRecentlyViewed.OrderBy(o => o.ViewTime).ToList();
+                        List<BusinessObjects.ViewLog> oldestViewLog = CachedData.RouterRecentlyViewed.OrderBy(o => o.ViewTime).ToList();
                         CachedData.RouterRecentlyViewed.Remove(oldestViewLog[0]);
                     }
                     recentViewDataGrid.ItemsSource = CachedData.RouterRecentlyViewed;
@@ -124,17 +124,17 @@ namespace Lorrania.Client.Log
                 case "029":
                     if (CachedData.SalesOrderRecentlyViewed == null)
                     {
-                        CachedData.SalesOrderRecentlyViewed = new ObservableCollection<ViewLog>();
+                        CachedData.SalesOrderRecentlyViewed = new ObservableCollection<BusinessObjects.ViewLog>();
                         list = _viewLogManager.FindByUserIdAndModuleCode(UserContext.CurrentUser.Id, _moduleCode);
 
                         if (list != null)
                         {
-                            CachedData.SalesOrderRecentlyViewed = new ObservableCollection<ViewLog>(list);
+                            CachedData.SalesOrderRecentlyViewed = new ObservableCollection<BusinessObjects.ViewLog>(list);
                         }
                     }
                     if (CachedData.SalesOrderRecentlyViewed.Count > 20)
                     {
-                        List<ViewLog> oldestViewLog = CachedData.SalesOrderRecentlyViewed.OrderBy(o => o.ViewTime).ToList();
+                        List<BusinessObjects.ViewLog> oldestViewLog = CachedData.SalesOrderRecentlyViewed.OrderBy(o => o.ViewTime).ToList();
                         CachedData.SalesOrderRecentlyViewed.Remove(oldestViewLog[0]);
                     }
                     recentViewDataGrid.ItemsSource = CachedData.SalesOrderRecentlyViewed;
@@ -142,17 +142,17 @@ namespace Lorrania.Client.Log
                 case "501":
                     if (CachedData.WorkOrderRecentlyViewed == null)
                     {
-                        CachedData.WorkOrderRecentlyViewed = new ObservableCollection<ViewLog>();
+                        CachedData.WorkOrderRecentlyViewed = new ObservableCollection<BusinessObjects.ViewLog>();
                         list = _viewLogManager.FindByUserIdAndModuleCode(UserContext.CurrentUser.Id, _moduleCode);
 
                         if (list != null)
                         {
-                            CachedData.WorkOrderRecentlyViewed = new ObservableCollection<ViewLog>(list);
+                            CachedData.WorkOrderRecentlyViewed = new ObservableCollection<BusinessObjects.ViewLog>(list);
                         }
                     }
                     if (CachedData.WorkOrderRecentlyViewed.Count > 20)
                     {
-                        List<ViewLog> oldestViewLog = CachedData.WorkOrderRecentlyViewed.OrderBy(o => o.ViewTime).ToList();
+                        List<BusinessObjects.ViewLog> oldestViewLog = CachedData.WorkOrderRecentlyViewed.OrderBy(o => o.ViewTime).ToList();
                         CachedData.WorkOrderRecentlyViewed.Remove(oldestViewLog[0]);
                     }
                     recentViewDataGrid.ItemsSource = CachedData.WorkOrderRecentlyViewed;
@@ -252,7 +252,7 @@ namespace Lorrania.Client.Log
 
         private void OtherControlsGrid_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            ViewLog viewLog = recentViewDataGrid.SelectedItem as ViewLog;
+            BusinessObjects.ViewLog viewLog = recentViewDataGrid.SelectedItem as BusinessObjects.ViewLog;
             if (viewLog == null)
             {
                 return;
@@ -279,7 +279,7 @@ namespace Lorrania.Client.Log
 
         }
 
-        private void OpenItem(ViewLog viewLog)
+        private void OpenItem(BusinessObjects.ViewLog viewLog)
         {
             IItemManager itemManager = ManagerFactory.GetInstance().GetManager<IItemManager>();
             Item item = itemManager.FindById(Convert.ToInt32(viewLog.ViewId));
@@ -299,7 +299,7 @@ namespace Lorrania.Client.Log
             }
         }
 
-        private void OpenQuote(ViewLog viewLog)
+        private void OpenQuote(BusinessObjects.ViewLog viewLog)
         {
             IQuoteManager quoteManager = ManagerFactory.GetInstance().GetManager<IQuoteManager>();
             Quote quote = quoteManager.FindByQuoteNumber(viewLog.ViewId);
@@ -319,7 +319,7 @@ namespace Lorrania.Client.Log
             }
         }
 
-        private void OpenRouter(ViewLog viewLog)
+        private void OpenRouter(BusinessObjects.ViewLog viewLog)
         {
             IRouterManager routerManager = ManagerFactory.GetInstance().GetManager<IRouterManager>();
             Router router = routerManager.FindByRouterNumber(viewLog.ViewId);
@@ -339,7 +339,7 @@ namespace Lorrania.Client.Log
             }
         }
 
-        private void OpenSalesOrder(ViewLog viewLog)
+        private void OpenSalesOrder(BusinessObjects.ViewLog viewLog)
         {
             ISalesOrderManager salesOrderManager = ManagerFactory.GetInstance().GetManager<ISalesOrderManager>();
             SalesOrder salesOrder = salesOrderManager.FindById(Convert.ToInt32(viewLog.ViewId));
@@ -359,7 +359,7 @@ namespace Lorrania.Client.Log
             }
         }
 
-        private void OpenWorkOrder(ViewLog viewLog)
+        private void OpenWorkOrder(BusinessObjects.ViewLog viewLog)
         {
             IWorkOrderManager workOrderManager = ManagerFactory.GetInstance().GetManager<IWorkOrderManager>();
             WorkOrder workOrder = workOrderManager.FindById(Convert.ToInt32(viewLog.ViewId));

@@ -17,7 +17,6 @@ using Lorrania.Client.Controls;
 using Lorrania.Services.Cache;
 
 using MetamationIntegration;
-using LumenWorks.Framework.IO.Csv;
 
 using System.IO;
 

@@ -23,17 +23,12 @@ using Lorrania.Persistence;
 using Lorrania.Persistence.QueryParameters;
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.Enums;
-using Lorrania.BusinessObjects.Util;
-using Lorrania.Client.Reports;
 using Lorrania.Client.UIManager;
 using Lorrania.Resources;
 using Lorrania.Services;
 using Lorrania.Services.Cache;
-using Lorrania.Services.Cache.Populator;
 using Lorrania.Services.Maintenance.Service;
 using Lorrania.Services.Query.Service;
-using Lorrania.Client.Salesforce;
-using Lorrania.BusinessObjects.Salesforce;
 
 namespace Lorrania.Client.QualityControls
 {

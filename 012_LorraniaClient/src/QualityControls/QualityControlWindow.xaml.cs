@@ -72,7 +72,7 @@ namespace Lorrania.Client.QualityControls
         /// </summary>
         public QualityControlWindow(QualityControl qualityControl)
         {
-            if (qualityControl.Id != LorraniaBusinessObject.NewId)
+            if (!qualityControl.IsNew)
             {
                 EditData = qualityControl;
             }

@@ -9,7 +9,6 @@ using Lorrania.Resources;
 using Lorrania.Services;
 using Lorrania.Services.Cache;
 using Lorrania.Services.Maintenance.Service;
-using Lorrania.Services.Exceptions;
 
 namespace Lorrania.Client.QuickAdd
 {

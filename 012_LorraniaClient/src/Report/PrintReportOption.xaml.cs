@@ -30,8 +30,8 @@ namespace Lorrania.Client.Report
         private ObservableCollection<Division> _divisionList = null;
         private ObservableCollection<Lorrania.BusinessObjects.Report> _reportList = null;
         private ReportDivision _currentReportDivision = null;
-        private Lorrania.Client.Report.ReportOutput _currentReportOutput;
-        private Lorrania.Client.Report.ReportAction _currentReportAction;
+        private Lorrania.Client.Report.Report.ReportOutput _currentReportOutput;
+        private Lorrania.Client.Report.Report.ReportAction _currentReportAction;
         private bool _useDefaultPrinter;
 
         private SecurityGroupModulePermission _assignUserPermission = null;
@@ -41,12 +41,12 @@ namespace Lorrania.Client.Report
 
         private UIManager.UIManager.CreateReportDelegate _createReportDelegate = null;
 
-        public Lorrania.Client.Report.ReportOutput CurrentReportOutput
+        public Lorrania.Client.Report.Report.ReportOutput CurrentReportOutput
         {
             get { return _currentReportOutput; }
         }
 
-        public Lorrania.Client.Report.ReportAction CurrentReportAction
+        public Lorrania.Client.Report.Report.ReportAction CurrentReportAction
         {
             get { return _currentReportAction; }
         }
@@ -443,18 +443,18 @@ namespace Lorrania.Client.Report
         private void SelectButton_Click(object sender, RoutedEventArgs e)
         {            
             _currentReportDivision = ReportDivision;
-            _currentReportOutput = (Lorrania.Client.Report.ReportOutput)reportOutputComboBox.SelectedValue;
+            _currentReportOutput = (Lorrania.Client.Report.Report.ReportOutput)reportOutputComboBox.SelectedValue;
             if (previewRadioButton.IsChecked == true)
             {
-                _currentReportAction = Lorrania.Client.Report.ReportAction.Preview;
+                _currentReportAction = Lorrania.Client.Report.Report.ReportAction.Preview;
             }
             else if (printRadioButton.IsChecked == true)
             {
-                _currentReportAction = Lorrania.Client.Report.ReportAction.Print;
+                _currentReportAction = Lorrania.Client.Report.Report.ReportAction.Print;
             }
             else if (emailRadioButton.IsChecked == true)
             {
-                _currentReportAction = Lorrania.Client.Report.ReportAction.Email;
+                _currentReportAction = Lorrania.Client.Report.Report.ReportAction.Email;
             }
             _useDefaultPrinter = (bool)useDefaultPrinterCheckBox.IsChecked;
             DialogResult = System.Windows.Forms.DialogResult.OK;
@@ -463,7 +463,7 @@ namespace Lorrania.Client.Report
 
         private void ReportOutputComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            if (((KeyValuePair<Lorrania.Client.Report.ReportOutput, string>)reportOutputComboBox.SelectedItem).Key == Report.ReportOutput.Print)
+            if (((KeyValuePair<Lorrania.Client.Report.Report.ReportOutput, string>)reportOutputComboBox.SelectedItem).Key == Report.ReportOutput.Print)
             {
                 printRadioButton.IsEnabled = true;
                 emailRadioButton.IsEnabled = false;

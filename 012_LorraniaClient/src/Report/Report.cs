@@ -8,7 +8,6 @@ using System.Drawing.Imaging;
 using System.Diagnostics;
 using DevExpress.Utils;
 using DevExpress.XtraPrinting;
-using DevExpress.XtraPrinting.Drawing;
 using DevExpress.XtraReports.UI;
 using Lorrania.Controls;
 using Lorrania.BusinessObjects;

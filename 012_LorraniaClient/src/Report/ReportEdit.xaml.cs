@@ -6,13 +6,11 @@ namespace Lorrania.Client.Report
     using System.Windows.Controls;
     using Lorrania.BusinessObjects;
     using Lorrania.Client.Controls;
-    using Lorrania.Client.ReportControl;
     using Lorrania.Client.UIManager;
     using Lorrania.Resources;
     using Lorrania.Services.Maintenance.Service;
     using Lorrania.Services;
     using DevExpress.XtraReports;
-    using DevExpress.XtraReports.Design;
     using Lorrania.Controls;
     using System.Data.Linq;
 

@@ -11,12 +11,7 @@ using Lorrania.Client.Controls;
 using Lorrania.Services;
 using Lorrania.BusinessObjects;
 using Lorrania.Services.Maintenance;
-using Lorrania.Client.Document.List;
 using Lorrania.Resources;
-using Lorrania.Client.Document.Search;
-using DlhSoft.Windows.Controls;
-using Lorrania.Client.Document;
-using Lorrania.Common;
 using Lorrania.Controls;
 using Lorrania.Services.Maintenance.Service;
 

@@ -7,7 +7,6 @@ using System.Windows;
 using System.Windows.Controls;
 
 using Lorrania.Client.UIManager;
-using Lorrania.Client.StaticLibrary;
 using Lorrania.Client.Dictionary;
 using Lorrania.Client.Controls;
 
@@ -16,8 +15,8 @@ using Lorrania.Controls;
 using Lorrania.Services.Maintenance.Service;
 
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.Enums.QuoteDictionary;
-using Lorrania.BusinessObjects.Enums.SearchDictionary;
+using static Lorrania.BusinessObjects.Enums.QuoteDictionary;
+using static Lorrania.BusinessObjects.Enums.SearchDictionary;
 
 using Lorrania.Resources;
 using Lorrania.Client.Setup;

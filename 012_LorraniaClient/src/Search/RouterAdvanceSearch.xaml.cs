@@ -7,8 +7,8 @@ namespace Lorrania.Client.Search
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Documents;
-    using Lorrania.BusinessObjects.Enums.SearchDictionary;
-    using Lorrania.BusinessObjects.Enums.RouterDictionary;
+    using static Lorrania.BusinessObjects.Enums.SearchDictionary;
+    using static Lorrania.BusinessObjects.Enums.RouterDictionary;
     using Lorrania.Services.Maintenance.Service;
     using System.Collections.Generic;
     using System.ComponentModel;

@@ -9,7 +9,6 @@ using Lorrania.BusinessObjects;
 using Lorrania.Client.Setup;
 using Lorrania.Client.UIManager;
 using Lorrania.Services;
-using Lorrania.Services.Filters;
 using Lorrania.Services.Maintenance.Service;
 using Lorrania.Resources;
 using Lorrania.Controls;

@@ -13,7 +13,6 @@ using Lorrania.Client.AddressDirectory;
 using Lorrania.Client.AddWorkOrder;
 using Lorrania.Client.CommonDialogs;
 using Lorrania.Client.CreateWindows;
-using Lorrania.Client.Customer;
 using Lorrania.Client.CustomerSummary;
 using Lorrania.Client.Documents;
 using Lorrania.Client.ImportExport;
@@ -34,7 +33,6 @@ using System.Windows.Media.Imaging;
 using System.IO;
 using Lorrania.Client.InventoryControls;
 using Lorrania.Client.Metamation;
-using DevComponents.Windows;
 using Lorrania.Client.QualityControls;
 
 namespace Lorrania.Client.UIManager
@@ -415,7 +413,7 @@ namespace Lorrania.Client.UIManager
         /// <returns></returns>
         public static LorraniaWindow WindowCreate(LorraniaUserControl userControl, string Title, double width, double height, ResizeMode resizeMode, WindowStyle windowStyle, SizeToContent sizeToContent)
         {
-            Controls.LorraniaWindow window = new Controls.LorraniaWindow();
+            LorraniaWindow window = new LorraniaWindow();
             window.Title = Title;
             window.Content = userControl;
 
@@ -477,7 +475,7 @@ namespace Lorrania.Client.UIManager
         public static void ShowDialog(string showUserControlTitle, LorraniaUserControl showUserControl, int width, int height, ResizeMode resizeMode)
         {
             LorraniaDebug.StartWatch(1, "Open Dialog " + showUserControlTitle);
-            Controls.LorraniaWindow childWindow = new Controls.LorraniaWindow();
+            LorraniaWindow childWindow = new LorraniaWindow();
 
             if (UIManager.DockWindowGroup != null)
                 {
@@ -554,7 +552,7 @@ namespace Lorrania.Client.UIManager
         public static void ShowPage(NavigationService navigationService, string showUserControlTitle,
             LorraniaUserControl showUserControl, int width, int height)
         {
-            Controls.LorraniaPage showPage = new Controls.LorraniaPage();
+            LorraniaPage showPage = new LorraniaPage();
             showPage.Title = showUserControlTitle;
 
             if (width > 0 && height > 0)

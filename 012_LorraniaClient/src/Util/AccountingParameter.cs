@@ -6,24 +6,11 @@ using System.Data.Linq;
 using Lorrania.BusinessObjects;
 using Lorrania.Services;
 using Lorrania.Services.Cache;
-using Lorrania.Services.Catalog.Service;
-using Lorrania.Services.Human.Service;
 using Lorrania.Services.Maintenance.Service;
-using Lorrania.Services.Support.Service;
-using Lorrania.Services.Content.Service;
-using Lorrania.Services.Security.Service;
 using Lorrania.Services.Accounting.Service;
 using Lorrania.Persistence;
 using CysaVio;
-using Lorrania.Client.Controls.Accounting.CustomerPayment;
-using Lorrania.Client.Controls.Accounting.GeneralJournalEntry;
-using Lorrania.Client.Controls.Accounting.BillPayment;
-using Lorrania.Client.Controls.Accounting.BillPaymentCheck;
-using Lorrania.Client.Controls.Accounting.CustomerDeposit;
 using Lorrania.Services.Accounting;
-using Lorrania.Client.Controls.PopUpSupplierBill;
-using Lorrania.Client.Controls.Maintenance;
-using Lorrania.Client.DataSet.Accounting;
 
 namespace Lorrania.Client.Util
 {

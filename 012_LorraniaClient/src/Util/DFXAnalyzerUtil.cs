@@ -8,7 +8,6 @@ using System.IO;
 using System.Xml;
 
 using Lorrania.Client.UIManager;
-using CysaVio.Core;
 using Lorrania.Services;
 using Lorrania.Services.Cache;
 using Lorrania.Services.Maintenance.Service;

@@ -1,7 +1,6 @@
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Media;
-using Lorrania.Client.Views;
 using Lorrania.BusinessObjects;
 using Lorrania.Client.UIManager;
 using Lorrania.Controls;

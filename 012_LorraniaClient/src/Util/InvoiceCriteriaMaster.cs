@@ -2,12 +2,8 @@ using System.Collections.Generic;
 using System.Data.Linq.SqlClient;
 using Lorrania.BusinessObjects;
 using Lorrania.Services;
-using Lorrania.Services.Billing.Service;
-using Lorrania.Services.Inventory.Service;
 using Lorrania.Services.Maintenance.Service;
-using Lorrania.Services.Sales.Service;
 using Lorrania.Persistence;
-using Lorrania.Services.SeedWork;
 using Lorrania.Services.Cache;
 
 namespace Lorrania.Client.Util

@@ -6,7 +6,6 @@ using System.Windows.Documents;
 using System.Windows.Controls.Primitives;
 
 using Lorrania.Client.UIManager;
-using CysaVio.Core;
 using Lorrania.Resources;
 using Lorrania.Services.Maintenance.Service;
 using Lorrania.Services;

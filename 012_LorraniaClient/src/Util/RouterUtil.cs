@@ -8,7 +8,6 @@ using System.Windows.Controls;
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.Enums;
 using Lorrania.Client.UIManager;
-using Lorrania.Common;
 using Lorrania.Persistence;
 using Lorrania.Resources;
 using Lorrania.Services;

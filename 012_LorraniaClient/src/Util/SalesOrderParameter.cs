@@ -10,7 +10,6 @@ using Lorrania.Services;
 using Lorrania.Services.Cache;
 using Lorrania.Services.Maintenance.Service;
 using Lorrania.Services.SalesOrders.Service;
-using Lorrania.Services.Shared;
 
 namespace Lorrania.Client.Util
 {

@@ -1,5 +1,6 @@
 using Lorrania.BusinessObjects.Enums;
 using Lorrania.Client.Dictionary;
+using TimeClockDictionary = Lorrania.Client.Dictionary.TimeClockDictionary;
 using Lorrania.Client.UIManager;
 
 namespace Lorrania.Client.Util

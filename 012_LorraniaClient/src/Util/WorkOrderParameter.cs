@@ -11,7 +11,6 @@ using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.Enums;
 using Lorrania.Services.Cache;
 using Lorrania.Services.Maintenance.Service;
-using Lorrania.BusinessObjects.IntegrationObjects;
 
 namespace Lorrania.Client.Util
 {

@@ -1,15 +1,17 @@
 /*
  * Base of the "Adv" editors: a horizontal panel that holds an inner editor (added by the derived
- * control) and four 16-pixel images the derived control places beside it. imgStar is shown while
- * the value is Required; imgError shows the message of the last failed check, set by ShowError and
- * hidden by ResetValidations; imgEraser overlaps the right of the inner editor while ShowEraser is
- * on and the mouse is over it, and a click on it calls imgEraser_MouseUp; imgLookUp is shown once a
- * LookUp handler is attached, and a click on it raises LookUp. The derived controls raise Changed
- * whenever the inner editor's value changes. Required and ShowEraser take "True" or "False".
+ * control) and four 16-pixel images the derived control places beside it: a red star, a red dot, a
+ * blue arrow and the eraser of Lorrania.Resources. imgStar is shown while the value is Required;
+ * imgError shows the message of the last failed check, set by ShowError and hidden by
+ * ResetValidations; imgEraser overlaps the right of the inner editor while ShowEraser is on and the
+ * mouse is over it, and a click on it calls imgEraser_MouseUp; imgLookUp is shown once a LookUp
+ * handler is attached, and a click on it raises LookUp. The derived controls raise Changed whenever
+ * the inner editor's value changes. Required and ShowEraser take "True" or "False".
  */
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using System.Windows.Media;
 using CysaVio.Utilities;
 
 namespace Lorrania.Controls.AdvControls
@@ -22,10 +24,10 @@ namespace Lorrania.Controls.AdvControls
         public static readonly RoutedEvent LookUpEvent =
             EventManager.RegisterRoutedEvent("LookUp", RoutingStrategy.Bubble, typeof(RoutedPropertyChangedEventHandler<object>), typeof(LorraniaAdvBaseControl));
 
-        protected Image imgError = CreateImage("LorraniaAdvError.png", Visibility.Hidden);
-        protected Image imgEraser = CreateImage("eraser.png", Visibility.Hidden);
-        protected Image imgLookUp = CreateImage("LorraniaAdvLookUp.png", Visibility.Collapsed);
-        protected Image imgStar = CreateImage("LorraniaAdvStar.png", Visibility.Hidden);
+        protected Image imgError = CreateImage(new EllipseGeometry(new Point(8, 8), 7, 7), Brushes.Red, Visibility.Hidden);
+        protected Image imgEraser = CreateImage(null, null, Visibility.Hidden);
+        protected Image imgLookUp = CreateImage(Geometry.Parse("M 1,1 L 15,8 1,15 Z"), Brushes.SteelBlue, Visibility.Collapsed);
+        protected Image imgStar = CreateImage(Geometry.Parse("M 8,0 L 10,6 16,6 11,10 13,16 8,12 3,16 5,10 0,6 6,6 Z"), Brushes.Red, Visibility.Hidden);
 
         protected bool required;
         protected bool showEraser;
@@ -117,10 +119,16 @@ namespace Lorrania.Controls.AdvControls
         {
         }
 
-        private static Image CreateImage(string fileName, Visibility visibility)
+        /// <summary>
+        /// A 16-pixel image of the shape filled with the brush; without a shape, the eraser.png of
+        /// Lorrania.Resources, as in LorraniaComboBox.
+        /// </summary>
+        private static Image CreateImage(Geometry shape, Brush fill, Visibility visibility)
         {
             Image image = new Image { Width = 16, Height = 16, VerticalAlignment = VerticalAlignment.Top, Visibility = visibility };
-            image.Source = ImageUtil.ImageSourceFromPNG("pack://application:,,,/Lorrania.Resources;component/Images/" + fileName);
+            image.Source = shape != null
+                ? new DrawingImage(new GeometryDrawing(fill, null, shape))
+                : ImageUtil.ImageSourceFromPNG("pack://application:,,,/Lorrania.Resources;component/Images/eraser.png");
             return image;
         }
     }

@@ -1,6 +1,7 @@
 /*
  * Stand-in for DockWindow of the DevComponents.WpfDock docking library (not served by any
- * registry): a tab of a DockWindowGroup holding one screen. Close() raises Closing, then OnClosed.
+ * registry): a tab of a DockWindowGroup holding one screen. Close() raises Closing, then OnClosed
+ * takes the window out of its group.
  */
 using System.Windows;
 using System.Windows.Controls;
@@ -18,11 +19,8 @@ namespace DevComponents.WpfDock
 
     public class DockWindow : TabItem
     {
-        public static readonly RoutedEvent ClosingEvent = EventManager.RegisterRoutedEvent(
+        private static readonly RoutedEvent ClosingEvent = EventManager.RegisterRoutedEvent(
             "Closing", RoutingStrategy.Bubble, typeof(CancelSourceRoutedEventHandler), typeof(DockWindow));
-
-        public static readonly RoutedEvent ClosedEvent = EventManager.RegisterRoutedEvent(
-            "Closed", RoutingStrategy.Bubble, typeof(RoutedEventHandler), typeof(DockWindow));
 
         public static readonly DependencyProperty CloseButtonVisibilityProperty = DependencyProperty.Register(
             "CloseButtonVisibility", typeof(Visibility), typeof(DockWindow), new PropertyMetadata(Visibility.Collapsed));
@@ -54,12 +52,13 @@ namespace DevComponents.WpfDock
         public void Close()
         {
             RaiseEvent(new CancelSourceRoutedEventArgs(ClosingEvent, this));
-            OnClosed(new RoutedEventArgs(ClosedEvent, this));
+            OnClosed(new RoutedEventArgs());
         }
 
         protected virtual void OnClosed(RoutedEventArgs e)
         {
-            RaiseEvent(e);
+            if (ParentGroup != null)
+                ParentGroup.Items.Remove(this);
         }
     }
 }

@@ -1,7 +1,7 @@
 /*
  * Stand-in for Ribbon and RibbonTab of the DevComponents.WpfRibbon library (not served by any
  * registry): the ribbon is a tab control of RibbonTabs; its ApplicationMenu is shown as a menu in
- * the header of a first, empty tab.
+ * the header of a first tab, which is never selected.
  */
 using System.Windows;
 using System.Windows.Controls;
@@ -37,6 +37,13 @@ namespace DevComponents.WpfRibbon
                 ribbon._menuTab = new TabItem { Header = menu, Focusable = false };
                 ribbon.Items.Insert(0, ribbon._menuTab);
             }
+        }
+
+        protected override void OnSelectionChanged(SelectionChangedEventArgs e)
+        {
+            if (_menuTab != null && SelectedItem == _menuTab)
+                SelectedIndex = Items.Count > 1 ? 1 : -1;
+            base.OnSelectionChanged(e);
         }
     }
 
