@@ -18,6 +18,8 @@ namespace Lorrania.BusinessObjects
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
 
 		private int _EmploymentTypePK;
+		private string _Name;
+		private string _Description;
 		private Binary _LastAccess;
 		private EntitySet<EmploymentTypeAccrual> _EmploymentTypeAccruals;
 
@@ -31,6 +33,20 @@ namespace Lorrania.BusinessObjects
 		{
 			get { return _EmploymentTypePK; }
 			set { if (_EmploymentTypePK != value) { SendPropertyChanging(); _EmploymentTypePK = value; SendPropertyChanged("EmploymentTypePK"); } }
+		}
+
+		[Column(Storage = "_Name", DbType = "NVarChar(50)", UpdateCheck = UpdateCheck.Never)]
+		public string Name
+		{
+			get { return _Name; }
+			set { if (_Name != value) { SendPropertyChanging(); _Name = value; SendPropertyChanged("Name"); } }
+		}
+
+		[Column(Storage = "_Description", DbType = "NVarChar(255)", UpdateCheck = UpdateCheck.Never)]
+		public string Description
+		{
+			get { return _Description; }
+			set { if (_Description != value) { SendPropertyChanging(); _Description = value; SendPropertyChanged("Description"); } }
 		}
 
 		[Column(Storage = "_LastAccess", AutoSync = AutoSync.Always, DbType = "rowversion", IsDbGenerated = true, IsVersion = true, UpdateCheck = UpdateCheck.Never)]

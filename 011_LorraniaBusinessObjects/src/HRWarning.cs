@@ -21,6 +21,9 @@ namespace Lorrania.BusinessObjects
 		private int? _IssuedByUserFK;
 		private string _IssuedByDescription;
 		private DateTime? _IssuedDate;
+		private string _Summary;
+		private string _ActionTaken;
+		private string _EmployeeComments;
 		private Binary _LastAccess;
 		private EntityRef<UserCodeItem> _UserCodeItem;
 		private EntityRef<User> _User;
@@ -73,6 +76,27 @@ namespace Lorrania.BusinessObjects
 		{
 			get { return _IssuedDate; }
 			set { if (_IssuedDate != value) { SendPropertyChanging(); _IssuedDate = value; SendPropertyChanged("IssuedDate"); } }
+		}
+
+		[Column(Storage = "_Summary", DbType = "NVarChar(MAX)", UpdateCheck = UpdateCheck.Never)]
+		public string Summary
+		{
+			get { return _Summary; }
+			set { if (_Summary != value) { SendPropertyChanging(); _Summary = value; SendPropertyChanged("Summary"); } }
+		}
+
+		[Column(Storage = "_ActionTaken", DbType = "NVarChar(MAX)", UpdateCheck = UpdateCheck.Never)]
+		public string ActionTaken
+		{
+			get { return _ActionTaken; }
+			set { if (_ActionTaken != value) { SendPropertyChanging(); _ActionTaken = value; SendPropertyChanged("ActionTaken"); } }
+		}
+
+		[Column(Storage = "_EmployeeComments", DbType = "NVarChar(MAX)", UpdateCheck = UpdateCheck.Never)]
+		public string EmployeeComments
+		{
+			get { return _EmployeeComments; }
+			set { if (_EmployeeComments != value) { SendPropertyChanging(); _EmployeeComments = value; SendPropertyChanged("EmployeeComments"); } }
 		}
 
 		[Column(Storage = "_LastAccess", AutoSync = AutoSync.Always, DbType = "rowversion", IsDbGenerated = true, IsVersion = true, UpdateCheck = UpdateCheck.Never)]

@@ -5,8 +5,9 @@
  * then calls LoadSecurityPermissions, LoadControlsData and SetupControls. LoadControlsData loads
  * the lists that come from the cache and binds the controls that show them; RefreshCachedControlsData
  * unbinds, reloads and rebinds them and then restores their selections. Every close of the host
- * goes through CanClose, which may cancel it: CloseButton_Click first calls StartClose, and
- * CloseWindow closes the host. Callers read the outcome of a dialog from DialogResult.
+ * goes through CanClose once: CloseWindow closes the host only when CanClose agrees, and
+ * CloseButton_Click calls StartClose before it. Callers read the outcome of a dialog from
+ * DialogResult.
  */
 using System;
 using System.Collections.Generic;
@@ -22,6 +23,11 @@ namespace Lorrania.Controls
     public class LorraniaWindowUserControl : LorraniaUserControl
     {
         private object _hookedParent;
+
+        /// <summary>
+        /// True while CloseWindow closes the host after CanClose agreed.
+        /// </summary>
+        private bool _isClosing;
 
         public LorraniaWindowUserControl()
         {
@@ -66,8 +72,11 @@ namespace Lorrania.Controls
         }
 
         /// <summary>
-        /// Makes every close of the host window or dock window ask CanClose first. The host is the
-        /// parent the control has when this runs; a host is hooked once.
+        /// Makes a close of the host window or dock window that does not come from CloseWindow (the
+        /// window's own close button, the main window closing its dock windows) ask CanClose first.
+        /// A window stays open when CanClose is false; a dock window cannot refuse, but the screen
+        /// still gets to save. The host is the parent the control has when this runs; a host is
+        /// hooked once.
         /// </summary>
         protected void SetParentEventHandler()
         {
@@ -87,13 +96,13 @@ namespace Lorrania.Controls
 
         private void DockWindow_Closing(object sender, CancelSourceRoutedEventArgs e)
         {
-            if (!CanClose())
-                e.Handled = true; //TEMPCANCEL
+            if (!_isClosing)
+                CanClose();
         }
 
         private void Window_Closing(object sender, CancelEventArgs e)
         {
-            if (!CanClose())
+            if (!_isClosing && !CanClose())
                 e.Cancel = true;
         }
 
@@ -206,20 +215,22 @@ namespace Lorrania.Controls
         }
 
         /// <summary>
-        /// Closes the dock window or window that hosts this control; its closing asks CanClose.
+        /// Closes the dock window or window that hosts this control, if CanClose agrees.
         /// </summary>
         protected virtual void CloseWindow()
         {
+            if (!CanClose())
+                return;
+
+            _isClosing = true;
             DockWindow dockWindow = Parent as DockWindow;
             if (dockWindow != null)
-            {
                 dockWindow.Close();
-                return;
-            }
 
             Window window = Parent as Window;
             if (window != null)
                 window.Close();
+            _isClosing = false;
         }
 
         #endregion

@@ -9,7 +9,6 @@ using Lorrania.Controls;
 using Lorrania.Resources;
 using Lorrania.Services;
 using Lorrania.Services.Cache;
-using Lorrania.Services.FrameworkFactories.Provider;
 using Lorrania.Services.TimeClock.Service;
 
 namespace Lorrania.Maintenance

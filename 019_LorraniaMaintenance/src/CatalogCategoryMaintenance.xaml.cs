@@ -13,7 +13,6 @@ using Lorrania.Controls;
 using Lorrania.Resources;
 using Lorrania.Services;
 using Lorrania.Services.Cache;
-using Lorrania.Services.Exceptions;
 using Lorrania.Services.Maintenance.Service;
 using Setup = Lorrania.Client.Setup;
 

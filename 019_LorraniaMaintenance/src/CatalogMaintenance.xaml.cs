@@ -8,7 +8,6 @@ using Lorrania.Resources;
 using Lorrania.Services;
 using Lorrania.Services.Cache;
 using Lorrania.Services.Maintenance.Service;
-using Lorrania.Services.Permission;
 using System;
 using System.Windows;
 using System.Windows.Controls;

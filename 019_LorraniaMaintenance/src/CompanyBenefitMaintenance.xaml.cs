@@ -8,13 +8,11 @@ using Lorrania.Resources;
 using Lorrania.Services;
 using Lorrania.Services.Cache;
 using Lorrania.Services.Maintenance.Service;
-using Lorrania.Services.SecurityAdmin.Service;
 using Lorrania.Controls;
 using Lorrania.Client.UIManager;
 using Lorrania.Client.Controls;
 using Lorrania.Client.Util;
 using Lorrania.Client.Setup;
-using Lorrania.Client.Settings;
 
 namespace Lorrania.Maintenance
 {

@@ -6,14 +6,12 @@ using Lorrania.Services;
 using Lorrania.Services.Maintenance.Service;
 using Lorrania.Client.UIManager;
 using Lorrania.Resources;
-using Lorrania.Client.Inventory;
 using Lorrania.Client.Util;
 using Lorrania.Services.Cache;
 using Lorrania.Client.Setup;
 using System.ComponentModel;
 using Lorrania.BusinessObjects;
 using Lorrania.Controls;
-using Lorrania.Validations;
 
 namespace Lorrania.Maintenance
 {

@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Markup;
 using Lorrania.BusinessObjects;
-using Lorrania.Client.ClientObjects;
 using Lorrania.Client.Controls;
 using Lorrania.Client.Setup;
 using Lorrania.Client.UIManager;

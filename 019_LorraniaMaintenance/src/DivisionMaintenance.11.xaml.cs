@@ -12,7 +12,6 @@ using Lorrania.Client.Controls;
 using Lorrania.Client.UIManager;
 using Lorrania.Client.Util;
 using Lorrania.Controls;
-using Lorrania.Inventory.Maintenance;
 using Lorrania.Resources;
 using Lorrania.Persistence;
 using Lorrania.Services;

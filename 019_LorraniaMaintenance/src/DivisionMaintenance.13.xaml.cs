@@ -2,12 +2,9 @@ using System.Windows;
 using System.Windows.Controls;
 using Lorrania.BusinessObjects;
 using System.Data.Linq;
-using Lorrania.Framework;
 using CysaVio;
 using Lorrania.Persistence;
-using Lorrania.Framework.Services;
 using Lorrania.Inventory;
-using CysaVio.Services;
 using Lorrania.Client;
 using Lorrania.Client.Controls;
 

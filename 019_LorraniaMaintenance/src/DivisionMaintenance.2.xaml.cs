@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using Lorrania.BusinessObjects.Assembler;
 using Lorrania.Client.Controls;
 using Lorrania.Client.Security;
 using Lorrania.Client.Setup;

@@ -1,13 +1,10 @@
 using System.Linq;
 using System.Windows.Controls;
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.Modules.Inventory;
 using Lorrania.Client;
 using Lorrania.Client.Controls;
 using Lorrania.Controls;
-using CysaVio.Objects;
 using Lorrania.Resources;
-using Lorrania.Services.Authentication;
 using Lorrania.Services.Cache;
 
 namespace Lorrania.Maintenance

@@ -3,11 +3,7 @@ using System.Windows.Controls;
 using Lorrania.BusinessObjects;
 using Lorrania.Client.Controls;
 using Lorrania.Controls;
-using Lorrania.LinqData;
-using Lorrania.Params;
-using Lorrania.ParamTypes;
 using Lorrania.Services;
-using Lorrania.Resources.Maintenance;
 
 namespace Lorrania.Maintenance
 {

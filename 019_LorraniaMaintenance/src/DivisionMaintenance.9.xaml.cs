@@ -22,7 +22,6 @@ namespace Lorrania.Maintenance
     using Lorrania.Services;
     using Lorrania.Services.Maintenance.Service;
 
-    using DevComponents.Wpf.Docking;
     #endregion
     
     /// <summary>

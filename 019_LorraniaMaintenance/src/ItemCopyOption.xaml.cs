@@ -1,5 +1,4 @@
 using Lorrania.Client.Controls;
-using Lorrania.Client.EventArg;
 using Lorrania.Client.UIManager;
 
 namespace Lorrania.Maintenance

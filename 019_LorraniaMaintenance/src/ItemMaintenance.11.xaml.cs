@@ -15,7 +15,6 @@ namespace Lorrania.Maintenance
     using Lorrania.Controls;
     using Lorrania.Resources;
     using Lorrania.Services.Cache;
-    using Lorrania.Services.Maintenance.Parameter;
     using Lorrania.Services.Maintenance.Service;
     using Lorrania.Services.PurchaseOrders.Service;
     using Lorrania.Services.SalesOrders.Service;

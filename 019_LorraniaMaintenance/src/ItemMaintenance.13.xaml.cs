@@ -11,11 +11,8 @@ using Lorrania.Client.Util;
 using Lorrania.Controls;
 using Lorrania.Resources;
 using Lorrania.Services;
-using Lorrania.Services.Criteria;
 using Lorrania.Services.Invoices.Service;
 using Lorrania.Services.Maintenance.Service;
-using Lorrania.Services.RouterClock.Service;
-using Lorrania.Services.WorkOrder.Service;
 
 namespace Lorrania.Maintenance
 {

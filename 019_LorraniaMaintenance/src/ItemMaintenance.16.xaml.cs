@@ -8,7 +8,6 @@ using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Media;
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.Enums.ItemDictionary;
 using Lorrania.Client.Controls;
 using Lorrania.Client.Metamation;
 using Lorrania.Controls;

@@ -20,7 +20,6 @@ using Lorrania.Client.UIManager;
 using Lorrania.Client.Util;
 using Lorrania.Client.Dictionary;
 using Lorrania.Client.Security;
-using Lorrania.Inventory.Calculation;
 
 using Lorrania.Services;
 using Lorrania.Services.Maintenance.Service;
@@ -28,10 +27,6 @@ using Lorrania.Services.Cache;
 using Lorrania.Services.WorkOrders.Service;
 using Lorrania.Services.PurchaseOrders.Service;
 using Lorrania.Services.SalesOrders.Service;
-using Lorrania.Services.Utility;
-using Lorrania.Services.Foundation.Service;
-using ObjectPersistence.Service;
-using Lorrania.Persistence.Database;
 using Lorrania.Resources;
 
 #endregion //Namespaces

@@ -10,20 +10,10 @@ using System.Xaml;
 using Lorrania.BusinessObjects;
 using Lorrania.Client;
 using Lorrania.Client.Controls;
-using Lorrania.Client.Reports;
-using Lorrania.Client.StaticData;
 using Lorrania.Client.Util;
 using Lorrania.Controls;
-using Lorrania.Controls.Lookup;
-using Lorrania.Maintenance.LookupItems;
-using Lorrania.Maintenance.Lookups;
-using Lorrania.Resources.WPF;
 using Lorrania.Services;
 using Lorrania.Services.Cache;
-using Lorrania.Services.Queries.Item;
-using Lorrania.Services.Queries.Manufacturing;
-using Lorrania.Services.Queries.Party;
-using DevComponents.WPF.Controls;
 
 namespace Lorrania.Maintenance
 {

@@ -10,7 +10,6 @@ using System.Windows.Data;
 using System;
 
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.DataStructures;
 using Lorrania.Client.Search;
 using Lorrania.Client.Controls;
 using Lorrania.Controls;

@@ -1,6 +1,5 @@
 using System.Windows;using System.IO;using System.Drawing;using System.Diagnostics;using System.CodeDom.Compiler;using System.ComponentModel;using System.Runtime.InteropServices;using System.Windows.Controls;using System.Windows.Media;using System.Windows.Media.Media3D;using System.Windows.Media.Animation;using System.Windows.Media.Imaging;using System.Windows.Input;using System.Windows.Data;using System.Collections;using System.Collections.Generic;using System.Collections.ObjectModel;using System.Linq;using System.Text; 
 
-using Lorrania.Client.Main;
 using Lorrania.Client.Util;
 using Lorrania.Controls;
 using Lorrania.Resources;
@@ -8,7 +7,6 @@ using Lorrania.Services.Cache;
 using Lorrania.Services;
 using Lorrania.BusinessObjects;
 using Lorrania.Maintenance.UIManager;
-using DevComponents.Windows;
 using Lorrania.Services.Maintenance.Service;
 
 namespace Lorrania.Maintenance {

@@ -9,24 +9,13 @@ using System.ComponentModel;
 using Lorrania.BusinessObjects;
 using Lorrania.Client;
 using Lorrania.Client.Controls;
-using Lorrania.Client.Data;
-using Lorrania.Client.ReportStyle;
 using Lorrania.Client.Setup;
 using Lorrania.Controls;
-using Lorrania.DataAccess.Maintenance;
-using CysaVio.Communication.Connections;
-using CysaVio.Communication.Messages;
-using CysaVio.Communication.Messages.Data;
 using CysaVio.Configuration;
-using CysaVio.Exceptions;
 using Lorrania.Persistence;
 using Lorrania.Resources;
-using Lorrania.Reports.Maintenance;
 using Lorrania.Services.Maintenance;
 using Lorrania.Services.Maintenance.Service;
-using Lorrania.Services.Catalog;
-using Lorrania.Services.CRM.Service;
-using Lorrania.Services.Inventory;
 using Microsoft.Win32;
 #endregion
 

@@ -12,7 +12,6 @@ using Lorrania.Client.Controls;
 using Lorrania.Client.Setup;
 using Lorrania.Controls;
 using Lorrania.Inventory;
-using Lorrania.Reports.ItemReports;
 using Lorrania.Resources;
 using Lorrania.Services.Maintenance.Service;
 

@@ -20,13 +20,10 @@ using Lorrania.Client.Util;
 using Lorrania.Controls;
 using Lorrania.Resources;
 
-using Lorrania.Inventory.Report.BaseReports;
 using Lorrania.Inventory.Report.Design;
 
 using Lorrania.Persistence;
-using Lorrania.Services.AccountPayable.Service;
 using Lorrania.Services.Cache;
-using Lorrania.Services.Inventory.Service;
 using Lorrania.Services.Maintenance.Service;
 using Lorrania.BusinessObjects;
 using Lorrania.Maintenance.UIManager;

@@ -3,11 +3,8 @@ using System.Windows.Controls;
 using System.Windows.Ink;
 using System.Windows.Media.Animation;
 
-using Lorrania.BusinessObjects.Maintenance;
-using Lorrania.BusinessObjects.SystemObjects;
 using Lorrania.Controls;
 using Lorrania.Services.Maintenance;
-using Lorrania.Services.SystemObjects;
 using Lorrania.Client.Controls;
 using Lorrania.Resources;
 

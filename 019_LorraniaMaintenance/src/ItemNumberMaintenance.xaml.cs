@@ -14,7 +14,6 @@ using Lorrania.Client.UIManager;
 using Lorrania.Resources;
 using Lorrania.Services;
 using Lorrania.Services.Cache;
-using Lorrania.Client.Prints;
 
 namespace Lorrania.Maintenance
 {

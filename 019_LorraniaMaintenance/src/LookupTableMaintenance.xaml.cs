@@ -13,7 +13,6 @@ using System.Windows.Documents;
 using Lorrania.BusinessObjects;
 using Lorrania.Client;
 using Lorrania.Client.Controls;
-using Lorrania.Client.Framework;
 using Lorrania.Client.Setup;
 using Lorrania.Client.UIManager;
 using Lorrania.Client.Util;

@@ -4,7 +4,6 @@ using Lorrania.Controls;
 using System.Windows;
 using System.Windows.Controls;
 using Lorrania.Client.UIManager;
-using Lorrania.Services.InventoryManagement.Service;
 using Lorrania.BusinessObjects;
 using Lorrania.Resources;
 using Lorrania.Services;

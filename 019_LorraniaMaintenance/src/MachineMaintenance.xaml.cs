@@ -9,7 +9,6 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Data;
 using Lorrania.BusinessObjects;
 using Lorrania.Client.Controls;
-using Lorrania.Client.Controls.Base;
 using Lorrania.Client.Setup;
 using Lorrania.Client.UIManager;
 using Lorrania.Client.Util;
@@ -20,8 +19,6 @@ using Lorrania.Services;
 using Lorrania.Services.Cache;
 using Lorrania.Services.Maintenance.Service;
 using Lorrania.Maintenance.UIManager;
-using Lorrania.Controls.AdvControls.Base;
-using Lorrania.Services.MasterData.Service;
 using Lorrania.Client.Security;
 
 namespace Lorrania.Maintenance

@@ -4,7 +4,6 @@ using Lorrania.Client.Util;
 using Lorrania.Resources;
 using Lorrania.Services;
 using Lorrania.Services.Cache;
-using Lorrania.Services.Maintenance.Criteria;
 using Lorrania.Services.Maintenance.Service;
 using System.ComponentModel;
 using System.Linq;

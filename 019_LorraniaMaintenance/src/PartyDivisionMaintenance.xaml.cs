@@ -1,5 +1,4 @@
 using Lorrania.Client.Controls;
-using Lorrania.Client.MessageBoxes;
 using Lorrania.Client.Util;
 using Lorrania.BusinessObjects;
 using Lorrania.Services;

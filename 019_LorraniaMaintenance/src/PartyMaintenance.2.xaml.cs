@@ -12,7 +12,6 @@ using Lorrania.Services.Maintenance.Service;
 using Lorrania.Resources;
 using Lorrania.Client.Setup;
 using Lorrania.Services.Cache;
-using Lorrania.Client.UserUtil;
 
 namespace Lorrania.Maintenance
 {

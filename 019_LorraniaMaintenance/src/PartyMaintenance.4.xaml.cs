@@ -14,7 +14,6 @@ using System.Collections.ObjectModel;
 using Lorrania.Client;
 using Lorrania.Client.Controls;
 using Lorrania.Client.UIManager;
-using Lorrania.Client.Reports;
 using Lorrania.Client.Setup;
 using Lorrania.BusinessObjects;
 using Lorrania.Services;

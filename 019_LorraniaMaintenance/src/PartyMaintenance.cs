@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Markup;
 using DevComponents.WpfDock;
 using Lorrania.BusinessObjects;
-using Lorrania.Client.Forms;
 using Lorrania.Client.UIManager;
 using Lorrania.Controls;
 using CysaVio;

@@ -5,8 +5,6 @@ using Lorrania.BusinessObjects.Enums;
 using Lorrania.Client.Controls;
 using Lorrania.Client.Util;
 using Lorrania.Controls;
-using Lorrania.Imports;
-using Lorrania.Reports;
 using Lorrania.Resources;
 using Lorrania.Services;
 using Lorrania.Services.Cache;
@@ -18,10 +16,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System;
 using Lorrania.Client.Security;
-using Lorrania.BusinessObjects.Enums.AddressBookType;
-using Lorrania.Client.CustomWindow;
-using Lorrania.Client.Util.DataUtil;
-using Lorrania.BusinessObjects.Enums.Imports;
 
 #endregion Using Directives
 

@@ -13,10 +13,8 @@ using Lorrania.Maintenance.Report.Design;
 using Lorrania.BusinessObjects.Code;
 using Lorrania.BusinessObjects.Resources;
 using project = Lorrania.BusinessObjects.Project;
-using Lorrania.Client.Service;
 using Lorrania.Client.UIManager;
 using Lorrania.Services.Cache;
-using Lorrania.Client.Controls.Report.Design;
 using Lorrania.BusinessObjects;
 using Lorrania.Controls;
 using Lorrania.Resources;
@@ -24,9 +22,7 @@ using Lorrania.Maintenance.Report;
 using Lorrania.Services.Maintenance.Service;
 using Lorrania.Services.Invoices.Service;
 using Lorrania.Services;
-using Lorrania.Maintenance.Report.PreView;
 using Lorrania.Services.SalesOrders.Service;
-using Lorrania.Services.Materials.Service;
 
 namespace Lorrania.Maintenance
 {

@@ -2,8 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.Access;
-using Lorrania.BusinessObjects.Setting;
 using Lorrania.Client.Controls;
 using Lorrania.Client.Setup;
 using Lorrania.Client.UIManager;
@@ -11,9 +9,7 @@ using Lorrania.Client.Util;
 using Lorrania.Controls;
 using Lorrania.Resources;
 using Lorrania.Services;
-using Lorrania.Services.Auth.Service;
 using Lorrania.Services.Cache;
-using Lorrania.Services.Common.Service;
 using Lorrania.Services.Maintenance.Service;
 
 namespace Lorrania.Maintenance

@@ -3,7 +3,6 @@ using Lorrania.Client.Controls;
 using Lorrania.Controls;
 using Lorrania.Services;
 using Lorrania.Services.Maintenance.Service;
-using Lorrania.Services.Security.Service;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;

@@ -13,7 +13,6 @@ using Lorrania.Client.Setup;
 using Lorrania.Client.UIManager;
 using Lorrania.Client.Util;
 using Lorrania.Controls;
-using Lorrania.Maintenance.Reports;
 using Lorrania.Maintenance.UIManager;
 using Lorrania.Resources;
 using Lorrania.Services;

@@ -21,7 +21,6 @@ using Lorrania.Resources;
 using CysaVio;
 using Lorrania.Client.Security;
 using Lorrania.Maintenance.Report.Design;
-using Lorrania.Maintenance.Validator;
 using Lorrania.Client.Setup;
 using Lorrania.Client.Util;
 using Lorrania.Maintenance.UIManager;

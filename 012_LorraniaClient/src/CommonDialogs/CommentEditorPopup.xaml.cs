@@ -98,6 +98,19 @@ namespace Lorrania.Client.CommonDialogs
         }
         #endregion
 
+        /// <summary>
+        /// Lists the predefined comments of the chosen comment type, only those filed under the
+        /// id in the search box when one is given.
+        /// </summary>
+        private void DoSearchComments()
+        {
+            CommentType commentType = commentTypeComboBox.ComboBox.SelectedItem as CommentType;
+            string searchById = searchByIdTextBox.Text.Trim();
+            commentListView.ItemsSource = commentType == null ? null
+                : searchById.Length > 0 ? _commentManager.FindByCommentTypeIdAndId(commentType.Id, searchById)
+                : _commentManager.FindByCommentTypeId(commentType.Id);
+        }
+
         #region SetupControlsForCreateNew
         protected override void SetupControlsForCreateNew()
         {

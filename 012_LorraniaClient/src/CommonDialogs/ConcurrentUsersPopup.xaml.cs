@@ -12,7 +12,6 @@ using Lorrania.Services.Maintenance.ServiceImpl;
 
 
 using UserServ = Lorrania.Services.Maintenance.Service;
-using BaseServ = Lorrania.Services.NonTransaction.Service;
 
 using Lorrania.BusinessObjects;
 

@@ -255,8 +255,8 @@ namespace Lorrania.Client.ImportExport
                             case "003":
                                 ImportPartyItem importPartyItem = bi as ImportPartyItem;
 
-                                importPartyItem.PDivision = Cache.CachedData.DivisionList.Where(d => d.Id == UserContext.CurrentDivision.Id).FirstOrDefault();
-                                importPartyItem.POrganization = Cache.CachedData.OrganizationList.Where(d => d.Id == UserContext.CurrentDivision.Organization.Id).FirstOrDefault();
+                                importPartyItem.PDivision = Services.Cache.CachedData.DivisionList.Where(d => d.Id == UserContext.CurrentDivision.Id).FirstOrDefault();
+                                importPartyItem.POrganization = Services.Cache.CachedData.OrganizationList.Where(d => d.Id == UserContext.CurrentDivision.Organization.Id).FirstOrDefault();
 
                                 importPartyItem.IsSalesPerson = _importExportType.Code.Equals("003");
                                 importPartyItem.IsSupplier = _importExportType.Code.Equals("002");
@@ -284,7 +284,7 @@ namespace Lorrania.Client.ImportExport
 
                                 importingLabel.Content = string.Format("Importing {0}/{1}... {2}", cnt, _totalSelectedRows, importItem.PartNumber);
 
-                                importItem.iDivision = Cache.CachedData.DivisionList.Where(d => d.Id == UserContext.CurrentDivision.Id).FirstOrDefault();
+                                importItem.iDivision = Services.Cache.CachedData.DivisionList.Where(d => d.Id == UserContext.CurrentDivision.Id).FirstOrDefault();
 
                                 _itemManager.ImportItem(importItem);
                                 break;

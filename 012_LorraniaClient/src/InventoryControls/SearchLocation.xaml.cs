@@ -53,7 +53,7 @@ namespace Lorrania.Client.InventoryControls
         public override void Initialize()
         {
             _itemInventoryLocationManager = ManagerFactory.GetInstance().GetManager<IItemInventoryLocationManager>();
-            _locationList = Cache.CachedData.LocationFromCurrentDivisionList.ToList<Location>();
+            _locationList = Services.Cache.CachedData.LocationFromCurrentDivisionList.ToList<Location>();
 
             this.MainListControl = loactionListListView;
 

@@ -35,7 +35,8 @@ namespace Lorrania.Client.Report
             HTML,
             Text,
             Image,
-            None
+            None,
+            Print = Standard
         }
         #endregion
 

@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Input;
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.Enums;
 using Lorrania.Controls;
 using Lorrania.Client.Controls;
 using Lorrania.Client.Dictionary;

@@ -184,7 +184,7 @@ namespace Lorrania.Client.Search
             gridView.AllowsColumnReorder = true;
 
             gridView.Columns.Clear();
-            GridViewColumn gridViewColumn = Setup.Setup.AddListViewTextColumn(Lorrania.Controls.ColumnMode.Limited, Resources.LorraniaGUILanguage.GetGUIText("Common", "Name"), TextAlignment.Center, "Name", TextAlignment.Left, null, Double.NaN);
+            GridViewColumn gridViewColumn = Setup.Setup.AddListViewTextColumn(Lorrania.Controls.ColumnMode.Limited, Lorrania.Resources.LorraniaGUILanguage.GetGUIText("Common", "Name"), TextAlignment.Center, "Name", TextAlignment.Left, null, Double.NaN);
             gridView.Columns.Insert(0, gridViewColumn);
 
             catalogListListView.View = gridView;
@@ -220,7 +220,7 @@ namespace Lorrania.Client.Search
             gridView.AllowsColumnReorder = true;
 
             gridView.Columns.Clear();
-            GridViewColumn gridViewColumn = Setup.Setup.AddListViewTextColumn(Lorrania.Controls.ColumnMode.Limited, Resources.LorraniaGUILanguage.GetGUIText("Common", "Name"), TextAlignment.Center, "Name", TextAlignment.Left, null, Double.NaN);
+            GridViewColumn gridViewColumn = Setup.Setup.AddListViewTextColumn(Lorrania.Controls.ColumnMode.Limited, Lorrania.Resources.LorraniaGUILanguage.GetGUIText("Common", "Name"), TextAlignment.Center, "Name", TextAlignment.Left, null, Double.NaN);
             gridView.Columns.Insert(0, gridViewColumn);
 
             if (categoryListListView.ItemsSource != null)
@@ -295,21 +295,21 @@ namespace Lorrania.Client.Search
 
             gridView.Columns.Clear();
             int rowIndex = 0;
-            GridViewColumn gridViewColumn = Setup.Setup.AddListViewTextColumn(Lorrania.Controls.ColumnMode.Limited, Resources.LorraniaGUILanguage.GetGUIText("Common", "PartNumberShort"), TextAlignment.Center, "PartNumber", TextAlignment.Left, null, Double.NaN);
+            GridViewColumn gridViewColumn = Setup.Setup.AddListViewTextColumn(Lorrania.Controls.ColumnMode.Limited, Lorrania.Resources.LorraniaGUILanguage.GetGUIText("Common", "PartNumberShort"), TextAlignment.Center, "PartNumber", TextAlignment.Left, null, Double.NaN);
             gridView.Columns.Insert(rowIndex, gridViewColumn);
             rowIndex++;
 
-            gridViewColumn = Setup.Setup.AddListViewTextColumn(Lorrania.Controls.ColumnMode.Limited, Resources.LorraniaGUILanguage.GetGUIText("Common", "Revision"), TextAlignment.Center, "Revision", TextAlignment.Left, null, Double.NaN);
+            gridViewColumn = Setup.Setup.AddListViewTextColumn(Lorrania.Controls.ColumnMode.Limited, Lorrania.Resources.LorraniaGUILanguage.GetGUIText("Common", "Revision"), TextAlignment.Center, "Revision", TextAlignment.Left, null, Double.NaN);
             gridView.Columns.Insert(rowIndex, gridViewColumn);
             rowIndex++;
 
-            gridViewColumn = Setup.Setup.AddListViewTextColumn(Lorrania.Controls.ColumnMode.Limited, Resources.LorraniaGUILanguage.GetGUIText("Common", "Description"), TextAlignment.Center, "Description", TextAlignment.Left, null, Double.NaN);
+            gridViewColumn = Setup.Setup.AddListViewTextColumn(Lorrania.Controls.ColumnMode.Limited, Lorrania.Resources.LorraniaGUILanguage.GetGUIText("Common", "Description"), TextAlignment.Center, "Description", TextAlignment.Left, null, Double.NaN);
             gridView.Columns.Insert(rowIndex, gridViewColumn);
             rowIndex++;
 
             if (_mpsItem)
             {
-                gridViewColumn = Setup.Setup.AddListViewBooleanColumn(Lorrania.Controls.ColumnMode.Limited, Resources.LorraniaGUILanguage.GetGUIText("Common", "MPSItem"), TextAlignment.Center, "MPSItem", null, null, Double.NaN);
+                gridViewColumn = Setup.Setup.AddListViewBooleanColumn(Lorrania.Controls.ColumnMode.Limited, Lorrania.Resources.LorraniaGUILanguage.GetGUIText("Common", "MPSItem"), TextAlignment.Center, "MPSItem", null, null, Double.NaN);
                 gridView.Columns.Insert(rowIndex, gridViewColumn);
                 rowIndex++;
             }

@@ -125,7 +125,7 @@ namespace Lorrania.Client.Search
 
             Controls.LorraniaDataGridTextColumn codeColumn = new Controls.LorraniaDataGridTextColumn();
 
-            codeColumn.Header = new Controls.LorraniaDataGridColumnHeader(Resources.LorraniaGUILanguage.GetGUIText("Common", "Code")); 
+            codeColumn.Header = new Controls.LorraniaDataGridColumnHeader(Lorrania.Resources.LorraniaGUILanguage.GetGUIText("Common", "Code")); 
             codeColumn.Binding = new System.Windows.Data.Binding("Location.Code");
             codeColumn.ColumnMode = Controls.ColumnMode.Initial;
             codeColumn.Width = DataGridLength.Auto;
@@ -134,7 +134,7 @@ namespace Lorrania.Client.Search
 
             Controls.LorraniaDataGridTextColumn descriptionColumn = new Controls.LorraniaDataGridTextColumn();
 
-            descriptionColumn.Header = new Controls.LorraniaDataGridColumnHeader(Resources.LorraniaGUILanguage.GetGUIText("Common", "Location")); 
+            descriptionColumn.Header = new Controls.LorraniaDataGridColumnHeader(Lorrania.Resources.LorraniaGUILanguage.GetGUIText("Common", "Location")); 
             descriptionColumn.Binding = new System.Windows.Data.Binding("Location.Description");
             descriptionColumn.ColumnMode = Controls.ColumnMode.Initial;
             descriptionColumn.Width = DataGridLength.Auto;
@@ -143,7 +143,7 @@ namespace Lorrania.Client.Search
 
             Controls.LorraniaDataGridTextColumn locationTypeColumn = new Controls.LorraniaDataGridTextColumn();
 
-            locationTypeColumn.Header = new Controls.LorraniaDataGridColumnHeader(Resources.LorraniaGUILanguage.GetGUIText("Common", "LocationType")); 
+            locationTypeColumn.Header = new Controls.LorraniaDataGridColumnHeader(Lorrania.Resources.LorraniaGUILanguage.GetGUIText("Common", "LocationType")); 
             locationTypeColumn.Binding = new System.Windows.Data.Binding("Location.LocationType.Description");
             locationTypeColumn.ColumnMode = Controls.ColumnMode.Initial;
             locationTypeColumn.Width = DataGridLength.Auto;
@@ -151,7 +151,7 @@ namespace Lorrania.Client.Search
             ++i;
 
             Controls.LorraniaDataGridQuantityColumn quantityColumn = new Controls.LorraniaDataGridQuantityColumn();
-            quantityColumn.Header = new Controls.LorraniaDataGridColumnHeader(Resources.LorraniaGUILanguage.GetGUIText("Common", "Quantity")); ;
+            quantityColumn.Header = new Controls.LorraniaDataGridColumnHeader(Lorrania.Resources.LorraniaGUILanguage.GetGUIText("Common", "Quantity")); ;
             quantityColumn.Binding = new System.Windows.Data.Binding("Quantity");
             quantityColumn.ColumnMode = Controls.ColumnMode.Initial;
             quantityColumn.Width = DataGridLength.Auto;
@@ -160,7 +160,7 @@ namespace Lorrania.Client.Search
 
             Controls.LorraniaDataGridTextColumn defaultLocationColumn = new Controls.LorraniaDataGridTextColumn();
 
-            defaultLocationColumn.Header = new Controls.LorraniaDataGridColumnHeader(Resources.LorraniaGUILanguage.GetGUIText("Common", "DefaultLocation")); 
+            defaultLocationColumn.Header = new Controls.LorraniaDataGridColumnHeader(Lorrania.Resources.LorraniaGUILanguage.GetGUIText("Common", "DefaultLocation")); 
             defaultLocationColumn.Binding = new System.Windows.Data.Binding("DefaultLocation");
             defaultLocationColumn.ColumnMode = Controls.ColumnMode.Initial;
             defaultLocationColumn.Width = DataGridLength.Auto;
@@ -169,7 +169,7 @@ namespace Lorrania.Client.Search
 
             Controls.LorraniaDataGridTextColumn containerColumn = new Controls.LorraniaDataGridTextColumn();
 
-            containerColumn.Header = new Controls.LorraniaDataGridColumnHeader(Resources.LorraniaGUILanguage.GetGUIText("Common", "Container")); 
+            containerColumn.Header = new Controls.LorraniaDataGridColumnHeader(Lorrania.Resources.LorraniaGUILanguage.GetGUIText("Common", "Container")); 
             containerColumn.Binding = new System.Windows.Data.Binding("Container");
             containerColumn.ColumnMode = Controls.ColumnMode.Initial;
             containerColumn.Width = DataGridLength.Auto;
@@ -178,7 +178,7 @@ namespace Lorrania.Client.Search
 
             Controls.LorraniaDataGridTextColumn lotNumberColumn = new Controls.LorraniaDataGridTextColumn();
 
-            lotNumberColumn.Header = new Controls.LorraniaDataGridColumnHeader(Resources.LorraniaGUILanguage.GetGUIText("Common", "LotNumberShort")); 
+            lotNumberColumn.Header = new Controls.LorraniaDataGridColumnHeader(Lorrania.Resources.LorraniaGUILanguage.GetGUIText("Common", "LotNumberShort")); 
             lotNumberColumn.Binding = new System.Windows.Data.Binding("LotNumber");
             lotNumberColumn.ColumnMode = Controls.ColumnMode.Initial;
             lotNumberColumn.Width = DataGridLength.Auto;
@@ -187,7 +187,7 @@ namespace Lorrania.Client.Search
 
             Controls.LorraniaDataGridTextColumn revisionColumn = new Controls.LorraniaDataGridTextColumn();
 
-            revisionColumn.Header = new Controls.LorraniaDataGridColumnHeader(Resources.LorraniaGUILanguage.GetGUIText("Common", "Revision")); 
+            revisionColumn.Header = new Controls.LorraniaDataGridColumnHeader(Lorrania.Resources.LorraniaGUILanguage.GetGUIText("Common", "Revision")); 
             revisionColumn.Binding = new System.Windows.Data.Binding("Revision");
             revisionColumn.ColumnMode = Controls.ColumnMode.Initial;
             revisionColumn.Width = DataGridLength.Auto;

@@ -25,7 +25,7 @@ namespace Lorrania.Client.Setup
             return value;
         }
         
-        public static GridViewColumn AddListViewTextColumn(ColumnMode columnMode, string header, System.Windows.TextAlignment headerAlignment, string fieldName, System.Windows.TextAlignment textAlignment, System.Windows.Controls.TextChangedEventHandler textChangedEventHandler, double width)
+        public static GridViewColumn AddListViewTextColumn(ColumnMode columnMode, string header, System.Windows.TextAlignment headerAlignment, string fieldName, System.Windows.TextAlignment textAlignment, System.Windows.Controls.TextChangedEventHandler textChangedEventHandler = null, double width = double.NaN)
         {
             LorraniaListViewTextColumn column = new LorraniaListViewTextColumn();
             column.ColumnMode = columnMode;
@@ -39,7 +39,7 @@ namespace Lorrania.Client.Setup
             return column;
         }
 
-        public static GridViewColumn AddListViewQuantityColumn(ColumnMode columnMode, string header, System.Windows.TextAlignment headerAlignment, string fieldName, System.Windows.TextAlignment textAlignment, RoutedPropertyChangedEventHandler<object> valueChangedEventHandler, double width)
+        public static GridViewColumn AddListViewQuantityColumn(ColumnMode columnMode, string header, System.Windows.TextAlignment headerAlignment, string fieldName, System.Windows.TextAlignment textAlignment, RoutedPropertyChangedEventHandler<object> valueChangedEventHandler = null, double width = double.NaN)
         {
             LorraniaListViewQuantityColumn column = new LorraniaListViewQuantityColumn();
             column.ColumnMode = columnMode;
@@ -53,7 +53,7 @@ namespace Lorrania.Client.Setup
             return column;
         }
 
-        public static GridViewColumn AddListViewPercentColumn(ColumnMode columnMode, string header, System.Windows.TextAlignment headerAlignment, string fieldName, System.Windows.TextAlignment textAlignment, RoutedPropertyChangedEventHandler<object> valueChangedEventHandler, double width)
+        public static GridViewColumn AddListViewPercentColumn(ColumnMode columnMode, string header, System.Windows.TextAlignment headerAlignment, string fieldName, System.Windows.TextAlignment textAlignment, RoutedPropertyChangedEventHandler<object> valueChangedEventHandler = null, double width = double.NaN)
         {
             LorraniaListViewPercentColumn column = new LorraniaListViewPercentColumn();
             column.ColumnMode = columnMode;
@@ -95,7 +95,7 @@ namespace Lorrania.Client.Setup
             return column;
         }
 
-        public static GridViewColumn AddListViewDateColumn(ColumnMode columnMode, string header, System.Windows.TextAlignment headerAlignment, string fieldName, System.Windows.TextAlignment textAlignment, RoutedPropertyChangedEventHandler<object> valueChangedEventHandler, double width)
+        public static GridViewColumn AddListViewDateColumn(ColumnMode columnMode, string header, System.Windows.TextAlignment headerAlignment, string fieldName, System.Windows.TextAlignment textAlignment, RoutedPropertyChangedEventHandler<object> valueChangedEventHandler = null, double width = double.NaN)
         {
             LorraniaListViewDateColumn column = new LorraniaListViewDateColumn();
             column.ColumnMode = columnMode;
@@ -123,7 +123,7 @@ namespace Lorrania.Client.Setup
             return column;
         }
 
-        public static GridViewColumn AddListViewBooleanColumn(ColumnMode columnMode, string header, System.Windows.TextAlignment headerAlignment, string fieldName, RoutedEventHandler checkedEventHandler, RoutedEventHandler uncheckedEventHandler, double width)
+        public static GridViewColumn AddListViewBooleanColumn(ColumnMode columnMode, string header, System.Windows.TextAlignment headerAlignment, string fieldName, RoutedEventHandler checkedEventHandler = null, RoutedEventHandler uncheckedEventHandler = null, double width = double.NaN)
         {
             LorraniaListViewCheckBoxColumn column = new LorraniaListViewCheckBoxColumn();
             column.ColumnMode = columnMode;

@@ -73,6 +73,12 @@ namespace Lorrania.Client.StartupScreen
             base.LoadControlsData();
         }
 
+        private void LoadWidgetComboBox()
+        {
+            widgetComboBox.ItemsSource = _startupWidgetManager.FindAll();
+            widgetComboBox.DisplayMemberPath = "Code";
+        }
+
         protected override void CreateData()
         {
             UserStartupWidget = new UserStartupWidget();

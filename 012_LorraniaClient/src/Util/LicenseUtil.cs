@@ -3,6 +3,7 @@ using System.Net;
 using System.Security.Cryptography;
 using System.Collections.Generic;
 using Lorrania.Services;
+using Lorrania.Services.Cache;
 using Lorrania.Services.Maintenance.ServiceImpl;
 using Lorrania.Services.Maintenance.Service;
 using Lorrania.BusinessObjects;

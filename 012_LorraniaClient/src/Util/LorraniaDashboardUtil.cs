@@ -15,7 +15,7 @@ namespace Lorrania.Client.Util
             }
             else
             {
-                UIManager.ShowSuccessMessage(LorraniaGUILanguage.GetGUIText("LorraniaDashboardIntegration", "LorraniaDashboardIsNotRunning"));
+                UIManager.UIManager.ShowSuccessMessage(LorraniaGUILanguage.GetGUIText("LorraniaDashboardIntegration", "LorraniaDashboardIsNotRunning"));
                 return false;
             }
         }

@@ -1,12 +1,6 @@
 using Lorrania.BusinessObjects;
 using Lorrania.Client;
-using Lorrania.Maintenance.BusinessObjects;
-using Lorrania.Maintenance.Command;
-using Lorrania.Maintenance.Persistence;
 using Lorrania.Services;
-using Lorrania.Services.Messages;
-using Lorrania.Services.Messaging;
-using Lorrania.Services.Reports.Messages;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,0 +1,21 @@
+/*
+ * Work-order ribbon button: opens the work order screen (WorkOrderMain), which opens its recent view itself.
+ */
+using System.Windows;
+using Lorrania.Controls;
+
+namespace Lorrania.WorkOrders.Controls.Buttons
+{
+    public partial class WorkOrderWindowButton : LorraniaUserControl
+    {
+        public WorkOrderWindowButton()
+        {
+            InitializeComponent();
+        }
+
+        private void WorkOrderWindowButtonDropDown_Click(object sender, RoutedEventArgs e)
+        {
+            UIManager.UIManager.ShowWorkOrderWindow();
+        }
+    }
+}
