@@ -21,6 +21,7 @@ namespace Lorrania.BusinessObjects
 		private string _Code;
 		private decimal? _Cost;
 		private decimal? _Percentage;
+		private string _Description;
 		private Binary _LastAccess;
 
 		public Commodity()
@@ -67,6 +68,13 @@ namespace Lorrania.BusinessObjects
 		{
 			get { return _Percentage; }
 			set { if (_Percentage != value) { SendPropertyChanging(); _Percentage = value; SendPropertyChanged("Percentage"); } }
+		}
+
+		[Column(Storage = "_Description", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string Description
+		{
+			get { return _Description; }
+			set { if (_Description != value) { SendPropertyChanging(); _Description = value; SendPropertyChanged("Description"); } }
 		}
 
 		[Column(Storage = "_LastAccess", AutoSync = AutoSync.Always, DbType = "rowversion", IsDbGenerated = true, IsVersion = true, UpdateCheck = UpdateCheck.Never)]

@@ -24,6 +24,11 @@ namespace Lorrania.BusinessObjects
 		private bool _IsCurrent;
 		private DateTime? _ToDate;
 		private string _Label;
+		private string _Address1;
+		private string _Address2;
+		private string _AddressAlt;
+		private string _City;
+		private string _ZipCode;
 		private Binary _LastAccess;
 		private EntityRef<Region> _Region;
 		private EntityRef<User> _User;
@@ -99,6 +104,41 @@ namespace Lorrania.BusinessObjects
 		{
 			get { return _Label; }
 			set { if (_Label != value) { SendPropertyChanging(); _Label = value; SendPropertyChanged("Label"); } }
+		}
+
+		[Column(Storage = "_Address1", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string Address1
+		{
+			get { return _Address1; }
+			set { if (_Address1 != value) { SendPropertyChanging(); _Address1 = value; SendPropertyChanged("Address1"); } }
+		}
+
+		[Column(Storage = "_Address2", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string Address2
+		{
+			get { return _Address2; }
+			set { if (_Address2 != value) { SendPropertyChanging(); _Address2 = value; SendPropertyChanged("Address2"); } }
+		}
+
+		[Column(Storage = "_AddressAlt", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string AddressAlt
+		{
+			get { return _AddressAlt; }
+			set { if (_AddressAlt != value) { SendPropertyChanging(); _AddressAlt = value; SendPropertyChanged("AddressAlt"); } }
+		}
+
+		[Column(Storage = "_City", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string City
+		{
+			get { return _City; }
+			set { if (_City != value) { SendPropertyChanging(); _City = value; SendPropertyChanged("City"); } }
+		}
+
+		[Column(Storage = "_ZipCode", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string ZipCode
+		{
+			get { return _ZipCode; }
+			set { if (_ZipCode != value) { SendPropertyChanging(); _ZipCode = value; SendPropertyChanged("ZipCode"); } }
 		}
 
 		[Column(Storage = "_LastAccess", AutoSync = AutoSync.Always, DbType = "rowversion", IsDbGenerated = true, IsVersion = true, UpdateCheck = UpdateCheck.Never)]

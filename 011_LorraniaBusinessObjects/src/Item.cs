@@ -94,7 +94,7 @@ namespace Lorrania.BusinessObjects
 		private decimal? _SellPrice7;
 		private decimal? _SellPrice8;
 		private bool? _Taxable;
-		private bool _MPSItem;
+		private bool? _MPSItem;
 		private bool? _SerialNumberTracking;
 		private decimal? _MSRP1;
 		private decimal? _MSRP2;
@@ -104,14 +104,14 @@ namespace Lorrania.BusinessObjects
 		private decimal? _MSRP6;
 		private decimal? _MSRP7;
 		private decimal? _MSRP8;
-		private bool _ManufacturedItem;
-		private bool _Backflush;
+		private bool? _ManufacturedItem;
+		private bool? _Backflush;
 		private decimal? _CutLength;
 		private decimal? _CutTime;
 		private bool? _GrainDirection;
 		private decimal? _PartArea;
 		private decimal? _Pierces;
-		private bool _Purchase;
+		private bool? _Purchase;
 		private decimal? _Tolerance;
 		private decimal? _Tools;
 		private decimal? _TurrentChanges;
@@ -124,6 +124,41 @@ namespace Lorrania.BusinessObjects
 		private decimal? _CommodityCost;
 		private bool? _PurchaseToJob;
 		private decimal? _CommodityUnits;
+		private string _BuyerIDNumber;
+		private string _CadReferenceID;
+		private string _Color;
+		private string _DrawingNumber;
+		private string _DrawingRevision;
+		private string _ExternalReferenceID;
+		private string _ItemField;
+		private string _OtherDescription;
+		private string _ProductCode;
+		private string _ProgramNumber;
+		private string _SheetPriority;
+		private string _UPCComsumerPackagingCode;
+		private string _UserDefinedChar1;
+		private string _UserDefinedChar2;
+		private string _UserDefinedChar3;
+		private string _UserDefinedChar4;
+		private string _ShippingNotes;
+		private decimal? _BridgeGap;
+		private decimal? _BuildBufferPercentage;
+		private decimal? _EstimatedAnnualUsage;
+		private decimal? _FixedPrice;
+		private decimal? _HistoricGrossWeight;
+		private decimal? _PartPerContainer;
+		private decimal _UserDefinedDecimal2;
+		private decimal _UserDefinedDecimal3;
+		private decimal _UserDefinedDecimal4;
+		private int? _MinimumWeeksSafetyStock;
+		private int? _NumberOfDaysBetweenCycleCounts;
+		private DateTime? _LastCycleCountDate;
+		private DateTime? _UserDefinedDate1;
+		private DateTime? _UserDefinedDate2;
+		private DateTime? _UserDefinedDate3;
+		private DateTime? _UserDefinedDate4;
+		private bool? _IsIntegrateItem;
+		private bool? _OnHold;
 		private Binary _LastAccess;
 		private EntityRef<Party> _Party;
 		private EntityRef<CalculationType> _CalculationType;
@@ -780,8 +815,8 @@ namespace Lorrania.BusinessObjects
 			set { if (_Taxable != value) { SendPropertyChanging(); _Taxable = value; SendPropertyChanged("Taxable"); } }
 		}
 
-		[Column(Storage = "_MPSItem", DbType = "Bit NOT NULL", CanBeNull = false, UpdateCheck = UpdateCheck.Never)]
-		public bool MPSItem
+		[Column(Storage = "_MPSItem", DbType = "Bit", UpdateCheck = UpdateCheck.Never)]
+		public bool? MPSItem
 		{
 			get { return _MPSItem; }
 			set { if (_MPSItem != value) { SendPropertyChanging(); _MPSItem = value; SendPropertyChanged("MPSItem"); } }
@@ -850,15 +885,15 @@ namespace Lorrania.BusinessObjects
 			set { if (_MSRP8 != value) { SendPropertyChanging(); _MSRP8 = value; SendPropertyChanged("MSRP8"); } }
 		}
 
-		[Column(Storage = "_ManufacturedItem", DbType = "Bit NOT NULL", CanBeNull = false, UpdateCheck = UpdateCheck.Never)]
-		public bool ManufacturedItem
+		[Column(Storage = "_ManufacturedItem", DbType = "Bit", UpdateCheck = UpdateCheck.Never)]
+		public bool? ManufacturedItem
 		{
 			get { return _ManufacturedItem; }
 			set { if (_ManufacturedItem != value) { SendPropertyChanging(); _ManufacturedItem = value; SendPropertyChanged("ManufacturedItem"); } }
 		}
 
-		[Column(Storage = "_Backflush", DbType = "Bit NOT NULL", CanBeNull = false, UpdateCheck = UpdateCheck.Never)]
-		public bool Backflush
+		[Column(Storage = "_Backflush", DbType = "Bit", UpdateCheck = UpdateCheck.Never)]
+		public bool? Backflush
 		{
 			get { return _Backflush; }
 			set { if (_Backflush != value) { SendPropertyChanging(); _Backflush = value; SendPropertyChanged("Backflush"); } }
@@ -899,8 +934,8 @@ namespace Lorrania.BusinessObjects
 			set { if (_Pierces != value) { SendPropertyChanging(); _Pierces = value; SendPropertyChanged("Pierces"); } }
 		}
 
-		[Column(Storage = "_Purchase", DbType = "Bit NOT NULL", CanBeNull = false, UpdateCheck = UpdateCheck.Never)]
-		public bool Purchase
+		[Column(Storage = "_Purchase", DbType = "Bit", UpdateCheck = UpdateCheck.Never)]
+		public bool? Purchase
 		{
 			get { return _Purchase; }
 			set { if (_Purchase != value) { SendPropertyChanging(); _Purchase = value; SendPropertyChanged("Purchase"); } }
@@ -988,6 +1023,251 @@ namespace Lorrania.BusinessObjects
 		{
 			get { return _CommodityUnits; }
 			set { if (_CommodityUnits != value) { SendPropertyChanging(); _CommodityUnits = value; SendPropertyChanged("CommodityUnits"); } }
+		}
+
+		[Column(Storage = "_BuyerIDNumber", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string BuyerIDNumber
+		{
+			get { return _BuyerIDNumber; }
+			set { if (_BuyerIDNumber != value) { SendPropertyChanging(); _BuyerIDNumber = value; SendPropertyChanged("BuyerIDNumber"); } }
+		}
+
+		[Column(Storage = "_CadReferenceID", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string CadReferenceID
+		{
+			get { return _CadReferenceID; }
+			set { if (_CadReferenceID != value) { SendPropertyChanging(); _CadReferenceID = value; SendPropertyChanged("CadReferenceID"); } }
+		}
+
+		[Column(Storage = "_Color", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string Color
+		{
+			get { return _Color; }
+			set { if (_Color != value) { SendPropertyChanging(); _Color = value; SendPropertyChanged("Color"); } }
+		}
+
+		[Column(Storage = "_DrawingNumber", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string DrawingNumber
+		{
+			get { return _DrawingNumber; }
+			set { if (_DrawingNumber != value) { SendPropertyChanging(); _DrawingNumber = value; SendPropertyChanged("DrawingNumber"); } }
+		}
+
+		[Column(Storage = "_DrawingRevision", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string DrawingRevision
+		{
+			get { return _DrawingRevision; }
+			set { if (_DrawingRevision != value) { SendPropertyChanging(); _DrawingRevision = value; SendPropertyChanged("DrawingRevision"); } }
+		}
+
+		[Column(Storage = "_ExternalReferenceID", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string ExternalReferenceID
+		{
+			get { return _ExternalReferenceID; }
+			set { if (_ExternalReferenceID != value) { SendPropertyChanging(); _ExternalReferenceID = value; SendPropertyChanged("ExternalReferenceID"); } }
+		}
+
+		[Column(Storage = "_ItemField", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string ItemField
+		{
+			get { return _ItemField; }
+			set { if (_ItemField != value) { SendPropertyChanging(); _ItemField = value; SendPropertyChanged("ItemField"); } }
+		}
+
+		[Column(Storage = "_OtherDescription", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string OtherDescription
+		{
+			get { return _OtherDescription; }
+			set { if (_OtherDescription != value) { SendPropertyChanging(); _OtherDescription = value; SendPropertyChanged("OtherDescription"); } }
+		}
+
+		[Column(Storage = "_ProductCode", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string ProductCode
+		{
+			get { return _ProductCode; }
+			set { if (_ProductCode != value) { SendPropertyChanging(); _ProductCode = value; SendPropertyChanged("ProductCode"); } }
+		}
+
+		[Column(Storage = "_ProgramNumber", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string ProgramNumber
+		{
+			get { return _ProgramNumber; }
+			set { if (_ProgramNumber != value) { SendPropertyChanging(); _ProgramNumber = value; SendPropertyChanged("ProgramNumber"); } }
+		}
+
+		[Column(Storage = "_SheetPriority", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string SheetPriority
+		{
+			get { return _SheetPriority; }
+			set { if (_SheetPriority != value) { SendPropertyChanging(); _SheetPriority = value; SendPropertyChanged("SheetPriority"); } }
+		}
+
+		[Column(Storage = "_UPCComsumerPackagingCode", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string UPCComsumerPackagingCode
+		{
+			get { return _UPCComsumerPackagingCode; }
+			set { if (_UPCComsumerPackagingCode != value) { SendPropertyChanging(); _UPCComsumerPackagingCode = value; SendPropertyChanged("UPCComsumerPackagingCode"); } }
+		}
+
+		[Column(Storage = "_UserDefinedChar1", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string UserDefinedChar1
+		{
+			get { return _UserDefinedChar1; }
+			set { if (_UserDefinedChar1 != value) { SendPropertyChanging(); _UserDefinedChar1 = value; SendPropertyChanged("UserDefinedChar1"); } }
+		}
+
+		[Column(Storage = "_UserDefinedChar2", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string UserDefinedChar2
+		{
+			get { return _UserDefinedChar2; }
+			set { if (_UserDefinedChar2 != value) { SendPropertyChanging(); _UserDefinedChar2 = value; SendPropertyChanged("UserDefinedChar2"); } }
+		}
+
+		[Column(Storage = "_UserDefinedChar3", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string UserDefinedChar3
+		{
+			get { return _UserDefinedChar3; }
+			set { if (_UserDefinedChar3 != value) { SendPropertyChanging(); _UserDefinedChar3 = value; SendPropertyChanged("UserDefinedChar3"); } }
+		}
+
+		[Column(Storage = "_UserDefinedChar4", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string UserDefinedChar4
+		{
+			get { return _UserDefinedChar4; }
+			set { if (_UserDefinedChar4 != value) { SendPropertyChanging(); _UserDefinedChar4 = value; SendPropertyChanged("UserDefinedChar4"); } }
+		}
+
+		[Column(Storage = "_ShippingNotes", DbType = "NVarChar(MAX)", UpdateCheck = UpdateCheck.Never)]
+		public string ShippingNotes
+		{
+			get { return _ShippingNotes; }
+			set { if (_ShippingNotes != value) { SendPropertyChanging(); _ShippingNotes = value; SendPropertyChanged("ShippingNotes"); } }
+		}
+
+		[Column(Storage = "_BridgeGap", DbType = "Decimal(17,5)", UpdateCheck = UpdateCheck.Never)]
+		public decimal? BridgeGap
+		{
+			get { return _BridgeGap; }
+			set { if (_BridgeGap != value) { SendPropertyChanging(); _BridgeGap = value; SendPropertyChanged("BridgeGap"); } }
+		}
+
+		[Column(Storage = "_BuildBufferPercentage", DbType = "Decimal(17,5)", UpdateCheck = UpdateCheck.Never)]
+		public decimal? BuildBufferPercentage
+		{
+			get { return _BuildBufferPercentage; }
+			set { if (_BuildBufferPercentage != value) { SendPropertyChanging(); _BuildBufferPercentage = value; SendPropertyChanged("BuildBufferPercentage"); } }
+		}
+
+		[Column(Storage = "_EstimatedAnnualUsage", DbType = "Decimal(17,5)", UpdateCheck = UpdateCheck.Never)]
+		public decimal? EstimatedAnnualUsage
+		{
+			get { return _EstimatedAnnualUsage; }
+			set { if (_EstimatedAnnualUsage != value) { SendPropertyChanging(); _EstimatedAnnualUsage = value; SendPropertyChanged("EstimatedAnnualUsage"); } }
+		}
+
+		[Column(Storage = "_FixedPrice", DbType = "Decimal(17,5)", UpdateCheck = UpdateCheck.Never)]
+		public decimal? FixedPrice
+		{
+			get { return _FixedPrice; }
+			set { if (_FixedPrice != value) { SendPropertyChanging(); _FixedPrice = value; SendPropertyChanged("FixedPrice"); } }
+		}
+
+		[Column(Storage = "_HistoricGrossWeight", DbType = "Decimal(17,5)", UpdateCheck = UpdateCheck.Never)]
+		public decimal? HistoricGrossWeight
+		{
+			get { return _HistoricGrossWeight; }
+			set { if (_HistoricGrossWeight != value) { SendPropertyChanging(); _HistoricGrossWeight = value; SendPropertyChanged("HistoricGrossWeight"); } }
+		}
+
+		[Column(Storage = "_PartPerContainer", DbType = "Decimal(17,5)", UpdateCheck = UpdateCheck.Never)]
+		public decimal? PartPerContainer
+		{
+			get { return _PartPerContainer; }
+			set { if (_PartPerContainer != value) { SendPropertyChanging(); _PartPerContainer = value; SendPropertyChanged("PartPerContainer"); } }
+		}
+
+		[Column(Storage = "_UserDefinedDecimal2", DbType = "Decimal(17,5) NOT NULL", CanBeNull = false, UpdateCheck = UpdateCheck.Never)]
+		public decimal UserDefinedDecimal2
+		{
+			get { return _UserDefinedDecimal2; }
+			set { if (_UserDefinedDecimal2 != value) { SendPropertyChanging(); _UserDefinedDecimal2 = value; SendPropertyChanged("UserDefinedDecimal2"); } }
+		}
+
+		[Column(Storage = "_UserDefinedDecimal3", DbType = "Decimal(17,5) NOT NULL", CanBeNull = false, UpdateCheck = UpdateCheck.Never)]
+		public decimal UserDefinedDecimal3
+		{
+			get { return _UserDefinedDecimal3; }
+			set { if (_UserDefinedDecimal3 != value) { SendPropertyChanging(); _UserDefinedDecimal3 = value; SendPropertyChanged("UserDefinedDecimal3"); } }
+		}
+
+		[Column(Storage = "_UserDefinedDecimal4", DbType = "Decimal(17,5) NOT NULL", CanBeNull = false, UpdateCheck = UpdateCheck.Never)]
+		public decimal UserDefinedDecimal4
+		{
+			get { return _UserDefinedDecimal4; }
+			set { if (_UserDefinedDecimal4 != value) { SendPropertyChanging(); _UserDefinedDecimal4 = value; SendPropertyChanged("UserDefinedDecimal4"); } }
+		}
+
+		[Column(Storage = "_MinimumWeeksSafetyStock", DbType = "Int", UpdateCheck = UpdateCheck.Never)]
+		public int? MinimumWeeksSafetyStock
+		{
+			get { return _MinimumWeeksSafetyStock; }
+			set { if (_MinimumWeeksSafetyStock != value) { SendPropertyChanging(); _MinimumWeeksSafetyStock = value; SendPropertyChanged("MinimumWeeksSafetyStock"); } }
+		}
+
+		[Column(Storage = "_NumberOfDaysBetweenCycleCounts", DbType = "Int", UpdateCheck = UpdateCheck.Never)]
+		public int? NumberOfDaysBetweenCycleCounts
+		{
+			get { return _NumberOfDaysBetweenCycleCounts; }
+			set { if (_NumberOfDaysBetweenCycleCounts != value) { SendPropertyChanging(); _NumberOfDaysBetweenCycleCounts = value; SendPropertyChanged("NumberOfDaysBetweenCycleCounts"); } }
+		}
+
+		[Column(Storage = "_LastCycleCountDate", DbType = "DateTime", UpdateCheck = UpdateCheck.Never)]
+		public DateTime? LastCycleCountDate
+		{
+			get { return _LastCycleCountDate; }
+			set { if (_LastCycleCountDate != value) { SendPropertyChanging(); _LastCycleCountDate = value; SendPropertyChanged("LastCycleCountDate"); } }
+		}
+
+		[Column(Storage = "_UserDefinedDate1", DbType = "DateTime", UpdateCheck = UpdateCheck.Never)]
+		public DateTime? UserDefinedDate1
+		{
+			get { return _UserDefinedDate1; }
+			set { if (_UserDefinedDate1 != value) { SendPropertyChanging(); _UserDefinedDate1 = value; SendPropertyChanged("UserDefinedDate1"); } }
+		}
+
+		[Column(Storage = "_UserDefinedDate2", DbType = "DateTime", UpdateCheck = UpdateCheck.Never)]
+		public DateTime? UserDefinedDate2
+		{
+			get { return _UserDefinedDate2; }
+			set { if (_UserDefinedDate2 != value) { SendPropertyChanging(); _UserDefinedDate2 = value; SendPropertyChanged("UserDefinedDate2"); } }
+		}
+
+		[Column(Storage = "_UserDefinedDate3", DbType = "DateTime", UpdateCheck = UpdateCheck.Never)]
+		public DateTime? UserDefinedDate3
+		{
+			get { return _UserDefinedDate3; }
+			set { if (_UserDefinedDate3 != value) { SendPropertyChanging(); _UserDefinedDate3 = value; SendPropertyChanged("UserDefinedDate3"); } }
+		}
+
+		[Column(Storage = "_UserDefinedDate4", DbType = "DateTime", UpdateCheck = UpdateCheck.Never)]
+		public DateTime? UserDefinedDate4
+		{
+			get { return _UserDefinedDate4; }
+			set { if (_UserDefinedDate4 != value) { SendPropertyChanging(); _UserDefinedDate4 = value; SendPropertyChanged("UserDefinedDate4"); } }
+		}
+
+		[Column(Storage = "_IsIntegrateItem", DbType = "Bit", UpdateCheck = UpdateCheck.Never)]
+		public bool? IsIntegrateItem
+		{
+			get { return _IsIntegrateItem; }
+			set { if (_IsIntegrateItem != value) { SendPropertyChanging(); _IsIntegrateItem = value; SendPropertyChanged("IsIntegrateItem"); } }
+		}
+
+		[Column(Storage = "_OnHold", DbType = "Bit", UpdateCheck = UpdateCheck.Never)]
+		public bool? OnHold
+		{
+			get { return _OnHold; }
+			set { if (_OnHold != value) { SendPropertyChanging(); _OnHold = value; SendPropertyChanged("OnHold"); } }
 		}
 
 		[Column(Storage = "_LastAccess", AutoSync = AutoSync.Always, DbType = "rowversion", IsDbGenerated = true, IsVersion = true, UpdateCheck = UpdateCheck.Never)]
@@ -1851,6 +2131,40 @@ namespace Lorrania.BusinessObjects
 			get { return _deletedItemCatalogCategoryList; }
 		}
 
+		private ObservableCollection<ItemSerialNumber> _itemSerialNumberList = new ObservableCollection<ItemSerialNumber>();
+		private ObservableCollection<ItemSerialNumber> _deletedItemSerialNumberList = new ObservableCollection<ItemSerialNumber>();
+		public ObservableCollection<ItemSerialNumber> ItemSerialNumberList
+		{
+			get { return _itemSerialNumberList; }
+			set
+			{
+				_itemSerialNumberList = value;
+				_deletedItemSerialNumberList = value != null ? new ObservableCollection<ItemSerialNumber>() : null;
+			}
+		}
+
+		public ObservableCollection<ItemSerialNumber> DeletedItemSerialNumberList
+		{
+			get { return _deletedItemSerialNumberList; }
+		}
+
+		private ObservableCollection<QualityControl> _qualityControlList = new ObservableCollection<QualityControl>();
+		private ObservableCollection<QualityControl> _deletedQualityControlList = new ObservableCollection<QualityControl>();
+		public ObservableCollection<QualityControl> QualityControlList
+		{
+			get { return _qualityControlList; }
+			set
+			{
+				_qualityControlList = value;
+				_deletedQualityControlList = value != null ? new ObservableCollection<QualityControl>() : null;
+			}
+		}
+
+		public ObservableCollection<QualityControl> DeletedQualityControlList
+		{
+			get { return _deletedQualityControlList; }
+		}
+
 		public void AddItemVendor(ItemVendor itemVendor)
 		{
 			ItemVendorList.Add(itemVendor);
@@ -1866,6 +2180,129 @@ namespace Lorrania.BusinessObjects
 		public void AddItemInventoryLocation(ItemInventoryLocation itemInventoryLocation)
 		{
 			ItemInventoryLocationList.Add(itemInventoryLocation);
+		}
+
+		public void AddItemCatalogCategory(ItemCatalogCategory itemCatalogCategory)
+		{
+			ItemCatalogCategoryList.Add(itemCatalogCategory);
+		}
+
+		public void ReplaceItemCatalogCategory(ItemCatalogCategory oldItemCatalogCategory, ItemCatalogCategory newItemCatalogCategory)
+		{
+			int index = ItemCatalogCategoryList.IndexOf(oldItemCatalogCategory);
+			ItemCatalogCategoryList.RemoveAt(index);
+			ItemCatalogCategoryList.Insert(index, newItemCatalogCategory);
+		}
+
+		public void AddItemDivision(ItemDivision itemDivision)
+		{
+			ItemDivisionList.Add(itemDivision);
+		}
+
+		public void ReplaceItemDivision(ItemDivision oldItemDivision, ItemDivision newItemDivision)
+		{
+			int index = ItemDivisionList.IndexOf(oldItemDivision);
+			ItemDivisionList.RemoveAt(index);
+			ItemDivisionList.Insert(index, newItemDivision);
+		}
+
+		public void AddItemKit(ItemKit itemKit)
+		{
+			ItemKitList.Add(itemKit);
+		}
+
+		public void ReplaceItemKit(ItemKit oldItemKit, ItemKit newItemKit)
+		{
+			int index = ItemKitList.IndexOf(oldItemKit);
+			ItemKitList.RemoveAt(index);
+			ItemKitList.Insert(index, newItemKit);
+		}
+
+		public void AddItemSerialNumber(ItemSerialNumber itemSerialNumber)
+		{
+			ItemSerialNumberList.Add(itemSerialNumber);
+		}
+
+		public void ReplaceItemSerialNumber(ItemSerialNumber oldItemSerialNumber, ItemSerialNumber newItemSerialNumber)
+		{
+			int index = ItemSerialNumberList.IndexOf(oldItemSerialNumber);
+			ItemSerialNumberList.RemoveAt(index);
+			ItemSerialNumberList.Insert(index, newItemSerialNumber);
+		}
+
+		public void AddItemSubstitution(ItemSubstitution itemSubstitution)
+		{
+			ItemSubstitutionList.Add(itemSubstitution);
+		}
+
+		public void ReplaceItemSubstitution(ItemSubstitution oldItemSubstitution, ItemSubstitution newItemSubstitution)
+		{
+			int index = ItemSubstitutionList.IndexOf(oldItemSubstitution);
+			ItemSubstitutionList.RemoveAt(index);
+			ItemSubstitutionList.Insert(index, newItemSubstitution);
+		}
+
+		public bool IncludeKitWhenCopy { get; set; }
+
+		public Enums.GrainDirectionType GrainDirectionType
+		{
+			get { return Enums.GrainDirectionTypeUtil.ConvertToGrainDirection(GrainDirection); }
+			set { GrainDirection = Enums.GrainDirectionTypeUtil.ConvertToBool(value); }
+		}
+
+		/// <summary>
+		/// The base copy, then new copies of the source item's vendors, catalog categories, divisions
+		/// and kit components, each pointed at this item, where the matching Include...WhenCopy flag
+		/// (copied from the source by the base copy) is set; the item screen's copy sets the flags.
+		/// </summary>
+		public override void CopyWithOutPKFrom(BusinessEntityBase businessEntityBase)
+		{
+			base.CopyWithOutPKFrom(businessEntityBase);
+			Item item = businessEntityBase as Item;
+			if (IncludeVendorWhenCopy)
+			{
+				foreach (ItemVendor itemVendor in item.ItemVendorList)
+				{
+					ItemVendor newItemVendor = new ItemVendor();
+					newItemVendor.CopyWithOutPKFrom(itemVendor);
+					newItemVendor.Item = this;
+					newItemVendor.IsChanged = true;
+					AddItemVendor(newItemVendor);
+				}
+			}
+			if (IncludeCatalogCategoryWhenCopy)
+			{
+				foreach (ItemCatalogCategory itemCatalogCategory in item.ItemCatalogCategoryList)
+				{
+					ItemCatalogCategory newItemCatalogCategory = new ItemCatalogCategory();
+					newItemCatalogCategory.CopyWithOutPKFrom(itemCatalogCategory);
+					newItemCatalogCategory.Item = this;
+					newItemCatalogCategory.IsChanged = true;
+					AddItemCatalogCategory(newItemCatalogCategory);
+				}
+			}
+			if (IncludeDivisionWhenCopy)
+			{
+				foreach (ItemDivision itemDivision in item.ItemDivisionList)
+				{
+					ItemDivision newItemDivision = new ItemDivision();
+					newItemDivision.CopyWithOutPKFrom(itemDivision);
+					newItemDivision.Item = this;
+					newItemDivision.IsChanged = true;
+					AddItemDivision(newItemDivision);
+				}
+			}
+			if (IncludeKitWhenCopy)
+			{
+				foreach (ItemKit itemKit in item.ItemKitList)
+				{
+					ItemKit newItemKit = new ItemKit();
+					newItemKit.CopyWithOutPKFrom(itemKit);
+					newItemKit.Kit = this;
+					newItemKit.IsChanged = true;
+					AddItemKit(newItemKit);
+				}
+			}
 		}
 
 		/// <summary>

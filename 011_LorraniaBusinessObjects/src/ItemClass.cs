@@ -17,6 +17,7 @@ namespace Lorrania.BusinessObjects
 
 		private int _ItemClassPK;
 		private string _Name;
+		private string _Code;
 		private Binary _LastAccess;
 		private EntitySet<Project> _Projects;
 
@@ -37,6 +38,13 @@ namespace Lorrania.BusinessObjects
 		{
 			get { return _Name; }
 			set { if (_Name != value) { SendPropertyChanging(); _Name = value; SendPropertyChanged("Name"); } }
+		}
+
+		[Column(Storage = "_Code", DbType = "NVarChar(50)", UpdateCheck = UpdateCheck.Never)]
+		public string Code
+		{
+			get { return _Code; }
+			set { if (_Code != value) { SendPropertyChanging(); _Code = value; SendPropertyChanged("Code"); } }
 		}
 
 		[Column(Storage = "_LastAccess", AutoSync = AutoSync.Always, DbType = "rowversion", IsDbGenerated = true, IsVersion = true, UpdateCheck = UpdateCheck.Never)]

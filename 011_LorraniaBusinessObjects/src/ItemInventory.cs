@@ -47,6 +47,8 @@ namespace Lorrania.BusinessObjects
 		private System.Nullable<decimal> _LastCost;
 
 		private System.Nullable<decimal> _AverageCost;
+		
+		private System.Nullable<decimal> _LandedCost;
 
 		private System.Nullable<System.DateTime> _LastOrderDate;
 
@@ -327,6 +329,24 @@ namespace Lorrania.BusinessObjects
 			}
 		}
 
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_LandedCost", DbType="Decimal(17,5)", UpdateCheck=UpdateCheck.Never)]
+		public System.Nullable<decimal> LandedCost
+		{
+			get
+			{
+				return this._LandedCost;
+			}
+			set
+			{
+				if ((this._LandedCost != value))
+				{
+					this.SendPropertyChanging();
+					this._LandedCost = value;
+					this.SendPropertyChanged("LandedCost");
+				}
+			}
+		}
+		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_LastOrderDate", DbType="DateTime", UpdateCheck=UpdateCheck.Never)]
 		public System.Nullable<System.DateTime> LastOrderDate
 		{

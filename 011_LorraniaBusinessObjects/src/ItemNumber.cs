@@ -17,6 +17,7 @@ namespace Lorrania.BusinessObjects
 
 		private int _ItemNumberPK;
 		private string _Code;
+		private string _Name;
 		private Binary _LastAccess;
 
 		public ItemNumber()
@@ -35,6 +36,13 @@ namespace Lorrania.BusinessObjects
 		{
 			get { return _Code; }
 			set { if (_Code != value) { SendPropertyChanging(); _Code = value; SendPropertyChanged("Code"); } }
+		}
+
+		[Column(Storage = "_Name", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string Name
+		{
+			get { return _Name; }
+			set { if (_Name != value) { SendPropertyChanging(); _Name = value; SendPropertyChanged("Name"); } }
 		}
 
 		[Column(Storage = "_LastAccess", AutoSync = AutoSync.Always, DbType = "rowversion", IsDbGenerated = true, IsVersion = true, UpdateCheck = UpdateCheck.Never)]

@@ -18,6 +18,12 @@ namespace Lorrania.BusinessObjects
 		private int _ItemPackagingPK;
 		private decimal? _Price;
 		private decimal? _Weight;
+		private string _Code;
+		private string _Description;
+		private string _Name;
+		private string _PackageHeadName;
+		private decimal? _Length;
+		private decimal? _Width;
 		private Binary _LastAccess;
 
 		public ItemPackaging()
@@ -43,6 +49,48 @@ namespace Lorrania.BusinessObjects
 		{
 			get { return _Weight; }
 			set { if (_Weight != value) { SendPropertyChanging(); _Weight = value; SendPropertyChanged("Weight"); } }
+		}
+
+		[Column(Storage = "_Code", DbType = "NVarChar(50)", UpdateCheck = UpdateCheck.Never)]
+		public string Code
+		{
+			get { return _Code; }
+			set { if (_Code != value) { SendPropertyChanging(); _Code = value; SendPropertyChanged("Code"); } }
+		}
+
+		[Column(Storage = "_Description", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string Description
+		{
+			get { return _Description; }
+			set { if (_Description != value) { SendPropertyChanging(); _Description = value; SendPropertyChanged("Description"); } }
+		}
+
+		[Column(Storage = "_Name", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string Name
+		{
+			get { return _Name; }
+			set { if (_Name != value) { SendPropertyChanging(); _Name = value; SendPropertyChanged("Name"); } }
+		}
+
+		[Column(Storage = "_PackageHeadName", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string PackageHeadName
+		{
+			get { return _PackageHeadName; }
+			set { if (_PackageHeadName != value) { SendPropertyChanging(); _PackageHeadName = value; SendPropertyChanged("PackageHeadName"); } }
+		}
+
+		[Column(Storage = "_Length", DbType = "Decimal(17,5)", UpdateCheck = UpdateCheck.Never)]
+		public decimal? Length
+		{
+			get { return _Length; }
+			set { if (_Length != value) { SendPropertyChanging(); _Length = value; SendPropertyChanged("Length"); } }
+		}
+
+		[Column(Storage = "_Width", DbType = "Decimal(17,5)", UpdateCheck = UpdateCheck.Never)]
+		public decimal? Width
+		{
+			get { return _Width; }
+			set { if (_Width != value) { SendPropertyChanging(); _Width = value; SendPropertyChanged("Width"); } }
 		}
 
 		[Column(Storage = "_LastAccess", AutoSync = AutoSync.Always, DbType = "rowversion", IsDbGenerated = true, IsVersion = true, UpdateCheck = UpdateCheck.Never)]

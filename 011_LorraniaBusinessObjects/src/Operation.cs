@@ -49,6 +49,8 @@ namespace Lorrania.BusinessObjects
 		private decimal? _SetupOperationProfitRateExpedite;
 		private decimal? _SetupOperationProfitRateProduction;
 		private decimal? _SetupOperationProfitRatePrototype;
+		private string _Description;
+		private string _ExternalReferenceNumber;
 		private Binary _LastAccess;
 		private EntityRef<Division> _Division;
 		private EntityRef<WorkCenter> _WorkCenter;
@@ -311,6 +313,20 @@ namespace Lorrania.BusinessObjects
 		{
 			get { return _SetupOperationProfitRatePrototype; }
 			set { if (_SetupOperationProfitRatePrototype != value) { SendPropertyChanging(); _SetupOperationProfitRatePrototype = value; SendPropertyChanged("SetupOperationProfitRatePrototype"); } }
+		}
+
+		[Column(Storage = "_Description", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string Description
+		{
+			get { return _Description; }
+			set { if (_Description != value) { SendPropertyChanging(); _Description = value; SendPropertyChanged("Description"); } }
+		}
+
+		[Column(Storage = "_ExternalReferenceNumber", DbType = "NVarChar(50)", UpdateCheck = UpdateCheck.Never)]
+		public string ExternalReferenceNumber
+		{
+			get { return _ExternalReferenceNumber; }
+			set { if (_ExternalReferenceNumber != value) { SendPropertyChanging(); _ExternalReferenceNumber = value; SendPropertyChanged("ExternalReferenceNumber"); } }
 		}
 
 		[Column(Storage = "_LastAccess", AutoSync = AutoSync.Always, DbType = "rowversion", IsDbGenerated = true, IsVersion = true, UpdateCheck = UpdateCheck.Never)]

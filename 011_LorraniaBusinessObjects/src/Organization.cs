@@ -22,6 +22,8 @@ namespace Lorrania.BusinessObjects
 		private string _PrimaryContactName;
 		private string _Phone;
 		private string _LorraniaDashboardConnection;
+		private string _Fax;
+		private bool? _IntegrationEnabled;
 		private Binary _LastAccess;
 		private EntityRef<CurrencyCode> _CurrencyCode;
 		private EntitySet<Party> _Parties;
@@ -83,6 +85,20 @@ namespace Lorrania.BusinessObjects
 		{
 			get { return _LorraniaDashboardConnection; }
 			set { if (_LorraniaDashboardConnection != value) { SendPropertyChanging(); _LorraniaDashboardConnection = value; SendPropertyChanged("LorraniaDashboardConnection"); } }
+		}
+
+		[Column(Storage = "_Fax", DbType = "NVarChar(50)", UpdateCheck = UpdateCheck.Never)]
+		public string Fax
+		{
+			get { return _Fax; }
+			set { if (_Fax != value) { SendPropertyChanging(); _Fax = value; SendPropertyChanged("Fax"); } }
+		}
+
+		[Column(Storage = "_IntegrationEnabled", DbType = "Bit", UpdateCheck = UpdateCheck.Never)]
+		public bool? IntegrationEnabled
+		{
+			get { return _IntegrationEnabled; }
+			set { if (_IntegrationEnabled != value) { SendPropertyChanging(); _IntegrationEnabled = value; SendPropertyChanged("IntegrationEnabled"); } }
 		}
 
 		[Column(Storage = "_LastAccess", AutoSync = AutoSync.Always, DbType = "rowversion", IsDbGenerated = true, IsVersion = true, UpdateCheck = UpdateCheck.Never)]

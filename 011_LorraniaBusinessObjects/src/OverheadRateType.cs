@@ -16,6 +16,8 @@ namespace Lorrania.BusinessObjects
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
 
 		private int _OverheadRateTypePK;
+		private string _Code;
+		private string _Description;
 		private Binary _LastAccess;
 
 		public OverheadRateType()
@@ -27,6 +29,20 @@ namespace Lorrania.BusinessObjects
 		{
 			get { return _OverheadRateTypePK; }
 			set { if (_OverheadRateTypePK != value) { SendPropertyChanging(); _OverheadRateTypePK = value; SendPropertyChanged("OverheadRateTypePK"); } }
+		}
+
+		[Column(Storage = "_Code", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string Code
+		{
+			get { return _Code; }
+			set { if (_Code != value) { SendPropertyChanging(); _Code = value; SendPropertyChanged("Code"); } }
+		}
+
+		[Column(Storage = "_Description", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string Description
+		{
+			get { return _Description; }
+			set { if (_Description != value) { SendPropertyChanging(); _Description = value; SendPropertyChanged("Description"); } }
 		}
 
 		[Column(Storage = "_LastAccess", AutoSync = AutoSync.Always, DbType = "rowversion", IsDbGenerated = true, IsVersion = true, UpdateCheck = UpdateCheck.Never)]

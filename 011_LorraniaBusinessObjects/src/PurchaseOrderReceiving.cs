@@ -32,7 +32,7 @@ namespace Lorrania.BusinessObjects
 		private decimal? _SalesTax4Rate;
 		private bool? _ShowByHomeCurrency;
 		private DateTime _CreateDate;
-		private DateTime _PostDate;
+		private DateTime? _PostDate;
 		private string _SalesTax1Name;
 		private string _SalesTax2Name;
 		private string _SalesTax3Name;
@@ -56,6 +56,28 @@ namespace Lorrania.BusinessObjects
 		private bool _PaidInFull;
 		private bool _Posted;
 		private int _PurchaseOrderReceivingNumber;
+		private DateTime? _ConfirmDate;
+		private DateTime? _InvoiceDate;
+		private DateTime? _DiscountDate;
+		private string _ExternalReferenceNumber;
+		private decimal? _TaxableAmount;
+		private decimal? _NonTaxableAmount;
+		private decimal? _MiscellaneousAmount;
+		private decimal? _SalesTax1Amount;
+		private decimal? _SalesTax2Amount;
+		private decimal? _SalesTax3Amount;
+		private decimal? _SalesTax4Amount;
+		private decimal? _FreightCharge;
+		private decimal? _TotalAmount;
+		private decimal? _ForeignCurrencyTaxableAmount;
+		private decimal? _ForeignCurrencyNonTaxableAmount;
+		private decimal? _ForeignCurrencyMiscellaneousAmount;
+		private decimal? _ForeignCurrencySalesTax1Amount;
+		private decimal? _ForeignCurrencySalesTax2Amount;
+		private decimal? _ForeignCurrencySalesTax3Amount;
+		private decimal? _ForeignCurrencySalesTax4Amount;
+		private decimal? _ForeignCurrencyFreightCharge;
+		private decimal? _ForeignCurrencyTotalAmount;
 		private Binary _LastAccess;
 		private EntityRef<Party> _Party;
 		private EntityRef<CurrencyCode> _CurrencyCode;
@@ -189,8 +211,8 @@ namespace Lorrania.BusinessObjects
 			set { if (_CreateDate != value) { SendPropertyChanging(); _CreateDate = value; SendPropertyChanged("CreateDate"); } }
 		}
 
-		[Column(Storage = "_PostDate", DbType = "DateTime NOT NULL", CanBeNull = false, UpdateCheck = UpdateCheck.Never)]
-		public DateTime PostDate
+		[Column(Storage = "_PostDate", DbType = "DateTime", UpdateCheck = UpdateCheck.Never)]
+		public DateTime? PostDate
 		{
 			get { return _PostDate; }
 			set { if (_PostDate != value) { SendPropertyChanging(); _PostDate = value; SendPropertyChanged("PostDate"); } }
@@ -355,6 +377,160 @@ namespace Lorrania.BusinessObjects
 		{
 			get { return _PurchaseOrderReceivingNumber; }
 			set { if (_PurchaseOrderReceivingNumber != value) { SendPropertyChanging(); _PurchaseOrderReceivingNumber = value; SendPropertyChanged("PurchaseOrderReceivingNumber"); } }
+		}
+
+		[Column(Storage = "_ConfirmDate", DbType = "DateTime", UpdateCheck = UpdateCheck.Never)]
+		public DateTime? ConfirmDate
+		{
+			get { return _ConfirmDate; }
+			set { if (_ConfirmDate != value) { SendPropertyChanging(); _ConfirmDate = value; SendPropertyChanged("ConfirmDate"); } }
+		}
+
+		[Column(Storage = "_InvoiceDate", DbType = "DateTime", UpdateCheck = UpdateCheck.Never)]
+		public DateTime? InvoiceDate
+		{
+			get { return _InvoiceDate; }
+			set { if (_InvoiceDate != value) { SendPropertyChanging(); _InvoiceDate = value; SendPropertyChanged("InvoiceDate"); } }
+		}
+
+		[Column(Storage = "_DiscountDate", DbType = "DateTime", UpdateCheck = UpdateCheck.Never)]
+		public DateTime? DiscountDate
+		{
+			get { return _DiscountDate; }
+			set { if (_DiscountDate != value) { SendPropertyChanging(); _DiscountDate = value; SendPropertyChanged("DiscountDate"); } }
+		}
+
+		[Column(Storage = "_ExternalReferenceNumber", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string ExternalReferenceNumber
+		{
+			get { return _ExternalReferenceNumber; }
+			set { if (_ExternalReferenceNumber != value) { SendPropertyChanging(); _ExternalReferenceNumber = value; SendPropertyChanged("ExternalReferenceNumber"); } }
+		}
+
+		[Column(Storage = "_TaxableAmount", DbType = "Decimal(17,5)", UpdateCheck = UpdateCheck.Never)]
+		public decimal? TaxableAmount
+		{
+			get { return _TaxableAmount; }
+			set { if (_TaxableAmount != value) { SendPropertyChanging(); _TaxableAmount = value; SendPropertyChanged("TaxableAmount"); } }
+		}
+
+		[Column(Storage = "_NonTaxableAmount", DbType = "Decimal(17,5)", UpdateCheck = UpdateCheck.Never)]
+		public decimal? NonTaxableAmount
+		{
+			get { return _NonTaxableAmount; }
+			set { if (_NonTaxableAmount != value) { SendPropertyChanging(); _NonTaxableAmount = value; SendPropertyChanged("NonTaxableAmount"); } }
+		}
+
+		[Column(Storage = "_MiscellaneousAmount", DbType = "Decimal(17,5)", UpdateCheck = UpdateCheck.Never)]
+		public decimal? MiscellaneousAmount
+		{
+			get { return _MiscellaneousAmount; }
+			set { if (_MiscellaneousAmount != value) { SendPropertyChanging(); _MiscellaneousAmount = value; SendPropertyChanged("MiscellaneousAmount"); } }
+		}
+
+		[Column(Storage = "_SalesTax1Amount", DbType = "Decimal(17,5)", UpdateCheck = UpdateCheck.Never)]
+		public decimal? SalesTax1Amount
+		{
+			get { return _SalesTax1Amount; }
+			set { if (_SalesTax1Amount != value) { SendPropertyChanging(); _SalesTax1Amount = value; SendPropertyChanged("SalesTax1Amount"); } }
+		}
+
+		[Column(Storage = "_SalesTax2Amount", DbType = "Decimal(17,5)", UpdateCheck = UpdateCheck.Never)]
+		public decimal? SalesTax2Amount
+		{
+			get { return _SalesTax2Amount; }
+			set { if (_SalesTax2Amount != value) { SendPropertyChanging(); _SalesTax2Amount = value; SendPropertyChanged("SalesTax2Amount"); } }
+		}
+
+		[Column(Storage = "_SalesTax3Amount", DbType = "Decimal(17,5)", UpdateCheck = UpdateCheck.Never)]
+		public decimal? SalesTax3Amount
+		{
+			get { return _SalesTax3Amount; }
+			set { if (_SalesTax3Amount != value) { SendPropertyChanging(); _SalesTax3Amount = value; SendPropertyChanged("SalesTax3Amount"); } }
+		}
+
+		[Column(Storage = "_SalesTax4Amount", DbType = "Decimal(17,5)", UpdateCheck = UpdateCheck.Never)]
+		public decimal? SalesTax4Amount
+		{
+			get { return _SalesTax4Amount; }
+			set { if (_SalesTax4Amount != value) { SendPropertyChanging(); _SalesTax4Amount = value; SendPropertyChanged("SalesTax4Amount"); } }
+		}
+
+		[Column(Storage = "_FreightCharge", DbType = "Decimal(17,5)", UpdateCheck = UpdateCheck.Never)]
+		public decimal? FreightCharge
+		{
+			get { return _FreightCharge; }
+			set { if (_FreightCharge != value) { SendPropertyChanging(); _FreightCharge = value; SendPropertyChanged("FreightCharge"); } }
+		}
+
+		[Column(Storage = "_TotalAmount", DbType = "Decimal(17,5)", UpdateCheck = UpdateCheck.Never)]
+		public decimal? TotalAmount
+		{
+			get { return _TotalAmount; }
+			set { if (_TotalAmount != value) { SendPropertyChanging(); _TotalAmount = value; SendPropertyChanged("TotalAmount"); } }
+		}
+
+		[Column(Storage = "_ForeignCurrencyTaxableAmount", DbType = "Decimal(17,5)", UpdateCheck = UpdateCheck.Never)]
+		public decimal? ForeignCurrencyTaxableAmount
+		{
+			get { return _ForeignCurrencyTaxableAmount; }
+			set { if (_ForeignCurrencyTaxableAmount != value) { SendPropertyChanging(); _ForeignCurrencyTaxableAmount = value; SendPropertyChanged("ForeignCurrencyTaxableAmount"); } }
+		}
+
+		[Column(Storage = "_ForeignCurrencyNonTaxableAmount", DbType = "Decimal(17,5)", UpdateCheck = UpdateCheck.Never)]
+		public decimal? ForeignCurrencyNonTaxableAmount
+		{
+			get { return _ForeignCurrencyNonTaxableAmount; }
+			set { if (_ForeignCurrencyNonTaxableAmount != value) { SendPropertyChanging(); _ForeignCurrencyNonTaxableAmount = value; SendPropertyChanged("ForeignCurrencyNonTaxableAmount"); } }
+		}
+
+		[Column(Storage = "_ForeignCurrencyMiscellaneousAmount", DbType = "Decimal(17,5)", UpdateCheck = UpdateCheck.Never)]
+		public decimal? ForeignCurrencyMiscellaneousAmount
+		{
+			get { return _ForeignCurrencyMiscellaneousAmount; }
+			set { if (_ForeignCurrencyMiscellaneousAmount != value) { SendPropertyChanging(); _ForeignCurrencyMiscellaneousAmount = value; SendPropertyChanged("ForeignCurrencyMiscellaneousAmount"); } }
+		}
+
+		[Column(Storage = "_ForeignCurrencySalesTax1Amount", DbType = "Decimal(17,5)", UpdateCheck = UpdateCheck.Never)]
+		public decimal? ForeignCurrencySalesTax1Amount
+		{
+			get { return _ForeignCurrencySalesTax1Amount; }
+			set { if (_ForeignCurrencySalesTax1Amount != value) { SendPropertyChanging(); _ForeignCurrencySalesTax1Amount = value; SendPropertyChanged("ForeignCurrencySalesTax1Amount"); } }
+		}
+
+		[Column(Storage = "_ForeignCurrencySalesTax2Amount", DbType = "Decimal(17,5)", UpdateCheck = UpdateCheck.Never)]
+		public decimal? ForeignCurrencySalesTax2Amount
+		{
+			get { return _ForeignCurrencySalesTax2Amount; }
+			set { if (_ForeignCurrencySalesTax2Amount != value) { SendPropertyChanging(); _ForeignCurrencySalesTax2Amount = value; SendPropertyChanged("ForeignCurrencySalesTax2Amount"); } }
+		}
+
+		[Column(Storage = "_ForeignCurrencySalesTax3Amount", DbType = "Decimal(17,5)", UpdateCheck = UpdateCheck.Never)]
+		public decimal? ForeignCurrencySalesTax3Amount
+		{
+			get { return _ForeignCurrencySalesTax3Amount; }
+			set { if (_ForeignCurrencySalesTax3Amount != value) { SendPropertyChanging(); _ForeignCurrencySalesTax3Amount = value; SendPropertyChanged("ForeignCurrencySalesTax3Amount"); } }
+		}
+
+		[Column(Storage = "_ForeignCurrencySalesTax4Amount", DbType = "Decimal(17,5)", UpdateCheck = UpdateCheck.Never)]
+		public decimal? ForeignCurrencySalesTax4Amount
+		{
+			get { return _ForeignCurrencySalesTax4Amount; }
+			set { if (_ForeignCurrencySalesTax4Amount != value) { SendPropertyChanging(); _ForeignCurrencySalesTax4Amount = value; SendPropertyChanged("ForeignCurrencySalesTax4Amount"); } }
+		}
+
+		[Column(Storage = "_ForeignCurrencyFreightCharge", DbType = "Decimal(17,5)", UpdateCheck = UpdateCheck.Never)]
+		public decimal? ForeignCurrencyFreightCharge
+		{
+			get { return _ForeignCurrencyFreightCharge; }
+			set { if (_ForeignCurrencyFreightCharge != value) { SendPropertyChanging(); _ForeignCurrencyFreightCharge = value; SendPropertyChanged("ForeignCurrencyFreightCharge"); } }
+		}
+
+		[Column(Storage = "_ForeignCurrencyTotalAmount", DbType = "Decimal(17,5)", UpdateCheck = UpdateCheck.Never)]
+		public decimal? ForeignCurrencyTotalAmount
+		{
+			get { return _ForeignCurrencyTotalAmount; }
+			set { if (_ForeignCurrencyTotalAmount != value) { SendPropertyChanging(); _ForeignCurrencyTotalAmount = value; SendPropertyChanged("ForeignCurrencyTotalAmount"); } }
 		}
 
 		[Column(Storage = "_LastAccess", AutoSync = AutoSync.Always, DbType = "rowversion", IsDbGenerated = true, IsVersion = true, UpdateCheck = UpdateCheck.Never)]
@@ -604,6 +780,103 @@ namespace Lorrania.BusinessObjects
 		public ObservableCollection<PurchaseOrderReceivingLine> DeletedPurchaseOrderReceivingLineList
 		{
 			get { return _deletedPurchaseOrderReceivingLineList; }
+		}
+
+		public ObservableCollection<QualityControl> QualityControlList { get; set; }
+
+		/// <summary>
+		/// Swaps a line in place, keeping its position; an unsaved old line (Id 0) also leaves the
+		/// mapped set, as in PurchaseOrder.ReplacePurchaseOrderLine.
+		/// </summary>
+		public void ReplacePurchaseOrderReceivingLine(PurchaseOrderReceivingLine oldPurchaseOrderReceivingLine, PurchaseOrderReceivingLine newPurchaseOrderReceivingLine)
+		{
+			int index = PurchaseOrderReceivingLineList.IndexOf(oldPurchaseOrderReceivingLine);
+			PurchaseOrderReceivingLineList.RemoveAt(index);
+			if (oldPurchaseOrderReceivingLine.Id == 0 && PurchaseOrderReceivingLines != null)
+				PurchaseOrderReceivingLines.Remove(oldPurchaseOrderReceivingLine);
+			PurchaseOrderReceivingLineList.Insert(index, newPurchaseOrderReceivingLine);
+		}
+
+		/// <summary>Queues the line in DeletedPurchaseOrderReceivingLineList, then removes it from the working list.</summary>
+		public void DeletePurchaseOrderReceivingLine(PurchaseOrderReceivingLine purchaseOrderReceivingLine)
+		{
+			DeletedPurchaseOrderReceivingLineList.Add(purchaseOrderReceivingLine);
+			PurchaseOrderReceivingLineList.Remove(purchaseOrderReceivingLine);
+			if (purchaseOrderReceivingLine.Id == 0 && PurchaseOrderReceivingLines != null)
+				PurchaseOrderReceivingLines.Remove(purchaseOrderReceivingLine);
+		}
+
+		/// <summary>
+		/// The supplier's invoice date is the start of the Term's due date; without an invoice date
+		/// or a term the due date is left as it is.
+		/// </summary>
+		public void CalculateDueDate()
+		{
+			if (InvoiceDate != null && Term != null)
+				DueDate = Term.CalculateDueDate((DateTime)InvoiceDate);
+		}
+
+		/// <summary>As CalculateDueDate; a term without discount days clears the discount date.</summary>
+		public void CalculateDiscountDate()
+		{
+			if (InvoiceDate != null && Term != null)
+				DiscountDate = Term.DiscountDays != null ? Term.CalculateDiscountDate((DateTime)InvoiceDate) : (DateTime?)null;
+		}
+
+		/// <summary>
+		/// Recomputes the totals from PurchaseOrderReceivingLineList as PurchaseOrder.Calculate does for
+		/// an order: each line first calculates itself against this receiving, then its amounts are
+		/// summed in home and foreign currency. A taxable line adds its extended amount less its
+		/// miscellaneous amount and taxes to the taxable amount, any other line its extended amount
+		/// to the non-taxable amount. The freight is converted from the currency shown (a null
+		/// ConversionValue counts as 1, a 0 leaves the home freight 0) and goes into both totals.
+		/// </summary>
+		public void Calculate(SalesTaxRoundingType salesTaxRoundingType, int decimalDigits)
+		{
+			decimal[] home = new decimal[9];
+			decimal[] foreign = new decimal[9];
+			foreach (PurchaseOrderReceivingLine line in PurchaseOrderReceivingLineList)
+			{
+				line.Calculate(this, salesTaxRoundingType, decimalDigits);
+				bool taxable = line.Taxable == true;
+				AddLineAmounts(home, taxable, line.ExtendedAmount, line.TotalMiscellaneousAmount, line.SalesTax1Amount, line.SalesTax2Amount, line.SalesTax3Amount, line.SalesTax4Amount);
+				AddLineAmounts(foreign, taxable, line.ForeignCurrencyExtendedAmount, line.ForeignCurrencyTotalMiscellaneousAmount, line.ForeignCurrencySalesTax1Amount,
+					line.ForeignCurrencySalesTax2Amount, line.ForeignCurrencySalesTax3Amount, line.ForeignCurrencySalesTax4Amount);
+			}
+
+			decimal conversionValue = ConversionValue ?? 1;
+			if (ShowByHomeCurrency == true)
+				ForeignCurrencyFreightCharge = (FreightCharge ?? 0) * conversionValue;
+			else
+				FreightCharge = conversionValue != 0 ? (ForeignCurrencyFreightCharge ?? 0) / conversionValue : 0;
+			home[8] += FreightCharge ?? 0;
+			foreign[8] += ForeignCurrencyFreightCharge ?? 0;
+
+			TaxableAmount = home[0]; NonTaxableAmount = home[1]; MiscellaneousAmount = home[2];
+			SalesTax1Amount = home[3]; SalesTax2Amount = home[4]; SalesTax3Amount = home[5]; SalesTax4Amount = home[6]; TotalAmount = home[8];
+			ForeignCurrencyTaxableAmount = foreign[0]; ForeignCurrencyNonTaxableAmount = foreign[1]; ForeignCurrencyMiscellaneousAmount = foreign[2];
+			ForeignCurrencySalesTax1Amount = foreign[3]; ForeignCurrencySalesTax2Amount = foreign[4]; ForeignCurrencySalesTax3Amount = foreign[5];
+			ForeignCurrencySalesTax4Amount = foreign[6]; ForeignCurrencyTotalAmount = foreign[8];
+		}
+
+		/// <summary>Sums: 0 taxable, 1 non-taxable, 2 miscellaneous, 3-6 taxes, 8 total.</summary>
+		private static void AddLineAmounts(decimal[] sums, bool taxable, decimal? extendedAmount, decimal? miscellaneousAmount, params decimal?[] taxes)
+		{
+			decimal amount = extendedAmount ?? 0;
+			sums[8] += amount;
+			sums[2] += miscellaneousAmount ?? 0;
+			if (!taxable)
+			{
+				sums[1] += amount;
+				return;
+			}
+			decimal baseAmount = amount - (miscellaneousAmount ?? 0);
+			for (int i = 0; i < taxes.Length; i++)
+			{
+				sums[3 + i] += taxes[i] ?? 0;
+				baseAmount -= taxes[i] ?? 0;
+			}
+			sums[0] += baseAmount;
 		}
 
 		public event PropertyChangingEventHandler PropertyChanging;

@@ -136,6 +136,9 @@ namespace Lorrania.BusinessObjects
     private string _InspectComment;
     private string _RejectComment;
     private string _Comment;
+    private System.Nullable<decimal> _LandedCost;
+    private string _NotifyComment;
+    private System.Nullable<bool> _PopupNotifyComment;
     private Binary _LastAccess;
     /// <summary>
     /// The working list of requirement rows is kept apart from the EntitySet so editing code can
@@ -1089,6 +1092,51 @@ namespace Lorrania.BusinessObjects
           this.SendPropertyChanging();
           this._Comment = value;
           this.SendPropertyChanged( "Comment" );
+        }
+      }
+    }
+
+    [Column( Storage = "_LandedCost", DbType = "Decimal(17,5)", UpdateCheck = UpdateCheck.Never )]
+    public System.Nullable<decimal> LandedCost
+    {
+      get { return this._LandedCost; }
+      set
+      {
+        if( this._LandedCost != value )
+        {
+          this.SendPropertyChanging();
+          this._LandedCost = value;
+          this.SendPropertyChanged( "LandedCost" );
+        }
+      }
+    }
+
+    [Column( Storage = "_NotifyComment", DbType = "NVarChar(MAX)", UpdateCheck = UpdateCheck.Never )]
+    public string NotifyComment
+    {
+      get { return this._NotifyComment; }
+      set
+      {
+        if( this._NotifyComment != value )
+        {
+          this.SendPropertyChanging();
+          this._NotifyComment = value;
+          this.SendPropertyChanged( "NotifyComment" );
+        }
+      }
+    }
+
+    [Column( Storage = "_PopupNotifyComment", DbType = "Bit", UpdateCheck = UpdateCheck.Never )]
+    public System.Nullable<bool> PopupNotifyComment
+    {
+      get { return this._PopupNotifyComment; }
+      set
+      {
+        if( this._PopupNotifyComment != value )
+        {
+          this.SendPropertyChanging();
+          this._PopupNotifyComment = value;
+          this.SendPropertyChanged( "PopupNotifyComment" );
         }
       }
     }

@@ -35,6 +35,12 @@ namespace Lorrania.BusinessObjects
 		public decimal QuantityReceived { get; set; }
 		public int? PurchaseOrderLineId { get; set; }
 		public string LotNumber { get; set; }
+		public string PartNumberExtend { get; set; }
+		public string Description { get; set; }
+		public string Revision { get; set; }
+		public decimal? Price { get; set; }
+		public int? PurchaseOrderNumber { get; set; }
+		public DateTime? RequiredDate { get; set; }
 
 		public event PropertyChangingEventHandler PropertyChanging;
 		public event PropertyChangedEventHandler PropertyChanged;

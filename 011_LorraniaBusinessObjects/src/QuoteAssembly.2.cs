@@ -648,6 +648,37 @@ namespace Lorrania.BusinessObjects
         }
 
         /// <summary>
+        /// The copies the quoting screens make: the break markups stay only where the division
+        /// shows markups on bill-of-material items, else they are 0.
+        /// </summary>
+        public void CopyFromItem(Item item, bool showMarkup)
+        {
+            this.CopyFromItem(item);
+            if (item != null && !showMarkup)
+                this.ZeroBreakOutMarkups();
+        }
+
+        public void CopyBreakOutFromItem(Item item, bool showMarkup)
+        {
+            this.CopyBreakOutFromItem(item);
+            if (item != null && !showMarkup)
+                this.ZeroBreakOutMarkups();
+        }
+
+        public void CopyBreakOutFromItemVendor(ItemVendor itemVendor, bool showMarkup)
+        {
+            this.CopyBreakOutFromItemVendor(itemVendor);
+            if (itemVendor != null && !showMarkup)
+                this.ZeroBreakOutMarkups();
+        }
+
+        private void ZeroBreakOutMarkups()
+        {
+            this.MarkupPercentage1 = this.MarkupPercentage2 = this.MarkupPercentage3 = this.MarkupPercentage4 =
+                this.MarkupPercentage5 = this.MarkupPercentage6 = this.MarkupPercentage7 = this.MarkupPercentage8 = 0;
+        }
+
+        /// <summary>
         /// Sort break outs.
         /// </summary>
         public void SortBreakOuts()

@@ -705,6 +705,47 @@ namespace Lorrania.BusinessObjects
             this.UnattendedPercentage = operation.UnattendedPercentage ?? 0;
         }
 
+        /// <summary>
+        /// Code of the overhead rate type whose operation rates the assembly carries: 001 standard,
+        /// 002 prototype, 003 production, 004 expedite; not mapped.
+        /// </summary>
+        public string OverheadRateTypeCode { get; set; }
+
+        /// <summary>
+        /// The operation's rates for the overhead rate type (standard when there is none).
+        /// </summary>
+        public void CopyRateFromOperation(Operation operation, OverheadRateType overheadRateType)
+        {
+            this.CopyRateFromOperation(operation);
+            if (operation == null)
+            {
+                return;
+            }
+
+            this.OverheadRateTypeCode = overheadRateType != null && overheadRateType.Code != null ? overheadRateType.Code : "001";
+            switch (this.OverheadRateTypeCode)
+            {
+                case "002":
+                    this.SetupOperationProfitRate = operation.SetupOperationProfitRatePrototype;
+                    this.SetupEmployeeRate = operation.SetupEmployeeRatePrototype;
+                    this.RunOperationProfitRate = operation.RunOperationProfitRatePrototype;
+                    this.RunEmployeeRate = operation.RunEmployeeRatePrototype;
+                    break;
+                case "003":
+                    this.SetupOperationProfitRate = operation.SetupOperationProfitRateProduction;
+                    this.SetupEmployeeRate = operation.SetupEmployeeRateProduction;
+                    this.RunOperationProfitRate = operation.RunOperationProfitRateProduction;
+                    this.RunEmployeeRate = operation.RunEmployeeRateProduction;
+                    break;
+                case "004":
+                    this.SetupOperationProfitRate = operation.SetupOperationProfitRateExpedite;
+                    this.SetupEmployeeRate = operation.SetupEmployeeRateExpedite;
+                    this.RunOperationProfitRate = operation.RunOperationProfitRateExpedite;
+                    this.RunEmployeeRate = operation.RunEmployeeRateExpedite;
+                    break;
+            }
+        }
+
         public void CopyRateFromOperation(Operation operation)
         {
             if (operation == null)

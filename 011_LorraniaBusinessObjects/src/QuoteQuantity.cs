@@ -971,5 +971,11 @@ namespace Lorrania.BusinessObjects
 				_quoteQuoteAssemblyList = value;
 			}
 		}
+
+		/// <summary>
+		/// Kit figures the quoting screens show and hand on to RFQ lines; not mapped.
+		/// </summary>
+		public decimal? KitCost { get; set; }
+		public decimal? KitPrice { get; set; }
 	}
 }

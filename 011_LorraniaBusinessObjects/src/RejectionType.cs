@@ -17,6 +17,8 @@ namespace Lorrania.BusinessObjects
 
 		private int _RejectionTypePK;
 		private string _Notes;
+		private string _Code;
+		private string _Description;
 		private Binary _LastAccess;
 		private EntitySet<QualityControl> _QualityControls;
 		private EntitySet<QualityControl> _QualityControls1;
@@ -39,6 +41,20 @@ namespace Lorrania.BusinessObjects
 		{
 			get { return _Notes; }
 			set { if (_Notes != value) { SendPropertyChanging(); _Notes = value; SendPropertyChanged("Notes"); } }
+		}
+
+		[Column(Storage = "_Code", DbType = "NVarChar(50)", UpdateCheck = UpdateCheck.Never)]
+		public string Code
+		{
+			get { return _Code; }
+			set { if (_Code != value) { SendPropertyChanging(); _Code = value; SendPropertyChanged("Code"); } }
+		}
+
+		[Column(Storage = "_Description", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string Description
+		{
+			get { return _Description; }
+			set { if (_Description != value) { SendPropertyChanging(); _Description = value; SendPropertyChanged("Description"); } }
 		}
 
 		[Column(Storage = "_LastAccess", AutoSync = AutoSync.Always, DbType = "rowversion", IsDbGenerated = true, IsVersion = true, UpdateCheck = UpdateCheck.Never)]

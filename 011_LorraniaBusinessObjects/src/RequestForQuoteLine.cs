@@ -1998,5 +1998,14 @@ namespace Lorrania.BusinessObjects
       }
       #endregion
     #endregion
+
+    /// <summary>
+    /// Shown by the line dialog: the line's own last update (not mapped) and that of its quote.
+    /// </summary>
+    public DateTime? LastDateUpdated { get; set; }
+    public DateTime? QuoteLastUpdateDate
+    {
+      get { return this.Quote != null ? this.Quote.LastUpdateDateStamp : (DateTime?)null; }
+    }
   }
 }

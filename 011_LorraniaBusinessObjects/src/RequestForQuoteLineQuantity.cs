@@ -1174,6 +1174,12 @@ namespace Lorrania.BusinessObjects
 		/// </summary>
 		public decimal? UpdatedCost { get; set; }
 		public decimal? UpdatedPrice { get; set; }
+		public decimal? KitCost { get; set; }
+		public decimal? KitPrice { get; set; }
+		public decimal? StandardCost { get; set; }
+		public decimal? StandardPrice { get; set; }
+		public decimal? MiscellaneousCost { get; set; }
+		public decimal? MiscellaneousPrice { get; set; }
 
 		/// <summary>
 		/// Runs the quote's recalculation for this row's own quantity, delivery and markup, then

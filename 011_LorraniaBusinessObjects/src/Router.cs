@@ -1697,4 +1697,11 @@ namespace Lorrania.BusinessObjects
 
         #endregion
     }
+
+    /// <summary>What RouterCopyOption copies with a router (flags, as RouterMain reads them).</summary>
+    public enum RouterCopyModule
+    {
+        WorkCenters = 1,
+        BillOfMaterial = 2
+    }
 }

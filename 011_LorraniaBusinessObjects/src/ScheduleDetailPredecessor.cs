@@ -22,6 +22,9 @@ namespace Lorrania.BusinessObjects
 	[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.ScheduleDetailPredecessor")]
 	public class ScheduleDetailPredecessor : BusinessEntityBase, INotifyPropertyChanging, INotifyPropertyChanged
 	{
+		/// <summary>The kinds of DependencyType; a successor starts when its predecessor finishes.</summary>
+		public enum Dependency { FinishStart }
+
 		
 		/// <summary>
 		/// One shared instance serves every PropertyChanging event; its empty property name ties

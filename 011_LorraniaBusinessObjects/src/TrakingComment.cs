@@ -17,6 +17,8 @@ namespace Lorrania.BusinessObjects
 
 		private int _TrackingCommentPK;
 		private string _Comment;
+		private string _Code;
+		private string _Description;
 		private Binary _LastAccess;
 		private EntitySet<WorkOrderCollection> _WorkOrderCollections;
 
@@ -37,6 +39,20 @@ namespace Lorrania.BusinessObjects
 		{
 			get { return _Comment; }
 			set { if (_Comment != value) { SendPropertyChanging(); _Comment = value; SendPropertyChanged("Comment"); } }
+		}
+
+		[Column(Storage = "_Code", DbType = "NVarChar(50)", UpdateCheck = UpdateCheck.Never)]
+		public string Code
+		{
+			get { return _Code; }
+			set { if (_Code != value) { SendPropertyChanging(); _Code = value; SendPropertyChanged("Code"); } }
+		}
+
+		[Column(Storage = "_Description", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string Description
+		{
+			get { return _Description; }
+			set { if (_Description != value) { SendPropertyChanging(); _Description = value; SendPropertyChanged("Description"); } }
 		}
 
 		[Column(Storage = "_LastAccess", AutoSync = AutoSync.Always, DbType = "rowversion", IsDbGenerated = true, IsVersion = true, UpdateCheck = UpdateCheck.Never)]

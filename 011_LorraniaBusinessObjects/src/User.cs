@@ -33,7 +33,7 @@ namespace Lorrania.BusinessObjects
 		private bool? _Salary;
 		private bool _ShowInTimeKeeper;
 		private decimal? _Wage;
-		private DateTime _HiredDate;
+		private DateTime? _HiredDate;
 		private decimal? _Overhead;
 		private bool _CredentialsExpired;
 		private decimal? _OvertimeWage;
@@ -41,15 +41,33 @@ namespace Lorrania.BusinessObjects
 		private bool _Supervisor;
 		private bool _EnableEmployeeToWorkOnMultipleJobs;
 		private string _Phone1;
+		private string _Email;
 		private string _Phone2;
 		private string _Code;
 		private DateTime? _TerminationDate;
 		private string _Password;
 		private int? _CellFK;
+		private string _Title;
+		private string _Fax1;
+		private string _Fax2;
+		private string _EmailAlt;
+		private string _Cell1;
+		private string _Cell2;
+		private string _MiddleName;
+		private DateTime? _DateOfBirth;
+		private int? _Sex;
+		private int? _MaritalStatus;
+		private string _SSN;
+		private string _FormerName;
+		private DateTime? _MarriageDate;
+		private string _SpouseName;
+		private DateTime? _SpouseDateOfBirth;
+		private string _SpouseSSN;
 		private Binary _LastAccess;
 		private EntityRef<Shift> _Shift;
 		private EntityRef<PayrollCycle> _PayrollCycle;
 		private EntityRef<Department> _Department;
+		private EntityRef<Cell> _Cell;
 		private EntityRef<EmploymentType> _EmploymentType;
 		private EntityRef<Organization> _Organization;
 		private EntitySet<RequestForQuoteLine> _RequestForQuoteLines;
@@ -120,6 +138,7 @@ namespace Lorrania.BusinessObjects
 			_Shift = default(EntityRef<Shift>);
 			_PayrollCycle = default(EntityRef<PayrollCycle>);
 			_Department = default(EntityRef<Department>);
+			_Cell = default(EntityRef<Cell>);
 			_EmploymentType = default(EntityRef<EmploymentType>);
 			_Organization = default(EntityRef<Organization>);
 			_RequestForQuoteLines = new EntitySet<RequestForQuoteLine>(new Action<RequestForQuoteLine>(attach_RequestForQuoteLines), new Action<RequestForQuoteLine>(detach_RequestForQuoteLines));
@@ -298,8 +317,8 @@ namespace Lorrania.BusinessObjects
 			set { if (_Wage != value) { SendPropertyChanging(); _Wage = value; SendPropertyChanged("Wage"); } }
 		}
 
-		[Column(Storage = "_HiredDate", DbType = "DateTime NOT NULL", CanBeNull = false, UpdateCheck = UpdateCheck.Never)]
-		public DateTime HiredDate
+		[Column(Storage = "_HiredDate", DbType = "DateTime", UpdateCheck = UpdateCheck.Never)]
+		public DateTime? HiredDate
 		{
 			get { return _HiredDate; }
 			set { if (_HiredDate != value) { SendPropertyChanging(); _HiredDate = value; SendPropertyChanged("HiredDate"); } }
@@ -354,6 +373,13 @@ namespace Lorrania.BusinessObjects
 			set { if (_Phone1 != value) { SendPropertyChanging(); _Phone1 = value; SendPropertyChanged("Phone1"); } }
 		}
 
+		[Column(Storage = "_Email", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string Email
+		{
+			get { return _Email; }
+			set { if (_Email != value) { SendPropertyChanging(); _Email = value; SendPropertyChanged("Email"); } }
+		}
+
 		[Column(Storage = "_Phone2", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
 		public string Phone2
 		{
@@ -387,6 +413,118 @@ namespace Lorrania.BusinessObjects
 		{
 			get { return _CellFK; }
 			set { if (_CellFK != value) { SendPropertyChanging(); _CellFK = value; SendPropertyChanged("CellFK"); } }
+		}
+
+		[Column(Storage = "_Title", DbType = "NVarChar(50)", UpdateCheck = UpdateCheck.Never)]
+		public string Title
+		{
+			get { return _Title; }
+			set { if (_Title != value) { SendPropertyChanging(); _Title = value; SendPropertyChanged("Title"); } }
+		}
+
+		[Column(Storage = "_Fax1", DbType = "NVarChar(50)", UpdateCheck = UpdateCheck.Never)]
+		public string Fax1
+		{
+			get { return _Fax1; }
+			set { if (_Fax1 != value) { SendPropertyChanging(); _Fax1 = value; SendPropertyChanged("Fax1"); } }
+		}
+
+		[Column(Storage = "_Fax2", DbType = "NVarChar(50)", UpdateCheck = UpdateCheck.Never)]
+		public string Fax2
+		{
+			get { return _Fax2; }
+			set { if (_Fax2 != value) { SendPropertyChanging(); _Fax2 = value; SendPropertyChanged("Fax2"); } }
+		}
+
+		[Column(Storage = "_EmailAlt", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string EmailAlt
+		{
+			get { return _EmailAlt; }
+			set { if (_EmailAlt != value) { SendPropertyChanging(); _EmailAlt = value; SendPropertyChanged("EmailAlt"); } }
+		}
+
+		[Column(Storage = "_Cell1", DbType = "NVarChar(50)", UpdateCheck = UpdateCheck.Never)]
+		public string Cell1
+		{
+			get { return _Cell1; }
+			set { if (_Cell1 != value) { SendPropertyChanging(); _Cell1 = value; SendPropertyChanged("Cell1"); } }
+		}
+
+		[Column(Storage = "_Cell2", DbType = "NVarChar(50)", UpdateCheck = UpdateCheck.Never)]
+		public string Cell2
+		{
+			get { return _Cell2; }
+			set { if (_Cell2 != value) { SendPropertyChanging(); _Cell2 = value; SendPropertyChanged("Cell2"); } }
+		}
+
+		[Column(Storage = "_MiddleName", DbType = "NVarChar(50)", UpdateCheck = UpdateCheck.Never)]
+		public string MiddleName
+		{
+			get { return _MiddleName; }
+			set { if (_MiddleName != value) { SendPropertyChanging(); _MiddleName = value; SendPropertyChanged("MiddleName"); } }
+		}
+
+		[Column(Storage = "_DateOfBirth", DbType = "DateTime", UpdateCheck = UpdateCheck.Never)]
+		public DateTime? DateOfBirth
+		{
+			get { return _DateOfBirth; }
+			set { if (_DateOfBirth != value) { SendPropertyChanging(); _DateOfBirth = value; SendPropertyChanged("DateOfBirth"); } }
+		}
+
+		[Column(Storage = "_Sex", DbType = "Int", UpdateCheck = UpdateCheck.Never)]
+		public int? Sex
+		{
+			get { return _Sex; }
+			set { if (_Sex != value) { SendPropertyChanging(); _Sex = value; SendPropertyChanged("Sex"); } }
+		}
+
+		[Column(Storage = "_MaritalStatus", DbType = "Int", UpdateCheck = UpdateCheck.Never)]
+		public int? MaritalStatus
+		{
+			get { return _MaritalStatus; }
+			set { if (_MaritalStatus != value) { SendPropertyChanging(); _MaritalStatus = value; SendPropertyChanged("MaritalStatus"); } }
+		}
+
+		[Column(Storage = "_SSN", DbType = "NVarChar(50)", UpdateCheck = UpdateCheck.Never)]
+		public string SSN
+		{
+			get { return _SSN; }
+			set { if (_SSN != value) { SendPropertyChanging(); _SSN = value; SendPropertyChanged("SSN"); } }
+		}
+
+		[Column(Storage = "_FormerName", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string FormerName
+		{
+			get { return _FormerName; }
+			set { if (_FormerName != value) { SendPropertyChanging(); _FormerName = value; SendPropertyChanged("FormerName"); } }
+		}
+
+		[Column(Storage = "_MarriageDate", DbType = "DateTime", UpdateCheck = UpdateCheck.Never)]
+		public DateTime? MarriageDate
+		{
+			get { return _MarriageDate; }
+			set { if (_MarriageDate != value) { SendPropertyChanging(); _MarriageDate = value; SendPropertyChanged("MarriageDate"); } }
+		}
+
+		[Column(Storage = "_SpouseName", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string SpouseName
+		{
+			get { return _SpouseName; }
+			set { if (_SpouseName != value) { SendPropertyChanging(); _SpouseName = value; SendPropertyChanged("SpouseName"); } }
+		}
+
+		[Column(Storage = "_SpouseDateOfBirth", DbType = "DateTime", UpdateCheck = UpdateCheck.Never)]
+		public DateTime? SpouseDateOfBirth
+		{
+			get { return _SpouseDateOfBirth; }
+			set { if (_SpouseDateOfBirth != value) { SendPropertyChanging(); _SpouseDateOfBirth = value; SendPropertyChanged("SpouseDateOfBirth"); } }
+		}
+
+		[Column(Storage = "_SpouseSSN", DbType = "NVarChar(50)", UpdateCheck = UpdateCheck.Never)]
+		public string SpouseSSN
+		{
+			get { return _SpouseSSN; }
+			set { if (_SpouseSSN != value) { SendPropertyChanging(); _SpouseSSN = value; SendPropertyChanged("SpouseSSN"); } }
 		}
 
 		[Column(Storage = "_LastAccess", AutoSync = AutoSync.Always, DbType = "rowversion", IsDbGenerated = true, IsVersion = true, UpdateCheck = UpdateCheck.Never)]
@@ -452,6 +590,22 @@ namespace Lorrania.BusinessObjects
 						_PayrollCycleFK = default(int?);
 					}
 					SendPropertyChanged("PayrollCycle");
+				}
+			}
+		}
+
+		[Association(Name = "Cell_User", Storage = "_Cell", ThisKey = "CellFK", OtherKey = "CellPK", IsForeignKey = true)]
+		public Cell Cell
+		{
+			get { return _Cell.Entity; }
+			set
+			{
+				if (_Cell.Entity != value || _Cell.HasLoadedOrAssignedValue == false)
+				{
+					SendPropertyChanging();
+					_Cell.Entity = value;
+					_CellFK = value != null ? value.CellPK : default(int?);
+					SendPropertyChanged("Cell");
 				}
 			}
 		}

@@ -28,6 +28,11 @@ namespace Lorrania.BusinessObjects
 	[Table(Name="dbo.WorkOrder")]
 	public class WorkOrder : BusinessEntityBase, INotifyPropertyChanging, INotifyPropertyChanged
 	{
+		public const string PartNumberPropertyName = "PartNumber";
+		public const string CustomerOnDockDatePropertyName = "CustomerOnDockDate";
+		public const string DueDatePropertyName = "DueDate";
+		public const string QuantityRequiredPropertyName = "QuantityRequired";
+		public const string QuantityFabPropertyName = "QuantityFab";
 		
 		/// <summary>
 		/// One shared instance with an empty property name is sent on every PropertyChanging, so no

@@ -10,7 +10,7 @@ using System.Windows.Input;
 using System.Collections.ObjectModel;
 using DevComponents.WpfDock;
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.Enums.ItemDictionary;
+using static Lorrania.BusinessObjects.Enums.ItemDictionary;
 using Lorrania.Client.UIManager;
 using Lorrania.Controls;
 using Lorrania.Inventory.Report.Design;
@@ -314,7 +314,7 @@ namespace Lorrania.Inventory
                 }
                 catch (Exception eh)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableToOpenReportFilterCriteriaErrorDialogMessage", eh.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableToOpenReportFilterCriteriaErrorDialogMessage", eh.ToString()));
                 }
             }
         }
@@ -489,7 +489,7 @@ namespace Lorrania.Inventory
             //must input part number first
             if (searchPartNumberFromTextBox.TextBox.Text == string.Empty)
             {
-                UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NoItemDialogMessage"));
+                UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NoItemDialogMessage"));
                 searchPartNumberFromTextBox.Focus();
                 return false;
             }
@@ -499,7 +499,7 @@ namespace Lorrania.Inventory
                 Item i = _itemManager.FindByPartNumber(searchPartNumberFromTextBox.TextBox.Text);
                 if (i == null)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NoItemDialogMessage1"));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NoItemDialogMessage1"));
                     searchPartNumberFromTextBox.Focus();
                     return false;
                 }
@@ -957,7 +957,7 @@ namespace Lorrania.Inventory
             //prompt user if the filter hasn't have a name yet
             if (FilterCriteria == null || FilterCriteria.IsNew)
             {
-                string name = UIManager.ShowNameDialog();
+                string name = UIManager.UIManager.ShowNameDialog();
                 if (name == null)
                 {
                     return;
@@ -1001,7 +1001,7 @@ namespace Lorrania.Inventory
 
         protected override void SaveAs()
         {
-            string name = UIManager.ShowNameDialog();
+            string name = UIManager.UIManager.ShowNameDialog();
             if (name == null)
             {
                 return;
@@ -1036,7 +1036,7 @@ namespace Lorrania.Inventory
                 }
                 catch (Exception e)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveReportFilterCriteriaErrorDialogMessage", e.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveReportFilterCriteriaErrorDialogMessage", e.ToString()));
                     IsProcessing = false;
                     return false;
                 }
@@ -1324,7 +1324,7 @@ namespace Lorrania.Inventory
                 }
                 catch (Exception e)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteReportFilterCriteriaErrorDialogMessage", e.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteReportFilterCriteriaErrorDialogMessage", e.ToString()));
                     IsProcessing = false;
                     return false;
                 }
@@ -1347,11 +1347,11 @@ namespace Lorrania.Inventory
 
             if (seachDivision != null)
             {
-                UIManager.ShowItemAdvanceSearchDialog(ref searchType, ref searchBy, ref searchAt, ref partNumber, ref selItem, seachDivision.Id);
+                UIManager.UIManager.ShowItemAdvanceSearchDialog(ref searchType, ref searchBy, ref searchAt, ref partNumber, ref selItem, seachDivision.Id);
             }
             else
             {
-                UIManager.ShowItemAdvanceSearchDialog(ref searchType, ref searchBy, ref searchAt, ref partNumber, ref selItem);
+                UIManager.UIManager.ShowItemAdvanceSearchDialog(ref searchType, ref searchBy, ref searchAt, ref partNumber, ref selItem);
             }
 
             if (selItem != null)
@@ -1390,11 +1390,11 @@ namespace Lorrania.Inventory
 
             if (seachDivision != null)
             {
-                UIManager.ShowItemAdvanceSearchDialog(ref searchType, ref searchBy, ref searchAt, ref partNumber, ref selItem, seachDivision.Id);
+                UIManager.UIManager.ShowItemAdvanceSearchDialog(ref searchType, ref searchBy, ref searchAt, ref partNumber, ref selItem, seachDivision.Id);
             }
             else
             {
-                UIManager.ShowItemAdvanceSearchDialog(ref searchType, ref searchBy, ref searchAt, ref partNumber, ref selItem);
+                UIManager.UIManager.ShowItemAdvanceSearchDialog(ref searchType, ref searchBy, ref searchAt, ref partNumber, ref selItem);
             }
 
             if (selItem != null)

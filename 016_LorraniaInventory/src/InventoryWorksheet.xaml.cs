@@ -475,7 +475,7 @@ namespace Lorrania.Inventory
 				}
 				catch (Exception ex)
 				{
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", ex.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", ex.ToString()));
 					this.IsProcessing = false;
 					return false;
 				}
@@ -498,7 +498,7 @@ namespace Lorrania.Inventory
 				}
 				catch (Exception ex)
 				{
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", ex.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", ex.ToString()));
 					this.IsProcessing = false;
 					return false;
 				}
@@ -666,7 +666,7 @@ namespace Lorrania.Inventory
                 if (this.SaveData())
                 {
                     //Full Reload
-                    UIManager.ShowInformationMessageBox(LorraniaGUILanguage.GetGUIText("InventoryWorksheet", "PostingSuccessDialogMessage"));
+                    UIManager.UIManager.ShowInformationMessageBox(LorraniaGUILanguage.GetGUIText("InventoryWorksheet", "PostingSuccessDialogMessage"));
                     this.OpenExist(base.WorkingData);
                 }
             }
@@ -674,7 +674,7 @@ namespace Lorrania.Inventory
 
         private bool ConfirmPostWorkSheet()
         {
-            return UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("InventoryWorksheet", 
+            return UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("InventoryWorksheet", 
                 "PostWorkSheetConfirmationDialogMessage"));
             
         }
@@ -748,7 +748,7 @@ namespace Lorrania.Inventory
                         
                         if (indexItemInventoryWorkSheetItemPk < 0)
                         {
-                            UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("InventoryWorksheet",
+                            UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("InventoryWorksheet",
                                 "WrongImportedWorkSheetDialogMessage"));
                             return;
                         }
@@ -776,7 +776,7 @@ namespace Lorrania.Inventory
 
                         if (workSheetItem == null || workSheetItem.ItemInventoryWorkSheetFK != this.ItemInventoryWorkSheet.Id)
                         {
-                            UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("InventoryWorksheet",
+                            UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("InventoryWorksheet",
                                 "WrongImportedWorkSheetDialogMessage"));
                             return;
                         }
@@ -791,7 +791,7 @@ namespace Lorrania.Inventory
                                 }
                                 catch
                                 {
-                                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("InventoryWorksheet",
+                                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("InventoryWorksheet",
                                         "ErrorPhysicalCountSheetDialogMessage"));
                                 }
                             }
@@ -804,7 +804,7 @@ namespace Lorrania.Inventory
                                 }
                                 catch
                                 {
-                                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("InventoryWorksheet",
+                                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("InventoryWorksheet",
                                         "ErrorStandardCostDialogMessage"));
                                 }
                             }
@@ -826,7 +826,7 @@ namespace Lorrania.Inventory
             }
             catch (Exception ex)
             {
-                UIManager.ShowWarningMessageBox(ex.Message);
+                UIManager.UIManager.ShowWarningMessageBox(ex.Message);
             }
             finally
             {

@@ -139,7 +139,7 @@ namespace Lorrania.Maintenance
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableToOpenReportFilterCriteriaErrorDialogMessage", ex.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableToOpenReportFilterCriteriaErrorDialogMessage", ex.ToString()));
                 }
             }
         }
@@ -450,7 +450,7 @@ namespace Lorrania.Maintenance
 
             if (reportDivision != null)
             {
-                Report reportTemplate = reportDivision.Report;
+                BusinessObjects.Report reportTemplate = reportDivision.Report;
                 if (reportTemplate != null)
                 {
                     ReportType reportType = reportTemplate.ReportType;
@@ -542,7 +542,7 @@ namespace Lorrania.Maintenance
         {
             if (FilterCriteria == null || FilterCriteria.IsNew)
             {
-                string filterName = UIManager.ShowNameDialog();
+                string filterName = UIManager.UIManager.ShowNameDialog();
                 if (filterName == null)
                 {
                     return;
@@ -582,7 +582,7 @@ namespace Lorrania.Maintenance
 
         protected override void SaveAs()
         {
-            string filterName = UIManager.ShowNameDialog();
+            string filterName = UIManager.UIManager.ShowNameDialog();
             if (filterName == null)
             {
                 return;
@@ -713,7 +713,7 @@ namespace Lorrania.Maintenance
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveReportFilterCriteriaErrorDialogMessage", ex.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveReportFilterCriteriaErrorDialogMessage", ex.ToString()));
                     IsProcessing = false;
                     return false;
                 }
@@ -755,7 +755,7 @@ namespace Lorrania.Maintenance
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteReportFilterCriteriaErrorDialogMessage", ex.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteReportFilterCriteriaErrorDialogMessage", ex.ToString()));
                     IsProcessing = false;
                     return false;
                 }

@@ -279,7 +279,7 @@ namespace Lorrania.Maintenance
 				}
 				catch (System.Exception ex)
 				{
-					UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", new string[] { ex.ToString() }));
+					UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", new string[] { ex.ToString() }));
 					IsProcessing = false;
 					return false;
 				}
@@ -317,7 +317,7 @@ namespace Lorrania.Maintenance
 				}
 				catch (System.Exception ex)
 				{
-					UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", new string[] { ex.ToString() }));
+					UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", new string[] { ex.ToString() }));
 					IsProcessing = false;
 					return false;
 				}

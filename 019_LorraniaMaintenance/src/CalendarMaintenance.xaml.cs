@@ -283,7 +283,7 @@ namespace Lorrania.Maintenance
             {
                 if (fiscalCalendarDescriptionTextBox.Text.Trim() == string.Empty)
                 {
-                    UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText
+                    UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText
                         ("Common", "DescriptionBlankValidationDialogMessage"));
                     fiscalCalendarDescriptionTextBox.Focus();
                     return false;
@@ -293,7 +293,7 @@ namespace Lorrania.Maintenance
             {
                 if (calendarPeriodDescriptionTextBox.Text.Trim() == string.Empty)
                 {
-                    UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText
+                    UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText
                         ("Common", "DescriptionBlankValidationDialogMessage"));
                     calendarPeriodDescriptionTextBox.Focus();
                     return false;
@@ -365,7 +365,7 @@ namespace Lorrania.Maintenance
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText
                         ("Common", "UnableSaveDataErrorDialogMessage", new string[] { ex.ToString() }));
                     this.IsProcessing = false;
                     return false;
@@ -389,7 +389,7 @@ namespace Lorrania.Maintenance
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText
                         ("Common", "UnableSaveDataErrorDialogMessage", new string[] { ex.ToString() }));
                     this.IsProcessing = false;
                     return false;
@@ -429,7 +429,7 @@ namespace Lorrania.Maintenance
                     }
                     catch (Exception ex)
                     {
-                        UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText
+                        UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText
                             ("Common", "UnableDeleteDataErrorDialogMessage", new string[] { ex.ToString() }));
                         this.IsProcessing = false;
                         return false;
@@ -450,7 +450,7 @@ namespace Lorrania.Maintenance
                     }
                     catch (Exception ex)
                     {
-                        UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText
+                        UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText
                             ("Common", "UnableDeleteDataErrorDialogMessage", new string[] { ex.ToString() }));
                         this.IsProcessing = false;
                         return false;
@@ -597,7 +597,7 @@ namespace Lorrania.Maintenance
 
         private void CopyButton_Click(object sender, RoutedEventArgs e)
         {
-            string newName = UIManager.ShowGetCalendarNameDialog();
+            string newName = UIManager.UIManager.ShowGetCalendarNameDialog();
 
             if (newName == string.Empty)
             {

@@ -342,7 +342,7 @@ namespace Lorrania.Maintenance
                 }
                 catch (Exception exc)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", exc.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", exc.ToString()));
 
                     IsProcessing = false;
                     return false;
@@ -374,7 +374,7 @@ namespace Lorrania.Maintenance
                 }
                 catch (Exception exc)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", exc.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", exc.ToString()));
 
                     IsProcessing = false;
                     return false;

@@ -254,7 +254,7 @@ namespace Lorrania.Maintenance {
                     IsEdit = false;
                 }
                 catch (Exception exception) {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", new string[] { exception.ToString() }));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", new string[] { exception.ToString() }));
 
                     IsProcessing = false;
                     return false;
@@ -283,7 +283,7 @@ namespace Lorrania.Maintenance {
         protected override bool ValidateSaveData() {
             // Check whether the name textbox is blank
             if (nameTextBox.TextBox.Text.Trim() == string.Empty) {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NameBlankValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NameBlankValidationDialogMessage"));
                 nameTextBox.Focus();
                 return false;
             }
@@ -305,7 +305,7 @@ namespace Lorrania.Maintenance {
                     IsEdit = false;
                 }
                 catch (Exception exception) {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", new string[] { exception.ToString() }));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", new string[] { exception.ToString() }));
 
                     IsProcessing = false;
                     return false;

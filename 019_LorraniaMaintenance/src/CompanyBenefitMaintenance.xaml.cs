@@ -204,7 +204,7 @@ namespace Lorrania.Maintenance
 				}
 				catch (Exception e)
 				{
-					UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", e.ToString()));
+					UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", e.ToString()));
 					IsProcessing = false;
 					return false;
 				}
@@ -225,7 +225,7 @@ namespace Lorrania.Maintenance
 		{
 			if (descriptionTextBox.TextBox.Text == string.Empty)
 			{
-				UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DescriptionBlankValidationDialogMessage"));
+				UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DescriptionBlankValidationDialogMessage"));
 				descriptionTextBox.Focus();
 				return false;
 			}
@@ -246,7 +246,7 @@ namespace Lorrania.Maintenance
 				}
 				catch (Exception e)
 				{
-					UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", e.ToString()));
+					UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", e.ToString()));
 					IsProcessing = false;
 					return false;
 				}
@@ -266,7 +266,7 @@ namespace Lorrania.Maintenance
 
 		private void CommentTextBoxEditButton_Click(object sender, RoutedEventArgs e)
 		{
-			string comment = UIManager.ShowCommentEditorPopup("108", commentTextBox.Text);
+			string comment = UIManager.UIManager.ShowCommentEditorPopup("108", commentTextBox.Text);
 			if (comment != null)
 			{
 				CompanyBenefit.Comment = comment;

@@ -88,17 +88,17 @@ namespace Lorrania.Maintenance
             gridView.Columns.Clear();
 
             GridViewColumn column = Client.Setup.Setup.AddListViewTextColumn(
-                Controls.ColumnMode.Fixed, LorraniaGUILanguage.GetGUIText("Common", "Code"), System.Windows.TextAlignment.Center,
+                Lorrania.Controls.ColumnMode.Fixed, LorraniaGUILanguage.GetGUIText("Common", "Code"), System.Windows.TextAlignment.Center,
                 "Code", System.Windows.TextAlignment.Left, null, Double.NaN);
             gridView.Columns.Insert(0, column);
 
             column = Client.Setup.Setup.AddListViewTextColumn(
-                Controls.ColumnMode.Fixed, LorraniaGUILanguage.GetGUIText("Common", "Name"), System.Windows.TextAlignment.Center,
+                Lorrania.Controls.ColumnMode.Fixed, LorraniaGUILanguage.GetGUIText("Common", "Name"), System.Windows.TextAlignment.Center,
                 "Name", System.Windows.TextAlignment.Left, null, Double.NaN);
             gridView.Columns.Insert(1, column);
 
             column = Client.Setup.Setup.AddListViewTextColumn(
-                Controls.ColumnMode.Fixed, LorraniaGUILanguage.GetGUIText("Common", "Leader"), System.Windows.TextAlignment.Center,
+                Lorrania.Controls.ColumnMode.Fixed, LorraniaGUILanguage.GetGUIText("Common", "Leader"), System.Windows.TextAlignment.Center,
                 "Leader", System.Windows.TextAlignment.Left, null, Double.NaN);
             gridView.Columns.Insert(2, column);
 
@@ -210,14 +210,14 @@ namespace Lorrania.Maintenance
         {
             if(this.nameTextBox.Text == String.Empty)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NameBlankValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NameBlankValidationDialogMessage"));
                 this.nameTextBox.Focus();
 
                 return false;
             }
             else if (this.leaderTextBox.Text == String.Empty)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("DepartmentMaintenance", "LeaderBlankValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("DepartmentMaintenance", "LeaderBlankValidationDialogMessage"));
                 this.leaderTextBox.Focus();
 
                 return false;
@@ -277,22 +277,22 @@ namespace Lorrania.Maintenance
             gridView.Columns.Clear();
 
             GridViewColumn column = Client.Setup.Setup.AddListViewTextColumn(
-                Controls.ColumnMode.Fixed, LorraniaGUILanguage.GetGUIText("Common", "Title"), System.Windows.TextAlignment.Center,
+                Lorrania.Controls.ColumnMode.Fixed, LorraniaGUILanguage.GetGUIText("Common", "Title"), System.Windows.TextAlignment.Center,
                 "Title", System.Windows.TextAlignment.Left, null, Double.NaN);
             gridView.Columns.Insert(0, column);
 
             column = Client.Setup.Setup.AddListViewTextColumn(
-                Controls.ColumnMode.Fixed, LorraniaGUILanguage.GetGUIText("Common", "FirstName"), System.Windows.TextAlignment.Center,
+                Lorrania.Controls.ColumnMode.Fixed, LorraniaGUILanguage.GetGUIText("Common", "FirstName"), System.Windows.TextAlignment.Center,
                 "FirstName", System.Windows.TextAlignment.Left, null, Double.NaN);
             gridView.Columns.Insert(1, column);
 
             column = Client.Setup.Setup.AddListViewTextColumn(
-                Controls.ColumnMode.Fixed, LorraniaGUILanguage.GetGUIText("Common", "LastName"), System.Windows.TextAlignment.Center,
+                Lorrania.Controls.ColumnMode.Fixed, LorraniaGUILanguage.GetGUIText("Common", "LastName"), System.Windows.TextAlignment.Center,
                 "LastName", System.Windows.TextAlignment.Left, null, Double.NaN);
             gridView.Columns.Insert(2, column);
 
             column = Client.Setup.Setup.AddListViewTextColumn(
-                Controls.ColumnMode.Fixed, LorraniaGUILanguage.GetGUIText("Common", "Phone"), System.Windows.TextAlignment.Center,
+                Lorrania.Controls.ColumnMode.Fixed, LorraniaGUILanguage.GetGUIText("Common", "Phone"), System.Windows.TextAlignment.Center,
                 "Phone1", System.Windows.TextAlignment.Left, null, Double.NaN);
             gridView.Columns.Insert(3, column);
 
@@ -426,7 +426,7 @@ namespace Lorrania.Maintenance
 
         private void CommentTextBoxEditButton_Click(object sender, RoutedEventArgs e)
         {
-            string returnTedxString = UIManager.ShowCommentEditorPopup("102", this.commentTextBox.Text);
+            string returnTedxString = UIManager.UIManager.ShowCommentEditorPopup("102", this.commentTextBox.Text);
             if (returnTedxString != null)
             {
                 Department.Comment = returnTedxString;

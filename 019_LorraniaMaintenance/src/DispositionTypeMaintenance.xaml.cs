@@ -191,7 +191,7 @@ namespace Lorrania.Maintenance
         {
             if (descriptionTextBox.TextBox.Text == string.Empty)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DescriptionBlankValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DescriptionBlankValidationDialogMessage"));
                 descriptionTextBox.Focus();
                 return false;
             }
@@ -212,7 +212,7 @@ namespace Lorrania.Maintenance
                     }
                     catch (Exception ex)
                     {
-                        UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", ex.ToString()));
+                        UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", ex.ToString()));
                         IsProcessing = false;
                         return false;
                     }
@@ -243,7 +243,7 @@ namespace Lorrania.Maintenance
                     }
                     catch (Exception ex)
                     {
-                        UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", ex.ToString()));
+                        UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", ex.ToString()));
                         IsProcessing = false;
                         return false;
                     }
@@ -265,7 +265,7 @@ namespace Lorrania.Maintenance
 
         private void CommentTextBoxEditButton_Click(object sender, RoutedEventArgs e)
         {
-            var comment = UIManager.ShowCommentEditorPopup("110", notesTextBox.Text);
+            var comment = UIManager.UIManager.ShowCommentEditorPopup("110", notesTextBox.Text);
             if (comment != null)
             {
                 DispositionType.Notes = comment;

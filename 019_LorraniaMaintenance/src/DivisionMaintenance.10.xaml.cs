@@ -7,7 +7,6 @@ using Lorrania.Controls;
 using Lorrania.Resources;
 using Lorrania.Services;
 using Lorrania.BusinessObjects;
-using Lorrania.Inventory;
 
 namespace Lorrania.Maintenance {
     /// <summary>

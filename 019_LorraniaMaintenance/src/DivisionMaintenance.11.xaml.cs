@@ -397,14 +397,14 @@ namespace Lorrania.Maintenance
                     if (Division == UserContext.CurrentDivision)
                     {
                         Division division = _divisionManager.FindById(Division.Id);
-                        UIManager.CurrentUserContext.CurrentDivision = division;
-                        Lorrania.Services.CachedData.CurrentUserContext.CurrentDivision = division;
+                        UIManager.UIManager.CurrentUserContext.CurrentDivision = division;
+                        Lorrania.Services.Cache.CachedData.CurrentUserContext.CurrentDivision = division;
                     }
                     IsEdit = false;
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", ex.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", ex.ToString()));
                     IsProcessing = false;
                     return false;
                 }
@@ -453,7 +453,7 @@ namespace Lorrania.Maintenance
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", ex.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", ex.ToString()));
                     IsProcessing = false;
                     return false;
                 }

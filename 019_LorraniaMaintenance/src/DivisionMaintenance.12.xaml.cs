@@ -121,7 +121,7 @@ namespace Lorrania.Maintenance
 
         private void AddAddress()
         {
-            Address address = Lorrania.Client.UIManager.UIManager.ShowAddressMaintenanceDialog();
+            Address address = Lorrania.Client.UIManager.UIManager.ShowAddressMaintenanceDialog(null);
 
             if (address != null)
             {

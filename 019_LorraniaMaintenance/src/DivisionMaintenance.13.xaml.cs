@@ -4,7 +4,6 @@ using Lorrania.BusinessObjects;
 using System.Data.Linq;
 using CysaVio;
 using Lorrania.Persistence;
-using Lorrania.Inventory;
 using Lorrania.Client;
 using Lorrania.Client.Controls;
 

@@ -156,6 +156,23 @@ namespace Lorrania.Maintenance
         }
 
         /// <summary>
+        /// This function loads the invoice and PO receiving export script ComboBoxes
+        /// </summary>
+        private void LoadScriptComboBoxData()
+        {
+            IsProcessing = true;
+            if (_invSelType != null)
+            {
+                invoiceExportingComboBox.ItemsSource = _importExportScriptManager.FindByImportExportType(_invSelType.Id);
+            }
+            if (_poRecSelType != null)
+            {
+                poReceivingExportingComboBox.ItemsSource = _importExportScriptManager.FindByImportExportType(_poRecSelType.Id);
+            }
+            IsProcessing = false;
+        }
+
+        /// <summary>
         /// This function loads the UnitOfMeasureSet ComboBoxes
         /// </summary>
         private void LoadUnitOfMeasureSetComboBoxesData()

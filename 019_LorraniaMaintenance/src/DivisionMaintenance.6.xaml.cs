@@ -3,7 +3,6 @@ namespace Lorrania.Maintenance
     using System.Windows;
     using Lorrania.Client.Controls;
     using Lorrania.BusinessObjects;
-    using Lorrania.Inventory;
     using Lorrania.Services;
     using CysaVio;
     using Lorrania.Controls;

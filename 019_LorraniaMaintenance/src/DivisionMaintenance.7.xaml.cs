@@ -88,7 +88,7 @@ namespace Lorrania.Maintenance
         {
             if (nameTextBox.TextBox.Text == string.Empty)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NameBlankValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NameBlankValidationDialogMessage"));
                 nameTextBox.Focus();
                 return false;
             }
@@ -96,7 +96,7 @@ namespace Lorrania.Maintenance
             // 納入位置はnew以外でチェックする
             if (!IsNew && (locationComboBox.ComboBox.SelectedItem == null))
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "LocationBlankValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "LocationBlankValidationDialogMessage"));
                 parametersInformationTabItem.Focus();
                 inventoryInformationTabItem.Focus();
                 locationComboBox.Focus();

@@ -16,7 +16,6 @@ namespace Lorrania.Maintenance
     using Lorrania.Client.Util;
     using Lorrania.BusinessObjects;
     using Lorrania.Controls;
-    using Lorrania.Inventory;
     using Lorrania.Resources;
     using CysaVio;
     using Lorrania.Services;

@@ -13,9 +13,9 @@ namespace Lorrania.Maintenance {
     public partial class DivisionMaintenance : LorraniaMaintenanceWindowUserControl {
         #region Private Fields
 
-        private Service.IAddressManager _addressManager;
-        private Service.IDivisionManager _divisionManager;
-        private Service.IDivisionParameterManager _divisionParameterManager;
+        private Lorrania.Services.Maintenance.Service.IAddressManager _addressManager;
+        private Lorrania.Services.Maintenance.Service.IDivisionManager _divisionManager;
+        private Lorrania.Services.Maintenance.Service.IDivisionParameterManager _divisionParameterManager;
         private Lorrania.Services.Maintenance.Service.IGeneralLedgerAccountManager _generalLedgerAccountManager;
         private Lorrania.Services.Maintenance.Service.IImportExportScriptManager _importExportScriptManager;
         private Lorrania.Services.Maintenance.Service.IUserDivisionManager _userDivisionManager;

@@ -192,7 +192,7 @@ namespace Lorrania.Maintenance
 
             if (codeTextBox.Text.Trim() == string.Empty)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "CodeBlankValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "CodeBlankValidationDialogMessage"));
                 codeTextBox.Focus();
 
                 return false;
@@ -200,7 +200,7 @@ namespace Lorrania.Maintenance
 
             if (descriptionTextBox.Text.Trim() == string.Empty)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DescriptionBlankValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DescriptionBlankValidationDialogMessage"));
                 descriptionTextBox.Focus();
 
                 return false;
@@ -248,7 +248,7 @@ namespace Lorrania.Maintenance
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", ex.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", ex.ToString()));
                     IsProcessing = false;
 
                     return false;
@@ -282,7 +282,7 @@ namespace Lorrania.Maintenance
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", ex.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", ex.ToString()));
                     IsProcessing = false;
 
                     return false;

@@ -199,7 +199,7 @@ namespace Lorrania.Maintenance {
         /// <returns>Return true if validation is ok.</returns>
         protected override bool ValidateSaveData() {
             if (this.nameTextBox.TextBox.Text.Trim() == string.Empty) {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NameBlankValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NameBlankValidationDialogMessage"));
                 this.nameTextBox.Focus();
                 return false;
             }
@@ -261,7 +261,7 @@ namespace Lorrania.Maintenance {
                         // Set edit mode to false.
                         this.IsEdit = false;
                     } catch (Exception ex) {
-                        UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", new string[] { ex.ToString() }));
+                        UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", new string[] { ex.ToString() }));
                         this.IsProcessing = false;
                         return false;
                     }
@@ -308,7 +308,7 @@ namespace Lorrania.Maintenance {
                         // Set edit mode to false.
                         this.IsEdit = false;
                     } catch (Exception ex) {
-                        UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", new string[] { ex.ToString() }));
+                        UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", new string[] { ex.ToString() }));
                         this.IsProcessing = false;
                         return false;
                     }
@@ -375,7 +375,7 @@ namespace Lorrania.Maintenance {
         }
 
         private void ResetButton_Click(object sender, RoutedEventArgs e) {
-            this.Reset();
+            this.ResetData();
         }
     }
 }

@@ -164,7 +164,7 @@ namespace Lorrania.Maintenance
                     Save();
                 }
 
-                UIManager.ShowInventoryAdjustment(new InventoryParameter() { Item = _itemManager.FindById(Item.Id), ItemInventoryLocation = _itemInventoryLocation }, FileMode.Edit);
+                UIManager.UIManager.ShowInventoryAdjustment(new InventoryParameter() { Item = _itemManager.FindById(Item.Id), ItemInventoryLocation = _itemInventoryLocation }, FileMode.Edit);
 
                 OpenExist(Item);
             }
@@ -182,7 +182,7 @@ namespace Lorrania.Maintenance
                 Save();
             }
 
-            UIManager.ShowInventoryAdjustment(new InventoryParameter() { Item = _itemManager.FindById(Item.Id) }, FileMode.Edit);
+            UIManager.UIManager.ShowInventoryAdjustment(new InventoryParameter() { Item = _itemManager.FindById(Item.Id) }, FileMode.Edit);
 
             OpenExist(Item);
         }
@@ -432,7 +432,7 @@ namespace Lorrania.Maintenance
 
         private bool ConfirmDeleteDeleteItemSubstitutes()
         {
-            return UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("ItemMaintenance", "DeleteItemSubstitutionConfirmationDialogMessage"));
+            return UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("ItemMaintenance", "DeleteItemSubstitutionConfirmationDialogMessage"));
         }
 
         private bool ValidateDeleteItemSubstitutesData()

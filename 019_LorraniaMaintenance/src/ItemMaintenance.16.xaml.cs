@@ -8,6 +8,7 @@ using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Media;
 using Lorrania.BusinessObjects;
+using static Lorrania.BusinessObjects.Enums.ItemDictionary;
 using Lorrania.Client.Controls;
 using Lorrania.Client.Metamation;
 using Lorrania.Controls;

@@ -179,7 +179,7 @@ namespace Lorrania.Maintenance
         private void LoadCommodityComboBoxData()
         {
             IsProcessing = true;
-            commodityComboBox.LoadCachedData(CachedData.CommodityList);
+            GenericUtil<Commodity>.LoadComboBoxCachedData(CachedData.CommodityList, commodityComboBox);
             SetupCommodityComboBox();
             commodityComboBox.DisplayMemberPath = "Description";
             IsProcessing = false;
@@ -248,8 +248,8 @@ namespace Lorrania.Maintenance
         private void LoadGeneralLedgerAccountComboBoxesData()
         {
             IsProcessing = true;
-            generalLedgerAccountComboBox.LoadCachedData(CachedData.GeneralLedgerAccountList);
-            purchaseGeneralLedgerAccountComboBox.LoadCachedData(CachedData.GeneralLedgerAccountList);
+            GenericUtil<GeneralLedgerAccount>.LoadComboBoxCachedData(CachedData.GeneralLedgerAccountList, generalLedgerAccountComboBox);
+            GenericUtil<GeneralLedgerAccount>.LoadComboBoxCachedData(CachedData.GeneralLedgerAccountList, purchaseGeneralLedgerAccountComboBox);
             SetupGeneralLedgerComboBox();
             SetupPurchaseGeneralLedgerComboBox();
             IsProcessing = false;
@@ -323,7 +323,7 @@ namespace Lorrania.Maintenance
         private void LoadItemClassComboBoxData()
         {
             IsProcessing = true;
-            itemClassComboBox.ComboBox.LoadCachedData(CachedData.ItemClassList);
+            GenericUtil<ItemClass>.LoadComboBoxCachedData(CachedData.ItemClassList, itemClassComboBox.ComboBox);
             itemClassComboBox.ComboBox.Sort("Name", ListSortDirection.Ascending);
             itemClassComboBox.DisplayMemberPath = "Name";
             IsProcessing = false;
@@ -335,7 +335,7 @@ namespace Lorrania.Maintenance
         private void LoadItemNumberComboBoxData()
         {
             IsProcessing = true;
-            itemNumberComboBox.ComboBox.LoadCachedData(CachedData.ItemNumberList);
+            GenericUtil<ItemNumber>.LoadComboBoxCachedData(CachedData.ItemNumberList, itemNumberComboBox.ComboBox);
             itemNumberComboBox.ComboBox.Sort("Name", ListSortDirection.Ascending);
             itemNumberComboBox.DisplayMemberPath = "Name";
             IsProcessing = false;
@@ -354,11 +354,11 @@ namespace Lorrania.Maintenance
 
             if (Item.ItemType.Code == "001" || Item.ItemType.Code == "006")
             {
-                partyType = (int)PartyMasterType.Customer;
+                partyType = (int)PartyAdvancedSearchTypeEnum.Customer;
             }
             else
             {
-                partyType = (int)PartyMasterType.Vendor;
+                partyType = (int)PartyAdvancedSearchTypeEnum.Supplier;
             }
 
             int divisionIds = 0;
@@ -368,7 +368,7 @@ namespace Lorrania.Maintenance
             Party resultParty = null;
 
 
-            UIManager.ShowPartyAdvanceSearchDialog(ref partyType, ref divisionIds, ref divisionTypes, ref partyTypes, null, true, ref resultParty);
+            UIManager.UIManager.ShowPartyAdvanceSearchDialog(ref partyType, ref divisionIds, ref divisionTypes, ref partyTypes, null, true, ref resultParty, PartySearchEnum.None, false);
 
             if (resultParty != null)
             {
@@ -399,7 +399,7 @@ namespace Lorrania.Maintenance
         private void LoadUnitOfMeasureSetComboBoxData()
         {
             IsProcessing = true;
-            unitOfMeasureSetComboBox.ComboBox.LoadCachedData(CachedData.UnitOfMeasureSetList);
+            GenericUtil<UnitOfMeasureSet>.LoadComboBoxCachedData(CachedData.UnitOfMeasureSetList, unitOfMeasureSetComboBox.ComboBox);
             unitOfMeasureSetComboBox.ComboBox.Items.SortDescriptions.Add(new SortDescription("Name", ListSortDirection.Ascending));
             unitOfMeasureSetComboBox.DisplayMemberPath = "Name";
             IsProcessing = false;
@@ -411,7 +411,7 @@ namespace Lorrania.Maintenance
         private void LoadPackagingComboBox()
         {
             IsProcessing = true;
-            packagingComboBox.ComboBox.LoadCachedData(Lorrania.Services.Cache.CachedData.ItemPackagingList);
+            GenericUtil<ItemPackaging>.LoadComboBoxCachedData(Lorrania.Services.Cache.CachedData.ItemPackagingList, packagingComboBox.ComboBox);
             packagingComboBox.ComboBox.Items.SortDescriptions.Add(new SortDescription("Name", ListSortDirection.Ascending));
             packagingComboBox.DisplayMemberPath = "Name";
             IsProcessing = false;
@@ -436,7 +436,7 @@ namespace Lorrania.Maintenance
         private void LoadPriceTypeComboBoxData()
         {
             IsProcessing = true;
-            defaultRequestForQuotePriceTypeComboBox.ComboBox.LoadCachedData(CachedData.PriceTypeList);
+            GenericUtil<PriceType>.LoadComboBoxCachedData(CachedData.PriceTypeList, defaultRequestForQuotePriceTypeComboBox.ComboBox);
             defaultRequestForQuotePriceTypeComboBox.ComboBox.Sort("Description", ListSortDirection.Ascending);
             defaultRequestForQuotePriceTypeComboBox.DisplayMemberPath = "Description";
             IsProcessing = false;
@@ -448,7 +448,7 @@ namespace Lorrania.Maintenance
         private void LoadReorderPolicyComboBox()
         {
             IsProcessing = true;
-            reorderPolicyComboBox.ComboBox.LoadCachedData(CachedData.ReorderPolicyList);
+            GenericUtil<ReorderPolicy>.LoadComboBoxCachedData(CachedData.ReorderPolicyList, reorderPolicyComboBox.ComboBox);
             reorderPolicyComboBox.ComboBox.Sort("Description", ListSortDirection.Ascending);
             reorderPolicyComboBox.DisplayMemberPath = "Description";
             IsProcessing = false;
@@ -467,7 +467,7 @@ namespace Lorrania.Maintenance
 
             if (currentItem != null)
             {
-                itemSearchUserControl.SearchMode = SearchMode.BasicSearch;
+                itemSearchUserControl.SearchMode = SearchMode.Normal;
                 itemSearchUserControl.SearchType = (int)ItemSearch.SearchTypeEnum.ByPartNumberOnly;
                 itemSearchUserControl.SearchBy = (int)ItemSearch.SearchByEnum.PartNumberAndDescription;
                 itemSearchUserControl.SearchAt = (int)ItemSearch.SearchAtEnum.StartOfText;

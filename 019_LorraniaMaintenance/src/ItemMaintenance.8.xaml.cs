@@ -11,7 +11,6 @@ using Lorrania.BusinessObjects;
 using Lorrania.Client.Controls;
 using Lorrania.Client.Setup;
 using Lorrania.Controls;
-using Lorrania.Inventory;
 using Lorrania.Resources;
 using Lorrania.Services.Maintenance.Service;
 

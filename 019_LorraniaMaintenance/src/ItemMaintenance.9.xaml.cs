@@ -20,7 +20,7 @@ using Lorrania.Client.Util;
 using Lorrania.Controls;
 using Lorrania.Resources;
 
-using Lorrania.Inventory.Report.Design;
+using Lorrania.Maintenance.Report.Design;
 
 using Lorrania.Persistence;
 using Lorrania.Services.Cache;
@@ -325,7 +325,7 @@ namespace Lorrania.Maintenance
 						CachedData.LoadDivisionList();
 						currentDivision = CachedData.DivisionList.Where(division1 => division1.DivisionPK == currentDivision.Id).FirstOrDefault();
 						Lorrania.Client.UIManager.UIManager.CurrentUserContext.CurrentDivision = currentDivision;
-						Lorrania.Services.CachedData.CurrentUserContext.CurrentDivision = currentDivision;
+						Lorrania.Services.Cache.CachedData.CurrentUserContext.CurrentDivision = currentDivision;
 						CachedData.LoadLocationList();
 						CachedData.LoadLocationFromCurrentDivisionList();
 					}
@@ -470,7 +470,7 @@ namespace Lorrania.Maintenance
 
 			if (reportDivision != null)
 			{
-				Report report = reportDivision.Report;
+				BusinessObjects.Report report = reportDivision.Report;
 				if (report != null)
 				{
 					ReportType reportType = report.ReportType;

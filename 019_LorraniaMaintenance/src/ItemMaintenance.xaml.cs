@@ -73,6 +73,7 @@ namespace Lorrania.Maintenance
         private bool _itemSerialNumberLoad;
         private bool _itemSubstitutionLoad;
         private bool _qualityControlTabItemLoaded;
+        private bool PopUpShowing;
 
         private int _index = -1;
         private int _partiesListViewIndex;

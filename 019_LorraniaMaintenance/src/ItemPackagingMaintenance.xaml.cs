@@ -228,7 +228,7 @@ namespace Lorrania.Maintenance
         {
             if (nameTextBox.Text.Trim() == string.Empty)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DescriptionBlankValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DescriptionBlankValidationDialogMessage"));
 
                 nameTextBox.Focus();
                 return false;
@@ -250,7 +250,7 @@ namespace Lorrania.Maintenance
                 }
                 catch (Exception exp)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", exp.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", exp.ToString()));
                     IsProcessing = false;
                     return false;
                 }
@@ -281,7 +281,7 @@ namespace Lorrania.Maintenance
                 }
                 catch (Exception exp)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", exp.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", exp.ToString()));
                     IsProcessing = false;
                     return false;
                 }

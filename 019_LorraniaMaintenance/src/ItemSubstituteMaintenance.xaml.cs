@@ -149,7 +149,7 @@ namespace Lorrania.Maintenance
 
             Item item = null;
 
-            UIManager.ShowItemAdvanceSearchDialog(
+            UIManager.UIManager.ShowItemAdvanceSearchDialog(
                    ref searchItemType, ref itemSearchBy, ref itemSearchAt,
                   ref itemSearchText, ref includeArchivedItem, ref item, ref includeAllDivision, ref this._item);
 

@@ -292,7 +292,7 @@ namespace Lorrania.Maintenance
         {
             if (descriptionTextBox.TextBox.Text.Trim() == string.Empty)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DescriptionBlankValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DescriptionBlankValidationDialogMessage"));
                 descriptionTextBox.Focus();
 
                 return false;
@@ -371,7 +371,7 @@ namespace Lorrania.Maintenance
                 }
                 catch (Exception exc)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", exc.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", exc.ToString()));
 
                     IsProcessing = false;
 
@@ -412,7 +412,7 @@ namespace Lorrania.Maintenance
                 }
                 catch (Exception exc)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", exc.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", exc.ToString()));
 
                     IsProcessing = false;
 

@@ -171,14 +171,14 @@ namespace Lorrania.Maintenance
 
             if (codeTextBox.Text.Trim() == String.Empty)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "CodeBlankValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "CodeBlankValidationDialogMessage"));
                 codeTextBox.Focus();
                 return false;
             }
 
             if (descriptionTextBox.Text.Trim() == String.Empty)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DescriptionBlankValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DescriptionBlankValidationDialogMessage"));
                 descriptionTextBox.Focus();
                 return false;
             }
@@ -221,7 +221,7 @@ namespace Lorrania.Maintenance
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", ex.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", ex.ToString()));
                     IsProcessing = false;
                     return false;
                 }
@@ -256,7 +256,7 @@ namespace Lorrania.Maintenance
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", ex.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", ex.ToString()));
                     IsProcessing = false;
                     return false;
                 }

@@ -430,14 +430,14 @@ namespace Lorrania.Maintenance
 
         protected override void SetControlsStatus()
         {
-            if (UserContext.Project == Lorrania.Client.Enums.Project.Manufacturing)
+            if (UserContext.Project == ProjectType.MAINTENANCE)
             {
                 if(LicenseMaintenance.LIC_MAINTENANCE_ADDED_FIXED_ASSET > 0)
                     fixedAssetTab.Visibility = Visibility.Visible;
                 else
                     fixedAssetTab.Visibility = Visibility.Hidden;
             }
-            if (UserContext.Project == Lorrania.Client.Enums.Project.Manufacturing)
+            if (UserContext.Project == ProjectType.MAINTENANCE)
             {
                 if (LicenseMaintenance.LIC_MAINTENANCE_ADDED_INVENTORY > 0)
                     sparePartTab.Visibility = Visibility.Visible;
@@ -656,35 +656,35 @@ namespace Lorrania.Maintenance
             // PurchasePrice
             gridViewColumn = Setup.AddListViewCurrencyColumn(Lorrania.Controls.ColumnMode.Fixed,
                              LorraniaGUILanguage.GetGUIText("MachineFixedAssetMaintenance", "PurchasePriceLabel"),
-                             System.Windows.TextAlignment.Center, "PurchasePrice", System.Windows.TextAlignment.Right);
+                             System.Windows.TextAlignment.Center, "PurchasePrice", System.Windows.TextAlignment.Right, null, double.NaN);
             gridView.Columns.Insert(column, gridViewColumn);
             column++;
 
             // AdditionalCost
             gridViewColumn = Setup.AddListViewCurrencyColumn(Lorrania.Controls.ColumnMode.Fixed,
                              LorraniaGUILanguage.GetGUIText("MachineFixedAssetMaintenance", "AdditionalCostLabel"),
-                             System.Windows.TextAlignment.Center, "AdditionalCost", System.Windows.TextAlignment.Right);
+                             System.Windows.TextAlignment.Center, "AdditionalCost", System.Windows.TextAlignment.Right, null, double.NaN);
             gridView.Columns.Insert(column, gridViewColumn);
             column++;
 
             // RepairCostTotal
             gridViewColumn = Setup.AddListViewCurrencyColumn(Lorrania.Controls.ColumnMode.Fixed,
                              LorraniaGUILanguage.GetGUIText("MachineFixedAssetMaintenance", "RepairCostTotalLabel"),
-                             System.Windows.TextAlignment.Center, "RepairCostTotal", System.Windows.TextAlignment.Right);
+                             System.Windows.TextAlignment.Center, "RepairCostTotal", System.Windows.TextAlignment.Right, null, double.NaN);
             gridView.Columns.Insert(column, gridViewColumn);
             column++;
 
             // ResidualValue
             gridViewColumn = Setup.AddListViewCurrencyColumn(Lorrania.Controls.ColumnMode.Fixed,
                              LorraniaGUILanguage.GetGUIText("MachineFixedAssetMaintenance", "ResidualValueLabel"),
-                             System.Windows.TextAlignment.Center, "ResidualValue", System.Windows.TextAlignment.Right);
+                             System.Windows.TextAlignment.Center, "ResidualValue", System.Windows.TextAlignment.Right, null, double.NaN);
             gridView.Columns.Insert(column, gridViewColumn);
             column++;
 
             // MonthlyDepreciation
             gridViewColumn = Setup.AddListViewCurrencyColumn(Lorrania.Controls.ColumnMode.Fixed,
                              LorraniaGUILanguage.GetGUIText("MachineFixedAssetMaintenance", "MonthlyDepreciationLabel"),
-                             System.Windows.TextAlignment.Center, "MonthlyDepreciation", System.Windows.TextAlignment.Right);
+                             System.Windows.TextAlignment.Center, "MonthlyDepreciation", System.Windows.TextAlignment.Right, null, double.NaN);
             gridView.Columns.Insert(column, gridViewColumn);
             column++;
 

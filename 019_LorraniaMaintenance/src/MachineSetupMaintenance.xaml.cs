@@ -266,7 +266,7 @@ namespace Lorrania.Maintenance
 		{
 			if (descriptionTextBox.TextBox.Text.Trim() == string.Empty)
 			{
-				UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DescriptionBlankValidationDialogMessage"));
+				UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DescriptionBlankValidationDialogMessage"));
 				descriptionTextBox.Focus();
 				return false;
 			}
@@ -320,7 +320,7 @@ namespace Lorrania.Maintenance
 				}
 				catch (Exception ex)
 				{
-					UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", ex.ToString()));
+					UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", ex.ToString()));
 					IsProcessing = false;
 					return false;
 				}
@@ -358,7 +358,7 @@ namespace Lorrania.Maintenance
 				}
 				catch (Exception ex)
 				{
-					UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", ex.ToString()));
+					UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", ex.ToString()));
 					IsProcessing = false;
 					return false;
 				}

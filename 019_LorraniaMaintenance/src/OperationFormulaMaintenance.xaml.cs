@@ -118,22 +118,22 @@ namespace Lorrania.Maintenance
             view.Columns.Clear();
 
             // add columns
-            GridViewColumn column = Setup.AddListViewTextColumn(labelColumnWidthMode: ColumnMode.FillDataWidth,
-                                                                labelHeader: LorraniaGUILanguage.GetGUIText("Common", "Name"),
-                                                                labelHeaderAlignment: TextAlignment.Center,
-                                                                labelMember: "Name",
-                                                                labelContentAlignment: TextAlignment.Left,
-                                                                labelTextChangedEventHandler: null,
-                                                                columnWidth: double.NaN);
+            GridViewColumn column = Setup.AddListViewTextColumn(ColumnMode.FillDataWidth,
+                                                                LorraniaGUILanguage.GetGUIText("Common", "Name"),
+                                                                TextAlignment.Center,
+                                                                "Name",
+                                                                TextAlignment.Left,
+                                                                null,
+                                                                double.NaN);
             view.Columns.Insert(0, column);
 
-            column = Setup.AddListViewTextColumn(labelColumnWidthMode: ColumnMode.FillDataWidth,
-                                                labelHeader: LorraniaGUILanguage.GetGUIText("Common", "Formula"),
-                                                labelHeaderAlignment: TextAlignment.Center,
-                                                labelMember: "Formula",
-                                                labelContentAlignment: TextAlignment.Left,
-                                                labelTextChangedEventHandler: null,
-                                                columnWidth: double.NaN);
+            column = Setup.AddListViewTextColumn(ColumnMode.FillDataWidth,
+                                                LorraniaGUILanguage.GetGUIText("Common", "Formula"),
+                                                TextAlignment.Center,
+                                                "Formula",
+                                                TextAlignment.Left,
+                                                null,
+                                                double.NaN);
             view.Columns.Insert(1, column);
 
             operationFormulaListListView.View = view;
@@ -410,73 +410,73 @@ namespace Lorrania.Maintenance
 
             // add columns
             int columnIndex = 0;
-            GridViewColumn column = Setup.AddListViewTextColumn(labelColumnWidthMode: ColumnMode.FillDataWidth,
-                                                    labelHeader: LorraniaGUILanguage.GetGUIText("Common", "Name"),
-                                                    labelHeaderAlignment: TextAlignment.Center,
-                                                    labelMember: "Name",
-                                                    labelContentAlignment: TextAlignment.Left,
-                                                    labelTextChangedEventHandler: null,
-                                                    columnWidth: double.NaN);
+            GridViewColumn column = Setup.AddListViewTextColumn(ColumnMode.FillDataWidth,
+                                                    LorraniaGUILanguage.GetGUIText("Common", "Name"),
+                                                    TextAlignment.Center,
+                                                    "Name",
+                                                    TextAlignment.Left,
+                                                    null,
+                                                    double.NaN);
             view.Columns.Insert(columnIndex, column);
             columnIndex++;
 
-            column = Setup.AddListViewTextColumn(labelColumnWidthMode: ColumnMode.FillDataWidth,
-                                                labelHeader: LorraniaGUILanguage.GetGUIText("Common", "Description"),
-                                                labelHeaderAlignment: TextAlignment.Center,
-                                                labelMember: "Description",
-                                                labelContentAlignment: TextAlignment.Left,
-                                                labelTextChangedEventHandler: null,
-                                                columnWidth: double.NaN);
+            column = Setup.AddListViewTextColumn(ColumnMode.FillDataWidth,
+                                                LorraniaGUILanguage.GetGUIText("Common", "Description"),
+                                                TextAlignment.Center,
+                                                "Description",
+                                                TextAlignment.Left,
+                                                null,
+                                                double.NaN);
             view.Columns.Insert(columnIndex, column);
             columnIndex++;
 
-            column = Setup.AddListViewTextColumn(labelColumnWidthMode: ColumnMode.FillDataWidth,
-                                                labelHeader: LorraniaGUILanguage.GetGUIText("Common", "OperationFormulaVariableType"),
-                                                labelHeaderAlignment: TextAlignment.Left,
-                                                labelMember: "OperationFormulaVariableType.Description",
-                                                labelContentAlignment: TextAlignment.Left,
-                                                labelTextChangedEventHandler: null,
-                                                columnWidth: double.NaN);
+            column = Setup.AddListViewTextColumn(ColumnMode.FillDataWidth,
+                                                LorraniaGUILanguage.GetGUIText("Common", "OperationFormulaVariableType"),
+                                                TextAlignment.Left,
+                                                "OperationFormulaVariableType.Description",
+                                                TextAlignment.Left,
+                                                null,
+                                                double.NaN);
             view.Columns.Insert(columnIndex, column);
             columnIndex++;
 
-            column = Setup.AddListViewQuantityColumn(labelColumnWidthMode: ColumnMode.FillDataWidth,
-                                                labelHeader: LorraniaGUILanguage.GetGUIText("Common", "DefaultValue"),
-                                                labelHeaderAlignment: TextAlignment.Left,
-                                                labelMember: "DefaultValue",
-                                                labelContentAlignment: TextAlignment.Left,
-                                                labelValueChangedEventHandler: null,
-                                                columnWidth: double.NaN);
+            column = Setup.AddListViewQuantityColumn(ColumnMode.FillDataWidth,
+                                                LorraniaGUILanguage.GetGUIText("Common", "DefaultValue"),
+                                                TextAlignment.Left,
+                                                "DefaultValue",
+                                                TextAlignment.Left,
+                                                null,
+                                                double.NaN);
             view.Columns.Insert(columnIndex, column);
             columnIndex++;
 
-            column = Setup.AddListViewBooleanColumn(labelColumnWidthMode: ColumnMode.FillDataWidth,
-                                                    labelHeader: LorraniaGUILanguage.GetGUIText("Common", "Required"),
-                                                    labelHeaderAlignment: TextAlignment.Center,
-                                                    labelMember: "Required",
-                                                    labelCheckBoxCheckedEventHandler: null,
-                                                    labelCheckBoxUncheckedEventHandler: null,
-                                                    columnWidth: double.NaN);
+            column = Setup.AddListViewBooleanColumn(ColumnMode.FillDataWidth,
+                                                    LorraniaGUILanguage.GetGUIText("Common", "Required"),
+                                                    TextAlignment.Center,
+                                                    "Required",
+                                                    null,
+                                                    null,
+                                                    double.NaN);
             view.Columns.Insert(columnIndex, column);
             columnIndex++;
 
-            column = Setup.AddListViewTextColumn(labelColumnWidthMode: ColumnMode.FillDataWidth,
-                                                labelHeader: LorraniaGUILanguage.GetGUIText("Common", "LookupTable"),
-                                                labelHeaderAlignment: TextAlignment.Left,
-                                                labelMember: "LookupTable.Name",
-                                                labelContentAlignment: TextAlignment.Left,
-                                                labelTextChangedEventHandler: null,
-                                                columnWidth: double.NaN);
+            column = Setup.AddListViewTextColumn(ColumnMode.FillDataWidth,
+                                                LorraniaGUILanguage.GetGUIText("Common", "LookupTable"),
+                                                TextAlignment.Left,
+                                                "LookupTable.Name",
+                                                TextAlignment.Left,
+                                                null,
+                                                double.NaN);
             view.Columns.Insert(columnIndex, column);
             columnIndex++;
 
-            column = Setup.AddListViewTextColumn(labelColumnWidthMode: ColumnMode.FillDataWidth,
-                                                labelHeader: LorraniaGUILanguage.GetGUIText("Common", "LookupTableType"),
-                                                labelHeaderAlignment: TextAlignment.Left,
-                                                labelMember: "LookupTableType.Description",
-                                                labelContentAlignment: TextAlignment.Left,
-                                                labelTextChangedEventHandler: null,
-                                                columnWidth: double.NaN);
+            column = Setup.AddListViewTextColumn(ColumnMode.FillDataWidth,
+                                                LorraniaGUILanguage.GetGUIText("Common", "LookupTableType"),
+                                                TextAlignment.Left,
+                                                "LookupTableType.Description",
+                                                TextAlignment.Left,
+                                                null,
+                                                double.NaN);
             view.Columns.Insert(columnIndex, column);
             columnIndex++;
 

@@ -243,28 +243,28 @@ namespace Lorrania.Maintenance
             #region Validate Organization name cannot be empty
             if (this.nameTextBox.TextBox.Text.Trim() == string.Empty)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NameBlankValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NameBlankValidationDialogMessage"));
                 this.nameTextBox.Focus();
                 result = false;
             }
 
             else if (this.phoneTextBox.TextBox.Text.Trim() == string.Empty)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("OrganizationMaintenance", "PhoneMissingWarningMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("OrganizationMaintenance", "PhoneMissingWarningMessage"));
                 this.phoneTextBox.Focus();
                 result = false;
             }
 
             else if (this.emailTextBox.TextBox.Text.Trim() == string.Empty)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("OrganizationMaintenance", "EmailMissingWarningMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("OrganizationMaintenance", "EmailMissingWarningMessage"));
                 this.emailTextBox.Focus();
                 result = false;
             }
 
             else if (this.contactTextBox.TextBox.Text.Trim() == string.Empty)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("OrganizationMaintenance", "PrimaryContactMissingWarningMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("OrganizationMaintenance", "PrimaryContactMissingWarningMessage"));
                 this.contactTextBox.Focus();
                 result = false;
             }
@@ -318,7 +318,7 @@ namespace Lorrania.Maintenance
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", ex.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", ex.ToString()));
                     this.IsProcessing = false;
                     return false;
                 }
@@ -353,7 +353,7 @@ namespace Lorrania.Maintenance
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", ex.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", ex.ToString()));
                     this.IsProcessing = false;
                     return false;
                 }

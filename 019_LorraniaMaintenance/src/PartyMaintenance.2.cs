@@ -109,7 +109,7 @@ namespace Lorrania.Maintenance
         private bool ConfirmDeleteBuyer()
         {
             return Client.UIManager.UIManager.ShowConfirmationMessageBox(
-                    Resources.LorraniaGUILanguage.GetGUIText(
+                    Lorrania.Resources.LorraniaGUILanguage.GetGUIText(
                         "PartyMaintenance", "DeletePartyBuyerConfirmationDialogMessage"));
         }
 
@@ -130,7 +130,7 @@ namespace Lorrania.Maintenance
                 catch (Exception ex)
                 {
                     Client.UIManager.UIManager.ShowErrorMessageBox(
-                        Resources.LorraniaGUILanguage.GetGUIText(
+                        Lorrania.Resources.LorraniaGUILanguage.GetGUIText(
                             "PartyMaintenance", "UnableDeletePartyBuyerErrorDialogMessage", ex.ToString()));
                     this.IsProcessing = false;
                     return false;
@@ -211,7 +211,7 @@ namespace Lorrania.Maintenance
                 catch (Exception ex)
                 {
                     Client.UIManager.UIManager.ShowErrorMessageBox(
-                        Resources.LorraniaGUILanguage.GetGUIText(
+                        Lorrania.Resources.LorraniaGUILanguage.GetGUIText(
                             "PartyMaintenance", "UnableSavePartyCustomerGroupErrorDialogMessage", ex.ToString()));
                     this.IsProcessing = false;
                     return false;
@@ -303,7 +303,7 @@ namespace Lorrania.Maintenance
         private bool ConfirmDeleteCustomerGroup()
         {
             return Client.UIManager.UIManager.ShowConfirmationMessageBox(
-                    Resources.LorraniaGUILanguage.GetGUIText(
+                    Lorrania.Resources.LorraniaGUILanguage.GetGUIText(
                         "PartyMaintenance", "DeletePartyCustomerGroupConfirmationDialogMessage"));
         }
 
@@ -324,7 +324,7 @@ namespace Lorrania.Maintenance
                 catch (Exception ex)
                 {
                     Client.UIManager.UIManager.ShowErrorMessageBox(
-                        Resources.LorraniaGUILanguage.GetGUIText(
+                        Lorrania.Resources.LorraniaGUILanguage.GetGUIText(
                             "PartyMaintenance", "UnableDeletePartyCustomerGroupErrorDialogMessage", ex.ToString()));
                     this.IsProcessing = false;
                     return false;

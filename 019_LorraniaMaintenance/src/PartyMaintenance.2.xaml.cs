@@ -111,11 +111,11 @@ namespace Lorrania.Maintenance
             gridView.Columns.Clear();
 
             GridViewColumn gridViewColumn = Setup.AddListViewTextColumn(ColumnMode.Fix, LorraniaGUILanguage.GetGUIText("Common", "Name"),
-                                            System.Windows.TextAlignment.Center, "Name");
+                                            System.Windows.TextAlignment.Center, "Name", System.Windows.TextAlignment.Left);
             gridView.Columns.Insert(0, gridViewColumn);
 
             gridViewColumn = Setup.AddListViewTextColumn(ColumnMode.Fix, LorraniaGUILanguage.GetGUIText("Common", "ShortName"),
-                                      System.Windows.TextAlignment.Center, "ShortName");
+                                      System.Windows.TextAlignment.Center, "ShortName", System.Windows.TextAlignment.Left);
             gridView.Columns.Insert(1, gridViewColumn);
 
             gridViewColumn = Setup.AddListViewBooleanColumn(ColumnMode.Fix, LorraniaGUILanguage.GetGUIText("Common", "Customer"),

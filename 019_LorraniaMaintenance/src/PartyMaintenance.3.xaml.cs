@@ -405,7 +405,7 @@ namespace Lorrania.Maintenance
                 }
                 catch (Exception exception)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", exception.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", exception.ToString()));
                     IsProcessing = false;
                     return false;
                 }
@@ -445,7 +445,7 @@ namespace Lorrania.Maintenance
                 }
                 catch (Exception exception)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", exception.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", exception.ToString()));
                     IsProcessing = false;
                     return false;
                 }
@@ -542,7 +542,7 @@ namespace Lorrania.Maintenance
             if (_address == null)
                 return;
 
-            Address address = UIManager.ShowAddressMaintenanceDialog(_address);
+            Address address = UIManager.UIManager.ShowAddressMaintenanceDialog(_address);
             if (address != null)
             {
                 if (Party.IsNew)
@@ -616,7 +616,7 @@ namespace Lorrania.Maintenance
             }
             catch (Exception exception)
             {
-                UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveAddressErrorDialogMessage", exception.ToString()));
+                UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveAddressErrorDialogMessage", exception.ToString()));
                 IsProcessing = false;
                 return false;
             }
@@ -638,7 +638,7 @@ namespace Lorrania.Maintenance
 
         private void AddAddress()
         {
-            Address address = UIManager.ShowAddressMaintenanceDialog(null);
+            Address address = UIManager.UIManager.ShowAddressMaintenanceDialog(null);
             if (address != null)
             {
                 if (Party.IsNew)

@@ -6,9 +6,6 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
-using DevExpress.XtraPrinting;
-using DevExpress.XtraReports.UI;
-using DevExpress.Utils;
 using System.Collections.ObjectModel;
 
 using Lorrania.Client;
@@ -114,7 +111,7 @@ namespace Lorrania.Maintenance
             gridView.AllowsColumnReorder = true;
             gridView.Columns.Clear();
 
-            GridViewColumn gridViewColumnName = Setup.Setup.AddListViewTextColumn(ColumnMode.Template, LorraniaGUILanguage.GetGUIText("Common", "Division"), TextAlignment.Center, "Division.Name", TextAlignment.Left);
+            GridViewColumn gridViewColumnName = Setup.AddListViewTextColumn(ColumnMode.Template, LorraniaGUILanguage.GetGUIText("Common", "Division"), TextAlignment.Center, "Division.Name", TextAlignment.Left);
 
             gridView.Columns.Insert(0, gridViewColumnName);
 

@@ -29,14 +29,14 @@ namespace Lorrania.Maintenance
             if ( emailTextBox.Text.Length > 0 && 
                 !StringUtility.ValidEmailAddress(emailTextBox.Text) )
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "InvalidEmailValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "InvalidEmailValidationDialogMessage"));
                 emailTextBox.Focus();
                 return false;
             }
 
             if (nameTextBox.Text == string.Empty)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NameBlankValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NameBlankValidationDialogMessage"));
                 nameTextBox.Focus();
                 return false;
             }

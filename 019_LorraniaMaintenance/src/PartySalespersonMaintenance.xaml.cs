@@ -73,16 +73,7 @@ namespace Lorrania.Maintenance
         private void LoadSalespersonComboBoxData()
         {
             this.IsProcessing = true;
-            CachedData cachedData = Services.Cache.CachedData.PartyActiveList;
-            if (cachedData.StillValid == false)
-            {
-                LogManager.DebugInfo("PartySalesperson Use Database Data");
-                this.salespersonComboBox.Items.Clear();
-            }
-            else
-            {
-                LogManager.DebugInfo("PartySalesperson Use Cached Data");
-            }
+            var cachedData = Services.Cache.CachedData.PartyActiveList;
 
             GenericUtil<Party>.LoadSalespersonComboBoxCachedData(cachedData, this.salespersonComboBox.ComboBox);
             this.salespersonComboBox.ComboBox.Items.SortDescriptions.Add(new System.ComponentModel.SortDescription("Name", System.ComponentModel.ListSortDirection.Ascending));

@@ -256,7 +256,7 @@ namespace Lorrania.Maintenance
 
             if (descriptionTextBox.TextBox.Text == string.Empty)
             {
-                UIManager.ShowWarningMessageBox(
+                UIManager.UIManager.ShowWarningMessageBox(
                     LorraniaGUILanguage.GetGUIText(
                     "Common",
                     "DescriptionBlankValidationDialogMessage"));
@@ -286,7 +286,7 @@ namespace Lorrania.Maintenance
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(
+                    UIManager.UIManager.ShowErrorMessageBox(
                         LorraniaGUILanguage.GetGUIText(
                         "Common",
                         "UnableSaveDataErrorDialogMessage",
@@ -329,7 +329,7 @@ namespace Lorrania.Maintenance
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(
+                    UIManager.UIManager.ShowErrorMessageBox(
                         LorraniaGUILanguage.GetGUIText(
                         "Common",
                         "UnableDeleteDataErrorDialogMessage",

@@ -519,7 +519,7 @@ namespace Lorrania.Maintenance
             this.Project.MaterialsFullPlanSpecs = false;
             this.Project.MaterialsImpactRequired = false;			
             this.Project.PreLienNotRequired = false;
-            this.Project.Division = UIManager.CurrentUserContext.CurrentDivision;
+            this.Project.Division = UIManager.UIManager.CurrentUserContext.CurrentDivision;
 
             DocumentButton.Content = LorraniaGUILanguage.GetGUIText("Common", "Documents", new string[] { "0" });
             
@@ -719,7 +719,7 @@ namespace Lorrania.Maintenance
 		private void DocumentButton_Click(object sender, RoutedEventArgs e)
 		{
 			DocumentType docType = CachedData.DocumentTypeList.Where(dt => dt.Code == "012").FirstOrDefault();
-			UIManager.ShowPickDocumentWindow(Project.Id.ToString(), docType);
+			UIManager.UIManager.ShowPickDocumentWindow(Project.Id.ToString(), docType);
 			LoadDocumentAmount();
 		}
 		#endregion

@@ -27,9 +27,9 @@ namespace Lorrania.Maintenance
 
         #region Properties
 
-        private Report Report
+        private BusinessObjects.Report Report
         {
-            get { return WorkingData as Report; }
+            get { return WorkingData as BusinessObjects.Report; }
             set { WorkingData = value; }
         }
 
@@ -90,7 +90,7 @@ namespace Lorrania.Maintenance
             {
                 IsProcessing = true;
 
-                GenericUtil<Report>.
+                GenericUtil<BusinessObjects.Report>.
                     LoadListViewCachedData(CachedData.ReportList, MainListControl as LorraniaListView);
 
                 IsProcessing = false;
@@ -128,7 +128,7 @@ namespace Lorrania.Maintenance
         /// </summary>
         protected override void CreateData()
         {
-            Report = new Report();
+            Report = new BusinessObjects.Report();
         }
 
         /// <summary>
@@ -296,7 +296,7 @@ namespace Lorrania.Maintenance
         {
             BusinessEntityBase data = null;
 
-            Report report = existData as Report;
+            BusinessObjects.Report report = existData as BusinessObjects.Report;
             if (report != null && _reportManager != null)
             {
                 data = _reportManager.FindById(report.Id);

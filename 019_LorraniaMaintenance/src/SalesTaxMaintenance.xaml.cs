@@ -50,7 +50,7 @@ namespace Lorrania.Maintenance
         #region Import Export Own Method
         private void ImportButton_Click(object sender, RoutedEventArgs e)
         {
-            Lorrania.Client.UIManager.UIManager.ShowImportExportDialog("006", IEMode.ImportExportGeneral);
+            Lorrania.Client.UIManager.UIManager.ShowImportExportDialog("006", IEMode.Import);
             CachedData.LoadSalesTaxList();
             base.EndDeleteData();
         }

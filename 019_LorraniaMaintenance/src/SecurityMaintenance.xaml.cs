@@ -333,7 +333,7 @@ namespace Lorrania.Maintenance
         {
             if (nameTextBox.Text == string.Empty)
             {
-                UIManager.ShowWarningMessageBox(
+                UIManager.UIManager.ShowWarningMessageBox(
                     LorraniaGUILanguage.GetGUIText("Common", "NameBlankValidationDialogMessage"));
                 nameTextBox.Focus();
 
@@ -683,7 +683,7 @@ namespace Lorrania.Maintenance
                     }
                     catch (Exception ex)
                     {
-                        UIManager.ShowErrorMessageBox(
+                        UIManager.UIManager.ShowErrorMessageBox(
                             LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", ex.ToString()));
 
                         IsProcessing = false;
@@ -733,7 +733,7 @@ namespace Lorrania.Maintenance
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(
+                    UIManager.UIManager.ShowErrorMessageBox(
                         LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", ex.ToString()));
 
                     IsProcessing = false;

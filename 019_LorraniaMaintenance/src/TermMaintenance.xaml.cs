@@ -194,33 +194,33 @@ namespace Lorrania.Maintenance
 
         protected override bool ValidateSaveData() {
             if (codeTextBox.Text.Trim() == string.Empty) {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "CodeBlankValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "CodeBlankValidationDialogMessage"));
                 codeTextBox.Focus();
                 return false;
             }
             if (descriptionTextBox.Text.Trim() == string.Empty) {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DescriptionBlankValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DescriptionBlankValidationDialogMessage"));
                 descriptionTextBox.Focus();
                 return false;
             }
             if (dueTypeComboBox.ComboBox.SelectedValue == null) {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DueTypeValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DueTypeValidationDialogMessage"));
                 dueTypeComboBox.ComboBox.Focus();
                 return false;
             }
             if (dueDaysTextBox.Text.Trim() == string.Empty) {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DueDaysValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DueDaysValidationDialogMessage"));
                 dueDaysTextBox.Focus();
                 return false;
             }
             if (discountTypeComboBox.ComboBox.SelectedValue != null) {
                 if (discountPercentageTextBox.Text.Trim() == string.Empty) {
-                    UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DiscountPercentageValidationDialogMessage"));
+                    UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DiscountPercentageValidationDialogMessage"));
                     discountPercentageTextBox.Focus();
                     return false;
                 }
                 if (discountDaysTextBox.Text.Trim() == string.Empty) {
-                    UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DiscountDaysValidationDialogMessage"));
+                    UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DiscountDaysValidationDialogMessage"));
                     discountDaysTextBox.Focus();
                     return false;
                 }
@@ -250,7 +250,7 @@ namespace Lorrania.Maintenance
                     IsEdit = false;
                 }
                 catch (Exception ex) {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", ex.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", ex.ToString()));
                     IsProcessing = false;
                     return false;
                 }
@@ -272,7 +272,7 @@ namespace Lorrania.Maintenance
                     IsEdit = false;
                 }
                 catch (Exception ex) {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", ex.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", ex.ToString()));
                     IsProcessing = false;
                     return false;
                 }
@@ -300,7 +300,7 @@ namespace Lorrania.Maintenance
         }
 
         private void ImportButton_Click(object sender, RoutedEventArgs e) {
-            UIManager.ShowImportExportDialog("009", IEMode.Import);
+            UIManager.UIManager.ShowImportExportDialog("009", IEMode.Import);
             CachedData.LoadTermList();
             base.EndDeleteData();
         }

@@ -169,7 +169,7 @@ namespace Lorrania.Maintenance
         {
             if (codeTextBox.TextBox.Text.Trim() == string.Empty)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "CodeBlankValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "CodeBlankValidationDialogMessage"));
                 codeTextBox.Focus();
                 return false;
             }
@@ -178,21 +178,21 @@ namespace Lorrania.Maintenance
             if (firstTrackingComment != null &&
                 firstTrackingComment.Id != TrackingComment.Id)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "CodeDuplicateValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "CodeDuplicateValidationDialogMessage"));
                 codeTextBox.Focus();
                 return false;
             }
 
             if (descriptionTextBox.TextBox.Text.Trim() == string.Empty)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DescriptionBlankValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DescriptionBlankValidationDialogMessage"));
                 descriptionTextBox.Focus();
                 return false;
             }
 
             if (commentTextBox.Text.Trim() == string.Empty)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "CommentBlankValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "CommentBlankValidationDialogMessage"));
                 commentTextBox.Focus();
                 return false;
             }
@@ -231,7 +231,7 @@ namespace Lorrania.Maintenance
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(
+                    UIManager.UIManager.ShowErrorMessageBox(
                         LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage",
                                                             new string[] { (ex.ToString()) }));
                     IsProcessing = false;
@@ -261,7 +261,7 @@ namespace Lorrania.Maintenance
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(
+                    UIManager.UIManager.ShowErrorMessageBox(
                         LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage",
                                                             new string[] { (ex.ToString()) }));
                     IsProcessing = false;
@@ -282,7 +282,7 @@ namespace Lorrania.Maintenance
         #region Event Methods
         private void CommentTextBoxEditButton_Click(object sender, RoutedEventArgs e)
         {
-            string comment = UIManager.ShowCommentEditorPopup("104", commentTextBox.Text);
+            string comment = UIManager.UIManager.ShowCommentEditorPopup("104", commentTextBox.Text);
             if (comment != null)
             {
                 TrackingComment.Comment = comment;

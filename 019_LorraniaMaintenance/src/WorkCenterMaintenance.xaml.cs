@@ -19,6 +19,7 @@ using Lorrania.Services;
 using Lorrania.Services.Cache;
 using Lorrania.Services.Maintenance.Service;
 using UIManagerMaintenance=Lorrania.Maintenance.UIManager.UIManager;
+using Setup = Lorrania.Client.Setup;
 
 namespace Lorrania.Maintenance
 {
@@ -823,7 +824,10 @@ namespace Lorrania.Maintenance
 
         private void EmployeesListView_MouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
+            if (!(MaintenancePermission.ModifyPrivilege == true))
+                return;
 
+            EditEmployee();
         }
 
         private void EditEmployee()
@@ -1156,7 +1160,7 @@ namespace Lorrania.Maintenance
         {
             // Check number of machines
             int numOfMachines = _machineManager.CountAll();
-            if ((UserContext.Project == (int)Project.Mirror)
+            if ((UserContext.Project == ProjectType.MAINTENANCE)
                 && (LicenseMaintenance.LIC_MAINTENANCE_MACHINES > 0)
                 && (numOfMachines >= LicenseMaintenance.LIC_MAINTENANCE_MACHINES))
             {

@@ -208,7 +208,7 @@ namespace Lorrania.Maintenance
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common",
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common",
                         "UnableSaveDataErrorDialogMessage", ex.ToString()));
                     this.IsProcessing = false;
                     return false;
@@ -232,7 +232,7 @@ namespace Lorrania.Maintenance
         {
             if (this.descriptionTextBox.TextBox.Text == string.Empty)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DescriptionBlankValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DescriptionBlankValidationDialogMessage"));
                 this.descriptionTextBox.Focus();
                 return false;
             }
@@ -254,7 +254,7 @@ namespace Lorrania.Maintenance
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common",
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common",
                         "UnableDeleteDataErrorDialogMessage", ex.ToString()));
                     this.IsProcessing = false;
                     return false;

@@ -192,7 +192,7 @@ namespace Lorrania.Maintenance
         {
             if (this.codeTextBox.TextBox.Text.Trim() == string.Empty)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "CodeBlankValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "CodeBlankValidationDialogMessage"));
                 
                 this.codeTextBox.Focus();
                 
@@ -201,7 +201,7 @@ namespace Lorrania.Maintenance
 
             if (this.descriptionTextBox.Text.Trim() == string.Empty)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DescriptionBlankValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DescriptionBlankValidationDialogMessage"));
                 
                 this.descriptionTextBox.Focus();
                 
@@ -210,7 +210,7 @@ namespace Lorrania.Maintenance
 
             if (this.percentageTextBox.Text.Trim() == string.Empty)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "PercentageValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "PercentageValidationDialogMessage"));
                 
                 this.percentageTextBox.Focus();
                 
@@ -259,7 +259,7 @@ namespace Lorrania.Maintenance
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common",
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common",
                         "UnableSaveDataErrorDialogMessage", ex.ToString()));
                     this.IsProcessing = false;
                     return false;
@@ -299,7 +299,7 @@ namespace Lorrania.Maintenance
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common",
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common",
                         "UnableDeleteDataErrorDialogMessage", ex.ToString()));
                     
                     this.IsProcessing = false;

@@ -4,12 +4,10 @@ using System.Windows;
 using System.Windows.Controls;
 
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.Base;
 using Lorrania.BusinessObjects.Enums;
 
 using Lorrania.Client.Controls;
 using Lorrania.Controls;
-using CysaVio.Enums;
 
 using Lorrania.Persistence;
 using Lorrania.PurchaseOrders.Util;
@@ -17,7 +15,6 @@ using Lorrania.Services;
 
 using Lorrania.Services.PurchaseOrders.Service;
 
-using Lorrania.Maintenance;
 
 
 #pragma warning disable 1591

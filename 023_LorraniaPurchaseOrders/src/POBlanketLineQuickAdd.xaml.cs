@@ -7,7 +7,6 @@ using System.Windows.Input;
 using Lorrania.Controls;
 using Lorrania.Client.Controls;
 using Lorrania.BusinessObjects;
-using CysaVio.Common;
 using Lorrania.Resources;
 using Lorrania.Client.UIManager;
 using Lorrania.Persistence;
@@ -161,12 +160,12 @@ namespace Lorrania.PurchaseOrders
                     }
                     else if(e.Key == Key.Tab && quanityTextBox.Name == "lineLotOneQuanityTextBox")
                     {
-                        UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("SalesOrderLot", "InvalidQuantityDialogMessage"));
+                        UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("SalesOrderLot", "InvalidQuantityDialogMessage"));
                         quanityTextBox.Focus();
                     }
                     else
                     {
-                        UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("SalesOrderLot", "InvalidQuantityByTabDialogMessage"));
+                        UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("SalesOrderLot", "InvalidQuantityByTabDialogMessage"));
                         quanityTextBox.Focus();
                         e.Handled = true;
                     }
@@ -208,7 +207,7 @@ namespace Lorrania.PurchaseOrders
                     DateTime dt = DateTimeUtil.ConvertNumericDatesToRegion(dateTextBox.Text);
                     if (dt == SqlDateTime.MinValue.Value)
                     {
-                        UIManager.ShowWarningMessageBox(
+                        UIManager.UIManager.ShowWarningMessageBox(
                              LorraniaGUILanguage.GetGUIText("SalesOrderLot", "InvalidDatetDialogMessage"));
                         dateTextBox.SelectAll();
                         dateTextBox.Focus();
@@ -218,7 +217,7 @@ namespace Lorrania.PurchaseOrders
                     }
                     if (!(dt >= DateTime.Today.Date))
                     {
-                        if (!(UIManager.ShowConfirmationMessageBox(
+                        if (!(UIManager.UIManager.ShowConfirmationMessageBox(
                    LorraniaGUILanguage.GetGUIText("SalesOrderLot", "PastDateDialogMessage"))))
                         {
                             dateTextBox.SelectAll();
@@ -232,7 +231,7 @@ namespace Lorrania.PurchaseOrders
                     return;
                 }
 
-                UIManager.ShowWarningMessageBox(
+                UIManager.UIManager.ShowWarningMessageBox(
       LorraniaGUILanguage.GetGUIText("SalesOrderLot", "InvalidDateFormatDialogMessage"));
                 dateTextBox.SelectAll();
                 dateTextBox.Focus();
@@ -491,7 +490,7 @@ namespace Lorrania.PurchaseOrders
             {
                 if (this.lineLotOneDateTextBox.Text == string.Empty)
                 {
-                    UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DateBlankValidationDialogMessage"));
+                    UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DateBlankValidationDialogMessage"));
                     return false;
                 }
                 _dateTemp = this.lineLotOneDateTextBox.Text;
@@ -508,7 +507,7 @@ namespace Lorrania.PurchaseOrders
             {
                 if (this.lineLotTwoDateTextBox.Text == string.Empty)
                 {
-                    UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DateBlankValidationDialogMessage"));
+                    UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DateBlankValidationDialogMessage"));
                     return false;
                 }
 
@@ -526,7 +525,7 @@ namespace Lorrania.PurchaseOrders
             {
                 if (this.lineLotThreeDateTextBox.Text == string.Empty)
                 {
-                    UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DateBlankValidationDialogMessage"));
+                    UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DateBlankValidationDialogMessage"));
                     return false;
                 }
 
@@ -544,7 +543,7 @@ namespace Lorrania.PurchaseOrders
             {
                 if (this.lineLotFourDateTextBox.Text == string.Empty)
                 {
-                    UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DateBlankValidationDialogMessage"));
+                    UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DateBlankValidationDialogMessage"));
                     return false;
                 }
 
@@ -562,7 +561,7 @@ namespace Lorrania.PurchaseOrders
             {
                 if (this.lineLotFiveDateTextBox.Text == string.Empty)
                 {
-                    UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DateBlankValidationDialogMessage"));
+                    UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DateBlankValidationDialogMessage"));
                     return false;
                 }
 
@@ -580,7 +579,7 @@ namespace Lorrania.PurchaseOrders
             {
                 if (this.lineLotSixDateTextBox.Text == string.Empty)
                 {
-                    UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DateBlankValidationDialogMessage"));
+                    UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DateBlankValidationDialogMessage"));
                     return false;
                 }
 
@@ -598,7 +597,7 @@ namespace Lorrania.PurchaseOrders
             {
                 if (this.lineLotSevenDateTextBox.Text == string.Empty)
                 {
-                    UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DateBlankValidationDialogMessage"));
+                    UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DateBlankValidationDialogMessage"));
                     return false;
                 }
 
@@ -616,7 +615,7 @@ namespace Lorrania.PurchaseOrders
             {
                 if (this.lineLotEightDateTextBox.Text == string.Empty)
                 {
-                    UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DateBlankValidationDialogMessage"));
+                    UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DateBlankValidationDialogMessage"));
                     return false;
                 }
 
@@ -634,7 +633,7 @@ namespace Lorrania.PurchaseOrders
             {
                 if (this.lineLotNineDateTextBox.Text == string.Empty)
                 {
-                    UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DateBlankValidationDialogMessage"));
+                    UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DateBlankValidationDialogMessage"));
                     return false;
                 }
 
@@ -652,7 +651,7 @@ namespace Lorrania.PurchaseOrders
             {
                 if (this.lineLotTenDateTextBox.Text == string.Empty)
                 {
-                    UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DateBlankValidationDialogMessage"));
+                    UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DateBlankValidationDialogMessage"));
                     return false;
                 }
 
@@ -666,7 +665,7 @@ namespace Lorrania.PurchaseOrders
                 this.lineLotTenDateTextBox.Text = _dateTemp;
             }
 
-            return UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("SalesOrderLot", "SaveConfirmationDialogMessage"));
+            return UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("SalesOrderLot", "SaveConfirmationDialogMessage"));
 
         }
 
@@ -680,14 +679,14 @@ namespace Lorrania.PurchaseOrders
                 DateTime dt = DateTimeUtil.ConvertNumericDatesToRegion(_dateTemp);
                 if (dt == SqlDateTime.MinValue.Value)
                 {
-                    UIManager.ShowWarningMessageBox(
+                    UIManager.UIManager.ShowWarningMessageBox(
                          LorraniaGUILanguage.GetGUIText("SalesOrderLot", "InvalidDatetDialogMessage"));
                     return false;
 
                 }
                 if (!(dt >= DateTime.Today.Date))
                 {
-                    if (!(UIManager.ShowConfirmationMessageBox(
+                    if (!(UIManager.UIManager.ShowConfirmationMessageBox(
                LorraniaGUILanguage.GetGUIText("SalesOrderLot", "PastDateDialogMessage"))))
                     {
                         return false;
@@ -696,7 +695,7 @@ namespace Lorrania.PurchaseOrders
                 _dateTemp = dt.ToString(DateTimeUtil.SetDateFormatting(true));
                 return true;
             }
-            UIManager.ShowWarningMessageBox(
+            UIManager.UIManager.ShowWarningMessageBox(
   LorraniaGUILanguage.GetGUIText("SalesOrderLot", "InvalidDateFormatDialogMessage"));
             return false;
         }
@@ -869,7 +868,7 @@ namespace Lorrania.PurchaseOrders
                     }
                     catch (Exception x)
                     {
-                        UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", x.ToString()));
+                        UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", x.ToString()));
                         return false;
                     }
                 }

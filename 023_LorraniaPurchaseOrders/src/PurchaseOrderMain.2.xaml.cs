@@ -6,8 +6,6 @@ using System.Windows.Data;
 using Lorrania.BusinessObjects;
 using Lorrania.Client.Controls;
 using Lorrania.Controls;
-using CysaVio.Client;
-using Lorrania.PurchaseOrders.Data;
 using Lorrania.Resources;
 
 

@@ -1,6 +1,5 @@
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.Enums;
-using Lorrania.BusinessObjects.PurchaseOrders;
 using Lorrania.Client.Controls;
 using System.Windows;
 

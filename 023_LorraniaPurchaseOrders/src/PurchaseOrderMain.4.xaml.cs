@@ -17,9 +17,7 @@ namespace Lorrania.PurchaseOrders
     using Lorrania.BusinessObjects.Enums;
     using Lorrania.Controls;
     using CysaVio;
-    using CysaVio.Services;
     using Lorrania.Persistence;
-    using Lorrania.PurchaseOrders.Controls.Forms;
     using Lorrania.PurchaseOrders.Util;
     using Lorrania.Services;
     using Lorrania.Services.Cache;

@@ -14,10 +14,8 @@ using Lorrania.Client.Log;
 using Lorrania.Resources;
 using Lorrania.PurchaseOrders.Util;
 using Lorrania.PurchaseOrders.UIManager;
-using Lorrania.Maintenance.UIManager;
 using Lorrania.Services.Maintenance.Service;
 using Lorrania.Services.PurchaseOrders.Service;
-using Lorrania.Services.PurchaseOrders.SearchObj;
 using Lorrania.Services.Cache;
 using Lorrania.Persistence.PurchaseOrdersParameters;
 

@@ -12,7 +12,6 @@ using Lorrania.Client.Controls;
 using Lorrania.Client.UIManager;
 using Lorrania.Client.Util;
 using Lorrania.Controls;
-using Lorrania.PurchaseOrders.Properties;
 using Lorrania.PurchaseOrders.UIManager;
 using Lorrania.Resources;
 using Lorrania.Services.Cache;
@@ -164,6 +163,22 @@ namespace Lorrania.PurchaseOrders
 
         private void AddShippingAddress()
         {
+            Address address = new Address();
+            address.AddressType = CachedData.AddressTypeList.Where(addressType1 => addressType1.Code.Equals("002")).FirstOrDefault();
+            if (PurchaseOrder.ShipToCustomer == true)
+                address.Party = CachedData.PartyFromCurrentDivisionList.Where(party1 => party1.Id == PurchaseOrder.Customer.Id).FirstOrDefault();
+            else
+                address.Division = CachedData.DivisionList.Where(division1 => division1.Id == PurchaseOrder.Division.Id).FirstOrDefault();
+
+            Address returnedAddress = LoadAddressWindow(address);
+            if (returnedAddress != null)
+            {
+                IsProcessing = true;
+                SetShippingAddressBinding();
+                PurchaseOrderParameter.CopyFromShippingAddress(PurchaseOrder, returnedAddress);
+                LoadAddressDetailData(shipToComboBox, shipToTextBox);
+                IsProcessing = false;
+            }
         }
 
         #region Supplier

@@ -9,15 +9,10 @@ namespace Lorrania.PurchaseOrders
     using Lorrania.BusinessObjects;
     using Lorrania.BusinessObjects.Enums;
     using Lorrania.Client.Controls;
-    using Lorrania.Client.Data;
     using Lorrania.Client.Log;
     using Lorrania.Client.UIManager;
     using Lorrania.Client.Util;
     using Lorrania.Controls;
-    using Lorrania.Controls.ControlData;
-    using Lorrania.Controls.ControlData.Enums;
-    using Lorrania.Controls.ControlData.Grid.Column;
-    using Lorrania.Maintenance.UIManager;
     using Lorrania.PurchaseOrders.UIManager;
     using Lorrania.Resources;
     using Lorrania.Services;
@@ -85,7 +80,7 @@ namespace Lorrania.PurchaseOrders
             String emailBcc = String.Concat(purchaseOrderSupplier.Contact.Email, ", ", UserContext.CurrentDivision.DivisionParameter.SmtpFromEmail);
             try
             {
-                Util.SendReport(
+                Client.Util.Util.SendReport(
                     UserContext.CurrentDivision.DivisionParameter.SmtpServer,
                     UserContext.CurrentDivision.DivisionParameter.SmtpPort.Value,
                     UserContext.CurrentDivision.DivisionParameter.SmtpEnableSSL.Value,
@@ -124,7 +119,7 @@ namespace Lorrania.PurchaseOrders
             ReportDivision reportDivision = new ReportDivision();
             reportDivision.Division = CachedData.DivisionList.Where(division1 => division1.Id == UserContext.CurrentDivision.Id).FirstOrDefault();
 
-            Report report = CachedData.ReportList.Where(r => r.ReportTypeFK == reportType.Id).FirstOrDefault();
+            BusinessObjects.Report report = CachedData.ReportList.Where(r => r.ReportTypeFK == reportType.Id).FirstOrDefault();
                 
             reportDivision.Report = report;
             reportDivision.Description = report.Description;
@@ -371,7 +366,7 @@ namespace Lorrania.PurchaseOrders
         /// </summary>
         private void SearchSalesPerson()
         {
-            int partyType = (int)PartyDirectionTypeEnum.Buyers;
+            int partyType = (int)PartyAdvancedSearchTypeEnum.Contact;
             int party1Id = 0;
             int partyContactId = 0;
             string partyContactName = string.Empty;

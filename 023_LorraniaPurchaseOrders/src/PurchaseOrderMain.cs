@@ -8,17 +8,13 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Data;
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.CommonEntities;
-using Lorrania.BusinessObjects.Criteria;
 using Lorrania.BusinessObjects.Enums;
 using Lorrania.Client;
 using Lorrania.Client.Controls;
-using Lorrania.Client.ManagerProxy;
 using Lorrania.Client.Report;
 using Lorrania.Client.UIManager;
 using Lorrania.Client.Util;
 using Lorrania.Controls;
-using Lorrania.ImportExport;
 using Lorrania.Resources;
 using Lorrania.Services;
 using Lorrania.Services.Maintenance.Service;
@@ -45,7 +41,7 @@ namespace Lorrania.PurchaseOrders
                 var supplierNo = string.Empty;
                 Party selectedSupplier = null;
 
-                UIManager.ShowPartyAdvanceSearchDialog(ref customerIdInteger, ref customerIdIntegerOut,
+                UIManager.UIManager.ShowPartyAdvanceSearchDialog(ref customerIdInteger, ref customerIdIntegerOut,
                                                        ref selectedPartyTypeId,
                                                        ref supplierNo, null, true, ref selectedSupplier,
                                                        default(PartySearchEnum), false);

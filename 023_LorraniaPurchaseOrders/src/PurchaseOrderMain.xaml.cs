@@ -10,19 +10,10 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.ComponentModel;
 
-using DevExpress.LookAndFeel;
-using DevExpress.XtraReports;
-using DevExpress.XtraReports.UI;
-using DevExpress.XtraReports.Native;
-using DevExpress.XtraReports.Native.Printing;
-using DevExpress.XtraReports.Native.Data;
-using DevExpress.XtraPrinting;
-using DevExpress.XtraPrinting.Native;
-using DevExpress.Data.Helpers;
 
 using Lorrania.BusinessObjects;
 using Lorrania.Client.Controls;
-using Lorrania.Client.Reports;
+using Lorrania.Controls;
 using Lorrania.Client.Security;
 using Lorrania.Client.Util;
 using Lorrania.BusinessObjects.Enums;
@@ -34,11 +25,6 @@ using Lorrania.Services;
 using Lorrania.Services.Maintenance.Service;
 using Lorrania.Services.PurchaseOrders.Service;
 using Lorrania.Services.Cache;
-using Lorrania.Services.Maintenance.Exchange;
-using Lorrania.Services.Maintenance.ExchangeSetup;
-using Lorrania.Services.PurchaseOrders.Exchange;
-using Lorrania.Services.PurchaseOrders.ExchangeSetup;
-using Lorrania.Resources.Reports;
 using Lorrania.Persistence.Maintenance;
 using Lorrania.Persistence.PurchaseOrdersParameters;
 using Lorrania.Resources;
@@ -73,6 +59,7 @@ namespace Lorrania.PurchaseOrders
         PurchaseOrderMainSearchCriteria _criteria;
 
         PurchaseOrderPermissions _purchaseOrderPermissions;
+        const string PROGRAM_CODE = "003";
 
         bool _activityLogTabItemLoaded = false;
         bool _blanketPurchaseOrder;
@@ -189,7 +176,7 @@ namespace Lorrania.PurchaseOrders
         {
             IsProcessing = true;
 
-            searchByComboBox.ItemsSource = PurchaseOrderDictionary.PurchaseOrderSearchBy;
+            searchByComboBox.ItemsSource = Client.Dictionary.PurchaseOrderDictionary.PurchaseOrderSearchBy;
             searchByComboBox.DisplayMemberPath = "Value";
             searchByComboBox.SelectedValuePath = "Key";
             
@@ -201,7 +188,7 @@ namespace Lorrania.PurchaseOrders
             IsProcessing = true;
 
             searchAtComboBox.ItemsSource = null;
-            searchAtComboBox.ItemsSource = SearchDictionary.SearchAtBasic;
+            searchAtComboBox.ItemsSource = Client.Dictionary.SearchDictionary.SearchAtBasic;
             searchAtComboBox.DisplayMemberPath = "Value";
             searchAtComboBox.SelectedValuePath = "Key";
 
@@ -322,7 +309,7 @@ namespace Lorrania.PurchaseOrders
                 ColumnMode.Standard,
                 LorraniaGUILanguage.GetGUIText("Common", "PurchaseOrderNumber"),
                 TextAlignment.Center,
-                "Id");
+                "Id", TextAlignment.Left);
             gridView.Columns.Insert(gridIndex, column);
             gridIndex++;
 
@@ -330,7 +317,7 @@ namespace Lorrania.PurchaseOrders
                 ColumnMode.Standard,
                 LorraniaGUILanguage.GetGUIText("Common", "Supplier"),
                 TextAlignment.Center,
-                "Party1.Name");
+                "Party1.Name", TextAlignment.Left);
             gridView.Columns.Insert(gridIndex, column);
             gridIndex++;
 
@@ -338,7 +325,7 @@ namespace Lorrania.PurchaseOrders
                 ColumnMode.Standard,
                 LorraniaGUILanguage.GetGUIText("Common", "Status"),
                 TextAlignment.Center,
-                "PurchaseOrderStatus.Description");
+                "PurchaseOrderStatus.Description", TextAlignment.Left);
             gridView.Columns.Insert(gridIndex, column);
             gridIndex++;
 

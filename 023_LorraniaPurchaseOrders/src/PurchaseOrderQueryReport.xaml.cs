@@ -15,7 +15,6 @@ using DevComponents.WpfRibbon;
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.Enums;
 using Lorrania.Client.Controls;
-using Lorrania.Client.DisplayWindow;
 using Lorrania.Client.UIManager;
 using Lorrania.Client.Util;
 using Lorrania.Client.Validation;
@@ -405,7 +404,7 @@ namespace Lorrania.PurchaseOrders
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableToOpenReportFilterCriteriaErrorDialogMessage", ex.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableToOpenReportFilterCriteriaErrorDialogMessage", ex.ToString()));
                 }
             }
         }
@@ -595,7 +594,7 @@ namespace Lorrania.PurchaseOrders
                 Item item = _itemManager.FindByPartNumber(searchPartNumberFromTextBox.Text);
                 if (item == null)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NoItemDialogMessage1"));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NoItemDialogMessage1"));
                     searchPartNumberFromTextBox.Focus();
                     return false;
                 }
@@ -603,14 +602,14 @@ namespace Lorrania.PurchaseOrders
 
             if (!dateRangePicker.StartDate.HasValue)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "FromDateBlankValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "FromDateBlankValidationDialogMessage"));
                 dateRangePicker.Focus();
                 return false;
             }
 
             if (!dateRangePicker.EndDate.HasValue)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "EndDateBlankValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "EndDateBlankValidationDialogMessage"));
                 dateRangePicker.Focus();
                 return false;
             }
@@ -1327,7 +1326,7 @@ namespace Lorrania.PurchaseOrders
             if (this.FilterCriteria == null
                 || this.FilterCriteria.IsNew)
             {
-                name = UIManager.ShowNameDialog();
+                name = UIManager.UIManager.ShowNameDialog();
                 if (name == null)
                 {
                     return;
@@ -1371,7 +1370,7 @@ namespace Lorrania.PurchaseOrders
 
         protected override void SaveAs()
         {
-            string name = UIManager.ShowNameDialog();
+            string name = UIManager.UIManager.ShowNameDialog();
             if (name == null)
             {
                 return;
@@ -1408,7 +1407,7 @@ namespace Lorrania.PurchaseOrders
                 }
                 catch (Exception ex)
                 { 
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveReportFilterCriteriaErrorDialogMessage", ex.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveReportFilterCriteriaErrorDialogMessage", ex.ToString()));
                     this.IsProcessing = false;
                     return false;
                 }
@@ -1712,7 +1711,7 @@ namespace Lorrania.PurchaseOrders
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteReportFilterCriteriaErrorDialogMessage", ex.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteReportFilterCriteriaErrorDialogMessage", ex.ToString()));
                     this.IsProcessing = false;
                     return false;
                 }
@@ -1739,11 +1738,11 @@ namespace Lorrania.PurchaseOrders
 
             if (division != null)
             {
-                UIManager.ShowItemAdvanceSearchDialog(ref searchType, ref searchBy, ref searchAt, ref searchValue, ref result, division.Id);
+                UIManager.UIManager.ShowItemAdvanceSearchDialog(ref searchType, ref searchBy, ref searchAt, ref searchValue, ref result, division.Id);
             }
             else
             {
-                UIManager.ShowItemAdvanceSearchDialog(ref searchType, ref searchBy, ref searchAt, ref searchValue, ref result);
+                UIManager.UIManager.ShowItemAdvanceSearchDialog(ref searchType, ref searchBy, ref searchAt, ref searchValue, ref result);
             }
 
             if (result != null)
@@ -1784,11 +1783,11 @@ namespace Lorrania.PurchaseOrders
 
             if (division != null)
             {
-                UIManager.ShowItemAdvanceSearchDialog(ref searchType, ref searchBy, ref searchAt, ref searchValue, ref result, division.Id);
+                UIManager.UIManager.ShowItemAdvanceSearchDialog(ref searchType, ref searchBy, ref searchAt, ref searchValue, ref result, division.Id);
             }
             else
             {
-                UIManager.ShowItemAdvanceSearchDialog(ref searchType, ref searchBy, ref searchAt, ref searchValue, ref result);
+                UIManager.UIManager.ShowItemAdvanceSearchDialog(ref searchType, ref searchBy, ref searchAt, ref searchValue, ref result);
             }
 
             if (result != null)

@@ -22,9 +22,7 @@ using Lorrania.Resources;
 using Lorrania.Services;
 using Lorrania.Services.Cache;
 using Lorrania.Services.Maintenance.Service;
-using Lorrania.Services.Parameter.Service;
 using Lorrania.Services.PurchaseOrders.Service;
-using Lorrania.Services.Common.Service;
 using Lorrania.Persistence;
 
 namespace Lorrania.PurchaseOrders
@@ -611,7 +609,7 @@ namespace Lorrania.PurchaseOrders
         {
             if (this.searchPartNumberTextBox.Text == string.Empty)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NoItemDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NoItemDialogMessage"));
                 this.searchPartNumberTextBox.Focus();
                 return false;
             }
@@ -650,21 +648,21 @@ namespace Lorrania.PurchaseOrders
 
                     if (newQuantity < 0)
                     {
-                        UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "TotalQuantityLessThanZeroValidationDialogMessage"));
+                        UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "TotalQuantityLessThanZeroValidationDialogMessage"));
 
                         this.quantityTextBox.Focus();
 
                         return false;
                     }
 
-                    if (newQuantity > quantityOrdered && !UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("Common", "QuantitiesAreNotTheSameAmount")))
+                    if (newQuantity > quantityOrdered && !UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("Common", "QuantitiesAreNotTheSameAmount")))
                     {
                         this.quantityTextBox.Focus();
 
                         return false;
                     }
 
-                    if (newPrice != price && !UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("Common", "PricesAreNotTheSameAmount")))
+                    if (newPrice != price && !UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("Common", "PricesAreNotTheSameAmount")))
                     {
                         this.priceTextBox.Focus();
 
@@ -698,7 +696,7 @@ namespace Lorrania.PurchaseOrders
 
                 if (newQuantity < 0 && negativeInventory == false)
                 {
-                    UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("PurchaseOrderReceivingLineMaintenance", "NegativeInventoryReceived"));
+                    UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("PurchaseOrderReceivingLineMaintenance", "NegativeInventoryReceived"));
 
                     this.quantityTextBox.Focus();
 
@@ -708,7 +706,7 @@ namespace Lorrania.PurchaseOrders
 
             if (this.PurchaseOrderReceivingLine.Price == null)
             {
-                if (!UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NoPriceDialogMessage")))
+                if (!UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NoPriceDialogMessage")))
                 {
                     this.priceTextBox.Focus();
                     return false;
@@ -814,7 +812,7 @@ namespace Lorrania.PurchaseOrders
             bool includeArchive = ItemIncludeArchive;
             bool includeAllDivisions = ItemIncludeAllDivisions;
             Item itemSelected = null;
-            UIManager.ShowItemAdvanceSearchDialog(ref searchType, ref searchBy, ref searchAt, ref searchKeyWord, ref includeArchive, ref itemSelected, ref includeAllDivisions, false);
+            UIManager.UIManager.ShowItemAdvanceSearchDialog(ref searchType, ref searchBy, ref searchAt, ref searchKeyWord, ref includeArchive, ref itemSelected, ref includeAllDivisions, false);
             if (itemSelected != null)
             {
                 ItemSearchType = searchType; ItemSearchBy = searchBy; ItemSearchAt = searchAt;
@@ -844,7 +842,7 @@ namespace Lorrania.PurchaseOrders
 
         private void AddItemButton_Click(object sender, RoutedEventArgs e)
         {
-            Item itemSelected = UIManager.ShowItemQuickAddDialog(searchPartNumberTextBox.Text);
+            Item itemSelected = UIManager.UIManager.ShowItemQuickAddDialog(searchPartNumberTextBox.Text);
             if (itemSelected != null)
             {
                 IsProcessing = true ;
@@ -865,7 +863,7 @@ namespace Lorrania.PurchaseOrders
 
         private void HistoryButton_Click(object sender, RoutedEventArgs e)
         {
-            UIManager.ShowPurchaseItemHistoryDialog(this.PurchaseOrderReceivingLine.Item);
+            UIManager.UIManager.ShowPurchaseItemHistoryDialog(this.PurchaseOrderReceivingLine.Item);
         }
         #endregion
 
@@ -917,7 +915,7 @@ namespace Lorrania.PurchaseOrders
         private void SearchPrice()
         {
             BreakOut selectedBreakOut = null;
-            if (UIManager.ShowItemPriceSearchDialog(_item, out selectedBreakOut) == System.Windows.Forms.DialogResult.OK)
+            if (UIManager.UIManager.ShowItemPriceSearchDialog(_item, out selectedBreakOut) == System.Windows.Forms.DialogResult.OK)
             {
                 if (selectedBreakOut != null)
                 {
@@ -1047,7 +1045,7 @@ namespace Lorrania.PurchaseOrders
             }
             catch (Exception ex)
             {
-                UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", new string[] { ex.ToString() }));
+                UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", new string[] { ex.ToString() }));
                 return false;
             }
 
@@ -1085,7 +1083,7 @@ namespace Lorrania.PurchaseOrders
 
         private bool ConfirmDeletePurchaseOrderReceivingLineRequirement()
         {
-            return UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DeleteConfirmationDialogMessage"));
+            return UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DeleteConfirmationDialogMessage"));
         }
 
         private bool DeletePurchaseOrderReceivingLineRequirementData(PurchaseOrderReceivingLineRequirement lineReq)
@@ -1098,7 +1096,7 @@ namespace Lorrania.PurchaseOrders
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DeleteConfirmationDialogMessage", new string[] { ex.ToString() }));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DeleteConfirmationDialogMessage", new string[] { ex.ToString() }));
                     return false;
                 }
             }
@@ -1122,7 +1120,7 @@ namespace Lorrania.PurchaseOrders
             
             if (lineRequirement.Received > lineRequirement.Quantity)
             {
-                if (!UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("PurchaseOrderReceivingLineMaintenance", "HigherQuantityDialogMessage")))
+                if (!UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("PurchaseOrderReceivingLineMaintenance", "HigherQuantityDialogMessage")))
                 {
                     lineRequirement = _purchaseOrderReceivingLineRequirementManager.FindById(lineRequirement.Id);                    
                 }
@@ -1150,7 +1148,7 @@ namespace Lorrania.PurchaseOrders
 
         private void CommentTextBoxEditButton_Click(object sender, RoutedEventArgs e)
         {
-            string commentEdited = UIManager.ShowCommentEditorPopup("704", commentTextBox.Text);
+            string commentEdited = UIManager.UIManager.ShowCommentEditorPopup("704", commentTextBox.Text);
             if (commentEdited != null)
             {
                 this.PurchaseOrderReceivingLine.Comment = commentEdited;
@@ -1159,7 +1157,7 @@ namespace Lorrania.PurchaseOrders
 
         private void NotifyCommentTextBoxEditButton_Click(object sender, RoutedEventArgs e)
         {
-            string commentEdited = UIManager.ShowCommentEditorPopup("705", notifyCommentTextBox.Text);
+            string commentEdited = UIManager.UIManager.ShowCommentEditorPopup("705", notifyCommentTextBox.Text);
             if (commentEdited != null)
             {
                 this.PurchaseOrderReceivingLine.NotifyComment = commentEdited;

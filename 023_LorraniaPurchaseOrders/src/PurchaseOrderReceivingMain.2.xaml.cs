@@ -10,14 +10,10 @@ using Lorrania.Client.Setup;
 using Lorrania.Controls;
 using Lorrania.Client.Controls;
 using Lorrania.Services;
-using Lorrania.Services.ImportExport.Service;
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.ImportExport;
 using Lorrania.Services.Maintenance.Service;
-using Lorrania.Controls.Dialogs;
 using Lorrania.Resources;
-using Lorrania.Client.Helpers;
-using Lorrania.Services.Manufacturing.Service;
 using Lorrania.Services.PurchaseOrders.Service;
 using Lorrania.PurchaseOrders.UIManager;
 
@@ -28,14 +24,6 @@ namespace Lorrania.PurchaseOrders
     /// </summary>
     public partial class PurchaseOrderReceivingMain
     {
-        #region Properties
-        /// <summary>
-        /// Gets or sets the PurchaseOrderReceiving.
-        /// </summary>
-        /// <value>The PurchaseOrderReceiving.</value>
-        private PurchaseOrderReceiving PurchaseOrderReceiving { get; set; }
-
-        #endregion Properties
 
         #region Methods
 
@@ -97,22 +85,22 @@ namespace Lorrania.PurchaseOrders
             i++;
 
             column =
-                Setup.AddListViewStandardCurrencyColumn(ColumnMode.Query, LorraniaGUILanguage.GetGUIText("Common", "ReworkCostLabor"), TextAlignment.Center, "ReworkCostLabor", TextAlignment.Left, null);
+                Setup.AddListViewStandardCurrencyColumn(ColumnMode.Query, LorraniaGUILanguage.GetGUIText("Common", "ReworkCostLabor"), TextAlignment.Center, "ReworkCostLabor", TextAlignment.Left, null, double.NaN);
             listViewGridView.Columns.Insert(i, column);
             i++;
 
             column =
-                Setup.AddListViewStandardCurrencyColumn(ColumnMode.Query, LorraniaGUILanguage.GetGUIText("Common", "ReworkCostMiscellaneous"), TextAlignment.Center, "ReworkCostMiscellaneous", TextAlignment.Left, null);
+                Setup.AddListViewStandardCurrencyColumn(ColumnMode.Query, LorraniaGUILanguage.GetGUIText("Common", "ReworkCostMiscellaneous"), TextAlignment.Center, "ReworkCostMiscellaneous", TextAlignment.Left, null, double.NaN);
             listViewGridView.Columns.Insert(i, column);
             i++;
 
             column =
-                Setup.AddListViewStandardCurrencyColumn(ColumnMode.Query, LorraniaGUILanguage.GetGUIText("Common", "ReworkCostMaterial"), TextAlignment.Center, "ReworkCostMaterial", TextAlignment.Left, null);
+                Setup.AddListViewStandardCurrencyColumn(ColumnMode.Query, LorraniaGUILanguage.GetGUIText("Common", "ReworkCostMaterial"), TextAlignment.Center, "ReworkCostMaterial", TextAlignment.Left, null, double.NaN);
             listViewGridView.Columns.Insert(i, column);
             i++;
 
             column =
-                Setup.AddListViewStandardCurrencyColumn(ColumnMode.Query, LorraniaGUILanguage.GetGUIText("Common", "ReworkCostScrap"), TextAlignment.Center, "ReworkCostScrap", TextAlignment.Left, null);
+                Setup.AddListViewStandardCurrencyColumn(ColumnMode.Query, LorraniaGUILanguage.GetGUIText("Common", "ReworkCostScrap"), TextAlignment.Center, "ReworkCostScrap", TextAlignment.Left, null, double.NaN);
             listViewGridView.Columns.Insert(i, column);
             i++;
 
@@ -172,7 +160,7 @@ namespace Lorrania.PurchaseOrders
         /// </summary>
         protected override void CreateNew()
         {
-            PurchaseOrderReceiving selectedPurchaseOrderReceiving = UIManager.UIManager.ShowPurchaseOrderReceivingNewAdd();
+            PurchaseOrderReceiving selectedPurchaseOrderReceiving = UIManager.UIManager.ShowPurchaseOrderReceivingNewAdd(null, null);
 
             if (null != selectedPurchaseOrderReceiving)
             {

@@ -7,11 +7,9 @@ using System.Windows.Data;
 
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.Enums;
-using Lorrania.BusinessObjects.Searches;
 using Lorrania.Client.Controls;
 using Lorrania.Controls;
 using Lorrania.Services.Maintenance.Service;
-using Lorrania.ImportExport;
 
 using Lorrania.Client.Util;
 using Lorrania.Resources;

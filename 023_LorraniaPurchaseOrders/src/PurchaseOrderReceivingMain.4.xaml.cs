@@ -20,7 +20,6 @@ namespace Lorrania.PurchaseOrders
     using Lorrania.Client.Util;
     using Lorrania.ImportExport.Interface;
     using Lorrania.Persistence;
-    using Lorrania.Persistence.PurchaseOrderReceivingNS;
     using Lorrania.Persistence.PurchaseOrders;
     using Lorrania.Persistence.PurchaseOrdersParameters;
     using Lorrania.Services.Cache;
@@ -29,8 +28,6 @@ namespace Lorrania.PurchaseOrders
     using Lorrania.Services;
     using Lorrania.Controls;
 
-    using Lorrania.PurchaseOrders.Report.DataSource;
-    using Lorrania.PurchaseOrders.Report.Rule;
     using Lorrania.PurchaseOrders.UIManager;
     using System.Data;
 
@@ -52,7 +49,7 @@ namespace Lorrania.PurchaseOrders
                     PurchaseOrderParameter.DeletePurchaseOrderReceiving(PurchaseOrderReceiving);
                 }
                 catch (Exception exception) {
-                    UIManager.UIManager.ShowErrorMessageBox(Resources.LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", exception.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(Lorrania.Resources.LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", exception.ToString()));
                     this.IsProcessing = false;
                     return false;
                 }
@@ -72,7 +69,7 @@ namespace Lorrania.PurchaseOrders
                     LogActivity.SaveActivityLogs(_activityLogs);
                 }
                 catch (Exception exception) {
-                    UIManager.UIManager.ShowErrorMessageBox(Resources.LorraniaGUILanguage.GetGUIText("Common", "UnableSaveActivityLogsErrorDialogMessage", exception.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(Lorrania.Resources.LorraniaGUILanguage.GetGUIText("Common", "UnableSaveActivityLogsErrorDialogMessage", exception.ToString()));
                 }
             }
 
@@ -246,7 +243,7 @@ namespace Lorrania.PurchaseOrders
                     _workOrderIssuingManager.Save(woIssing);
                 }
                 catch (Exception exception) {
-                    UIManager.UIManager.ShowErrorMessageBox(Resources.LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", exception.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(Lorrania.Resources.LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", exception.ToString()));
                     return false;
                 }
             }
@@ -260,7 +257,7 @@ namespace Lorrania.PurchaseOrders
         /// <returns></returns>
         private bool ConfirmConfirm()
         {
-            return UIManager.UIManager.ShowConfirmationMessageBox(Resources.LorraniaGUILanguage.GetGUIText("PurchaseOrderReceivingMain", "ConfirmConfirmationDialogMessage"));
+            return UIManager.UIManager.ShowConfirmationMessageBox(Lorrania.Resources.LorraniaGUILanguage.GetGUIText("PurchaseOrderReceivingMain", "ConfirmConfirmationDialogMessage"));
         }
 
         /// <summary>
@@ -323,7 +320,7 @@ namespace Lorrania.PurchaseOrders
         /// <returns></returns>
         private bool ConfirmPost()
         {
-            return UIManager.UIManager.ShowConfirmationMessageBox(Resources.LorraniaGUILanguage.GetGUIText("PurchaseOrderReceivingMain", "PostConfirmationDialogMessage"));
+            return UIManager.UIManager.ShowConfirmationMessageBox(Lorrania.Resources.LorraniaGUILanguage.GetGUIText("PurchaseOrderReceivingMain", "PostConfirmationDialogMessage"));
         }
 
         /// <summary>
@@ -334,7 +331,7 @@ namespace Lorrania.PurchaseOrders
         {
             if (PurchaseOrderReceiving.InvoiceNumber == null)
             {
-                UIManager.UIManager.ShowWarningMessageBox(Resources.LorraniaGUILanguage.GetGUIText("PurchaseOrderReceivingMain", "BlankInvoiceNumberValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(Lorrania.Resources.LorraniaGUILanguage.GetGUIText("PurchaseOrderReceivingMain", "BlankInvoiceNumberValidationDialogMessage"));
                 this.invoiceNumberTextBox.Focus();
 
                 return false;
@@ -342,7 +339,7 @@ namespace Lorrania.PurchaseOrders
 
             if (!this.PurchaseOrderReceiving.InvoiceDate.HasValue)
             {
-                UIManager.UIManager.ShowWarningMessageBox(Resources.LorraniaGUILanguage.GetGUIText("PurchaseOrderReceivingMain", "BlankInvoiceDateValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(Lorrania.Resources.LorraniaGUILanguage.GetGUIText("PurchaseOrderReceivingMain", "BlankInvoiceDateValidationDialogMessage"));
                 this.invoiceDateDatePicker.Focus();
 
                 return false;
@@ -350,7 +347,7 @@ namespace Lorrania.PurchaseOrders
 
             if (this.UserContext.CurrentDivision.DivisionParameter.AccountsPayableAccount == null)
             {
-                UIManager.UIManager.ShowWarningMessageBox(Resources.LorraniaGUILanguage.GetGUIText("PurchaseOrderReceivingMain", "InvalidAccountsPayableTradeAccountValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(Lorrania.Resources.LorraniaGUILanguage.GetGUIText("PurchaseOrderReceivingMain", "InvalidAccountsPayableTradeAccountValidationDialogMessage"));
                 return false;
             }
 
@@ -406,7 +403,7 @@ namespace Lorrania.PurchaseOrders
         /// <returns></returns>
         private bool ConfirmUnpost()
         {
-            return UIManager.UIManager.ShowConfirmationMessageBox(Resources.LorraniaGUILanguage.GetGUIText("PurchaseOrderReceivingMain", "UnpostConfirmationDialogMessage"));
+            return UIManager.UIManager.ShowConfirmationMessageBox(Lorrania.Resources.LorraniaGUILanguage.GetGUIText("PurchaseOrderReceivingMain", "UnpostConfirmationDialogMessage"));
         }
 
         /// <summary>
@@ -417,7 +414,7 @@ namespace Lorrania.PurchaseOrders
         {
             if (_purchaseOrderReceivingManager != null && !_purchaseOrderReceivingManager.CanUnpostPurchaseOrderReceiving(PurchaseOrderReceiving.Id))
             {
-                UIManager.UIManager.ShowWarningMessageBox(Resources.LorraniaGUILanguage.GetGUIText("PurchaseOrderReceivingMain", "UnableUnpostValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(Lorrania.Resources.LorraniaGUILanguage.GetGUIText("PurchaseOrderReceivingMain", "UnableUnpostValidationDialogMessage"));
                 return false;
             }
 
@@ -633,31 +630,31 @@ namespace Lorrania.PurchaseOrders
                 && (this._criteria.SearchBy != PurchaseOrderReceivingSearchByEnum.POST_DATE)
                 && string.IsNullOrEmpty(this.searchValueTextBox.Text.Trim()))
             {
-                UIManager.UIManager.ShowErrorMessageBox(Resources.LorraniaGUILanguage.GetGUIText("Common", "NoDataEnteredDialogMessage"));
+                UIManager.UIManager.ShowErrorMessageBox(Lorrania.Resources.LorraniaGUILanguage.GetGUIText("Common", "NoDataEnteredDialogMessage"));
                 return false;
             }
 
             if (this._criteria.SearchBy == PurchaseOrderReceivingSearchByEnum.SUPPLIER && this.searchValueComboBox.SelectedItem == null)
             {
-                UIManager.UIManager.ShowErrorMessageBox(Resources.LorraniaGUILanguage.GetGUIText("Common", "NoSupplierSelectedDialogMessage"));
+                UIManager.UIManager.ShowErrorMessageBox(Lorrania.Resources.LorraniaGUILanguage.GetGUIText("Common", "NoSupplierSelectedDialogMessage"));
                 return false;
             }
             if (this._criteria.SearchBy == PurchaseOrderReceivingSearchByEnum.RECEIVING_DATE && this.searchDateRangePicker.StartDate == null)
             {
-                UIManager.UIManager.ShowErrorMessageBox(Resources.LorraniaGUILanguage.GetGUIText("Common", "FromDateBlankValidationDialogMessage"));
+                UIManager.UIManager.ShowErrorMessageBox(Lorrania.Resources.LorraniaGUILanguage.GetGUIText("Common", "FromDateBlankValidationDialogMessage"));
                 return false;
             }
             if (this._criteria.SearchBy == PurchaseOrderReceivingSearchByEnum.RECEIVING_DATE && this.searchDateRangePicker.EndDate == null)
             {
-                UIManager.UIManager.ShowErrorMessageBox(Resources.LorraniaGUILanguage.GetGUIText("Common", "ToDateBlankValidationDialogMessage"));
+                UIManager.UIManager.ShowErrorMessageBox(Lorrania.Resources.LorraniaGUILanguage.GetGUIText("Common", "ToDateBlankValidationDialogMessage"));
                 return false;
             }
             if (this._criteria.SearchBy == PurchaseOrderReceivingSearchByEnum.POST_DATE && this.searchPostDateRangePicker.StartDate == null) {
-                UIManager.UIManager.ShowErrorMessageBox(Resources.LorraniaGUILanguage.GetGUIText("Common", "FromDateBlankValidationDialogMessage"));
+                UIManager.UIManager.ShowErrorMessageBox(Lorrania.Resources.LorraniaGUILanguage.GetGUIText("Common", "FromDateBlankValidationDialogMessage"));
                 return false;
             }
             if (this._criteria.SearchBy == PurchaseOrderReceivingSearchByEnum.POST_DATE && this.searchPostDateRangePicker.EndDate == null) {
-                UIManager.UIManager.ShowErrorMessageBox(Resources.LorraniaGUILanguage.GetGUIText("Common", "ToDateBlankValidationDialogMessage"));
+                UIManager.UIManager.ShowErrorMessageBox(Lorrania.Resources.LorraniaGUILanguage.GetGUIText("Common", "ToDateBlankValidationDialogMessage"));
                 return false;
             }
             return true;

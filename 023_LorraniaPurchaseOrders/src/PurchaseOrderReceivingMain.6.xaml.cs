@@ -5,21 +5,16 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using Lorrania.Client.UIManager;
-using Lorrania.Maintenance.UIManager;
 using Lorrania.Client.Controls;
 using Lorrania.BusinessObjects.Enums;
 using Lorrania.Controls;
-using Lorrania.Client.Enums;
 using Lorrania.BusinessObjects;
 using CysaVio;
 using Lorrania.PurchaseOrders.UIManager;
 using Lorrania.Services.Maintenance.Service;
 using Lorrania.Services.PurchaseOrders.Service;
 using Lorrania.Persistence.PurchaseOrdersParameters;
-using Lorrania.Services.PurchaseOrders.Exception;
-using Lorrania.Persistence.CashFlowManagement.ParametersObjects;
-using Lorrania.Persistence.Foundation;
-using Lorrania.Services.Foundation.Exception;
+using Lorrania.Resources;
 
 namespace Lorrania.PurchaseOrders
 {
@@ -291,21 +286,6 @@ namespace Lorrania.PurchaseOrders
 
             decimal count = GetDocumentCount();
             documentButton.Content = LorraniaGUILanguage.GetGUIText("Common", "Documents",count.ToString());
-        }
-        /// <summary>
-        /// InitializeComponent
-        /// </summary>
-        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        public void InitializeComponent()
-        {
-            if (_contentLoaded)
-            {
-                return;
-            }
-            _contentLoaded = true;
-            System.Uri resourceLocater = new System.Uri("/Lorrania.PurchaseOrders;component/purchaseorderreceivingmain.xaml", System.UriKind.Relative);
-            
-            System.Windows.Application.LoadComponent(this, resourceLocater);
         }
     }
 }

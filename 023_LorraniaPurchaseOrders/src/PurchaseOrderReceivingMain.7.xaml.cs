@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 
-using CysaVio.ApplicationLogic.PurchaseOrders;
 using Lorrania.Controls;
 using Lorrania.Client.Controls;
 

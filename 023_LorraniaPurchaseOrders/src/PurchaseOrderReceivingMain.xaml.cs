@@ -8,12 +8,8 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Controls;
 
-using Lorrania.Client.Collections.Specialized;
 using Lorrania.Client.Controls;
 using Lorrania.Client.Dictionary;
-using Lorrania.Client.Exceptions;
-using Lorrania.Client.ListCollectionView;
-using Lorrania.Client.MessageBoxes;
 using Lorrania.Client.Security;
 using Lorrania.Client.Setup;
 using Lorrania.Client.Util;
@@ -115,6 +111,7 @@ namespace Lorrania.PurchaseOrders
             base.EditData = (PurchaseOrderReceiving)purchaseOrderReceiving;
 
             InitializeComponent();
+            AttachEventHandlers();
 
         }
 
@@ -244,7 +241,7 @@ namespace Lorrania.PurchaseOrders
         private void LoadSearchByComboBoxData()
         {
             base.IsProcessing = true;
-            this.searchByComboBox.ItemsSource = PurchaseOrderReceivingDictionary.PurchaseOrderReceivingSearchBy;
+            this.searchByComboBox.ItemsSource = Client.Dictionary.PurchaseOrderReceivingDictionary.PurchaseOrderReceivingSearchBy;
             this.searchByComboBox.DisplayMemberPath = "Value";
             this.searchByComboBox.SelectedValuePath = "Key";
             base.IsProcessing = false;

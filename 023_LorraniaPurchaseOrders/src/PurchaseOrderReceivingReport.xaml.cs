@@ -511,7 +511,7 @@ namespace Lorrania.PurchaseOrders
                 catch (Exception exception)
                 {
                     // Show error message
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableToOpenReportFilterCriteriaErrorDialogMessage", exception.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableToOpenReportFilterCriteriaErrorDialogMessage", exception.ToString()));
                 }
             }
         }
@@ -587,7 +587,7 @@ namespace Lorrania.PurchaseOrders
                 Item item = _itemManager.FindByPartNumber(searchPartNumberFromTextBox.Text);
                 if (item == null)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NoItemDialogMessage1"));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NoItemDialogMessage1"));
                     searchPartNumberFromTextBox.Focus();
                     return false;
                 }
@@ -1211,7 +1211,7 @@ namespace Lorrania.PurchaseOrders
             string filterNameData;
             if (FilterCriteria == null || FilterCriteria.IsNew)
             {
-                filterNameData = UIManager.ShowNameDialog();
+                filterNameData = UIManager.UIManager.ShowNameDialog();
                 if (filterNameData == null)
                     return;
 
@@ -1263,7 +1263,7 @@ namespace Lorrania.PurchaseOrders
         protected override void SaveAs()
         {
             // Get filter name
-            String filterName = UIManager.ShowNameDialog();
+            String filterName = UIManager.UIManager.ShowNameDialog();
             if (filterName == null)
                 return;
             FilterCriteria = new ReportFilterCriteria();
@@ -1302,7 +1302,7 @@ namespace Lorrania.PurchaseOrders
                 catch (Exception exception)
                 {
                     // Show error message
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveReportFilterCriteriaErrorDialogMessage", exception.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveReportFilterCriteriaErrorDialogMessage", exception.ToString()));
 
                     // Turn off processing
                     IsProcessing = false;
@@ -1612,7 +1612,7 @@ namespace Lorrania.PurchaseOrders
                 catch (Exception exception)
                 {
                     // Show error message
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteReportFilterCriteriaErrorDialogMessage", exception.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteReportFilterCriteriaErrorDialogMessage", exception.ToString()));
 
                     // Turn off processing
                     IsProcessing = false;
@@ -1643,9 +1643,9 @@ namespace Lorrania.PurchaseOrders
             Item item = null;
 
             if (division != null)
-                UIManager.ShowItemAdvanceSearchDialog(ref searchType, ref searchBy, ref searchAt, ref searchFrom, ref item, division.Id);
+                UIManager.UIManager.ShowItemAdvanceSearchDialog(ref searchType, ref searchBy, ref searchAt, ref searchFrom, ref item, division.Id);
             else
-                UIManager.ShowItemAdvanceSearchDialog(ref searchType, ref searchBy, ref searchAt, ref searchFrom, ref item);
+                UIManager.UIManager.ShowItemAdvanceSearchDialog(ref searchType, ref searchBy, ref searchAt, ref searchFrom, ref item);
 
             if (item != null)
             {
@@ -1681,9 +1681,9 @@ namespace Lorrania.PurchaseOrders
             Item item = null;
 
             if (division != null)
-                UIManager.ShowItemAdvanceSearchDialog(ref searchType, ref searchBy, ref searchAt, ref searchFrom, ref item, division.Id);
+                UIManager.UIManager.ShowItemAdvanceSearchDialog(ref searchType, ref searchBy, ref searchAt, ref searchFrom, ref item, division.Id);
             else
-                UIManager.ShowItemAdvanceSearchDialog(ref searchType, ref searchBy, ref searchAt, ref searchFrom, ref item);
+                UIManager.UIManager.ShowItemAdvanceSearchDialog(ref searchType, ref searchBy, ref searchAt, ref searchFrom, ref item);
 
             if (item != null)
             {

@@ -242,7 +242,7 @@ namespace Lorrania.PurchaseOrders
                 }
                 catch (Exception e)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", e.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", e.ToString()));
                     IsProcessing = false;
                     return false;
                 }

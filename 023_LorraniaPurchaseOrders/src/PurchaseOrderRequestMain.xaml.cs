@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.Enums.PurchaseOrderDictionary;
+using static Lorrania.BusinessObjects.Enums.PurchaseOrderDictionary;
 using Lorrania.Client.Dictionary;
 using Lorrania.Client.Security;
 using Lorrania.Client.UIManager;
@@ -244,10 +244,10 @@ namespace Lorrania.PurchaseOrders
 
             Int32 count = 0;
 
-            Controls.LorraniaDataGridTextColumn column1 = new Controls.LorraniaDataGridTextColumn
+            Lorrania.Controls.LorraniaDataGridTextColumn column1 = new Lorrania.Controls.LorraniaDataGridTextColumn
             {
-                Header = new Controls.LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "PartNumber")),
-                ColumnMode = Controls.ColumnMode.Standard,
+                Header = new Lorrania.Controls.LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "PartNumber")),
+                ColumnMode = Lorrania.Controls.ColumnMode.Standard,
                 Binding = new System.Windows.Data.Binding("Item.PartNumber"),
                 Width = System.Windows.Controls.DataGridLength.Auto
             };
@@ -255,10 +255,10 @@ namespace Lorrania.PurchaseOrders
             purchaseOrderRequestDataGrid.Columns.Insert(count, column1);
             count++;
 
-            Controls.LorraniaDataGridTextColumn column2 = new Controls.LorraniaDataGridTextColumn
+            Lorrania.Controls.LorraniaDataGridTextColumn column2 = new Lorrania.Controls.LorraniaDataGridTextColumn
             {
-                Header = new Controls.LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "Status")),
-                ColumnMode = Controls.ColumnMode.Standard,
+                Header = new Lorrania.Controls.LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "Status")),
+                ColumnMode = Lorrania.Controls.ColumnMode.Standard,
                 Binding = new System.Windows.Data.Binding("PurchaseOrderRequestStatus.Description"),
                 Width = System.Windows.Controls.DataGridLength.Auto
             };
@@ -266,10 +266,10 @@ namespace Lorrania.PurchaseOrders
             purchaseOrderRequestDataGrid.Columns.Insert(count, column2);
             count++;
 
-            Controls.LorraniaDataGridTextColumn column3 = new Controls.LorraniaDataGridTextColumn
+            Lorrania.Controls.LorraniaDataGridTextColumn column3 = new Lorrania.Controls.LorraniaDataGridTextColumn
             {
-                Header = new Controls.LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "VendorPartNumber")),
-                ColumnMode = Controls.ColumnMode.Standard,
+                Header = new Lorrania.Controls.LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "VendorPartNumber")),
+                ColumnMode = Lorrania.Controls.ColumnMode.Standard,
                 Binding = new System.Windows.Data.Binding("Item.VendorPartNumber"),
                 Width = System.Windows.Controls.DataGridLength.Auto
             };
@@ -277,10 +277,10 @@ namespace Lorrania.PurchaseOrders
             purchaseOrderRequestDataGrid.Columns.Insert(count, column3);
             count++;
 
-            Controls.LorraniaDataGridTextColumn column4 = new Controls.LorraniaDataGridTextColumn
+            Lorrania.Controls.LorraniaDataGridTextColumn column4 = new Lorrania.Controls.LorraniaDataGridTextColumn
             {
-                Header = new Controls.LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "Description")),
-                ColumnMode = Controls.ColumnMode.Standard,
+                Header = new Lorrania.Controls.LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "Description")),
+                ColumnMode = Lorrania.Controls.ColumnMode.Standard,
                 Binding = new System.Windows.Data.Binding("Item.Description"),
                 Width = System.Windows.Controls.DataGridLength.Auto
             };
@@ -288,10 +288,10 @@ namespace Lorrania.PurchaseOrders
             purchaseOrderRequestDataGrid.Columns.Insert(count, column4);
             count++;
 
-            Controls.LorraniaDataGridStandardCurrencyColumn column5 = new Controls.LorraniaDataGridStandardCurrencyColumn
+            Lorrania.Controls.LorraniaDataGridStandardCurrencyColumn column5 = new Lorrania.Controls.LorraniaDataGridStandardCurrencyColumn
             {
-                Header = new Controls.LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "Price")),
-                ColumnMode = Controls.ColumnMode.Standard,
+                Header = new Lorrania.Controls.LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "Price")),
+                ColumnMode = Lorrania.Controls.ColumnMode.Standard,
                 Binding = new System.Windows.Data.Binding("Item.Price1"),
                 Width = System.Windows.Controls.DataGridLength.Auto
             };
@@ -299,10 +299,10 @@ namespace Lorrania.PurchaseOrders
             purchaseOrderRequestDataGrid.Columns.Insert(count, column5);
             count++;
 
-            Controls.LorraniaDataGridQuantityColumn column6 = new Controls.LorraniaDataGridQuantityColumn
+            Lorrania.Controls.LorraniaDataGridQuantityColumn column6 = new Lorrania.Controls.LorraniaDataGridQuantityColumn
             {
-                Header = new Controls.LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "QuantityRequested")),
-                ColumnMode = Controls.ColumnMode.Standard,
+                Header = new Lorrania.Controls.LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "QuantityRequested")),
+                ColumnMode = Lorrania.Controls.ColumnMode.Standard,
                 Binding = new System.Windows.Data.Binding("QuantityRequested"),
                 Width = System.Windows.Controls.DataGridLength.Auto
             };
@@ -310,10 +310,10 @@ namespace Lorrania.PurchaseOrders
             purchaseOrderRequestDataGrid.Columns.Insert(count, column6);
             count++;
 
-            Controls.LorraniaDataGridQuantityColumn column7 = new Controls.LorraniaDataGridQuantityColumn
+            Lorrania.Controls.LorraniaDataGridQuantityColumn column7 = new Lorrania.Controls.LorraniaDataGridQuantityColumn
             {
-                Header = new Controls.LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "QuantityAuthorized")),
-                ColumnMode = Controls.ColumnMode.Standard,
+                Header = new Lorrania.Controls.LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "QuantityAuthorized")),
+                ColumnMode = Lorrania.Controls.ColumnMode.Standard,
                 Binding = new System.Windows.Data.Binding("QuantityApproved"),
                 Width = System.Windows.Controls.DataGridLength.Auto
             };
@@ -321,10 +321,10 @@ namespace Lorrania.PurchaseOrders
             purchaseOrderRequestDataGrid.Columns.Insert(count, column7);
             count++;
 
-            Controls.LorraniaDataGridTextColumn column8 = new Controls.LorraniaDataGridTextColumn
+            Lorrania.Controls.LorraniaDataGridTextColumn column8 = new Lorrania.Controls.LorraniaDataGridTextColumn
             {
-                Header = new Controls.LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("PurchaseOrderRequestMain", "RequestedByLabel")),
-                ColumnMode = Controls.ColumnMode.Standard,
+                Header = new Lorrania.Controls.LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("PurchaseOrderRequestMain", "RequestedByLabel")),
+                ColumnMode = Lorrania.Controls.ColumnMode.Standard,
                 Binding = new System.Windows.Data.Binding("User1.FullName"),
                 Width = System.Windows.Controls.DataGridLength.Auto
             };
@@ -332,10 +332,10 @@ namespace Lorrania.PurchaseOrders
             purchaseOrderRequestDataGrid.Columns.Insert(count, column8);
             count++;
 
-            Controls.LorraniaDataGridDateColumn column9 = new Controls.LorraniaDataGridDateColumn
+            Lorrania.Controls.LorraniaDataGridDateColumn column9 = new Lorrania.Controls.LorraniaDataGridDateColumn
             {
-                Header = new Controls.LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "RequestDate")),
-                ColumnMode = Controls.ColumnMode.Standard,
+                Header = new Lorrania.Controls.LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "RequestDate")),
+                ColumnMode = Lorrania.Controls.ColumnMode.Standard,
                 Binding = new System.Windows.Data.Binding("RequestDate"),
                 Width = System.Windows.Controls.DataGridLength.Auto
             };
@@ -343,10 +343,10 @@ namespace Lorrania.PurchaseOrders
             purchaseOrderRequestDataGrid.Columns.Insert(count, column9);
             count++;
 
-            Controls.LorraniaDataGridTextColumn column10 = new Controls.LorraniaDataGridTextColumn
+            Lorrania.Controls.LorraniaDataGridTextColumn column10 = new Lorrania.Controls.LorraniaDataGridTextColumn
             {
-                Header = new Controls.LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "DueByDate")),
-                ColumnMode = Controls.ColumnMode.Standard,
+                Header = new Lorrania.Controls.LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "DueByDate")),
+                ColumnMode = Lorrania.Controls.ColumnMode.Standard,
                 Binding = new System.Windows.Data.Binding("DueByDate"),
                 Width = System.Windows.Controls.DataGridLength.Auto
             };
@@ -355,10 +355,10 @@ namespace Lorrania.PurchaseOrders
             count++;
 
 
-            Controls.LorraniaDataGridTextColumn column11 = new Controls.LorraniaDataGridTextColumn
+            Lorrania.Controls.LorraniaDataGridTextColumn column11 = new Lorrania.Controls.LorraniaDataGridTextColumn
             {
-                Header = new Controls.LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "ApprovedBy")),
-                ColumnMode = Controls.ColumnMode.Standard,
+                Header = new Lorrania.Controls.LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "ApprovedBy")),
+                ColumnMode = Lorrania.Controls.ColumnMode.Standard,
                 Binding = new System.Windows.Data.Binding("User.FullName"),
                 Width = System.Windows.Controls.DataGridLength.Auto
             };
@@ -366,10 +366,10 @@ namespace Lorrania.PurchaseOrders
             purchaseOrderRequestDataGrid.Columns.Insert(count, column11);
             count++;
 
-            Controls.LorraniaDataGridTextColumn column12 = new Controls.LorraniaDataGridTextColumn
+            Lorrania.Controls.LorraniaDataGridTextColumn column12 = new Lorrania.Controls.LorraniaDataGridTextColumn
             {
-                Header = new Controls.LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "ApprovedDate")),
-                ColumnMode = Controls.ColumnMode.Standard,
+                Header = new Lorrania.Controls.LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "ApprovedDate")),
+                ColumnMode = Lorrania.Controls.ColumnMode.Standard,
                 Binding = new System.Windows.Data.Binding("DateApproved"),
                 Width = System.Windows.Controls.DataGridLength.Auto
             };
@@ -377,10 +377,10 @@ namespace Lorrania.PurchaseOrders
             purchaseOrderRequestDataGrid.Columns.Insert(count, column12);
             count++;
 
-            Controls.LorraniaDataGridTextColumn column13 = new Controls.LorraniaDataGridTextColumn
+            Lorrania.Controls.LorraniaDataGridTextColumn column13 = new Lorrania.Controls.LorraniaDataGridTextColumn
             {
-                Header = new Controls.LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("PurchaseOrderRequestMain", "ReasonNeed")),
-                ColumnMode = Controls.ColumnMode.Standard,
+                Header = new Lorrania.Controls.LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("PurchaseOrderRequestMain", "ReasonNeed")),
+                ColumnMode = Lorrania.Controls.ColumnMode.Standard,
                 Binding = new System.Windows.Data.Binding("ReasonNeed"),
                 Width = System.Windows.Controls.DataGridLength.Auto
             };
@@ -388,10 +388,10 @@ namespace Lorrania.PurchaseOrders
             purchaseOrderRequestDataGrid.Columns.Insert(count, column13);
             count++;
 
-            Controls.LorraniaDataGridTextColumn column14 = new Controls.LorraniaDataGridTextColumn
+            Lorrania.Controls.LorraniaDataGridTextColumn column14 = new Lorrania.Controls.LorraniaDataGridTextColumn
             {
-                Header = new Controls.LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "Comment")),
-                ColumnMode = Controls.ColumnMode.Standard,
+                Header = new Lorrania.Controls.LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "Comment")),
+                ColumnMode = Lorrania.Controls.ColumnMode.Standard,
                 Binding = new System.Windows.Data.Binding("Comment"),
                 Width = System.Windows.Controls.DataGridLength.Auto
             };
@@ -603,10 +603,10 @@ namespace Lorrania.PurchaseOrders
 
             Int32 count = 0;
 
-            Controls.LorraniaDataGridTextColumn column1 = new Controls.LorraniaDataGridTextColumn
+            Lorrania.Controls.LorraniaDataGridTextColumn column1 = new Lorrania.Controls.LorraniaDataGridTextColumn
             {
-                Header = new Controls.LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "FirstName")),
-                ColumnMode = Controls.ColumnMode.Standard,
+                Header = new Lorrania.Controls.LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "FirstName")),
+                ColumnMode = Lorrania.Controls.ColumnMode.Standard,
                 Binding = new System.Windows.Data.Binding("User.FirstName"),
                 Width = System.Windows.Controls.DataGridLength.Auto
             };
@@ -614,10 +614,10 @@ namespace Lorrania.PurchaseOrders
             activityLogsDataGrid.Columns.Insert(count, column1);
             count++;
 
-            Controls.LorraniaDataGridTextColumn column2 = new Controls.LorraniaDataGridTextColumn
+            Lorrania.Controls.LorraniaDataGridTextColumn column2 = new Lorrania.Controls.LorraniaDataGridTextColumn
             {
-                Header = new Controls.LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "LastName")),
-                ColumnMode = Controls.ColumnMode.Standard,
+                Header = new Lorrania.Controls.LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "LastName")),
+                ColumnMode = Lorrania.Controls.ColumnMode.Standard,
                 Binding = new System.Windows.Data.Binding("User.LastName"),
                 Width = System.Windows.Controls.DataGridLength.Auto
             };
@@ -625,10 +625,10 @@ namespace Lorrania.PurchaseOrders
             activityLogsDataGrid.Columns.Insert(count, column2);
             count++;
 
-            Controls.LorraniaDataGridTextColumn column3 = new Controls.LorraniaDataGridTextColumn
+            Lorrania.Controls.LorraniaDataGridTextColumn column3 = new Lorrania.Controls.LorraniaDataGridTextColumn
             {
-                Header = new Controls.LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "Date")),
-                ColumnMode = Controls.ColumnMode.Standard,
+                Header = new Lorrania.Controls.LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "Date")),
+                ColumnMode = Lorrania.Controls.ColumnMode.Standard,
                 Binding = new System.Windows.Data.Binding("DateStamp"),
                 Width = System.Windows.Controls.DataGridLength.Auto
             };
@@ -636,10 +636,10 @@ namespace Lorrania.PurchaseOrders
             activityLogsDataGrid.Columns.Insert(count, column3);
             count++;
 
-            Controls.LorraniaDataGridTextColumn column4 = new Controls.LorraniaDataGridTextColumn
+            Lorrania.Controls.LorraniaDataGridTextColumn column4 = new Lorrania.Controls.LorraniaDataGridTextColumn
             {
-                Header = new Controls.LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "ActivityType")),
-                ColumnMode = Controls.ColumnMode.Standard,
+                Header = new Lorrania.Controls.LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "ActivityType")),
+                ColumnMode = Lorrania.Controls.ColumnMode.Standard,
                 Binding = new System.Windows.Data.Binding("ActivityLogType.Description"),
                 Width = System.Windows.Controls.DataGridLength.Auto
             };
@@ -647,10 +647,10 @@ namespace Lorrania.PurchaseOrders
             activityLogsDataGrid.Columns.Insert(count, column4);
             count++;
 
-            Controls.LorraniaDataGridTextColumn column5 = new Controls.LorraniaDataGridTextColumn
+            Lorrania.Controls.LorraniaDataGridTextColumn column5 = new Lorrania.Controls.LorraniaDataGridTextColumn
             {
-                Header = new Controls.LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "NewValue")),
-                ColumnMode = Controls.ColumnMode.Standard,
+                Header = new Lorrania.Controls.LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "NewValue")),
+                ColumnMode = Lorrania.Controls.ColumnMode.Standard,
                 Binding = new System.Windows.Data.Binding("NewVal"),
                 Width = System.Windows.Controls.DataGridLength.Auto
             };
@@ -658,10 +658,10 @@ namespace Lorrania.PurchaseOrders
             activityLogsDataGrid.Columns.Insert(count, column5);
             count++;
 
-            Controls.LorraniaDataGridTextColumn column6 = new Controls.LorraniaDataGridTextColumn
+            Lorrania.Controls.LorraniaDataGridTextColumn column6 = new Lorrania.Controls.LorraniaDataGridTextColumn
             {
-                Header = new Controls.LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "OldValue")),
-                ColumnMode = Controls.ColumnMode.Standard,
+                Header = new Lorrania.Controls.LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "OldValue")),
+                ColumnMode = Lorrania.Controls.ColumnMode.Standard,
                 Binding = new System.Windows.Data.Binding("OldVal"),
                 Width = System.Windows.Controls.DataGridLength.Auto
             };
@@ -669,10 +669,10 @@ namespace Lorrania.PurchaseOrders
             activityLogsDataGrid.Columns.Insert(count, column6);
             count++;
 
-            Controls.LorraniaDataGridTextColumn column7 = new Controls.LorraniaDataGridTextColumn
+            Lorrania.Controls.LorraniaDataGridTextColumn column7 = new Lorrania.Controls.LorraniaDataGridTextColumn
             {
-                Header = new Controls.LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "Comment")),
-                ColumnMode = Controls.ColumnMode.AutoFill,
+                Header = new Lorrania.Controls.LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "Comment")),
+                ColumnMode = Lorrania.Controls.ColumnMode.AutoFill,
                 Binding = new System.Windows.Data.Binding("Comment"),
                 Width = System.Windows.Controls.DataGridLength.Auto
             };
@@ -805,7 +805,7 @@ namespace Lorrania.PurchaseOrders
 
             Item item = null;
 
-            UIManager.UIManager.ShowItemAdvanceSearchDialog(ref searchType, ref searchBy, ref searchAt, ref filter, ref includeArchive, ref item, ref includeAllDivisions);
+            UIManager.UIManager.ShowItemAdvanceSearchDialog(ref searchType, ref searchBy, ref searchAt, ref filter, ref includeArchive, ref item, ref includeAllDivisions, false);
 
             if (item != null)
             {

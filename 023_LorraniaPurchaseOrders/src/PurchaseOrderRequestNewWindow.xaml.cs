@@ -173,7 +173,7 @@ namespace Lorrania.PurchaseOrders
             bool useSnapshot = false;
             Item item = null;
             
-            UIManager.ShowItemAdvanceSearchDialog(ref tenantFK, ref plantFK, ref snapshotFK, ref keyword, ref useAllPlant, ref item, ref useSnapshot, false);
+            UIManager.UIManager.ShowItemAdvanceSearchDialog(ref tenantFK, ref plantFK, ref snapshotFK, ref keyword, ref useAllPlant, ref item, ref useSnapshot, false);
             if (item != null)
             {
                 PurchaseOrderRequest.Item = _itemManager.FindById(item.Id);
@@ -220,7 +220,7 @@ namespace Lorrania.PurchaseOrders
                 }
                 catch (System.Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common",
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common",
                         "UnableSaveDataErrorDialogMessage",
                         new string[] { ex.ToString() }));
                     IsProcessing = false;

@@ -6,6 +6,7 @@ using System.Diagnostics;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
 using System.Windows.Data;
 using System.Windows.Input;
 using Lorrania.BusinessObjects;
@@ -903,7 +904,7 @@ namespace Lorrania.PurchaseOrders
                     {
                         message = message + LorraniaGUILanguage.GetGUIText("Common", "ShowLockedUserPartFourDialogMessage");
 
-                        bool okMessage = UIManager.ShowConfirmationMessageBox(message);
+                        bool okMessage = UIManager.UIManager.ShowConfirmationMessageBox(message);
 
                         if (okMessage)
                         {
@@ -920,7 +921,7 @@ namespace Lorrania.PurchaseOrders
                     {
                         message = message + LorraniaGUILanguage.GetGUIText("Common", "ShowLockedUserPartThreeDialogMessage");
 
-                        UIManager.ShowInformationMessageBox(message);
+                        UIManager.UIManager.ShowInformationMessageBox(message);
 
                         return;
                     }
@@ -982,7 +983,7 @@ namespace Lorrania.PurchaseOrders
                 if (_originalStatus != null && _originalStatus.Code != this.PurchaseRFQ.PurchaseRFQStatus.Code)
                 {
                     _activityLogs.Add(LogActivity.CreatedBasicLog("111",
-                        this.PurchaseRFQ.PurchaseRFQStatus.Description, _originalStatus.Description));
+                        this.PurchaseRFQ.PurchaseRFQStatus.Description, _originalStatus.Description, string.Empty));
                 }
 
                 IsProcessing = true;
@@ -994,7 +995,7 @@ namespace Lorrania.PurchaseOrders
                 }
                 catch (Exception exc)
                 {
-                    UIManager.ShowErrorMessageBox
+                    UIManager.UIManager.ShowErrorMessageBox
                         (
                             LorraniaGUILanguage.GetGUIText("Common", "UnableSavePurchaseRFQErrorDialogMessage",
                                                       exc.ToString()));
@@ -1006,7 +1007,7 @@ namespace Lorrania.PurchaseOrders
 
                 if (createNew)
                 {
-                    _activityLogs.Add(LogActivity.CreatedBasicLog("110", PurchaseRFQ.Id.ToString()));
+                    _activityLogs.Add(LogActivity.CreatedBasicLog("110", PurchaseRFQ.Id.ToString(), string.Empty, string.Empty));
                 }
 
                 // Save the logs
@@ -1051,7 +1052,7 @@ namespace Lorrania.PurchaseOrders
             {
                 if (PurchaseRFQ.PurchaseRFQLineList.Count > 0)
                 {
-                    UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("PurchaseRFQMain", "CannotDeleteDialogMessage"));
+                    UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("PurchaseRFQMain", "CannotDeleteDialogMessage"));
 
                     return false;
                 }
@@ -1091,7 +1092,7 @@ namespace Lorrania.PurchaseOrders
         {
             DocumentType documentType = CachedData.DocumentTypeList.Where(documentType1 => documentType1.Code == "015").FirstOrDefault();
 
-            UIManager.ShowPickDocumentWindow(PurchaseRFQ.Id.ToString(), documentType);
+            UIManager.UIManager.ShowPickDocumentWindow(PurchaseRFQ.Id.ToString(), documentType);
         }
         #endregion // End of PurchaseRFQ Document
 
@@ -1280,14 +1281,14 @@ namespace Lorrania.PurchaseOrders
                 _criteria.SearchBy != PurchaseRFQSearchByEnum.SearchByDateRange &&
                 searchValueTextBox.Text.Trim().Length == 0)
             {
-                UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NoDataEnteredDialogMessage"));
+                UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NoDataEnteredDialogMessage"));
 
                 return false;
             }
 
             if (_criteria.SearchBy == PurchaseRFQSearchByEnum.SearchByParty && searchValueComboBox.SelectedItem == null)
             {
-                UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common",
+                UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common",
                                                                         "NoSupplierSelectedDialogMessage"));
 
                 return false;
@@ -1295,13 +1296,13 @@ namespace Lorrania.PurchaseOrders
 
             if (_criteria.SearchBy == PurchaseRFQSearchByEnum.SearchByDateRange && searchDateRangePicker.StartDate == null)
             {
-                UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "FromDateBlankValidationDialogMessage"));
+                UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "FromDateBlankValidationDialogMessage"));
                 return false;
             }
 
             if (_criteria.SearchBy == PurchaseRFQSearchByEnum.SearchByDateRange && searchDateRangePicker.EndDate == null)
             {
-                UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "ToDateBlankValidationDialogMessage"));
+                UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "ToDateBlankValidationDialogMessage"));
 
                 return false;
             }
@@ -1442,7 +1443,10 @@ namespace Lorrania.PurchaseOrders
 
         private void EditSupplier()
         {
-
+            if (_purchaseRFQSupplier != null)
+            {
+                Maintenance.UIManager.UIManager.ShowPartyMaintenanceWindow(_purchaseRFQSupplier.Supplier);
+            }
         }
         /// <summary>
         /// Corrects the save PurchaseRFQ supplier data.
@@ -1476,7 +1480,7 @@ namespace Lorrania.PurchaseOrders
                 }
                 catch (Exception exc)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveSupplierErrorDialogMessage", exc.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveSupplierErrorDialogMessage", exc.ToString()));
 
                     IsProcessing = false;
 
@@ -1573,7 +1577,7 @@ namespace Lorrania.PurchaseOrders
 
         private bool ConfirmDeleteSupplier()
         {
-            return UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DeleteSupplierConfirmationDialogMessage"));
+            return UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DeleteSupplierConfirmationDialogMessage"));
         }
 
         private bool ValidateDeletePurchaseRFQSupplierData()
@@ -1593,7 +1597,7 @@ namespace Lorrania.PurchaseOrders
                 }
                 catch (Exception exc)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("PurchaseRFQMaintenance", "UnableDeletePurchaseRFQSupplierErrorDialogMessage", exc.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("PurchaseRFQMaintenance", "UnableDeletePurchaseRFQSupplierErrorDialogMessage", exc.ToString()));
 
                     IsProcessing = false;
 
@@ -1872,7 +1876,7 @@ namespace Lorrania.PurchaseOrders
             }
             catch (Exception ex)
             {
-                UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("PurchaseRFQMain", "UnableToSendEmailErrorDialogMessage", ex.ToString()));
+                UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("PurchaseRFQMain", "UnableToSendEmailErrorDialogMessage", ex.ToString()));
                 return false;
             }
             return true;
@@ -1921,34 +1925,34 @@ namespace Lorrania.PurchaseOrders
         {
             if (UserContext.CurrentDivision == null || UserContext.CurrentDivision.DivisionParameter == null)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("PurchaseRFQMain", "NoDivisionDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("PurchaseRFQMain", "NoDivisionDialogMessage"));
                 return false;
             }
 
             if (UserContext.CurrentDivision.DivisionParameter.SmtpServer == string.Empty)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("PurchaseRFQMain", "NoServerDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("PurchaseRFQMain", "NoServerDialogMessage"));
 
                 return false;
             }
 
             if (UserContext.CurrentDivision.DivisionParameter.SmtpPort == null)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("PurchaseRFQMain", "NoPortDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("PurchaseRFQMain", "NoPortDialogMessage"));
 
                 return false;
             }
 
             if (UserContext.CurrentDivision.DivisionParameter.SmtpEnableSSL == null)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("PurchaseRFQMain", "NoEnabledSSlDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("PurchaseRFQMain", "NoEnabledSSlDialogMessage"));
 
                 return false;
             }
 
             if (UserContext.CurrentDivision.DivisionParameter.SmtpRequireAuthentication == null)
             {
-                UIManager.ShowWarningMessageBox(
+                UIManager.UIManager.ShowWarningMessageBox(
                     LorraniaGUILanguage.GetGUIText("PurchaseRFQMain", "NoRequireAuthenticationDialogMessage"));
 
                 return false;
@@ -1956,21 +1960,21 @@ namespace Lorrania.PurchaseOrders
 
             if (UserContext.CurrentDivision.DivisionParameter.SmtpUserName == string.Empty)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("PurchaseRFQMain", "NoUserNameDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("PurchaseRFQMain", "NoUserNameDialogMessage"));
 
                 return false;
             }
 
             if (UserContext.CurrentDivision.DivisionParameter.SmtpPassword == string.Empty)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("PurchaseRFQMain", "NoPasswordDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("PurchaseRFQMain", "NoPasswordDialogMessage"));
 
                 return false;
             }
 
             if (UserContext.CurrentDivision.DivisionParameter.SmtpFromEmail == string.Empty)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("PurchaseRFQMain", "NoEmailDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("PurchaseRFQMain", "NoEmailDialogMessage"));
 
                 return false;
             }
@@ -1992,7 +1996,7 @@ namespace Lorrania.PurchaseOrders
             }
             else
             {
-                UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("PurchaseRFQMain", "NoPurchaseRFQFoundDialogMessage"));
+                UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("PurchaseRFQMain", "NoPurchaseRFQFoundDialogMessage"));
             }
         }
 
@@ -2007,7 +2011,7 @@ namespace Lorrania.PurchaseOrders
 
             if (previousId == 0)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("PurchaseRFQMain", "NoPurchaseRFQFoundDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("PurchaseRFQMain", "NoPurchaseRFQFoundDialogMessage"));
 
                 return;
             }
@@ -2020,7 +2024,7 @@ namespace Lorrania.PurchaseOrders
             }
             else
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("PurchaseRFQMain", "NoPurchaseRFQFoundDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("PurchaseRFQMain", "NoPurchaseRFQFoundDialogMessage"));
             }
         }
 
@@ -2041,7 +2045,7 @@ namespace Lorrania.PurchaseOrders
             }
             else
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("PurchaseRFQMain", "NoPurchaseRFQFoundDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("PurchaseRFQMain", "NoPurchaseRFQFoundDialogMessage"));
             }
         }
 
@@ -2055,7 +2059,7 @@ namespace Lorrania.PurchaseOrders
             }
             else
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("PurchaseRFQMain", "NoPurchaseRFQFoundDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("PurchaseRFQMain", "NoPurchaseRFQFoundDialogMessage"));
             }
         }
 
@@ -2067,12 +2071,33 @@ namespace Lorrania.PurchaseOrders
 
         private void PurchaseOrderLinesDataGrid_Delete(object sender, RoutedEventArgs e)
         {
-           
+            if (_purchaseRFQLine == null || !UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DeleteLineConfirmationDialogMessage")))
+            {
+                return;
+            }
+
+            try
+            {
+                _purchaseRFQLineManager.Delete(_purchaseRFQLine);
+            }
+            catch (Exception exc)
+            {
+                UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", exc.ToString()));
+                return;
+            }
+
+            PurchaseRFQ.DeletePurchaseRFQLine(_purchaseRFQLine);
+            _purchaseRFQLine = null;
         }
 
         private void PurchaseOrderLinesDataGrid_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            
+            if (IsProcessing)
+            {
+                return;
+            }
+
+            _purchaseRFQLine = purchaseRFQLinesDataGrid.SelectedItem as PurchaseRFQLine;
         }
 
         private void SearchMainSupplierButton_Click(object sender, RoutedEventArgs e)
@@ -2082,12 +2107,25 @@ namespace Lorrania.PurchaseOrders
 
         private void SubmitRequestForQuoteButton_Click(object sender, RoutedEventArgs e)
         {
-        
+            PurchaseRFQ.SubmittedDate = DateTime.Today;
+            Save();
         }
 
         private void PurchaseOrderLinesDataGrid_Edit(object sender, System.Windows.RoutedEventArgs e)
         {
-            
+            if (_purchaseRFQLine == null)
+            {
+                return;
+            }
+
+            PurchaseRFQRequestNewWindow dialog = new PurchaseRFQRequestNewWindow(_purchaseRFQLine);
+            UIManager.UIManager.ShowDialog(LorraniaGUILanguage.GetGUIText("PurchaseRFQRequestNewWindow", "Title"), dialog, 435, 395);
+            PurchaseRFQLine editedLine = dialog.ReturnData as PurchaseRFQLine;
+            if (dialog.DialogResult == System.Windows.Forms.DialogResult.OK && editedLine != null)
+            {
+                PurchaseRFQ.ReplacePurchaseRFQLine(_purchaseRFQLine, editedLine);
+                _purchaseRFQLine = editedLine;
+            }
 		}
     }
 }

@@ -7,7 +7,6 @@ using System.Windows.Markup;
 
 using Lorrania.Client.Controls;
 using Lorrania.Services;
-using Lorrania.Common;
 using Lorrania.Persistence;
 using Lorrania.Services.PurchaseOrders.Service;
 using Lorrania.Resources;
@@ -139,7 +138,7 @@ namespace Lorrania.PurchaseOrders
             
             // Search Item.
             Item selectedItem = null;
-            UIManager.ShowItemAdvanceSearchDialog( ref itemType, ref priorityItemType, ref maxNumItems, ref searchText, ref canEditPriority, ref selectedItem, ref resultFlag, false );
+            UIManager.UIManager.ShowItemAdvanceSearchDialog( ref itemType, ref priorityItemType, ref maxNumItems, ref searchText, ref canEditPriority, ref selectedItem, ref resultFlag, false );
 
             if ( selectedItem != null )
             {
@@ -187,7 +186,7 @@ namespace Lorrania.PurchaseOrders
                 }
                 catch ( Exception e )
                 {
-                    UIManager.ShowErrorMessageBox( LorraniaGUILanguage.GetGUIText( "Common", "UnableSaveDataErrorDialogMessage", e.ToString() ) );
+                    UIManager.UIManager.ShowErrorMessageBox( LorraniaGUILanguage.GetGUIText( "Common", "UnableSaveDataErrorDialogMessage", e.ToString() ) );
                     IsProcessing = false;
 
                     return false;
@@ -208,6 +207,11 @@ namespace Lorrania.PurchaseOrders
 
         private void AddItemButton_Click( object sender, RoutedEventArgs e )
         {
+            Item addedItem = UIManager.UIManager.ShowItemQuickAddDialog( partNumberTextBox.Text.Trim() );
+            if ( addedItem != null )
+            {
+                PurchaseRFQLine.Item = _itemManager.FindById( addedItem.Id );
+            }
         }
 	}
 }

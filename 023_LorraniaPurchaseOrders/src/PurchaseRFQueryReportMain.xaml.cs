@@ -357,7 +357,7 @@ namespace Lorrania.PurchaseOrders
                 }
                 catch (Exception exception)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common",
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common",
                                                                             "UnableToOpenReportFilterCriteriaErrorDialogMessage",
                                                                             exception.ToString()));
                 }
@@ -509,7 +509,7 @@ namespace Lorrania.PurchaseOrders
                 item = _itemManager.FindByPartNumber(searchPartNumberFromTextBox.Text);
                 if (item == null)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common",
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common",
                                                                             "NoItemDialogMessage1"));
                     searchPartNumberFromTextBox.Focus();
                     return false;
@@ -518,14 +518,14 @@ namespace Lorrania.PurchaseOrders
 
             if (dateRangePicker.StartDate == null)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common",
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common",
                                                                         "FromDateBlankValidationDialogMessage"));
                 dateRangePicker.Focus();
                 return false;
             }
             else if (dateRangePicker.EndDate == null)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common",
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common",
                                                                         "EndDateBlankValidationDialogMessage"));
                 dateRangePicker.Focus();
                 return false;
@@ -891,7 +891,7 @@ namespace Lorrania.PurchaseOrders
         {
             if (FilterCriteria == null || FilterCriteria.IsNew)
             {
-                string criteriaName = UIManager.ShowNameDialog();
+                string criteriaName = UIManager.UIManager.ShowNameDialog();
 
                 if (criteriaName == null)
                 {
@@ -935,7 +935,7 @@ namespace Lorrania.PurchaseOrders
 
         protected override void SaveAs()
         {
-            string criteriaName = UIManager.ShowNameDialog();
+            string criteriaName = UIManager.UIManager.ShowNameDialog();
 
             if (criteriaName == null)
             {
@@ -972,7 +972,7 @@ namespace Lorrania.PurchaseOrders
                 }
                 catch (Exception exception)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common",
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common",
                                                                             "UnableSaveReportFilterCriteriaErrorDialogMessage",
                                                                              exception.ToString()));
                     IsProcessing = false;
@@ -1249,7 +1249,7 @@ namespace Lorrania.PurchaseOrders
                 }
                 catch (Exception exception)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common",
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common",
                                                                             "UnableDeleteReportFilterCriteriaErrorDialogMessage",
                                                                             exception.ToString()));
                     IsProcessing = false;
@@ -1280,11 +1280,11 @@ namespace Lorrania.PurchaseOrders
 
             if (selectedDivision != null)
             {
-                UIManager.ShowItemAdvanceSearchDialog(ref searchType, ref searchBy, ref searchAt, ref searchTextValue, ref searchResult, selectedDivision.Id);
+                UIManager.UIManager.ShowItemAdvanceSearchDialog(ref searchType, ref searchBy, ref searchAt, ref searchTextValue, ref searchResult, selectedDivision.Id);
             }
             else
             {
-                UIManager.ShowItemAdvanceSearchDialog(ref searchType, ref searchBy, ref searchAt, ref searchTextValue, ref searchResult);
+                UIManager.UIManager.ShowItemAdvanceSearchDialog(ref searchType, ref searchBy, ref searchAt, ref searchTextValue, ref searchResult);
             }
 
             if (searchResult != null)
@@ -1327,11 +1327,11 @@ namespace Lorrania.PurchaseOrders
 
             if (selectedDivision != null)
             {
-                UIManager.ShowItemAdvanceSearchDialog(ref searchType, ref searchBy, ref searchAt, ref searchTextValue, ref searchResult, selectedDivision.Id);
+                UIManager.UIManager.ShowItemAdvanceSearchDialog(ref searchType, ref searchBy, ref searchAt, ref searchTextValue, ref searchResult, selectedDivision.Id);
             }
             else
             {
-                UIManager.ShowItemAdvanceSearchDialog(ref searchType, ref searchBy, ref searchAt, ref searchTextValue, ref searchResult);
+                UIManager.UIManager.ShowItemAdvanceSearchDialog(ref searchType, ref searchBy, ref searchAt, ref searchTextValue, ref searchResult);
             }
 
             if (searchResult != null)

@@ -15,7 +15,6 @@ using Lorrania.Client.Log;
 using Lorrania.Client.UIManager;
 using Lorrania.Client.Util;
 using Lorrania.Controls;
-using Lorrania.Maintenance.UIManager;
 using Lorrania.PurchaseOrders.UIManager;
 using Lorrania.PurchaseOrders.Util;
 using Lorrania.Resources;
@@ -40,7 +39,7 @@ namespace Lorrania.PurchaseOrders
             String originalSearchString = String.Empty;
             Party selectedParty = null;
 
-            Lorrania.Client.UIManager.UIManager.ShowPartyAdvanceSearchDialog(ref itemSearchType, ref doSearch, ref customerSearchType, ref originalSearchString, null, true, ref selectedParty);
+            Lorrania.Client.UIManager.UIManager.ShowPartyAdvanceSearchDialog(ref itemSearchType, ref doSearch, ref customerSearchType, ref originalSearchString, null, true, ref selectedParty, PartySearchEnum.None, false);
             if (selectedParty != null)
             {
                 IsProcessing = true;

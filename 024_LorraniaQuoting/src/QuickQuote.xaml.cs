@@ -10,7 +10,6 @@ using System.Windows.Data;
 using System.Windows.Input;
 
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.Filter;
 using Lorrania.BusinessObjects.Enums;
 using Lorrania.Client;
 using Lorrania.Client.Controls;
@@ -47,15 +46,15 @@ namespace Lorrania.Quoting
 
         List<ActivityLog> _activityLogs;
 
-        public QuickQuote(Quote quote)
+        public QuickQuote(Lorrania.BusinessObjects.Quote quote)
         {
             EditData = quote;
             InitializeComponent();
         }
 
-        private Quote Quote
+        private Lorrania.BusinessObjects.Quote Quote
         {
-            get { return WorkingData as Quote; }
+            get { return WorkingData as Lorrania.BusinessObjects.Quote; }
             set { WorkingData = value; }
         }
 
@@ -77,7 +76,7 @@ namespace Lorrania.Quoting
 
         protected override void CreateData()
         {
-            Quote = new Quote();
+            Quote = new Lorrania.BusinessObjects.Quote();
             Quote.DateStamp = DateTime.Today;
             Quote.Division = UserContext.CurrentDivision;
             Quote.LastUpdateDateStamp = DateTime.Now;
@@ -89,7 +88,7 @@ namespace Lorrania.Quoting
         {
             BusinessEntityBase tempData = null;
 
-            Quote data = existData as Quote;
+            Lorrania.BusinessObjects.Quote data = existData as Lorrania.BusinessObjects.Quote;
 
             if (data != null && _quoteManager != null)
                 tempData = _quoteManager.FindById(data.Id);
@@ -124,7 +123,7 @@ namespace Lorrania.Quoting
             var quoteQuantityList = _quoteQuantityManager.FindByQuoteId(Quote.Id);
 
             if (quoteQuantityList != null)
-                Quote.QuoteQuantityList = new ObservableCollection<QuoteQuantity>(quoteQuantityList);
+                Quote.QuoteQuantityList = new ObservableCollection<Lorrania.BusinessObjects.QuoteQuantity>(quoteQuantityList);
 
             for (int index = 0, length = quoteAssemblyList.Count; index < length; index++)
             {
@@ -327,7 +326,7 @@ namespace Lorrania.Quoting
 
                 if (length >= 1)
                 {
-                    QuoteQuantity quoteQuantity = Quote.QuoteQuantityList[0];
+                    Lorrania.BusinessObjects.QuoteQuantity quoteQuantity = Quote.QuoteQuantityList[0];
 
                     line1QuantityTextBox.Value = quoteQuantity.Quantity;
                     line1DeliveryTextBox.Value = quoteQuantity.Delivery;
@@ -336,7 +335,7 @@ namespace Lorrania.Quoting
 
                 if (length >= 2)
                 {
-                    QuoteQuantity quoteQuantity = Quote.QuoteQuantityList[1];
+                    Lorrania.BusinessObjects.QuoteQuantity quoteQuantity = Quote.QuoteQuantityList[1];
 
                     line2QuantityTextBox.Value = quoteQuantity.Quantity;
                     line2DeliveryTextBox.Value = quoteQuantity.Delivery;
@@ -345,7 +344,7 @@ namespace Lorrania.Quoting
 
                 if (length >= 3)
                 {
-                    QuoteQuantity quoteQuantity = Quote.QuoteQuantityList[2];
+                    Lorrania.BusinessObjects.QuoteQuantity quoteQuantity = Quote.QuoteQuantityList[2];
 
                     line3QuantityTextBox.Value = quoteQuantity.Quantity;
                     line3DeliveryTextBox.Value = quoteQuantity.Delivery;
@@ -354,7 +353,7 @@ namespace Lorrania.Quoting
 
                 if (length >= 4)
                 {
-                    QuoteQuantity quoteQuantity = Quote.QuoteQuantityList[3];
+                    Lorrania.BusinessObjects.QuoteQuantity quoteQuantity = Quote.QuoteQuantityList[3];
 
                     line4QuantityTextBox.Value = quoteQuantity.Quantity;
                     line4DeliveryTextBox.Value = quoteQuantity.Delivery;
@@ -363,7 +362,7 @@ namespace Lorrania.Quoting
 
                 if (length >= 5)
                 {
-                    QuoteQuantity quoteQuantity = Quote.QuoteQuantityList[4];
+                    Lorrania.BusinessObjects.QuoteQuantity quoteQuantity = Quote.QuoteQuantityList[4];
 
                     line5QuantityTextBox.Value = quoteQuantity.Quantity;
                     line5DeliveryTextBox.Value = quoteQuantity.Delivery;
@@ -428,7 +427,7 @@ namespace Lorrania.Quoting
                         var quoteQuantities = _quoteQuantityManager.FindByQuoteId(Quote.Id);
 
                         if (quoteQuantities != null)
-                            Quote.QuoteQuantityList = new ObservableCollection<QuoteQuantity>(quoteQuantities);
+                            Quote.QuoteQuantityList = new ObservableCollection<Lorrania.BusinessObjects.QuoteQuantity>(quoteQuantities);
 
                         SetUpQuoteQuantities();
                     }
@@ -461,11 +460,11 @@ namespace Lorrania.Quoting
 
         private void SetUpNewQuoteQuantities()
         {
-            QuoteQuantity quoteQuantity = null;
+            Lorrania.BusinessObjects.QuoteQuantity quoteQuantity = null;
 
             if (line1QuantityTextBox.Value != null)
             {
-                quoteQuantity = new QuoteQuantity();
+                quoteQuantity = new Lorrania.BusinessObjects.QuoteQuantity();
                 quoteQuantity.Quote = Quote;
                 quoteQuantity.Quantity = (decimal)line1QuantityTextBox.Value;
                 quoteQuantity.Delivery = (decimal?)line1DeliveryTextBox.Value;
@@ -476,7 +475,7 @@ namespace Lorrania.Quoting
 
             if (line2QuantityTextBox.Value != null)
             {
-                quoteQuantity = new QuoteQuantity();
+                quoteQuantity = new Lorrania.BusinessObjects.QuoteQuantity();
                 quoteQuantity.Quote = Quote;
                 quoteQuantity.Quantity = (decimal)line2QuantityTextBox.Value;
                 quoteQuantity.Delivery = (decimal?)line2DeliveryTextBox.Value;
@@ -487,7 +486,7 @@ namespace Lorrania.Quoting
 
             if (line3QuantityTextBox.Value != null)
             {
-                quoteQuantity = new QuoteQuantity();
+                quoteQuantity = new Lorrania.BusinessObjects.QuoteQuantity();
                 quoteQuantity.Quote = Quote;
                 quoteQuantity.Quantity = (decimal)line3QuantityTextBox.Value;
                 quoteQuantity.Delivery = (decimal?)line3DeliveryTextBox.Value;
@@ -498,7 +497,7 @@ namespace Lorrania.Quoting
 
             if (line4QuantityTextBox.Value != null)
             {
-                quoteQuantity = new QuoteQuantity();
+                quoteQuantity = new Lorrania.BusinessObjects.QuoteQuantity();
                 quoteQuantity.Quote = Quote;
                 quoteQuantity.Quantity = (decimal)line4QuantityTextBox.Value;
                 quoteQuantity.Delivery = (decimal?)line4DeliveryTextBox.Value;
@@ -509,7 +508,7 @@ namespace Lorrania.Quoting
 
             if (line5QuantityTextBox.Value != null)
             {
-                quoteQuantity = new QuoteQuantity();
+                quoteQuantity = new Lorrania.BusinessObjects.QuoteQuantity();
                 quoteQuantity.Quote = Quote;
                 quoteQuantity.Quantity = (decimal)line5QuantityTextBox.Value;
                 quoteQuantity.Delivery = (decimal?)line5DeliveryTextBox.Value;
@@ -537,7 +536,7 @@ namespace Lorrania.Quoting
             }
             else if (line1QuantityTextBox.Value != null && length < 1)
             {
-                QuoteQuantity quoteQuantity = new QuoteQuantity();
+                Lorrania.BusinessObjects.QuoteQuantity quoteQuantity = new Lorrania.BusinessObjects.QuoteQuantity();
 
                 quoteQuantity.Quote = Quote;
                 quoteQuantity.Quantity = (decimal)line1QuantityTextBox.Value;
@@ -568,7 +567,7 @@ namespace Lorrania.Quoting
             }
             else if (line2QuantityTextBox.Value != null && length < 2)
             {
-                QuoteQuantity quoteQuantity = new QuoteQuantity();
+                Lorrania.BusinessObjects.QuoteQuantity quoteQuantity = new Lorrania.BusinessObjects.QuoteQuantity();
 
                 quoteQuantity.Quote = Quote;
                 quoteQuantity.Quantity = (decimal)line2QuantityTextBox.Value;
@@ -599,7 +598,7 @@ namespace Lorrania.Quoting
             }
             else if (line3QuantityTextBox.Value != null && length < 3)
             {
-                QuoteQuantity quoteQuantity = new QuoteQuantity();
+                Lorrania.BusinessObjects.QuoteQuantity quoteQuantity = new Lorrania.BusinessObjects.QuoteQuantity();
 
                 quoteQuantity.Quote = Quote;
                 quoteQuantity.Quantity = (decimal)line3QuantityTextBox.Value;
@@ -630,7 +629,7 @@ namespace Lorrania.Quoting
             }
             else if (line4QuantityTextBox.Value != null && length < 4)
             {
-                QuoteQuantity quoteQuantity = new QuoteQuantity();
+                Lorrania.BusinessObjects.QuoteQuantity quoteQuantity = new Lorrania.BusinessObjects.QuoteQuantity();
 
                 quoteQuantity.Quote = Quote;
                 quoteQuantity.Quantity = (decimal)line4QuantityTextBox.Value;
@@ -661,7 +660,7 @@ namespace Lorrania.Quoting
             }
             else if (line5QuantityTextBox.Value != null && length < 5)
             {
-                QuoteQuantity quoteQuantity = new QuoteQuantity();
+                Lorrania.BusinessObjects.QuoteQuantity quoteQuantity = new Lorrania.BusinessObjects.QuoteQuantity();
 
                 quoteQuantity.Quote = Quote;
                 quoteQuantity.Quantity = (decimal)line5QuantityTextBox.Value;
@@ -829,8 +828,8 @@ namespace Lorrania.Quoting
 
         private void SearchCustomer()
         {
-            int searchType = (int)PartySearchType2.CustomerAndVendor;
-            int searchBy = (int)PartySearchBy.Name;
+            int searchType = (int)PartyAdvancedSearchTypeEnum.CustomerVendor;
+            int searchBy = (int)PartySearchByEnum.Name;
             int searchAt = 0;
             string keyword = String.Empty;
             Party party = null;
@@ -932,42 +931,91 @@ namespace Lorrania.Quoting
 
         private void OperationDataGrid_Edit(object sender, RoutedEventArgs e)
         {
-
+            // Setup and run times are edited in the grid; the line's cost and price follow.
+            RecalculateOperation(operationDataGrid.SelectedItem as QuoteAssembly);
         }
 
         private void OperationDataGrid_Add(object sender, RoutedEventArgs e)
         {
-
+            AddOperationButton_Click(sender, e);
         }
 
         private void OperationDataGrid_Delete(object sender, RoutedEventArgs e)
         {
-
+            DeleteLine(operationDataGrid, _operationCollection);
         }
 
         private void OperationDataGrid_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-
+            foreach (QuoteAssembly quoteAssembly in e.RemovedItems)
+                RecalculateOperation(quoteAssembly);
         }
 
         private void BomDataGrid_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-
+            if (bomDataGrid.SelectedItem != null)
+                bomDataGrid.ScrollIntoView(bomDataGrid.SelectedItem);
         }
 
         private void BomDataGrid_Add(object sender, RoutedEventArgs e)
         {
-
+            AddPartNumberButton_Click(sender, e);
         }
 
         private void BomDataGrid_Edit(object sender, RoutedEventArgs e)
         {
+            QuoteAssembly quoteAssembly = bomDataGrid.SelectedItem as QuoteAssembly;
+            if (quoteAssembly == null || quoteAssembly.IsNew)
+                return;
 
+            QuoteAssembly edited = Lorrania.Quoting.UIManager.UIManager.ShowQuoteBillOfMaterialDetailDialog(Quote, quoteAssembly);
+            if (edited != null)
+                _bomCollection[_bomCollection.IndexOf(quoteAssembly)] = edited;
         }
 
         private void BomDataGrid_Delete(object sender, RoutedEventArgs e)
         {
+            DeleteLine(bomDataGrid, _bomCollection);
+        }
 
+        /// <summary>
+        /// Cost and price of an operation line from the setup and run times typed in the grid.
+        /// </summary>
+        private void RecalculateOperation(QuoteAssembly quoteAssembly)
+        {
+            if (IsProcessing || quoteAssembly == null)
+                return;
+
+            decimal setupTime = quoteAssembly.SetupTime ?? 0;
+            decimal runTime = quoteAssembly.RunTime ?? 0;
+            quoteAssembly.SetupCost = quoteAssembly.CalculateSetupCost(quoteAssembly.CalculateSetupLaborCost(setupTime), quoteAssembly.CalculateSetupEquipmentCharge(setupTime));
+            quoteAssembly.SetupPrice = quoteAssembly.CalculateSetupPrice(setupTime);
+            quoteAssembly.RunCost = quoteAssembly.CalculateRunCost(quoteAssembly.CalculateRunLaborCost(runTime), quoteAssembly.CalculateRunEquipmentCharge(runTime));
+            quoteAssembly.RunPrice = quoteAssembly.CalculateRunPrice(runTime);
+            quoteAssembly.IsChanged = true;
+            ChangeEditStatus();
+        }
+
+        /// <summary>
+        /// Removes the selected line of the grid; a line the quote already saved is deleted with it.
+        /// </summary>
+        private void DeleteLine(LorraniaDataGrid dataGrid, ObservableCollection<QuoteAssembly> lines)
+        {
+            QuoteAssembly quoteAssembly = dataGrid.SelectedItem as QuoteAssembly;
+            if (quoteAssembly == null || !Lorrania.Client.UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DeleteConfirmationDialogMessage")))
+                return;
+
+            if (!quoteAssembly.IsNew)
+            {
+                using (var trans = new LorraniaTransaction())
+                {
+                    _quoteAssemblyManager.Delete(quoteAssembly);
+                    trans.Complete();
+                }
+            }
+
+            lines.Remove(quoteAssembly);
+            ChangeEditStatus();
         }
 
         private void AddOperationButton_Click(object sender, RoutedEventArgs e)

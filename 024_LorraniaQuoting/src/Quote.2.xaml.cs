@@ -10,7 +10,6 @@ namespace Lorrania.Quoting
     using Lorrania.BusinessObjects;
     using Lorrania.Client;
     using Lorrania.Controls;
-    using Lorrania.Controls.Reporting;
     using Lorrania.Maintenance;
     using Lorrania.Resources.Properties;
     using Lorrania.Services;

@@ -594,7 +594,7 @@ namespace Lorrania.Quoting
 					_pictureDetail = _pictureManager.FindById((int)_childQuote.Item.PictureFK);
 					if (_pictureDetail != null)
 					{
-						thumbnailImage.Source = _pictureDetail.Photo.GetImageFromBinary();
+						thumbnailImage.Source = Util.GetImageFromBinary(_pictureDetail.Photo);
 					}
 					else
 					{

@@ -9,10 +9,8 @@ using System.Windows.Controls;
 
 using System.Windows.Forms;
 using DevExpress.XtraReports.UI;
-using DevExpress.Data;
 
 using Lorrania.Client.UIManager;
-using Lorrania.Client.Utilities;
 using Lorrania.Controls;
 using Lorrania.Persistence;
 using Lorrania.BusinessObjects;
@@ -20,11 +18,9 @@ using Lorrania.BusinessObjects.Enums;
 using Lorrania.Services.Cache;
 using Lorrania.Services.Maintenance.Service;
 
-using Lorrania.Quoting.Reporting;
 using Lorrania.Quoting.UIManager;
 using Lorrania.Services;
 using Lorrania.Resources;
-using Lorrania.Client.Data;
 
 namespace Lorrania.Quoting
 {
@@ -48,7 +44,7 @@ namespace Lorrania.Quoting
                 return;
             }
 
-            int saveSearchIndex = (int)PartyColumnNameEnum.CompanyName;
+            int saveSearchIndex = (int)PartyAdvancedSearchTypeEnum.SalesPerson;
             int conditionSequence = 0;
             int sortSequence = 0;
             string searchText = string.Empty;
@@ -103,7 +99,7 @@ namespace Lorrania.Quoting
                 return;
             }
 
-            QuoteQuantity quoteQuantity = quoteQuantitiesDataGrid.SelectedItem as QuoteQuantity;
+            BusinessObjects.QuoteQuantity quoteQuantity = quoteQuantitiesDataGrid.SelectedItem as BusinessObjects.QuoteQuantity;
 
             if (quoteQuantity == null)
             {
@@ -149,7 +145,7 @@ namespace Lorrania.Quoting
             SetMainButtonsStatus();       
         }
 
-        private void RecalculateQuantity(BusinessObjects.Quote quote, QuoteQuantity quoteQuantity)
+        private void RecalculateQuantity(BusinessObjects.Quote quote, BusinessObjects.QuoteQuantity quoteQuantity)
         {
             bool quoteMarkupMaterialPercentageShow = false;
             bool setupChargeInclusiveOfMinimum = false;
@@ -205,7 +201,7 @@ namespace Lorrania.Quoting
                 return;
             }
 
-            QuoteQuantity quoteQuantity = quoteQuantitiesDataGrid.Items.GetItemAt(quoteQuantityIndex) as QuoteQuantity;
+            BusinessObjects.QuoteQuantity quoteQuantity = quoteQuantitiesDataGrid.Items.GetItemAt(quoteQuantityIndex) as BusinessObjects.QuoteQuantity;
 
             if (quoteQuantity != null)
             {
@@ -620,7 +616,7 @@ namespace Lorrania.Quoting
                     }
                     else
                     {
-                        QuoteQuantity quoteQuantity = _masterQuote.QuoteQuantityList[i];
+                        BusinessObjects.QuoteQuantity quoteQuantity = _masterQuote.QuoteQuantityList[i];
 
                         propertyInfo = itemType.GetProperty("Quantity" + (i + 1).ToString());
 

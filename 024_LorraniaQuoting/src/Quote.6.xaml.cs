@@ -7,17 +7,12 @@ using System.Windows.Forms;
 using Lorrania.BusinessObjects;
 using Lorrania.Client.Report;
 using Lorrania.Client.UIManager;
-using Lorrania.Client.UIManager.Components.BusinessObjectSelectors.Item;
-using Lorrania.Client.UIManager.Components.BusinessObjectSelectors.Machine;
-using Lorrania.Client.UIManager.Components.BusinessObjectSelectors.Quote;
-using Lorrania.Client.UIManager.Components.BusinessObjectSelectors.ReportDivision;
 using Lorrania.Controls;
 using Lorrania.Persistence;
 using Lorrania.Quoting.UIManager;
 using Lorrania.Resources;
 using Lorrania.Services;
 using Lorrania.Services.Cache;
-using Lorrania.Controls.Command;
 using LorraniaClientUIManager = Lorrania.Client.UIManager;
 using LorraniaClientReport = Lorrania.Client.Report.Report;
 
@@ -109,7 +104,7 @@ namespace Lorrania.Quoting
         protected virtual void PrintReport()
         {
             ReportDivision reportDivision = null;
-            LorraniaClientReport.ReportOutput reportOutput = LorraniaClientReport.ReportOutput.Printer;
+            LorraniaClientReport.ReportOutput reportOutput = LorraniaClientReport.ReportOutput.Print;
             LorraniaClientReport.ReportAction reportAction = LorraniaClientReport.ReportAction.Preview;
             bool autoprint = false;
 
@@ -183,7 +178,7 @@ namespace Lorrania.Quoting
                     {
                         if (reportType.Code == "015003")
                         {
-                            QuoteQuantity pickedQuoteQuantit = UIManager.UIManager.ShowQuotePickQuoteQuantityDialog(_masterQuote);
+                            BusinessObjects.QuoteQuantity pickedQuoteQuantit = UIManager.UIManager.ShowQuotePickQuoteQuantityDialog(_masterQuote);
                             if (pickedQuoteQuantit != null)
                             {
                                 pickedQuoteQuantit.QuoteOperationAssemblyList = _masterQuote.QuoteOperationAssemblyList;
@@ -201,7 +196,7 @@ namespace Lorrania.Quoting
 
                                     Lorrania.BusinessObjects.Quote quote = new Lorrania.BusinessObjects.Quote();
                                     quote.CopyIncludeChildrenFrom(_masterQuote);
-                                    quote.QuoteQuantityList = new ObservableCollection<QuoteQuantity>();
+                                    quote.QuoteQuantityList = new ObservableCollection<BusinessObjects.QuoteQuantity>();
                                     quote.QuoteQuantityList.Add(pickedQuoteQuantit);
 
                                     returnValue.Add(quote);

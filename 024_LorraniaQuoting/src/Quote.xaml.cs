@@ -12,7 +12,6 @@ using Lorrania.Client.Security;
 using Lorrania.Client.UIManager;
 using Lorrania.Client.Util;
 using Lorrania.Controls;
-using Lorrania.Persistence.Exception;
 using Lorrania.Services.Cache;
 using Lorrania.Services.Maintenance.Service;
 using Lorrania.Quoting.UIManager;
@@ -372,14 +371,14 @@ namespace Lorrania.Quoting
             }
             if (_quoteQuantityManager != null)
             {
-                List<QuoteQuantity> quoteQuantityList = _quoteQuantityManager.FindByQuoteId(_masterQuote.Id);
+                List<BusinessObjects.QuoteQuantity> quoteQuantityList = _quoteQuantityManager.FindByQuoteId(_masterQuote.Id);
                 if (quoteQuantityList != null)
                 {
-                    _masterQuote.QuoteQuantityList = new ObservableCollection<QuoteQuantity>(quoteQuantityList);
+                    _masterQuote.QuoteQuantityList = new ObservableCollection<BusinessObjects.QuoteQuantity>(quoteQuantityList);
                 }
                 if (_masterQuote.QuoteQuantityList == null)
                 {
-                    _masterQuote.QuoteQuantityList = new ObservableCollection<QuoteQuantity>();
+                    _masterQuote.QuoteQuantityList = new ObservableCollection<BusinessObjects.QuoteQuantity>();
                 }
             }
         }

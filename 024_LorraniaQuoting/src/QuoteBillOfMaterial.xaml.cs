@@ -3,7 +3,6 @@ using Lorrania.Client.Security;
 using Lorrania.Client.UIManager;
 using Lorrania.Controls;
 using Lorrania.Persistence;
-using Lorrania.Quoting.Reports;
 using Lorrania.Quoting.UIManager;
 using Lorrania.Resources;
 using Lorrania.Services;
@@ -31,7 +30,7 @@ namespace Lorrania.Quoting
             InitializeComponent();
         }
 
-        public QuoteBillOfMaterial(Quote masterQuote, QuoteAssembly parentQuoteAssembly, QuoteAssembly currentQuoteAssembly)
+        public QuoteBillOfMaterial(Lorrania.BusinessObjects.Quote masterQuote, QuoteAssembly parentQuoteAssembly, QuoteAssembly currentQuoteAssembly)
             : base(Lorrania.Client.UIManager.UIManager.CurrentUserContext)
         {
             _masterQuote = masterQuote;
@@ -45,11 +44,11 @@ namespace Lorrania.Quoting
         private Services.Maintenance.Service.IQuoteManager _quoteManager;
         private Services.Maintenance.Service.IQuoteAssemblyManager _quoteAssemblyManager;
         private Services.Maintenance.Service.IItemManager _itemManager;
-        private Quote _masterQuote;
+        private Lorrania.BusinessObjects.Quote _masterQuote;
         private QuoteAssembly _parentQuoteAssembly;
         private QuoteAssembly _quoteAssembly;
         private Item _item;
-        private Quote _itemQuote;
+        private Lorrania.BusinessObjects.Quote _itemQuote;
         private SecurityGroupModulePermission _maintenancePermission;
         private bool _changeData;
         #endregion
@@ -91,7 +90,7 @@ namespace Lorrania.Quoting
                 quoteRadioButton.IsChecked = true;
                 itemSearchUserControl.Visibility = Visibility.Collapsed;
                 itemSearchUserControl.UserContext = base.UserContext;
-                itemSearchUserControl.SearchMode = SearchMode.Maintenance;
+                itemSearchUserControl.SearchMode = Lorrania.Client.Search.SearchMode.Normal;
                 itemSearchUserControl.SearchType = base.UserContext.ItemSearchType;
                 itemSearchUserControl.SearchBy = base.UserContext.ItemSearchBy;
                 itemSearchUserControl.SearchAt = base.UserContext.ItemSearchAt;
@@ -101,9 +100,9 @@ namespace Lorrania.Quoting
 
                 quoteSearchUserControl.Visibility = Visibility.Visible;
                 quoteSearchUserControl.UserContext = base.UserContext;
-                quoteSearchUserControl.SearchMode = SearchMode.Maintenance;
-                quoteSearchUserControl.QuoteSearchBy = base.UserContext.QuoteSearchBy;
-                quoteSearchUserControl.SearchAtEnumBasic = base.UserContext.QuoteSearchAt;
+                quoteSearchUserControl.SearchMode = Lorrania.Client.Search.SearchMode.Normal;
+                quoteSearchUserControl.QuoteSearchBy = (Lorrania.BusinessObjects.Enums.QuoteDictionary.QuoteSearchByEnum)base.UserContext.QuoteSearchBy;
+                quoteSearchUserControl.SearchAtEnumBasic = (Lorrania.BusinessObjects.Enums.SearchDictionary.SearchAtEnumBasic)base.UserContext.QuoteSearchAt;
                 quoteSearchUserControl.SearchValue = _quoteAssembly.ItemQuote.QuoteNumber;
                 quoteSearchUserControl.Initialize();
                 quoteSearchUserControl.Search();
@@ -115,7 +114,7 @@ namespace Lorrania.Quoting
                 itemRadioButton.IsChecked = true;
                 itemSearchUserControl.Visibility = Visibility.Visible;
                 itemSearchUserControl.UserContext = base.UserContext;
-                itemSearchUserControl.SearchMode = SearchMode.Maintenance;
+                itemSearchUserControl.SearchMode = Lorrania.Client.Search.SearchMode.Normal;
                 itemSearchUserControl.SearchType = base.UserContext.ItemSearchType;
                 itemSearchUserControl.SearchBy = base.UserContext.ItemSearchBy;
                 itemSearchUserControl.SearchAt = base.UserContext.ItemSearchAt;
@@ -132,9 +131,9 @@ namespace Lorrania.Quoting
 
                 quoteSearchUserControl.Visibility = Visibility.Collapsed;
                 quoteSearchUserControl.UserContext = base.UserContext;
-                quoteSearchUserControl.SearchMode = SearchMode.Maintenance;
-                quoteSearchUserControl.QuoteSearchBy = base.UserContext.QuoteSearchBy;
-                quoteSearchUserControl.SearchAtEnumBasic = base.UserContext.QuoteSearchAt;
+                quoteSearchUserControl.SearchMode = Lorrania.Client.Search.SearchMode.Normal;
+                quoteSearchUserControl.QuoteSearchBy = (Lorrania.BusinessObjects.Enums.QuoteDictionary.QuoteSearchByEnum)base.UserContext.QuoteSearchBy;
+                quoteSearchUserControl.SearchAtEnumBasic = (Lorrania.BusinessObjects.Enums.SearchDictionary.SearchAtEnumBasic)base.UserContext.QuoteSearchAt;
                 quoteSearchUserControl.SearchValue = "";
                 quoteSearchUserControl.Initialize();
                 quoteSearchUserControl.Search();
@@ -387,7 +386,7 @@ namespace Lorrania.Quoting
             LorraniaListView quoteSearchLorraniaListView = e.OriginalSource as LorraniaListView;
             if (quoteSearchLorraniaListView != null)
             {
-                Quote itemQuote = quoteSearchLorraniaListView.SelectedItem as Quote;
+                Lorrania.BusinessObjects.Quote itemQuote = quoteSearchLorraniaListView.SelectedItem as Lorrania.BusinessObjects.Quote;
                 if (itemQuote != null)
                 {
                     _itemQuote =
@@ -548,8 +547,8 @@ namespace Lorrania.Quoting
             this.UserContext.ItemSearchIncludeArchived = itemSearchUserControl.IncludeArchived;
 
             this.UserContext.QuoteSearchType = quoteSearchUserControl.SearchType;
-            this.UserContext.QuoteSearchBy = quoteSearchUserControl.QuoteSearchBy;
-            this.UserContext.QuoteSearchAt = quoteSearchUserControl.SearchAtEnumBasic;
+            this.UserContext.QuoteSearchBy = (int)quoteSearchUserControl.QuoteSearchBy;
+            this.UserContext.QuoteSearchAt = (int)quoteSearchUserControl.SearchAtEnumBasic;
             this.UserContext.QuoteSearchIncludeArchived = quoteSearchUserControl.IncludeArchived;
 
             if (_changeData)

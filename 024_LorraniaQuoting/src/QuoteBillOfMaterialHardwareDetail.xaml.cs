@@ -16,7 +16,6 @@ using Lorrania.Services.Maintenance.Service;
 using Lorrania.Persistence;
 using Lorrania.Client.UIManager;
 using Lorrania.Client.Controls;
-using Lorrania.Client.ClientCommand;
 using Lorrania.Client.Util;
 using Lorrania.Controls;
 
@@ -34,7 +33,7 @@ namespace Lorrania.Quoting
         private IQuoteAssemblyManager _quoteAssemblyManager;
         private IQuoteManager _quoteManager;
 
-        private Quote _masterQuote;
+        private Lorrania.BusinessObjects.Quote _masterQuote;
         private QuoteAssembly _parentQuoteAssembly;
         private Item _item;
 
@@ -65,7 +64,7 @@ namespace Lorrania.Quoting
             InitializeComponent();
         }
 
-        public QuoteBillOfMaterialHardwareDetail(Quote masterQuote, QuoteAssembly parentQuoteAssembly, Item currentItem)
+        public QuoteBillOfMaterialHardwareDetail(Lorrania.BusinessObjects.Quote masterQuote, QuoteAssembly parentQuoteAssembly, Item currentItem)
         {
             _masterQuote = masterQuote;
             _parentQuoteAssembly = parentQuoteAssembly;
@@ -73,7 +72,7 @@ namespace Lorrania.Quoting
             InitializeComponent();
         }
 
-        public QuoteBillOfMaterialHardwareDetail(Quote masterQuote, QuoteAssembly currentQuoteAssembly)
+        public QuoteBillOfMaterialHardwareDetail(Lorrania.BusinessObjects.Quote masterQuote, QuoteAssembly currentQuoteAssembly)
         {
             _masterQuote = masterQuote;
             _parentQuoteAssembly = currentQuoteAssembly.ParentQuoteAssembly;
@@ -554,7 +553,7 @@ namespace Lorrania.Quoting
 
         protected override bool ConfirmSave()
         {
-            return UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("Common", "SaveConfirmationDialogMessage"));
+            return UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("Common", "SaveConfirmationDialogMessage"));
         }
 
         protected override void CorrectSaveData()
@@ -576,9 +575,9 @@ namespace Lorrania.Quoting
                 {
                     #region Pre-Save (Update associated BusinessObjects from database after session changes)
                     //Need to do this due to session change.
-                    Quote masterQuote = _quoteManager.FindById(_masterQuote.Id);
+                    Lorrania.BusinessObjects.Quote masterQuote = _quoteManager.FindById(_masterQuote.Id);
                     QuoteAssembly parentQuoteAssembly = null;
-                    Quote parentQuote = null;
+                    Lorrania.BusinessObjects.Quote parentQuote = null;
                     if (_parentQuoteAssembly != null)
                     {
                         parentQuoteAssembly = _quoteAssemblyManager.FindById(_parentQuoteAssembly.Id);
@@ -608,7 +607,7 @@ namespace Lorrania.Quoting
                 }
                 catch (System.Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common",
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common",
                         "UnableSaveDataErrorDialogMessage", ex.ToString()));
                     IsProcessing = false;
 
@@ -769,7 +768,7 @@ namespace Lorrania.Quoting
             }
 
             //Searches
-            ItemVendor itemVendor = UIManager.ShowItemVendorSearchDialog(item, false);
+            ItemVendor itemVendor = UIManager.UIManager.ShowItemVendorSearchDialog(item, false);
 
             if (itemVendor != null)
             {
@@ -901,7 +900,7 @@ namespace Lorrania.Quoting
             //Pre-Define
             string commentString = null;
 
-            commentString = UIManager.ShowCommentEditorPopup("303", commentTextBox.Text);
+            commentString = UIManager.UIManager.ShowCommentEditorPopup("303", commentTextBox.Text);
 
             if (commentString != null)
             {

@@ -8,7 +8,6 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Data;
 using Lorrania.Client;
-using Lorrania.Client.Common;
 using Lorrania.Client.Controls;
 using Lorrania.Client.Util;
 using Lorrania.BusinessObjects;
@@ -29,7 +28,7 @@ namespace Lorrania.Quoting
 		IQuoteAssemblyManager _quoteAssemblyManager;
 		IPartyManager _partyManager;
 		
-		Quote _masterQuote;
+		Lorrania.BusinessObjects.Quote _masterQuote;
 		QuoteAssembly _parentQuoteAssembly;
 		
 		Item _item;
@@ -47,7 +46,7 @@ namespace Lorrania.Quoting
 			InitializeComponent();
 		}
 		
-		public QuoteBillOfMaterialOutsideProcessingDetail(Quote masterQuote, QuoteAssembly parentQuoteAssembly, Item currentItem)
+		public QuoteBillOfMaterialOutsideProcessingDetail(Lorrania.BusinessObjects.Quote masterQuote, QuoteAssembly parentQuoteAssembly, Item currentItem)
 		{
 			_masterQuote = masterQuote;
 			_parentQuoteAssembly = parentQuoteAssembly;
@@ -56,7 +55,7 @@ namespace Lorrania.Quoting
 			InitializeComponent();
 		}
 		
-        public QuoteBillOfMaterialOutsideProcessingDetail(Quote masterQuote, QuoteAssembly currentQuoteAssembly)
+        public QuoteBillOfMaterialOutsideProcessingDetail(Lorrania.BusinessObjects.Quote masterQuote, QuoteAssembly currentQuoteAssembly)
         {
 			_masterQuote = masterQuote;
 			_parentQuoteAssembly = currentQuoteAssembly.ParentQuoteAssembly;
@@ -98,7 +97,7 @@ namespace Lorrania.Quoting
 		{
 			IsProcessing = true;
 			
-			var data = new ObservableCollection<CalculationType>(CachedData.CalculationTypeList.Where(calculationType1 => calculationType1.ItemType.Code == ItemTypeRef.ByDescription.MakeTo).ToList());
+			var data = new ObservableCollection<CalculationType>(CachedData.CalculationTypeList.Where(calculationType1 => calculationType1.ItemType.Code == ItemType.ITEM_TYPE_SERV).ToList());
 
 			GenericUtil<CalculationType>.LoadComboBoxCachedData(data, calculationTypeComboBox);
 			calculationTypeComboBox.DisplayMemberPath = "Description";
@@ -457,7 +456,7 @@ namespace Lorrania.Quoting
 		
 		protected override bool ConfirmSave()
 		{
-			return UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("Common", "SaveConfirmationDialogMessage"));
+			return UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("Common", "SaveConfirmationDialogMessage"));
 		}
 		
 		protected override void CorrectSaveData()
@@ -479,7 +478,7 @@ namespace Lorrania.Quoting
         			var masterQuoteToUse = _quoteManager.FindById(_masterQuote.Id);
 					
 					QuoteAssembly parentQuoteAssemblyToUse = null;
-					Quote parentQuote = null;
+					Lorrania.BusinessObjects.Quote parentQuote = null;
 					//Find the parent and get it's quote
 					if (_parentQuoteAssembly != null)
 					{
@@ -507,7 +506,7 @@ namespace Lorrania.Quoting
 				}
 				catch (Exception ex)
                 {
-                	UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", ex.ToString()));
+                	UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", ex.ToString()));
 					this.IsProcessing = false;
 					return false;
 				}
@@ -630,7 +629,7 @@ namespace Lorrania.Quoting
 				return;
 			}
 			
-			var itemVendor = UIManager.ShowItemVendorSearchDialog(item, true);
+			var itemVendor = UIManager.UIManager.ShowItemVendorSearchDialog(item, true);
 			if (itemVendor != null)
 			{
 				IsProcessing = true;
@@ -802,7 +801,7 @@ namespace Lorrania.Quoting
 		
 		void CommentTextBoxEditButton_Click(object sender, RoutedEventArgs e)
         {
-        	var comment = UIManager.ShowCommentEditorPopup("303", commentTextBox.Text);
+        	var comment = UIManager.UIManager.ShowCommentEditorPopup("303", commentTextBox.Text);
 			if (comment != null)
 			{
 				QuoteAssembly.Comment = comment;

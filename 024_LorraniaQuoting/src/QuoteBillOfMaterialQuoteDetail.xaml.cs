@@ -9,7 +9,6 @@ using System.Windows.Documents;
 using System.Collections.ObjectModel;
 using System.Windows.Ink;
 using Lorrania.Client.Controls;
-using Lorrania.Client.Handler;
 using Lorrania.Client.UIManager;
 using Lorrania.Controls;
 using Lorrania.Resources;
@@ -33,9 +32,9 @@ namespace Lorrania.Quoting
         private IQuoteAssemblyManager _quoteAssemblyManager;
         private IQuoteAssemblyFormulaVariableManager _quoteAssemblyFormulaVariableManager;
 
-        private Quote _masterQuote;
+        private Lorrania.BusinessObjects.Quote _masterQuote;
         private QuoteAssembly _parentQuoteAssembly;
-        private Quote _itemQuote;
+        private Lorrania.BusinessObjects.Quote _itemQuote;
 
         #endregion
 
@@ -62,7 +61,7 @@ namespace Lorrania.Quoting
             InitializeComponent();
         }
 
-        public QuoteBillOfMaterialQuoteDetail(Quote masterQuote, QuoteAssembly parentQuoteAssembly, Quote currentQuote)
+        public QuoteBillOfMaterialQuoteDetail(Lorrania.BusinessObjects.Quote masterQuote, QuoteAssembly parentQuoteAssembly, Lorrania.BusinessObjects.Quote currentQuote)
         {
             _masterQuote = masterQuote;
             _parentQuoteAssembly = parentQuoteAssembly;
@@ -71,7 +70,7 @@ namespace Lorrania.Quoting
             InitializeComponent();
         }
 
-        public QuoteBillOfMaterialQuoteDetail(Quote masterQuote, QuoteAssembly currentQuoteAssembly)
+        public QuoteBillOfMaterialQuoteDetail(Lorrania.BusinessObjects.Quote masterQuote, QuoteAssembly currentQuoteAssembly)
         {
             _masterQuote = masterQuote;
             _parentQuoteAssembly = currentQuoteAssembly.ParentQuoteAssembly;
@@ -118,15 +117,15 @@ namespace Lorrania.Quoting
         private void SearchQuote()
         {
             //Call Quote Code Search
-            QuoteSearchByEnum currentQuoteSearchByEnum;
-            SearchAtEnumBasic currentQuoteSearchAtEnumBasic;
+            QuoteDictionary.QuoteSearchByEnum currentQuoteSearchByEnum = QuoteDictionary.QuoteSearchByEnum.QuoteNumber;
+            SearchDictionary.SearchAtEnumBasic currentQuoteSearchAtEnumBasic = SearchDictionary.SearchAtEnumBasic.Beginning;
             string currentQuoteSearchValue = string.Empty;
-            Quote returnQuote = null;
+            Lorrania.BusinessObjects.Quote returnQuote = null;
 
-            UIManager.ShowQuoteAdvanceSearchDialog(out currentQuoteSearchByEnum,
-                                                    out currentQuoteSearchAtEnumBasic,
-                                                    out currentQuoteSearchValue,
-                                                    out returnQuote,
+            UIManager.UIManager.ShowQuoteAdvanceSearchDialog(ref currentQuoteSearchByEnum,
+                                                    ref currentQuoteSearchAtEnumBasic,
+                                                    ref currentQuoteSearchValue,
+                                                    ref returnQuote,
                                                     null);
 
 
@@ -332,7 +331,7 @@ namespace Lorrania.Quoting
 
         protected override bool ConfirmSave()
         {
-            return UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("Common", "SaveConfirmationDialogMessage"));
+            return UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("Common", "SaveConfirmationDialogMessage"));
         }
         protected override bool SaveData()
         {
@@ -343,9 +342,9 @@ namespace Lorrania.Quoting
                 try
                 {
                     List<QuoteAssembly> quoteAssemblyList = null;
-                    Quote master = _quoteManager.FindById(_masterQuote.Id);
+                    Lorrania.BusinessObjects.Quote master = _quoteManager.FindById(_masterQuote.Id);
                     QuoteAssembly parent = null;
-                    Quote masterParent = null;
+                    Lorrania.BusinessObjects.Quote masterParent = null;
 
                     if (_parentQuoteAssembly != null)
                     {
@@ -356,7 +355,7 @@ namespace Lorrania.Quoting
                         }
                     }
 
-                    Quote itemBindQuote = QuoteAssembly.ItemQuote;
+                    Lorrania.BusinessObjects.Quote itemBindQuote = QuoteAssembly.ItemQuote;
 
                     if (QuoteAssembly.IsNew)
                     {
@@ -448,7 +447,7 @@ namespace Lorrania.Quoting
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", ex.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", ex.ToString()));
 
                     base.IsProcessing = false;
                     return false;

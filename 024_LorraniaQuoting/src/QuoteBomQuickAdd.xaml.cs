@@ -1,14 +1,11 @@
 using System;
 using System.Windows;
 using System.Windows.Data;
-using Lorrania.ApplicationServices.BusinessLogic;
 using Lorrania.BusinessObjects;
 using Lorrania.Client.UIManager;
 using Lorrania.Services;
 using Lorrania.Services.Maintenance.Service;
-using Lorrania.Client.Controls.Dialogs;
 using System.Windows.Input;
-using Lorrania.Controls.Dialogs;
 using System.Windows.Controls;
 using System.Collections.ObjectModel;
 using System.Collections.Generic;
@@ -27,7 +24,7 @@ namespace Lorrania.Quoting
         #endregion
         #region Attribute
         private IItemManager _itemManager = null;
-        private Quote _masterQuote = null;
+        private Lorrania.BusinessObjects.Quote _masterQuote = null;
         private QuoteAssembly _addQuoteAssembly = null;
         private QuoteAssembly _selectedQuoteAssembly = null;
         private bool _itemIncludeArchive = false;
@@ -38,7 +35,7 @@ namespace Lorrania.Quoting
         #endregion
 
         #region Constructor
-        public QuoteBomQuickAdd(Quote quote)
+        public QuoteBomQuickAdd(Lorrania.BusinessObjects.Quote quote)
         {
             _masterQuote = quote;
 
@@ -181,7 +178,7 @@ namespace Lorrania.Quoting
                 }
             }
 
-            _addQuoteAssembly.CopyFromItem(resultItem, doNotShowMarkup);
+            _addQuoteAssembly.CopyFromItem(resultItem, !doNotShowMarkup);
 
             _addQuoteAssembly.QuantityRequired = 1;
             _addQuoteAssembly.PartsRequired = 1;

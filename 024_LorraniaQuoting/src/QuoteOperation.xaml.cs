@@ -41,7 +41,7 @@ namespace Lorrania.Quoting
         private IItemManager _itemManager;
 
         private QuoteAssemblyMachine _quoteAssemblyMachine;
-        private Quote _masterQuote;
+        private Lorrania.BusinessObjects.Quote _masterQuote;
         private QuoteAssembly _parentQuoteAssembly;
         private QuoteAssembly _sourceQuoteAssembly;
         private QuoteAssembly _targetQuoteAssembly;
@@ -81,7 +81,7 @@ namespace Lorrania.Quoting
         /// </summary>
         /// <param name="masterQuote">Master Quote object</param>
         /// <param name="parentQuoteAssembly">QuoteAssembly object</param>
-        public QuoteOperation(Quote masterQuote, QuoteAssembly parentQuoteAssembly, QuoteAssembly currentQuoteAssembly)
+        public QuoteOperation(Lorrania.BusinessObjects.Quote masterQuote, QuoteAssembly parentQuoteAssembly, QuoteAssembly currentQuoteAssembly)
         {
             // Save communication data
             _masterQuote = masterQuote;
@@ -1544,11 +1544,11 @@ namespace Lorrania.Quoting
                 try
                 {
                     // Get current quote
-                    Quote masterQuote = _quoteManager.FindById(_masterQuote.Id);
+                    Lorrania.BusinessObjects.Quote masterQuote = _quoteManager.FindById(_masterQuote.Id);
 
                     // Get current quote assembly
                     QuoteAssembly parentQuoteAssembly = null;
-                    Quote itemQuote = null;
+                    Lorrania.BusinessObjects.Quote itemQuote = null;
                     if (_parentQuoteAssembly != null)
                     {
                         parentQuoteAssembly = _quoteAssemblyManager.FindById(_parentQuoteAssembly.Id);

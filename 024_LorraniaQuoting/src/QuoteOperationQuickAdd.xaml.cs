@@ -14,10 +14,7 @@ using Lorrania.Client.Util;
 using Lorrania.Services;
 using Lorrania.Services.Cache;
 using Lorrania.Services.Maintenance.ServiceImpl;
-using Lorrania.Services.Entity;
 using Lorrania.Controls;
-using Lorrania.Client.Exception;
-using Lorrania.Services.Exception;
 #endregion
 
 namespace Lorrania.Quoting
@@ -29,7 +26,7 @@ namespace Lorrania.Quoting
 	{
 		private OperationFormulaVariableManager _operationFormulaVariableManager = null;
         private QuoteAssemblyManager _quoteAssemblyManager = null;
-        private Quote _masterQuote = null;
+        private Lorrania.BusinessObjects.Quote _masterQuote = null;
         private QuoteAssembly _addQuoteAssembly = null;
         private QuoteAssembly _selectedQuoteAssembly = null;
 		public ObservableCollection<QuoteAssembly> OperationCollection {get;set;}
@@ -37,7 +34,7 @@ namespace Lorrania.Quoting
 		/// <summary> 
 		/// Constructor that receives the quote the operations are added to. 
 		/// </summary>
-		public QuoteOperationQuickAdd(Quote quote)
+		public QuoteOperationQuickAdd(Lorrania.BusinessObjects.Quote quote)
 		{
             _masterQuote = quote;
 			this.InitializeComponent();

@@ -18,19 +18,19 @@ namespace Lorrania.Quoting
     {
         #region Fields
 
-        private Quote _quote;
+        private Lorrania.BusinessObjects.Quote _quote;
 
         #endregion
 
         #region Properties
 
-        public QuoteQuantity SelectedQuoteQuantity { get { return base.SelectedData as QuoteQuantity; } }
+        public Lorrania.BusinessObjects.QuoteQuantity SelectedQuoteQuantity { get { return base.SelectedData as Lorrania.BusinessObjects.QuoteQuantity; } }
 
         #endregion
 
         #region Constructors
 
-        public QuotePickQuoteQuantity(Quote quote)
+        public QuotePickQuoteQuantity(Lorrania.BusinessObjects.Quote quote)
         {
             _quote = quote;
 
@@ -75,9 +75,9 @@ namespace Lorrania.Quoting
 
             quoteQuantitiesDataGrid.ItemsSource = null;
 
-            if (resultData is ObservableCollection<QuoteQuantity>)
+            if (resultData is ObservableCollection<Lorrania.BusinessObjects.QuoteQuantity>)
             {
-                quoteQuantitiesDataGrid.ItemsSource = resultData as ObservableCollection<QuoteQuantity>;
+                quoteQuantitiesDataGrid.ItemsSource = resultData as ObservableCollection<Lorrania.BusinessObjects.QuoteQuantity>;
             }
 
             SetupMainListControl();
@@ -130,7 +130,7 @@ namespace Lorrania.Quoting
 
         protected override void SelectData()
         {
-            QuoteQuantity result = quoteQuantitiesDataGrid.SelectedItem as QuoteQuantity;
+            Lorrania.BusinessObjects.QuoteQuantity result = quoteQuantitiesDataGrid.SelectedItem as Lorrania.BusinessObjects.QuoteQuantity;
 
             SelectedData = result;
         }

@@ -202,7 +202,7 @@ namespace Lorrania.Quoting
         /// </summary>
         private void QuantityTextBox_KeyDown(object sender, System.Windows.Input.KeyEventArgs e)
         {
-            Controls.LorraniaQuantityTextBox textBox;
+            Lorrania.Controls.LorraniaQuantityTextBox textBox;
             string lineNumber;
             Int32 number;
 

@@ -23,10 +23,10 @@ namespace Lorrania.Quoting
 		}
 
 		// Variables		-----------------------------------------------------------
-		private Quote _quote;
+		private Lorrania.BusinessObjects.Quote _quote;
 
         // Constructors	-----------------------------------------------------------
-		public QuoteUpdateMasterQuoteOption(Quote quote)
+		public QuoteUpdateMasterQuoteOption(Lorrania.BusinessObjects.Quote quote)
 		{
 			this._quote = quote;
 			InitializeComponent();

@@ -39,7 +39,7 @@ namespace Lorrania.Quoting
         private decimal _freightPerPound;
         private Item _item;
         private ItemVendor _itemVendor;
-        private Quote _quote;
+        private Lorrania.BusinessObjects.Quote _quote;
 
         private SecurityGroupModulePermission _approveRequestForQuotePermission;
 
@@ -77,7 +77,7 @@ namespace Lorrania.Quoting
             InitializeComponent();
         }
 
-        public RequestForQuoteLineMaintenance(RequestForQuoteLine currentRequestForQuoteLine, RequestForQuote currentRequestForQuote, Quote currentQuote, decimal currentFreightPerPound)
+        public RequestForQuoteLineMaintenance(RequestForQuoteLine currentRequestForQuoteLine, RequestForQuote currentRequestForQuote, Lorrania.BusinessObjects.Quote currentQuote, decimal currentFreightPerPound)
         {
             this.EditData = currentRequestForQuoteLine;
 
@@ -222,7 +222,7 @@ namespace Lorrania.Quoting
             }
         }
 
-        private void CopyFromQuote(Quote quote)
+        private void CopyFromQuote(Lorrania.BusinessObjects.Quote quote)
         {
             if (quote != null)
             {
@@ -312,7 +312,7 @@ namespace Lorrania.Quoting
             }
         }
 
-        private void CopyQuantity(Quote quote)
+        private void CopyQuantity(Lorrania.BusinessObjects.Quote quote)
         {
             bool copyQuantityFromQuoteResult = CopyQuantityFromQuote(quote);
 
@@ -330,7 +330,7 @@ namespace Lorrania.Quoting
             }
         }
 
-        private bool CopyQuantityFromQuote(Quote quote)
+        private bool CopyQuantityFromQuote(Lorrania.BusinessObjects.Quote quote)
         {
             if (quote == null)
             {
@@ -348,7 +348,7 @@ namespace Lorrania.Quoting
             }
 
             // Load quote quantity
-            List<QuoteQuantity> quoteQuantityList = _quoteQuantityManager.FindByQuoteId(quote.Id);
+            List<Lorrania.BusinessObjects.QuoteQuantity> quoteQuantityList = _quoteQuantityManager.FindByQuoteId(quote.Id);
             if (quoteQuantityList == null)
             {
                 return false;
@@ -370,7 +370,7 @@ namespace Lorrania.Quoting
             {
                 if (quoteQuantityListCount > 0)
                 {
-                    WinForm.DialogResult pickQuantitySourceDialogResult = UIManager.UIManager.ShowRequestForQuotePickQuantitySourceDialog(this.RequestForQuoteLine, quote, new ObservableCollection<QuoteQuantity>(quoteQuantityList), ref showRequestForQuotePickQuantitySourceDialogResult);
+                    WinForm.DialogResult pickQuantitySourceDialogResult = UIManager.UIManager.ShowRequestForQuotePickQuantitySourceDialog(this.RequestForQuoteLine, quote, new ObservableCollection<Lorrania.BusinessObjects.QuoteQuantity>(quoteQuantityList), ref showRequestForQuotePickQuantitySourceDialogResult);
                     if (pickQuantitySourceDialogResult != WinForm.DialogResult.OK)
                     {
                         this.IsProcessing = false;
@@ -383,9 +383,9 @@ namespace Lorrania.Quoting
 
                         for (int i = 0; i < quoteQuantityListCount; i++)
                         {
-                            QuoteQuantity currentQuoteQuantity = quoteQuantityList[i];
+                            Lorrania.BusinessObjects.QuoteQuantity currentQuoteQuantity = quoteQuantityList[i];
 
-                            RequestForQuoteLineQuantity newrequestForQuoteLineQuantity = new RequestForQuoteLineQuantity();
+                            Lorrania.BusinessObjects.RequestForQuoteLineQuantity newrequestForQuoteLineQuantity = new Lorrania.BusinessObjects.RequestForQuoteLineQuantity();
 
                             newrequestForQuoteLineQuantity.Quantity = currentQuoteQuantity.Quantity;
                             newrequestForQuoteLineQuantity.Delivery = currentQuoteQuantity.Delivery;
@@ -436,9 +436,9 @@ namespace Lorrania.Quoting
                 {
                     for (int i = 0; i < quoteQuantityListCount; i++)
                     {
-                        QuoteQuantity currentQuoteQuantity = quoteQuantityList[i];
+                        Lorrania.BusinessObjects.QuoteQuantity currentQuoteQuantity = quoteQuantityList[i];
 
-                        RequestForQuoteLineQuantity newrequestForQuoteLineQuantity = new RequestForQuoteLineQuantity();
+                        Lorrania.BusinessObjects.RequestForQuoteLineQuantity newrequestForQuoteLineQuantity = new Lorrania.BusinessObjects.RequestForQuoteLineQuantity();
 
                         newrequestForQuoteLineQuantity.Quantity = currentQuoteQuantity.Quantity;
                         newrequestForQuoteLineQuantity.Delivery = currentQuoteQuantity.Delivery;
@@ -500,7 +500,7 @@ namespace Lorrania.Quoting
                         {
                             for (int i = 0; i < deleteRequestForQuoteLineQuantityListCount; i++)
                             {
-                                RequestForQuoteLineQuantity deleteInactiveQuantity = this.RequestForQuoteLine.DeleteRequestForQuoteLineQuantityList[i];
+                                Lorrania.BusinessObjects.RequestForQuoteLineQuantity deleteInactiveQuantity = this.RequestForQuoteLine.DeleteRequestForQuoteLineQuantityList[i];
                                 _requestForQuoteLineQuantityManager.Delete(deleteInactiveQuantity);
                             }
                         }
@@ -508,7 +508,7 @@ namespace Lorrania.Quoting
                         int saveRequestForQuoteLineQuantityListCount = this.RequestForQuoteLine.RequestForQuoteLineQuantityList.Count;
                         for (int i = 0; i < saveRequestForQuoteLineQuantityListCount; i++)
                         {
-                            RequestForQuoteLineQuantity saveQuantity = this.RequestForQuoteLine.RequestForQuoteLineQuantityList[i];
+                            Lorrania.BusinessObjects.RequestForQuoteLineQuantity saveQuantity = this.RequestForQuoteLine.RequestForQuoteLineQuantityList[i];
                             saveQuantity.RequestForQuoteLine = savingRequestForQuoteLine;
 
                             _requestForQuoteLineQuantityManager.Save(saveQuantity);
@@ -606,18 +606,18 @@ namespace Lorrania.Quoting
                     // Load RequestForQuoteLineQuantity (Since we do not have this property in RequestForQuote, we have to find)
                     if (_requestForQuoteLineQuantityManager != null)
                     {
-                        List<RequestForQuoteLineQuantity> requestForQuoteLineQuantityList = _requestForQuoteLineQuantityManager.FindByRequestForQuoteLineId(this.RequestForQuoteLine.Id);
+                        List<Lorrania.BusinessObjects.RequestForQuoteLineQuantity> requestForQuoteLineQuantityList = _requestForQuoteLineQuantityManager.FindByRequestForQuoteLineId(this.RequestForQuoteLine.Id);
 
                         if (requestForQuoteLineQuantityList != null)
                         {
-                            this.RequestForQuoteLine.RequestForQuoteLineQuantityList = new ObservableCollection<RequestForQuoteLineQuantity>(requestForQuoteLineQuantityList);
+                            this.RequestForQuoteLine.RequestForQuoteLineQuantityList = new ObservableCollection<Lorrania.BusinessObjects.RequestForQuoteLineQuantity>(requestForQuoteLineQuantityList);
                         }
                     }
                 }
 
                 if (this.RequestForQuoteLine.RequestForQuoteLineQuantityList == null)
                 {
-                    this.RequestForQuoteLine.RequestForQuoteLineQuantityList = new ObservableCollection<RequestForQuoteLineQuantity>();
+                    this.RequestForQuoteLine.RequestForQuoteLineQuantityList = new ObservableCollection<Lorrania.BusinessObjects.RequestForQuoteLineQuantity>();
                 }
                 #endregion Load RequestForQuoteLineQuantityList
             }
@@ -824,7 +824,7 @@ namespace Lorrania.Quoting
                 int requestForQuoteLineQuantitiesDataGridItemsCount = this.requestForQuoteLineQuantitiesDataGrid.Items.Count;
                 for (int i = 0; i < requestForQuoteLineQuantitiesDataGridItemsCount; i++)
                 {
-                    RequestForQuoteLineQuantity currentrequestForQuoteLineQuantity = this.requestForQuoteLineQuantitiesDataGrid.Items[i] as RequestForQuoteLineQuantity;
+                    Lorrania.BusinessObjects.RequestForQuoteLineQuantity currentrequestForQuoteLineQuantity = this.requestForQuoteLineQuantitiesDataGrid.Items[i] as Lorrania.BusinessObjects.RequestForQuoteLineQuantity;
                     SetPriceCellStatus(currentrequestForQuoteLineQuantity);
                 }
             }
@@ -833,7 +833,7 @@ namespace Lorrania.Quoting
         /// <summary>
         /// Set price cell status (editable or not)
         /// </summary>
-        private void SetPriceCellStatus(RequestForQuoteLineQuantity requestForQuoteLineQuantity)
+        private void SetPriceCellStatus(Lorrania.BusinessObjects.RequestForQuoteLineQuantity requestForQuoteLineQuantity)
         {
             int requestForQuoteLineQuantityItemsIndex = this.requestForQuoteLineQuantitiesDataGrid.Items.IndexOf(requestForQuoteLineQuantity);
             int requestForQuoteLineQuantitiesDataGridColumnsCount = this.requestForQuoteLineQuantitiesDataGrid.Columns.Count;
@@ -1210,7 +1210,7 @@ namespace Lorrania.Quoting
                 searchString = this.RequestForQuoteLine.Item.PartNumber;
             }
 
-            Quote selectedQuote = null;
+            Lorrania.BusinessObjects.Quote selectedQuote = null;
             Client.UIManager.UIManager.ShowQuoteAdvanceSearchDialog(ref searchBy, ref searchMethod, ref searchString, ref selectedQuote, this.RequestForQuoteLine.Item, this.RequestForQuoteLine.RequestForQuoteLineQuantityList.ToList());
             if (selectedQuote != null)
             {
@@ -1247,7 +1247,7 @@ namespace Lorrania.Quoting
                 return;
             }
 
-            RequestForQuoteLineQuantity requestForQuoteLineQuantity = this.requestForQuoteLineQuantitiesDataGrid.SelectedItem as RequestForQuoteLineQuantity;
+            Lorrania.BusinessObjects.RequestForQuoteLineQuantity requestForQuoteLineQuantity = this.requestForQuoteLineQuantitiesDataGrid.SelectedItem as Lorrania.BusinessObjects.RequestForQuoteLineQuantity;
             if (requestForQuoteLineQuantity == null)
             {
                 return;
@@ -1258,11 +1258,11 @@ namespace Lorrania.Quoting
             // Check if this is the Primary Price, uncheck for others
             if (requestForQuoteLineQuantity.PrimaryPrice == true)
             {
-                ObservableCollection<RequestForQuoteLineQuantity> requestForQuoteLineQuantityList = this.requestForQuoteLineQuantitiesDataGrid.ItemsSource as ObservableCollection<RequestForQuoteLineQuantity>;
+                ObservableCollection<Lorrania.BusinessObjects.RequestForQuoteLineQuantity> requestForQuoteLineQuantityList = this.requestForQuoteLineQuantitiesDataGrid.ItemsSource as ObservableCollection<Lorrania.BusinessObjects.RequestForQuoteLineQuantity>;
                 int requestForQuoteLineQuantityListCount = requestForQuoteLineQuantityList.Count;
                 for (int i = 0; i < requestForQuoteLineQuantityListCount; i++)
                 {
-                    RequestForQuoteLineQuantity requestForQuoteLineQuantity1 = requestForQuoteLineQuantityList[i];
+                    Lorrania.BusinessObjects.RequestForQuoteLineQuantity requestForQuoteLineQuantity1 = requestForQuoteLineQuantityList[i];
                     if (requestForQuoteLineQuantity1 != requestForQuoteLineQuantity)
                     {
                         requestForQuoteLineQuantity1.PrimaryPrice = false;
@@ -1319,7 +1319,7 @@ namespace Lorrania.Quoting
             SetMainButtonsStatus();
         }
 
-        private void Recalculate(RequestForQuoteLineQuantity requestForQuoteLineQuantity)
+        private void Recalculate(Lorrania.BusinessObjects.RequestForQuoteLineQuantity requestForQuoteLineQuantity)
         {
             this.IsProcessing = true;
 
@@ -1392,13 +1392,13 @@ namespace Lorrania.Quoting
 
         private void EditQuantity()
         {
-            RequestForQuoteLineQuantity requestForQuoteLineQuantity = this.requestForQuoteLineQuantitiesDataGrid.SelectedItem as RequestForQuoteLineQuantity;
+            Lorrania.BusinessObjects.RequestForQuoteLineQuantity requestForQuoteLineQuantity = this.requestForQuoteLineQuantitiesDataGrid.SelectedItem as Lorrania.BusinessObjects.RequestForQuoteLineQuantity;
             if (requestForQuoteLineQuantity == null)
             {
                 return;
             }
             
-            RequestForQuoteLineQuantity result = UIManager.UIManager.ShowRequestForQuoteLineQuantityMaintenanceDialog(requestForQuoteLineQuantity, this._requestForQuote.Customer, this.RequestForQuoteLine.Item, this.RequestForQuoteLine.Quote);
+            Lorrania.BusinessObjects.RequestForQuoteLineQuantity result = UIManager.UIManager.ShowRequestForQuoteLineQuantityMaintenanceDialog(requestForQuoteLineQuantity, this._requestForQuote.Customer, this.RequestForQuoteLine.Item, this.RequestForQuoteLine.Quote);
             if (result != null)
             {
                 this.IsProcessing = true;
@@ -1411,11 +1411,11 @@ namespace Lorrania.Quoting
                 // Check if this is the Primary Price, uncheck for others
                 if (requestForQuoteLineQuantity.PrimaryPrice == true)
                 {
-                    ObservableCollection<RequestForQuoteLineQuantity> requestForQuoteLineQuantityList = this.requestForQuoteLineQuantitiesDataGrid.ItemsSource as ObservableCollection<RequestForQuoteLineQuantity>;
+                    ObservableCollection<Lorrania.BusinessObjects.RequestForQuoteLineQuantity> requestForQuoteLineQuantityList = this.requestForQuoteLineQuantitiesDataGrid.ItemsSource as ObservableCollection<Lorrania.BusinessObjects.RequestForQuoteLineQuantity>;
                     int requestForQuoteLineQuantityListCount = requestForQuoteLineQuantityList.Count;
                     for (int i = 0; i < requestForQuoteLineQuantityListCount; i++)
                     {
-                        RequestForQuoteLineQuantity requestForQuoteLineQuantity1 = requestForQuoteLineQuantityList[i];
+                        Lorrania.BusinessObjects.RequestForQuoteLineQuantity requestForQuoteLineQuantity1 = requestForQuoteLineQuantityList[i];
                         if (requestForQuoteLineQuantity1 != requestForQuoteLineQuantity)
                         {
                             requestForQuoteLineQuantity1.PrimaryPrice = false;
@@ -1453,10 +1453,10 @@ namespace Lorrania.Quoting
                 LoadRequestForQuoteLineQuantitiesDataGridData();
                 this.IsProcessing = true;
                 int requestForQuoteLineItemsLastIndex = requestForQuoteLineQuantitiesDataGrid.Items.Count - 1;
-                RequestForQuoteLineQuantity requestForQuoteLineQuantityToSelect = null;
+                Lorrania.BusinessObjects.RequestForQuoteLineQuantity requestForQuoteLineQuantityToSelect = null;
                 if (requestForQuoteLineItemsLastIndex >= 0)
                 {
-                    requestForQuoteLineQuantityToSelect = requestForQuoteLineQuantitiesDataGrid.Items.GetItemAt(requestForQuoteLineItemsLastIndex) as RequestForQuoteLineQuantity;
+                    requestForQuoteLineQuantityToSelect = requestForQuoteLineQuantitiesDataGrid.Items.GetItemAt(requestForQuoteLineItemsLastIndex) as Lorrania.BusinessObjects.RequestForQuoteLineQuantity;
                 }
                 requestForQuoteLineQuantitiesDataGrid.CurrentItem = null;
                 requestForQuoteLineQuantitiesDataGrid.SelectedItem = requestForQuoteLineQuantityToSelect;
@@ -1476,7 +1476,7 @@ namespace Lorrania.Quoting
 
         private void DeleteQuantity()
         {
-            RequestForQuoteLineQuantity requestForQuoteLineQuantity = this.requestForQuoteLineQuantitiesDataGrid.SelectedItem as RequestForQuoteLineQuantity;
+            Lorrania.BusinessObjects.RequestForQuoteLineQuantity requestForQuoteLineQuantity = this.requestForQuoteLineQuantitiesDataGrid.SelectedItem as Lorrania.BusinessObjects.RequestForQuoteLineQuantity;
             if (requestForQuoteLineQuantity == null)
             {
                 return;
@@ -1502,10 +1502,10 @@ namespace Lorrania.Quoting
                     requestForQuoteLineItemSelectedIndex = -1;
                 }
 
-                RequestForQuoteLineQuantity requestForQuoteLineQuantityToSelect = null;
+                Lorrania.BusinessObjects.RequestForQuoteLineQuantity requestForQuoteLineQuantityToSelect = null;
                 if (requestForQuoteLineItemSelectedIndex >= 0)
                 {
-                    requestForQuoteLineQuantityToSelect = requestForQuoteLineQuantitiesDataGrid.Items.GetItemAt(requestForQuoteLineItemSelectedIndex) as RequestForQuoteLineQuantity;
+                    requestForQuoteLineQuantityToSelect = requestForQuoteLineQuantitiesDataGrid.Items.GetItemAt(requestForQuoteLineItemSelectedIndex) as Lorrania.BusinessObjects.RequestForQuoteLineQuantity;
                 }
                 
                 requestForQuoteLineQuantitiesDataGrid.SelectedItem = requestForQuoteLineQuantityToSelect;
@@ -1555,7 +1555,7 @@ namespace Lorrania.Quoting
             currentRequestForQuoteLine.CopyIncludeChildrenFrom(this.RequestForQuoteLine);
             kitInformation.RequestForQuoteLine = currentRequestForQuoteLine;
 
-            RequestForQuoteLineQuantity quantityToUpdate = this.RequestForQuoteLine.RequestForQuoteLineQuantityList.Where(requestForQuoteLineQuantity1 => requestForQuoteLineQuantity1.PrimaryPrice == true).FirstOrDefault();
+            Lorrania.BusinessObjects.RequestForQuoteLineQuantity quantityToUpdate = this.RequestForQuoteLine.RequestForQuoteLineQuantityList.Where(requestForQuoteLineQuantity1 => requestForQuoteLineQuantity1.PrimaryPrice == true).FirstOrDefault();
             if (quantityToUpdate == null)
             {
                 if (this.RequestForQuoteLine.RequestForQuoteLineQuantityList != null && this.RequestForQuoteLine.RequestForQuoteLineQuantityList.Count > 0)
@@ -1566,12 +1566,12 @@ namespace Lorrania.Quoting
 
             if (quantityToUpdate != null)
             {
-                kitInformation.RequestForQuoteLineQuantity = new RequestForQuoteLineQuantity();
+                kitInformation.RequestForQuoteLineQuantity = new Lorrania.BusinessObjects.RequestForQuoteLineQuantity();
                 kitInformation.RequestForQuoteLineQuantity.CopyIncludeChildrenFrom(quantityToUpdate);
             }
             if (kitInformation.RequestForQuoteLineQuantity == null)
             {
-                kitInformation.RequestForQuoteLineQuantity = new RequestForQuoteLineQuantity();
+                kitInformation.RequestForQuoteLineQuantity = new Lorrania.BusinessObjects.RequestForQuoteLineQuantity();
             }
 
             kitInformation.KitItems = currentRequestForQuoteLine.KitList;

@@ -9,10 +9,8 @@ using Lorrania.Controls;
 using Lorrania.Client.Controls;
 using Lorrania.BusinessObjects;
 using Lorrania.Services;
-using Lorrania.Client.Helpers;
 using Lorrania.Services.Cache;
 using Lorrania.Persistence;
-using Lorrania.UserContextBusinessObjects;
 
 namespace Lorrania.Quoting
 {
@@ -26,7 +24,7 @@ namespace Lorrania.Quoting
         private RequestForQuoteLine _requestForQuoteLine = null;
         private Item _item = null;
         private ItemVendor _itemVendor = null;
-        private Quote _quote = null;
+        private Lorrania.BusinessObjects.Quote _quote = null;
         private decimal _freightPerPound = 0;
 
         #endregion ClassAccessibility
@@ -39,7 +37,7 @@ namespace Lorrania.Quoting
         /// <summary>
         /// Class constructor
         /// </summary>
-        public RequestForQuoteLineQuantity(RequestForQuoteLine requestForQuoteLine, Item item, ItemVendor itemVendor, Quote quote, decimal freightPerPound)
+        public RequestForQuoteLineQuantity(RequestForQuoteLine requestForQuoteLine, Item item, ItemVendor itemVendor, Lorrania.BusinessObjects.Quote quote, decimal freightPerPound)
         {
             _requestForQuoteLine = requestForQuoteLine;
             _item = item;

@@ -22,7 +22,7 @@ namespace Lorrania.Quoting
     {
         private Item _item;
         private ItemVendor _itemVendor;
-        private Quote _quote;
+        private Lorrania.BusinessObjects.Quote _quote;
         private RequestForQuoteLine _requestForQuoteLine;
 
         #region Freight
@@ -31,7 +31,7 @@ namespace Lorrania.Quoting
 
         #endregion
 
-        public RequestForQuoteLineQuantityCustomPrice(RequestForQuoteLine requestForQuoteLine, Item item, ItemVendor itemVendor, Quote quote, decimal freightPerPound)
+        public RequestForQuoteLineQuantityCustomPrice(RequestForQuoteLine requestForQuoteLine, Item item, ItemVendor itemVendor, Lorrania.BusinessObjects.Quote quote, decimal freightPerPound)
         {
             _requestForQuoteLine = requestForQuoteLine;
             _item = item;
@@ -87,7 +87,7 @@ namespace Lorrania.Quoting
             }
 
             decimal quantity;
-            RequestForQuoteLineQuantity requestForQuoteLineQuantity;
+            Lorrania.BusinessObjects.RequestForQuoteLineQuantity requestForQuoteLineQuantity;
             quantity = 0;
             requestForQuoteLineQuantity = null;
 
@@ -99,7 +99,7 @@ namespace Lorrania.Quoting
             {
                 quantity = (decimal)line1QuantityTextBox.Value;
 
-                requestForQuoteLineQuantity = new RequestForQuoteLineQuantity();
+                requestForQuoteLineQuantity = new Lorrania.BusinessObjects.RequestForQuoteLineQuantity();
 
                 requestForQuoteLineQuantity.Quantity = quantity;
                 requestForQuoteLineQuantity.CutQuantity = 1;
@@ -133,7 +133,7 @@ namespace Lorrania.Quoting
             {
                 quantity = (decimal)line2QuantityTextBox.Value;
 
-                requestForQuoteLineQuantity = new RequestForQuoteLineQuantity();
+                requestForQuoteLineQuantity = new Lorrania.BusinessObjects.RequestForQuoteLineQuantity();
 
                 requestForQuoteLineQuantity.Quantity = quantity;
                 requestForQuoteLineQuantity.CutQuantity = 1;
@@ -167,7 +167,7 @@ namespace Lorrania.Quoting
             {
                 quantity = (decimal)line3QuantityTextBox.Value;
 
-                requestForQuoteLineQuantity = new RequestForQuoteLineQuantity();
+                requestForQuoteLineQuantity = new Lorrania.BusinessObjects.RequestForQuoteLineQuantity();
 
                 requestForQuoteLineQuantity.Quantity = quantity;
                 requestForQuoteLineQuantity.CutQuantity = 1;
@@ -201,7 +201,7 @@ namespace Lorrania.Quoting
             {
                 quantity = (decimal)line4QuantityTextBox.Value;
 
-                requestForQuoteLineQuantity = new RequestForQuoteLineQuantity();
+                requestForQuoteLineQuantity = new Lorrania.BusinessObjects.RequestForQuoteLineQuantity();
 
                 requestForQuoteLineQuantity.Quantity = quantity;
                 requestForQuoteLineQuantity.CutQuantity = 1;
@@ -233,7 +233,7 @@ namespace Lorrania.Quoting
 
             if (line5QuantityTextBox.Value != null)
             {
-                requestForQuoteLineQuantity = new RequestForQuoteLineQuantity();
+                requestForQuoteLineQuantity = new Lorrania.BusinessObjects.RequestForQuoteLineQuantity();
 
                 quantity = (decimal)line5QuantityTextBox.Value;
 
@@ -269,7 +269,7 @@ namespace Lorrania.Quoting
             {
                 quantity = (decimal)line6QuantityTextBox.Value;
 
-                requestForQuoteLineQuantity = new RequestForQuoteLineQuantity();
+                requestForQuoteLineQuantity = new Lorrania.BusinessObjects.RequestForQuoteLineQuantity();
 
                 requestForQuoteLineQuantity.Quantity = quantity;
                 requestForQuoteLineQuantity.CutQuantity = 1;
@@ -303,7 +303,7 @@ namespace Lorrania.Quoting
             {
                 quantity = (decimal)line7QuantityTextBox.Value;
 
-                requestForQuoteLineQuantity = new RequestForQuoteLineQuantity();
+                requestForQuoteLineQuantity = new Lorrania.BusinessObjects.RequestForQuoteLineQuantity();
 
                 requestForQuoteLineQuantity.Quantity = quantity;
                 requestForQuoteLineQuantity.CutQuantity = 1;
@@ -337,7 +337,7 @@ namespace Lorrania.Quoting
             {
                 quantity = (decimal)line8QuantityTextBox.Value;
 
-                requestForQuoteLineQuantity = new RequestForQuoteLineQuantity();
+                requestForQuoteLineQuantity = new Lorrania.BusinessObjects.RequestForQuoteLineQuantity();
 
                 requestForQuoteLineQuantity.Quantity = quantity;
                 requestForQuoteLineQuantity.CutQuantity = 1;
@@ -371,7 +371,7 @@ namespace Lorrania.Quoting
             {
                 quantity = (decimal)line9QuantityTextBox.Value;
 
-                requestForQuoteLineQuantity = new RequestForQuoteLineQuantity();
+                requestForQuoteLineQuantity = new Lorrania.BusinessObjects.RequestForQuoteLineQuantity();
 
                 requestForQuoteLineQuantity.Quantity = quantity;
                 requestForQuoteLineQuantity.CutQuantity = 1;
@@ -405,7 +405,7 @@ namespace Lorrania.Quoting
             {
                 quantity = (decimal)line10QuantityTextBox.Value;
 
-                requestForQuoteLineQuantity = new RequestForQuoteLineQuantity();
+                requestForQuoteLineQuantity = new Lorrania.BusinessObjects.RequestForQuoteLineQuantity();
 
                 requestForQuoteLineQuantity.Quantity = quantity;
                 requestForQuoteLineQuantity.CutQuantity = 1;
@@ -438,7 +438,7 @@ namespace Lorrania.Quoting
             return true;
         }
 
-        private void Recalculate(RequestForQuoteLineQuantity requestForQuoteLineQuantity)
+        private void Recalculate(Lorrania.BusinessObjects.RequestForQuoteLineQuantity requestForQuoteLineQuantity)
         {
             IsProcessing = true;
 
@@ -486,7 +486,7 @@ namespace Lorrania.Quoting
             IsProcessing = false;
         }
 
-        private void CopyFromParty(RequestForQuoteLineQuantity requestForQuoteLineQuantity, ItemVendor itemVendor, decimal quantity)
+        private void CopyFromParty(Lorrania.BusinessObjects.RequestForQuoteLineQuantity requestForQuoteLineQuantity, ItemVendor itemVendor, decimal quantity)
         {
             if (itemVendor != null)
             {

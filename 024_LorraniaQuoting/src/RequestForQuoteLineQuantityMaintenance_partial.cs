@@ -25,8 +25,8 @@ namespace Lorrania.Quoting {
     public partial class RequestForQuoteLineQuantityMaintenance : LorraniaMaintenanceDialogUserControl {
         #region properties
 
-        private RequestForQuoteLineQuantity RequestForQuoteLineQuantity {
-            get { return WorkingData as RequestForQuoteLineQuantity; }
+        private Lorrania.BusinessObjects.RequestForQuoteLineQuantity RequestForQuoteLineQuantity {
+            get { return WorkingData as Lorrania.BusinessObjects.RequestForQuoteLineQuantity; }
             set { WorkingData = value; }
         }
 
@@ -34,7 +34,7 @@ namespace Lorrania.Quoting {
 
         #region general
 
-        public RequestForQuoteLineQuantityMaintenance(RequestForQuoteLineQuantity currentRequestForQuoteLineQuantity, Party currentCustomer, Item currentItem, Quote currentQuote) {
+        public RequestForQuoteLineQuantityMaintenance(Lorrania.BusinessObjects.RequestForQuoteLineQuantity currentRequestForQuoteLineQuantity, Party currentCustomer, Item currentItem, Lorrania.BusinessObjects.Quote currentQuote) {
             EditData = currentRequestForQuoteLineQuantity;
             _customer = currentCustomer;
             _item = currentItem;
@@ -144,7 +144,7 @@ namespace Lorrania.Quoting {
         }
 
         protected override void CreateData() {
-            RequestForQuoteLineQuantity = new RequestForQuoteLineQuantity();
+            RequestForQuoteLineQuantity = new Lorrania.BusinessObjects.RequestForQuoteLineQuantity();
             RequestForQuoteLineQuantity.PrimaryPrice = false;
 
             if (_itemVendor != null) {
@@ -205,10 +205,10 @@ namespace Lorrania.Quoting {
 
         protected override BusinessEntityBase GetData(BusinessEntityBase existData) {
             BusinessEntityBase result = null;
-            var requestForQuoteLineQuantity = existData as RequestForQuoteLineQuantity;
+            var requestForQuoteLineQuantity = existData as Lorrania.BusinessObjects.RequestForQuoteLineQuantity;
 
             if (requestForQuoteLineQuantity != null) {
-                var workingRequestForQuoteLineQuantity = new RequestForQuoteLineQuantity();
+                var workingRequestForQuoteLineQuantity = new Lorrania.BusinessObjects.RequestForQuoteLineQuantity();
                 workingRequestForQuoteLineQuantity.CopyIncludeChildrenFrom(requestForQuoteLineQuantity);
                 result = workingRequestForQuoteLineQuantity;
             }
@@ -254,14 +254,14 @@ namespace Lorrania.Quoting {
 
         protected override bool ValidateSaveData() {
             if (quantityTextBox.Value == null) {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "QuantityBlankValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "QuantityBlankValidationDialogMessage"));
                 quantityTextBox.Focus();
 
                 return false;
             }
 
             if (deliveryTextBox.Value == null) {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("RequestForQuoteLineQuantityMaintenance", "DelieveryBlankValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("RequestForQuoteLineQuantityMaintenance", "DelieveryBlankValidationDialogMessage"));
                 deliveryTextBox.Focus();
 
                 return false;
@@ -270,7 +270,7 @@ namespace Lorrania.Quoting {
             var delivery = (decimal)deliveryTextBox.Value;
 
             if (delivery <= 0) {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DeliveryMustBeLargerThenZeroValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DeliveryMustBeLargerThenZeroValidationDialogMessage"));
                 deliveryTextBox.Focus();
 
                 return false;
@@ -281,10 +281,10 @@ namespace Lorrania.Quoting {
 
         protected override BusinessEntityBase GetReturnData(BusinessEntityBase workingData) {
             BusinessEntityBase result = null;
-            var workingRequestForQuoteLineQuantity = workingData as RequestForQuoteLineQuantity;
+            var workingRequestForQuoteLineQuantity = workingData as Lorrania.BusinessObjects.RequestForQuoteLineQuantity;
 
             if (workingRequestForQuoteLineQuantity != null) {
-                var editRequestForQuoteLineQuantity = EditData as RequestForQuoteLineQuantity;
+                var editRequestForQuoteLineQuantity = EditData as Lorrania.BusinessObjects.RequestForQuoteLineQuantity;
                 editRequestForQuoteLineQuantity.CopyIncludeChildrenFrom(workingRequestForQuoteLineQuantity);
                 editRequestForQuoteLineQuantity.IsChanged = true;
                 result = editRequestForQuoteLineQuantity;

@@ -22,7 +22,7 @@ namespace Lorrania.Quoting {
 
         private Party _customer;
         private Item _item;
-        private Quote _quote;
+        private Lorrania.BusinessObjects.Quote _quote;
         private ItemVendor _itemVendor;
 
         #endregion

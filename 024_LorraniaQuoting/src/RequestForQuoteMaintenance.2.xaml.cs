@@ -15,8 +15,6 @@ using Lorrania.Client.Setup;
 using Lorrania.Client.UIManager;
 using Lorrania.Client.Controls;
 using Lorrania.Client;
-using Lorrania.Client.PartySearch;
-using Lorrania.Client.Maintenance;
 
 
 using Lorrania.BusinessObjects;
@@ -25,7 +23,6 @@ using Lorrania.BusinessObjects.Enums;
 using Lorrania.Services.Maintenance.Service;
 using Lorrania.Services;
 using Lorrania.Services.Cache;
-using Lorrania.Maintenance.Service;
 using Lorrania.Resources;
 
 namespace Lorrania.Quoting
@@ -127,7 +124,7 @@ namespace Lorrania.Quoting
             int relationLevel = 0;
             string relationhCode = String.Empty;
             Party customer = null;
-            UIManager.ShowPartyAdvanceSearchDialog(ref partyType, ref relationType, ref relationLevel, ref relationhCode, null, true, ref customer);
+            UIManager.UIManager.ShowPartyAdvanceSearchDialog(ref partyType, ref relationType, ref relationLevel, ref relationhCode, null, true, ref customer, PartySearchEnum.Customer, false);
 
             if (customer != null)
             {

@@ -7,8 +7,6 @@ using Lorrania.Client.Controls;
 using Lorrania.Client;
 using Lorrania.Resources;
 using Lorrania.Services;
-using Lorrania.Services.BusinessException;
-using Lorrania.Localization;
 using Lorrania.Persistence;
 using Lorrania.Controls;
 using Lorrania.Maintenance;

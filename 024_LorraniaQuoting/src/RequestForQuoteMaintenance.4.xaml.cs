@@ -74,7 +74,7 @@ namespace Lorrania.Quoting
                     printButton.IsEnabled = this.MaintenancePermission.ModifyPrivilege == true;
 
                     // create sales order button logic
-                    if (RequestForQuote.ApproveDate != null && this.UserContext.Project == Project.SpecialityFittings && _createSalesOrderPermission.AccessPrivilege == true)
+                    if (RequestForQuote.ApproveDate != null && this.UserContext.Project == Lorrania.Client.Util.ProjectType.Tracking && _createSalesOrderPermission.AccessPrivilege == true)
                     {
                         createSalesOrderButton.IsEnabled = true;
                     }

@@ -10,8 +10,6 @@ using System.Windows.Threading;
 using DevExpress.XtraReports.UI;
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.Enums;
-using Lorrania.BusinessObjects.Security;
-using Lorrania.Client.Cache;
 using Lorrania.Client.Controls;
 using Lorrania.Client.Log;
 using Lorrania.Client.UIManager;
@@ -122,7 +120,7 @@ namespace Lorrania.Quoting
          // Validate if a customer is selected
          if (RequestForQuote.Customer == null)
          {
-            UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("RequestForQuoteMaintenance", "NoCustomerSelectedDialogMessage"));
+            UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("RequestForQuoteMaintenance", "NoCustomerSelectedDialogMessage"));
             searchCustomerButton.Focus();
             return false;
          }
@@ -244,7 +242,7 @@ namespace Lorrania.Quoting
             }
             catch (Exception ex)
             {
-               UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", ex.ToString()));
+               UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", ex.ToString()));
                IsProcessing = false;
                return false;
             }
@@ -273,7 +271,7 @@ namespace Lorrania.Quoting
          }
          catch (Exception ex)
          {
-            UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveActivityLogsErrorDialogMessage", ex.ToString()));
+            UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveActivityLogsErrorDialogMessage", ex.ToString()));
          }
 
          _activityLogs = new List<ActivityLog>();
@@ -315,7 +313,7 @@ namespace Lorrania.Quoting
                }
                catch (Exception ex)
                {
-                  UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", ex.ToString()));
+                  UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", ex.ToString()));
                   IsProcessing = false;
                   return false;
                }
@@ -340,7 +338,7 @@ namespace Lorrania.Quoting
             switch (reportDivision.Report.ReportType.Code)
             {
                case "016001":
-                  report = new RequestForQuoteReport();
+                  report = new Lorrania.Quoting.Report.Design.RequestForQuoteReport();
                   break;
                case "016002":
                   report = new RequestForQuoteWithKitReport();
@@ -382,7 +380,7 @@ namespace Lorrania.Quoting
       {
          if (_requestForQuoteLineQuantityManager == null) { return null; }
 
-         List<RequestForQuoteLineQuantity> requestForQuoteLineQuantities = null;
+         List<Lorrania.BusinessObjects.RequestForQuoteLineQuantity> requestForQuoteLineQuantities = null;
          if (RequestForQuote.RequestForQuoteLineList != null)
          {
             decimal totalFreight = 0;
@@ -408,8 +406,8 @@ namespace Lorrania.Quoting
                currentRequestForQuoteLine.FreightCost = freightCost;
 
                // Get the RFQ line's corresonding RFQ line quantity list
-               currentRequestForQuoteLine.RequestForQuoteLineQuantityList = new ObservableCollection<RequestForQuoteLineQuantity>(
-                  (from requestForQuoteLineQuantity in requestForQuoteLineQuantities where requestForQuoteLineQuantity.RequestForQuoteLineFK == currentRequestForQuoteLine.Id select requestForQuoteLineQuantity).ToList<RequestForQuoteLineQuantity>()
+               currentRequestForQuoteLine.RequestForQuoteLineQuantityList = new ObservableCollection<Lorrania.BusinessObjects.RequestForQuoteLineQuantity>(
+                  (from requestForQuoteLineQuantity in requestForQuoteLineQuantities where requestForQuoteLineQuantity.RequestForQuoteLineFK == currentRequestForQuoteLine.Id select requestForQuoteLineQuantity).ToList<Lorrania.BusinessObjects.RequestForQuoteLineQuantity>()
                   );
             }
          }
@@ -631,12 +629,12 @@ namespace Lorrania.Quoting
 
       private void SearchCustomer()
       {
-         int partyTypeID = (int)PartyGroups.Customer;
+         int partyTypeID = (int)PartyAdvancedSearchTypeEnum.Customer;
          int customerNumber = 0;
          int otherCustomerNumber = 0;
          string name = string.Empty;
          Party customer = null;
-         UIManager.ShowPartyAdvanceSearchDialog(ref partyTypeID, ref customerNumber, ref otherCustomerNumber, ref name, 
+         UIManager.UIManager.ShowPartyAdvanceSearchDialog(ref partyTypeID, ref customerNumber, ref otherCustomerNumber, ref name, 
             null, true, ref customer, PartySearchEnum.CollectData, false);
 
          if (customer != null)

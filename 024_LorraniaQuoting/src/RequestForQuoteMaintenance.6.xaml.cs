@@ -14,11 +14,8 @@ using Lorrania.Controls;
 using Lorrania.Resources;
 using Lorrania.BusinessObjects.Enums;
 using Lorrania.Services.Maintenance.Service;
-using Lorrania.BusinessObjects.Enums.QuoteDictionary;
-using Lorrania.BusinessObjects.Enums.SearchDictionary;
 using Lorrania.Client.UIManager;
 using Lorrania.Services.Cache;
-using Lorrania.BusinessObjects.Collections;
 using Lorrania.Persistence;
 
 namespace Lorrania.Quoting
@@ -319,12 +316,12 @@ namespace Lorrania.Quoting
         /// </summary>
         private void SearchSalesperson()
         {
-            int tabIndex = (int)PartyAdvanceSearch.SearchAtIndex.AllAddress;
+            int tabIndex = (int)PartyAdvancedSearchTypeEnum.SalesPerson;
             int comboBoxSelectedIndex = 0;
             int filterComboBoxSelectedIndex = 0;
             string keyword = string.Empty;
             Party selectedParty = null;    
-            Lorrania.Client.UIManager.UIManager.ShowPartyAdvanceSearchDialog(ref tabIndex, ref comboBoxSelectedIndex, ref filterComboBoxSelectedIndex, ref keyword, null, true, out selectedParty, PartySearchEnum.Salesperson);
+            Lorrania.Client.UIManager.UIManager.ShowPartyAdvanceSearchDialog(ref tabIndex, ref comboBoxSelectedIndex, ref filterComboBoxSelectedIndex, ref keyword, null, true, ref selectedParty, PartySearchEnum.Salesperson, false);
             if (selectedParty != null)
             {
                 CopyFromSalesperson(selectedParty);
@@ -361,12 +358,12 @@ namespace Lorrania.Quoting
         /// </summary>
         private void SearchBuyer()
         {
-            int tabIndex = (int)PartyAdvanceSearch.SearchAtIndex.Child;
+            int tabIndex = (int)PartyAdvancedSearchTypeEnum.Contact;
             int comboBoxSelectedIndex = 0;
             int filterComboBoxSelectedIndex = 0;
             string keyword = string.Empty;
             Party selectedParty = null;
-            Lorrania.Client.UIManager.UIManager.ShowPartyAdvanceSearchDialog(ref tabIndex, ref comboBoxSelectedIndex, ref filterComboBoxSelectedIndex, ref keyword, RequestForQuote.Customer, true, out selectedParty, PartySearchEnum.Buyer);
+            Lorrania.Client.UIManager.UIManager.ShowPartyAdvanceSearchDialog(ref tabIndex, ref comboBoxSelectedIndex, ref filterComboBoxSelectedIndex, ref keyword, RequestForQuote.Customer, true, ref selectedParty, PartySearchEnum.Buyer, false);
             if (selectedParty != null)
             {
                 CopyFromBuyer(selectedParty);
@@ -487,7 +484,7 @@ namespace Lorrania.Quoting
                 }
                 for (int i = 0, count = requestForQuoteLine.RequestForQuoteLineQuantityList.Count; i < count; i++)
                 {
-                    RequestForQuoteLineQuantity requestForQuoteLineQuantity = requestForQuoteLine.RequestForQuoteLineQuantityList[i];
+                    Lorrania.BusinessObjects.RequestForQuoteLineQuantity requestForQuoteLineQuantity = requestForQuoteLine.RequestForQuoteLineQuantityList[i];
                     if (requestForQuoteLineQuantity.RequestForQuoteLine == null)
                     {
                         requestForQuoteLineQuantity.RequestForQuoteLine = tempRequestForQuoteLine;
@@ -529,11 +526,11 @@ namespace Lorrania.Quoting
                     }
                     requestForQuoteLine = _requestForQuoteLineManager.FindById(requestForQuoteLine.Id);
 
-                    List<RequestForQuoteLineQuantity> requestForQuoteLineQuantityList = _requestForQuoteLineQuantityManager.FindByRequestForQuoteLineId(requestForQuoteLine.Id);
-                    if(requestForQuoteLineQuantityList != null) requestForQuoteLine.RequestForQuoteLineQuantityList = new ObservableCollection<RequestForQuoteLineQuantity>(requestForQuoteLineQuantityList);
+                    List<Lorrania.BusinessObjects.RequestForQuoteLineQuantity> requestForQuoteLineQuantityList = _requestForQuoteLineQuantityManager.FindByRequestForQuoteLineId(requestForQuoteLine.Id);
+                    if(requestForQuoteLineQuantityList != null) requestForQuoteLine.RequestForQuoteLineQuantityList = new ObservableCollection<Lorrania.BusinessObjects.RequestForQuoteLineQuantity>(requestForQuoteLineQuantityList);
                     if (requestForQuoteLine.RequestForQuoteLineQuantityList == null)
                     {
-                        requestForQuoteLine.RequestForQuoteLineQuantityList = new ObservableCollection<RequestForQuoteLineQuantity>();
+                        requestForQuoteLine.RequestForQuoteLineQuantityList = new ObservableCollection<Lorrania.BusinessObjects.RequestForQuoteLineQuantity>();
                     }
 
                     List<Kit> kitList = _kitManager.FindByRequestForQuoteLineId(requestForQuoteLine.Id);
@@ -685,7 +682,7 @@ namespace Lorrania.Quoting
         {
             RequestForQuoteLine requestForQuoteLine = null;
 
-            int tabIndex = (int)ItemAdvanceSearch.SearchAtIndex.Item;
+            int tabIndex = 0; // all item types
             int comboBoxSelectedIndex = 0;
             int filterComboBoxSelectedIndex = 0;
             string keyword = string.Empty;
@@ -700,7 +697,7 @@ namespace Lorrania.Quoting
                 isAllowedToChangeAllItemsAcrossDivisions = true;
             }
             Item selectedItem = null;
-            Lorrania.Client.UIManager.UIManager.ShowItemAdvanceSearchDialog(ref tabIndex, ref comboBoxSelectedIndex, ref filterComboBoxSelectedIndex, ref keyword, out fromWorkBench, out selectedItem, out isAllowedToChangeAllItemsAcrossDivisions, false, RequestForQuote.Party1);
+            Lorrania.Client.UIManager.UIManager.ShowItemAdvanceSearchDialog(ref tabIndex, ref comboBoxSelectedIndex, ref filterComboBoxSelectedIndex, ref keyword, ref fromWorkBench, ref selectedItem, ref isAllowedToChangeAllItemsAcrossDivisions, false, RequestForQuote.Party1);
             if (selectedItem != null)
             {
                 //get full detail of selectedItem
@@ -717,12 +714,12 @@ namespace Lorrania.Quoting
                 }
                 else
                 {
-                    QuoteSearchByEnum searchBy = QuoteSearchByEnum.PartNumber;
-                    SearchAtEnumBasic searchAt = SearchAtEnumBasic.StartWith;
+                    QuoteDictionary.QuoteSearchByEnum searchBy = QuoteDictionary.QuoteSearchByEnum.PartNumber;
+                    SearchDictionary.SearchAtEnumBasic searchAt = SearchDictionary.SearchAtEnumBasic.StartWith;
                     keyword = selectedItem.PartNumber;
-                    Quote selectedQuote = null;
+                    Lorrania.BusinessObjects.Quote selectedQuote = null;
 
-                    Lorrania.Client.UIManager.UIManager.ShowQuoteAdvanceSearchDialog(ref searchBy, ref searchAt, ref keyword, out selectedQuote, selectedItem, RequestForQuote.Customer);
+                    Lorrania.Client.UIManager.UIManager.ShowQuoteAdvanceSearchDialog(ref searchBy, ref searchAt, ref keyword, ref selectedQuote, selectedItem, RequestForQuote.Customer);
 
                     if (selectedQuote != null)
                     {

@@ -9,12 +9,9 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Shapes;
 
-using PriveVik.Linq;
-using PriveVik.Linq.Mapping;
 
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.Code;
-using Lorrania.BusinessObjects.Maintenance.Enum;
 using Lorrania.Client;
 using Lorrania.Client.Controls;
 using Lorrania.Client.UIManager;
@@ -25,7 +22,6 @@ using Lorrania.Quoting.UIManager;
 using Lorrania.Resources;
 using Lorrania.Services;
 using Lorrania.Services.Cache;
-using Lorrania.Services.Maintenance.Manager;
 using Lorrania.Services.Maintenance.Service;
 
 namespace Lorrania.Quoting
@@ -259,17 +255,17 @@ namespace Lorrania.Quoting
             {
                 if (_requestForQuoteLine.IsNew == false && _requestForQuoteLineQuantityManager != null)
                 {
-                    List<RequestForQuoteLineQuantity> requestForQuoteLineQuantityList = _requestForQuoteLineQuantityManager.FindByRequestForQuoteLineId(_requestForQuoteLine.Id);
+                    List<Lorrania.BusinessObjects.RequestForQuoteLineQuantity> requestForQuoteLineQuantityList = _requestForQuoteLineQuantityManager.FindByRequestForQuoteLineId(_requestForQuoteLine.Id);
 
                     if (requestForQuoteLineQuantityList != null)
                     {
-                        _requestForQuoteLine.RequestForQuoteLineQuantityList = new ObservableCollection<RequestForQuoteLineQuantity>(requestForQuoteLineQuantityList);
+                        _requestForQuoteLine.RequestForQuoteLineQuantityList = new ObservableCollection<Lorrania.BusinessObjects.RequestForQuoteLineQuantity>(requestForQuoteLineQuantityList);
                     }
                 }
 
                 if (_requestForQuoteLine.RequestForQuoteLineQuantityList == null)
                 {
-                    _requestForQuoteLine.RequestForQuoteLineQuantityList = new ObservableCollection<RequestForQuoteLineQuantity>();
+                    _requestForQuoteLine.RequestForQuoteLineQuantityList = new ObservableCollection<Lorrania.BusinessObjects.RequestForQuoteLineQuantity>();
                 }
             }
 
@@ -350,7 +346,7 @@ namespace Lorrania.Quoting
             }
         }
 
-        private void CopyQuantity(Quote quote)
+        private void CopyQuantity(Lorrania.BusinessObjects.Quote quote)
         {
             if (CopyQuantityFromQuote(quote))
             {
@@ -377,7 +373,7 @@ namespace Lorrania.Quoting
             }
         }
 
-        private bool CopyQuantityFromQuote(Quote quote)
+        private bool CopyQuantityFromQuote(Lorrania.BusinessObjects.Quote quote)
         {
             if (quote == null)
             {
@@ -394,7 +390,7 @@ namespace Lorrania.Quoting
                 return false;
             }
 
-            List<QuoteQuantity> quoteQuantityList = _quoteQuantityManager.FindByQuoteId(quote.Id);
+            List<Lorrania.BusinessObjects.QuoteQuantity> quoteQuantityList = _quoteQuantityManager.FindByQuoteId(quote.Id);
 
             if (quoteQuantityList == null)
             {
@@ -418,7 +414,7 @@ namespace Lorrania.Quoting
             {
                 if (quoteQuantityCount > 0)
                 {
-                    System.Windows.Forms.DialogResult dialogResult = Lorrania.Quoting.UIManager.UIManager.ShowRequestForQuotePickQuantitySourceDialog(_requestForQuoteLine, quote, new ObservableCollection<QuoteQuantity>(quoteQuantityList), ref updateMode);
+                    System.Windows.Forms.DialogResult dialogResult = Lorrania.Quoting.UIManager.UIManager.ShowRequestForQuotePickQuantitySourceDialog(_requestForQuoteLine, quote, new ObservableCollection<Lorrania.BusinessObjects.QuoteQuantity>(quoteQuantityList), ref updateMode);
 
                     if (dialogResult != System.Windows.Forms.DialogResult.OK)
                     {
@@ -432,8 +428,8 @@ namespace Lorrania.Quoting
 
                         for (int i = 0; i < quoteQuantityCount; i++)
                         {
-                            QuoteQuantity quoteQuantity = quoteQuantityList[i];
-                            RequestForQuoteLineQuantity requestForQuoteLineQuantity = new RequestForQuoteLineQuantity();
+                            Lorrania.BusinessObjects.QuoteQuantity quoteQuantity = quoteQuantityList[i];
+                            Lorrania.BusinessObjects.RequestForQuoteLineQuantity requestForQuoteLineQuantity = new Lorrania.BusinessObjects.RequestForQuoteLineQuantity();
                             requestForQuoteLineQuantity.Quantity = quoteQuantity.Quantity;
                             requestForQuoteLineQuantity.Delivery = quoteQuantity.Delivery;
                             requestForQuoteLineQuantity.MarkupPercentage = quoteQuantity.MarkupPercentage;
@@ -473,8 +469,8 @@ namespace Lorrania.Quoting
                 {
                     for (int i = 0; i < quoteQuantityCount; i++)
                     {
-                        QuoteQuantity quoteQuantity = quoteQuantityList[i];
-                        RequestForQuoteLineQuantity requestForQuoteLineQuantity = new RequestForQuoteLineQuantity();
+                        Lorrania.BusinessObjects.QuoteQuantity quoteQuantity = quoteQuantityList[i];
+                        Lorrania.BusinessObjects.RequestForQuoteLineQuantity requestForQuoteLineQuantity = new Lorrania.BusinessObjects.RequestForQuoteLineQuantity();
                         requestForQuoteLineQuantity.Quantity = quoteQuantity.Quantity;
                         requestForQuoteLineQuantity.Delivery = quoteQuantity.Delivery;
                         requestForQuoteLineQuantity.MarkupPercentage = quoteQuantity.MarkupPercentage;
@@ -529,7 +525,7 @@ namespace Lorrania.Quoting
                             {
                                 for (int i = 0; i < deleteRequestForQuoteLineQuantityListCount; i++)
                                 {
-                                    RequestForQuoteLineQuantity requestForQuoteLineQuantity = _requestForQuoteLine.DeleteRequestForQuoteLineQuantityList[i];
+                                    Lorrania.BusinessObjects.RequestForQuoteLineQuantity requestForQuoteLineQuantity = _requestForQuoteLine.DeleteRequestForQuoteLineQuantityList[i];
                                     _requestForQuoteLineQuantityManager.Delete(requestForQuoteLineQuantity);
                                 }
                             }
@@ -538,7 +534,7 @@ namespace Lorrania.Quoting
 
                             for (int i = 0; i < quoteQuantityCount; i++)
                             {
-                                RequestForQuoteLineQuantity requestForQuoteLineQuantity = _requestForQuoteLine.RequestForQuoteLineQuantityList[i];
+                                Lorrania.BusinessObjects.RequestForQuoteLineQuantity requestForQuoteLineQuantity = _requestForQuoteLine.RequestForQuoteLineQuantityList[i];
                                 requestForQuoteLineQuantity.RequestForQuoteLine = _requestForQuoteLine;
                                 _requestForQuoteLineQuantityManager.Save(requestForQuoteLineQuantity);
                             }

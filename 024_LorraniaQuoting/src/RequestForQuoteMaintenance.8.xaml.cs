@@ -7,7 +7,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Lorrania.BusinessObjects;
 using Lorrania.Controls;
-using Lorrania.Client.Services;
 using Lorrania.Services;
 using Lorrania.Client.Controls;
 
@@ -532,6 +531,9 @@ namespace Lorrania.Quoting {
 
 		#endregion
 
+// A second data and handler layer over a view model and types that exist nowhere (RequestForQuoteListViewModel,
+// PickUpTicket, CustomerOrProspect, Service.Cache); each handler it repeats is built from .5-.7.
+#if FOREIGN_VIEW_MODEL_LAYER
 		#region Data Access
 
 		private RequestForQuote initialRequestForQuoteData;
@@ -1177,6 +1179,7 @@ namespace Lorrania.Quoting {
 		#endregion Child Control Events
 
 		#endregion Event Handlers
+#endif
 
 	}
 }

@@ -73,7 +73,7 @@ namespace Lorrania.Quoting
         RequestForQuoteLine
           _requestForQuoteLine;
 
-        Quote
+        Lorrania.BusinessObjects.Quote
           _quote;
 
         bool _disableControls;
@@ -156,13 +156,13 @@ namespace Lorrania.Quoting
             LorraniaReport report = new LorraniaReport();
 
             // Load report data for reports like Invoice, Purchase Order, Packing List, etc.
-            Report.LoadReportFromBinary(report, null);
+            Lorrania.Client.Report.Report.LoadReportFromBinary(report, null);
 
             // Print a report.
             string outputFilePath = string.Empty;
             int numberOfCopies = 0;
-            Report.ProcessReport(null, string.Empty, Report.ReportOutput.PRINTER,
-                                 Report.ReportAction.PRINT, true, out outputFilePath, out numberOfCopies);
+            Lorrania.Client.Report.Report.ProcessReport(null, string.Empty, Lorrania.Client.Report.Report.ReportOutput.Print,
+                                 Lorrania.Client.Report.Report.ReportAction.Print, true, out outputFilePath, out numberOfCopies);
         }
 
         protected override void LoadSecurityPermissions()

@@ -14,10 +14,10 @@ namespace Lorrania.Quoting
 	public partial class RequestForQuotePickQuantitySource : LorraniaMaintenanceDialogUserControl
 	{
         private RequestForQuoteLine _requestForQuoteLine;
-        private Quote _quote;
-        private ObservableCollection<QuoteQuantity> _quoteQuantityList;
+        private Lorrania.BusinessObjects.Quote _quote;
+        private ObservableCollection<Lorrania.BusinessObjects.QuoteQuantity> _quoteQuantityList;
 
-        public RequestForQuotePickQuantitySource(RequestForQuoteLine requestForQuoteLine, Quote quote, ObservableCollection<QuoteQuantity> quoteQuantityList)
+        public RequestForQuotePickQuantitySource(RequestForQuoteLine requestForQuoteLine, Lorrania.BusinessObjects.Quote quote, ObservableCollection<Lorrania.BusinessObjects.QuoteQuantity> quoteQuantityList)
         { 
             _requestForQuoteLine = requestForQuoteLine;
             _quote = quote;
@@ -275,8 +275,8 @@ namespace Lorrania.Quoting
             var itemsCount = currentQuantitiesDataGrid.Items.Count;
             for (var i = 0; i < itemsCount; i++)
             {
-                var requestForQuoteLineQuantity = currentQuantitiesDataGrid.Items[i] as RequestForQuoteLineQuantity;
-                var quoteQuantity = new QuoteQuantity();
+                var requestForQuoteLineQuantity = currentQuantitiesDataGrid.Items[i] as Lorrania.BusinessObjects.RequestForQuoteLineQuantity;
+                var quoteQuantity = new Lorrania.BusinessObjects.QuoteQuantity();
                 quoteQuantity.Quantity = requestForQuoteLineQuantity.Quantity;
                 quoteQuantity.Delivery = requestForQuoteLineQuantity.Delivery;
                 quoteQuantity.MarkupPercentage = requestForQuoteLineQuantity.MarkupPercentage;
@@ -331,7 +331,7 @@ namespace Lorrania.Quoting
             var itemsCount = currentQuantitiesDataGrid.Items.Count;
             for (var i = 0; i < itemsCount; i++)
             {
-                var requestForQuoteLineQuantity = currentQuantitiesDataGrid.Items[i] as RequestForQuoteLineQuantity;
+                var requestForQuoteLineQuantity = currentQuantitiesDataGrid.Items[i] as Lorrania.BusinessObjects.RequestForQuoteLineQuantity;
                 requestForQuoteLineQuantity.UpdatedCost = null;
                 requestForQuoteLineQuantity.UpdatedPrice = null;
             }

@@ -1058,9 +1058,9 @@ namespace Lorrania.Quoting
         #endregion
         #region Report
 
-        protected override Controls.LorraniaReport CreateReport(ReportDivision reportDivision)
+        protected override Lorrania.Controls.LorraniaReport CreateReport(ReportDivision reportDivision)
         {
-            Controls.LorraniaReport report = null;
+            Lorrania.Controls.LorraniaReport report = null;
 
             if (reportDivision != null)
             {
@@ -1098,7 +1098,7 @@ namespace Lorrania.Quoting
             return dataSource;
         }
 
-        protected override void SetReportParameters(Controls.LorraniaReport report)
+        protected override void SetReportParameters(Lorrania.Controls.LorraniaReport report)
         {
         }
 

@@ -78,7 +78,7 @@ namespace Lorrania.SalesOrders
         {
             if (SalesOrder.DiscountPercentage.Value != _oldDiscount)
             {
-                if (UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("SalesOrderDiscounts", "ChangePercentageDialogMessage")))
+                if (UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("SalesOrderDiscounts", "ChangePercentageDialogMessage")))
                 {
                     SalesOrder.DiscountPercentage = Convert.ToDecimal(discountTextBox.Text);
                     _activityLogs.Add(LogActivity.CreatedBasicLog("009", SalesOrder.DiscountPercentage.Value.ToString(), _oldDiscount.ToString(), commentsTextBox.Text));

@@ -473,7 +473,7 @@ namespace Lorrania.SalesOrders
             // Create a new sales order line
             this.SalesOrderLine = SalesOrderParameter.CreateSalesOrderLine(
                 _salesOrder.Customer, null, _salesOrder.SalesOrderLineList.Count + 1
-                , (_isRMA == true ? "002" : "001"));
+                , (_isRMA == true ? "002" : "001"), UserContext);
             // Assign the current sales order line item type
             this.SalesOrderLine.SalesOrderLineItemType = _salesOrderLineItemType;
             // Setup the default flag
@@ -1551,7 +1551,7 @@ namespace Lorrania.SalesOrders
                     // Save the new item
                     _item = item;
                     // Copy the data from item to sales order line
-                    SalesOrderParameter.CopyFromItem(this.SalesOrderLine, _item);
+                    SalesOrderParameter.CopyFromItem(this.SalesOrderLine, _item, UserContext);
                     // Mark as changed for transaction
                     this.SalesOrderLine.IsChanged = true;
                     // enable changed event
@@ -1752,7 +1752,7 @@ namespace Lorrania.SalesOrders
             if (line.Item.ItemKitList.Count > 0)
             {
                 // Get exploded lines
-                List<SalesOrderLine> explodedLines = SalesOrderParameter.ExplodeLineItem(line);
+                List<SalesOrderLine> explodedLines = SalesOrderParameter.ExplodeLineItem(line, UserContext);
                 // If lines are kit
                 if (explodedLines.Count > 0)
                 {
@@ -1868,7 +1868,7 @@ namespace Lorrania.SalesOrders
             // Enable processing mode
             base.IsProcessing = true;
             // Copy the data from item to sales order line
-            SalesOrderParameter.CopyFromItem(this.SalesOrderLine, _item);
+            SalesOrderParameter.CopyFromItem(this.SalesOrderLine, _item, UserContext);
             // Disable processing mode
             base.IsProcessing = false;
             // Load the item inventory location
@@ -2170,7 +2170,7 @@ namespace Lorrania.SalesOrders
             if (this.blanketOrderQuantityTextBox.Value != null)
             {
                 decimal quantity = (decimal)this.blanketOrderQuantityTextBox.Value;
-                this.SalesOrderLine.Price = ItemPrices.GetItemPrices(_item, quantity);
+                this.SalesOrderLine.Price = ItemPrices.GetItemPrices(_item, quantity, UserContext.CurrentDivision.DivisionParameter != null && UserContext.CurrentDivision.DivisionParameter.UseMarkup == true);
             }
             else
             {

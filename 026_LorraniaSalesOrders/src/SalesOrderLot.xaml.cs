@@ -216,12 +216,12 @@ namespace Lorrania.SalesOrders
                 {
                     if (e.Key == Key.Tab && entry.Name == "lineLotOneQuanityTextBox")
                     {
-                        UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("SalesOrderLot", "InvalidQuantityDialogMessage"));
+                        UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("SalesOrderLot", "InvalidQuantityDialogMessage"));
                         entry.Focus();
                     }
                     else
                     {
-                        UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("SalesOrderLot", "InvalidQuantityByTabDialogMessage"));
+                        UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("SalesOrderLot", "InvalidQuantityByTabDialogMessage"));
                         entry.Focus();
                         e.Handled = true;
                     }   
@@ -301,7 +301,7 @@ namespace Lorrania.SalesOrders
             if (price == null)
             {
                 // if not found get item price
-                price = ItemPrices.GetItemPrices(this.SalesOrderLine.Item, qty);
+                price = ItemPrices.GetItemPrices(this.SalesOrderLine.Item, qty, UserContext.CurrentDivision.DivisionParameter != null && UserContext.CurrentDivision.DivisionParameter.UseMarkup == true);
             }
 
             if (price > 0)
@@ -318,7 +318,7 @@ namespace Lorrania.SalesOrders
                     for (int i = 0; i < kitListRowCount; i++)
                     {
                         Kit kit = this.SalesOrderLine.KitList[i];
-                        kit.ComponentPrice = ItemPrices.GetItemPrices(kit.Item, qty);
+                        kit.ComponentPrice = ItemPrices.GetItemPrices(kit.Item, qty, UserContext.CurrentDivision.DivisionParameter != null && UserContext.CurrentDivision.DivisionParameter.UseMarkup == true);
                         
                     }
                 }
@@ -387,7 +387,7 @@ namespace Lorrania.SalesOrders
 
                     if (date == SqlDateTime.MinValue.Value)
                     {
-                        UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("SalesOrderLot", "InvalidDatetDialogMessage"));
+                        UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("SalesOrderLot", "InvalidDatetDialogMessage"));
                         entry.SelectAll();
                         entry.Focus();
                         e.Handled = true;
@@ -397,7 +397,7 @@ namespace Lorrania.SalesOrders
                     //  if the date is in the past, give a warning and select the entire entry
                     if (date < DateTime.Today.Date)
                     {
-                        if (!UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("SalesOrderLot", "PastDateDialogMessage")))
+                        if (!UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("SalesOrderLot", "PastDateDialogMessage")))
                         {
                             entry.SelectAll();
                             entry.Focus();
@@ -412,7 +412,7 @@ namespace Lorrania.SalesOrders
                 }
                 else
                 {
-                    UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("SalesOrderLot", "InvalidDateFormatDialogMessage"));
+                    UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("SalesOrderLot", "InvalidDateFormatDialogMessage"));
 
                     entry.SelectAll();
                     entry.Focus();
@@ -615,7 +615,7 @@ namespace Lorrania.SalesOrders
                 }
             }
 
-            return UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("SalesOrderLot", "SaveConfirmationDialogMessage"));
+            return UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("SalesOrderLot", "SaveConfirmationDialogMessage"));
         }
 
         /// <summary>
@@ -635,14 +635,14 @@ namespace Lorrania.SalesOrders
 
                 if (date == SqlDateTime.MinValue.Value)
                 {
-                    UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("SalesOrderLot", "InvalidDatetDialogMessage"));
+                    UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("SalesOrderLot", "InvalidDatetDialogMessage"));
                     return false;
                 }
 
 
                 if (date < DateTime.Today.Date)
                  {
-                    if (!UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("SalesOrderLot", "PastDateDialogMessage")))
+                    if (!UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("SalesOrderLot", "PastDateDialogMessage")))
                     {
                         return false;
                     }
@@ -651,7 +651,7 @@ namespace Lorrania.SalesOrders
             }
             else
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("SalesOrderLot", "InvalidDateFormatDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("SalesOrderLot", "InvalidDateFormatDialogMessage"));
 
                 return false;
             }
@@ -674,13 +674,13 @@ namespace Lorrania.SalesOrders
                         qty = (decimal)this.quantityTextBox.Value;
                     }
 
-                    decimal? price = ItemPrices.GetItemPrices(this.SalesOrderLine.Item, qty);
+                    decimal? price = ItemPrices.GetItemPrices(this.SalesOrderLine.Item, qty, UserContext.CurrentDivision.DivisionParameter != null && UserContext.CurrentDivision.DivisionParameter.UseMarkup == true);
                     if (this.SalesOrderLine.Price != price)
                     {
                         string message = "Base price of $" + price + " does not match the previous price of $" + this.SalesOrderLine.Price
                             + ". \n Do you want keep the previous price of $" + this.SalesOrderLine.Price + "?";
                         
-                        bool isYes = UIManager.ShowConfirmationMessageBox(message);
+                        bool isYes = UIManager.UIManager.ShowConfirmationMessageBox(message);
                         if (isYes)
                         {
                             this.priceTextBox.Value = this.SalesOrderLine.Price;
@@ -859,7 +859,7 @@ namespace Lorrania.SalesOrders
         {
             BreakOut selectedBreakOut = null;
 
-            if (UIManager.ShowItemPriceSearchDialog(this.SalesOrderLine.Item, out selectedBreakOut) == System.Windows.Forms.DialogResult.OK)
+            if (UIManager.UIManager.ShowItemPriceSearchDialog(this.SalesOrderLine.Item, out selectedBreakOut) == System.Windows.Forms.DialogResult.OK)
             {
                 if (selectedBreakOut != null)
                 {

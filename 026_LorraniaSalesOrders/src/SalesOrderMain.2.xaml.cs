@@ -22,7 +22,7 @@ namespace Lorrania.SalesOrders
         {
             RMALabel.Visibility = (SalesOrder != null && SalesOrder.RMA.Value) ? Visibility.Visible : Visibility.Hidden;
 
-            if (SalesOrder == null || _mode == Enums.FileMode.NotDefined)
+            if (SalesOrder == null || _mode == BusinessObjects.Enums.FileMode.NotDefined)
             {
                 searchCustomerButton.IsEnabled = false;
                 editCustomerButton.IsEnabled = false;
@@ -156,7 +156,7 @@ namespace Lorrania.SalesOrders
         /// </summary>
         protected override void SetMainButtonsStatus()
         {
-            if (_mode == Enums.FileMode.NotDefined)
+            if (_mode == BusinessObjects.Enums.FileMode.NotDefined)
             {
                 editButton.IsEnabled = SalesOrder == null ? false : true;
                 saveButton.IsEnabled = false;
@@ -288,7 +288,7 @@ namespace Lorrania.SalesOrders
             {
                 name = ((SalesOrder)data).Customer.Name;
             }
-            ViewLog.CreateViewLog(UserContext.CurrentUser, "029", salesOrderNo, name);
+            Client.Log.ViewLog.CreateViewLog(UserContext.CurrentUser, "029", salesOrderNo, name);
             UIManager.UIManager.ShowSalesOrderRecentViewWindow();
 
             return data;
@@ -335,7 +335,7 @@ namespace Lorrania.SalesOrders
         /// </summary>
         protected override void LoadControlsDataForOpenExist()
         {
-            _mode = Enums.FileMode.NotDefined;
+            _mode = BusinessObjects.Enums.FileMode.NotDefined;
 
             if (SalesOrder != null && SalesOrder.SalesOrderStatus != null)
             {

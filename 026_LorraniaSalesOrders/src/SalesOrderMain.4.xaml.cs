@@ -7,20 +7,15 @@ using DevExpress.XtraReports.UI;
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.Enums;
 using Lorrania.Client.Controls;
-using Lorrania.Client.Filter;
 using Lorrania.Client.Log;
-using Lorrania.Client.Picklist;
 using Lorrania.Client.Setup;
 using Lorrania.Client.UIManager;
 using Lorrania.Client.Util;
 using Lorrania.Controls;
-using CysaVio.BusinessComponent;
 using Lorrania.Resources;
 using Lorrania.SalesOrders.Report;
 using Lorrania.SalesOrders.Report.Design;
 using Lorrania.Services.Cache;
-using Lorrania.Services.Manager;
-using Lorrania.Services.UserContext;
 
 namespace Lorrania.SalesOrders
 {
@@ -445,7 +440,7 @@ namespace Lorrania.SalesOrders
                     {
                         lockedUserText += LorraniaGUILanguage.GetGUIText( "Common", "ShowLockedUserPartFourDialogMessage" );
 
-                        bool breakFile = UIManager.ShowConfirmationMessageBox( lockedUserText );
+                        bool breakFile = UIManager.UIManager.ShowConfirmationMessageBox( lockedUserText );
                         if ( breakFile )
                         {
                             LockFile.DeleteALockedFile( this.LockedFile );
@@ -459,7 +454,7 @@ namespace Lorrania.SalesOrders
                     else
                     {
                         lockedUserText += LorraniaGUILanguage.GetGUIText( "Common", "ShowLockedUserPartThreeDialogMessage" );
-                        UIManager.ShowInformationMessageBox( lockedUserText );
+                        UIManager.UIManager.ShowInformationMessageBox( lockedUserText );
                         return;
                     }
 
@@ -530,7 +525,7 @@ namespace Lorrania.SalesOrders
                 }
                 catch ( Exception ex )
                 {
-                    UIManager.ShowErrorMessageBox( LorraniaGUILanguage.GetGUIText( "Common", "UnableSaveSalesOrderErrorDialogMessage", ex.ToString() ) );
+                    UIManager.UIManager.ShowErrorMessageBox( LorraniaGUILanguage.GetGUIText( "Common", "UnableSaveSalesOrderErrorDialogMessage", ex.ToString() ) );
 
                     this.IsProcessing = false;
 
@@ -575,7 +570,7 @@ namespace Lorrania.SalesOrders
             }
             catch (Exception ex)
             {
-                UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveActivityLogsErrorDialogMessage", ex.ToString()));
+                UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveActivityLogsErrorDialogMessage", ex.ToString()));
             }
         }
 
@@ -590,7 +585,7 @@ namespace Lorrania.SalesOrders
                   where documentType1.Code == "008"
                   select documentType1 ).FirstOrDefault();
 
-            UIManager.ShowPickDocumentWindow( this.SalesOrder.Id.ToString(), documentType );
+            UIManager.UIManager.ShowPickDocumentWindow( this.SalesOrder.Id.ToString(), documentType );
         }
 
         #endregion
@@ -645,7 +640,7 @@ namespace Lorrania.SalesOrders
 
             if ( this._salesOrderLineLotManager != null && this._kitManager != null )
             {
-                List<SalesOrderLineLot> salesOrderLineLotList = this._salesOrderLineLotManager.FindBySalesOrderId( this.SalesOrder.Id );
+                List<SalesOrderLineLot> salesOrderLineLotList = this._salesOrderLineLotManager.FindBySalesOrderId( this.SalesOrder.Id, true );
 
                 List<Kit> kitList = this._kitManager.FindBySalesOrderId( this.SalesOrder.Id );
 
@@ -747,7 +742,7 @@ namespace Lorrania.SalesOrders
             string keyWord = string.Empty;
 
             Party resultParty = null;
-            UIManager.ShowPartyAdvanceSearchDialog( ref maxResultsIndex, ref searchAt, ref sortByPartyIndex, ref keyWord, null, true, ref resultParty , PartySearchEnum.Active , false );
+            UIManager.UIManager.ShowPartyAdvanceSearchDialog( ref maxResultsIndex, ref searchAt, ref sortByPartyIndex, ref keyWord, null, true, ref resultParty , PartySearchEnum.Active , false );
 
             #region If
 

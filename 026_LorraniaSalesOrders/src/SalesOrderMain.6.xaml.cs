@@ -9,7 +9,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using Lorrania.BusinessObjects;
-using Lorrania.Client.Common;
 using Lorrania.Client.Controls;
 using Lorrania.Client.UIManager;
 using Lorrania.Client.Util;
@@ -48,7 +47,7 @@ namespace Lorrania.SalesOrders
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText(
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText(
                         "Common", "UnableSaveDataErrorDialogMessage", ex.ToString()));
                     IsProcessing = false;
                     return false;
@@ -274,7 +273,7 @@ namespace Lorrania.SalesOrders
                 return;
             }
 
-            ActivityLog updatedLog = UIManager.ShowActivityLogEditDialog(currentLog);
+            ActivityLog updatedLog = UIManager.UIManager.ShowActivityLogEditDialog(currentLog);
 
             if (updatedLog != null)
             {
@@ -347,7 +346,7 @@ namespace Lorrania.SalesOrders
         private void AddQualityControl()
         {
             Division division = SalesOrder.Division != null ? SalesOrder.Division : UserContext.CurrentDivision;
-            QualityControl temp = UIManager.ShowQualityControlWindow(SalesOrder, division);
+            QualityControl temp = UIManager.UIManager.ShowQualityControlWindow(SalesOrder, division);
 
             if (temp != null)
             {
@@ -386,7 +385,7 @@ namespace Lorrania.SalesOrders
         {
             if (this._qualityControl != null)
             {
-                QualityControl temp = UIManager.ShowQualityControlWindow(this._qualityControl);
+                QualityControl temp = UIManager.UIManager.ShowQualityControlWindow(this._qualityControl);
 
                 if (temp != null)
                 {
@@ -477,7 +476,7 @@ namespace Lorrania.SalesOrders
 
         private bool ConfirmDeleteQualityControl()
         {
-            return UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText(
+            return UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText(
                 "Common", "DeleteQualityControlConfirmationDialogMessage"));
         }
 
@@ -493,7 +492,7 @@ namespace Lorrania.SalesOrders
                 }
                 catch(Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", 
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", 
                         "UnableDeleteQualityControlErrorDialogMessage", ex.ToString()));
 
                     return false;
@@ -515,7 +514,7 @@ namespace Lorrania.SalesOrders
 
         private void ShippingNotesTextBoxEditButton_Click(object sender, RoutedEventArgs e)
         {
-            string temp = UIManager.ShowCommentEditorPopup("601", shippingNotesTextBox.Text);
+            string temp = UIManager.UIManager.ShowCommentEditorPopup("601", shippingNotesTextBox.Text);
 
             if (temp != null)
             {
@@ -529,7 +528,7 @@ namespace Lorrania.SalesOrders
 
         private void ManufacturingNotesTextBoxEditButton_Click(object sender, RoutedEventArgs e)
         {
-            string temp = UIManager.ShowCommentEditorPopup("602", manufacturingNotesTextBox.Text);
+            string temp = UIManager.UIManager.ShowCommentEditorPopup("602", manufacturingNotesTextBox.Text);
 
             if (temp != null)
             {
@@ -549,7 +548,7 @@ namespace Lorrania.SalesOrders
 
         protected override void AddComment()
         {
-            string temp = UIManager.ShowCommentEditorPopup("603", commentsTextBox.Text);
+            string temp = UIManager.UIManager.ShowCommentEditorPopup("603", commentsTextBox.Text);
 
             if (temp != null)
             {
@@ -635,14 +634,14 @@ namespace Lorrania.SalesOrders
 
                     if (temp == null)
                     {
-                        UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("RequestForQuoteMaintenance", "ProjectNotFoundWarning"));
+                        UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("RequestForQuoteMaintenance", "ProjectNotFoundWarning"));
                     }
                     else
                     {
                         SalesOrder.Project = temp;
                         SalesOrder.IsChanged = true;
                         ChangeEditStatus();
-                        UIManager.ShowSuccessMessage(LorraniaGUILanguage.GetGUIText("RequestForQuoteMaintenance", "ProjectSetMessage"));
+                        UIManager.UIManager.ShowSuccessMessage(LorraniaGUILanguage.GetGUIText("RequestForQuoteMaintenance", "ProjectSetMessage"));
                     }
                 }
             }
@@ -677,7 +676,7 @@ namespace Lorrania.SalesOrders
             }
             else
             {
-                UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("SalesOrderMain",
+                UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("SalesOrderMain",
                     "NoSalesOrderFoundDialogMessage"));
             }
         }
@@ -693,7 +692,7 @@ namespace Lorrania.SalesOrders
 
             if (id == 0)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("SalesOrderMain",
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("SalesOrderMain",
                     "NoSalesOrderFoundDialogMessage"));
 
                 return;
@@ -707,7 +706,7 @@ namespace Lorrania.SalesOrders
             }
             else
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("SalesOrderMain", 
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("SalesOrderMain", 
                     "NoSalesOrderFoundDialogMessage"));
             }
         }
@@ -729,7 +728,7 @@ namespace Lorrania.SalesOrders
             }
             else
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("SalesOrderMain", 
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("SalesOrderMain", 
                     "NoSalesOrderFoundDialogMessage"));
             }
         }
@@ -744,7 +743,7 @@ namespace Lorrania.SalesOrders
             }
             else
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("SalesOrderMain",
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("SalesOrderMain",
                     "NoSalesOrderFoundDialogMessage"));
             }
         }
@@ -755,7 +754,7 @@ namespace Lorrania.SalesOrders
 
         private void CreateWorkOrderButton_Click(object sender, RoutedEventArgs e)
         {
-            UIManager.ShowWorkOrderNewAdd(this.SalesOrder);
+            UIManager.UIManager.ShowWorkOrderNewAdd(this.SalesOrder);
         }
 
         #endregion
@@ -802,7 +801,7 @@ namespace Lorrania.SalesOrders
 
             if ((item == null) || (item.ItemTypeFK == null) || (item.ItemTypeFK != 6))
             {
-                UIManager.ShowInformationMessageBox(LorraniaGUILanguage.GetGUIText(
+                UIManager.UIManager.ShowInformationMessageBox(LorraniaGUILanguage.GetGUIText(
                     "SalesOrderMain", "NoKitComponentsDialogMessageBox"));
 
                 return;
@@ -810,7 +809,7 @@ namespace Lorrania.SalesOrders
 
             if (line.Exploded != null && line.Exploded == true)
             {
-                UIManager.ShowInformationMessageBox(LorraniaGUILanguage.GetGUIText(
+                UIManager.UIManager.ShowInformationMessageBox(LorraniaGUILanguage.GetGUIText(
                     "SalesOrderMain", "KitPreviouslyExplodedDialogMessageBox"));
 
                 return;
@@ -841,7 +840,7 @@ namespace Lorrania.SalesOrders
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("SalesOrderMain", 
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("SalesOrderMain", 
                         "UnableSaveSalesOrderLineErrorDialogMessage", ex.ToString()));
 
                     IsProcessing = false;
@@ -898,7 +897,7 @@ namespace Lorrania.SalesOrders
             }
             else
             {
-                UIManager.ShowInformationMessageBox(LorraniaGUILanguage.GetGUIText(
+                UIManager.UIManager.ShowInformationMessageBox(LorraniaGUILanguage.GetGUIText(
                     "SalesOrderMain", "KitsExplodedDialogMessageBox"));
 
                 return;
@@ -938,7 +937,7 @@ namespace Lorrania.SalesOrders
             if (line.Item.ItemKitList.Count > 0)
             {
                 // Now explode the items
-                List<SalesOrderLine> kitLines = SalesOrderParameter.ExplodeLineItem(line);
+                List<SalesOrderLine> kitLines = SalesOrderParameter.ExplodeLineItem(line, UserContext);
 
                 // Make sure there are at least 1 line added
                 if (kitLines.Count > 0)

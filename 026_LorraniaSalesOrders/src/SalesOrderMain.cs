@@ -6,26 +6,19 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using DevComponents.WpfDock;
-using DevComponents.WpfResources;
-using DevComponents.WpfRibbon;
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.Enums;
-using Lorrania.BusinessObjects.Filters;
-using Lorrania.BusinessObjects.Reports;
 using Lorrania.Client.Controls;
 using Lorrania.Client.Log;
 using Lorrania.Client.UIManager;
 using Lorrania.Client.Util;
 using Lorrania.Controls;
 using CysaVio;
-using CysaVio.Logging;
 using Lorrania.Persistence;
 using Lorrania.Resources;
-using Lorrania.Resources.Reports;
 using Lorrania.Services.Cache;
 using Lorrania.SalesOrders.UIManager;
-using Lorrania.Maintenance.UIManager;
-using Button = DevComponents.WpfRibbon.ButtonItem;
+//TMPM using Lorrania.Maintenance.UIManager;
 
 namespace Lorrania.SalesOrders
 {

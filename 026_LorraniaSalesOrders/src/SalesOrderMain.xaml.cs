@@ -16,23 +16,14 @@ using Lorrania.BusinessObjects;
 using Lorrania.Client.Controls;
 using Lorrania.Client.Dictionary;
 using Lorrania.Client.Setup;
-using Lorrania.Client.UI;
 using Lorrania.Client.Util;
-using Lorrania.EventHandlers.SalesOrders;
-using Lorrania.Persistence.Criteria;
-using Lorrania.Providers.SalesOrders;
 using Lorrania.Resources;
 using Lorrania.Services;
 using Lorrania.Services.Cache;
 using Lorrania.Services.Maintenance.Service;
-using Lorrania.Utilities.Ui;
 using System.Windows.Media.Effects;
-using Lorrania.Client.Authentication;
-using Lorrania.Providers.Maintenance;
-using Lorrania.Utilities.Constant;
 using Lorrania.Controls;
 
-using DevExpress.Printing;
 using Lorrania.SalesOrders.UIManager;
 
 
@@ -225,9 +216,9 @@ namespace Lorrania.SalesOrders
             this.discountPercentTextBox.SetBinding(LorraniaDecimalTextBox.ValueProperty, "DiscountPercentage");
             this.freightTextBox.SetBinding(LorraniaDecimalTextBox.ValueProperty, "FreightCharge");
             this.chargeFreightCheckBox.SetBinding(ToggleButton.IsCheckedProperty, "ChargeFreight");
-            this.poReceivedCheckBox.SetBinding(ToggleButton.IsCheckedProperty, "PurchaseOrderReceivedFlag");
+            this.poReceivedCheckBox.SetBinding(ToggleButton.IsCheckedProperty, "ReceivedPurchaseOrder");
             this.purchaseOrderTextBox.SetBinding(TextBox.TextProperty, "PurchaseOrderNumber");
-            this.fobTextBox.SetBinding(TextBox.TextProperty, "FOB");
+            this.fobTextBox.SetBinding(TextBox.TextProperty, "FreightOnBoard");
             this.userDefinedTextBox.SetBinding(TextBox.TextProperty, "UserDefinedPO");
             this.buyerComboBox.SetBinding(ComboBox.SelectedValueProperty, "Party");
             this.currencyCodeComboBox.SetBinding(ComboBox.SelectedValueProperty, "CurrencyCode");

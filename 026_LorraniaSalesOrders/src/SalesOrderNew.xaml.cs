@@ -19,7 +19,6 @@ using Lorrania.Client.UIManager;
 using Lorrania.Services.Maintenance.Service;
 using Lorrania.Services.SalesOrders.Service;
 using Lorrania.Client.Util;
-using Lorrania.Services.Logs;
 using Lorrania.Client.Log;
 
 namespace Lorrania.SalesOrders
@@ -1256,11 +1255,11 @@ namespace Lorrania.SalesOrders
             {
                 string salesOrderLineType = _isRMA == true ? "002" : "001";
                 this._salesOrderLine = SalesOrderParameter.CreateSalesOrderLine(this.SalesOrder.Customer, this._item,
-                    this.SalesOrder.SalesOrderLineList.Count + 1, salesOrderLineType);
+                    this.SalesOrder.SalesOrderLineList.Count + 1, salesOrderLineType, this.UserContext);
             }
             else if (this._salesOrderLine.Item != this._item)
             {
-                SalesOrderParameter.CopyFromItem(this._salesOrderLine, this._item);
+                SalesOrderParameter.CopyFromItem(this._salesOrderLine, this._item, this.UserContext);
             }
             this._salesOrderLine.Revision = this.revisionTextBox.Text;
 
@@ -1382,7 +1381,7 @@ namespace Lorrania.SalesOrders
 
             if (this._salesOrderLine.Item != this._item)
             {
-                SalesOrderParameter.CopyFromItem(this._salesOrderLine, this._item);
+                SalesOrderParameter.CopyFromItem(this._salesOrderLine, this._item, this.UserContext);
             }
             this._salesOrderLine.Revision = this.revisionTextBox.Text;
 

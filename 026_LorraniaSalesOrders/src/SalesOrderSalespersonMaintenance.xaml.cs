@@ -8,7 +8,6 @@ using System.Windows.Controls.Primitives;
 using Lorrania.BusinessObjects;
 using Lorrania.Client.Controls;
 using Lorrania.Client.Util;
-using Lorrania.Client.WindowsUtil;
 using Lorrania.Controls;
 using Lorrania.Resources;
 using Lorrania.Services;

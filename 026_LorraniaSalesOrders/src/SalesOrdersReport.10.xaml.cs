@@ -9,7 +9,6 @@ using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.Enums;
 using Lorrania.Client;
 using Lorrania.Client.Controls;
-using Lorrania.Client.Library;
 using Lorrania.Client.UIManager;
 using Lorrania.Controls;
 using CysaVio;
@@ -129,7 +128,7 @@ namespace Lorrania.SalesOrders
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteReportFilterCriteriaErrorDialogMessage", ex.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteReportFilterCriteriaErrorDialogMessage", ex.ToString()));
                     IsProcessing = false;
                     return false;
                 }
@@ -161,11 +160,11 @@ namespace Lorrania.SalesOrders
 
             if (selectedDivision != null)
             {
-                UIManager.ShowItemAdvanceSearchDialog(ref itemSearchType, ref itemSearchBy, ref itemSearchAt, ref partNumber, ref selectedItem, selectedDivision.Id);
+                UIManager.UIManager.ShowItemAdvanceSearchDialog(ref itemSearchType, ref itemSearchBy, ref itemSearchAt, ref partNumber, ref selectedItem, selectedDivision.Id);
             }
             else
             {
-                UIManager.ShowItemAdvanceSearchDialog(ref itemSearchType, ref itemSearchBy, ref itemSearchAt, ref partNumber, ref selectedItem);
+                UIManager.UIManager.ShowItemAdvanceSearchDialog(ref itemSearchType, ref itemSearchBy, ref itemSearchAt, ref partNumber, ref selectedItem);
             }
 
             if (selectedItem != null)
@@ -210,11 +209,11 @@ namespace Lorrania.SalesOrders
 
             if (selectedDivision != null)
             {
-                UIManager.ShowItemAdvanceSearchDialog(ref itemSearchType, ref itemSearchBy, ref itemSearchAt, ref partNumber, ref selectedItem, selectedDivision.Id);
+                UIManager.UIManager.ShowItemAdvanceSearchDialog(ref itemSearchType, ref itemSearchBy, ref itemSearchAt, ref partNumber, ref selectedItem, selectedDivision.Id);
             }
             else
             {
-                UIManager.ShowItemAdvanceSearchDialog(ref itemSearchType, ref itemSearchBy, ref itemSearchAt, ref partNumber, ref selectedItem);
+                UIManager.UIManager.ShowItemAdvanceSearchDialog(ref itemSearchType, ref itemSearchBy, ref itemSearchAt, ref partNumber, ref selectedItem);
             }
 
             if (selectedItem != null)
@@ -324,7 +323,7 @@ namespace Lorrania.SalesOrders
             var solls = Lorrania.Services.Cache.CachedData.SalesOrderLineLotStatusList.Where(s => s.Code == "003").FirstOrDefault();
             jobNumbers = jobNumbers.Where(q => q.SalesOrderLineLotStatus == solls.Description && q.WorkOrderNumber == null).OrderBy(q => q.DueDate).OrderBy(q => q.JobNumber).ToList();
 
-            UIManager.ShowWorkOrderNewAdd(null, jobNumbers);
+            UIManager.UIManager.ShowWorkOrderNewAdd(null, jobNumbers);
         }
     }
 }

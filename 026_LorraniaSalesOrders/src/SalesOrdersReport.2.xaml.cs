@@ -9,27 +9,18 @@ using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports.Parameters;
 using DevExpress.XtraPrinting;
 
-using Lorrania.Client.Authentication;
 using Lorrania.Client.Controls;
 using Lorrania.Client.Util;
 using Lorrania.Controls;
 using Lorrania.Services;
-using Lorrania.Services.Exceptions;
 using Lorrania.Services.Cache;
-using Lorrania.Services.MessageQueue;
 using Lorrania.Client.Report;
 using Lorrania.BusinessObjects;
 using Lorrania.Services.Maintenance.Service;
-using Lorrania.BusinessObjects.Calendar;
-using Lorrania.BusinessObjects.Security;
 
 using DevComponents.WpfDock;
 
 using CysaVio;
-using Lorrania.Services.Inventory.Service;
-using Lorrania.BusinessObjects.Common;
-using Lorrania.BusinessObjects.Inventory;
-using Lorrania.BusinessObjects.Sales;
 using MethodInvoker = System.Windows.Forms.MethodInvoker;
 
 namespace Lorrania.SalesOrders

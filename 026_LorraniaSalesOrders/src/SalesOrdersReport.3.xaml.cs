@@ -8,10 +8,7 @@ using Lorrania.Client;
 using Lorrania.Client.UIManager;
 using Lorrania.Client.Controls;
 using Lorrania.Persistence;
-using Lorrania.Persistence.Services;
-using Lorrania.Persistence.UnitOfWork;
 using Lorrania.Persistence.QueryParameters;
-using Lorrania.Client.Controls.Report;
 using Lorrania.Controls;
 using Lorrania.Services.Cache;
 
@@ -101,7 +98,7 @@ namespace Lorrania.SalesOrders
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableToOpenReportFilterCriteriaErrorDialogMessage", ex.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableToOpenReportFilterCriteriaErrorDialogMessage", ex.ToString()));
                 }
             }
         }

@@ -10,12 +10,13 @@ using System.Windows.Media;
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.Enums;
 using Lorrania.Client.Controls;
+using Lorrania.Controls;
 using Lorrania.Client.UIManager;
 using CysaVio.Configuration;
 using Lorrania.Persistence.QueryParameters;
 using Lorrania.Resources;
 using Lorrania.Services;
-using Lorrania.Maintenance;
+//TMPM using Lorrania.Maintenance;
 
 using Lorrania.SalesOrders;
 
@@ -138,21 +139,21 @@ namespace Lorrania.SalesOrders
         {
             if ((this.summaryByCustomerRadioButton.IsChecked.Value || this.summaryByPartRadioButton.IsChecked.Value) && (!this.bookedCheckBox.IsChecked.Value && !this.backLoggedCheckBox.IsChecked.Value))
             {
-                UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("SalesOrdersReport", "SelectLoggedOrBookedErrorMessage"));
+                UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("SalesOrdersReport", "SelectLoggedOrBookedErrorMessage"));
                 return false;
             }
 
             if ((this.summaryByCustomerRadioButton.IsChecked.Value || this.summaryByPartRadioButton.IsChecked.Value)
                 && this.calendarOptionsFiscalRadioButton.IsChecked.Value && this.fiscalCalendarComboBox.ComboBox.SelectedItem == null)
             {
-                UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "SelectFiscalCalendarValidationDialogMessage"));
+                UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "SelectFiscalCalendarValidationDialogMessage"));
                 return false;
             }
 
             if ((this.summaryByCustomerRadioButton.IsChecked.Value || this.summaryByPartRadioButton.IsChecked.Value) 
                 && this.calendarOptionsPeriodRadioButton.IsChecked.Value && this.calendarPeriodComboBox.ComboBox.SelectedItem == null)
             {
-                UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "SelectCalendarPeriodValidationDialogMessage"));
+                UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "SelectCalendarPeriodValidationDialogMessage"));
                 return false;
             }
 
@@ -161,7 +162,7 @@ namespace Lorrania.SalesOrders
                 Item item = _itemManager.FindByPartNumber(this.searchPartNumberFromTextBox.Text);
                 if (item == null)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NoItemDialogMessage1"));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NoItemDialogMessage1"));
                     this.searchPartNumberFromTextBox.Focus();
                     return false;
                 }

@@ -5,7 +5,6 @@ using System.Windows.Data;
 using Lorrania.Client.Controls;
 using Lorrania.Persistence.QueryParameters;
 using Lorrania.Persistence;
-using Lorrania.Persistence.Queries;
 using System.Collections.Generic;
 using Lorrania.BusinessObjects;
 using Lorrania.Resources;

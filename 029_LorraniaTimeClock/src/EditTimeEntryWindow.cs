@@ -186,7 +186,7 @@ namespace Lorrania.TimeClock
         {
             if (picker.Value < _payPeriod.StartDate || picker.Value > _payPeriod.EndDate)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("EditTimeEntryWindow", "InvalidDateRangeErrorMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("EditTimeEntryWindow", "InvalidDateRangeErrorMessage"));
                 picker.Value = null;
                 picker.Focus();
                 return false;
@@ -444,7 +444,7 @@ namespace Lorrania.TimeClock
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", new string[] { ex.ToString() }));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", new string[] { ex.ToString() }));
                     IsProcessing = false;
                     return false;
                 }
@@ -472,7 +472,7 @@ namespace Lorrania.TimeClock
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", new string[] { ex.ToString() }));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", new string[] { ex.ToString() }));
                     IsProcessing = false;
                 }
                 IsProcessing = false;

@@ -15,12 +15,10 @@ using Lorrania.BusinessObjects.Enums;
 using Lorrania.Services.TimeClock.Service;
 using Lorrania.Services.TimeClock;
 using Lorrania.TimeClock.Control.ControlItem;
-using Lorrania.Client.Secure;
 using Lorrania.Client.Dictionary;
 using Lorrania.Resources;
 using Lorrania.Persistence.TimeClock;
 using Lorrania.Client.Util;
-using Lorrania.Client.Resources;
 using Lorrania.Client.Setup;
 using Lorrania.Controls;
 using Lorrania.TimeClock.UIManager;
@@ -113,7 +111,7 @@ namespace Lorrania.TimeClock
         protected override void SetupMainListControl()
         {
             GridView gridView = new GridView();
-            GridViewColumn gridViewColumn = Setup.AddListViewGraphicCheckBoxColumn(ColumnMode.FileSize, "", TextAlignment.Center, "EmployeeClockInState");
+            GridViewColumn gridViewColumn = Setup.AddListViewGraphicCheckBoxColumn(ColumnMode.FileSize, "", TextAlignment.Center, "EmployeeClockInState", null, null, double.NaN, false);
             gridView.Columns.Add(gridViewColumn);
             gridViewColumn = Setup.AddListViewTextColumn(ColumnMode.FileSize, LorraniaGUILanguage.GetGUIText("Common", "FirstName"), TextAlignment.Center, "FirstName", TextAlignment.Left, null);
             gridView.Columns.Add(gridViewColumn);

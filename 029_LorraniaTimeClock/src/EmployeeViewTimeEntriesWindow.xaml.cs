@@ -291,7 +291,7 @@ namespace Lorrania.TimeClock
         {
             User user = _userList.Where(u => u.Id == User.Id).FirstOrDefault();
             TimeClockEntryErrorHandler.ShowErrorMessage(_timeClockEntryManager.EmployeeClockOut(
-                user, UIManager.CurrentUserContext.CurrentDivision));
+                user, UIManager.UIManager.CurrentUserContext.CurrentDivision));
 
             LoadTimeEntryDataGridData();
             SetupClockButtons();
@@ -355,7 +355,12 @@ namespace Lorrania.TimeClock
 
         private void ReportError_Clicked(object sender, System.Windows.RoutedEventArgs e)
         {
+            TimeClockEntry entry = userTimeDataGrid.SelectedItem as TimeClockEntry;
+            if (entry == null)
+                return;
 
+            UIManager.UIManager.ShowReportTimeClockEntryErrorWindow(entry);
+            LoadTimeEntryDataGridData();
         }
     }
 }

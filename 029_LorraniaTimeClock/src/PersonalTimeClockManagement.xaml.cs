@@ -8,13 +8,11 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Data;
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.Search;
 using Lorrania.Client;
 using Lorrania.Client.Controls;
 using Lorrania.Client.Setup;
 using Lorrania.Client.Util;
 using Lorrania.Controls;
-using CysaVio.Util;
 using Lorrania.Resources;
 using Lorrania.TimeClock.UIManager;
 
@@ -201,7 +199,7 @@ namespace Lorrania.TimeClock
                     TimeClockEntryType totalHoursEntryType = new TimeClockEntryType();
                     totalHoursEntryType.Name = LorraniaGUILanguage.GetGUIText("TimeCardMaintenance", "TotalHourLabel");
                     totalHours.TimeClockEntryType = totalHoursEntryType;
-                    totalHours.TotalHours = TimeClockUtil.TimeCardTotalHours(totals);
+                    totalHours.TotalHours = TimeClockUtil.TimeEntryUtil.TimeCardTotalHours(totals);
 
                     ObservableCollection<TimeCardTotal> lst = new ObservableCollection<TimeCardTotal>();
                     foreach (TimeCardTotal total in totals)

@@ -1,5 +1,4 @@
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.API;
 using Lorrania.Client.Controls;
 using Lorrania.Client.UIManager;
 using Lorrania.Resources;
@@ -115,7 +114,7 @@ namespace Lorrania.TimeClock
         {
             if (String.Equals(errorReportTextBox.Text, String.Empty))
             {
-                UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("ReportTimeErrorWindow", "ErrorReportBlankValidationDialogMessage"));
+                UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("ReportTimeErrorWindow", "ErrorReportBlankValidationDialogMessage"));
                 errorReportTextBox.Focus();
                 return false;
             }
@@ -138,7 +137,7 @@ namespace Lorrania.TimeClock
                 }
                 catch (Exception e)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", e.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", e.ToString()));
                     IsProcessing = false;
                     return false;
                 }

@@ -133,7 +133,7 @@ namespace Lorrania.WorkOrders {
 
 			GenericUtil<User>.LoadComboBoxCachedData(CachedData.UserFromCurrentDivisionList, employeeComboBox);
 
-			employeeComboBox.Sort("FullName");
+			employeeComboBox.Sort("FullName", System.ComponentModel.ListSortDirection.Ascending);
 			employeeComboBox.DisplayMemberPath = "FullName";
 
 			IsProcessing = false;
@@ -142,7 +142,7 @@ namespace Lorrania.WorkOrders {
 		private void LoadTypeOfHourComboBox() {
 			GenericUtil<WorkOrderTypeOfHour>.LoadComboBoxCachedData(CachedData.WorkOrderTypeOfHourList, typeOfHoursComboBox);
 			typeOfHoursComboBox.DisplayMemberPath = "Description";
-			typeOfHoursComboBox.Sort("Description");
+			typeOfHoursComboBox.Sort("Description", System.ComponentModel.ListSortDirection.Ascending);
 		}
 
 		private void LoadWorkOrderProgramsDataGridData() {
@@ -165,7 +165,7 @@ namespace Lorrania.WorkOrders {
 			//Status
 			var statusColumn = new LorraniaDataGridTextColumn {
 				Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "Status")),
-				ColumnMode = Controls.ColumnMode.Fixed,
+				ColumnMode = Lorrania.Controls.ColumnMode.Fixed,
 				Binding = new Binding("WorkOrderNestStatus.Description"),
 				Width = DataGridLength.Auto
 			};
@@ -175,7 +175,7 @@ namespace Lorrania.WorkOrders {
 			//Name
 			var nameColumn = new LorraniaDataGridTextColumn {
 				Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "ProgramName")),
-				ColumnMode = Controls.ColumnMode.Fixed,
+				ColumnMode = Lorrania.Controls.ColumnMode.Fixed,
 				Binding = new Binding("ProgramName"),
 				Width = DataGridLength.Auto
 			};
@@ -185,7 +185,7 @@ namespace Lorrania.WorkOrders {
 			//Task Name
 			var taskNameColumn = new LorraniaDataGridTextColumn {
 				Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "TaskName")),
-				ColumnMode = Controls.ColumnMode.Fixed,
+				ColumnMode = Lorrania.Controls.ColumnMode.Fixed,
 				Binding = new Binding("TaskName"),
 				Width = DataGridLength.Auto
 			};
@@ -195,7 +195,7 @@ namespace Lorrania.WorkOrders {
 			//Sheet Name
 			var sheetNameColumn = new LorraniaDataGridTextColumn {
 				Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "SheetName")),
-				ColumnMode = Controls.ColumnMode.Fixed,
+				ColumnMode = Lorrania.Controls.ColumnMode.Fixed,
 				Binding = new Binding("SheetName"),
 				Width = DataGridLength.Auto
 			};
@@ -205,7 +205,7 @@ namespace Lorrania.WorkOrders {
 			//Machine Name
 			var machineNameColumn = new LorraniaDataGridTextColumn {
 				Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "MachineName")),
-				ColumnMode = Controls.ColumnMode.Fixed,
+				ColumnMode = Lorrania.Controls.ColumnMode.Fixed,
 				Binding = new Binding("MachineName"),
 				Width = DataGridLength.Auto
 			};
@@ -214,7 +214,7 @@ namespace Lorrania.WorkOrders {
 
 			var itemPartNumberColumn = new LorraniaDataGridTextColumn {
 				Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common","PartNumber")),
-				ColumnMode = Controls.ColumnMode.Fixed,
+				ColumnMode = Lorrania.Controls.ColumnMode.Fixed,
 				Binding = new Binding("Item.PartNumber"),
 				Width = DataGridLength.Auto
 			};
@@ -224,7 +224,7 @@ namespace Lorrania.WorkOrders {
 			//Stock Length
 			var itemStockLengthColumn = new LorraniaDataGridDecimalColumn {
 				Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "StockLengthShort")),
-				ColumnMode = Controls.ColumnMode.Fixed,
+				ColumnMode = Lorrania.Controls.ColumnMode.Fixed,
 				Binding = new Binding("Item.StockLength"),
 				Width = DataGridLength.Auto
 			};
@@ -234,7 +234,7 @@ namespace Lorrania.WorkOrders {
 			//Stock Width
 			var itemStockWidthColumn = new LorraniaDataGridDecimalColumn {
 				Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "StockWidthShort")),
-				ColumnMode = Controls.ColumnMode.Fixed,
+				ColumnMode = Lorrania.Controls.ColumnMode.Fixed,
 				Binding = new Binding("Item.StockWidth"),
 				Width = DataGridLength.Auto
 			};
@@ -244,7 +244,7 @@ namespace Lorrania.WorkOrders {
 			//Drop Out
 			var dropColumn = new LorraniaDataGridCheckBoxColumn {
 				Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "Drop")),
-				ColumnMode = Controls.ColumnMode.Fixed,
+				ColumnMode = Lorrania.Controls.ColumnMode.Fixed,
 				Binding = new Binding("Dropped"),
 				Width = DataGridLength.Auto
 			};
@@ -254,7 +254,7 @@ namespace Lorrania.WorkOrders {
 			//Production Qty
 			var quantityRequiredColumn = new LorraniaDataGridQuantityColumn {
 				Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "QuantityRequiredShort")),
-				ColumnMode = Controls.ColumnMode.Fixed,
+				ColumnMode = Lorrania.Controls.ColumnMode.Fixed,
 				Binding = new Binding("QuantityRequired"),
 				Width = DataGridLength.Auto
 			};
@@ -264,7 +264,7 @@ namespace Lorrania.WorkOrders {
 			//Qty Issued
 			var quantityIssuedColumn = new LorraniaDataGridQuantityColumn {
 				Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "QuantityIssued")),
-				ColumnMode = Controls.ColumnMode.Fixed,
+				ColumnMode = Lorrania.Controls.ColumnMode.Fixed,
 				Binding = new Binding("QuantityIssued"),
 				Width = DataGridLength.Auto
 			};
@@ -274,7 +274,7 @@ namespace Lorrania.WorkOrders {
 			//Extended Weight
 			var estimatedHoursColumn = new LorraniaDataGridDecimalColumn {
 				Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "ExtendedWeightShort")),
-				ColumnMode = Controls.ColumnMode.Fixed,
+				ColumnMode = Lorrania.Controls.ColumnMode.Fixed,
 				Binding = new Binding("EstimatedHours"),
 				Width = DataGridLength.Auto
 			};
@@ -285,7 +285,7 @@ namespace Lorrania.WorkOrders {
 			//Actual Hours
 			var actualHoursColumn = new LorraniaDataGridDecimalColumn {
 				Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "ActualHours")),
-				ColumnMode = Controls.ColumnMode.Fixed,
+				ColumnMode = Lorrania.Controls.ColumnMode.Fixed,
 				Binding = new Binding("ActualHours"),
 				Width = DataGridLength.Auto
 			};
@@ -296,7 +296,7 @@ namespace Lorrania.WorkOrders {
 			//Comment
 			var labelColumn = new LorraniaDataGridTextColumn {
 				Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "Comment")),
-				ColumnMode = Controls.ColumnMode.Fixed,
+				ColumnMode = Lorrania.Controls.ColumnMode.Fixed,
 				Binding = new Binding("Comment"),
 				Width = DataGridLength.Auto
 			};
@@ -384,7 +384,7 @@ namespace Lorrania.WorkOrders {
 			if (selectedEmployee == null) return;
 
 			if (_workOrderCollectionManager.CountClockInByUserIdAndWorkOrderNestId(selectedEmployee.Id, WorkOrderNest.Id) > 0) {
-				UIManager.ShowPromptMessageBox(LorraniaGUILanguage.GetGUIText("Common", "AlreadyClockInValidationDialogMessage"));
+				UIManager.UIManager.ShowPromptMessageBox(LorraniaGUILanguage.GetGUIText("Common", "AlreadyClockInValidationDialogMessage"));
 				return;
 			}
 
@@ -396,7 +396,7 @@ namespace Lorrania.WorkOrders {
 
 			_workOrderCollection = new List<WorkOrderCollection>();
 
-			var serverDate = Util.GetServerDate();
+			var serverDate = Lorrania.Client.Util.Util.GetServerDate();
 			var timeOn = serverDate.ToString("HH:mm");
 
 			decimal totalEstimatedHours = selectedWorkOrderProgram.EstimatedHours ?? 0;
@@ -430,7 +430,7 @@ namespace Lorrania.WorkOrders {
 				workOrderCollection.Rework = reworkCheckBox.IsChecked ?? false ? true : false;
 				workOrderCollection.TimeOn = timeOn;
 				workOrderCollection.Unattended = unattendedCheckBox.IsChecked ?? false ? true : false;
-				workOrderCollection.UnattendedPercentage = unattendedPercentTextBox.Value;
+				workOrderCollection.UnattendedPercentage = (decimal?)unattendedPercentTextBox.Value;
 
 
 				if (currentWorkOrderAssembly != null) {
@@ -469,7 +469,7 @@ namespace Lorrania.WorkOrders {
 			//Work Order Nest Number
 			var workOrderNestdNumberColumn = new LorraniaDataGridTextColumn {
 				Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "WorkOrderNestNumberShort")),
-				ColumnMode = Controls.ColumnMode.Fixed,
+				ColumnMode = Lorrania.Controls.ColumnMode.Fixed,
 				Binding = new Binding("WorkOrderNestNumber"),
 				Width = DataGridLength.Auto
 			};
@@ -479,7 +479,7 @@ namespace Lorrania.WorkOrders {
 			//Work Order Number
 			var workOrderNumberColumn = new LorraniaDataGridTextColumn {
 				Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "WorkOrderNumberShort")),
-				ColumnMode = Controls.ColumnMode.Fixed,
+				ColumnMode = Lorrania.Controls.ColumnMode.Fixed,
 				Binding = new Binding("WorkOrderNumber"),
 				Width = DataGridLength.Auto
 			};
@@ -489,7 +489,7 @@ namespace Lorrania.WorkOrders {
 			//PartNumber
 			var itemPartNumberColumn = new LorraniaDataGridTextColumn {
 				Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "PartNumber")),
-				ColumnMode = Controls.ColumnMode.Fixed,
+				ColumnMode = Lorrania.Controls.ColumnMode.Fixed,
 				Binding = new Binding("Item.PartNumber"),
 				Width = DataGridLength.Auto
 			};
@@ -499,7 +499,7 @@ namespace Lorrania.WorkOrders {
 			//Quantity To Fabricate
 			var quantityToFabricateColumn = new LorraniaDataGridQuantityColumn {
 				Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "QuantityToFabricateShort")),
-				ColumnMode = Controls.ColumnMode.Fixed,
+				ColumnMode = Lorrania.Controls.ColumnMode.Fixed,
 				Binding = new Binding("QuantityToFabricate"),
 				Width = DataGridLength.Auto
 			};
@@ -510,7 +510,7 @@ namespace Lorrania.WorkOrders {
 			//Estimated Hours
 			var estimatedHoursColumn = new LorraniaDataGridCommonDecimalColumn {
 				Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "EstimatedHoursShort")),
-				ColumnMode = Controls.ColumnMode.Fixed,
+				ColumnMode = Lorrania.Controls.ColumnMode.Fixed,
 				Binding = new Binding("EstimatedRunTime"),
 				Width = DataGridLength.Auto
 			};
@@ -520,7 +520,7 @@ namespace Lorrania.WorkOrders {
 			//Multiple Percent
 			var multiplePercentColumn = new LorraniaDataGridPercentColumn {
 				Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "MultiplePercent")),
-				ColumnMode = Controls.ColumnMode.Consumes,
+				ColumnMode = Lorrania.Controls.ColumnMode.Consumes,
 				Binding = new Binding("MultiplePercent"),
 				Width = DataGridLength.Auto
 			};
@@ -530,7 +530,7 @@ namespace Lorrania.WorkOrders {
 			//Time On
 			var timeOnColumn = new LorraniaDataGridTextColumn {
 				Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "TimeOn")),
-				ColumnMode = Controls.ColumnMode.Fixed,
+				ColumnMode = Lorrania.Controls.ColumnMode.Fixed,
 				Binding = new Binding("TimeOn"),
 				Width = DataGridLength.Auto
 			};
@@ -559,7 +559,7 @@ namespace Lorrania.WorkOrders {
 					transaction.Complete();
 				}
 			} catch (Exception exception) {
-				UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", exception.ToString()));
+				UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", exception.ToString()));
 
 				//Process
 				IsProcessing = false;

@@ -13,7 +13,6 @@ using Lorrania.Services.WorkOrders.Service;
 using Lorrania.Services;
 using Lorrania.Client.UIManager;
 using System.Collections.ObjectModel;
-using Lorrania.Client.Utilities;
 using Lorrania.Persistence;
 using Lorrania.Resources;
 
@@ -198,7 +197,7 @@ namespace Lorrania.WorkOrders
             LorraniaDataGridTextColumn columnWorkOrderNestNumber = new LorraniaDataGridTextColumn
             {
                 Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "WorkOrderNestNumberShort")),
-                ColumnMode = Controls.ColumnMode.ReadOnly,
+                ColumnMode = Lorrania.Controls.ColumnMode.ReadOnly,
                 Binding = new Binding("WorkOrderNestNumber"),
                 Width = DataGridLength.Auto
             };
@@ -209,7 +208,7 @@ namespace Lorrania.WorkOrders
             LorraniaDataGridTextColumn columnWorkOrderNumber = new LorraniaDataGridTextColumn
             {
                 Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "WorkOrderNumberShort")),
-                ColumnMode = Controls.ColumnMode.ReadOnly,
+                ColumnMode = Lorrania.Controls.ColumnMode.ReadOnly,
                 Binding = new Binding("WorkOrderNumber"),
                 Width = DataGridLength.Auto
             };
@@ -220,7 +219,7 @@ namespace Lorrania.WorkOrders
             LorraniaDataGridTextColumn columnItemPartNumber = new LorraniaDataGridTextColumn
             {
                 Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "PartNumber")),
-                ColumnMode = Controls.ColumnMode.ReadOnly,
+                ColumnMode = Lorrania.Controls.ColumnMode.ReadOnly,
                 Binding = new Binding("Item.PartNumber"),
                 Width = DataGridLength.Auto
             };
@@ -231,7 +230,7 @@ namespace Lorrania.WorkOrders
             LorraniaDataGridQuantityColumn columnQuantityToFabricate = new LorraniaDataGridQuantityColumn
             {
                 Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "QuantityToFabricateShort")),
-                ColumnMode = Controls.ColumnMode.ReadOnly,
+                ColumnMode = Lorrania.Controls.ColumnMode.ReadOnly,
                 Binding = new Binding("QuantityToFabricate"),
                 Width = DataGridLength.Auto
             };
@@ -242,7 +241,7 @@ namespace Lorrania.WorkOrders
             LorraniaDataGridCommonDecimalColumn columnEstimatedHours = new LorraniaDataGridCommonDecimalColumn
             {
                 Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "EstimatedHoursShort")),
-                ColumnMode = Controls.ColumnMode.ReadOnly,
+                ColumnMode = Lorrania.Controls.ColumnMode.ReadOnly,
                 Binding = new Binding("EstimatedRunTime"),
                 Width = DataGridLength.Auto
             };
@@ -252,7 +251,7 @@ namespace Lorrania.WorkOrders
             LorraniaDataGridPercentColumn columnMultiple = new LorraniaDataGridPercentColumn
             {
                 Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "MultiplePercent")),
-                ColumnMode = Controls.ColumnMode.Editable,
+                ColumnMode = Lorrania.Controls.ColumnMode.Editable,
                 Binding = new Binding("MultiplePercent"),
                 Width = DataGridLength.Auto
             };
@@ -263,7 +262,7 @@ namespace Lorrania.WorkOrders
             LorraniaDataGridTextColumn columnTimeOn = new LorraniaDataGridTextColumn
             {
                 Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "TimeOn")),
-                ColumnMode = Controls.ColumnMode.ReadOnly,
+                ColumnMode = Lorrania.Controls.ColumnMode.ReadOnly,
                 Binding = new Binding("TimeOn"),
                 Width = DataGridLength.Auto
             };
@@ -274,7 +273,7 @@ namespace Lorrania.WorkOrders
             LorraniaDataGridTextColumn columnTimeOff = new LorraniaDataGridTextColumn
             {
                 Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "TimeOff")),
-                ColumnMode = Controls.ColumnMode.ReadOnly,
+                ColumnMode = Lorrania.Controls.ColumnMode.ReadOnly,
                 Binding = new Binding("TimeOff"),
                 Width = DataGridLength.Auto
             };
@@ -285,7 +284,7 @@ namespace Lorrania.WorkOrders
             LorraniaDataGridQuantityColumn columnQuantity = new LorraniaDataGridQuantityColumn
             {
                 Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "Quantity")),
-                ColumnMode = Controls.ColumnMode.Editable,
+                ColumnMode = Lorrania.Controls.ColumnMode.Editable,
                 Binding = new Binding("Quantity"),
                 Width = DataGridLength.Auto
             };
@@ -296,7 +295,7 @@ namespace Lorrania.WorkOrders
             LorraniaDataGridDecimalColumn columnScrapped = new LorraniaDataGridDecimalColumn
             {
                 Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "Scrapped")),
-                ColumnMode = Controls.ColumnMode.Editable,
+                ColumnMode = Lorrania.Controls.ColumnMode.Editable,
                 Binding = new Binding("Scrapped"),
                 Width = DataGridLength.Auto
             };
@@ -350,7 +349,7 @@ namespace Lorrania.WorkOrders
             }
             catch (Exception e)
             {
-                UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", e.ToString()));
+                UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", e.ToString()));
 
                 IsProcessing = false;
 
@@ -370,7 +369,7 @@ namespace Lorrania.WorkOrders
 
             if (user != null && _workOrderCollectionManager.CountClockInByUserIdAndWorkOrderNestId(user.Id, WorkOrderNest.Id) == 0)
             {
-                UIManager.ShowPromptMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NotClockInValidationDialogMessage"));
+                UIManager.UIManager.ShowPromptMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NotClockInValidationDialogMessage"));
 
                 user = null;
             }

@@ -308,8 +308,8 @@ namespace Lorrania.WorkOrders
 
         private void SearchQuote(Item item, int? searchByInt)
         {
-            int searchBy = (searchByInt.HasValue) ? (int)searchByInt : _quoteSearchBy;
-            int searchAt = _quoteSearchAt;
+            var searchBy = (Lorrania.BusinessObjects.Enums.QuoteDictionary.QuoteSearchByEnum)((searchByInt.HasValue) ? (int)searchByInt : _quoteSearchBy);
+            var searchAt = (Lorrania.BusinessObjects.Enums.SearchDictionary.SearchAtEnumBasic)_quoteSearchAt;
             string searchValue = (searchByInt.HasValue) ? item.PartNumber : _quoteSearchValue;
 
             Quote qt = null;
@@ -320,8 +320,8 @@ namespace Lorrania.WorkOrders
             {
                 if (item != null)
                 {
-                    _quoteSearchBy = searchBy;
-                    _quoteSearchAt = searchAt;
+                    _quoteSearchBy = (int)searchBy;
+                    _quoteSearchAt = (int)searchAt;
                     _quoteSearchValue = searchValue;
                 }
 

@@ -21,7 +21,6 @@ using Lorrania.Client;
 using Lorrania.Client.Controls;
 using Lorrania.Client.Setup;
 using Lorrania.Client.Util;
-using Lorrania.Client.Windows;
 using Lorrania.Controls;
 using Lorrania.Persistence;
 using Lorrania.Resources;

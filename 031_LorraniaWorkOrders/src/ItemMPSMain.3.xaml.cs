@@ -8,13 +8,8 @@ using System.Windows;
 using Lorrania.BusinessObjects;
 using Lorrania.Client;
 using Lorrania.Client.Controls;
-using Lorrania.DataList;
 using Lorrania.Services;
-using Lorrania.Services.Breeze.Service;
-using Lorrania.Services.Data.Service;
 using Lorrania.Services.Maintenance.Service;
-using Lorrania.Utilities;
-using Lorrania.WorkOrders.Dialog;
 using Lorrania.WorkOrders.Util;
 
 namespace Lorrania.WorkOrders

@@ -9,7 +9,6 @@ namespace Lorrania.WorkOrders
     using Lorrania.Client.Controls;
     using Lorrania.Controls;
     using Lorrania.Services;
-    using Lorrania.Services.Concrete;
     using Lorrania.Services.WorkOrders.Service;
 
     /// <summary>

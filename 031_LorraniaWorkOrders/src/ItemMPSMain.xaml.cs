@@ -16,11 +16,9 @@ using Lorrania.Services;
 using Lorrania.Services.Cache;
 using Lorrania.Services.Invoices.Service;
 using Lorrania.Services.Maintenance.Service;
-using Lorrania.Services.Maintenance.Util;
 using Lorrania.Services.Query.Service;
 using Lorrania.Services.SalesOrders.Service;
 using Lorrania.Services.WorkOrders.Service;
-using Lorrania.Services.WorkOrders.Util;
 using Lorrania.WorkOrders.Util;
 
 namespace Lorrania.WorkOrders
@@ -322,7 +320,7 @@ namespace Lorrania.WorkOrders
             bool isNew = false;
             bool isCancel = false;
             ObservableCollection<Item> items = null;
-            UIManager.ShowItemAdvanceSearchDialog(ref searchType, ref searchBy, ref searchAt, ref searchText, ref isNew, ref items, ref isCancel, true);
+            UIManager.UIManager.ShowItemAdvanceSearchDialog(ref searchType, ref searchBy, ref searchAt, ref searchText, ref isNew, ref items, ref isCancel, true);
 
             if (items != null)
             {
@@ -347,7 +345,7 @@ namespace Lorrania.WorkOrders
             CatalogCategory searchCatalogCategory = _searchCatalogCategory;
             CatalogType searchCatalogType = _searchCatalogType;
             ObservableCollection<Item> items = null;
-            UIManager.ShowItemCategorySearchDialog(ref searchIncludeArchive, ref searchCatalog, ref searchCatalogCategory, ref items, ref searchCatalogType, true);
+            UIManager.UIManager.ShowItemCategorySearchDialog(ref searchIncludeArchive, ref searchCatalog, ref searchCatalogCategory, ref items, ref searchCatalogType, true);
 
             if (items != null)
             {

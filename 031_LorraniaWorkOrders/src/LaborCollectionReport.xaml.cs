@@ -11,17 +11,12 @@ using DevComponents.WpfDock;
 using DevComponents.WpfRibbon;
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.Enums;
-using Lorrania.BusinessObjects.Enums.EmployeeActivity;
 using Lorrania.Client.Controls;
 using Lorrania.Client.UIManager;
-using Lorrania.Client.UIManager.Windows;
 using Lorrania.Client.Util;
 using Lorrania.Controls;
-using Lorrania.Controls.PrintUtil;
 using Lorrania.Maintenance;
 using Lorrania.Persistence.QueryParameters;
-using Lorrania.Persistence.QueryParameters.Common;
-using Lorrania.Persistence.QueryParameters.Maintenance;
 using Lorrania.Resources;
 using Lorrania.Services;
 using Lorrania.Services.Cache;
@@ -417,7 +412,7 @@ namespace Lorrania.WorkOrders
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common",
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common",
                                                                             "UnableToOpenReportFilterCriteriaErrorDialogMessage",
                                                                             ex.ToString()));
                 }
@@ -958,7 +953,7 @@ namespace Lorrania.WorkOrders
                 (FilterCriteria != null &&
                     FilterCriteria.IsNew))
             {
-                filterCriteriaName = UIManager.ShowNameDialog();
+                filterCriteriaName = UIManager.UIManager.ShowNameDialog();
 
                 if (filterCriteriaName == null)
                 {
@@ -1000,7 +995,7 @@ namespace Lorrania.WorkOrders
 
         protected override void SaveAs()
         {
-            string filterCriteriaName = UIManager.ShowNameDialog();
+            string filterCriteriaName = UIManager.UIManager.ShowNameDialog();
 
             if (filterCriteriaName == null)
             {
@@ -1225,7 +1220,7 @@ namespace Lorrania.WorkOrders
                     }
                     catch (Exception ex)
                     {
-                        UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common",
+                        UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common",
                                                                                 "UnableSaveReportFilterCriteriaErrorDialogMessage",
                                                                                 ex.ToString()));
                         IsProcessing = false;
@@ -1276,7 +1271,7 @@ namespace Lorrania.WorkOrders
                     }
                     catch (Exception ex)
                     {
-                        UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common",
+                        UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common",
                                                                                 "UnableDeleteReportFilterCriteriaErrorDialogMessage",
                                                                                 ex.ToString()));
                         IsProcessing = false;

@@ -453,7 +453,7 @@ namespace Lorrania.WorkOrders
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableToOpenReportFilterCriteriaErrorDialogMessage", ex.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableToOpenReportFilterCriteriaErrorDialogMessage", ex.ToString()));
                 }
             }
         }
@@ -607,14 +607,14 @@ namespace Lorrania.WorkOrders
             {
                 if (this.periodLengthTextBox.Value == null)
                 {
-                    UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("LaborEfficiencyReport", "PeriodLengthBlankValidationDialogMessage"));
+                    UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("LaborEfficiencyReport", "PeriodLengthBlankValidationDialogMessage"));
                     periodLengthTextBox.Focus();
                     return false;
                 }
 
                 if (this.periodLengthTextBox.Value != null && (int)this.periodLengthTextBox.Value > 30)
                 {
-                    UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("LaborEfficiencyReport", "PeriodLengthOverBlankValidationDialogMessage"));
+                    UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("LaborEfficiencyReport", "PeriodLengthOverBlankValidationDialogMessage"));
                     this.periodLengthTextBox.Value = 30;
                     periodLengthTextBox.Focus();
                     return false;
@@ -622,7 +622,7 @@ namespace Lorrania.WorkOrders
 
                 if (!startDatePicker.Value.HasValue)
                 {
-                    UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "StartDateBlankValidationDialogMessage"));
+                    UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "StartDateBlankValidationDialogMessage"));
                     startDatePicker.Focus();
                     return false;
                 }
@@ -631,7 +631,7 @@ namespace Lorrania.WorkOrders
             if (calendarOptionsFiscalRadioButton.IsChecked.Value
                 && fiscalCalendarComboBox.ComboBox.SelectedItem == null)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "SelectFiscalCalendarValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "SelectFiscalCalendarValidationDialogMessage"));
                 startDatePicker.Focus();
                 return false;
             }
@@ -645,7 +645,7 @@ namespace Lorrania.WorkOrders
                 !tearDownCheckBox.IsChecked.Value &&
                 !transitCheckBox.IsChecked.Value)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("LaborEfficiencyReport", "SelectTypeOfHoursValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("LaborEfficiencyReport", "SelectTypeOfHoursValidationDialogMessage"));
                 startDatePicker.Focus();
                 return false;
             }
@@ -655,7 +655,7 @@ namespace Lorrania.WorkOrders
                 !showEstSetupTimeCheckBox.IsChecked.Value &&
                 !showEstRunTimeCheckBox.IsChecked.Value)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("LaborEfficiencyReport", "SelectDisplayValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("LaborEfficiencyReport", "SelectDisplayValidationDialogMessage"));
                 startDatePicker.Focus();
                 return false;
             }
@@ -664,14 +664,14 @@ namespace Lorrania.WorkOrders
             {
                 if (calendarPeriodComboBox.ComboBox.SelectedItem == null)
                 {
-                    UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "SelectCalendarPeriodValidationDialogMessage"));
+                    UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "SelectCalendarPeriodValidationDialogMessage"));
                     startDatePicker.Focus();
                     return false;
                 }
 
                 if (!startDatePicker.Value.HasValue)
                 {
-                    UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "StartDateBlankValidationDialogMessage"));
+                    UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "StartDateBlankValidationDialogMessage"));
                     startDatePicker.Focus();
                     return false;
                 }
@@ -724,7 +724,7 @@ namespace Lorrania.WorkOrders
             }
             else
             {
-                UIManager.ShowInformationMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NoDataReturnedDialogMessage"));
+                UIManager.UIManager.ShowInformationMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NoDataReturnedDialogMessage"));
             }
             SetMainButtonsStatus();
         }
@@ -1057,7 +1057,7 @@ namespace Lorrania.WorkOrders
             if (_columnName.Contains("Department_Name"))
             {
                 _column = new LorraniaDataGridTextColumn();
-                _column.ColumnMode = Controls.ColumnMode.NotEditable;
+                _column.ColumnMode = Lorrania.Controls.ColumnMode.NotEditable;
                 _column.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "Department"));
                 _column.Binding = new Binding("Department");
                 _column.Width = DataGridLength.Auto;
@@ -1068,7 +1068,7 @@ namespace Lorrania.WorkOrders
                 if (_columnName.Contains("WorkOrderTypeOfHour"))
                 {
                     _column = new LorraniaDataGridTextColumn();
-                    _column.ColumnMode = Controls.ColumnMode.NotEditable;
+                    _column.ColumnMode = Lorrania.Controls.ColumnMode.NotEditable;
                     _column.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "TypeOfHours"));
                     _column.Binding = new Binding("WorkOrderTypeOfHour");
                     _column.Width = DataGridLength.Auto;
@@ -1079,7 +1079,7 @@ namespace Lorrania.WorkOrders
             else if (_columnName.Contains("Employee"))
             {
                 _column = new LorraniaDataGridTextColumn();
-                _column.ColumnMode = Controls.ColumnMode.NotEditable;
+                _column.ColumnMode = Lorrania.Controls.ColumnMode.NotEditable;
                 _column.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "FirstName"));
                 _column.Binding = new Binding("UserFirstName");
                 _column.Width = DataGridLength.Auto;
@@ -1087,7 +1087,7 @@ namespace Lorrania.WorkOrders
                 _columnIndex++;
 
                 _column = new LorraniaDataGridTextColumn();
-                _column.ColumnMode = Controls.ColumnMode.NotEditable;
+                _column.ColumnMode = Lorrania.Controls.ColumnMode.NotEditable;
                 _column.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "LastName"));
                 _column.Binding = new Binding("UserLastName");
                 _column.Width = DataGridLength.Auto;
@@ -1098,7 +1098,7 @@ namespace Lorrania.WorkOrders
                 if (_columnName.Contains("WorkOrderTypeOfHour"))
                 {
                     _column = new LorraniaDataGridTextColumn();
-                    _column.ColumnMode = Controls.ColumnMode.NotEditable;
+                    _column.ColumnMode = Lorrania.Controls.ColumnMode.NotEditable;
                     _column.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "TypeOfHours"));
                     _column.Binding = new Binding("WorkOrderTypeOfHour");
                     _column.Width = DataGridLength.Auto;
@@ -1109,7 +1109,7 @@ namespace Lorrania.WorkOrders
             else if (_columnName.Contains("WorkCenter_Description"))
             {
                 _column = new LorraniaDataGridTextColumn();
-                _column.ColumnMode = Controls.ColumnMode.NotEditable;
+                _column.ColumnMode = Lorrania.Controls.ColumnMode.NotEditable;
                 _column.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "WorkCenter"));
                 _column.Binding = new Binding("WorkCenter");
                 _column.Width = DataGridLength.Auto;
@@ -1120,7 +1120,7 @@ namespace Lorrania.WorkOrders
                 if (_columnName.Contains("WorkOrderTypeOfHour"))
                 {
                     _column = new LorraniaDataGridTextColumn();
-                    _column.ColumnMode = Controls.ColumnMode.NotEditable;
+                    _column.ColumnMode = Lorrania.Controls.ColumnMode.NotEditable;
                     _column.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "TypeOfHours"));
                     _column.Binding = new Binding("WorkOrderTypeOfHour");
                     _column.Width = DataGridLength.Auto;
@@ -1132,7 +1132,7 @@ namespace Lorrania.WorkOrders
             // PERIOD
             LorraniaDataGridTextColumn _columnPeriod = new LorraniaDataGridTextColumn();
             _columnPeriod.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("CalendarMaintenace", "PeriodLabel"));
-            _columnPeriod.ColumnMode = Controls.ColumnMode.NotEditable;
+            _columnPeriod.ColumnMode = Lorrania.Controls.ColumnMode.NotEditable;
             _columnPeriod.Binding = new Binding("Period");
             _columnPeriod.Width = DataGridLength.Auto;
             _dataGrid.Columns.Insert(_columnIndex, _columnPeriod);
@@ -1143,7 +1143,7 @@ namespace Lorrania.WorkOrders
             {
                 LorraniaDataGridCommonDecimalColumn _columnHours = new LorraniaDataGridCommonDecimalColumn();
                 _columnHours.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "Hours"));
-                _columnHours.ColumnMode = Controls.ColumnMode.NotEditable;
+                _columnHours.ColumnMode = Lorrania.Controls.ColumnMode.NotEditable;
                 _columnHours.Binding = new Binding("Hours");
                 _columnHours.Width = DataGridLength.Auto;
                 _dataGrid.Columns.Insert(_columnIndex, _columnHours);
@@ -1155,7 +1155,7 @@ namespace Lorrania.WorkOrders
             {
                 LorraniaDataGridCommonDecimalColumn _columnEstRunTime = new LorraniaDataGridCommonDecimalColumn();
                 _columnEstRunTime.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "EstimatedRunTime"));
-                _columnEstRunTime.ColumnMode = Controls.ColumnMode.NotEditable;
+                _columnEstRunTime.ColumnMode = Lorrania.Controls.ColumnMode.NotEditable;
                 _columnEstRunTime.Binding = new Binding("EstRunTime");
                 _columnEstRunTime.Width = DataGridLength.Auto;
                 _dataGrid.Columns.Insert(_columnIndex, _columnEstRunTime);
@@ -1167,7 +1167,7 @@ namespace Lorrania.WorkOrders
             {
                 LorraniaDataGridCommonDecimalColumn _columnEstSetUpTime = new LorraniaDataGridCommonDecimalColumn();
                 _columnEstSetUpTime.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "EstimatedSetupTime"));
-                _columnEstSetUpTime.ColumnMode = Controls.ColumnMode.NotEditable;
+                _columnEstSetUpTime.ColumnMode = Lorrania.Controls.ColumnMode.NotEditable;
                 _columnEstSetUpTime.Binding = new Binding("EstSetUpTime");
                 _columnEstSetUpTime.Width = DataGridLength.Auto;
                 _dataGrid.Columns.Insert(_columnIndex, _columnEstSetUpTime);
@@ -1179,7 +1179,7 @@ namespace Lorrania.WorkOrders
             {
                 LorraniaDataGridPercentColumn _columnPercentage = new LorraniaDataGridPercentColumn();
                 _columnPercentage.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "Percentage"));
-                _columnPercentage.ColumnMode = Controls.ColumnMode.NotEditable;
+                _columnPercentage.ColumnMode = Lorrania.Controls.ColumnMode.NotEditable;
                 _columnPercentage.Binding = new Binding("Percentage");
                 _columnPercentage.Width = DataGridLength.Auto;
                 _dataGrid.Columns.Insert(_columnIndex, _columnPercentage);
@@ -1601,7 +1601,7 @@ namespace Lorrania.WorkOrders
             if (result.Department != null)
             {
                 LorraniaDataGridTextColumn _column = new LorraniaDataGridTextColumn();
-                _column.ColumnMode = Controls.ColumnMode.NotEditable;
+                _column.ColumnMode = Lorrania.Controls.ColumnMode.NotEditable;
                 _column.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "Department"));
                 _column.Binding = new Binding("Department");
                 _column.Width = DataGridLength.Auto;
@@ -1612,7 +1612,7 @@ namespace Lorrania.WorkOrders
             if (result.UserFirstName != null)
             {
                 LorraniaDataGridTextColumn _column = new LorraniaDataGridTextColumn();
-                _column.ColumnMode = Controls.ColumnMode.NotEditable;
+                _column.ColumnMode = Lorrania.Controls.ColumnMode.NotEditable;
                 _column.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "FirstName"));
                 _column.Binding = new Binding("UserFirstName");
                 _column.Width = DataGridLength.Auto;
@@ -1620,7 +1620,7 @@ namespace Lorrania.WorkOrders
                 _columnIndex++;
 
                 _column = new LorraniaDataGridTextColumn();
-                _column.ColumnMode = Controls.ColumnMode.NotEditable;
+                _column.ColumnMode = Lorrania.Controls.ColumnMode.NotEditable;
                 _column.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "LastName"));
                 _column.Binding = new Binding("UserLastName");
                 _column.Width = DataGridLength.Auto;
@@ -1631,7 +1631,7 @@ namespace Lorrania.WorkOrders
             if (result.WorkCenter != null)
             {
                 LorraniaDataGridTextColumn _column = new LorraniaDataGridTextColumn();
-                _column.ColumnMode = Controls.ColumnMode.NotEditable;
+                _column.ColumnMode = Lorrania.Controls.ColumnMode.NotEditable;
                 _column.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "WorkCenter"));
                 _column.Binding = new Binding("WorkCenter");
                 _column.Width = DataGridLength.Auto;
@@ -1642,7 +1642,7 @@ namespace Lorrania.WorkOrders
             if (result.WorkOrderTypeOfHour != null)
             {
                 LorraniaDataGridTextColumn _column = new LorraniaDataGridTextColumn();
-                _column.ColumnMode = Controls.ColumnMode.NotEditable;
+                _column.ColumnMode = Lorrania.Controls.ColumnMode.NotEditable;
                 _column.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "TypeOfHours"));
                 _column.Binding = new Binding("WorkOrderTypeOfHour");
                 _column.Width = DataGridLength.Auto;
@@ -1653,7 +1653,7 @@ namespace Lorrania.WorkOrders
             if (result.Type != null)
             {
                 LorraniaDataGridTextColumn _column = new LorraniaDataGridTextColumn();
-                _column.ColumnMode = Controls.ColumnMode.NotEditable;
+                _column.ColumnMode = Lorrania.Controls.ColumnMode.NotEditable;
                 _column.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "Type"));
                 _column.Binding = new Binding("Type");
                 _column.Width = DataGridLength.Auto;
@@ -1664,7 +1664,7 @@ namespace Lorrania.WorkOrders
             if (result.PeriodHeading1 != null)
             {
                 LorraniaDataGridCommonDecimalColumn _column = new LorraniaDataGridCommonDecimalColumn();
-                _column.ColumnMode = Controls.ColumnMode.NotEditable;
+                _column.ColumnMode = Lorrania.Controls.ColumnMode.NotEditable;
                 _column.Header = new LorraniaDataGridColumnHeader(result.PeriodHeading1);
                 _column.Binding = new Binding("Period1");
                 _column.Width = DataGridLength.Auto;
@@ -1675,7 +1675,7 @@ namespace Lorrania.WorkOrders
             if (result.PeriodHeading2 != null)
             {
                 LorraniaDataGridCommonDecimalColumn _column = new LorraniaDataGridCommonDecimalColumn();
-                _column.ColumnMode = Controls.ColumnMode.NotEditable;
+                _column.ColumnMode = Lorrania.Controls.ColumnMode.NotEditable;
                 _column.Header = new LorraniaDataGridColumnHeader(result.PeriodHeading2);
                 _column.Binding = new Binding("Period2");
                 _column.Width = DataGridLength.Auto;
@@ -1686,7 +1686,7 @@ namespace Lorrania.WorkOrders
             if (result.PeriodHeading3 != null)
             {
                 LorraniaDataGridCommonDecimalColumn _column = new LorraniaDataGridCommonDecimalColumn();
-                _column.ColumnMode = Controls.ColumnMode.NotEditable;
+                _column.ColumnMode = Lorrania.Controls.ColumnMode.NotEditable;
                 _column.Header = new LorraniaDataGridColumnHeader(result.PeriodHeading3);
                 _column.Binding = new Binding("Period3");
                 _column.Width = DataGridLength.Auto;
@@ -1697,7 +1697,7 @@ namespace Lorrania.WorkOrders
             if (result.PeriodHeading4 != null)
             {
                 LorraniaDataGridCommonDecimalColumn _column = new LorraniaDataGridCommonDecimalColumn();
-                _column.ColumnMode = Controls.ColumnMode.NotEditable;
+                _column.ColumnMode = Lorrania.Controls.ColumnMode.NotEditable;
                 _column.Header = new LorraniaDataGridColumnHeader(result.PeriodHeading4);
                 _column.Binding = new Binding("Period4");
                 _column.Width = DataGridLength.Auto;
@@ -1708,7 +1708,7 @@ namespace Lorrania.WorkOrders
             if (result.PeriodHeading5 != null)
             {
                 LorraniaDataGridCommonDecimalColumn _column = new LorraniaDataGridCommonDecimalColumn();
-                _column.ColumnMode = Controls.ColumnMode.NotEditable;
+                _column.ColumnMode = Lorrania.Controls.ColumnMode.NotEditable;
                 _column.Header = new LorraniaDataGridColumnHeader(result.PeriodHeading5);
                 _column.Binding = new Binding("Period5");
                 _column.Width = DataGridLength.Auto;
@@ -1719,7 +1719,7 @@ namespace Lorrania.WorkOrders
             if (result.PeriodHeading6 != null)
             {
                 LorraniaDataGridCommonDecimalColumn _column = new LorraniaDataGridCommonDecimalColumn();
-                _column.ColumnMode = Controls.ColumnMode.NotEditable;
+                _column.ColumnMode = Lorrania.Controls.ColumnMode.NotEditable;
                 _column.Header = new LorraniaDataGridColumnHeader(result.PeriodHeading6);
                 _column.Binding = new Binding("Period6");
                 _column.Width = DataGridLength.Auto;
@@ -1730,7 +1730,7 @@ namespace Lorrania.WorkOrders
             if (result.PeriodHeading7 != null)
             {
                 LorraniaDataGridCommonDecimalColumn _column = new LorraniaDataGridCommonDecimalColumn();
-                _column.ColumnMode = Controls.ColumnMode.NotEditable;
+                _column.ColumnMode = Lorrania.Controls.ColumnMode.NotEditable;
                 _column.Header = new LorraniaDataGridColumnHeader(result.PeriodHeading7);
                 _column.Binding = new Binding("Period7");
                 _column.Width = DataGridLength.Auto;
@@ -1741,7 +1741,7 @@ namespace Lorrania.WorkOrders
             if (result.PeriodHeading8 != null)
             {
                 LorraniaDataGridCommonDecimalColumn _column = new LorraniaDataGridCommonDecimalColumn();
-                _column.ColumnMode = Controls.ColumnMode.NotEditable;
+                _column.ColumnMode = Lorrania.Controls.ColumnMode.NotEditable;
                 _column.Header = new LorraniaDataGridColumnHeader(result.PeriodHeading8);
                 _column.Binding = new Binding("Period8");
                 _column.Width = DataGridLength.Auto;
@@ -1752,7 +1752,7 @@ namespace Lorrania.WorkOrders
             if (result.PeriodHeading9 != null)
             {
                 LorraniaDataGridCommonDecimalColumn _column = new LorraniaDataGridCommonDecimalColumn();
-                _column.ColumnMode = Controls.ColumnMode.NotEditable;
+                _column.ColumnMode = Lorrania.Controls.ColumnMode.NotEditable;
                 _column.Header = new LorraniaDataGridColumnHeader(result.PeriodHeading9);
                 _column.Binding = new Binding("Period9");
                 _column.Width = DataGridLength.Auto;
@@ -1763,7 +1763,7 @@ namespace Lorrania.WorkOrders
             if (result.PeriodHeading10 != null)
             {
                 LorraniaDataGridCommonDecimalColumn _column = new LorraniaDataGridCommonDecimalColumn();
-                _column.ColumnMode = Controls.ColumnMode.NotEditable;
+                _column.ColumnMode = Lorrania.Controls.ColumnMode.NotEditable;
                 _column.Header = new LorraniaDataGridColumnHeader(result.PeriodHeading10);
                 _column.Binding = new Binding("Period10");
                 _column.Width = DataGridLength.Auto;
@@ -1774,7 +1774,7 @@ namespace Lorrania.WorkOrders
             if (result.PeriodHeading11 != null)
             {
                 LorraniaDataGridCommonDecimalColumn _column = new LorraniaDataGridCommonDecimalColumn();
-                _column.ColumnMode = Controls.ColumnMode.NotEditable;
+                _column.ColumnMode = Lorrania.Controls.ColumnMode.NotEditable;
                 _column.Header = new LorraniaDataGridColumnHeader(result.PeriodHeading11);
                 _column.Binding = new Binding("Period11");
                 _column.Width = DataGridLength.Auto;
@@ -1785,7 +1785,7 @@ namespace Lorrania.WorkOrders
             if (result.PeriodHeading12 != null)
             {
                 LorraniaDataGridCommonDecimalColumn _column = new LorraniaDataGridCommonDecimalColumn();
-                _column.ColumnMode = Controls.ColumnMode.NotEditable;
+                _column.ColumnMode = Lorrania.Controls.ColumnMode.NotEditable;
                 _column.Header = new LorraniaDataGridColumnHeader(result.PeriodHeading12);
                 _column.Binding = new Binding("Period12");
                 _column.Width = DataGridLength.Auto;
@@ -1796,7 +1796,7 @@ namespace Lorrania.WorkOrders
             if (result.PeriodHeading13 != null)
             {
                 LorraniaDataGridCommonDecimalColumn _column = new LorraniaDataGridCommonDecimalColumn();
-                _column.ColumnMode = Controls.ColumnMode.NotEditable;
+                _column.ColumnMode = Lorrania.Controls.ColumnMode.NotEditable;
                 _column.Header = new LorraniaDataGridColumnHeader(result.PeriodHeading13);
                 _column.Binding = new Binding("Period13");
                 _column.Width = DataGridLength.Auto;
@@ -1807,7 +1807,7 @@ namespace Lorrania.WorkOrders
             if (result.PeriodHeading14 != null)
             {
                 LorraniaDataGridCommonDecimalColumn _column = new LorraniaDataGridCommonDecimalColumn();
-                _column.ColumnMode = Controls.ColumnMode.NotEditable;
+                _column.ColumnMode = Lorrania.Controls.ColumnMode.NotEditable;
                 _column.Header = new LorraniaDataGridColumnHeader(result.PeriodHeading14);
                 _column.Binding = new Binding("Period14");
                 _column.Width = DataGridLength.Auto;
@@ -1818,7 +1818,7 @@ namespace Lorrania.WorkOrders
             if (result.PeriodHeading15 != null)
             {
                 LorraniaDataGridCommonDecimalColumn _column = new LorraniaDataGridCommonDecimalColumn();
-                _column.ColumnMode = Controls.ColumnMode.NotEditable;
+                _column.ColumnMode = Lorrania.Controls.ColumnMode.NotEditable;
                 _column.Header = new LorraniaDataGridColumnHeader(result.PeriodHeading15);
                 _column.Binding = new Binding("Period15");
                 _column.Width = DataGridLength.Auto;
@@ -1829,7 +1829,7 @@ namespace Lorrania.WorkOrders
             if (result.PeriodHeading16 != null)
             {
                 LorraniaDataGridCommonDecimalColumn _column = new LorraniaDataGridCommonDecimalColumn();
-                _column.ColumnMode = Controls.ColumnMode.NotEditable;
+                _column.ColumnMode = Lorrania.Controls.ColumnMode.NotEditable;
                 _column.Header = new LorraniaDataGridColumnHeader(result.PeriodHeading16);
                 _column.Binding = new Binding("Period16");
                 _column.Width = DataGridLength.Auto;
@@ -1840,7 +1840,7 @@ namespace Lorrania.WorkOrders
             if (result.PeriodHeading17 != null)
             {
                 LorraniaDataGridCommonDecimalColumn _column = new LorraniaDataGridCommonDecimalColumn();
-                _column.ColumnMode = Controls.ColumnMode.NotEditable;
+                _column.ColumnMode = Lorrania.Controls.ColumnMode.NotEditable;
                 _column.Header = new LorraniaDataGridColumnHeader(result.PeriodHeading17);
                 _column.Binding = new Binding("Period17");
                 _column.Width = DataGridLength.Auto;
@@ -1851,7 +1851,7 @@ namespace Lorrania.WorkOrders
             if (result.PeriodHeading18 != null)
             {
                 LorraniaDataGridCommonDecimalColumn _column = new LorraniaDataGridCommonDecimalColumn();
-                _column.ColumnMode = Controls.ColumnMode.NotEditable;
+                _column.ColumnMode = Lorrania.Controls.ColumnMode.NotEditable;
                 _column.Header = new LorraniaDataGridColumnHeader(result.PeriodHeading18);
                 _column.Binding = new Binding("Period18");
                 _column.Width = DataGridLength.Auto;
@@ -1862,7 +1862,7 @@ namespace Lorrania.WorkOrders
             if (result.PeriodHeading19 != null)
             {
                 LorraniaDataGridCommonDecimalColumn _column = new LorraniaDataGridCommonDecimalColumn();
-                _column.ColumnMode = Controls.ColumnMode.NotEditable;
+                _column.ColumnMode = Lorrania.Controls.ColumnMode.NotEditable;
                 _column.Header = new LorraniaDataGridColumnHeader(result.PeriodHeading19);
                 _column.Binding = new Binding("Period19");
                 _column.Width = DataGridLength.Auto;
@@ -1873,7 +1873,7 @@ namespace Lorrania.WorkOrders
             if (result.PeriodHeading20 != null)
             {
                 LorraniaDataGridCommonDecimalColumn _column = new LorraniaDataGridCommonDecimalColumn();
-                _column.ColumnMode = Controls.ColumnMode.NotEditable;
+                _column.ColumnMode = Lorrania.Controls.ColumnMode.NotEditable;
                 _column.Header = new LorraniaDataGridColumnHeader(result.PeriodHeading20);
                 _column.Binding = new Binding("Period20");
                 _column.Width = DataGridLength.Auto;
@@ -1884,7 +1884,7 @@ namespace Lorrania.WorkOrders
             if (result.PeriodHeading21 != null)
             {
                 LorraniaDataGridCommonDecimalColumn _column = new LorraniaDataGridCommonDecimalColumn();
-                _column.ColumnMode = Controls.ColumnMode.NotEditable;
+                _column.ColumnMode = Lorrania.Controls.ColumnMode.NotEditable;
                 _column.Header = new LorraniaDataGridColumnHeader(result.PeriodHeading21);
                 _column.Binding = new Binding("Period21");
                 _column.Width = DataGridLength.Auto;
@@ -1895,7 +1895,7 @@ namespace Lorrania.WorkOrders
             if (result.PeriodHeading22 != null)
             {
                 LorraniaDataGridCommonDecimalColumn _column = new LorraniaDataGridCommonDecimalColumn();
-                _column.ColumnMode = Controls.ColumnMode.NotEditable;
+                _column.ColumnMode = Lorrania.Controls.ColumnMode.NotEditable;
                 _column.Header = new LorraniaDataGridColumnHeader(result.PeriodHeading22);
                 _column.Binding = new Binding("Period22");
                 _column.Width = DataGridLength.Auto;
@@ -1906,7 +1906,7 @@ namespace Lorrania.WorkOrders
             if (result.PeriodHeading23 != null)
             {
                 LorraniaDataGridCommonDecimalColumn _column = new LorraniaDataGridCommonDecimalColumn();
-                _column.ColumnMode = Controls.ColumnMode.NotEditable;
+                _column.ColumnMode = Lorrania.Controls.ColumnMode.NotEditable;
                 _column.Header = new LorraniaDataGridColumnHeader(result.PeriodHeading23);
                 _column.Binding = new Binding("Period23");
                 _column.Width = DataGridLength.Auto;
@@ -1917,7 +1917,7 @@ namespace Lorrania.WorkOrders
             if (result.PeriodHeading24 != null)
             {
                 LorraniaDataGridCommonDecimalColumn _column = new LorraniaDataGridCommonDecimalColumn();
-                _column.ColumnMode = Controls.ColumnMode.NotEditable;
+                _column.ColumnMode = Lorrania.Controls.ColumnMode.NotEditable;
                 _column.Header = new LorraniaDataGridColumnHeader(result.PeriodHeading24);
                 _column.Binding = new Binding("Period24");
                 _column.Width = DataGridLength.Auto;
@@ -1928,7 +1928,7 @@ namespace Lorrania.WorkOrders
             if (result.PeriodHeading25 != null)
             {
                 LorraniaDataGridCommonDecimalColumn _column = new LorraniaDataGridCommonDecimalColumn();
-                _column.ColumnMode = Controls.ColumnMode.NotEditable;
+                _column.ColumnMode = Lorrania.Controls.ColumnMode.NotEditable;
                 _column.Header = new LorraniaDataGridColumnHeader(result.PeriodHeading25);
                 _column.Binding = new Binding("Period25");
                 _column.Width = DataGridLength.Auto;
@@ -1939,7 +1939,7 @@ namespace Lorrania.WorkOrders
             if (result.PeriodHeading26 != null)
             {
                 LorraniaDataGridCommonDecimalColumn _column = new LorraniaDataGridCommonDecimalColumn();
-                _column.ColumnMode = Controls.ColumnMode.NotEditable;
+                _column.ColumnMode = Lorrania.Controls.ColumnMode.NotEditable;
                 _column.Header = new LorraniaDataGridColumnHeader(result.PeriodHeading26);
                 _column.Binding = new Binding("Period26");
                 _column.Width = DataGridLength.Auto;
@@ -1950,7 +1950,7 @@ namespace Lorrania.WorkOrders
             if (result.PeriodHeading27 != null)
             {
                 LorraniaDataGridCommonDecimalColumn _column = new LorraniaDataGridCommonDecimalColumn();
-                _column.ColumnMode = Controls.ColumnMode.NotEditable;
+                _column.ColumnMode = Lorrania.Controls.ColumnMode.NotEditable;
                 _column.Header = new LorraniaDataGridColumnHeader(result.PeriodHeading27);
                 _column.Binding = new Binding("Period27");
                 _column.Width = DataGridLength.Auto;
@@ -1961,7 +1961,7 @@ namespace Lorrania.WorkOrders
             if (result.PeriodHeading28 != null)
             {
                 LorraniaDataGridCommonDecimalColumn _column = new LorraniaDataGridCommonDecimalColumn();
-                _column.ColumnMode = Controls.ColumnMode.NotEditable;
+                _column.ColumnMode = Lorrania.Controls.ColumnMode.NotEditable;
                 _column.Header = new LorraniaDataGridColumnHeader(result.PeriodHeading28);
                 _column.Binding = new Binding("Period28");
                 _column.Width = DataGridLength.Auto;
@@ -1972,7 +1972,7 @@ namespace Lorrania.WorkOrders
             if (result.PeriodHeading29 != null)
             {
                 LorraniaDataGridCommonDecimalColumn _column = new LorraniaDataGridCommonDecimalColumn();
-                _column.ColumnMode = Controls.ColumnMode.NotEditable;
+                _column.ColumnMode = Lorrania.Controls.ColumnMode.NotEditable;
                 _column.Header = new LorraniaDataGridColumnHeader(result.PeriodHeading29);
                 _column.Binding = new Binding("Period29");
                 _column.Width = DataGridLength.Auto;
@@ -1983,7 +1983,7 @@ namespace Lorrania.WorkOrders
             if (result.PeriodHeading30 != null)
             {
                 LorraniaDataGridCommonDecimalColumn _column = new LorraniaDataGridCommonDecimalColumn();
-                _column.ColumnMode = Controls.ColumnMode.NotEditable;
+                _column.ColumnMode = Lorrania.Controls.ColumnMode.NotEditable;
                 _column.Header = new LorraniaDataGridColumnHeader(result.PeriodHeading30);
                 _column.Binding = new Binding("Period30");
                 _column.Width = DataGridLength.Auto;
@@ -2100,7 +2100,7 @@ namespace Lorrania.WorkOrders
         {
             if (FilterCriteria == null || FilterCriteria.IsNew)
             {
-                string _filterName = UIManager.ShowNameDialog();
+                string _filterName = UIManager.UIManager.ShowNameDialog();
                 if (_filterName == null)
                 {
                     return;
@@ -2142,7 +2142,7 @@ namespace Lorrania.WorkOrders
 
         protected override void SaveAs()
         {
-            string _filterName = UIManager.ShowNameDialog();
+            string _filterName = UIManager.UIManager.ShowNameDialog();
             if (_filterName == null)
             {
                 return;
@@ -2351,7 +2351,7 @@ namespace Lorrania.WorkOrders
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveReportFilterCriteriaErrorDialogMessage", ex.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveReportFilterCriteriaErrorDialogMessage", ex.ToString()));
                     IsProcessing = false;
                     return false;
                 }
@@ -2400,7 +2400,7 @@ namespace Lorrania.WorkOrders
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteReportFilterCriteriaErrorDialogMessage", ex.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteReportFilterCriteriaErrorDialogMessage", ex.ToString()));
                     IsProcessing = false;
                     return false;
                 }

@@ -185,14 +185,14 @@ namespace Lorrania.WorkOrders
         {
             if (descriptionTextBox.TextBox.Text == string.Empty)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DescriptionBlankValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DescriptionBlankValidationDialogMessage"));
                 descriptionTextBox.Focus();
                 return false;
             }
 
             if (divisionComboBox.ComboBox.SelectedItem == null)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NoDivisionDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NoDivisionDialogMessage"));
                 divisionComboBox.Focus();
                 return false;
             }
@@ -571,7 +571,7 @@ namespace Lorrania.WorkOrders
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", new[] { ex.ToString() }));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", new[] { ex.ToString() }));
                     IsProcessing = false;
                     return false;
                 }
@@ -646,7 +646,7 @@ namespace Lorrania.WorkOrders
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", new[] { ex.ToString() }));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", new[] { ex.ToString() }));
                     IsProcessing = false;
                     return false;
                 }

@@ -14,7 +14,6 @@ using Lorrania.Client.Util;
 using Lorrania.Resources;
 using Lorrania.Services;
 using Lorrania.Services.Cache;
-using Lorrania.Services.Inquiry.Service;
 using Lorrania.Services.Maintenance.Service;
 using Lorrania.Services.Query.Service;
 using Lorrania.Services.WorkOrders.Service;
@@ -195,7 +194,7 @@ namespace Lorrania.WorkOrders
             {
                 
                 ReportDivision reportDivision = null;
-                Lorrania.Client.Report.Report.ReportOutput output = Lorrania.Client.Report.Report.ReportOutput.Screen;
+                Lorrania.Client.Report.Report.ReportOutput output = Lorrania.Client.Report.Report.ReportOutput.Standard;
                 Lorrania.Client.Report.Report.ReportAction action = Lorrania.Client.Report.Report.ReportAction.Preview;
                 bool showPageRange = false;
 
@@ -1045,13 +1044,13 @@ namespace Lorrania.WorkOrders
             if (calendarPeriodComboBox.ComboBox.SelectedItem == null && fiscalCalendarComboBox.ComboBox.SelectedItem == null)
             {
                 //No CalendarPeriod Error
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("PrintMulitpleMPSReports", "NoCalendarSelectedDialogBox"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("PrintMulitpleMPSReports", "NoCalendarSelectedDialogBox"));
                 return false;
             }
             if (!CheckForItems())
             {
                 //No item Picked
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("PrintMulitpleMPSReports", "NoCalendarSelectedDialogBox"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("PrintMulitpleMPSReports", "NoCalendarSelectedDialogBox"));
                 return false;
             }
 

@@ -8,8 +8,6 @@ namespace Lorrania.WorkOrders
     using Lorrania.Client.Util;
     using Lorrania.Controls;
     using Lorrania.BusinessObjects;
-    using Lorrania.BusinessObjects.LookUpCode;
-    using Lorrania.BusinessObjects.DataClass;
     using Lorrania.Services;
     using Lorrania.Services.Maintenance.Service;
     using Lorrania.Services.WorkOrders.Service;
@@ -149,7 +147,7 @@ namespace Lorrania.WorkOrders
             }
             else
             {
-                var workcenters = _workcenterManager.FindByDivision(UIManager.CurrentUserContext.CurrentDivision.Id);
+                var workcenters = _workcenterManager.FindByDivision(UIManager.UIManager.CurrentUserContext.CurrentDivision.Id);
                 WorkCenterComboBox.ItemsSource = workcenters;
                 WorkCenterComboBox.DisplayMemberPath = "Description";
 
@@ -182,7 +180,7 @@ namespace Lorrania.WorkOrders
                 usersinbutnotclockedinto = _userManager.FindForProductionOverview(
                     deptid,
                     shiftid,
-                    UIManager.CurrentUserContext.CurrentDivision.Id);
+                    UIManager.UIManager.CurrentUserContext.CurrentDivision.Id);
 
                 List<User> usersInButNotClockedIntoJob = new List<User>();
                 foreach (User user in usersinbutnotclockedinto)

@@ -4,6 +4,7 @@ using System;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;
+using System.Windows.Controls;
 using System.Windows.Data;
 using Lorrania.BusinessObjects;
 using Lorrania.Client;
@@ -413,7 +414,7 @@ namespace Lorrania.WorkOrders
             }
             catch (Exception ex)
             {
-                UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common",
+                UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common",
                                                                         "UnableSaveDataErrorDialogMessage",
                                                                         ex.ToString()));
                 IsProcessing = false;
@@ -429,7 +430,7 @@ namespace Lorrania.WorkOrders
             }
             catch(Exception ex)
             {
-                UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common",
+                UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common",
                                                                         "UnableSaveActivityLogErrorDialogMessage",
                                                                         ex.ToString()));
                 IsProcessing = false;
@@ -624,6 +625,34 @@ namespace Lorrania.WorkOrders
 
         private void ManageFabQuantitiesForCommonPartsButton_Click(object sender, RoutedEventArgs e)
         {
+            ManageFabQuantitiesForCommonParts();
+        }
+
+        private void ManageFabQuantitiesForCommonParts()
+        {
+            if (!UIManager.UIManager.ShowConfirmationMessageBox(
+                    LorraniaGUILanguage.GetGUIText("ReleaseWorkOrder",
+                                          "ManageFabQuantitiesForCommonPartsConfirmationDialogMessage")))
+            {
+                return;
+            }
+
+            IsProcessing = true;
+            if (workOrderReleasesDataGrid.IsEditing)
+            {
+                workOrderReleasesDataGrid.CommitEdit();
+            }
+            var workOrderReleaseList = WorkOrder.WorkOrderReleaseList.ToList();
+            Util.WorkOrderReleaseUtil.ManageFabQuantitiesForCommonParts(workOrderReleaseList);
+            WorkOrder.WorkOrderReleaseList = new ObservableCollection<WorkOrderRelease>(workOrderReleaseList);
+
+            IsProcessing = false;
+
+            LoadWorkOrderReleasesDataGridData();
+
+            IsProcessing = true;
+            workOrderReleasesDataGrid.SelectedIndex = workOrderReleasesDataGrid.Items.Count > 0 ? 0 : -1;
+            IsProcessing = false;
         }
 
         private void RecalculateQuantityToFabAndPullButton_Click(object sender, RoutedEventArgs e)
@@ -634,7 +663,7 @@ namespace Lorrania.WorkOrders
         private void RecalculateQuantityToFabAndPull()
         {
            
-            if (!UIManager.ShowConfirmationMessageBox(
+            if (!UIManager.UIManager.ShowConfirmationMessageBox(
                     LorraniaGUILanguage.GetGUIText("ReleaseWorkOrder",
                                           "RecalculateQuantityToFabAndPullConfirmationDialogMessage")))
             {
@@ -673,7 +702,7 @@ namespace Lorrania.WorkOrders
 
         private void ResetFabQuantities()
         {
-            if (!UIManager.ShowConfirmationMessageBox(
+            if (!UIManager.UIManager.ShowConfirmationMessageBox(
                     LorraniaGUILanguage.GetGUIText("ReleaseWorkOrder",
                                           "ResetFabQuantitiesConfirmationDialogMessage")))
             {
@@ -712,7 +741,7 @@ namespace Lorrania.WorkOrders
 
         private void PullAll()
         {
-            if (!UIManager.ShowConfirmationMessageBox(
+            if (!UIManager.UIManager.ShowConfirmationMessageBox(
                     LorraniaGUILanguage.GetGUIText("ReleaseWorkOrder",
                                           "PullAllConfirmationDialogMessage")))
             {

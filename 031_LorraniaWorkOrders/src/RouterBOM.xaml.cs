@@ -9,7 +9,7 @@ using System.Windows.Data;
 using System.Windows.Input;
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.Enums;
-using Lorrania.BusinessObjects.Enums.RouterDictionary;
+using static Lorrania.BusinessObjects.Enums.RouterDictionary;
 using Lorrania.Client.Log;
 using Lorrania.Client.Search;
 using Lorrania.Client.Security;
@@ -116,7 +116,7 @@ namespace Lorrania.WorkOrders
 
                 itemSearchUserControl.Visibility = Visibility.Hidden;
                 itemSearchUserControl.UserContext = UserContext;
-                itemSearchUserControl.SearchMode = SearchMode.Simple;
+                itemSearchUserControl.SearchMode = SearchMode.Normal;
                 itemSearchUserControl.SearchType = UserContext.ItemSearchType;
                 itemSearchUserControl.SearchBy = UserContext.ItemSearchBy;
                 itemSearchUserControl.SearchAt = UserContext.ItemSearchAt;
@@ -127,7 +127,7 @@ namespace Lorrania.WorkOrders
                 // Setup the router search control
                 routerSearchUserControl.Visibility = Visibility.Visible;
                 routerSearchUserControl.UserContext = UserContext;
-                routerSearchUserControl.SearchMode = SearchMode.Simple;
+                routerSearchUserControl.SearchMode = SearchMode.Normal;
                 routerSearchUserControl.SearchBy = RouterSearchByEnum.RouterNumber;
                 routerSearchUserControl.SearchAt = 0;
                 routerSearchUserControl.SearchValue = _routerWorkCenter.ItemRouter.RouterNumber;
@@ -141,7 +141,7 @@ namespace Lorrania.WorkOrders
 
                 itemSearchUserControl.Visibility = Visibility.Visible;
                 itemSearchUserControl.UserContext = UserContext;
-                itemSearchUserControl.SearchMode = SearchMode.Simple;
+                itemSearchUserControl.SearchMode = SearchMode.Normal;
                 itemSearchUserControl.SearchType = UserContext.ItemSearchType;
                 itemSearchUserControl.SearchBy = UserContext.ItemSearchBy;
                 itemSearchUserControl.SearchAt = UserContext.ItemSearchAt;
@@ -157,9 +157,9 @@ namespace Lorrania.WorkOrders
                 // Setup the router search control
                 routerSearchUserControl.Visibility = Visibility.Hidden;
                 routerSearchUserControl.UserContext = UserContext;
-                routerSearchUserControl.SearchMode = SearchMode.Simple;
+                routerSearchUserControl.SearchMode = SearchMode.Normal;
                 routerSearchUserControl.SearchBy = UserContext.RouterSearchBy;
-                routerSearchUserControl.SearchAt = UserContext.RouterSearchAt;
+                routerSearchUserControl.SearchAt = (Lorrania.BusinessObjects.Enums.SearchDictionary.SearchAtEnumAdv)UserContext.RouterSearchAt;
                 routerSearchUserControl.SearchValue = string.Empty;
                 routerSearchUserControl.Initialize();
                 routerSearchUserControl.Search();
@@ -658,7 +658,7 @@ namespace Lorrania.WorkOrders
             UserContext.ItemSearchIncludeArchived = itemSearchUserControl.IncludeArchived;
             UserContext.RouterSearchType = routerSearchUserControl.SearchType;
             UserContext.RouterSearchBy = routerSearchUserControl.SearchBy;
-            UserContext.RouterSearchAt = routerSearchUserControl.SearchAt;
+            UserContext.RouterSearchAt = (int)routerSearchUserControl.SearchAt;
             UserContext.RouterSearchIncludeArchived = routerSearchUserControl.IncludeArchived;
 
             if (_changeData == true)

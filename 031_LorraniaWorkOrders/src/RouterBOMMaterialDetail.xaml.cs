@@ -342,7 +342,7 @@ namespace Lorrania.WorkOrders
 
         protected override bool ConfirmSave()
         {
-            return UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("Common", "SaveConfirmationDialogMessage"));
+            return UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("Common", "SaveConfirmationDialogMessage"));
         }
 
         #region Save
@@ -374,7 +374,7 @@ namespace Lorrania.WorkOrders
                 }
                 catch (Exception exception)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", exception.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", exception.ToString()));
                     this.IsProcessing = false;
                     return false;
                 }
@@ -393,7 +393,7 @@ namespace Lorrania.WorkOrders
                 }
                 catch (Exception exception)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveActivityLogsErrorDialogMessage", exception.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveActivityLogsErrorDialogMessage", exception.ToString()));
                 }
             }
 
@@ -406,7 +406,7 @@ namespace Lorrania.WorkOrders
         {
             if (unitOfMeasureSetComboBox.ComboBox.SelectedItem == null)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnitOfMeasureSetBlankValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnitOfMeasureSetBlankValidationDialogMessage"));
                 unitOfMeasureSetComboBox.Focus();
 
                 return false;
@@ -451,7 +451,7 @@ namespace Lorrania.WorkOrders
                 decimal? blankLength = null;
                 int? partsPerBlank = null;
 
-                UIManager.ShowBlankSizeSearchDialog(this.RouterWorkCenter.PartWidth.Value, this.RouterWorkCenter.PartLength.Value, out blankWidth, out blankLength, out partsPerBlank);
+                UIManager.UIManager.ShowBlankSizeSearchDialog(this.RouterWorkCenter.PartWidth.Value, this.RouterWorkCenter.PartLength.Value, ref blankWidth, ref blankLength, ref partsPerBlank);
 
                 if (blankWidth != null && blankLength != null && partsPerBlank != null)
                 {
@@ -485,7 +485,7 @@ namespace Lorrania.WorkOrders
                 return;
             }
 
-            Item returnItem = UIManager.ShowStockSizeSearchDialog(partNumber, this.RouterWorkCenter.BlankWidth, this.RouterWorkCenter.BlankLength, this.RouterWorkCenter.SafetyStockWidth, this.RouterWorkCenter.SafetyStockLength, this.RouterWorkCenter.PartsPerBlank);
+            Item returnItem = UIManager.UIManager.ShowStockSizeSearchDialog(partNumber, this.RouterWorkCenter.BlankWidth, this.RouterWorkCenter.BlankLength, this.RouterWorkCenter.SafetyStockWidth, this.RouterWorkCenter.SafetyStockLength, this.RouterWorkCenter.PartsPerBlank);
             if (returnItem != null)
             {
                 this.RouterWorkCenter.Item = returnItem;
@@ -539,7 +539,7 @@ namespace Lorrania.WorkOrders
         /// </summary>
         private void AddItemButton_Click(object sender, RoutedEventArgs e)
         {
-            Item returnItem = UIManager.ShowItemStockSizeQuickAddDialog(_item);
+            Item returnItem = UIManager.UIManager.ShowItemStockSizeQuickAddDialog(_item);
 
             if (returnItem != null)
             {
@@ -557,7 +557,7 @@ namespace Lorrania.WorkOrders
         {
             if (_item != null)
             {
-                UIManager.ShowInventoryAdjustment(new InventoryParameter() { Item = _itemManager.FindById(_item.Id) }, FileMode.View);
+                UIManager.UIManager.ShowInventoryAdjustment(new InventoryParameter() { Item = _itemManager.FindById(_item.Id) }, FileMode.View);
             }
         }
     }

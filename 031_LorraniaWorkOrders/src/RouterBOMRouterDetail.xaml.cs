@@ -296,7 +296,7 @@ namespace Lorrania.WorkOrders
         private void SearchRouter()
         {
             RouterDictionary.RouterSearchByEnum searchBy = RouterDictionary.RouterSearchByEnum.PartNumber;
-            int itemId = 0;
+            SearchDictionary.SearchAtEnumAdv itemId = 0;
             string partNumberBase = string.Empty;
 
             Router childRouter = null;
@@ -306,7 +306,7 @@ namespace Lorrania.WorkOrders
             if (childRouter != null)
             {
 
-                string loopMsg = RouterUtil.CheckForLoops(childRouter, _masterRouter, _topLevelRouterId, UserContext);
+                string loopMsg = RouterUtil.CheckForLoops(childRouter, _masterRouter, _topLevelRouterId, UserContext, null);
 
                 if (loopMsg != string.Empty)
                 {

@@ -47,14 +47,14 @@ namespace Lorrania.WorkOrders
 
         private void SearchItemButton_Click(object sender, System.Windows.RoutedEventArgs e)
         {
-            ItemSearchType searchType = ItemSearchType;
-            ItemSearchBy searchBy = ItemSearchBy;
-            SearchAt searchAt = ItemSearchAt;
+            int searchType = ItemSearchType;
+            int searchBy = ItemSearchBy;
+            int searchAt = ItemSearchAt;
             string searchValue = ItemSearchValue;
             bool includeArchive = ItemIncludeArchive;
             bool includeAllDivisions = ItemIncludeAllDivisions;
             Item item = null;
-            UIManager.ShowItemAdvanceSearchDialog(ref searchType, ref searchBy, ref searchAt, ref searchValue, ref includeArchive, ref item, ref includeAllDivisions, false);
+            UIManager.UIManager.ShowItemAdvanceSearchDialog(ref searchType, ref searchBy, ref searchAt, ref searchValue, ref includeArchive, ref item, ref includeAllDivisions, false);
 
             if (item != null)
             {

@@ -14,7 +14,8 @@ using System.Windows.Media.Imaging;
 using System.Windows.Threading;
 using DevComponents.WpfDock;
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.Enums.RouterDictionary;
+using Lorrania.BusinessObjects.Enums;
+using static Lorrania.BusinessObjects.Enums.RouterDictionary;
 using Lorrania.Client;
 using Lorrania.Client.Log;
 using Lorrania.Client.Report;
@@ -23,7 +24,6 @@ using Lorrania.Client.Util;
 using Lorrania.Client.Security;
 using Lorrania.Client.Setup;
 using Lorrania.Controls;
-using Lorrania.Controls.UserControls;
 using Lorrania.Maintenance.UIManager;
 using Lorrania.Resources;
 using Lorrania.Services;
@@ -31,8 +31,6 @@ using Lorrania.Services.Cache;
 using Lorrania.Services.Maintenance.Service;
 using Lorrania.Services.WorkOrders.Service;
 using Lorrania.Persistence;
-using Lorrania.Controls.WPFDock;
-using Lorrania.Controls.Report.EventArguments;
 using Lorrania.Services.WorkOrders;
 using DevExpress.XtraReports.UI;
 
@@ -73,7 +71,7 @@ namespace Lorrania.WorkOrders
         private int _itemSearchBy;
         private int _itemSearchType;
         private RouterSearchByEnum _routerSearchBy;
-        private int _routerSearchAt;
+        private SearchDictionary.SearchAtEnumAdv _routerSearchAt;
         private IPictureManager _pictureManager;
         private Picture _pictureDetail;
         #endregion
@@ -486,7 +484,7 @@ namespace Lorrania.WorkOrders
 
                         if (_pictureDetail != null)
                         {
-                            thumbnailImage.Source = Util.GetImageFromBinary(_pictureDetail.Photo);
+                            thumbnailImage.Source = Lorrania.Client.Util.Util.GetImageFromBinary(_pictureDetail.Photo);
                         }
                         else
                         {
@@ -884,7 +882,7 @@ namespace Lorrania.WorkOrders
         private void SearchRouterButton_Click(object sender, RoutedEventArgs e)
         {
             RouterSearchByEnum searchBy = _routerSearchBy;
-            Int32 searchAt = _routerSearchAt;
+            var searchAt = _routerSearchAt;
             String searchValue = string.Empty;
 
             switch (_routerSearchBy)
@@ -1025,7 +1023,7 @@ namespace Lorrania.WorkOrders
             _masterRouter.IsChanged = true;
             _defaultRouterChanged = false;
 
-            _activityLogs.Add(LogActivity.CreatedBasicLog("046"));
+            _activityLogs.Add(LogActivity.CreatedBasicLog("046", string.Empty, string.Empty, string.Empty));
         }
 
         private bool ValidateAddRouter()
@@ -1275,7 +1273,7 @@ namespace Lorrania.WorkOrders
 
             if (!_masterRouter.IsNew)
             {
-                _activityLogs.Add(LogActivity.CreatedBasicLog("048"));
+                _activityLogs.Add(LogActivity.CreatedBasicLog("048", string.Empty, string.Empty, string.Empty));
             }
             
             Router oldDefaultRouter = null;
@@ -1350,8 +1348,8 @@ namespace Lorrania.WorkOrders
         protected virtual void PrintReport()
         {
             ReportDivision reportDivision = null;
-            Lorrania.Client.Report.Report.ReportOutput reportOutput = Lorrania.Client.Report.Report.ReportOutput.Inherit;
-            Lorrania.Client.Report.Report.ReportAction reportAction = Lorrania.Client.Report.Report.ReportAction.Inherit;
+            Lorrania.Client.Report.Report.ReportOutput reportOutput = Lorrania.Client.Report.Report.ReportOutput.Standard;
+            Lorrania.Client.Report.Report.ReportAction reportAction = Lorrania.Client.Report.Report.ReportAction.Preview;
             Boolean printerSelection = false;
 
             UIManager.UIManager.ShowPrintReportOptionDialog(ReportGroupCode, ref reportDivision, ref reportOutput, ref reportAction, ref printerSelection, CreateReport);
@@ -1556,7 +1554,7 @@ namespace Lorrania.WorkOrders
             Int32 searchType = (int)PartySearchTypeEnum.Customer;
             string value = string.Empty;
             Party party = null;
-            UIManager.UIManager.ShowPartyAdvanceSearchDialog(ref searchType, ref searchBy, ref searchAt, ref value, null, true, ref party, Lorrania.BusinessObjects.Enums.PartySearchEnum.Customer);
+            UIManager.UIManager.ShowPartyAdvanceSearchDialog(ref searchType, ref searchBy, ref searchAt, ref value, null, true, ref party, Lorrania.BusinessObjects.Enums.PartySearchEnum.Customer, false);
 
             if (party != null)
             {
@@ -2278,7 +2276,7 @@ namespace Lorrania.WorkOrders
                 List<ActivityLog> logs = new List<ActivityLog>();
                 if (!_masterRouter.IsNew)
                 {
-                    logs.Add(LogActivity.CreatedBasicLog("048"));
+                    logs.Add(LogActivity.CreatedBasicLog("048", string.Empty, string.Empty, string.Empty));
                 }
 
                 try

@@ -15,7 +15,6 @@ using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.Enums;
 using Lorrania.Client;
 using Lorrania.Client.Controls;
-using Lorrania.Client.Interface;
 using Lorrania.Client.Log;
 using Lorrania.Client.Report;
 using Lorrania.Client.Security;

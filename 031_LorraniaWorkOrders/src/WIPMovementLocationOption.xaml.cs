@@ -4,9 +4,7 @@ using System.Windows.Controls;
 using Lorrania.BusinessObjects;
 using Lorrania.Services;
 using Lorrania.Client.Controls;
-using Lorrania.Client.Export;
 using Lorrania.Client.UIManager;
-using Lorrania.Client.Utils;
 using Lorrania.Maintenance;
 using Lorrania.Client;
 using Lorrania.Resources;
@@ -59,7 +57,7 @@ namespace Lorrania.WorkOrders
             Lorrania.BusinessObjects.Location locationInfo = null;
             var location = locationTextBox.Text;
 
-            UIManager.ShowLocationSearchDialog(ref location, ref locationInfo);
+            UIManager.UIManager.ShowLocationSearchDialog(ref location, ref locationInfo);
 
             if (locationInfo != null)
             {
@@ -69,7 +67,7 @@ namespace Lorrania.WorkOrders
 
         private void AddLocationButton_Click(object sender, RoutedEventArgs e)
         {
-            var location = UIManager.ShowLocationQuickAddDialog();
+            var location = UIManager.UIManager.ShowLocationQuickAddDialog();
             if (location != null)
                 locationTextBox.Text = location.FullLocation;
         }

@@ -95,20 +95,20 @@ namespace Lorrania.WorkOrders
         {
             if (enterSheetsToDepleteTextBox.Value == null)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("WOIssuingSaveWithRemnantWindow", "NoQuantityToDeplete"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("WOIssuingSaveWithRemnantWindow", "NoQuantityToDeplete"));
                 enterSheetsToDepleteTextBox.Focus();
                 return false;
             }
 
             if (quantityToTransferTextBox.Value == null)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("WOIssuingSaveWithRemnantWindow", "NoQuantityToTransfer"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("WOIssuingSaveWithRemnantWindow", "NoQuantityToTransfer"));
                 quantityToTransferTextBox.Focus();
                 return false;
             }
             if (Item.ItemInventory.QuantityOnHand < (decimal) enterSheetsToDepleteTextBox.Value && Item.ItemInventory.QuantityOnHand != null)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("WOIssuingSaveWithRemnantWindow", "QuanityOnHandIsLessThanQuantityToDeplete"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("WOIssuingSaveWithRemnantWindow", "QuanityOnHandIsLessThanQuantityToDeplete"));
                 enterSheetsToDepleteTextBox.Focus();
                 return false;
             }
@@ -116,7 +116,7 @@ namespace Lorrania.WorkOrders
             ObservableCollection<Item> collection = itemStockSizeDataGrid.ItemsSource as ObservableCollection<Item>;
             if (collection.Count == 0)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("WOIssuingSaveWithRemnantWindow", "NoTranferItemSelected"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("WOIssuingSaveWithRemnantWindow", "NoTranferItemSelected"));
                 enterSheetsToDepleteTextBox.Focus();
                 return false;
             }
@@ -191,7 +191,7 @@ namespace Lorrania.WorkOrders
             {
                 return;
             }
-            Item resultItem = UIManager.ShowStockSizeSearchDialog(Item.PartNumber, 0, 0, 0, 0, 0);
+            Item resultItem = UIManager.UIManager.ShowStockSizeSearchDialog(Item.PartNumber, 0, 0, 0, 0, 0);
 
             if (resultItem != null)
             {
@@ -206,19 +206,19 @@ namespace Lorrania.WorkOrders
                     }
                     else
                     {
-                        UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("WOIssuingSaveWithRemnantWindow", "SameItemSTocKSizeSelected"));
+                        UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("WOIssuingSaveWithRemnantWindow", "SameItemSTocKSizeSelected"));
                     }
                 }
                 else if (Item.Id == resultItem.Id)
                 {
-                    UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("WOIssuingSaveWithRemnantWindow", "SameItemSTocKSizeSelected"));
+                    UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("WOIssuingSaveWithRemnantWindow", "SameItemSTocKSizeSelected"));
                 }
             }
         }
 
         private void CopyItemButton_Click(object sender, RoutedEventArgs e)
         {
-            Item resultItem = UIManager.ShowItemStockSizeQuickAddDialog(Item);
+            Item resultItem = UIManager.UIManager.ShowItemStockSizeQuickAddDialog(Item);
 
             if (resultItem != null)
             {

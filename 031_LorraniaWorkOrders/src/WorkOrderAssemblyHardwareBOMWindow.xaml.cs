@@ -411,7 +411,7 @@ namespace Lorrania.WorkOrders
             var substitution = substitutesListView.SelectedItem as ItemSubstitution;
             if (substitution == null) return;
 
-            if (!UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("Common", "ChangeItemConfirmationDialogMessage"))) return;
+            if (!UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("Common", "ChangeItemConfirmationDialogMessage"))) return;
 
             WorkOrderAssembly.MainItem = _itemManager.FindById(substitution.SubstituteItem.Id);
             SetupItemInformation();
@@ -480,7 +480,7 @@ namespace Lorrania.WorkOrders
         {
             if (WorkOrderAssembly.IsChanged)
             {
-                if (UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("Common", "SaveConfirmationDialogMessage")))
+                if (UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("Common", "SaveConfirmationDialogMessage")))
                 {
                     DialogResult = DialogResult.OK;
                 }
@@ -510,7 +510,7 @@ namespace Lorrania.WorkOrders
             var includeAllDivisions = _itemIncludeAllDivisions;
             Item resultItem = null;
 
-            UIManager.ShowItemAdvanceSearchDialog(ref searchType, ref searchBy, ref searchAt, ref searchString, ref includeArchive, ref resultItem, ref includeAllDivisions, false);
+            UIManager.UIManager.ShowItemAdvanceSearchDialog(ref searchType, ref searchBy, ref searchAt, ref searchString, ref includeArchive, ref resultItem, ref includeAllDivisions, false);
             if (resultItem != null)
             {
                 WorkOrderAssembly.MainItem = _itemManager.FindById(resultItem.Id);
@@ -521,7 +521,7 @@ namespace Lorrania.WorkOrders
 
         private void AddItemButton_Click(object sender, System.Windows.RoutedEventArgs e)
         {
-            var resultItem = UIManager.ShowItemQuickAddDialog(partNumberExtendTextBox.Text);
+            var resultItem = UIManager.UIManager.ShowItemQuickAddDialog(partNumberExtendTextBox.Text);
             if (resultItem != null)
             {
                 WorkOrderAssembly.MainItem = _itemManager.FindById(resultItem.Id);
@@ -536,7 +536,7 @@ namespace Lorrania.WorkOrders
 
             if (WorkOrderAssembly.QuantityRequired < 0)
             {
-                UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "GreaterThanZeroDialogMessage"));
+                UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "GreaterThanZeroDialogMessage"));
                 quantityRequiredTextBox.Value = 0;
             }
         }
@@ -547,7 +547,7 @@ namespace Lorrania.WorkOrders
 
             if (WorkOrderAssembly.QuantityPerInverse < 0)
             {
-                UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "GreaterThanZeroDialogMessage"));
+                UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "GreaterThanZeroDialogMessage"));
                 quantityPerInverseTextBox.Value = 0;
             }
         }

@@ -16,7 +16,6 @@ using Lorrania.Client.Controls;
 using Lorrania.Client.Setup;
 using Lorrania.Client.UIManager;
 using Lorrania.Client.Util;
-using Lorrania.Client.WaitDialog;
 using Lorrania.Controls;
 using Lorrania.Resources;
 using Lorrania.Services;
@@ -647,7 +646,7 @@ namespace Lorrania.WorkOrders
 
             if (itemSubstitution != null)
             {
-                if (UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("Common", "ChangeItemConfirmationDialogMessage")))
+                if (UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("Common", "ChangeItemConfirmationDialogMessage")))
                 {
                     WorkOrderAssembly.MainItem = _itemManager.FindById(itemSubstitution.SubstituteItem.Id);
                     SetupItemInformation();
@@ -666,7 +665,7 @@ namespace Lorrania.WorkOrders
         {
             if (WorkOrderAssembly.IsChanged)
             {
-                if (UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("Common", "SaveConfirmationDialogMessage")))
+                if (UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("Common", "SaveConfirmationDialogMessage")))
                 {
                     DialogResult = System.Windows.Forms.DialogResult.OK;
                 }
@@ -697,7 +696,7 @@ namespace Lorrania.WorkOrders
             bool itemIncludeAllDivisions = _itemIncludeAllDivisions;
             Item resultItem = null;
 
-            UIManager.ShowItemAdvanceSearchDialog(ref itemSearchType, ref itemSearchBy, ref itemSearchAt, ref searchString,
+            UIManager.UIManager.ShowItemAdvanceSearchDialog(ref itemSearchType, ref itemSearchBy, ref itemSearchAt, ref searchString,
                 ref itemIncludeArchive, ref resultItem, ref itemIncludeAllDivisions, false);
 
             if (resultItem != null)
@@ -708,7 +707,7 @@ namespace Lorrania.WorkOrders
 
         private void AddItemButton_Click(object sender, RoutedEventArgs e)
         {
-            Item resultItem = UIManager.ShowItemQuickAddDialog(partNumberExtendTextBox.Text);
+            Item resultItem = UIManager.UIManager.ShowItemQuickAddDialog(partNumberExtendTextBox.Text);
 
             if (resultItem != null)
             {
@@ -746,7 +745,7 @@ namespace Lorrania.WorkOrders
             decimal? width = null, length = null;
             int? partPerBlank = null;
 
-            UIManager.ShowBlankSizeSearchDialog(WorkOrderAssembly.PartWidth.Value, WorkOrderAssembly.PartLength.Value, 
+            UIManager.UIManager.ShowBlankSizeSearchDialog(WorkOrderAssembly.PartWidth.Value, WorkOrderAssembly.PartLength.Value, 
                 ref width, ref length, ref partPerBlank);
 
             if (width != null && length != null && partPerBlank != null)
@@ -779,7 +778,7 @@ namespace Lorrania.WorkOrders
                 return;
             }
 
-            Item resultItem = UIManager.ShowStockSizeSearchDialog(partNumber,
+            Item resultItem = UIManager.UIManager.ShowStockSizeSearchDialog(partNumber,
                 WorkOrderAssembly.BlankWidth, WorkOrderAssembly.BlankLength, 
                 WorkOrderAssembly.SafetyStockWidth, WorkOrderAssembly.SafetyStockLength,
                 WorkOrderAssembly.PartsPerBlank);

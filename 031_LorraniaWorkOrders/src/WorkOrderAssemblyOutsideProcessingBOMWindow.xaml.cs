@@ -8,7 +8,6 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Data;
 using System.Windows.Input;
-using Lorrania.Client.Converters;
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.Enums;
 using Lorrania.Controls;
@@ -461,7 +460,7 @@ namespace Lorrania.WorkOrders
 
             if (itemSubstitution != null)
             {
-                if (UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("Common", "ChangeItemConfirmationDialogMessage")))
+                if (UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("Common", "ChangeItemConfirmationDialogMessage")))
                 {
                     WorkOrderAssembly.MainItem = _itemManager.FindById(itemSubstitution.SubstituteItem.Id);
                     SetupItemInformation();
@@ -533,7 +532,7 @@ namespace Lorrania.WorkOrders
         {
             if (WorkOrderAssembly.IsChanged == true)
             {
-                if (UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("Common", "SaveConfirmationDialogMessage")) == true)
+                if (UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("Common", "SaveConfirmationDialogMessage")) == true)
                 {
                     DialogResult = System.Windows.Forms.DialogResult.OK;
                 }
@@ -563,7 +562,7 @@ namespace Lorrania.WorkOrders
 
             Item item = null;
 
-            UIManager.ShowItemAdvanceSearchDialog(ref itemSearchType, ref itemSearchBy, ref itemSearchAt, ref itemSearchText,
+            UIManager.UIManager.ShowItemAdvanceSearchDialog(ref itemSearchType, ref itemSearchBy, ref itemSearchAt, ref itemSearchText,
                                                   ref itemIncludeArchive, ref item, ref itemIncludeAllDivisions, false);
 
             if (item != null)
@@ -578,7 +577,7 @@ namespace Lorrania.WorkOrders
 
         private void AddItemButton_Click(object sender, RoutedEventArgs e)
         {
-            Item item = UIManager.ShowItemQuickAddDialog(partNumberExtendTextBox.Text);
+            Item item = UIManager.UIManager.ShowItemQuickAddDialog(partNumberExtendTextBox.Text);
 
             if (item != null)
             {

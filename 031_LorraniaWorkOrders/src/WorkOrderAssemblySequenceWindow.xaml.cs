@@ -7,28 +7,17 @@ using System.ComponentModel;
 using DevComponents.WpfDock;
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.Enums;
-using Lorrania.BusinessObjects.Planning;
 using Lorrania.Client;
 using Lorrania.Client.UIManager;
 using Lorrania.Client.Util;
-using Lorrania.Client.Behaviors;
 using Lorrania.Client.Controls;
-using Lorrania.Client.BaseClasses;
 using Lorrania.Controls;
 using Lorrania.Maintenance;
-using Lorrania.Query;
-using Lorrania.Reporting;
 using Lorrania.Resources;
 using Lorrania.Services;
-using Lorrania.Services.Exceptions;
 using Lorrania.Services.Cache;
-using Lorrania.Services.Enums;
 using Lorrania.Services.Maintenance.Service;
 using Lorrania.Services.Query.Service;
-using Lorrania.Services.Reporting.Service;
-using Lorrania.Services.Messages.Notifications;
-using Lorrania.Services.ErrorProvider;
-using Lorrania.Services.MessageBoxDialogs;
 using Lorrania.Services.WorkOrders.Service;
 
 
@@ -474,7 +463,7 @@ namespace Lorrania.WorkOrders
         {
             if (this.WorkOrderAssembly.IsChanged)
             {
-                if (UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("Common", "SaveConfirmationDialogMessage")))
+                if (UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("Common", "SaveConfirmationDialogMessage")))
                 {
                     this.DialogResult = System.Windows.Forms.DialogResult.OK;
                 }
@@ -493,7 +482,7 @@ namespace Lorrania.WorkOrders
 
         protected override void AddComment()
         {
-            string comment = UIManager.ShowCommentEditorPopup("503", this.commentTextBox.Text);
+            string comment = UIManager.UIManager.ShowCommentEditorPopup("503", this.commentTextBox.Text);
             if (comment != null)
             {
                 this.WorkOrderAssembly.Comment = comment;

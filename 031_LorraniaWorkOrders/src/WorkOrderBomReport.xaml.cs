@@ -12,8 +12,9 @@ using DevComponents.WpfRibbon;
 
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.Enums;
-using Lorrania.BusinessObjects.Enums.WorkOrderDictionary;
+using static Lorrania.BusinessObjects.Enums.WorkOrderDictionary;
 using Lorrania.Client.Dictionary;
+using WorkOrderDictionary = Lorrania.Client.Dictionary.WorkOrderDictionary;
 using Lorrania.Client.UIManager;
 using Lorrania.Client.Util;
 using Lorrania.Controls;

@@ -9,7 +9,6 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Data;
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.Cache;
 using Lorrania.BusinessObjects.Enums;
 using Lorrania.Client.Controls;
 using Lorrania.Client.Security;
@@ -783,7 +782,7 @@ namespace Lorrania.WorkOrders
 
         private void AddtrackingCommentsButton_Click(object sender, RoutedEventArgs e)
         {
-            UIManager.ShowTrackingCommentMaintenanceWindow();
+            Lorrania.Maintenance.UIManager.UIManager.ShowTrackingCommentMaintenanceWindow();
         }
 
         #endregion add button events

@@ -329,7 +329,7 @@ using Lorrania.Services.WorkOrders.Service;
 			gridView.Columns.Insert(i++, gridViewColumn);
 
 			gridViewColumn = Setup.AddListViewCurrencyColumn(ColumnMode.Content, LorraniaGUILanguage.GetGUIText("Common", "Cost"),
-				TextAlignment.Right, "Cost", TextAlignment.Left);
+				TextAlignment.Right, "Cost", TextAlignment.Left, null, double.NaN);
 			gridView.Columns.Insert(i++, gridViewColumn);
 
             gridViewColumn = Setup.AddListViewQuantityColumn(ColumnMode.Content, LorraniaGUILanguage.GetGUIText("Common", "Quantity"),
@@ -506,7 +506,7 @@ using Lorrania.Services.WorkOrders.Service;
 
             if (quantity == 0)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("WorkOrderCompletionWindow", "QuantityValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("WorkOrderCompletionWindow", "QuantityValidationDialogMessage"));
                 this.quantityTextBox.Focus();
                 return false;
             }
@@ -517,7 +517,7 @@ using Lorrania.Services.WorkOrders.Service;
 
 			if (this.itemInventoryLocationComboBox.SelectedItem == null)
 			{
-				UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "LocationBlankValidationDialogMessage"));
+				UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "LocationBlankValidationDialogMessage"));
 				this.itemInventoryLocationComboBox.Focus();
 				return false;
 			}
@@ -534,7 +534,7 @@ using Lorrania.Services.WorkOrders.Service;
 
             if (quantity > fabQuantity)
             {
-                if (!UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("WorkOrderCompletionWindow", "OverShipDialogMessage")))
+                if (!UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("WorkOrderCompletionWindow", "OverShipDialogMessage")))
                 {
                     this.quantityTextBox.Focus();
                     return false;
@@ -563,7 +563,7 @@ using Lorrania.Services.WorkOrders.Service;
 
                 if (onHandQuantity + quantity < 0)
 				{
-					UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NoNegativeInventoryDialogMessage"));
+					UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NoNegativeInventoryDialogMessage"));
 					this.quantityTextBox.Focus();
 					return false;
 				}
@@ -574,7 +574,7 @@ using Lorrania.Services.WorkOrders.Service;
 
             if (this.WorkOrderCompletion.Item.SerialNumberTracking != null && this.WorkOrderCompletion.Item.SerialNumberTracking == true)
             {
-                List<ItemSerialNumber> results = UIManager.ShowSerialNumberAddToInventoryWindow(this.WorkOrderCompletion, _workOrder, this.lotNumberTextBox.Text);
+                List<ItemSerialNumber> results = UIManager.UIManager.ShowSerialNumberAddToInventoryWindow(this.WorkOrderCompletion, _workOrder, this.lotNumberTextBox.Text);
 
                 if (results == null)
                     return false;
@@ -607,7 +607,7 @@ using Lorrania.Services.WorkOrders.Service;
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(
+                    UIManager.UIManager.ShowErrorMessageBox(
                         LorraniaGUILanguage.GetGUIText("Common", "UnableSaveManifestErrorDialogMessage", ex.ToString()));
                     return false;
                 }
@@ -652,7 +652,7 @@ using Lorrania.Services.WorkOrders.Service;
 		private void AddButton_Click(object sender, System.Windows.RoutedEventArgs e)
 		{
             ItemInventoryLocation returnItemInventoryLocation =
-                UIManager.ShowWorkOrderItemInventoryLocationDialog(_workOrder.Item,
+                UIManager.UIManager.ShowWorkOrderItemInventoryLocationDialog(_workOrder.Item,
                     _workOrder);
 
 			if (returnItemInventoryLocation != null)
@@ -722,7 +722,7 @@ using Lorrania.Services.WorkOrders.Service;
 				}
 				catch (Exception ex)
 				{
-					UIManager.ShowErrorMessageBox(
+					UIManager.UIManager.ShowErrorMessageBox(
 						LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", ex.ToString()));
 					this.IsProcessing = false;
 				}

@@ -25,7 +25,7 @@ namespace Lorrania.WorkOrders
             LorraniaDataGridTextColumn routerNumberColumn = new LorraniaDataGridTextColumn()
             {
                 Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "RouterNumberShort1")),
-                ColumnMode = Controls.ColumnMode.Editable,
+                ColumnMode = Lorrania.Controls.ColumnMode.Editable,
                 Binding = new Binding("Router.RouterNumber"),
                 Width = DataGridLength.Auto,
             };
@@ -35,7 +35,7 @@ namespace Lorrania.WorkOrders
             LorraniaDataGridTextColumn purchaseOrderNumberColumn = new LorraniaDataGridTextColumn()
             {
                 Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "PurchaseOrderNumberShort")),
-                ColumnMode = Controls.ColumnMode.Editable,
+                ColumnMode = Lorrania.Controls.ColumnMode.Editable,
                 Binding = new Binding("PurchaseOrder.PurchaseOrderNumber"),
                 Width = DataGridLength.Auto,
             };
@@ -45,7 +45,7 @@ namespace Lorrania.WorkOrders
             LorraniaDataGridQuantityColumn stockLengthColumn = new LorraniaDataGridQuantityColumn()
             {
                 Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "StockLengthShort")),
-                ColumnMode = Controls.ColumnMode.Editable,
+                ColumnMode = Lorrania.Controls.ColumnMode.Editable,
                 Binding = new Binding("Item.StockLength"),
                 Width = DataGridLength.Auto,
             };
@@ -56,7 +56,7 @@ namespace Lorrania.WorkOrders
             LorraniaDataGridQuantityColumn stockWidthColumn = new LorraniaDataGridQuantityColumn()
             {
                 Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "StockWidthShort")),
-                ColumnMode = Controls.ColumnMode.Editable,
+                ColumnMode = Lorrania.Controls.ColumnMode.Editable,
                 Binding = new Binding("Item.StockWidth"),
                 Width = DataGridLength.Auto,
             };
@@ -66,7 +66,7 @@ namespace Lorrania.WorkOrders
             LorraniaDataGridStandardCurrencyColumn costColumn = new LorraniaDataGridStandardCurrencyColumn()
             {
                 Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "Cost")),
-                ColumnMode = Controls.ColumnMode.Editable,
+                ColumnMode = Lorrania.Controls.ColumnMode.Editable,
                 Binding = new Binding("Cost"),
                 Width = DataGridLength.Auto,
             };
@@ -76,7 +76,7 @@ namespace Lorrania.WorkOrders
             LorraniaDataGridQuantityColumn quantityColumn = new LorraniaDataGridQuantityColumn()
             {
                 Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "Quantity")),
-                ColumnMode = Controls.ColumnMode.Editable,
+                ColumnMode = Lorrania.Controls.ColumnMode.Editable,
                 Binding = new Binding("Quantity"),
                 Width = DataGridLength.Auto,
             };
@@ -86,7 +86,7 @@ namespace Lorrania.WorkOrders
             LorraniaDataGridStandardCurrencyColumn extendedAmountColumn = new LorraniaDataGridStandardCurrencyColumn()
             {
                 Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "ExtendedAmount")),
-                ColumnMode = Controls.ColumnMode.Editable,
+                ColumnMode = Lorrania.Controls.ColumnMode.Editable,
                 Binding = new Binding("ExtendedAmount"),
                 Width = DataGridLength.Auto,
             };
@@ -96,7 +96,7 @@ namespace Lorrania.WorkOrders
             LorraniaDataGridDateColumn dateStampColumn = new LorraniaDataGridDateColumn()
             {
                 Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "DateStamp")),
-                ColumnMode = Controls.ColumnMode.Editable,
+                ColumnMode = Lorrania.Controls.ColumnMode.Editable,
                 Binding = new Binding("DateStamp"),
                 Width = DataGridLength.Auto,
             };
@@ -106,7 +106,7 @@ namespace Lorrania.WorkOrders
             LorraniaDataGridTextColumn lotNumberColumn = new LorraniaDataGridTextColumn()
             {
                 Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "LotNumber")),
-                ColumnMode = Controls.ColumnMode.Editable,
+                ColumnMode = Lorrania.Controls.ColumnMode.Editable,
                 Binding = new Binding("LotNumber"),
                 Width = DataGridLength.Auto,
             };
@@ -116,7 +116,7 @@ namespace Lorrania.WorkOrders
             LorraniaDataGridTextColumn partNumberColumn = new LorraniaDataGridTextColumn()
             {
                 Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "PartNumber")),
-                ColumnMode = Controls.ColumnMode.Editable,
+                ColumnMode = Lorrania.Controls.ColumnMode.Editable,
                 Binding = new Binding("Item.PartNumber"),
                 Width = DataGridLength.Auto,
             };
@@ -126,7 +126,7 @@ namespace Lorrania.WorkOrders
             LorraniaDataGridTextColumn vendorColumn = new LorraniaDataGridTextColumn()
             {
                 Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "Vendor")),
-                ColumnMode = Controls.ColumnMode.Editable,
+                ColumnMode = Lorrania.Controls.ColumnMode.Editable,
                 Binding = new Binding("Party.Name"),
                 Width = DataGridLength.Auto,
             };
@@ -136,7 +136,7 @@ namespace Lorrania.WorkOrders
             LorraniaDataGridCheckBoxColumn dropFlagColumn = new LorraniaDataGridCheckBoxColumn()
             {
                 Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "Drop")),
-                ColumnMode = Controls.ColumnMode.Editable,
+                ColumnMode = Lorrania.Controls.ColumnMode.Editable,
                 Binding = new Binding("DropFlag"),
                 Width = DataGridLength.Auto,
             };
@@ -146,7 +146,7 @@ namespace Lorrania.WorkOrders
             LorraniaDataGridCheckBoxColumn reworkColumn = new LorraniaDataGridCheckBoxColumn()
             {
                 Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "Rework")),
-                ColumnMode = Controls.ColumnMode.Editable,
+                ColumnMode = Lorrania.Controls.ColumnMode.Editable,
                 Binding = new Binding("Rework"),
                 Width = DataGridLength.Auto,
             };
@@ -156,7 +156,7 @@ namespace Lorrania.WorkOrders
             LorraniaDataGridCheckBoxColumn substitutedColumn = new LorraniaDataGridCheckBoxColumn()
             {
                 Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "Substituted")),
-                ColumnMode = Controls.ColumnMode.Editable,
+                ColumnMode = Lorrania.Controls.ColumnMode.Editable,
                 Binding = new Binding("Substituted"),
                 Width = DataGridLength.Auto,
             };
@@ -166,7 +166,7 @@ namespace Lorrania.WorkOrders
             LorraniaDataGridTextColumn commentColumn = new LorraniaDataGridTextColumn()
             {
                 Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "Comments")),
-                ColumnMode = Controls.ColumnMode.Editable,
+                ColumnMode = Lorrania.Controls.ColumnMode.Editable,
                 Binding = new Binding("Comment"),
                 Width = DataGridLength.Auto,
             };

@@ -12,8 +12,6 @@ using Lorrania.BusinessObjects;
 using Lorrania.Client.Controls;
 using Lorrania.Controls;
 using Lorrania.Resources;
-using Lorrania.Services.MasterManagers.Service;
-using Lorrania.Services.ProductionManagers.Service;
 using Lorrania.Services.WorkOrders.Service;
 using Lorrania.WorkOrders.Util;
 

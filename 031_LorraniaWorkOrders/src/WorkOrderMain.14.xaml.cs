@@ -8,25 +8,13 @@ using System.Windows.Input;
 using System.Collections.ObjectModel;
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.Enums;
-using Lorrania.Client.Framework.Common;
 using Lorrania.Client.UIManager;
 using Lorrania.Client.Controls;
-using Lorrania.Client.Controls.BusinessObjects.Common;
-using Lorrania.Maintenance.WorkOrders.EscalationHistory;
-using Lorrania.Maintenance.WorkOrders.ReasonCodes;
 using Lorrania.Services;
-using Lorrania.Services.BillOfMaterial.Service;
-using Lorrania.Services.Common;
 using Lorrania.WorkOrders.UIManager;
-using Lorrania.WorkOrders.Source.Services;
 using Lorrania.Persistence;
 using Lorrania.Services.WorkOrders.Service;
 using Lorrania.Resources;
-using Lorrania.Maintenance.WorkOrders.WorkOrder;
-using Lorrania.BusinessObjects.Common;
-using Lorrania.Client.Controls.CommonControls;
-using Lorrania.Maintenance.WorkOrders;
-using Lorrania.Window;
 using System.Windows.Media.Animation;
 
 

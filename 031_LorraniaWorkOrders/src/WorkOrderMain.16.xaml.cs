@@ -7,7 +7,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.Enums;
-using Lorrania.Client.Binding.ValueConverter;
 using Lorrania.Client.Controls;
 using Lorrania.Client.UIManager;
 using Lorrania.Controls;
@@ -19,9 +18,7 @@ using Lorrania.Services.Maintenance.Service;
 using Lorrania.Services.WorkOrders.Service;
 using Lorrania.WorkOrders.UIManager;
 using Lorrania.WorkOrders.Util;
-using Lorrania.BusinessObjects.Access;
 using Lorrania.Client.Setup;
-using Lorrania.Persistence.Transaction.Finance;
 
 namespace Lorrania.WorkOrders
 {
@@ -434,19 +431,19 @@ namespace Lorrania.WorkOrders
             gridView.Columns.Insert(colCount, col);
             colCount++;
 
-            col = Setup.AddListViewStandardCurrencyColumn((ColumnMode.Left), LorraniaGUILanguage.GetGUIText("Common", "ReworkCostLabor"), (TextAlignment.Center), "ReworkCostLabor", (TextAlignment.Left), null);
+            col = Setup.AddListViewStandardCurrencyColumn((ColumnMode.Left), LorraniaGUILanguage.GetGUIText("Common", "ReworkCostLabor"), (TextAlignment.Center), "ReworkCostLabor", (TextAlignment.Left), null, double.NaN);
             gridView.Columns.Insert(colCount, col);
             colCount++;
 
-            col = Setup.AddListViewStandardCurrencyColumn((ColumnMode.Left), LorraniaGUILanguage.GetGUIText("Common", "ReworkCostMiscellaneous"), (TextAlignment.Center), "ReworkCostMiscellaneous", (TextAlignment.Left), null);
+            col = Setup.AddListViewStandardCurrencyColumn((ColumnMode.Left), LorraniaGUILanguage.GetGUIText("Common", "ReworkCostMiscellaneous"), (TextAlignment.Center), "ReworkCostMiscellaneous", (TextAlignment.Left), null, double.NaN);
             gridView.Columns.Insert(colCount, col);
             colCount++;
 
-            col = Setup.AddListViewStandardCurrencyColumn((ColumnMode.Left), LorraniaGUILanguage.GetGUIText("Common", "ReworkCostMaterial"), (TextAlignment.Center), "ReworkCostMaterial", (TextAlignment.Left), null);
+            col = Setup.AddListViewStandardCurrencyColumn((ColumnMode.Left), LorraniaGUILanguage.GetGUIText("Common", "ReworkCostMaterial"), (TextAlignment.Center), "ReworkCostMaterial", (TextAlignment.Left), null, double.NaN);
             gridView.Columns.Insert(colCount, col);
             colCount++;
 
-            col = Setup.AddListViewStandardCurrencyColumn((ColumnMode.Left), LorraniaGUILanguage.GetGUIText("Common", "ReworkCostScrap"), (TextAlignment.Center), "ReworkCostScrap", (TextAlignment.Left), (null));
+            col = Setup.AddListViewStandardCurrencyColumn((ColumnMode.Left), LorraniaGUILanguage.GetGUIText("Common", "ReworkCostScrap"), (TextAlignment.Center), "ReworkCostScrap", (TextAlignment.Left), (null), double.NaN);
             gridView.Columns.Insert(colCount, col);
             colCount++;
 

@@ -33,7 +33,7 @@ namespace Lorrania.WorkOrders
         {
             if (_qualityControl != null)
             {
-                QualityControl newQualityControl = UIManager.ShowQualityControlWindow(_qualityControl);
+                QualityControl newQualityControl = UIManager.UIManager.ShowQualityControlWindow(_qualityControl);
                 if (newQualityControl != null)
                 {
                     IsProcessing = true;
@@ -105,7 +105,7 @@ namespace Lorrania.WorkOrders
 
         private bool ConfirmDeleteQualityControl()
         {
-            bool confirm = UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DeleteQualityControlConfirmationDialogMessage"));
+            bool confirm = UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DeleteQualityControlConfirmationDialogMessage"));
             return confirm;
         }
 
@@ -119,7 +119,7 @@ namespace Lorrania.WorkOrders
                 }
                 catch (Exception e)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteQualityControlErrorDialogMessage", e.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteQualityControlErrorDialogMessage", e.ToString()));
                     return false;
                 }
             }
@@ -131,13 +131,13 @@ namespace Lorrania.WorkOrders
             if (WorkOrder != null)
             {
                 DocumentType documentType = CachedData.DocumentTypeList.Where(dt => dt.Code == "009").FirstOrDefault();
-                UIManager.ShowPickDocumentWindow(WorkOrder.Id.ToString(), documentType);
+                UIManager.UIManager.ShowPickDocumentWindow(WorkOrder.Id.ToString(), documentType);
             }
         }
 
         protected override void AddComment()
         {
-            string comments = UIManager.ShowCommentEditorPopup("501", workOrderCommentsTextBox.Text);
+            string comments = UIManager.UIManager.ShowCommentEditorPopup("501", workOrderCommentsTextBox.Text);
             if (comments != null)
             {
                 WorkOrder.WorkOrderComments = comments;
@@ -161,7 +161,7 @@ namespace Lorrania.WorkOrders
             }
             catch (Exception e)
             {
-                UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveActivityLogsErrorDialogMessage", e.ToString()));
+                UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveActivityLogsErrorDialogMessage", e.ToString()));
             }
         }
 

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Windows;
 using Lorrania.BusinessObjects;
-using Lorrania.Client.Report.Report;
+using static Lorrania.Client.Report.Report;
 using Lorrania.Controls;
 using Lorrania.Client.UIManager;
 using Lorrania.Resources;
@@ -36,14 +36,14 @@ namespace Lorrania.WorkOrders
         {
             if (null != _documentManager)
             {
-                Report report = reportDivision.Report;
+                Lorrania.BusinessObjects.Report report = reportDivision.Report;
 
                 if (null != report)
                 {
                     ReportType reportType = report.ReportType;
                     if (reportType.Code == "049001" || reportType.Code == "049005")
                     {
-                        if (reportOutput == ReportOutput.PrintOnly &&
+                        if (reportOutput == ReportOutput.Print &&
                             reportAction == ReportAction.Preview)
                         {
                             //Print Associated Documents
@@ -64,7 +64,7 @@ namespace Lorrania.WorkOrders
                                 //Only ask for confirmation if there are associated documents.
                                 int count = documents.Count;
                                 if (count > 0 &&
-                                    UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("WorkOrderMain", "PrintAssociatedDocumentsConfirmationDialogMessage")))
+                                    UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("WorkOrderMain", "PrintAssociatedDocumentsConfirmationDialogMessage")))
                                 {
                                     //Print Associated Documents
                                     for (int i = 0; i < count; i++)
@@ -72,11 +72,11 @@ namespace Lorrania.WorkOrders
                                         Document document = documents[i];
                                         if (useDefaultPrinter)
                                         {
-                                            Util.PrintDocument(document);   
+                                            Lorrania.Client.Util.Util.PrintDocument(document);   
                                         }
                                         else
                                         {
-                                            Util.PrintDocument(document, printerName);
+                                            Lorrania.Client.Util.Util.PrintDocument(document, printerName);
                                         }
                                         
                                     }
@@ -101,7 +101,7 @@ namespace Lorrania.WorkOrders
             }
             else
             {
-                UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("WorkOrderMain", "NoWorkOrderFoundDialogMessage"));
+                UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("WorkOrderMain", "NoWorkOrderFoundDialogMessage"));
             }
         }
 
@@ -118,7 +118,7 @@ namespace Lorrania.WorkOrders
             int id = WorkOrder.Id - 1;
             if (0 == id)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("WorkOrderMain", "NoWorkOrderFoundDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("WorkOrderMain", "NoWorkOrderFoundDialogMessage"));
                 return;
             }
                 
@@ -129,7 +129,7 @@ namespace Lorrania.WorkOrders
             }
             else
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("WorkOrderMain", "NoWorkOrderFoundDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("WorkOrderMain", "NoWorkOrderFoundDialogMessage"));
             }
         }
 
@@ -151,7 +151,7 @@ namespace Lorrania.WorkOrders
             }
             else
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("WorkOrderMain", "NoWorkOrderFoundDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("WorkOrderMain", "NoWorkOrderFoundDialogMessage"));
             }
         }
 
@@ -167,7 +167,7 @@ namespace Lorrania.WorkOrders
             }
             else
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("WorkOrderMain", "NoWorkOrderFoundDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("WorkOrderMain", "NoWorkOrderFoundDialogMessage"));
             }
         }
     }

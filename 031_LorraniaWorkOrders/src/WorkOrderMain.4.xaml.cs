@@ -4,7 +4,6 @@ using Lorrania.Controls;
 using Lorrania.BusinessObjects;
 using Lorrania.Services;
 using DevComponents.WpfDock;
-using DevComponents.WPF.Controls;
 using System.Media;
 using Lorrania.Client;
 using Lorrania.WorkOrders.Util;

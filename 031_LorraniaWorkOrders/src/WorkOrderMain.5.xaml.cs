@@ -9,16 +9,12 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.Enums;
-using Lorrania.BusinessObjects.ExportData;
 using Lorrania.Client;
 using Lorrania.Client.Controls;
-using Lorrania.Client.DevExpress;
 using Lorrania.Client.Log;
+using ViewLog = Lorrania.Client.Log.ViewLog;
 using Lorrania.Client.Setup;
 using Lorrania.Client.UIManager;
-using Lorrania.Client.Utils;
-using Lorrania.Common.Forms;
-using Lorrania.Configs;
 using Lorrania.Controls;
 using Lorrania.Persistence;
 using Lorrania.Resources;
@@ -337,7 +333,7 @@ namespace Lorrania.WorkOrders
                 ColumnMode.Normal,
                 LorraniaGUILanguage.GetGUIText("Common", "WorkOrder"),
                 TextAlignment.Center,
-                "WorkOrderPK");
+                "WorkOrderPK", TextAlignment.Left);
 
             newMainListView.Columns.Insert(index, titleWorkOrderNoColumn);
             ++index;
@@ -345,7 +341,7 @@ namespace Lorrania.WorkOrders
             GridViewColumn titlePartNoColumn = Setup.AddListViewTextColumn(
                 ColumnMode.Normal,
                 LorraniaGUILanguage.GetGUIText("Common", "PartNumber"), TextAlignment.Center,
-                "PartNumber");
+                "PartNumber", TextAlignment.Left);
 
             newMainListView.Columns.Insert(index, titlePartNoColumn);
             ++index;
@@ -364,7 +360,7 @@ namespace Lorrania.WorkOrders
                 ColumnMode.Normal,
                 LorraniaGUILanguage.GetGUIText("Common", "Status"),
                 TextAlignment.Center,
-                "WorkOrderStatus.Description");
+                "WorkOrderStatus.Description", TextAlignment.Left);
 
             newMainListView.Columns.Insert(index, titleStatusColumn);
             ++index;
@@ -377,7 +373,7 @@ namespace Lorrania.WorkOrders
                         ColumnMode.Normal,
                         LorraniaGUILanguage.GetGUIText("Common", "ClosedDate"),
                         TextAlignment.Center,
-                        "ClosedDate");
+                        "ClosedDate", TextAlignment.Left);
 
                     newMainListView.Columns.Insert(index, titleClosedDateColumn);
                     ++index;
@@ -388,7 +384,7 @@ namespace Lorrania.WorkOrders
                         ColumnMode.Normal,
                         LorraniaGUILanguage.GetGUIText("Common", "ConfirmedDate"),
                         TextAlignment.Center,
-                        "ConfirmedDate");
+                        "ConfirmedDate", TextAlignment.Left);
 
                     newMainListView.Columns.Insert(index, titleConfirmedDateColumn);
                     ++index;
@@ -399,7 +395,7 @@ namespace Lorrania.WorkOrders
                         ColumnMode.Normal,
                         LorraniaGUILanguage.GetGUIText("Common", "CreateDate"),
                         TextAlignment.Center,
-                        "CreateDate");
+                        "CreateDate", TextAlignment.Left);
 
                     newMainListView.Columns.Insert(index, titleCreateDateColumn);
                     ++index;
@@ -410,7 +406,7 @@ namespace Lorrania.WorkOrders
                         ColumnMode.Normal,
                         LorraniaGUILanguage.GetGUIText("Common", "Expeditor"),
                         TextAlignment.Center,
-                        "ExpediterNumber");
+                        "ExpediterNumber", TextAlignment.Left);
 
                     newMainListView.Columns.Insert(index, titleExpeditorColumn);
                     ++index;
@@ -421,7 +417,7 @@ namespace Lorrania.WorkOrders
                         ColumnMode.Normal,
                         LorraniaGUILanguage.GetGUIText("Common", "InitialReleaseDate"),
                         TextAlignment.Center,
-                        "InitialReleaseDate");
+                        "InitialReleaseDate", TextAlignment.Left);
 
                     newMainListView.Columns.Insert(index, titleInitialReleaseDateColumn);
                     ++index;
@@ -433,7 +429,7 @@ namespace Lorrania.WorkOrders
                         ColumnMode.Normal,
                         LorraniaGUILanguage.GetGUIText("Common", "LastWorkedDate"),
                         TextAlignment.Center,
-                        "WorkOrderTotal.LastWorkedDate");
+                        "WorkOrderTotal.LastWorkedDate", TextAlignment.Left);
 
                     newMainListView.Columns.Insert(index, titleLastWorkedDateColumn);
                     ++index;
@@ -443,7 +439,7 @@ namespace Lorrania.WorkOrders
                     GridViewColumn titlePartDescriptionColumn = Setup.AddListViewTextColumn(
                         ColumnMode.Normal,
                         LorraniaGUILanguage.GetGUIText("Common", "PartDescription"), TextAlignment.Center,
-                        "Item.Description");
+                        "Item.Description", TextAlignment.Left);
 
                     newMainListView.Columns.Insert(index, titlePartDescriptionColumn);
                     ++index;
@@ -453,7 +449,7 @@ namespace Lorrania.WorkOrders
                     GridViewColumn titlePlannedStartDateColumn = Setup.AddListViewTextColumn(
                         ColumnMode.Normal,
                         LorraniaGUILanguage.GetGUIText("Common", "PlannedStartDate"), TextAlignment.Center,
-                        "PlannedStartDate");
+                        "PlannedStartDate", TextAlignment.Left);
 
                     newMainListView.Columns.Insert(index, titlePlannedStartDateColumn);
                     ++index;
@@ -463,7 +459,7 @@ namespace Lorrania.WorkOrders
                     GridViewColumn titleReleaseDateColumn = Setup.AddListViewTextColumn(
                         ColumnMode.Normal,
                         LorraniaGUILanguage.GetGUIText("Common", "ReleaseDate"), TextAlignment.Center,
-                        "ReleasedDate");
+                        "ReleasedDate", TextAlignment.Left);
 
                     newMainListView.Columns.Insert(index, titleReleaseDateColumn);
                     ++index;
@@ -474,7 +470,7 @@ namespace Lorrania.WorkOrders
                         ColumnMode.Normal,
                         LorraniaGUILanguage.GetGUIText("Common", "ReleaseToMaufacturingDate"),
                         TextAlignment.Center,
-                        "ReleasedToManufacturingDate");
+                        "ReleasedToManufacturingDate", TextAlignment.Left);
 
                     newMainListView.Columns.Insert(index, titleReleaseToMaufacturingDateColumn);
                     ++index;
@@ -484,7 +480,7 @@ namespace Lorrania.WorkOrders
                     GridViewColumn titleRouterColumn = Setup.AddListViewTextColumn(
                         ColumnMode.Normal,
                         LorraniaGUILanguage.GetGUIText("Common", "RouterNumber"), TextAlignment.Center,
-                        "RouterFK");
+                        "RouterFK", TextAlignment.Left);
 
                     newMainListView.Columns.Insert(index, titleRouterColumn);
                     ++index;

@@ -317,7 +317,7 @@ namespace Lorrania.WorkOrders
 		/// <returns></returns>
 		protected override bool ConfirmSave()
 		{
-			return UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("WorkOrderMain", "SaveConfirmationDialogMessage"));
+			return UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("WorkOrderMain", "SaveConfirmationDialogMessage"));
 		}
 
 		/// <summary>
@@ -355,7 +355,7 @@ namespace Lorrania.WorkOrders
 			}
 			catch (Exception ex)
 			{
-				UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveWorkOrderErrorDialogMessage", ex.ToString()));
+				UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveWorkOrderErrorDialogMessage", ex.ToString()));
 
 				return false;
 			}
@@ -367,7 +367,7 @@ namespace Lorrania.WorkOrders
 				var result = WorkOrderParameter.WorkOrderCompletion(_woCompletion, _autoCloseOnCompletion);
 
 				if (result != WorkOrderCompletionError.NO_ERROR)
-					UIManager.ShowErrorMessageBox(WorkOrderCompletionErrorDictionary.WorkOrderCompletionErrorList[result]);
+					UIManager.UIManager.ShowErrorMessageBox(WorkOrderCompletionErrorDictionary.WorkOrderCompletionErrorList[result]);
 			}
 
 			if (_closeWorkOrder)
@@ -375,13 +375,13 @@ namespace Lorrania.WorkOrders
 				try
 				{
 					if (WorkOrder.ReleasedDate.HasValue)
-						WorkOrderParameter.UnreleaseWorkOrder(UIManager.CurrentUserContext.CurrentUser.Id, WorkOrder);
+						WorkOrderParameter.UnreleaseWorkOrder(UIManager.UIManager.CurrentUserContext.CurrentUser.Id, WorkOrder);
 
-					WorkOrderParameter.CloseWorkOrder(UIManager.CurrentUserContext.CurrentUser.Id, WorkOrder);
+					WorkOrderParameter.CloseWorkOrder(UIManager.UIManager.CurrentUserContext.CurrentUser.Id, WorkOrder);
 				}
 				catch (Exception ex)
 				{
-					UIManager.ShowErrorMessageBox(ex.Message);
+					UIManager.UIManager.ShowErrorMessageBox(ex.Message);
 
 					return false;
 				}
@@ -391,11 +391,11 @@ namespace Lorrania.WorkOrders
 			{
 				try
 				{
-					WorkOrderParameter.CancelWorkOrder(UIManager.CurrentUserContext.CurrentUser.Id, WorkOrder);
+					WorkOrderParameter.CancelWorkOrder(UIManager.UIManager.CurrentUserContext.CurrentUser.Id, WorkOrder);
 				}
 				catch (Exception ex)
 				{
-					UIManager.ShowErrorMessageBox(ex.Message);
+					UIManager.UIManager.ShowErrorMessageBox(ex.Message);
 
 					return false;
 				}
@@ -405,11 +405,11 @@ namespace Lorrania.WorkOrders
 			{
 				try
 				{
-					WorkOrderParameter.ProductionHoldWorkOrder(UIManager.CurrentUserContext.CurrentUser.Id, WorkOrder);
+					WorkOrderParameter.ProductionHoldWorkOrder(UIManager.UIManager.CurrentUserContext.CurrentUser.Id, WorkOrder);
 				}
 				catch (Exception ex)
 				{
-					UIManager.ShowErrorMessageBox(ex.Message);
+					UIManager.UIManager.ShowErrorMessageBox(ex.Message);
 
 					return false;
 				}
@@ -419,11 +419,11 @@ namespace Lorrania.WorkOrders
 			{
 				try
 				{
-					WorkOrderParameter.UnreleaseWorkOrder(UIManager.CurrentUserContext.CurrentUser.Id, WorkOrder);
+					WorkOrderParameter.UnreleaseWorkOrder(UIManager.UIManager.CurrentUserContext.CurrentUser.Id, WorkOrder);
 				}
 				catch (Exception ex)
 				{
-					UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveWorkOrderErrorDialogMessage", ex.ToString()));
+					UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveWorkOrderErrorDialogMessage", ex.ToString()));
 				}
 			}
 
@@ -466,13 +466,13 @@ namespace Lorrania.WorkOrders
 				case WorkOrderSearchTypeEnum.BACKUP_QUANTITY_SHORTAGE_SEARCH:
 					if (searchDateRangePicker.StartDate == null)
 					{
-						UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NoDataEnteredDialogMessage"));
+						UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NoDataEnteredDialogMessage"));
 						searchDateRangePicker.Focus();
 						return false;
 					}
 					if (searchDateRangePicker.EndDate == null)
 					{
-						UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NoDataEnteredDialogMessage"));
+						UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NoDataEnteredDialogMessage"));
 						searchDateRangePicker.Focus();
 						return false;
 					}
@@ -481,19 +481,19 @@ namespace Lorrania.WorkOrders
 				case WorkOrderSearchTypeEnum.DEPARTMENT_CODE:
 					if (searchDateRangePicker.StartDate == null)
 					{
-						UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NoDataEnteredDialogMessage"));
+						UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NoDataEnteredDialogMessage"));
 						searchDateRangePicker.Focus();
 						return false;
 					}
 					if (searchDateRangePicker.EndDate == null)
 					{
-						UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NoDataEnteredDialogMessage"));
+						UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NoDataEnteredDialogMessage"));
 						searchDateRangePicker.Focus();
 						return false;
 					}
 					if (searchValueTextBox.Text == string.Empty)
 					{
-						UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NoDataEnteredDialogMessage"));
+						UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NoDataEnteredDialogMessage"));
 						searchValueTextBox.Focus();
 						return false;
 					}
@@ -504,7 +504,7 @@ namespace Lorrania.WorkOrders
 					}
 					catch
 					{
-						UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("WorkOrderMain", "NumericDataOnlyDialogMessage"));
+						UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("WorkOrderMain", "NumericDataOnlyDialogMessage"));
 						searchValueTextBox.Focus();
 						return false;
 					}
@@ -513,19 +513,19 @@ namespace Lorrania.WorkOrders
 				case WorkOrderSearchTypeEnum.PROBLEMDESCRIPTION:
 					if (searchDateRangePicker.StartDate == null)
 					{
-						UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NoDataEnteredDialogMessage"));
+						UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NoDataEnteredDialogMessage"));
 						searchDateRangePicker.Focus();
 						return false;
 					}
 					if (searchDateRangePicker.EndDate == null)
 					{
-						UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NoDataEnteredDialogMessage"));
+						UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NoDataEnteredDialogMessage"));
 						searchDateRangePicker.Focus();
 						return false;
 					}
 					if (searchValueTextBox.Text == string.Empty)
 					{
-						UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NoDataEnteredDialogMessage"));
+						UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NoDataEnteredDialogMessage"));
 						searchValueTextBox.Focus();
 						return false;
 					}
@@ -533,7 +533,7 @@ namespace Lorrania.WorkOrders
 				default:
 					if (searchValueTextBox.Text == string.Empty)
 					{
-						UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NoDataEnteredDialogMessage"));
+						UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NoDataEnteredDialogMessage"));
 						searchValueTextBox.Focus();
 						return false;
 					}
@@ -544,7 +544,7 @@ namespace Lorrania.WorkOrders
 					}
 					catch
 					{
-						UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("WorkOrderMain", "NumericDataOnlyDialogMessage"));
+						UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("WorkOrderMain", "NumericDataOnlyDialogMessage"));
 						searchValueTextBox.Focus();
 						return false;
 					}

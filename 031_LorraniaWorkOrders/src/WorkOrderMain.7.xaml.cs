@@ -9,8 +9,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.Enums;
-using Lorrania.BusinessObjects.Enums.WorkOrderDictionary;
-using Lorrania.BusinessObjects.Utility;
+using static Lorrania.BusinessObjects.Enums.WorkOrderDictionary;
 using Lorrania.Client.Controls;
 using Lorrania.Client.Log;
 using Lorrania.Client.UIManager;
@@ -491,7 +490,7 @@ namespace Lorrania.WorkOrders
             var searchType = 0;
             var searchString = string.Empty;
             Party result = null;
-            Lorrania.Client.UIManager.UIManager.ShowPartyAdvanceSearchDialog(ref searchBy, ref searchAt, ref searchType, ref searchString, null, true, ref result);
+            Lorrania.Client.UIManager.UIManager.ShowPartyAdvanceSearchDialog(ref searchBy, ref searchAt, ref searchType, ref searchString, null, true, ref result, Lorrania.BusinessObjects.Enums.PartySearchEnum.Customer, false);
             if (result != null)
             {
                 WorkOrder.Customer = _partyManager.FindById(result.Id);

@@ -3,13 +3,9 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Data;
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.Privileges;
-using Lorrania.Client.ServiceProxies;
-using Lorrania.Client.UtilityClasses;
 using Lorrania.Controls;
 using Lorrania.Resources;
 using Lorrania.Client.Controls;
-using Lorrania.Client.Authentication;
 using System.Windows.Controls;
 using System.Collections.ObjectModel;
 
@@ -32,7 +28,7 @@ namespace Lorrania.WorkOrders
 			var statusColumn = new LorraniaDataGridTextColumn();
 			statusColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText(LocalizationStringConstants.Section_Common, LocalizationStringConstants.PropertyDisplay_Status));
 			statusColumn.ColumnMode = ColumnMode.Default;
-			statusColumn.Binding = new System.Windows.Data.Binding(WorkOrderCollection.WorkOrderAssemblyBOMStatusPropertyName + "." + WorkOrderAssemblyBOMStatus.DescriptionPropertyName);
+			statusColumn.Binding = new System.Windows.Data.Binding("WorkOrderAssemblyBOMStatus.Description");
 			statusColumn.Width = DataGridLength.Auto;
 			bomTrackingDataGrid.Columns.Insert(columnIndex, statusColumn);
 			columnIndex++;
@@ -41,7 +37,7 @@ namespace Lorrania.WorkOrders
 			var partNumberColumn = new LorraniaDataGridTextColumn();
 			partNumberColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText(LocalizationStringConstants.Section_Common, LocalizationStringConstants.PropertyDisplay_PartNumber));
 			partNumberColumn.ColumnMode = ColumnMode.Default;
-			partNumberColumn.Binding = new System.Windows.Data.Binding(WorkOrderCollection.CurrentItemPropertyName + "." + WorkOrderBOMCommon.PartNumberPropertyName);
+			partNumberColumn.Binding = new System.Windows.Data.Binding("CurrentItem.PartNumber");
 			partNumberColumn.Width = DataGridLength.Auto;
 			bomTrackingDataGrid.Columns.Insert(columnIndex, partNumberColumn);
 			columnIndex++;
@@ -50,7 +46,7 @@ namespace Lorrania.WorkOrders
 			var routeColumn = new LorraniaDataGridTextColumn();
 			routeColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText(LocalizationStringConstants.Section_Common, "RouterNumberShort1"));
 			routeColumn.ColumnMode = ColumnMode.Default;
-			routeColumn.Binding = new System.Windows.Data.Binding(WorkOrderCollection.RouterPropertyName + "." + Router.RouterNumberPropertyName);
+			routeColumn.Binding = new System.Windows.Data.Binding("Router.RouterNumber");
 			routeColumn.Width = DataGridLength.Auto;
 			bomTrackingDataGrid.Columns.Insert(columnIndex, routeColumn);
 			columnIndex++;
@@ -59,7 +55,7 @@ namespace Lorrania.WorkOrders
 			var quantityRequiredColumn = new LorraniaDataGridQuantityColumn();
 			quantityRequiredColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText(LocalizationStringConstants.Section_Common, LocalizationStringConstants.PropertyDisplay_QuantityRequiredShort));
 			quantityRequiredColumn.ColumnMode = ColumnMode.Default;
-			quantityRequiredColumn.Binding = new System.Windows.Data.Binding(WorkOrderCollection.QuantityRequiredPropertyName);
+			quantityRequiredColumn.Binding = new System.Windows.Data.Binding("QuantityRequired");
 			quantityRequiredColumn.Width = DataGridLength.Auto;
 			bomTrackingDataGrid.Columns.Insert(columnIndex, quantityRequiredColumn);
 			columnIndex++;
@@ -68,7 +64,7 @@ namespace Lorrania.WorkOrders
 			var totaQuantityRequiredColumn = new LorraniaDataGridQuantityColumn();
 			totaQuantityRequiredColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText(LocalizationStringConstants.Section_WorkOrderMain, LocalizationStringConstants.Control_TotalQuantityRequiredDataColumn));
 			totaQuantityRequiredColumn.ColumnMode = ColumnMode.Default;
-			totaQuantityRequiredColumn.Binding = new System.Windows.Data.Binding(WorkOrderCollection.TotalQuantityRequiredPropertyName);
+			totaQuantityRequiredColumn.Binding = new System.Windows.Data.Binding("TotalQuantityRequired");
 			totaQuantityRequiredColumn.Width = DataGridLength.Auto;
 			bomTrackingDataGrid.Columns.Insert(columnIndex, totaQuantityRequiredColumn);
 			columnIndex++;
@@ -77,7 +73,7 @@ namespace Lorrania.WorkOrders
 			var quantityOrderedColumn = new LorraniaDataGridQuantityColumn();
 			quantityOrderedColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText(LocalizationStringConstants.Section_Common, LocalizationStringConstants.PropertyDisplay_QuantityOrderedShort));
 			quantityOrderedColumn.ColumnMode = ColumnMode.Default;
-			quantityOrderedColumn.Binding = new System.Windows.Data.Binding(WorkOrderCollection.QuantityOrderedPropertyName);
+			quantityOrderedColumn.Binding = new System.Windows.Data.Binding("QuantityOrdered");
 			quantityOrderedColumn.Width = DataGridLength.Auto;
 			bomTrackingDataGrid.Columns.Insert(columnIndex, quantityOrderedColumn);
 			columnIndex++;
@@ -86,7 +82,7 @@ namespace Lorrania.WorkOrders
 			var quantityPullColumn = new LorraniaDataGridQuantityColumn();
 			quantityPullColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText(LocalizationStringConstants.Section_Common, LocalizationStringConstants.PropertyDisplay_QuantityToPullShort));
 			quantityPullColumn.ColumnMode = ColumnMode.Default;
-			quantityPullColumn.Binding = new System.Windows.Data.Binding(WorkOrderCollection.QuantityPullPropertyName);
+			quantityPullColumn.Binding = new System.Windows.Data.Binding("QuantityPull");
 			quantityPullColumn.Width = DataGridLength.Auto;
 			bomTrackingDataGrid.Columns.Insert(columnIndex, quantityPullColumn);
 			columnIndex++;
@@ -95,7 +91,7 @@ namespace Lorrania.WorkOrders
 			var quantityFabricatedColumn = new LorraniaDataGridQuantityColumn();
 			quantityFabricatedColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText(LocalizationStringConstants.Section_Common, LocalizationStringConstants.PropertyDisplay_QuantityFabricatedShort));
 			quantityFabricatedColumn.ColumnMode = ColumnMode.Default;
-			quantityFabricatedColumn.Binding = new System.Windows.Data.Binding(WorkOrderCollection.QuantityToFabricatePropertyName);
+			quantityFabricatedColumn.Binding = new System.Windows.Data.Binding("QuantityToFabricate");
 			quantityFabricatedColumn.Width = DataGridLength.Auto;
 			bomTrackingDataGrid.Columns.Insert(columnIndex, quantityFabricatedColumn);
 			columnIndex++;
@@ -104,7 +100,7 @@ namespace Lorrania.WorkOrders
 			var quantityIssuedColumn = new LorraniaDataGridQuantityColumn();
 			quantityIssuedColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText(LocalizationStringConstants.Section_Common, "QuantityIssued"));
 			quantityIssuedColumn.ColumnMode = ColumnMode.Default;
-			quantityIssuedColumn.Binding = new System.Windows.Data.Binding(WorkOrderCollection.QuantityIssuedPropertyName);
+			quantityIssuedColumn.Binding = new System.Windows.Data.Binding("QuantityIssued");
 			quantityIssuedColumn.Width = DataGridLength.Auto;
 			bomTrackingDataGrid.Columns.Insert(columnIndex, quantityIssuedColumn);
 			columnIndex++;
@@ -113,7 +109,7 @@ namespace Lorrania.WorkOrders
 			var quantityReceivedColumn = new LorraniaDataGridQuantityColumn();
 			quantityReceivedColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText(LocalizationStringConstants.Section_Common, LocalizationStringConstants.PropertyDisplay_QuantityReceivedShort));
 			quantityReceivedColumn.ColumnMode = ColumnMode.Default;
-			quantityReceivedColumn.Binding = new System.Windows.Data.Binding(WorkOrderCollection.QuantityReceivedPropertyName);
+			quantityReceivedColumn.Binding = new System.Windows.Data.Binding("QuantityReceived");
 			quantityReceivedColumn.Width = DataGridLength.Auto;
 			bomTrackingDataGrid.Columns.Insert(columnIndex, quantityReceivedColumn);
 			columnIndex++;
@@ -122,7 +118,7 @@ namespace Lorrania.WorkOrders
 			var stockWidthPropertyNameColumn = new LorraniaDataGridQuantityColumn();
 			stockWidthPropertyNameColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText(LocalizationStringConstants.Section_Common, "StockWidthShort"));
 			stockWidthPropertyNameColumn.ColumnMode = ColumnMode.Default;
-			stockWidthPropertyNameColumn.Binding = new System.Windows.Data.Binding(WorkOrderCollection.StockWidthPropertyName);
+			stockWidthPropertyNameColumn.Binding = new System.Windows.Data.Binding("StockWidth");
 			stockWidthPropertyNameColumn.Width = DataGridLength.Auto;
 			bomTrackingDataGrid.Columns.Insert(columnIndex, stockWidthPropertyNameColumn);
 			columnIndex++;
@@ -131,7 +127,7 @@ namespace Lorrania.WorkOrders
 			var stockLengthPropertyNameColumn = new LorraniaDataGridQuantityColumn();
 			stockLengthPropertyNameColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText(LocalizationStringConstants.Section_Common, "StockLengthShort"));
 			stockLengthPropertyNameColumn.ColumnMode = ColumnMode.Default;
-			stockLengthPropertyNameColumn.Binding = new System.Windows.Data.Binding(WorkOrderCollection.StockLengthPropertyName);
+			stockLengthPropertyNameColumn.Binding = new System.Windows.Data.Binding("StockLength");
 			stockLengthPropertyNameColumn.Width = DataGridLength.Auto;
 			bomTrackingDataGrid.Columns.Insert(columnIndex, stockLengthPropertyNameColumn);
 			columnIndex++;
@@ -140,7 +136,7 @@ namespace Lorrania.WorkOrders
 			var daysOutPropertyNameColumn = new LorraniaDataGridIntegerColumn();
 			daysOutPropertyNameColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText(LocalizationStringConstants.Section_Common, LocalizationStringConstants.PropertyDisplay_DaysOut));
 			daysOutPropertyNameColumn.ColumnMode = ColumnMode.Default;
-			daysOutPropertyNameColumn.Binding = new System.Windows.Data.Binding(WorkOrderCollection.DaysOutPropertyName);
+			daysOutPropertyNameColumn.Binding = new System.Windows.Data.Binding("DaysOut");
 			daysOutPropertyNameColumn.Width = DataGridLength.Auto;
 			bomTrackingDataGrid.Columns.Insert(columnIndex, daysOutPropertyNameColumn);
 			columnIndex++;
@@ -149,7 +145,7 @@ namespace Lorrania.WorkOrders
 			var partWidthPropertyNameColumn = new LorraniaDataGridQuantityColumn();
 			partWidthPropertyNameColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText(LocalizationStringConstants.Section_Common, "PartWidth"));
 			partWidthPropertyNameColumn.ColumnMode = ColumnMode.Default;
-			partWidthPropertyNameColumn.Binding = new System.Windows.Data.Binding(WorkOrderCollection.PartWidthPropertyName);
+			partWidthPropertyNameColumn.Binding = new System.Windows.Data.Binding("PartWidth");
 			partWidthPropertyNameColumn.Width = DataGridLength.Auto;
 			bomTrackingDataGrid.Columns.Insert(columnIndex, partWidthPropertyNameColumn);
 			columnIndex++;
@@ -158,7 +154,7 @@ namespace Lorrania.WorkOrders
 			var partLengthPropertyNameColumn = new LorraniaDataGridQuantityColumn();
 			partLengthPropertyNameColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText(LocalizationStringConstants.Section_Common, "PartLength"));
 			partLengthPropertyNameColumn.ColumnMode = ColumnMode.Default;
-			partLengthPropertyNameColumn.Binding = new System.Windows.Data.Binding(WorkOrderCollection.PartLengthPropertyName);
+			partLengthPropertyNameColumn.Binding = new System.Windows.Data.Binding("PartLength");
 			partLengthPropertyNameColumn.Width = DataGridLength.Auto;
 			bomTrackingDataGrid.Columns.Insert(columnIndex, partLengthPropertyNameColumn);
 			columnIndex++;
@@ -167,7 +163,7 @@ namespace Lorrania.WorkOrders
 			var blankWidthPropertyNameColumn = new LorraniaDataGridQuantityColumn();
 			blankWidthPropertyNameColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText(LocalizationStringConstants.Section_Common, "BlankWidth"));
 			blankWidthPropertyNameColumn.ColumnMode = ColumnMode.Default;
-			blankWidthPropertyNameColumn.Binding = new System.Windows.Data.Binding(WorkOrderCollection.BlankWidthPropertyName);
+			blankWidthPropertyNameColumn.Binding = new System.Windows.Data.Binding("BlankWidth");
 			blankWidthPropertyNameColumn.Width = DataGridLength.Auto;
 			bomTrackingDataGrid.Columns.Insert(columnIndex, blankWidthPropertyNameColumn);
 			columnIndex++;
@@ -176,7 +172,7 @@ namespace Lorrania.WorkOrders
 			var blankLengthPropertyNameColumn = new LorraniaDataGridQuantityColumn();
 			blankLengthPropertyNameColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText(LocalizationStringConstants.Section_Common, "BlankLength"));
 			blankLengthPropertyNameColumn.ColumnMode = ColumnMode.Default;
-			blankLengthPropertyNameColumn.Binding = new System.Windows.Data.Binding(WorkOrderCollection.BlankLengthPropertyName);
+			blankLengthPropertyNameColumn.Binding = new System.Windows.Data.Binding("BlankLength");
 			blankLengthPropertyNameColumn.Width = DataGridLength.Auto;
 			bomTrackingDataGrid.Columns.Insert(columnIndex, blankLengthPropertyNameColumn);
 			columnIndex++;
@@ -185,7 +181,7 @@ namespace Lorrania.WorkOrders
 			var pricePropertyNameColumn = new LorraniaDataGridQuantityColumn();
 			pricePropertyNameColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText(LocalizationStringConstants.Section_Common, LocalizationStringConstants.PropertyDisplay_Price));
 			pricePropertyNameColumn.ColumnMode = ColumnMode.Default;
-			pricePropertyNameColumn.Binding = new System.Windows.Data.Binding(WorkOrderCollection.PricePropertyName);
+			pricePropertyNameColumn.Binding = new System.Windows.Data.Binding("Price");
 			pricePropertyNameColumn.Width = DataGridLength.Auto;
 			bomTrackingDataGrid.Columns.Insert(columnIndex, pricePropertyNameColumn);
 			columnIndex++;
@@ -194,7 +190,7 @@ namespace Lorrania.WorkOrders
 			var onDockDatePropertyNameColumn = new LorraniaDataGridDateColumn();
 			onDockDatePropertyNameColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText(LocalizationStringConstants.Section_Common, LocalizationStringConstants.PropertyDisplay_CustomerOnDockDate));
 			onDockDatePropertyNameColumn.ColumnMode = ColumnMode.Default;
-			onDockDatePropertyNameColumn.Binding = new System.Windows.Data.Binding(WorkOrderCollection.OnDockDatePropertyName);
+			onDockDatePropertyNameColumn.Binding = new System.Windows.Data.Binding("OnDockDate");
 			onDockDatePropertyNameColumn.Width = DataGridLength.Auto;
 			bomTrackingDataGrid.Columns.Insert(columnIndex, onDockDatePropertyNameColumn);
 			columnIndex++;
@@ -203,7 +199,7 @@ namespace Lorrania.WorkOrders
 			var movementLocationPropertyNameColumn = new LorraniaDataGridTextColumn();
 			movementLocationPropertyNameColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText(LocalizationStringConstants.Section_WorkOrderMain, LocalizationStringConstants.Control_WIPMovementLocationDataColumn));
 			movementLocationPropertyNameColumn.ColumnMode = ColumnMode.Default;
-			movementLocationPropertyNameColumn.Binding = new System.Windows.Data.Binding(WorkOrderCollection.WIPMovementLocationPropertyName);
+			movementLocationPropertyNameColumn.Binding = new System.Windows.Data.Binding("WIPMovementLocation");
 			movementLocationPropertyNameColumn.Width = DataGridLength.Auto;
 			bomTrackingDataGrid.Columns.Insert(columnIndex, movementLocationPropertyNameColumn);
 			columnIndex++;
@@ -212,7 +208,7 @@ namespace Lorrania.WorkOrders
 			var commentsPropertyNameColumn = new LorraniaDataGridTextColumn();
 			commentsPropertyNameColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText(LocalizationStringConstants.Section_Common, "Comments"));
 			commentsPropertyNameColumn.ColumnMode = ColumnMode.Default;
-			commentsPropertyNameColumn.Binding = new System.Windows.Data.Binding(WorkOrderCollection.CommentPropertyName);
+			commentsPropertyNameColumn.Binding = new System.Windows.Data.Binding("Comment");
 			commentsPropertyNameColumn.Width = (DataGridLength)100;
 			bomTrackingDataGrid.Columns.Insert(columnIndex, commentsPropertyNameColumn);
 			columnIndex++;
@@ -221,7 +217,7 @@ namespace Lorrania.WorkOrders
 			var toolingCommentPropertyNameColumn = new LorraniaDataGridTextColumn();
 			toolingCommentPropertyNameColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText(LocalizationStringConstants.Section_Common, "Tooling"));
 			toolingCommentPropertyNameColumn.ColumnMode = ColumnMode.Default;
-			toolingCommentPropertyNameColumn.Binding = new System.Windows.Data.Binding(WorkOrderCollection.ToolingCommentPropertyName);
+			toolingCommentPropertyNameColumn.Binding = new System.Windows.Data.Binding("ToolingComment");
 			toolingCommentPropertyNameColumn.Width = DataGridLength.Auto;
 			bomTrackingDataGrid.Columns.Insert(columnIndex, toolingCommentPropertyNameColumn);
 			columnIndex++;

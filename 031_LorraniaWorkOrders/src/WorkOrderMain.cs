@@ -1,12 +1,8 @@
 using Lorrania.BusinessObjects;
 using Lorrania.Client.Controls;
-using Lorrania.Client.DialogBox;
-using Lorrania.Client.Messaging;
-using Lorrania.Client.Printing;
 using Lorrania.Client.Security;
 using Lorrania.Controls;
 using Lorrania.Maintenance;
-using Lorrania.Client.Services;
 using Lorrania.Resources;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -30,100 +26,100 @@ namespace Lorrania.WorkOrders
             laborDetailDataGrid.Columns.Clear();
             int i = 0;
 
-            LorraniaDataGridTextColumn machineDataColumn = new Controls.LorraniaDataGridTextColumn();
+            LorraniaDataGridTextColumn machineDataColumn = new Lorrania.Controls.LorraniaDataGridTextColumn();
             machineDataColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "MachineNumberShort"));
-            machineDataColumn.ColumnMode = Controls.ColumnMode.Standard;
+            machineDataColumn.ColumnMode = Lorrania.Controls.ColumnMode.Standard;
             machineDataColumn.Binding = new System.Windows.Data.Binding("Machine.MachineNumber");
             machineDataColumn.Width = DataGridLength.Auto;
             laborDetailDataGrid.Columns.Insert(i++, machineDataColumn);
 
-            LorraniaDataGridTextColumn workOrderNestNumberDataColumn = new Controls.LorraniaDataGridTextColumn();
+            LorraniaDataGridTextColumn workOrderNestNumberDataColumn = new Lorrania.Controls.LorraniaDataGridTextColumn();
             workOrderNestNumberDataColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "WorkOrderNestNumberShort"));
-            workOrderNestNumberDataColumn.ColumnMode = Controls.ColumnMode.Standard;
+            workOrderNestNumberDataColumn.ColumnMode = Lorrania.Controls.ColumnMode.Standard;
             workOrderNestNumberDataColumn.Binding = new System.Windows.Data.Binding("WorkOrderNestNumber");
             workOrderNestNumberDataColumn.Width = DataGridLength.Auto;
             laborDetailDataGrid.Columns.Insert(i++, workOrderNestNumberDataColumn);
 
-            LorraniaDataGridTextColumn workCenterDataColumn = new Controls.LorraniaDataGridTextColumn();
+            LorraniaDataGridTextColumn workCenterDataColumn = new Lorrania.Controls.LorraniaDataGridTextColumn();
             workCenterDataColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "WorkCenter"));
-            workCenterDataColumn.ColumnMode = Controls.ColumnMode.Standard;
+            workCenterDataColumn.ColumnMode = Lorrania.Controls.ColumnMode.Standard;
             workCenterDataColumn.Binding = new System.Windows.Data.Binding("WorkCenter.Description");
             workCenterDataColumn.Width = DataGridLength.Auto;
             laborDetailDataGrid.Columns.Insert(i++, workCenterDataColumn);
 
-            LorraniaDataGridTextColumn userDataColumn = new Controls.LorraniaDataGridTextColumn();
+            LorraniaDataGridTextColumn userDataColumn = new Lorrania.Controls.LorraniaDataGridTextColumn();
             userDataColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "Employee"));
-            userDataColumn.ColumnMode = Controls.ColumnMode.Standard;
+            userDataColumn.ColumnMode = Lorrania.Controls.ColumnMode.Standard;
             userDataColumn.Binding = new System.Windows.Data.Binding("User.FullName");
             userDataColumn.Width = DataGridLength.Auto;
             laborDetailDataGrid.Columns.Insert(i++, userDataColumn);
 
-            LorraniaDataGridTextColumn timeOnDataColumn = new Controls.LorraniaDataGridTextColumn();
+            LorraniaDataGridTextColumn timeOnDataColumn = new Lorrania.Controls.LorraniaDataGridTextColumn();
             timeOnDataColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "TimeOn"));
-            timeOnDataColumn.ColumnMode = Controls.ColumnMode.Standard;
+            timeOnDataColumn.ColumnMode = Lorrania.Controls.ColumnMode.Standard;
             timeOnDataColumn.Binding = new System.Windows.Data.Binding("TimeOn");
             timeOnDataColumn.Width = DataGridLength.Auto;
             laborDetailDataGrid.Columns.Insert(i++, timeOnDataColumn);
 
-            LorraniaDataGridTextColumn timeOffDataColumn = new Controls.LorraniaDataGridTextColumn();
+            LorraniaDataGridTextColumn timeOffDataColumn = new Lorrania.Controls.LorraniaDataGridTextColumn();
             timeOffDataColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "TimeOff"));
-            timeOffDataColumn.ColumnMode = Controls.ColumnMode.Standard;
+            timeOffDataColumn.ColumnMode = Lorrania.Controls.ColumnMode.Standard;
             timeOffDataColumn.Binding = new System.Windows.Data.Binding("TimeOff");
             timeOffDataColumn.Width = DataGridLength.Auto;
             laborDetailDataGrid.Columns.Insert(i++, timeOffDataColumn);
 
-            LorraniaDataGridQuantityColumn hoursDataColumn = new Controls.LorraniaDataGridQuantityColumn();
+            LorraniaDataGridQuantityColumn hoursDataColumn = new Lorrania.Controls.LorraniaDataGridQuantityColumn();
             hoursDataColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "Hours"));
-            hoursDataColumn.ColumnMode = Controls.ColumnMode.Standard;
+            hoursDataColumn.ColumnMode = Lorrania.Controls.ColumnMode.Standard;
             hoursDataColumn.Binding = new System.Windows.Data.Binding("Hours");
             hoursDataColumn.Width = DataGridLength.Auto;
             laborDetailDataGrid.Columns.Insert(i++, hoursDataColumn);
 
-            LorraniaDataGridCheckBoxColumn overtimeDataColumn = new Controls.LorraniaDataGridCheckBoxColumn();
+            LorraniaDataGridCheckBoxColumn overtimeDataColumn = new Lorrania.Controls.LorraniaDataGridCheckBoxColumn();
             overtimeDataColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "Overtime"));
-            overtimeDataColumn.ColumnMode = Controls.ColumnMode.Standard;
+            overtimeDataColumn.ColumnMode = Lorrania.Controls.ColumnMode.Standard;
             overtimeDataColumn.Binding = new System.Windows.Data.Binding("IsOvertime");
             overtimeDataColumn.Width = DataGridLength.Auto;
             laborDetailDataGrid.Columns.Insert(i++, overtimeDataColumn);
 
-            LorraniaDataGridDateColumn dateDataColumn = new Controls.LorraniaDataGridDateColumn();
+            LorraniaDataGridDateColumn dateDataColumn = new Lorrania.Controls.LorraniaDataGridDateColumn();
             dateDataColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "Date"));
-            dateDataColumn.ColumnMode = Controls.ColumnMode.Standard;
+            dateDataColumn.ColumnMode = Lorrania.Controls.ColumnMode.Standard;
             dateDataColumn.Binding = new System.Windows.Data.Binding("DateStamp");
             dateDataColumn.Width = DataGridLength.Auto;
             laborDetailDataGrid.Columns.Insert(i++, dateDataColumn);
 
-            LorraniaDataGridQuantityColumn multiplePercentDataColumn = new Controls.LorraniaDataGridQuantityColumn();
+            LorraniaDataGridQuantityColumn multiplePercentDataColumn = new Lorrania.Controls.LorraniaDataGridQuantityColumn();
             multiplePercentDataColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "MultiplePercent"));
-            multiplePercentDataColumn.ColumnMode = Controls.ColumnMode.Standard;
+            multiplePercentDataColumn.ColumnMode = Lorrania.Controls.ColumnMode.Standard;
             multiplePercentDataColumn.Binding = new System.Windows.Data.Binding("MultiplePercent");
             multiplePercentDataColumn.Width = DataGridLength.Auto;
             laborDetailDataGrid.Columns.Insert(i++, multiplePercentDataColumn);
 
-            LorraniaDataGridCheckBoxColumn completedDataColumn = new Controls.LorraniaDataGridCheckBoxColumn();
+            LorraniaDataGridCheckBoxColumn completedDataColumn = new Lorrania.Controls.LorraniaDataGridCheckBoxColumn();
             completedDataColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "Completed"));
-            completedDataColumn.ColumnMode = Controls.ColumnMode.Standard;
+            completedDataColumn.ColumnMode = Lorrania.Controls.ColumnMode.Standard;
             completedDataColumn.Binding = new System.Windows.Data.Binding("Completed");
             completedDataColumn.Width = DataGridLength.Auto;
             laborDetailDataGrid.Columns.Insert(i++, completedDataColumn);
 
-            LorraniaDataGridCheckBoxColumn reworkDataColumn = new Controls.LorraniaDataGridCheckBoxColumn();
+            LorraniaDataGridCheckBoxColumn reworkDataColumn = new Lorrania.Controls.LorraniaDataGridCheckBoxColumn();
             reworkDataColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "Rework"));
-            reworkDataColumn.ColumnMode = Controls.ColumnMode.Standard;
+            reworkDataColumn.ColumnMode = Lorrania.Controls.ColumnMode.Standard;
             reworkDataColumn.Binding = new System.Windows.Data.Binding("Rework");
             reworkDataColumn.Width = DataGridLength.Auto;
             laborDetailDataGrid.Columns.Insert(i++, reworkDataColumn);
 
-            LorraniaDataGridQuantityColumn scrappedDataColumn = new Controls.LorraniaDataGridQuantityColumn();
+            LorraniaDataGridQuantityColumn scrappedDataColumn = new Lorrania.Controls.LorraniaDataGridQuantityColumn();
             scrappedDataColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("WorkOrderMain", "ScrapDataColumn"));
-            scrappedDataColumn.ColumnMode = Controls.ColumnMode.Standard;
+            scrappedDataColumn.ColumnMode = Lorrania.Controls.ColumnMode.Standard;
             scrappedDataColumn.Binding = new System.Windows.Data.Binding("Scrapped");
             scrappedDataColumn.Width = DataGridLength.Auto;
             laborDetailDataGrid.Columns.Insert(i++, scrappedDataColumn);
 
-            LorraniaDataGridTextColumn typeOfHourDataColumn = new Controls.LorraniaDataGridTextColumn();
+            LorraniaDataGridTextColumn typeOfHourDataColumn = new Lorrania.Controls.LorraniaDataGridTextColumn();
             typeOfHourDataColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "TypeOfHours"));
-            typeOfHourDataColumn.ColumnMode = Controls.ColumnMode.Standard;
+            typeOfHourDataColumn.ColumnMode = Lorrania.Controls.ColumnMode.Standard;
             typeOfHourDataColumn.Binding = new System.Windows.Data.Binding("WorkOrderTypeOfHour.Description");
             typeOfHourDataColumn.Width = DataGridLength.Auto;
             laborDetailDataGrid.Columns.Insert(i++, typeOfHourDataColumn);
@@ -132,30 +128,30 @@ namespace Lorrania.WorkOrders
             {
                 if (_workOrderPermissions.ViewEmployeeWage.AccessPrivilege == true)
                 {
-                    LorraniaDataGridQuantityColumn empRateDataColumn = new Controls.LorraniaDataGridQuantityColumn();
+                    LorraniaDataGridQuantityColumn empRateDataColumn = new Lorrania.Controls.LorraniaDataGridQuantityColumn();
                     empRateDataColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("WorkOrderMain", "EmpRateDataColumn"));
-                    empRateDataColumn.ColumnMode = Controls.ColumnMode.Standard;
+                    empRateDataColumn.ColumnMode = Lorrania.Controls.ColumnMode.Standard;
                     empRateDataColumn.Binding = new System.Windows.Data.Binding("EmployeeWageRate");
                     empRateDataColumn.Width = DataGridLength.Auto;
                     laborDetailDataGrid.Columns.Insert(i++, empRateDataColumn);
 
-                    LorraniaDataGridQuantityColumn empOTDataColumn = new Controls.LorraniaDataGridQuantityColumn();
+                    LorraniaDataGridQuantityColumn empOTDataColumn = new Lorrania.Controls.LorraniaDataGridQuantityColumn();
                     empOTDataColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("WorkOrderMain", "EmpOTDataColumn"));
-                    empOTDataColumn.ColumnMode = Controls.ColumnMode.Standard;
+                    empOTDataColumn.ColumnMode = Lorrania.Controls.ColumnMode.Standard;
                     empOTDataColumn.Binding = new System.Windows.Data.Binding("EmployeeOvertimeRate");
                     empOTDataColumn.Width = DataGridLength.Auto;
                     laborDetailDataGrid.Columns.Insert(i++, empOTDataColumn);
 
-                    LorraniaDataGridQuantityColumn empOHDataColumn = new Controls.LorraniaDataGridQuantityColumn();
+                    LorraniaDataGridQuantityColumn empOHDataColumn = new Lorrania.Controls.LorraniaDataGridQuantityColumn();
                     empOHDataColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("WorkOrderMain", "EmpOHDataColumn"));
-                    empOHDataColumn.ColumnMode = Controls.ColumnMode.Standard;
+                    empOHDataColumn.ColumnMode = Lorrania.Controls.ColumnMode.Standard;
                     empOHDataColumn.Binding = new System.Windows.Data.Binding("EmployeeOverheadRate");
                     empOHDataColumn.Width = DataGridLength.Auto;
                     laborDetailDataGrid.Columns.Insert(i++, empOHDataColumn);
 
-                    LorraniaDataGridDecimalColumn wcOHDataColumn = new Controls.LorraniaDataGridDecimalColumn();
+                    LorraniaDataGridDecimalColumn wcOHDataColumn = new Lorrania.Controls.LorraniaDataGridDecimalColumn();
                     wcOHDataColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("WorkOrderMain", "WCOHDataColumn"));
-                    wcOHDataColumn.ColumnMode = Controls.ColumnMode.Standard;
+                    wcOHDataColumn.ColumnMode = Lorrania.Controls.ColumnMode.Standard;
                     wcOHDataColumn.Binding = new System.Windows.Data.Binding("WorkCenterOverheadRate");
                     wcOHDataColumn.Width = DataGridLength.Auto;
                     laborDetailDataGrid.Columns.Insert(i++, wcOHDataColumn);

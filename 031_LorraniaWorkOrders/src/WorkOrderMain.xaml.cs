@@ -5,20 +5,11 @@ using System.Windows.Controls;
 using System.Windows.Media.Imaging;
 
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.UserManagement;
-using Lorrania.Client.Api;
-using Lorrania.Client.Configuration;
 using Lorrania.Client.Controls;
-using Lorrania.Client.Dialogs;
 using Lorrania.Client.Util;
-using Lorrania.BusinessObjects.Configuration;
-using Lorrania.BusinessObjects.User;
 
-using Lorrania.BusinessObjects.WorkOrders;
-using Lorrania.BusinessObjects.WorkOrders.Enums;
 using Lorrania.Services.WorkOrders;
 using Lorrania.Services.WorkOrders.Service;
-using Lorrania.Services.Enums;
 
 using Lorrania.Persistence.WorkOrdersParameters;
 using Lorrania.WorkOrders.Util;
@@ -28,14 +19,7 @@ using Lorrania.Services;
 using Lorrania.Client;
 using System.IO;
 using DevExpress.XtraReports.UI;
-using Lorrania.Client.Util.FileManagement;
 using System.Windows.Ink;
-using Lorrania.Client.Reports;
-using Lorrania.Client.Util.FileManagement.Dialog;
-using Lorrania.Client.Util.DevUtil;
-using Lorrania.BusinessObjects.Maintenance;
-using Lorrania.BusinessObjects.Maintenance.Enums;
-using Lorrania.Services.Enums.Maintenance;
 
 namespace Lorrania.WorkOrders
 {
@@ -94,7 +78,7 @@ namespace Lorrania.WorkOrders
         private bool _itemIncludeArchive;
         private bool _itemIncludeAllDivisions;
         private Lorrania.BusinessObjects.Enums.RouterDictionary.RouterSearchByEnum _routerSearchBy = BusinessObjects.Enums.RouterDictionary.RouterSearchByEnum.ByPartNumber;
-        private int _routerSearchAt = 2;
+        private Lorrania.BusinessObjects.Enums.SearchDictionary.SearchAtEnumAdv _routerSearchAt = (Lorrania.BusinessObjects.Enums.SearchDictionary.SearchAtEnumAdv)2;
         private BitmapImage _imageBillOfMaterialHeader;
         private BitmapImage _imageHome;
         private decimal? _originalQuantityFab = 0;

@@ -748,7 +748,7 @@ namespace Lorrania.WorkOrders
         {
             if (workCenterListView.SelectedIndex == -1)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("WorkOrderWorkCenterLoadingReport", "NoWorkCenterSelectedDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("WorkOrderWorkCenterLoadingReport", "NoWorkCenterSelectedDialogMessage"));
                 return false;
             }
 
@@ -758,7 +758,7 @@ namespace Lorrania.WorkOrders
             {
                 if (dateRangePicker.StartDate == null)
                 {
-                    UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "StartDateBlankValidationDialogMessage"));
+                    UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "StartDateBlankValidationDialogMessage"));
                     return false;
                 }
             }
@@ -767,7 +767,7 @@ namespace Lorrania.WorkOrders
             {
                 if (dateRangePicker.EndDate == null)
                 {
-                    UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "EndDateBlankValidationDialogMessage"));
+                    UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "EndDateBlankValidationDialogMessage"));
                     return false;
                 }
             }
@@ -849,21 +849,21 @@ namespace Lorrania.WorkOrders
         {
             if (dueDatePicker.DatePicker.Value == null)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DateBlankValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DateBlankValidationDialogMessage"));
                 dueDatePicker.DatePicker.Focus();
                 return false;
             }
 
             if (programNameTextBox.TextBox.Text == string.Empty)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("WorkOrderNestNew", "ProgramNameBlankValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("WorkOrderNestNew", "ProgramNameBlankValidationDialogMessage"));
                 programNameTextBox.TextBox.Focus();
                 return false;
             }
 
             if (machineComboBox.SelectedItem == null)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NoMachineSelectedDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NoMachineSelectedDialogMessage"));
                 machineComboBox.Focus();
                 return false;
             }
@@ -883,7 +883,7 @@ namespace Lorrania.WorkOrders
 
             if (_workOrderAssemblyResults.Count == 0)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NoDataGridSelectedDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NoDataGridSelectedDialogMessage"));
                 return false;
             }
             else
@@ -894,7 +894,7 @@ namespace Lorrania.WorkOrders
                     var list = _workOrderAssemblyResults.Where(w => w.MaterialDescription == woa.MaterialDescription).ToList();
                     if (list.Count != _workOrderAssemblyResults.Count)
                     {
-                        UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("WorkOrderNestNew", "MultipleMaterialSelectedDialogMessage"));
+                        UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("WorkOrderNestNew", "MultipleMaterialSelectedDialogMessage"));
                         return false;
                     }
                 }
@@ -944,7 +944,7 @@ namespace Lorrania.WorkOrders
             }
             catch (Exception exception)
             {
-                UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", exception.ToString()));
+                UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", exception.ToString()));
                 return false;
             }
             return true;
@@ -992,7 +992,7 @@ namespace Lorrania.WorkOrders
                 }
                 catch (Exception exception)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", exception.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", exception.ToString()));
                     return false;
                 }
             }
@@ -1027,7 +1027,7 @@ namespace Lorrania.WorkOrders
                 }
                 catch (Exception exception)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", exception.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", exception.ToString()));
                     return false;
                 }
             }

@@ -279,7 +279,7 @@ namespace Lorrania.WorkOrders
       // Status column
       LorraniaDataGridTextColumn statusDataGridTextColumn = new LorraniaDataGridTextColumn();
       statusDataGridTextColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "Status"));
-      statusDataGridTextColumn.ColumnMode = Controls.ColumnMode.Review;
+      statusDataGridTextColumn.ColumnMode = Lorrania.Controls.ColumnMode.Review;
       statusDataGridTextColumn.Binding = new System.Windows.Data.Binding("WorkOrderAssemblyBOMStatus.Description");
       statusDataGridTextColumn.Width = DataGridLength.Auto;
       bomTrackingDataGrid.Columns.Insert(columnIndex, statusDataGridTextColumn);
@@ -288,7 +288,7 @@ namespace Lorrania.WorkOrders
       //  Display part number Column
       LorraniaDataGridTextColumn partNumberDataGridTextColumn = new LorraniaDataGridTextColumn();
       partNumberDataGridTextColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "PartNumber"));
-      partNumberDataGridTextColumn.ColumnMode = Controls.ColumnMode.Review;
+      partNumberDataGridTextColumn.ColumnMode = Lorrania.Controls.ColumnMode.Review;
       partNumberDataGridTextColumn.Binding = new System.Windows.Data.Binding("CurrentItem.PartNumber");
       partNumberDataGridTextColumn.Width = DataGridLength.Auto;
       bomTrackingDataGrid.Columns.Insert(columnIndex, partNumberDataGridTextColumn);
@@ -297,7 +297,7 @@ namespace Lorrania.WorkOrders
       //  Display router number Column
       LorraniaDataGridTextColumn routerNumberGridTextColumn = new LorraniaDataGridTextColumn();
       routerNumberGridTextColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "RouterNumberShort1"));
-      routerNumberGridTextColumn.ColumnMode = Controls.ColumnMode.Review;
+      routerNumberGridTextColumn.ColumnMode = Lorrania.Controls.ColumnMode.Review;
       routerNumberGridTextColumn.Binding = new System.Windows.Data.Binding("Router.RouterNumber");
       routerNumberGridTextColumn.Width = DataGridLength.Auto;
       bomTrackingDataGrid.Columns.Insert(columnIndex, routerNumberGridTextColumn);
@@ -306,7 +306,7 @@ namespace Lorrania.WorkOrders
       // Quantity required
       LorraniaDataGridQuantityColumn quantityRequiredDataGridTextColumn = new LorraniaDataGridQuantityColumn();
       quantityRequiredDataGridTextColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "QuantityRequiredShort"));
-      quantityRequiredDataGridTextColumn.ColumnMode = Controls.ColumnMode.Review;
+      quantityRequiredDataGridTextColumn.ColumnMode = Lorrania.Controls.ColumnMode.Review;
       quantityRequiredDataGridTextColumn.Binding = new System.Windows.Data.Binding("QuantityRequired");
       quantityRequiredDataGridTextColumn.Width = DataGridLength.Auto;
       bomTrackingDataGrid.Columns.Insert(columnIndex, quantityRequiredDataGridTextColumn);
@@ -315,7 +315,7 @@ namespace Lorrania.WorkOrders
       // Total quantity required
       LorraniaDataGridQuantityColumn totalQuantityRequiredDataGridTextColumn = new LorraniaDataGridQuantityColumn();
       totalQuantityRequiredDataGridTextColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("WorkOrderMain", "TotalQuantityRequiredDataColumn"));
-      totalQuantityRequiredDataGridTextColumn.ColumnMode = Controls.ColumnMode.Review;
+      totalQuantityRequiredDataGridTextColumn.ColumnMode = Lorrania.Controls.ColumnMode.Review;
       totalQuantityRequiredDataGridTextColumn.Binding = new System.Windows.Data.Binding("TotalQuantityRequired");
       totalQuantityRequiredDataGridTextColumn.Width = DataGridLength.Auto;
       bomTrackingDataGrid.Columns.Insert(columnIndex, totalQuantityRequiredDataGridTextColumn);
@@ -324,7 +324,7 @@ namespace Lorrania.WorkOrders
       // Quantity ordered
       LorraniaDataGridQuantityColumn quantityOrderedDataGridTextColumn = new LorraniaDataGridQuantityColumn();
       quantityOrderedDataGridTextColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "QuantityOrderedShort"));
-      quantityOrderedDataGridTextColumn.ColumnMode = Controls.ColumnMode.Review;
+      quantityOrderedDataGridTextColumn.ColumnMode = Lorrania.Controls.ColumnMode.Review;
       quantityOrderedDataGridTextColumn.Binding = new System.Windows.Data.Binding("QuantityOrdered");
       quantityOrderedDataGridTextColumn.Width = DataGridLength.Auto;
       bomTrackingDataGrid.Columns.Insert(columnIndex, quantityOrderedDataGridTextColumn);
@@ -333,7 +333,7 @@ namespace Lorrania.WorkOrders
       // Quantity to pull
       LorraniaDataGridQuantityColumn quantityToPullDataGridTextColumn = new LorraniaDataGridQuantityColumn();
       quantityToPullDataGridTextColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "QuantityToPullShort"));
-      quantityToPullDataGridTextColumn.ColumnMode = Controls.ColumnMode.Review;
+      quantityToPullDataGridTextColumn.ColumnMode = Lorrania.Controls.ColumnMode.Review;
       quantityToPullDataGridTextColumn.Binding = new System.Windows.Data.Binding("QuantityPull");
       quantityToPullDataGridTextColumn.Width = DataGridLength.Auto;
       bomTrackingDataGrid.Columns.Insert(columnIndex, quantityToPullDataGridTextColumn);
@@ -342,7 +342,7 @@ namespace Lorrania.WorkOrders
       // Quantity fabricated
       LorraniaDataGridQuantityColumn quantityFabricatedDataGridTextColumn = new LorraniaDataGridQuantityColumn();
       quantityFabricatedDataGridTextColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "QuantityFabricatedShort"));
-      quantityFabricatedDataGridTextColumn.ColumnMode = Controls.ColumnMode.Review;
+      quantityFabricatedDataGridTextColumn.ColumnMode = Lorrania.Controls.ColumnMode.Review;
       quantityFabricatedDataGridTextColumn.Binding = new System.Windows.Data.Binding("QuantityToFabricate");
       quantityFabricatedDataGridTextColumn.Width = DataGridLength.Auto;
       bomTrackingDataGrid.Columns.Insert(columnIndex, quantityFabricatedDataGridTextColumn);
@@ -351,7 +351,7 @@ namespace Lorrania.WorkOrders
       // Quantity issued
       LorraniaDataGridQuantityColumn quantityIssuedDataGridTextColumn = new LorraniaDataGridQuantityColumn();
       quantityIssuedDataGridTextColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "QuantityIssued"));
-      quantityIssuedDataGridTextColumn.ColumnMode = Controls.ColumnMode.Review;
+      quantityIssuedDataGridTextColumn.ColumnMode = Lorrania.Controls.ColumnMode.Review;
       quantityIssuedDataGridTextColumn.Binding = new System.Windows.Data.Binding("QuantityIssued");
       quantityIssuedDataGridTextColumn.Width = DataGridLength.Auto;
       bomTrackingDataGrid.Columns.Insert(columnIndex, quantityIssuedDataGridTextColumn);
@@ -360,7 +360,7 @@ namespace Lorrania.WorkOrders
       // Quantity received
       LorraniaDataGridQuantityColumn quantityReceivedDataGridTextColumn = new LorraniaDataGridQuantityColumn();
       quantityReceivedDataGridTextColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "QuantityReceivedShort"));
-      quantityReceivedDataGridTextColumn.ColumnMode = Controls.ColumnMode.Review;
+      quantityReceivedDataGridTextColumn.ColumnMode = Lorrania.Controls.ColumnMode.Review;
       quantityReceivedDataGridTextColumn.Binding = new System.Windows.Data.Binding("QuantityReceived");
       quantityReceivedDataGridTextColumn.Width = DataGridLength.Auto;
       bomTrackingDataGrid.Columns.Insert(columnIndex, quantityReceivedDataGridTextColumn);
@@ -369,7 +369,7 @@ namespace Lorrania.WorkOrders
       // Stock width
       LorraniaDataGridQuantityColumn stockWidthDataGridTextColumn = new LorraniaDataGridQuantityColumn();
       stockWidthDataGridTextColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "StockWidthShort"));
-      stockWidthDataGridTextColumn.ColumnMode = Controls.ColumnMode.Review;
+      stockWidthDataGridTextColumn.ColumnMode = Lorrania.Controls.ColumnMode.Review;
       stockWidthDataGridTextColumn.Binding = new System.Windows.Data.Binding("StockWidth");
       stockWidthDataGridTextColumn.Width = DataGridLength.Auto;
       bomTrackingDataGrid.Columns.Insert(columnIndex, stockWidthDataGridTextColumn);
@@ -378,7 +378,7 @@ namespace Lorrania.WorkOrders
       // Stock length
       LorraniaDataGridQuantityColumn stockLengthDataGridTextColumn = new LorraniaDataGridQuantityColumn();
       stockLengthDataGridTextColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "StockLengthShort"));
-      stockLengthDataGridTextColumn.ColumnMode = Controls.ColumnMode.Review;
+      stockLengthDataGridTextColumn.ColumnMode = Lorrania.Controls.ColumnMode.Review;
       stockLengthDataGridTextColumn.Binding = new System.Windows.Data.Binding("StockLength");
       stockLengthDataGridTextColumn.Width = DataGridLength.Auto;
       bomTrackingDataGrid.Columns.Insert(columnIndex, stockLengthDataGridTextColumn);
@@ -387,7 +387,7 @@ namespace Lorrania.WorkOrders
       // Days out
       LorraniaDataGridIntegerColumn daysOutDataGridTextColumn = new LorraniaDataGridIntegerColumn();
       daysOutDataGridTextColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "DaysOut"));
-      daysOutDataGridTextColumn.ColumnMode = Controls.ColumnMode.Review;
+      daysOutDataGridTextColumn.ColumnMode = Lorrania.Controls.ColumnMode.Review;
       daysOutDataGridTextColumn.Binding = new System.Windows.Data.Binding("DaysOut");
       daysOutDataGridTextColumn.Width = DataGridLength.Auto;
       bomTrackingDataGrid.Columns.Insert(columnIndex, daysOutDataGridTextColumn);
@@ -396,7 +396,7 @@ namespace Lorrania.WorkOrders
       // Part width
       LorraniaDataGridQuantityColumn partWidthDataGridTextColumn = new LorraniaDataGridQuantityColumn();
       partWidthDataGridTextColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "PartWidth"));
-      partWidthDataGridTextColumn.ColumnMode = Controls.ColumnMode.Review;
+      partWidthDataGridTextColumn.ColumnMode = Lorrania.Controls.ColumnMode.Review;
       partWidthDataGridTextColumn.Binding = new System.Windows.Data.Binding("PartWidth");
       partWidthDataGridTextColumn.Width = DataGridLength.Auto;
       bomTrackingDataGrid.Columns.Insert(columnIndex, partWidthDataGridTextColumn);
@@ -405,7 +405,7 @@ namespace Lorrania.WorkOrders
       // Part length
       LorraniaDataGridQuantityColumn partLengthDataGridTextColumn = new LorraniaDataGridQuantityColumn();
       partLengthDataGridTextColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "PartLength"));
-      partLengthDataGridTextColumn.ColumnMode = Controls.ColumnMode.Review;
+      partLengthDataGridTextColumn.ColumnMode = Lorrania.Controls.ColumnMode.Review;
       partLengthDataGridTextColumn.Binding = new System.Windows.Data.Binding("PartLength");
       partLengthDataGridTextColumn.Width = DataGridLength.Auto;
       bomTrackingDataGrid.Columns.Insert(columnIndex, partLengthDataGridTextColumn);
@@ -414,7 +414,7 @@ namespace Lorrania.WorkOrders
       // Blank Width
       LorraniaDataGridQuantityColumn blankPartWidthDataGridTextColumn = new LorraniaDataGridQuantityColumn();
       blankPartWidthDataGridTextColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "BlankWidth"));
-      blankPartWidthDataGridTextColumn.ColumnMode = Controls.ColumnMode.Review;
+      blankPartWidthDataGridTextColumn.ColumnMode = Lorrania.Controls.ColumnMode.Review;
       blankPartWidthDataGridTextColumn.Binding = new System.Windows.Data.Binding("BlankWidth");
       blankPartWidthDataGridTextColumn.Width = DataGridLength.Auto;
       bomTrackingDataGrid.Columns.Insert(columnIndex, blankPartWidthDataGridTextColumn);
@@ -423,7 +423,7 @@ namespace Lorrania.WorkOrders
       // Blank length
       LorraniaDataGridQuantityColumn blankLengthDataGridTextColumn = new LorraniaDataGridQuantityColumn();
       blankLengthDataGridTextColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "BlankLength"));
-      blankLengthDataGridTextColumn.ColumnMode = Controls.ColumnMode.Review;
+      blankLengthDataGridTextColumn.ColumnMode = Lorrania.Controls.ColumnMode.Review;
       blankLengthDataGridTextColumn.Binding = new System.Windows.Data.Binding("BlankLength");
       blankLengthDataGridTextColumn.Width = DataGridLength.Auto;
       bomTrackingDataGrid.Columns.Insert(columnIndex, blankLengthDataGridTextColumn);
@@ -432,7 +432,7 @@ namespace Lorrania.WorkOrders
       // Price
       LorraniaDataGridQuantityColumn priceDataGridTextColumn = new LorraniaDataGridQuantityColumn();
       priceDataGridTextColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "Price"));
-      priceDataGridTextColumn.ColumnMode = Controls.ColumnMode.Review;
+      priceDataGridTextColumn.ColumnMode = Lorrania.Controls.ColumnMode.Review;
       priceDataGridTextColumn.Binding = new System.Windows.Data.Binding("Price");
       priceDataGridTextColumn.Width = DataGridLength.Auto;
       bomTrackingDataGrid.Columns.Insert(columnIndex, priceDataGridTextColumn);
@@ -441,7 +441,7 @@ namespace Lorrania.WorkOrders
       // Customer,s on Dock date
       LorraniaDataGridDateColumn onDockDateDataGridTextColumn = new LorraniaDataGridDateColumn();
       onDockDateDataGridTextColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "CustomerOnDockDate"));
-      onDockDateDataGridTextColumn.ColumnMode = Controls.ColumnMode.Review;
+      onDockDateDataGridTextColumn.ColumnMode = Lorrania.Controls.ColumnMode.Review;
       onDockDateDataGridTextColumn.Binding = new System.Windows.Data.Binding("OnDockDate");
       onDockDateDataGridTextColumn.Width = DataGridLength.Auto;
       bomTrackingDataGrid.Columns.Insert(columnIndex, onDockDateDataGridTextColumn);
@@ -450,7 +450,7 @@ namespace Lorrania.WorkOrders
       // Comment
       LorraniaDataGridTextColumn commentDataGridTextColumn = new LorraniaDataGridTextColumn();
       commentDataGridTextColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "Comments"));
-      commentDataGridTextColumn.ColumnMode = Controls.ColumnMode.Review;
+      commentDataGridTextColumn.ColumnMode = Lorrania.Controls.ColumnMode.Review;
       commentDataGridTextColumn.Binding = new System.Windows.Data.Binding("Comment");
       commentDataGridTextColumn.Width = 100;
       bomTrackingDataGrid.Columns.Insert(columnIndex, commentDataGridTextColumn);
@@ -459,7 +459,7 @@ namespace Lorrania.WorkOrders
       // Tooling comment
       LorraniaDataGridTextColumn toolingCommentDataGridTextColumn = new LorraniaDataGridTextColumn();
       toolingCommentDataGridTextColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "Tooling"));
-      toolingCommentDataGridTextColumn.ColumnMode = Controls.ColumnMode.Review;
+      toolingCommentDataGridTextColumn.ColumnMode = Lorrania.Controls.ColumnMode.Review;
       toolingCommentDataGridTextColumn.Binding = new System.Windows.Data.Binding("ToolingComment");
       toolingCommentDataGridTextColumn.Width = DataGridLength.Auto;
       bomTrackingDataGrid.Columns.Insert(columnIndex, toolingCommentDataGridTextColumn);

@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.ComponentModel;
 using Lorrania.BusinessObjects;
-using Lorrania.Services.WorkOrders.WCF.Client;
 using Lorrania.Services.WorkOrders.Service;
 using Lorrania.Client;
 using Lorrania.Client.Util;

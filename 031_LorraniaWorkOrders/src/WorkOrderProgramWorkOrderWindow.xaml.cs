@@ -3,7 +3,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using DevComponents.WpfDock;
-using DevExpress.Data.Mask;
 using Lorrania.BusinessObjects;
 using Lorrania.Client;
 using Lorrania.Client.Controls;

@@ -384,7 +384,7 @@ namespace Lorrania.WorkOrders
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableToOpenReportFilterCriteriaErrorDialogMessage", ex.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableToOpenReportFilterCriteriaErrorDialogMessage", ex.ToString()));
                 }
             }
         }
@@ -1274,7 +1274,7 @@ namespace Lorrania.WorkOrders
             // Input filter name
             if (FilterCriteria == null || FilterCriteria.IsNew)
             {
-                FilterName = UIManager.ShowNameDialog();
+                FilterName = UIManager.UIManager.ShowNameDialog();
                 if (FilterName == null)
                 {
                     return;
@@ -1319,7 +1319,7 @@ namespace Lorrania.WorkOrders
         protected override void SaveAs()
         {
             // Check if no name has been entered.
-            string FilterName = UIManager.ShowNameDialog();
+            string FilterName = UIManager.UIManager.ShowNameDialog();
 
             if (FilterName == null)
             {
@@ -1594,7 +1594,7 @@ namespace Lorrania.WorkOrders
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveReportFilterCriteriaErrorDialogMessage", ex.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveReportFilterCriteriaErrorDialogMessage", ex.ToString()));
                     IsProcessing = false;
                     return false;
                 }
@@ -1636,7 +1636,7 @@ namespace Lorrania.WorkOrders
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteReportFilterCriteriaErrorDialogMessage", ex.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteReportFilterCriteriaErrorDialogMessage", ex.ToString()));
                     IsProcessing = false;
                     return false;
                 }
@@ -1665,11 +1665,11 @@ namespace Lorrania.WorkOrders
 
             if (division != null)
             {
-                UIManager.ShowItemAdvanceSearchDialog(ref iSearchTypeIndex, ref iSearchByIndex, ref iSearchAtIndex, ref sPartNumberValue, ref item, division.Id);
+                UIManager.UIManager.ShowItemAdvanceSearchDialog(ref iSearchTypeIndex, ref iSearchByIndex, ref iSearchAtIndex, ref sPartNumberValue, ref item, division.Id);
             }
             else
             {
-                UIManager.ShowItemAdvanceSearchDialog(ref iSearchTypeIndex, ref iSearchByIndex, ref iSearchAtIndex, ref sPartNumberValue, ref item);
+                UIManager.UIManager.ShowItemAdvanceSearchDialog(ref iSearchTypeIndex, ref iSearchByIndex, ref iSearchAtIndex, ref sPartNumberValue, ref item);
             }
 
             if (item != null)
@@ -1710,11 +1710,11 @@ namespace Lorrania.WorkOrders
 
             if (division != null)
             {
-                UIManager.ShowItemAdvanceSearchDialog(ref iSearchTypeIndex, ref iSearchByIndex, ref iSearchAtIndex, ref sPartNumberValue, ref item, division.Id);
+                UIManager.UIManager.ShowItemAdvanceSearchDialog(ref iSearchTypeIndex, ref iSearchByIndex, ref iSearchAtIndex, ref sPartNumberValue, ref item, division.Id);
             }
             else
             {
-                UIManager.ShowItemAdvanceSearchDialog(ref iSearchTypeIndex, ref iSearchByIndex, ref iSearchAtIndex, ref sPartNumberValue, ref item);
+                UIManager.UIManager.ShowItemAdvanceSearchDialog(ref iSearchTypeIndex, ref iSearchByIndex, ref iSearchAtIndex, ref sPartNumberValue, ref item);
             }
 
             if (item != null)

@@ -98,8 +98,8 @@ namespace Lorrania.Client.Calendar
                     string appSubject = null;
                     if (job.JobNumber != null)
                         appSubject = "Job#" + job.JobNumber.ToString();
-                    if (job.SalesOrderStatus != null)
-                        appSubject = appSubject + " Status=" + job.SalesOrderStatus.ToString();
+                    if (job.SalesOrderLineLotStatus != null)
+                        appSubject = appSubject + " Status=" + job.SalesOrderLineLotStatus.ToString();
                     if (job.PartNumber != null)
                         appSubject = appSubject + " Part#" + job.PartNumber.ToString();
 

@@ -996,7 +996,7 @@ namespace Lorrania.Client.CreateWindows
                     newSOLine.Taxable = false;
                 }
 
-                newSOLine.UnitOfMeasureSetFK = rfqLine.UnitOfMeasureSetFK;
+                newSOLine.UnitOfMessureSetFK = rfqLine.UnitOfMeasureSetFK;
 
                 if (rfqLineQuantity != null)
                 {

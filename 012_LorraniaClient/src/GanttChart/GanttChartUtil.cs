@@ -19,13 +19,13 @@ namespace Lorrania.Client.GanttChart
                     {
                         if (ex.ExceptionDate.Date == date)
                         {
-                            if (ex.ScheduleResourceExceptionType == ScheduleResourceExceptionType.Override)
+                            if (ex.ScheduleResourceExceptionType == ScheduleResourceExceptionType.Adjust)
                             {
                                 var timeIntervalCollection = new TimeIntervalCollection();
                                 timeIntervalCollection.Add(new TimeInterval(ex.ExceptionDate, new TimeSpan(0, ex.DurationMinute, 0)));
                                 return timeIntervalCollection;
                             }
-                            else if (ex.ScheduleResourceExceptionType == ScheduleResourceExceptionType.NonWorking)
+                            else if (ex.ScheduleResourceExceptionType == ScheduleResourceExceptionType.Exclude)
                             {
                                 return null;
                             }

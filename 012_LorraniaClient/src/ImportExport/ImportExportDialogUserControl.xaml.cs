@@ -1,19 +1,18 @@
 /*
- * Imports or exports the records of one import/export type (ImportExportType.Code: 001 customers,
- * 002 suppliers, 003 salespersons, 004 general ledger accounts, 005 ship vias, 006 sales taxes,
- * 008 items, 009 terms) as a CSV file whose columns are those of the type's import rows.
- * Import reads the file into rows and hands them to the import confirmation dialog, which
- * checks them for duplicates and saves the chosen ones through the managers; export writes
- * the type's records from the managers in the same columns.
+ * Imports from or exports to QuickBooks the records of one import/export type
+ * (ImportExportType.Code: 001 customers, 002 suppliers, 004 general ledger accounts, 005 ship vias,
+ * 006 sales taxes, 008 items, 009 terms). Import reads QuickBooks' records as import rows and hands
+ * them to the import confirmation dialog, which checks them for duplicates and saves the chosen
+ * ones through the managers; export sends the type's records from the managers to QuickBooks and
+ * shows QuickBooks' answers.
  */
-using System;
 using System.Collections;
-using System.IO;
 using System.Linq;
 using System.Windows;
 using Lorrania.BusinessObjects;
 using Lorrania.Client.Controls;
 using Lorrania.Client.Util;
+using Lorrania.ImportExport.Interface;
 using Lorrania.Resources;
 using Lorrania.Services;
 using Lorrania.Services.Cache;
@@ -39,39 +38,20 @@ namespace Lorrania.Client.ImportExport
             base.LoadControlsData();
             _importExportType = CachedData.ImportExportTypeList.FirstOrDefault(type => type.Code == _importExportTypeCode);
             typeLabel.Content = _importExportType == null ? _importExportTypeCode : _importExportType.Name;
-            fileButton.Content = LorraniaGUILanguage.GetGUIText("ImportExport", _mode == IEMode.Import ? "ImportTitle" : "ExportTitle");
+            runButton.Content = LorraniaGUILanguage.GetGUIText("ImportExport", _mode == IEMode.Import ? "ImportTitle" : "ExportTitle");
         }
 
-        private void FileButton_Click(object sender, RoutedEventArgs e)
+        private void RunButton_Click(object sender, RoutedEventArgs e)
         {
-            Type itemType = ImportExportUtil.ImportItemType(_importExportTypeCode);
-            try
+            QuickBookInterface quickBooks = new QuickBookInterface(UserContext.CurrentDivision);
+            if (_mode == IEMode.Import)
             {
-                if (_mode == IEMode.Import)
-                {
-                    string fileName = Util.Util.OpenCVSFileDialog();
-                    if (fileName.Length == 0)
-                        return;
-                    using (StreamReader reader = new StreamReader(fileName))
-                    {
-                        UIManager.UIManager.ShowImportConfirmDialog(_importExportType, ImportExportUtil.ReadImportItems(reader, itemType));
-                    }
-                }
-                else
-                {
-                    string fileName = Util.Util.SaveCustomFileDialog(typeLabel.Content + ".csv", "*.csv | *.csv");
-                    if (fileName.Length == 0)
-                        return;
-                    using (StreamWriter writer = new StreamWriter(fileName))
-                    {
-                        ImportExportUtil.WriteRecords(writer, Records(), ImportExportUtil.ImportColumns(itemType));
-                    }
-                }
+                UIManager.UIManager.ShowImportConfirmDialog(_importExportType, ImportExportUtil.ImportFromQuickBooks(quickBooks, _importExportTypeCode));
             }
-            catch (Exception ex)
+            else
             {
-                UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("ImportExport", "UnableImportExportErrorDialogMessage", ex.Message));
-                return;
+                UIManager.UIManager.ShowInformationMessageBox(string.Join(System.Environment.NewLine,
+                    Records().Cast<object>().Select(record => ImportExportUtil.ExportToQuickBooks(quickBooks, record))));
             }
             CloseWindow();
         }
@@ -82,12 +62,10 @@ namespace Lorrania.Client.ImportExport
             {
                 case "001": return ManagerFactory.GetInstance().GetManager<IPartyManager>().FindAll().Where(party => party.Customer == true);
                 case "002": return ManagerFactory.GetInstance().GetManager<IPartyManager>().FindAll().Where(party => party.Supplier == true);
-                case "003": return ManagerFactory.GetInstance().GetManager<IPartyManager>().FindAll().Where(party => party.Salesperson == true);
                 case "004": return ManagerFactory.GetInstance().GetManager<IGeneralLedgerAccountManager>().FindAll();
                 case "005": return ManagerFactory.GetInstance().GetManager<IShipViaManager>().FindAll();
                 case "006": return ManagerFactory.GetInstance().GetManager<ISalesTaxManager>().FindAll();
-                case "008": return ManagerFactory.GetInstance().GetManager<IItemManager>().FindAll();
-                default: return ManagerFactory.GetInstance().GetManager<ITermManager>().FindAll();
+                default: return new object[0];
             }
         }
     }

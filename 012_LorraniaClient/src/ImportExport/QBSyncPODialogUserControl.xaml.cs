@@ -1,15 +1,13 @@
 /*
- * The accounting export of the records a screen lists (parties, invoices, receivings, general
- * ledger accounts, sales taxes) or of one record (a time card): writes them to a CSV file for the
- * accounting program, one line a record with its table columns.
+ * Sends to QuickBooks the records a screen lists (parties, invoices, receivings, general ledger
+ * accounts, sales taxes) or one record (a time card), and shows QuickBooks' answer for each.
  */
-using System;
 using System.Collections;
-using System.IO;
 using System.Linq;
 using System.Windows;
 using Lorrania.Client.Controls;
 using Lorrania.Client.Util;
+using Lorrania.ImportExport.Interface;
 using Lorrania.Resources;
 
 namespace Lorrania.Client.ImportExport
@@ -35,22 +33,9 @@ namespace Lorrania.Client.ImportExport
 
         private void ExportButton_Click(object sender, RoutedEventArgs e)
         {
-            Type recordType = _records[0].GetType();
-            string fileName = Util.Util.SaveCustomFileDialog(recordType.Name + ".csv", "*.csv | *.csv");
-            if (fileName.Length == 0)
-                return;
-            try
-            {
-                using (StreamWriter writer = new StreamWriter(fileName))
-                {
-                    ImportExportUtil.WriteRecords(writer, _records, ImportExportUtil.RecordColumns(recordType));
-                }
-            }
-            catch (Exception ex)
-            {
-                UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("ImportExport", "UnableImportExportErrorDialogMessage", ex.Message));
-                return;
-            }
+            QuickBookInterface quickBooks = new QuickBookInterface(UserContext.CurrentDivision);
+            UIManager.UIManager.ShowInformationMessageBox(string.Join(System.Environment.NewLine,
+                _records.Select(record => ImportExportUtil.ExportToQuickBooks(quickBooks, record))));
             CloseWindow();
         }
     }

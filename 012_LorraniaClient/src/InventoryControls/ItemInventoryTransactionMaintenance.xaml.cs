@@ -5,6 +5,7 @@ namespace Lorrania.Client.InventoryControls
     using System.Windows.Data;
     using Lorrania.BusinessObjects;
     using Lorrania.Client.Controls;
+    using Lorrania.Controls;
     using Lorrania.Resources;
     using Lorrania.Services;
     using Lorrania.Services.Maintenance.Service;

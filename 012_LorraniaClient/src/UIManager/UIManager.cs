@@ -1140,7 +1140,7 @@ namespace Lorrania.Client.UIManager
         /// </summary>
         /// <param name="divisionId">The division id.</param>
         /// <returns>Location</returns>
-        public static Location ShowLocationQuickAddDialog(int? divisionId)
+        public static Location ShowLocationQuickAddDialog(int? divisionId = null)
         {
             Location result = null;
 

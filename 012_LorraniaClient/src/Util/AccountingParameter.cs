@@ -256,7 +256,6 @@ namespace Lorrania.Client.Util
             customerPayment.Deposited = false;
             customerPayment.CreateDate = DateTime.Today;
             customerPayment.Amount = 0;
-            customerPayment.PaymentAmount = 0;
             customerPayment.AppliedAmount = 0;
 
             customerPayment.CustomerPaymentType = CachedData.CustomerPaymentTypeList.Where(customerPaymentType1 => customerPaymentType1.Code == "001").FirstOrDefault();
@@ -290,7 +289,6 @@ namespace Lorrania.Client.Util
             // set header default values
             generalJournalEntry = new GeneralJournalEntry();
             generalJournalEntry.CreateDate = DateTime.Today;
-            generalJournalEntry.Division = division;
             generalJournalEntry.GeneralJournalEntryStatus = CachedData.GeneralJournalEntryStatusList.Where(generalJournalEntryStatus1 => generalJournalEntryStatus1.Code == "002").FirstOrDefault();
             
             return generalJournalEntry;
@@ -334,7 +332,6 @@ namespace Lorrania.Client.Util
                 if (supplierAging.AppliedAmount != null)
                     appliedAmount = supplierAging.AppliedAmount.Value;
             }
-            billPaymentApply.AmountDue = netAmount - appliedAmount;
 
             billPaymentApply.ExpenseGeneralLedgerAccount = accountsPayableAccount;
             billPaymentApply.PaymentAmount = 0;

@@ -1,14 +1,12 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.Data.Linq.Mapping;
-using System.Globalization;
 using System.IO;
 using System.Data.SqlClient;
-using System.Linq;
-using System.Reflection;
-using CsvHelper;
-using Lorrania.BusinessObjects.ImportExport;
+using Lorrania.BusinessObjects;
+using Lorrania.ImportExport.Interface;
+using Lorrania.Resources;
+using Lorrania.Services;
+using Lorrania.Services.Maintenance.Service;
 
 namespace Lorrania.Client.Util
 {
@@ -48,118 +46,52 @@ public static string RightStringFrom(string input, string stFrom) {
         public static string EXPORT_HELPER_FUNCTIONS = "";
 
         /// <summary>
-        /// The row class an import of the type (ImportExportType.Code) reads into, as the import
-        /// confirmation dialog expects it; null for a type that has none.
+        /// The rows QuickBooks gives for an import of the type (ImportExportType.Code: 001 customers,
+        /// 002 suppliers, 004 general ledger accounts, 005 ship vias, 006 sales taxes, 008 items,
+        /// 009 terms), as the import confirmation dialog takes them; none for another type.
         /// </summary>
-        public static Type ImportItemType(string importExportTypeCode)
+        public static List<object> ImportFromQuickBooks(QuickBookInterface quickBooks, string importExportTypeCode)
         {
             switch (importExportTypeCode)
             {
-                case "001": // customer party
-                case "002": // supplier party
-                case "003": // salesperson party
-                    return typeof(ImportPartyItem);
-                case "004": return typeof(ImportAccountItem);
-                case "005": return typeof(ImportShipViaItem);
-                case "006": return typeof(ImportTaxCodeItem);
-                case "008": return typeof(ImportItem);
-                case "009": return typeof(ImportTerm);
-                default: return null;
+                case "001": return quickBooks.ImportCustomers();
+                case "002": return quickBooks.ImportSuppliers();
+                case "004": return quickBooks.ImportGeneralLedger();
+                case "005": return quickBooks.ImportShipVia();
+                case "006": return quickBooks.ImportTaxes();
+                case "008": return quickBooks.ImportItems();
+                case "009": return quickBooks.ImportTerms();
+                default: return new List<object>();
             }
         }
 
         /// <summary>
-        /// The columns of an import file of the row class: its own properties that hold a text, a
-        /// number, a date or a yes/no (not the selection and duplicate marks of ImportBaseItem).
+        /// Sends the record to QuickBooks (a party as customer and/or supplier with its first billing
+        /// and shipping addresses, an invoice, a receiving as a bill, a general ledger account, a sales
+        /// tax, a ship via) and returns QuickBooks' answers; a record of another kind is not sent.
         /// </summary>
-        public static List<string> ImportColumns(Type itemType)
+        public static string ExportToQuickBooks(QuickBookInterface quickBooks, object record)
         {
-            return itemType.GetProperties()
-                .Where(property => property.CanWrite && property.DeclaringType != typeof(ImportBaseItem) && IsSimple(property.PropertyType))
-                .Select(property => property.Name).ToList();
-        }
-
-        /// <summary>
-        /// The columns of an export of records: the table columns of the entity type.
-        /// </summary>
-        public static List<string> RecordColumns(Type recordType)
-        {
-            return recordType.GetProperties()
-                .Where(property => property.IsDefined(typeof(ColumnAttribute), true) && IsSimple(property.PropertyType))
-                .Select(property => property.Name).ToList();
-        }
-
-        /// <summary>
-        /// Reads a CSV file (first line: the column names) into new rows of the row class. A
-        /// column sets the property of its name, or the one its label in the class's Headers
-        /// (label, property, width) names; other columns and empty cells are left alone.
-        /// </summary>
-        public static List<object> ReadImportItems(TextReader reader, Type itemType)
-        {
-            string[] headers = (string[])itemType.GetField("Headers").GetValue(null);
-            List<object> items = new List<object>();
-            using (CsvReader csv = new CsvReader(reader, CultureInfo.InvariantCulture))
+            Party party = record as Party;
+            if (party != null)
             {
-                csv.Read();
-                csv.ReadHeader();
-                List<PropertyInfo> properties = csv.HeaderRecord.Select(column => ImportProperty(itemType, headers, column.Trim())).ToList();
-                while (csv.Read())
-                {
-                    object item = Activator.CreateInstance(itemType);
-                    for (int i = 0; i < properties.Count; i++)
-                    {
-                        string value = csv.GetField(i);
-                        if (properties[i] != null && !string.IsNullOrEmpty(value))
-                        {
-                            Type type = Nullable.GetUnderlyingType(properties[i].PropertyType) ?? properties[i].PropertyType;
-                            properties[i].SetValue(item, Convert.ChangeType(value.Trim(), type, CultureInfo.InvariantCulture));
-                        }
-                    }
-                    items.Add(item);
-                }
+                IAddressManager addressManager = ManagerFactory.GetInstance().GetManager<IAddressManager>();
+                Address billTo = addressManager.FindFirstBillingAddressByPartyId(party.Id);
+                Address shipTo = addressManager.FindFirstShippingAddressByPartyId(party.Id);
+                return (party.Customer == true ? quickBooks.ExportCustomer(party, billTo, shipTo) + Environment.NewLine : "")
+                    + (party.Supplier == true ? quickBooks.ExportSupplier(party, billTo, shipTo) : "");
             }
-            return items;
-        }
-
-        private static PropertyInfo ImportProperty(Type itemType, string[] headers, string column)
-        {
-            string name = ImportColumns(itemType).FirstOrDefault(property => property.Equals(column, StringComparison.OrdinalIgnoreCase));
-            for (int i = 0; name == null && i + 1 < headers.Length; i += 3)
-            {
-                if (headers[i].Equals(column, StringComparison.OrdinalIgnoreCase))
-                    name = headers[i + 1];
-            }
-            return name == null ? null : itemType.GetProperty(name);
-        }
-
-        /// <summary>
-        /// Writes the records as a CSV file: a line of the column names, then a line a record with
-        /// the values of its properties of those names (empty where it has none).
-        /// </summary>
-        public static void WriteRecords(TextWriter writer, IEnumerable records, IList<string> columns)
-        {
-            using (CsvWriter csv = new CsvWriter(writer, CultureInfo.InvariantCulture))
-            {
-                foreach (string column in columns)
-                    csv.WriteField(column);
-                csv.NextRecord();
-                foreach (object record in records)
-                {
-                    foreach (string column in columns)
-                    {
-                        PropertyInfo property = record.GetType().GetProperty(column);
-                        object value = property == null ? null : property.GetValue(record);
-                        csv.WriteField(value == null ? string.Empty : Convert.ToString(value, CultureInfo.InvariantCulture));
-                    }
-                    csv.NextRecord();
-                }
-            }
-        }
-
-        private static bool IsSimple(Type type)
-        {
-            type = Nullable.GetUnderlyingType(type) ?? type;
-            return type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(decimal) || type == typeof(DateTime);
+            if (record is Invoice)
+                return quickBooks.ExportInvoice((Invoice)record);
+            if (record is PurchaseOrderReceiving)
+                return quickBooks.ExportReceiver((PurchaseOrderReceiving)record);
+            if (record is GeneralLedgerAccount)
+                return quickBooks.ExportGeneralLedgerAccounts((GeneralLedgerAccount)record);
+            if (record is SalesTax)
+                return quickBooks.ExportTax((SalesTax)record);
+            if (record is ShipVia)
+                return quickBooks.ExportShipVia((ShipVia)record);
+            return LorraniaGUILanguage.GetGUIText("ImportExport", "NotExportedToQuickBooks", record.ToString());
         }
     }
 }

@@ -278,7 +278,7 @@ namespace Lorrania.Client.Util
             Location fromLocation = fromItemInventoryLocation.Location;
             Location toLocation = toItemInventoryLocation.Location;
             if (fromLocation != null && toLocation != null)
-                itemInventoryTransaction.Comment = "Transfered " + Decimal.Abs(quantity).ToString() + " from location " + fromLocation.Description + " to " + toLocation.Description;
+                itemInventoryTransaction.Comment = "Transfered " + Math.Abs(quantity).ToString() + " from location " + fromLocation.Description + " to " + toLocation.Description;
             else
                 itemInventoryTransaction.Comment = string.Empty;
 

@@ -286,7 +286,6 @@ namespace Lorrania.Client.Util
                 if (salesOrder != null)
                 {
                     invoice.Customer = salesOrder.Customer;
-                    invoice.SalesOrderNumber = salesOrder.SalesOrderNumber.ToString();
 
                     if (salesOrder.Discount != null)
                     {
@@ -654,7 +653,7 @@ namespace Lorrania.Client.Util
             {
                 invoiceLine.CustomDescription = salesOrderLine.CustomDescription;
 
-                invoiceLine.UnitOfMeasureSetFK = salesOrderLine.UnitOfMeasureSetFK;
+                invoiceLine.UnitOfMeasureSetFK = salesOrderLine.UnitOfMessureSetFK;
 
 
                 if (salesOrderLine.GeneralLedgerAccount != null)
@@ -792,7 +791,6 @@ namespace Lorrania.Client.Util
             {
                 invoiceLine.SalesOrderLineLot = currentSalesOrderLineLot;
                 invoiceLine.DueDate = currentSalesOrderLineLot.DueDate;
-                invoiceLine.SalesOrderLineLotDateStamp = currentSalesOrderLineLot.DateStamp;
                 invoiceLine.PromiseDate = currentSalesOrderLineLot.PromiseDate;
                 invoiceLine.QuantityOrdered = currentSalesOrderLineLot.QuantityDue;
             }

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using CysaVio;
+using DevExpress.XtraPrinting;
 using Lorrania.BusinessObjects;
 using Lorrania.Controls;
 
@@ -150,13 +151,12 @@ namespace Lorrania.Client.Util
             string userName, string password, string from, string to, string subject, string body,
             string attachmentName, LorraniaReport report)
         {
-            using (MemoryStream pdf = new MemoryStream())
+            string pdf = Path.Combine(Path.GetTempPath(), attachmentName + ".pdf");
+            report.ExportToPdf(pdf, new PdfExportOptions());
             using (MailMessage message = new MailMessage(from, to, subject, body))
             using (SmtpClient client = new SmtpClient(smtpServer, smtpPort) { EnableSsl = enableSsl })
             {
-                report.ExportToPdf(pdf);
-                pdf.Position = 0;
-                message.Attachments.Add(new Attachment(pdf, attachmentName + ".pdf", "application/pdf"));
+                message.Attachments.Add(new Attachment(pdf, "application/pdf"));
                 if (requireAuthentication)
                     client.Credentials = new NetworkCredential(userName, password);
                 client.Send(message);

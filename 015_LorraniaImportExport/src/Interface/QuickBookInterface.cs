@@ -15,7 +15,7 @@ using System.Windows;
 using System.ComponentModel;
 using Lorrania.BusinessObjects.ImportExport;
 using Lorrania.BusinessObjects;
-using Lorrania.Controls.LorraniaDebug;
+using static Lorrania.Controls.LorraniaDebug;
 using Lorrania.Services.Cache;
 using Interop.QBFC10;
 
@@ -2007,7 +2007,7 @@ namespace Lorrania.ImportExport.Interface
             {
                 // This is the only import that reports its failure to the user; the others clear
                 // the list without any message.
-                DebugWindow.Logger(ex.Message.ToString() + "\nStack Trace: \n" + ex.StackTrace + "\n");
+                DebugWindow?.Logger(ex.Message.ToString() + "\nStack Trace: \n" + ex.StackTrace + "\n");
                 MessageBox.Show(ex.Message.ToString() + "\nStack Trace: \n" + ex.StackTrace);
                 tempList.Clear();
             }
@@ -2040,6 +2040,8 @@ namespace Lorrania.ImportExport.Interface
                                 if (pSalesOrderRet.RefNumber != null)
                                 {
                                     bool isComplete = pSalesOrderRet.IsFullyInvoiced.GetValue();
+                                    if (!isComplete)
+                                        tempList.Add(pSalesOrderRet);
                                 }
                             }
                         }

@@ -1,5 +1,4 @@
 using Lorrania.Resources;
-using Lorrania.Common;
 
 namespace Lorrania.PurchaseOrders.Util
 {

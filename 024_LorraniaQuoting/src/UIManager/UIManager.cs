@@ -6,7 +6,6 @@ using TabControl = System.Windows.Controls.TabControl;
 using TabItem = System.Windows.Controls.TabItem;
 
 using Lorrania.Client.UIManager;
-using Lorrania.Client.Service;
 using Lorrania.Resources;
 
 using Lorrania.BusinessObjects;
@@ -16,18 +15,8 @@ using Lorrania.Controls;
 
 using DevComponents.WpfDock;
 
-using Lorrania.Quoting.MaintenanceControl;
 using Lorrania.Quoting.Report;
-using Lorrania.Quoting.CommonDialog;
-using Lorrania.Quoting.RequestForQuoteMaintenance.Control;
-using Lorrania.Quoting.QuoteMaintenance.Control;
-using Lorrania.Quoting.QuoteMaintenance.Report;
-using QuoteReportPerType = Lorrania.Quoting.QuoteMaintenance.Report.QuoteReportPerType;
-using Quote = Lorrania.Quoting.QuoteMaintenance.Control.Quote;
-using QuoteQuantity = Lorrania.Quoting.QuoteMaintenance.Control.QuoteQuantity;
-using RequestForQuoteLineQuantity = Lorrania.Quoting.RequestForQuoteMaintenance.Control.RequestForQuoteLineQuantity;
 
-using Lorrania.Client.Common;
 
 using Lorrania.Services;
 using Lorrania.Services.Cache;

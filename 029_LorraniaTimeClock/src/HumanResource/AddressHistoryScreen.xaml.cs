@@ -391,7 +391,7 @@ namespace Lorrania.TimeClock.HumanResource
         {
             if (this.nameTextBox.Text == string.Empty)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NameBlankValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NameBlankValidationDialogMessage"));
                 this.nameTextBox.Focus();
 
                 return false;
@@ -399,7 +399,7 @@ namespace Lorrania.TimeClock.HumanResource
 
             if (this.address1TextBox.Text == string.Empty)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("AddressHistoryScreen", "NoAddressDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("AddressHistoryScreen", "NoAddressDialogMessage"));
                 this.address1TextBox.Focus();
 
                 return false;
@@ -407,7 +407,7 @@ namespace Lorrania.TimeClock.HumanResource
 
             if (this.cityTextBox.Text == string.Empty)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("AddressHistoryScreen", "NoCityDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("AddressHistoryScreen", "NoCityDialogMessage"));
                 this.cityTextBox.Focus();
 
                 return false;
@@ -417,7 +417,7 @@ namespace Lorrania.TimeClock.HumanResource
 
             if (selectedCountry != null && selectedCountry.Code == "US" && this.stateComboBox.ComboBox.SelectedItem == null)
             {
-                UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("AddressHistoryScreen", "NoStateDialogMessage"));
+                UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("AddressHistoryScreen", "NoStateDialogMessage"));
                 this.address1TextBox.Focus();
 
                 return false;
@@ -425,7 +425,7 @@ namespace Lorrania.TimeClock.HumanResource
 
             if (selectedCountry != null && selectedCountry.Code == "US" && this.zipCodeTextBox.Text == string.Empty)
             {
-                UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("AddressHistoryScreen", "NoZipCodeDialogMessage"));
+                UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("AddressHistoryScreen", "NoZipCodeDialogMessage"));
                 this.cityTextBox.Focus();
 
                 return false;
@@ -436,7 +436,7 @@ namespace Lorrania.TimeClock.HumanResource
             {
                 if (this.HRObject.FromDate > this.HRObject.ToDate)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("AddressHistoryScreen", "InvalidDateRange"));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("AddressHistoryScreen", "InvalidDateRange"));
                     this.cityTextBox.Focus();
 
                     return false;
@@ -480,7 +480,7 @@ namespace Lorrania.TimeClock.HumanResource
                 }
                 catch (Exception saveHRObject)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", saveHRObject.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", saveHRObject.ToString()));
                     this.IsProcessing = false;
 
                     return false;
@@ -506,7 +506,7 @@ namespace Lorrania.TimeClock.HumanResource
                 }
                 catch (Exception deleteHRObject)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", deleteHRObject.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", deleteHRObject.ToString()));
                     this.IsProcessing = false;
 
                     return false;

@@ -337,7 +337,7 @@ namespace Lorrania.TimeClock.HumanResource
 		{
 			if (this.nameTextBox.Text == string.Empty)
 			{
-				UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NameBlankValidationDialogMessage"));
+				UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NameBlankValidationDialogMessage"));
 				nameTextBox.Focus();
 
 				return false;
@@ -345,7 +345,7 @@ namespace Lorrania.TimeClock.HumanResource
 
 			if (address1TextBox.Text == string.Empty)
 			{
-				UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("AddressHistoryScreen", "NoAddressDialogMessage"));
+				UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("AddressHistoryScreen", "NoAddressDialogMessage"));
 				address1TextBox.Focus();
 
 				return false;
@@ -353,7 +353,7 @@ namespace Lorrania.TimeClock.HumanResource
 
 			if (cityTextBox.Text == string.Empty)
 			{
-				UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("AddressHistoryScreen", "NoCityDialogMessage"));
+				UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("AddressHistoryScreen", "NoCityDialogMessage"));
 				cityTextBox.Focus();
 
 				return false;
@@ -363,7 +363,7 @@ namespace Lorrania.TimeClock.HumanResource
 
 			if (currentCountry != null && currentCountry.Code == "US" && stateComboBox.ComboBox.SelectedItem == null)
 			{
-				UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("AddressHistoryScreen", "NoStateDialogMessage"));
+				UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("AddressHistoryScreen", "NoStateDialogMessage"));
 				address1TextBox.Focus();
 
 				return false;
@@ -371,7 +371,7 @@ namespace Lorrania.TimeClock.HumanResource
 
 			if (currentCountry != null && currentCountry.Code == "US" &&  zipCodeTextBox.Text == string.Empty)
 			{
-				UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("AddressHistoryScreen", "NoZipCodeDialogMessage"));
+				UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("AddressHistoryScreen", "NoZipCodeDialogMessage"));
 				cityTextBox.Focus();
 
 				return false;
@@ -383,7 +383,7 @@ namespace Lorrania.TimeClock.HumanResource
 				{
 					if (HRObject.FromDate > HRObject.ToDate)
 					{
-						UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("AddressHistoryScreen", "InvalidDateRange"));
+						UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("AddressHistoryScreen", "InvalidDateRange"));
 						cityTextBox.Focus();
 
 						return false;
@@ -407,7 +407,7 @@ namespace Lorrania.TimeClock.HumanResource
 				}
 				catch (Exception exception)
 				{
-					UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", exception.ToString()));
+					UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", exception.ToString()));
 					IsProcessing = false;
 
 					return false;
@@ -433,7 +433,7 @@ namespace Lorrania.TimeClock.HumanResource
 				}
 				catch (Exception exception)
 				{
-					UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", exception.ToString()));
+					UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", exception.ToString()));
 					IsProcessing = false;
 
 					return false;

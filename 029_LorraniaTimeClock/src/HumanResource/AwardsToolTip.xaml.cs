@@ -1,9 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using Lorrania.Controls;
-using Lorrania.Controls.Adapter;
-using Lorrania.BusinessObjects.Maintenance;
-using Lorrania.Services.DataAccess;
 using Lorrania.BusinessObjects;
 using Lorrania.Persistence;
 

@@ -5,28 +5,16 @@ using System.Windows.Controls;
 using Lorrania.Client.Controls;
 using Lorrania.Client.Util;
 using Lorrania.Client.UIManager;
-using Lorrania.Client.UIManager.TimeClock;
-using Lorrania.Client.BusinessLogic.TimeClock;
-using Lorrania.Client.Data;
 using Lorrania.Client;
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.Reports;
 using Lorrania.Controls;
 using Lorrania.Services.Cache;
 using Lorrania.Services;
-using Lorrania.Services.Service;
-using Lorrania.Services.ReportService;
-using Lorrania.Services.ReportService.DataReportDataSource;
-using Lorrania.Services.BusinessActionLog;
-using Lorrania.Services.BusinessActionLog.MessageImpl;
 using Lorrania.Services.HumanResource.Service;
 using Lorrania.Services.HumanResource.ServiceImpl;
-using Lorrania.Services.HumanResource.Extends.LateComingEarlyLeavingProcessExtend;
 using Lorrania.Persistence;
-using Lorrania.TimeClock.HumanResource.TimeValuesList1;
 using Lorrania.TimeClock.HumanResource;
 using Lorrania.Resources;
-using Lorrania.Maintenance.Interface;
 using System.Windows.Threading;
 
 
@@ -236,7 +224,7 @@ namespace Lorrania.TimeClock.HumanResource
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", ex.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", ex.ToString()));
                     base.IsProcessing = false;
                     return false;
                 }
@@ -258,7 +246,7 @@ namespace Lorrania.TimeClock.HumanResource
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", ex.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", ex.ToString()));
                     base.IsProcessing = false;
                     return false;
                 }

@@ -221,7 +221,7 @@ namespace Lorrania.TimeClock.HumanResource
         {
             if (cboBenefitType.ComboBox.SelectedItem == null)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("HRBenefitWindow", "MissingBenefitTypeError"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("HRBenefitWindow", "MissingBenefitTypeError"));
                 cboBenefitType.Focus();
                 return false;
             }
@@ -247,7 +247,7 @@ namespace Lorrania.TimeClock.HumanResource
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", ex.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", ex.ToString()));
 
                     this.IsProcessing = false;
 
@@ -278,7 +278,7 @@ namespace Lorrania.TimeClock.HumanResource
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", ex.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", ex.ToString()));
 
                     this.IsProcessing = false;
 

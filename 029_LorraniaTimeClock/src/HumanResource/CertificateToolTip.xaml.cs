@@ -1,5 +1,4 @@
 using System.Windows.Controls;
-using Lorrania.Client.BusinessObjects;
 using Lorrania.Controls;
 using Lorrania.Client;
 

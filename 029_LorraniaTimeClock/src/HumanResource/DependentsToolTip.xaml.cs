@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using Lorrania.BusinessObjects.TimeClock;
 using System.Linq.Expressions;
 
 namespace Lorrania.TimeClock.HumanResource

@@ -8,7 +8,6 @@ using System.Windows.Controls;
 using Lorrania.Services;
 using System.Windows;
 
-using Lorrania.Services.Common;
 using Lorrania.Client.UIManager;
 using Lorrania.Client.Controls;
 using Lorrania.Services.HumanResource.Service;

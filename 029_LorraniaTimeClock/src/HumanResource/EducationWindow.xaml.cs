@@ -206,14 +206,14 @@ namespace Lorrania.TimeClock.HumanResource
         {
             if (this.txtSchoolName.Text == "")
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText(CONTROLLER_NAME, "MissingSchoolNameError"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText(CONTROLLER_NAME, "MissingSchoolNameError"));
                 this.txtSchoolName.Focus();
                 return false;
             }
 
             if (this.cboSchoolType.ComboBox.SelectedItem == null)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText(CONTROLLER_NAME, "MissingSchoolTypeError"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText(CONTROLLER_NAME, "MissingSchoolTypeError"));
                 this.cboSchoolType.Focus();
                 return false;
             }
@@ -233,7 +233,7 @@ namespace Lorrania.TimeClock.HumanResource
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", ex.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", ex.ToString()));
                     IsProcessing = false;
                     return false;
                 }
@@ -254,7 +254,7 @@ namespace Lorrania.TimeClock.HumanResource
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", ex.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", ex.ToString()));
                     IsProcessing = false;
                     return false;
                 }

@@ -214,7 +214,7 @@ namespace Lorrania.TimeClock.HumanResource
         {
             if (this.txtName.Text == "")
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("HREmergencyWindow", "MissingNameError"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("HREmergencyWindow", "MissingNameError"));
                 this.txtName.Focus();
                 return false;
             }
@@ -238,7 +238,7 @@ namespace Lorrania.TimeClock.HumanResource
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", ex.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", ex.ToString()));
                     IsProcessing = false;
                     return false;
                 }
@@ -261,7 +261,7 @@ namespace Lorrania.TimeClock.HumanResource
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", ex.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", ex.ToString()));
                     IsProcessing = false;
                     return false;
                 }

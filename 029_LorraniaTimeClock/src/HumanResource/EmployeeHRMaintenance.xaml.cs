@@ -5,7 +5,7 @@ using Lorrania.Client.Setup;
 using Lorrania.Client.UIManager;
 using Lorrania.Client.Util;
 using Lorrania.Controls;
-using CysaVio.Helpers;
+using LinqKit;
 using Lorrania.Resources;
 using Lorrania.Services;
 using Lorrania.Services.Cache;
@@ -26,6 +26,7 @@ using GUIUtil = Lorrania.Client.Util.Util;
 using GUISetup = Lorrania.Client.Setup.Setup;
 using GUIUIManager = Lorrania.Client.UIManager.UIManager;
 using HRUIManager = Lorrania.TimeClock.UIManager.UIManager;
+using HRType = CysaVio.Enums.HRType;
 
 namespace Lorrania.TimeClock.HumanResource
 {
@@ -297,7 +298,7 @@ namespace Lorrania.TimeClock.HumanResource
                     DisplayBenefits(SelectedEmployee);
                     gridNameLabel.Content = LorraniaGUILanguage.GetGUIText("EmployeeHRMaintenance", "BenefitsHeadLabel");
                     break;
-                case HRType.Certificates:
+                case HRType.Certifications:
                     DisplayCertificate(SelectedEmployee);
                     gridNameLabel.Content = LorraniaGUILanguage.GetGUIText("EmployeeHRMaintenance", "CertificateHeadLabel");
                     break;
@@ -313,7 +314,7 @@ namespace Lorrania.TimeClock.HumanResource
                     DisplayEmergency(SelectedEmployee);
                     gridNameLabel.Content = LorraniaGUILanguage.GetGUIText("EmployeeHRMaintenance", "EmergencyInfoHeadLabel");
                     break;
-                case HRType.Evaluation:
+                case HRType.Evaluations:
                     DisplayEvaluation(SelectedEmployee);
                     gridNameLabel.Content = LorraniaGUILanguage.GetGUIText("EmployeeHRMaintenance", "EvaluationHeadLabel");
                     break;
@@ -321,11 +322,11 @@ namespace Lorrania.TimeClock.HumanResource
                     DisplayTraining(SelectedEmployee);
                     gridNameLabel.Content = LorraniaGUILanguage.GetGUIText("EmployeeHRMaintenance", "TrainingHeadLabel");
                     break;
-                case HRType.Warning:
+                case HRType.Warnings:
                     DisplayWarning(SelectedEmployee);
                     gridNameLabel.Content = LorraniaGUILanguage.GetGUIText("EmployeeHRMaintenance", "WarningsHeadLabel");
                     break;
-                case HRType.WorkHistory:
+                case HRType.WorkInformation:
                     DisplayWorkHistory(SelectedEmployee);
                     gridNameLabel.Content = LorraniaGUILanguage.GetGUIText("EmployeeHRMaintenance", "WorkHistoryHeadLabel");
                     break;
@@ -361,7 +362,7 @@ namespace Lorrania.TimeClock.HumanResource
                 case HRType.Benefits:
                     newToolTip = new BenefitToolTip();
                     break;
-                case HRType.Certificates:
+                case HRType.Certifications:
                     newToolTip = new CertificateToolTip();
                     break;
                 case HRType.Dependent:
@@ -373,16 +374,16 @@ namespace Lorrania.TimeClock.HumanResource
                 case HRType.Emergency:
                     newToolTip = new EmergencyToolTip();
                     break;
-                case HRType.Evaluation:
+                case HRType.Evaluations:
                     newToolTip = new EvaluationToolTip();
                     break;
                 case HRType.Training:
                     newToolTip = new TrainingToolTip();
                     break;
-                case HRType.Warning:
+                case HRType.Warnings:
                     newToolTip = new WarningToolTip();
                     break;
-                case HRType.WorkHistory:
+                case HRType.WorkInformation:
                     newToolTip = new WorkHistoryToolTip();
                     break;
             }
@@ -411,7 +412,7 @@ namespace Lorrania.TimeClock.HumanResource
                 case HRType.Benefits:
                     HRUIManager.ShowHRBenefitsWindow((HRBenefit)businessObject);
                     break;
-                case HRType.Certificates:
+                case HRType.Certifications:
                     HRUIManager.ShowHRCertificatesWindow((HRCertificate)businessObject);
                     break;
                 case HRType.Dependent:
@@ -423,16 +424,16 @@ namespace Lorrania.TimeClock.HumanResource
                 case HRType.Emergency:
                     HRUIManager.ShowHREmergencyWindow((HREmergencyInfo)businessObject);
                     break;
-                case HRType.Evaluation:
+                case HRType.Evaluations:
                     HRUIManager.ShowHREvaluationWindow((HREvaluation)businessObject);
                     break;
                 case HRType.Training:
                     HRUIManager.ShowHRTrainingWindow((HRTraining)businessObject);
                     break;
-                case HRType.Warning:
+                case HRType.Warnings:
                     HRUIManager.ShowHRWarningWindow((HRWarning)businessObject);
                     break;
-                case HRType.WorkHistory:
+                case HRType.WorkInformation:
                     HRUIManager.ShowHRWorkHistoryWindow((HRWorkHistory)businessObject);
                     break;
             }
@@ -460,7 +461,7 @@ namespace Lorrania.TimeClock.HumanResource
                         case HRType.Benefits:
                             hrBenefitManager.Delete((HRBenefit)businessObject);
                             break;
-                        case HRType.Certificates:
+                        case HRType.Certifications:
                             hrCertificateManager.Delete((HRCertificate)businessObject);
                             break;
                         case HRType.Dependent:
@@ -472,16 +473,16 @@ namespace Lorrania.TimeClock.HumanResource
                         case HRType.Emergency:
                             hrEmergencyInfoManager.Delete((HREmergencyInfo)businessObject);
                             break;
-                        case HRType.Evaluation:
+                        case HRType.Evaluations:
                             hrEvaluationManager.Delete((HREvaluation)businessObject);
                             break;
                         case HRType.Training:
                             hrTrainingManager.Delete((HRTraining)businessObject);
                             break;
-                        case HRType.Warning:
+                        case HRType.Warnings:
                             hrWarningManager.Delete((HRWarning)businessObject);
                             break;
-                        case HRType.WorkHistory:
+                        case HRType.WorkInformation:
                             hrWorkHistoryManager.Delete((HRWorkHistory)businessObject);
                             break;
                     }
@@ -511,7 +512,7 @@ namespace Lorrania.TimeClock.HumanResource
                 case HRType.Benefits:
                     HRUIManager.ShowHRBenefitsWindow(SelectedEmployee);
                     break;
-                case HRType.Certificates:
+                case HRType.Certifications:
                     HRUIManager.ShowHRCertificatesWindow(SelectedEmployee);
                     break;
                 case HRType.Dependent:
@@ -523,16 +524,16 @@ namespace Lorrania.TimeClock.HumanResource
                 case HRType.Emergency:
                     HRUIManager.ShowHREmergencyWindow(SelectedEmployee);
                     break;
-                case HRType.Evaluation:
+                case HRType.Evaluations:
                     HRUIManager.ShowHREvaluationWindow(SelectedEmployee);
                     break;
                 case HRType.Training:
                     HRUIManager.ShowHRTrainingWindow(SelectedEmployee);
                     break;
-                case HRType.Warning:
+                case HRType.Warnings:
                     HRUIManager.ShowHRWarningWindow(SelectedEmployee);
                     break;
-                case HRType.WorkHistory:
+                case HRType.WorkInformation:
                     HRUIManager.ShowHRWorkHistoryWindow(SelectedEmployee);
                     break;
             }
@@ -555,7 +556,7 @@ namespace Lorrania.TimeClock.HumanResource
                 case HRType.Benefits:
                     SelectedToggleButton(btnBenefits);
                     break;
-                case HRType.Certificates:
+                case HRType.Certifications:
                     SelectedToggleButton(btnCertificate);
                     break;
                 case HRType.Dependent:
@@ -567,16 +568,16 @@ namespace Lorrania.TimeClock.HumanResource
                 case HRType.Emergency:
                     SelectedToggleButton(btnEmergency);
                     break;
-                case HRType.Evaluation:
+                case HRType.Evaluations:
                     SelectedToggleButton(btnEvaluation);
                     break;
                 case HRType.Training:
                     SelectedToggleButton(btnTraining);
                     break;
-                case HRType.Warning:
+                case HRType.Warnings:
                     SelectedToggleButton(btnWarnings);
                     break;
-                case HRType.WorkHistory:
+                case HRType.WorkInformation:
                     SelectedToggleButton(btnWorkHistory);
                     break;
             }
@@ -958,7 +959,7 @@ namespace Lorrania.TimeClock.HumanResource
                 documentButton.IsEnabled = true;
             }
 
-            currentHRType = HRType.Certificates;
+            currentHRType = HRType.Certifications;
             OnChangeHRType();
         }
 
@@ -1002,7 +1003,7 @@ namespace Lorrania.TimeClock.HumanResource
                 documentButton.IsEnabled = true;
             }
 
-            currentHRType = HRType.Evaluation;
+            currentHRType = HRType.Evaluations;
             OnChangeHRType();
         }
 
@@ -1024,7 +1025,7 @@ namespace Lorrania.TimeClock.HumanResource
                 documentButton.IsEnabled = true;
             }
 
-            currentHRType = HRType.Warning;
+            currentHRType = HRType.Warnings;
             OnChangeHRType();
         }
 
@@ -1035,7 +1036,7 @@ namespace Lorrania.TimeClock.HumanResource
                 documentButton.IsEnabled = true;
             }
 
-            currentHRType = HRType.WorkHistory;
+            currentHRType = HRType.WorkInformation;
             OnChangeHRType();
         }
 

@@ -11,7 +11,6 @@ using Lorrania.Client.UIManager;
 using Lorrania.Client.Util;
 using Lorrania.Client.Controls;
 using Lorrania.Controls.AdvControls;
-using Lorrania.Persistence.Utilities;
 using Lorrania.Services;
 using Lorrania.Services.HumanResource.Service;
 using Lorrania.Resources;
@@ -216,7 +215,7 @@ namespace Lorrania.TimeClock.HumanResource
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", ex.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", ex.ToString()));
                     IsProcessing = false;
                 }
 
@@ -239,7 +238,7 @@ namespace Lorrania.TimeClock.HumanResource
                     }
                     catch
                     {
-                        UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage"));
+                        UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage"));
                         IsProcessing = false;
                     }
 
@@ -395,13 +394,13 @@ namespace Lorrania.TimeClock.HumanResource
         {
             if (nameTextBox.Text.Trim() == string.Empty)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NameBlankValidationErrorMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NameBlankValidationErrorMessage"));
                 nameTextBox.Focus();
                 return false;
             }
             if (integerTextBoxMaxScore.Value == null || (int)integerTextBoxMaxScore.Value <= 0)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("HREvaluationTypeMaintenance", "ErrorInvalidMaxScore"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("HREvaluationTypeMaintenance", "ErrorInvalidMaxScore"));
                 integerTextBoxMaxScore.Focus();
                 return false;
             }
@@ -446,7 +445,7 @@ namespace Lorrania.TimeClock.HumanResource
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", ex.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", ex.ToString()));
                     IsProcessing = false;
                     return false;
                 }
@@ -467,7 +466,7 @@ namespace Lorrania.TimeClock.HumanResource
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", ex.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", ex.ToString()));
                     IsProcessing = false;
                     return false;
                 }

@@ -276,14 +276,14 @@ namespace Lorrania.TimeClock.HumanResource
         {
             if (HRObject.HREvaluationType == null)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("HREvaluationWindow", "MissingEvaluationTypeError"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("HREvaluationWindow", "MissingEvaluationTypeError"));
                 this.cboEvaluationType.Focus();
                 return false;
             }
 
             if (HRObject.SubmitDate == null)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("HREvaluationWindow", "MissingSubmitDateError"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("HREvaluationWindow", "MissingSubmitDateError"));
                 this.cboEvaluationType.Focus();
                 return false;
             }
@@ -303,7 +303,7 @@ namespace Lorrania.TimeClock.HumanResource
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", ex.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", ex.ToString()));
                     this.IsProcessing = false;
                     return false;
                 }
@@ -324,7 +324,7 @@ namespace Lorrania.TimeClock.HumanResource
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", ex.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", ex.ToString()));
                     this.IsProcessing = false;
                     return false;
                 }
@@ -348,7 +348,7 @@ namespace Lorrania.TimeClock.HumanResource
 
             if (reportDivision != null)
             {
-                Report reportItem = reportDivision.Report;
+                Lorrania.BusinessObjects.Report reportItem = reportDivision.Report;
                 if (reportItem != null)
                 {
                     ReportType reportType = reportItem.ReportType;

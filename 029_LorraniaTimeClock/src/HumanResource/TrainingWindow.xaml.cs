@@ -274,7 +274,7 @@ namespace Lorrania.TimeClock.HumanResource
         {
             if (this.HRObject.TrainingClass == null)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("HRTrainingWindow", "MissingTrainingClassError"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("HRTrainingWindow", "MissingTrainingClassError"));
                 this.cboTainingClassType.Focus();
                 return false;
             }
@@ -299,7 +299,7 @@ namespace Lorrania.TimeClock.HumanResource
                 }
                 catch (Exception exc)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", new string[] { exc.ToString() }));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", new string[] { exc.ToString() }));
                     this.IsProcessing = false;
                     return false;
                 }
@@ -327,7 +327,7 @@ namespace Lorrania.TimeClock.HumanResource
                 }
                 catch (Exception exc)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", new string[] { exc.ToString() }));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", new string[] { exc.ToString() }));
                     this.IsProcessing = false;
                     return false;
                 }

@@ -84,12 +84,12 @@ namespace Lorrania.TimeClock.HumanResource
             gridView.AllowsColumnReorder = true;
             gridView.Columns.Clear();
 
-            GridViewColumn gridColumn = Setup.Setup.AddListViewTextColumn(ColumnMode.Auto,
+            GridViewColumn gridColumn = Setup.AddListViewTextColumn(ColumnMode.Auto,
                 LorraniaGUILanguage.GetGUIText("Common", "Code"), TextAlignment.Center, "Code",
                 TextAlignment.Left, null);
             gridView.Columns.Insert(0, gridColumn);
 
-            gridColumn = Setup.Setup.AddListViewTextColumn(ColumnMode.Auto,
+            gridColumn = Setup.AddListViewTextColumn(ColumnMode.Auto,
                 LorraniaGUILanguage.GetGUIText("Common", "Description"), TextAlignment.Center, "Description",
                 TextAlignment.Left, null);
             gridView.Columns.Insert(1, gridColumn);
@@ -103,7 +103,7 @@ namespace Lorrania.TimeClock.HumanResource
             gridView.AllowsColumnReorder = false;
             gridView.Columns.Clear();
 
-            GridViewColumn gridColumn = Setup.Setup.AddListViewTextColumn(ColumnMode.Auto,
+            GridViewColumn gridColumn = Setup.AddListViewTextColumn(ColumnMode.Auto,
                 LorraniaGUILanguage.GetGUIText("Common", "Code"), TextAlignment.Center, "Code",
                 TextAlignment.Left, null);
             gridView.Columns.Insert(0, gridColumn);

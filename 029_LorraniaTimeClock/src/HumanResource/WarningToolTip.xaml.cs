@@ -5,7 +5,6 @@ using Lorrania.Client.Util;
 using Lorrania.Client.Controls;
 using Lorrania.Services;
 using Lorrania.Services.Cache;
-using Lorrania.Services.System;
 using Lorrania.Resources;
 using Lorrania.BusinessObjects;
 

@@ -121,7 +121,7 @@ namespace Lorrania.TimeClock.HumanResource
             reasonForChangeComboBox.SetBinding(ComboBox.TextProperty, new Binding("Reason"));
 
             supervisorTextBox.SetBinding(TextBox.TextProperty, new Binding("Supervisor"));
-            payAmountTextBox.SetBinding(Controls.LorraniaDecimalTextBox.ValueProperty, new Binding("PayAmount"));
+            payAmountTextBox.SetBinding(Lorrania.Controls.LorraniaDecimalTextBox.ValueProperty, new Binding("PayAmount"));
             payRateComboBox.SetBinding(ComboBox.TextProperty, new Binding("PayRate"));
             
             currentCheckBox.SetBinding(CheckBox.IsCheckedProperty, new Binding("IsCurrent"));
@@ -130,8 +130,8 @@ namespace Lorrania.TimeClock.HumanResource
 
             commentTextBox.SetBinding(TextBox.TextProperty, new Binding("Comment"));
 
-            fromDatePicker.SetBinding(Controls.LorraniaDatePicker.ValueProperty, new Binding("FromDate"));
-            toDatePicker.SetBinding(Controls.LorraniaDatePicker.ValueProperty, new Binding("ToDate"));
+            fromDatePicker.SetBinding(Lorrania.Controls.LorraniaDatePicker.ValueProperty, new Binding("FromDate"));
+            toDatePicker.SetBinding(Lorrania.Controls.LorraniaDatePicker.ValueProperty, new Binding("ToDate"));
         }
         protected override void SetControlsStatus()
         {
@@ -245,7 +245,7 @@ namespace Lorrania.TimeClock.HumanResource
                 }
                 catch (Exception exp)
                 {
-                    UIManager.ShowErrorMessageBox(Lorrania.Resources.LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", exp.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(Lorrania.Resources.LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", exp.ToString()));
                     IsProcessing = false;
                     return false;
                 }
@@ -266,7 +266,7 @@ namespace Lorrania.TimeClock.HumanResource
                 }
                 catch (Exception exp)
                 {
-                    UIManager.ShowErrorMessageBox(Lorrania.Resources.LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", exp.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(Lorrania.Resources.LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", exp.ToString()));
                     IsProcessing = false;
                     return false;
                 }

@@ -17,14 +17,12 @@ using Lorrania.TimeClock.UIManager;
 using Lorrania.Services;
 using Lorrania.Services.Cache;
 using Lorrania.Services.TimeClock.Service;
-using CysaVio.Helpers.Log;
-using CysaVio.Helpers;
+using LinqKit;
 
 using System.Collections.ObjectModel;
 using System.Collections.Generic;
 using System.Linq;
 
-using DevExpress.XtraPrinting;
 using Lorrania.TimeClock.Report;
 using Lorrania.TimeClock.Report.Design;
 

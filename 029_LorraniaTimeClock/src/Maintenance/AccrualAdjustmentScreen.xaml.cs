@@ -191,21 +191,21 @@ namespace Lorrania.TimeClock.Maintenance
         {
             if (accrualTypeComboBox.ComboBox.SelectedItem == null)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("AccrualAdjustmentScreen", "InvalidAccrualType"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("AccrualAdjustmentScreen", "InvalidAccrualType"));
                 accrualTypeComboBox.ComboBox.Focus();
                 return false;
             }
 
             if (adjustmentTextBox.TextBox.Value == null)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("AccrualAdjustmentScreen", "InvalidAdjustValue"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("AccrualAdjustmentScreen", "InvalidAdjustValue"));
                 adjustmentTextBox.TextBox.Focus();
                 return false;
             }
 
             if (commentTextBox.Text.Length == 0)
             {
-                if (!UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("AccrualAdjustmentScreen", "NoCommentWarningMessage")))
+                if (!UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("AccrualAdjustmentScreen", "NoCommentWarningMessage")))
                 {
                     commentTextBox.Focus();
                     return false;
@@ -215,11 +215,11 @@ namespace Lorrania.TimeClock.Maintenance
             var selectedUsers = GetSelectedUsers();
             if (selectedUsers.Count == 0)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("AccrualAdjustmentScreen", "NoUserSelected"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("AccrualAdjustmentScreen", "NoUserSelected"));
                 return false;
             }
 
-            return UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("AccrualAdjustmentScreen", "ContinueDialogMessage"));
+            return UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("AccrualAdjustmentScreen", "ContinueDialogMessage"));
         }
 
         protected override bool SaveData()
@@ -239,7 +239,7 @@ namespace Lorrania.TimeClock.Maintenance
                     List<User> users = GetSelectedUsers();
                     if (_userAccrualLogManager.SaveAccrualLogs(users, accrualLog, (TimeClockAccrual)accrualTypeComboBox.ComboBox.SelectedItem))
                     {
-                        UIManager.ShowSuccessMessage(LorraniaGUILanguage.GetGUIText("AccrualAdjustmentScreen", "AdjustedSuccessfulMessage"));
+                        UIManager.UIManager.ShowSuccessMessage(LorraniaGUILanguage.GetGUIText("AccrualAdjustmentScreen", "AdjustedSuccessfulMessage"));
                         ClearSelection();
                     }
 
@@ -247,7 +247,7 @@ namespace Lorrania.TimeClock.Maintenance
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", new string[] { ex.ToString() }));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", new string[] { ex.ToString() }));
                     IsProcessing = false;
                     return false;
                 }
@@ -355,7 +355,7 @@ namespace Lorrania.TimeClock.Maintenance
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", new string[] { ex.ToString() }));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", new string[] { ex.ToString() }));
                 }
             }
         }

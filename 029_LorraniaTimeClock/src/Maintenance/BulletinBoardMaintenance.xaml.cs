@@ -7,7 +7,6 @@ using System.Windows.Documents;
 using Lorrania.BusinessObjects;
 using Lorrania.Client;
 using Lorrania.Client.Controls;
-using Lorrania.Client.ProgRes;
 using Lorrania.Client.Setup;
 using Lorrania.Client.UIManager;
 using Lorrania.Client.Util;
@@ -15,10 +14,7 @@ using Lorrania.Controls;
 using Lorrania.Resources;
 using Lorrania.Services;
 using Lorrania.Services.Cache;
-using Lorrania.Services.Error;
-using Lorrania.Services.Report;
 using Lorrania.Services.TimeClock.Service;
-using Lorrania.Services.TimeClock.General;
 
 namespace Lorrania.TimeClock.Maintenance
 {
@@ -230,7 +226,7 @@ namespace Lorrania.TimeClock.Maintenance
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common",
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common",
                         "UnableSaveDataErrorDialogMessage", new string[] { ex.ToString() }));
                     this.IsProcessing = false;
 
@@ -261,7 +257,7 @@ namespace Lorrania.TimeClock.Maintenance
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common",
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common",
                         "UnableDeleteDataErrorDialogMessage", new string[] { ex.ToString() }));
                     this.IsProcessing = false;
 

@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Windows.Controls;
 
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.API;
 using Lorrania.Client.Controls;
 using Lorrania.Client.Util;
 using Lorrania.Controls.AdvControls;

@@ -122,16 +122,16 @@ namespace Lorrania.TimeClock.Maintenance
             cView.Columns.Clear();
             GridViewColumn gvc;
 
-            gvc = Client.Setup.Setup.AddListViewTextColumn(Controls.ColumnMode.Static, LorraniaGUILanguage.GetGUIText("Common", "Date"), TextAlignment.Center, "SubmitDate", TextAlignment.Left, null, double.NaN);
+            gvc = Client.Setup.Setup.AddListViewTextColumn(Lorrania.Controls.ColumnMode.Static, LorraniaGUILanguage.GetGUIText("Common", "Date"), TextAlignment.Center, "SubmitDate", TextAlignment.Left, null, double.NaN);
             cView.Columns.Insert(0, gvc);
 
-            gvc = Client.Setup.Setup.AddListViewDateColumn(Controls.ColumnMode.Static, LorraniaGUILanguage.GetGUIText("Common", "Name"), TextAlignment.Center, "DisplayName", TextAlignment.Left, null, double.NaN);
+            gvc = Client.Setup.Setup.AddListViewDateColumn(Lorrania.Controls.ColumnMode.Static, LorraniaGUILanguage.GetGUIText("Common", "Name"), TextAlignment.Center, "DisplayName", TextAlignment.Left, null, double.NaN);
             cView.Columns.Insert(1, gvc);
 
-            gvc = Client.Setup.Setup.AddListViewTextColumn(Controls.ColumnMode.Static, LorraniaGUILanguage.GetGUIText("Common", "Type"), TextAlignment.Center, "AdjustmentTypeDisplay", TextAlignment.Left, null, double.NaN);
+            gvc = Client.Setup.Setup.AddListViewTextColumn(Lorrania.Controls.ColumnMode.Static, LorraniaGUILanguage.GetGUIText("Common", "Type"), TextAlignment.Center, "AdjustmentTypeDisplay", TextAlignment.Left, null, double.NaN);
             cView.Columns.Insert(2, gvc);
 
-            gvc = Client.Setup.Setup.AddListViewTextColumn(Controls.ColumnMode.Static, LorraniaGUILanguage.GetGUIText("EditUserAccrualWindow", "AmountColumn"), TextAlignment.Center, "EditHoursAmount", TextAlignment.Left, null, double.NaN);
+            gvc = Client.Setup.Setup.AddListViewTextColumn(Lorrania.Controls.ColumnMode.Static, LorraniaGUILanguage.GetGUIText("EditUserAccrualWindow", "AmountColumn"), TextAlignment.Center, "EditHoursAmount", TextAlignment.Left, null, double.NaN);
             cView.Columns.Insert(3, gvc);
 
             accrualLogListView.View = cView;
@@ -251,21 +251,21 @@ namespace Lorrania.TimeClock.Maintenance
         {
             if (dateDatePicker.DatePicker.Value.HasValue == false)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("EditUserAccrualWindow", "BlankSubmitDateError"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("EditUserAccrualWindow", "BlankSubmitDateError"));
                 dateDatePicker.Focus();
                 return false;
             }
 
             if (hourDecimalTextBox.TextBox.Value == null)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("EditUserAccrualWindow", "BlankAmountError"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("EditUserAccrualWindow", "BlankAmountError"));
                 hourDecimalTextBox.Focus();
                 return false;
             }
 
             if ((decimal)hourDecimalTextBox.TextBox.Value == decimal.Zero)
             {
-                if (!UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("EditUserAccrualWindow", "ZeroHourAmountWarning")))
+                if (!UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("EditUserAccrualWindow", "ZeroHourAmountWarning")))
                 {
                     hourDecimalTextBox.Focus();
                     return false;
@@ -322,7 +322,7 @@ namespace Lorrania.TimeClock.Maintenance
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", new string[] { ex.ToString() }));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", new string[] { ex.ToString() }));
                     IsProcessing = false;
                     return false;
                 }
@@ -353,7 +353,7 @@ namespace Lorrania.TimeClock.Maintenance
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", new string[] { ex.ToString() }));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", new string[] { ex.ToString() }));
                     IsProcessing = false;
                     return false;
                 }
@@ -377,7 +377,7 @@ namespace Lorrania.TimeClock.Maintenance
             }
             else
             {
-                UIManager.ShowErrorWindow(LorraniaGUILanguage.GetGUIText("EditUserAccrualWindow", "ErrorCalculateUserAccrualTotal"));
+                UIManager.UIManager.ShowErrorWindow(LorraniaGUILanguage.GetGUIText("EditUserAccrualWindow", "ErrorCalculateUserAccrualTotal"));
             }
         }
 

@@ -23,7 +23,6 @@ using Lorrania.Client.Util;
 using Lorrania.Client.Setup;
 using Lorrania.Client.UIManager;
 using Lorrania.Resources;
-using Lorrania.Persistence.DataSearch;
 
 namespace Lorrania.TimeClock.Maintenance
 {
@@ -418,7 +417,7 @@ namespace Lorrania.TimeClock.Maintenance
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", ex.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", ex.ToString()));
 
                     IsProcessing = false;
                     return false;
@@ -445,7 +444,7 @@ namespace Lorrania.TimeClock.Maintenance
 				}
 				catch (Exception ex)
 				{
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", ex.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", ex.ToString()));
 
 					IsProcessing = false;
 					return false;
@@ -500,7 +499,7 @@ namespace Lorrania.TimeClock.Maintenance
                 }
                 catch
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage"));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage"));
 
                     IsProcessing = false;
                     return false;
@@ -640,7 +639,7 @@ namespace Lorrania.TimeClock.Maintenance
 
         private bool ConfirmRemovalAccrual()
         {
-            return UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("Common", "RemoveAccrualConfirmationDialogMessage"));
+            return UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("Common", "RemoveAccrualConfirmationDialogMessage"));
         }
 
         private void TextBox_TextChangedOverRide(object sender, TextChangedEventArgs e)

@@ -6,6 +6,7 @@ using System.Windows.Documents;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using Lorrania.Controls;
+using LorraniaMessageBox = Lorrania.Controls.LorraniaMessageBox;
 using CysaVio.Utilities;
 using Lorrania.Services.TimeClock.Service;
 using Lorrania.Services;
@@ -15,7 +16,6 @@ using Lorrania.Services.Maintenance.Service;
 using System.Windows.Forms;
 using Lorrania.Resources;
 using Lorrania.Services.Cache;
-using Lorrania.Persistence.Implementation.Maintenance;
 using Lorrania.Client.Util;
 using Lorrania.Client.Security;
 

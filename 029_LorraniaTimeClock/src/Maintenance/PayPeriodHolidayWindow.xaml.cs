@@ -149,7 +149,7 @@ namespace Lorrania.TimeClock.Maintenance
             if (picker.Value.Value < _payPeriod.StartDate
                 || picker.Value.Value > _payPeriod.EndDate)
             {                                                 
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("EditTimeEntryWindow", "InvalidDateRangeErrorMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("EditTimeEntryWindow", "InvalidDateRangeErrorMessage"));
                 picker.Value = null;
                 picker.Focus();
                 return false;

@@ -328,14 +328,14 @@ namespace Lorrania.TimeClock.Maintenance
             {
                 if (!datePickerStartingDate.DatePicker.Value.HasValue)
                 {
-                    UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("PayrollCycleMaintenance", "RequireStartDateError"));
+                    UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("PayrollCycleMaintenance", "RequireStartDateError"));
                     datePickerStartingDate.Focus();
                     return false;
                 }
 
                 if (txtIntervals.Value == null || (Int32) txtIntervals.Value < 1)
                 {
-                    UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("PayrollCycleMaintenance", "RequireWeekIntervalError"));
+                    UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("PayrollCycleMaintenance", "RequireWeekIntervalError"));
                     txtIntervals.Focus();
                     return false;
                 }
@@ -382,7 +382,7 @@ namespace Lorrania.TimeClock.Maintenance
                 }
                 catch
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage"));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage"));
                     IsProcessing = false;
                     return false;
                 }
@@ -411,7 +411,7 @@ namespace Lorrania.TimeClock.Maintenance
                 }
                 catch
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableToDeleteInUseData"));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableToDeleteInUseData"));
                     IsProcessing = false;
                     return false;
                 }

@@ -14,7 +14,6 @@ using Lorrania.Resources;
 using Lorrania.Services;
 using Lorrania.Services.Cache;
 using Lorrania.Services.TimeClock.Service;
-using CysaVio.Common;
 
 namespace Lorrania.TimeClock.Maintenance
 {
@@ -124,7 +123,7 @@ namespace Lorrania.TimeClock.Maintenance
             };
 
             gridView.Columns.Clear();
-            gridView.Columns.Insert(0, Setup.AddListViewTextColumn(Controls.ColumnMode.Normal, LorraniaGUILanguage.GetGUIText("Common", "Name"), TextAlignment.Left, "Name", TextAlignment.Left, null, double.NaN));
+            gridView.Columns.Insert(0, Setup.AddListViewTextColumn(Lorrania.Controls.ColumnMode.Normal, LorraniaGUILanguage.GetGUIText("Common", "Name"), TextAlignment.Left, "Name", TextAlignment.Left, null, double.NaN));
 
             shiftListView.View = gridView;
         }
@@ -748,7 +747,7 @@ namespace Lorrania.TimeClock.Maintenance
         {
             if (nameTextBox.TextBox.Text.Trim() == String.Empty)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NameBlankValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NameBlankValidationDialogMessage"));
                 nameTextBox.Focus();
                 return false;
             }
@@ -773,7 +772,7 @@ namespace Lorrania.TimeClock.Maintenance
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage",ex.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage",ex.ToString()));
 
                     IsProcessing = false;
                     
@@ -814,7 +813,7 @@ namespace Lorrania.TimeClock.Maintenance
                 }
                 catch
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableToDeleteInUseData"));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableToDeleteInUseData"));
 
                     IsProcessing = false;
 

@@ -26,7 +26,6 @@ namespace Lorrania.TimeClock.Maintenance
     using Lorrania.Services;
     using Lorrania.Services.Cache;
     using Lorrania.Services.TimeClock.Service;
-    using Lorrania.Services.Security.Service;
     using Lorrania.TimeClock.Report.Design;
     using Lorrania.TimeClock.UIManager;
 
@@ -519,7 +518,7 @@ namespace Lorrania.TimeClock.Maintenance
                     totalEntryType.Name = LorraniaGUILanguage.GetGUIText("TimeCardMaintenance", "TotalHourLabel");
                     total.TimeClockEntryType = totalEntryType;
 
-                    total.TotalHours = TimeClockUtil.TimeCardTotalHours(timeCardTotalList);
+                    total.TotalHours = TimeClockUtil.TimeEntryUtil.TimeCardTotalHours(timeCardTotalList);
                     
                     ObservableCollection<TimeCardTotal> totalsList = new ObservableCollection<TimeCardTotal>();
 

@@ -485,13 +485,14 @@ namespace Lorrania.TimeClock.Maintenance
 
         private Boolean ConfirmDeleteTimeEntry()
         {
-            return UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("TimeClockMaintenance", "DeleteTimeEntryConfirmationDialogMessage"));
+            return UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("TimeClockMaintenance", "DeleteTimeEntryConfirmationDialogMessage"));
         }
 
         private void UserTimeDataGrid_Edit(object sender, RoutedEventArgs e)
         {
            _index = userTimeDataGrid.SelectedIndex;
             TimeClockEntry selectedTimeClockEntry = (TimeClockEntry)e.OriginalSource;
+            UIManager.UIManager.ShowEditTimeEntryWindowDialog(selectedTimeClockEntry, false, selectedTimeClockEntry.Posted == true);
             LoadTimeEntryDataGridData();
             if (userTimeDataGrid.Items.Count >= _index + 1)
                 userTimeDataGrid.SelectedIndex = _index;

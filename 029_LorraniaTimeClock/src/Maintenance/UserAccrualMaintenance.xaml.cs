@@ -11,7 +11,7 @@ using Lorrania.Client.Controls;
 using Lorrania.Client.Setup;
 using Lorrania.Client.Util;
 using Lorrania.Controls;
-using CysaVio.Helpers;
+using LinqKit;
 using Lorrania.Resources;
 using Lorrania.Services;
 using Lorrania.Services.Cache;

@@ -187,7 +187,7 @@ namespace Lorrania.TimeClock.Maintenance
         {
             if (this.nameTextBox.Text.Trim() == string.Empty)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NameBlankValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NameBlankValidationDialogMessage"));
                 this.nameTextBox.Focus();
                 return false;
             }
@@ -208,7 +208,7 @@ namespace Lorrania.TimeClock.Maintenance
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common",
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common",
                                                                             "UnableSaveDataErrorDialogMessage",
                                                                             ex.ToString()));
 
@@ -236,7 +236,7 @@ namespace Lorrania.TimeClock.Maintenance
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common",
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common",
                                                                             "UnableDeleteDataErrorDialogMessage",
                                                                             ex.ToString()));
 

@@ -87,6 +87,15 @@ namespace Lorrania.TimeClock.TimeClockUtil
 
         }
 
+        /// <summary>
+        /// The hours of a time card: the totals of its regular and overtime entry types.
+        /// </summary>
+        public static decimal TimeCardTotalHours(System.Collections.Generic.IEnumerable<TimeCardTotal> totals)
+        {
+            return totals.Where(t => t.TimeClockEntryType.RegularHours || t.TimeClockEntryType.Overtime1
+                || t.TimeClockEntryType.Overtime2 || t.TimeClockEntryType.Overtime3).Sum(t => t.TotalHours);
+        }
+
         public static DateTime? CombineDateTime(DateTime? date, TimeSpan? timespan)
         {
             if (!date.HasValue || !timespan.HasValue)

@@ -6,15 +6,10 @@ using System.Windows.Controls;
 
 using Lorrania.BusinessObjects;
 using Lorrania.Controls;
-using Lorrania.Posting;
-using Lorrania.ScaleService;
 using Lorrania.Services;
-using Lorrania.Security;
 using Lorrania.Resources;
 
-using Lorrania.Client.RegistryEditor;
 using Lorrania.Client.UIManager;
-using Lorrania.Client.POS.Maintenance;
 using Lorrania.Client.ImportExport;
 
 using Lorrania.TimeClock.Maintenance;

@@ -121,7 +121,7 @@ namespace Lorrania.WorkOrders.Scheduling
             // created date.
             this.Schedule = new Schedule();
             this.Schedule.ScheduleType = CachedData.ScheduleTypeGlobal;
-            this.Schedule.CreatedDate = Util.GetServerDate();
+            this.Schedule.CreatedDate = Lorrania.Client.Util.Util.GetServerDate();
         }
 
         protected override BusinessEntityBase GetData(BusinessEntityBase existData)

@@ -13,11 +13,8 @@ using MCC = Lorrania.Client.Controls;
 using Lorrania.Services.WorkOrders.Service;
 using Lorrania.Services;
 using MC = Lorrania.Client;
-using MCCC = Lorrania.Client.Controls.Calendar;
 using WO = Lorrania.WorkOrders;
-using D = Lorrania.Client.Diagnostics;
 using GU = Lorrania.Client.Util.GenericUtil<Lorrania.BusinessObjects.WorkCenter>;
-using Lorrania.Services.Util;
 using Lorrania.Services.Cache;
 
 namespace Lorrania.WorkOrders.Scheduling

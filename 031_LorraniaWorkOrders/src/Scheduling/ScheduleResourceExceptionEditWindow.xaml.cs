@@ -140,21 +140,21 @@ namespace Lorrania.WorkOrders.Scheduling
         {
             if (DescriptionTextBox.Text.Length == 0)
             {
-                 UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DescriptionBlankValidationDialogMessage"));
+                 UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DescriptionBlankValidationDialogMessage"));
                  DescriptionTextBox.Focus();
                  return false;
             }
 
             if(StartDatePicker.Value == null)
             {
-                UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("ScheduleResourceExceptionEditWindow", "MissingStartDateMessage"));
+                UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("ScheduleResourceExceptionEditWindow", "MissingStartDateMessage"));
                 StartDatePicker.Focus();
                 return false;
             }
 
-            if(DurationTextBox.Value == null || DurationTextBox.Value < 0)
+            if(DurationTextBox.Value == null || (decimal?)DurationTextBox.Value < 0)
             {
-                UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("ScheduleResourceExceptionEditWindow", "InvalidDurationMessage"));
+                UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("ScheduleResourceExceptionEditWindow", "InvalidDurationMessage"));
                 DurationTextBox.Focus();
                 return false;
             }
@@ -173,7 +173,7 @@ namespace Lorrania.WorkOrders.Scheduling
             }
             catch (Exception ex)
             {
-                UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", ex.ToString()));
+                UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", ex.ToString()));
                 this.IsProcessing = false;
                 return false;
             }
@@ -195,7 +195,7 @@ namespace Lorrania.WorkOrders.Scheduling
             }
             catch
             {
-                UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage"));               
+                UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage"));               
 
             }
             return false; 

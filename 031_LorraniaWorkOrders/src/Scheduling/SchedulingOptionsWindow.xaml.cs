@@ -12,7 +12,6 @@ using Lorrania.Resources;
 using Lorrania.BusinessObjects;
 using Lorrania.Services.Cache;
 using Lorrania.BusinessObjects.Enums;
-using Lorrania.Client.DataConnector;
 using Lorrania.Client.UIManager;
 
 namespace Lorrania.WorkOrders.Scheduling

@@ -1,33 +1,27 @@
-/*
- * Code-behind for the worksheet button: it routes the ribbon drop-down's click to the static call
- * that shows the inventory worksheet.
- */
 using System.Windows;
+using Lorrania.Controls;
 
 namespace Lorrania.Inventory.Controls.Buttons
-{ 
-    /// <summary>
-    /// Interaction logic for InventoryWorksheetButton.xaml
-    /// </summary>
-    public partial class InventoryWorksheetButton
+{
+    public partial class InventoryQuantityButton : LorraniaUserControl
     {
         #region Constructor
 
-        public InventoryWorksheetButton()
+        public InventoryQuantityButton()
         {
-            // Must run first so the drop-down and its Click wiring exist.
             this.InitializeComponent();
         }
 
-        #endregion Constructor
+        #endregion
 
-        #region Control_Events
+        #region Events
+
         private void InventoryQuantityButtonDropDown_Click(object sender, RoutedEventArgs e)
         {
-
-            // Sender and event arguments are ignored, so every click makes this same call.
-            Lorrania.Inventory.UIManager.UIManager.ShowInventoryWorkSheet();
+            UIManager.UIManager.ShowInventoryQuantityReport();
         }
-        #endregion Control_Events
+
+        #endregion
+
     }
 }

@@ -103,7 +103,7 @@ namespace Lorrania.Inventory.Report.Design
 			this.xrTableCell2 = new XRTableCell();
 			this.inventoryQuantityReportData = new InventoryQuantityReportData();
 			this.xrTable4.BeginInit();
-			this.bindingSource1.BeginInit();
+			((ISupportInitialize)this.bindingSource1).BeginInit();
 			this.xrTable2.BeginInit();
 			this.inventoryQuantityReportData.BeginInit();
 			((ISupportInitialize)this).BeginInit();
@@ -431,7 +431,7 @@ namespace Lorrania.Inventory.Report.Design
 			this.PageWidth = 1100;
 			this.Version = "9.2";
 			this.xrTable4.EndInit();
-			this.bindingSource1.EndInit();
+			((ISupportInitialize)this.bindingSource1).EndInit();
 			this.xrTable2.EndInit();
 			this.inventoryQuantityReportData.EndInit();
 			((ISupportInitialize)this).EndInit();

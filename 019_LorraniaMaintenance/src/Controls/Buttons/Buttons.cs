@@ -35,15 +35,15 @@ namespace Lorrania.Maintenance.Controls.Buttons
 
         private void ReCalculateQuotesDropDown_Click(object sender, RoutedEventArgs e)
         {
-            var exp = QuoteUtil.RecalculateAll(UIManager.CurrentUserContext);
+            var exp = QuoteUtil.RecalculateAll(UIManager.UIManager.CurrentUserContext);
 
             if (exp != null)
             {
-                UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", exp.ToString()));
+                UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", exp.ToString()));
             }
             else
             {
-                UIManager.ShowInformationMessageBox(LorraniaGUILanguage.GetGUIText("Common", "AllDataSavedConfirmationMessage"));
+                UIManager.UIManager.ShowInformationMessageBox(LorraniaGUILanguage.GetGUIText("Common", "AllDataSavedConfirmationMessage"));
             }
         }
 

@@ -28,7 +28,13 @@ namespace Lorrania.Persistence.Query.DaoImpl
                     purchaseOrderLine1.PurchaseOrderFK,
                     purchaseOrderLine1.PurchaseOrder.SupplierFK,
                     purchaseOrderLine1.Quantity,
-                    purchaseOrderLine1.QuantityReceived
+                    purchaseOrderLine1.QuantityReceived,
+                    purchaseOrderLine1.Item.PartNumberExtend,
+                    purchaseOrderLine1.Description,
+                    purchaseOrderLine1.Revision,
+                    purchaseOrderLine1.Price,
+                    purchaseOrderLine1.PurchaseOrder.PurchaseOrderNumber,
+                    purchaseOrderLine1.RequiredDate
                 }).ToList().Select(line1 => new PurchaseOrderReceivingQuery
                 {
                     Id = line1.PurchaseOrderLinePK,
@@ -39,7 +45,13 @@ namespace Lorrania.Persistence.Query.DaoImpl
                     QuantityOrdered = line1.Quantity,
                     QuantityReceived = line1.QuantityReceived ?? 0,
                     OriginalQuantityReceived = line1.QuantityReceived,
-                    QuantityToReceive = (line1.Quantity ?? 0) - (line1.QuantityReceived ?? 0)
+                    QuantityToReceive = (line1.Quantity ?? 0) - (line1.QuantityReceived ?? 0),
+                    PartNumberExtend = line1.PartNumberExtend,
+                    Description = line1.Description,
+                    Revision = line1.Revision,
+                    Price = line1.Price,
+                    PurchaseOrderNumber = line1.PurchaseOrderNumber,
+                    RequiredDate = line1.RequiredDate
                 }).ToList();
             }
         }

@@ -106,10 +106,10 @@ namespace Lorrania.Persistence.TimeClock.DaoImpl
 
 
                             if (savingLog.AdjustmentType == 0)
-                                userAccrual.HoursAccrued = userAccrual.HoursAccrued + savingLog.EditHoursAmount;
+                                userAccrual.HoursAccrued = userAccrual.HoursAccrued.GetValueOrDefault() + savingLog.EditHoursAmount;
 
                             else if (savingLog.AdjustmentType == 1)
-                                userAccrual.HoursTaken = userAccrual.HoursTaken + savingLog.EditHoursAmount;
+                                userAccrual.HoursTaken = userAccrual.HoursTaken.GetValueOrDefault() + savingLog.EditHoursAmount;
 
                         }
                         context.SubmitChanges();

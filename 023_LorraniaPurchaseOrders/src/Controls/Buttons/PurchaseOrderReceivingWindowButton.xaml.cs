@@ -1,6 +1,4 @@
-using Lorrania.Common.ExceptionHandling;
 using Lorrania.Controls;
-using Lorrania.Default.ExceptionHandling;
 using Lorrania.PurchaseOrders.UIManager;
 using Lorrania.Services;
 using System.Windows;

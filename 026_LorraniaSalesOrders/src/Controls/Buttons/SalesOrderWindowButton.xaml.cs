@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Lorrania.SalesOrders.UIManager;
 using Lorrania.Controls;
-using Lorrania.SalesOrders.Properties;
 
 #endregion
 

@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using DevComponents.WpfRibbon;
-using Lorrania.Client.Resources;
 using Lorrania.Resources;
 using Lorrania.TimeClock.UIManager;
 using Lorrania.Controls;

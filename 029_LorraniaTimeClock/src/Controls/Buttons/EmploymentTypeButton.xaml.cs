@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Resources;
 using Lorrania.Controls;
-using Lorrania.Client.BusinessObjects;
 using CysaVio;
 using Lorrania.Client;
 using Lorrania.TimeClock.UIManager;

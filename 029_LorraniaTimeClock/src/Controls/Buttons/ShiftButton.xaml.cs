@@ -4,9 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Lorrania.TimeClock.UIManager;
 using DevComponents.WpfRibbon;
-using Lorrania.Client.EventManagement;
-using Lorrania.Client.LookAndFeel;
-using Lorrania.TimeClock.EventHandling;
 
 namespace Lorrania.TimeClock.Controls.Buttons
 {

@@ -1,5 +1,4 @@
 using System.Windows;
-using Lorrania.Client.BusinessObjects;
 using Lorrania.Controls;
 using Lorrania.TimeClock.UIManager;
 

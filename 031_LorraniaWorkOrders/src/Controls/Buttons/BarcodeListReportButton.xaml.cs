@@ -4,10 +4,8 @@ using Lorrania.Client.Report;
 using Lorrania.Client.Util;
 using Lorrania.Client.UIManager;
 using Lorrania.Controls;
-using Lorrania.Maintenance.Control.Code;
-using Lorrania.Maintenance.Report.Design;
+using Lorrania.WorkOrders.Report.Design;
 using Lorrania.Resources;
-using Lorrania.Controls.Class.Grid;
 
 namespace Lorrania.WorkOrders.Controls.Buttons
 {
@@ -31,10 +29,10 @@ namespace Lorrania.WorkOrders.Controls.Buttons
         private void PrintReport()
         {
             ReportDivision reportDivision = null;
-            Report.ReportOutput reportOutput = new Report.ReportOutput();
-            Report.ReportAction action = new Report.ReportAction();
+            Lorrania.Client.Report.Report.ReportOutput reportOutput = new Lorrania.Client.Report.Report.ReportOutput();
+            Lorrania.Client.Report.Report.ReportAction action = new Lorrania.Client.Report.Report.ReportAction();
             bool removeMasterPassword = false;
-            UIManager.ShowPrintReportOptionDialog(
+            UIManager.UIManager.ShowPrintReportOptionDialog(
                 "066",
                 ref reportDivision,
                 ref reportOutput,
@@ -45,10 +43,10 @@ namespace Lorrania.WorkOrders.Controls.Buttons
 
             if (reportDivision != null)
             {
-                Report.LoadReportFromBinary(_report, reportDivision.ReportContent);
+                Lorrania.Client.Report.Report.LoadReportFromBinary(_report, reportDivision.ReportContent);
                 string fileLocation = string.Empty;
                 int returnValue = 0;
-                Report.ProcessReport(
+                Lorrania.Client.Report.Report.ProcessReport(
                         _report,
                         reportDivision.Description,
                         reportOutput,

@@ -4,8 +4,6 @@ using System.Windows.Controls;
 
 using Lorrania.Controls;
 
-using Lorrania.Persistence.Manager;
-using Lorrania.UserInterface.Core;
 
 
 

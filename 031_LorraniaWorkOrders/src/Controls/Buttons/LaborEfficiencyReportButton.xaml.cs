@@ -1,6 +1,5 @@
 using DevComponents.WpfRibbon;
 
-using Lorrania.Controls.Data;
 using Lorrania.WorkOrders;
 using Lorrania.WorkOrders.UIManager;
 

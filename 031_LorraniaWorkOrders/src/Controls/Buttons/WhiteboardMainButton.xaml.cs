@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using DevComponents.WpfRibbon;
 using Lorrania.WorkOrders;
 using Lorrania.WorkOrders.UIManager;
-using Lorrania.Controls.Data;
 
 namespace Lorrania.WorkOrders.Controls.Buttons
 {

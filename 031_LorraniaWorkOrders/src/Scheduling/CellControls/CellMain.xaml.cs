@@ -254,13 +254,13 @@ namespace Lorrania.WorkOrders.Scheduling.CellControls
 
         private void PopulateScheduledControls()
         {
-            _workorderReleases = _woReleaseManager.FindWorkOrderReleaseDataByCondition(UIManager.CurrentUserContext.CurrentDivision.DivisionPK,
+            _workorderReleases = _woReleaseManager.FindWorkOrderReleaseDataByCondition(UIManager.UIManager.CurrentUserContext.CurrentDivision.DivisionPK,
                                                                                        _selectedCellItem.Cell.Id,
                                                                                        (WorkOrderStatus)FilterWorkOrderStatusComboBox.ComboBox.SelectedItem,
                                                                                        true,
                                                                                        FilterDateRange.StartDate, FilterDateRange.EndDate,
                                                                                        (BOMSorting?)FilterBOMSortingComboBox.ComboBox.SelectedValue,
-                                                                                       FilterExpediter.Value);
+                                                                                       (int?)FilterExpediter.Value);
             
             _availableWorkOrderReleases = new ObservableCollection<WorkOrderReleaseData>(_workorderReleases.Where
                                                                                             (wor => !wor.WorkOrderRelease_CellFK.HasValue).ToList());
@@ -372,7 +372,7 @@ namespace Lorrania.WorkOrders.Scheduling.CellControls
             //confirm WO can be scheduled under cell
             if (_selectedCellItem == null)
             {
-                UIManager.ShowWarningMessageBox(Lorrania.Resources.LorraniaGUILanguage.GetGUIText("CellMain", "WarningSelectACell"));
+                UIManager.UIManager.ShowWarningMessageBox(Lorrania.Resources.LorraniaGUILanguage.GetGUIText("CellMain", "WarningSelectACell"));
                 return;
             }
             else
@@ -384,7 +384,7 @@ namespace Lorrania.WorkOrders.Scheduling.CellControls
 
                 if (!ValidWorkOrderSequence(_selectedCellItem.Cell, worData.WOAssemblyDataOrderedList))
                 {
-                    UIManager.ShowWarningMessageBox(Lorrania.Resources.LorraniaGUILanguage.GetGUIText("CellMain", "WarningInvalidSequence"));
+                    UIManager.UIManager.ShowWarningMessageBox(Lorrania.Resources.LorraniaGUILanguage.GetGUIText("CellMain", "WarningInvalidSequence"));
                     return;
                 }
             }
@@ -458,7 +458,7 @@ namespace Lorrania.WorkOrders.Scheduling.CellControls
                         scheduleDetailPredecessor.Predecessor = previousTask.ScheduleDetail;
                         scheduleDetailPredecessor.Successor = task.ScheduleDetail;
                         scheduleDetailPredecessor.LagMintues = 0;
-                        scheduleDetailPredecessor.DependencyType = ScheduleDependencyType.Finish_to_Start;
+                        scheduleDetailPredecessor.DependencyType = (int)ScheduleDetailPredecessor.Dependency.FinishStart;
                         task.ScheduleDetail.PredecessorList.Add(scheduleDetailPredecessor);
                         task.SetPredecessors();
                         ScheduleGanttChart.InsertTask(lastPos + 1, task);
@@ -549,7 +549,7 @@ namespace Lorrania.WorkOrders.Scheduling.CellControls
 
         private void ClearAllScheduled()
         {
-            if (!UIManager.ShowConfirmationMessageBox(Lorrania.Resources.LorraniaGUILanguage.GetGUIText("WhiteboardMain", "ConfirmClearAllSchedule")))
+            if (!UIManager.UIManager.ShowConfirmationMessageBox(Lorrania.Resources.LorraniaGUILanguage.GetGUIText("WhiteboardMain", "ConfirmClearAllSchedule")))
                 return;
 
             if (_selectedCellItem != null)
@@ -561,7 +561,7 @@ namespace Lorrania.WorkOrders.Scheduling.CellControls
         #region Schedule Save Method
         private void CheckSaveEdit()
         {
-            if (ScheduleChanged && UIManager.ShowSaveConfirmationMessage())
+            if (ScheduleChanged && UIManager.UIManager.ShowSaveConfirmationMessage())
             {
                 SaveSchedule();
             }
@@ -581,11 +581,11 @@ namespace Lorrania.WorkOrders.Scheduling.CellControls
             try
             {
                 _woReleaseManager.SaveFromCellMain(_workorderReleases, scheduleDetails, _deletedScheduleDetails);
-                UIManager.ShowSuccessSaveMessage();
+                UIManager.UIManager.ShowSuccessSaveMessage();
             }
             catch
             {
-                UIManager.ShowFailSaveMessageBox();
+                UIManager.UIManager.ShowFailSaveMessageBox();
             }
             _deletedScheduleDetails.Clear();
             RefreshScheduleData();

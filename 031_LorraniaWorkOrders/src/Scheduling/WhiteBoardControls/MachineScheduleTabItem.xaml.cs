@@ -7,6 +7,8 @@ using Lorrania.Controls;
 using Lorrania.Client.UIManager;
 using Lorrania.Client.GanttChart;
 using Lorrania.Resources;
+using Lorrania.Services;
+using Lorrania.Services.WorkOrders.Service;
 
 namespace Lorrania.WorkOrders.Scheduling.WhiteBoardControls
 {
@@ -69,7 +71,7 @@ namespace Lorrania.WorkOrders.Scheduling.WhiteBoardControls
 
         private void ClearMachine()
         { 
-            bool cont = UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("WhiteboardMain", "ConfirmClearMachineSchedule"));
+            bool cont = UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("WhiteboardMain", "ConfirmClearMachineSchedule"));
 
             if (!cont)
             {
@@ -99,6 +101,19 @@ namespace Lorrania.WorkOrders.Scheduling.WhiteBoardControls
 
         private void EditButton_Click(object sender, RoutedEventArgs e)
         {
+            LorraniaDataGridButton dataGridButton = sender as LorraniaDataGridButton;
+            ScheduleGanttTask scheduleTask = dataGridButton.ObjectData as ScheduleGanttTask;
+            if (scheduleTask == null || scheduleTask.ScheduleDetail.WorkOrderAssemblyFK == null)
+            {
+                return;
+            }
+
+            // Opens the work order of the scheduled assembly, as the recent work orders list does.
+            WorkOrderAssembly workOrderAssembly = ManagerFactory.GetInstance().GetManager<IWorkOrderAssemblyManager>().FindById(scheduleTask.ScheduleDetail.WorkOrderAssemblyFK.Value);
+            if (workOrderAssembly != null && workOrderAssembly.WorkOrderFK != null)
+            {
+                WorkOrders.UIManager.UIManager.ShowWorkOrderWindow(ManagerFactory.GetInstance().GetManager<IWorkOrderManager>().FindById(workOrderAssembly.WorkOrderFK.Value));
+            }
         }
     }
 }

@@ -25,10 +25,10 @@ namespace Lorrania.WorkOrders.Scheduling.WhiteBoardControls
 
             int? departmentID = null;
             if (myDepartmentOnly)
-                departmentID = UIManager.CurrentUserContext.CurrentUser.DepartmentFK;
+                departmentID = UIManager.UIManager.CurrentUserContext.CurrentUser.DepartmentFK;
 
-            List<Department> departments = departmentManager.FindForWhiteboard(UIManager.CurrentUserContext.CurrentDivision.Id, departmentID);
-            List<WorkCenter> workCenters = workCenterManager.FindForWhiteboard(UIManager.CurrentUserContext.CurrentDivision.DivisionPK, whiteboardWorkCenterOnly);
+            List<Department> departments = departmentManager.FindForWhiteboard(UIManager.UIManager.CurrentUserContext.CurrentDivision.Id, departmentID);
+            List<WorkCenter> workCenters = workCenterManager.FindForWhiteboard(UIManager.UIManager.CurrentUserContext.CurrentDivision.DivisionPK, whiteboardWorkCenterOnly);
             List<WhiteboardListViewItem> retList = new List<WhiteboardListViewItem>();
             
             foreach (Department department in departments)
@@ -57,7 +57,7 @@ namespace Lorrania.WorkOrders.Scheduling.WhiteBoardControls
         {
             IWorkCenterManager workCenterManager = ManagerFactory.GetInstance().GetManager<IWorkCenterManager>();
 
-            List<WorkCenter> workCenters = workCenterManager.FindForWhiteboard(UIManager.CurrentUserContext.CurrentDivision.DivisionPK, whiteboardWorkCenterOnly);
+            List<WorkCenter> workCenters = workCenterManager.FindForWhiteboard(UIManager.UIManager.CurrentUserContext.CurrentDivision.DivisionPK, whiteboardWorkCenterOnly);
             List<WhiteboardListViewItem> retList = new List<WhiteboardListViewItem>();
 
             foreach (WorkCenter wc in workCenters)
@@ -73,7 +73,7 @@ namespace Lorrania.WorkOrders.Scheduling.WhiteBoardControls
         {
             if (machine == null || woaData == null)
             {
-                UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("ScheduleMaintenance", "ErrorFailToCreateScheduleDetail"));
+                UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("ScheduleMaintenance", "ErrorFailToCreateScheduleDetail"));
                 return null;
             }
 
@@ -106,7 +106,7 @@ namespace Lorrania.WorkOrders.Scheduling.WhiteBoardControls
         {
             Schedule wbSchedule = new Schedule();
 
-            wbSchedule.CreatedDate = Util.GetServerDate();
+            wbSchedule.CreatedDate = Lorrania.Client.Util.Util.GetServerDate();
             wbSchedule.Description = LorraniaGUILanguage.GetGUIText("Common", "Whiteboard");
             wbSchedule.ScheduleType = CachedData.ScheduleTypeWhiteboard;
             IScheduleManager scheduleManager = ManagerFactory.GetInstance().GetManager<IScheduleManager>();
@@ -119,7 +119,7 @@ namespace Lorrania.WorkOrders.Scheduling.WhiteBoardControls
         {
             Schedule wbSchedule = new Schedule();
 
-            wbSchedule.CreatedDate = Util.GetServerDate();
+            wbSchedule.CreatedDate = Lorrania.Client.Util.Util.GetServerDate();
             wbSchedule.Description = LorraniaGUILanguage.GetGUIText("Common", "Cell");
             wbSchedule.ScheduleType = CachedData.ScheduleTypeCell;
             IScheduleManager scheduleManager = ManagerFactory.GetInstance().GetManager<IScheduleManager>();

@@ -431,7 +431,7 @@ namespace Lorrania.WorkOrders.Scheduling.WhiteBoardControls
 
             List<WorkOrderAssemblyData> woAssemblyList =
                _workorderAssemblyManager.FindWorkOrderAssemblyDataByCondition(
-               new System.Nullable<int>(UIManager.CurrentUserContext.CurrentDivision.DivisionPK),
+               new System.Nullable<int>(UIManager.UIManager.CurrentUserContext.CurrentDivision.DivisionPK),
                null,
                _selectedWorkCenter.WorkCenter,
                (WorkOrderStatus)FilterWorkOrderStatusComboBox.ComboBox.SelectedItem,
@@ -439,7 +439,7 @@ namespace Lorrania.WorkOrders.Scheduling.WhiteBoardControls
                FilterDateRange.StartDate,
                FilterDateRange.EndDate,
                (BOMSorting?)FilterBOMSortingComboBox.ComboBox.SelectedValue,
-               FilterExpediter.Value,
+               (int?)FilterExpediter.Value,
                (SequenceStatusFilter)FilterSequenceStatus.ComboBox.SelectedValue);
 
             var scheduledDetails = _scheduleDetailManager.FindWhiteboardByWorkCenter(_schedule.Id, _selectedWorkCenter.WorkCenter.Id);
@@ -485,7 +485,7 @@ namespace Lorrania.WorkOrders.Scheduling.WhiteBoardControls
         {
             if (_selectedMachine == null)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("WhiteboardMain", "NoMachineSelectedWarningMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("WhiteboardMain", "NoMachineSelectedWarningMessage"));
                 return;
             }
             
@@ -532,7 +532,7 @@ namespace Lorrania.WorkOrders.Scheduling.WhiteBoardControls
                 }
                 else
                 {
-                    task.Start = Util.GetServerDate();
+                    task.Start = Lorrania.Client.Util.Util.GetServerDate();
                     ScheduleGanttChart.InsertTask(selectedMachineIndex + 1, task);                    
                 }
             }
@@ -545,7 +545,7 @@ namespace Lorrania.WorkOrders.Scheduling.WhiteBoardControls
                 ScheduleGanttChart.AddTask(machineGanttTask);
                 ScheduleGanttChart.AddTask(task);
 
-                task.Start = Util.GetServerDate();
+                task.Start = Lorrania.Client.Util.Util.GetServerDate();
                 
             }
 
@@ -563,7 +563,7 @@ namespace Lorrania.WorkOrders.Scheduling.WhiteBoardControls
 
         private void ClearAllScheduled()
         {
-            if (UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("WhiteboardMain", "ConfirmClearAllSchedule")) == false)
+            if (UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("WhiteboardMain", "ConfirmClearAllSchedule")) == false)
                 return;
 
             if (_selectedWorkCenter != null)
@@ -577,7 +577,7 @@ namespace Lorrania.WorkOrders.Scheduling.WhiteBoardControls
         {
             if (ScheduleChanged)
             {
-                if (UIManager.ShowSaveConfirmationMessage())
+                if (UIManager.UIManager.ShowSaveConfirmationMessage())
                     SaveGanttChart();
             }
         }
@@ -599,11 +599,11 @@ namespace Lorrania.WorkOrders.Scheduling.WhiteBoardControls
             try
             {
                 _scheduleDetailManager.SaveScheduleDetailList(scheduleDetailList, _deletedScheduleDetails);
-                UIManager.ShowSuccessMessage(LorraniaGUILanguage.GetGUIText("WhiteboardMain", "SaveSuccessfulMessage"));
+                UIManager.UIManager.ShowSuccessMessage(LorraniaGUILanguage.GetGUIText("WhiteboardMain", "SaveSuccessfulMessage"));
             }
             catch
             {
-                UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("WhiteboardMain", "SaveErrorMessage"));
+                UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("WhiteboardMain", "SaveErrorMessage"));
             }
 
             _deletedScheduleDetails.Clear();

@@ -1,0 +1,127 @@
+using System.Windows.Controls;
+
+using Lorrania.Controls;
+
+namespace Lorrania.Quoting
+{
+    /// <summary>
+    /// The controls that Quote.7.xaml.cs builds in code.
+    /// </summary>
+    public partial class Quote
+    {
+        internal Quote quoteUserControl;
+        internal LorraniaGrid mainGrid;
+        internal LorraniaContentControl otherControlsContentControl;
+        internal LorraniaGrid otherControlsGrid;
+        internal LorraniaGrid itemInformationGrid;
+        internal LorraniaLabel searchPartNumberLabel;
+        internal LorraniaTextBox searchPartNumberTextBox;
+        internal LorraniaImageSmallButton searchItemButton;
+        internal LorraniaImageSmallButton addItemButton;
+        internal LorraniaImageSmallButton editItemButton;
+        internal LorraniaImageSmallButton documentItemButton;
+        internal LorraniaLabel searchRevisionLabel;
+        internal LorraniaTextBox searchRevisionTextBox;
+        internal LorraniaLabel searchCustomerLabel;
+        internal LorraniaTextBox searchCustomerTextBox;
+        internal LorraniaLabel searchDescriptionLabel;
+        internal LorraniaTextBox searchDescriptionTextBox;
+        internal LorraniaLabel searchItemNumberLabel;
+        internal LorraniaTextBox searchItemNumberTextBox;
+        internal LorraniaLabel searchOtherDescriptionLabel;
+        internal LorraniaTextBox searchOtherDescriptionTextBox;
+        internal LorraniaLabel searchClassLabel;
+        internal LorraniaTextBox searchClassTextBox;
+        internal LorraniaLabel searchDrawingNumberLabel;
+        internal LorraniaTextBox searchDrawingNumberTextBox;
+        internal LorraniaLabel searchDrawingRevisionLabel;
+        internal LorraniaTextBox searchDrawingRevisionTextBox;
+        internal LorraniaLabel searchUserDefinedLabel;
+        internal LorraniaTextBox searchUserDefinedTextBox;
+        internal LorraniaImageSmallButton dfxAnalyzerButton;
+        internal LorraniaLabel searchQuoteNumberLabel;
+        internal LorraniaTextBox searchQuoteNumberTextBox;
+        internal LorraniaImageSmallButton searchQuoteButton;
+        internal LorraniaImageSmallButton addQuoteButton;
+        internal LorraniaImageSmallButton deleteQuoteButton;
+        internal LorraniaImageDropDownButton recalculateButton;
+        internal LorraniaMenuItem updateRatesMenuItem;
+        internal LorraniaMenuItem updateItemMenuItem;
+        internal LorraniaMenuItem updateMasterQuoteMenuItem;
+        internal LorraniaMenuItem updateFromMasterQuoteMenuItem;
+        internal LorraniaImageButton refreshButton;
+        internal LorraniaImageDropDownButton quickQuoteButton;
+        internal LorraniaMenuItem editQuickQutoeMenuItem;
+        internal Border imgBorder;
+        internal Image thumbnailImage;
+        internal LorraniaGrid quoteGrid;
+        internal LorraniaGrid quoteTreeGrid;
+        internal LorraniaTreeView quoteTreeView;
+        internal LorraniaLabel collapseAllLabel;
+        internal LorraniaLabel expandAllLabel;
+        internal LorraniaGridSplitter quoteInformationGridSplitter;
+        internal LorraniaGrid quoteInformationGrid;
+        internal LorraniaTabControl itemInformationTabControl;
+        internal LorraniaTabItem quoteDetailsInformationTabItem;
+        internal LorraniaGrid quoteDetailsInformationGrid;
+        internal LorraniaLabel customerLabel;
+        internal LorraniaTextBox customerTextBox;
+        internal LorraniaImageSmallButton searchCustomerButton;
+        internal LorraniaLabel quoteNumberLabel;
+        internal LorraniaTextBox quoteNumberTextBox;
+        internal LorraniaLabel phoneLabel;
+        internal LorraniaTextBox phoneTextBox;
+        internal LorraniaLabel cellPhoneLabel;
+        internal LorraniaTextBox cellPhoneTextBox;
+        internal LorraniaLabel faxLabel;
+        internal LorraniaTextBox faxTextBox;
+        internal LorraniaCheckBox lockCheckBox;
+        internal LorraniaLabel emailLabel;
+        internal LorraniaTextBox emailTextBox;
+        internal LorraniaLabel partNumberLabel;
+        internal LorraniaTextBox partNumberTextBox;
+        internal LorraniaLabel revisionLabel;
+        internal LorraniaTextBox revisionTextBox;
+        internal LorraniaLabel salespersonLabel;
+        internal LorraniaTextBox salespersonTextBox;
+        internal LorraniaImageSmallButton searchSalespersonButton;
+        internal LorraniaLabel salespersonCommissionPercentageLabel;
+        internal LorraniaPercentTextBox salespersonCommissionPercentageTextBox;
+        internal LorraniaLabel divisionCodeLabel;
+        internal LorraniaAdvSearchableComboBox divisionComboBox;
+        internal LorraniaLabel externalReferenceNumberLabel;
+        internal LorraniaTextBox externalReferenceNumberTextBox;
+        internal LorraniaLabel quotePurposeLabel;
+        internal LorraniaTextBox quotePurposeTextBox;
+        internal LorraniaLabel quoteWeightLabel;
+        internal LorraniaWeightTextBox quoteWeightTextBox;
+        internal LorraniaLabel commentLabel;
+        internal LorraniaImageButton commentTextBoxEditButton;
+        internal LorraniaTextBox commentTextBox;
+        internal LorraniaTabItem itemDetailsInformationTabItem;
+        internal LorraniaGrid itemDetailsInformationGrid;
+        internal LorraniaLabel descriptionLabel;
+        internal LorraniaTextBox descriptionTextBox;
+        internal LorraniaLabel otherDescriptionLabel;
+        internal LorraniaTextBox otherDescriptionTextBox;
+        internal LorraniaLabel partNumberItemDetailsLabel;
+        internal LorraniaTextBox partNumberItemDetailsTextBox;
+        internal LorraniaLabel revisionItemDetailsLabel;
+        internal LorraniaTextBox revisionItemDetailsTextBox;
+        internal LorraniaLabel drawingNumberLabel;
+        internal LorraniaTextBox drawingNumberTextBox;
+        internal LorraniaLabel drawingRevisionLabel;
+        internal LorraniaTextBox drawingRevisionTextBox;
+        internal LorraniaLabel userDefinedLabel;
+        internal LorraniaTextBox userDefinedTextBox;
+        internal LorraniaDataGrid quoteQuantitiesDataGrid;
+        internal LorraniaGrid buttonsGrid;
+        internal LorraniaImageButton saveButton;
+        internal LorraniaImageButton resetButton;
+        internal LorraniaImageButton copyButton;
+        internal LorraniaImageButton documentButton;
+        internal LorraniaImageButton printButton;
+        internal LorraniaImageButton helpButton;
+        internal LorraniaImageButton closeButton;
+    }
+}

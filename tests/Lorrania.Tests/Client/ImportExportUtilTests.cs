@@ -1,0 +1,22 @@
+using Lorrania.BusinessObjects;
+using Lorrania.Client.Util;
+using Lorrania.ImportExport.Interface;
+using Xunit;
+
+namespace Lorrania.Tests.Client
+{
+    // What QuickBooks answers is 015's (its tests put a QuickBooks in the QBFC stand-in's static Host);
+    // these cases never open a QuickBooks session, so they do not touch that Host.
+    public class ImportExportUtilTests
+    {
+        [Fact]
+        public void TypesAndRecordsQuickBooksHasNoFormForAreNeitherImportedNorSent()
+        {
+            QuickBookInterface quickBooks = new QuickBookInterface(new Division { DivisionParameter = new DivisionParameter() });
+
+            Assert.Empty(ImportExportUtil.ImportFromQuickBooks(quickBooks, "003"));
+            Assert.Equal("NotExportedToQuickBooks" + System.Environment.NewLine + typeof(TimeCard).FullName,
+                ImportExportUtil.ExportToQuickBooks(quickBooks, new TimeCard()));
+        }
+    }
+}
