@@ -6,6 +6,7 @@ using System.Windows.Markup;
 using DevComponents.WpfDock;
 using Lorrania.BusinessObjects;
 using Lorrania.Client.UIManager;
+using Lorrania.Client.Util;
 using Lorrania.Controls;
 using CysaVio;
 using Lorrania.Resources;

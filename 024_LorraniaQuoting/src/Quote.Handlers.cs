@@ -116,6 +116,25 @@ namespace Lorrania.Quoting
             return true;
         }
 
+        /// <summary>
+        /// The main buttons by the permissions the window loads: quote maintenance, copy, rate
+        /// update and documents.
+        /// </summary>
+        protected override void SetMainButtonsStatus()
+        {
+            bool hasQuote = _masterQuote != null && _maintenancePermission != null;
+            bool modify = hasQuote && _maintenancePermission.ModifyPrivilege == true;
+            saveButton.IsEnabled = modify && IsEdit;
+            resetButton.IsEnabled = modify && IsEdit;
+            copyButton.IsEnabled = hasQuote && _copyQuotePermission != null && _copyQuotePermission.AccessPrivilege == true;
+            recalculateButton.IsEnabled = modify;
+            updateRatesMenuItem.IsEnabled = modify && _updateRatesPermission != null && _updateRatesPermission.AccessPrivilege == true;
+            documentButton.IsEnabled = hasQuote && _documentPermission != null && _documentPermission.AccessPrivilege == true;
+            printButton.IsEnabled = hasQuote;
+            addQuoteButton.IsEnabled = _item != null && _maintenancePermission != null && _maintenancePermission.AddPrivilege == true;
+            deleteQuoteButton.IsEnabled = hasQuote && _maintenancePermission.DeletePrivilege == true;
+        }
+
         private void SaveButton_Click(object sender, RoutedEventArgs e)
         {
             if (IsEdit && !ValidateSaveData())

@@ -16,14 +16,13 @@ using System.Windows.Automation;
 using Lorrania.Client.UIManager;
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.Utilities;
-using Lorrania.BusinessObjects.Maintenance;
-using Lorrania.Client.EventManager.Util;
 using Lorrania.Controls;
 using CysaVio;
 using Lorrania.Resources;
 using Lorrania.Services;
 using Lorrania.Services.Maintenance.Service;
 using Lorrania.Services.Maintenance.ServiceImpl;
+using Lorrania.Services.Cache;
 using Lorrania.QuotingMain;
 using Lorrania.QuotingMain.Controls.Ribbons.RibbonBars;
 using Lorrania.QuotingMain.Controls.Buttons;
@@ -110,6 +109,8 @@ namespace Lorrania.QuotingMain
                                     + " "
                                     + version.Major + "." + version.Minor;
             }
+
+            LorraniaUI.PlaceRibbonBars(this);
 
             // UIManager keeps these groups for opening work windows; while DockWindowGroup is
             // null, ConfirmCloseWindows returns true without prompting.
@@ -225,7 +226,7 @@ namespace Lorrania.QuotingMain
             Config.CONNECTION_STRING_LOADED = false;
             Config.CURRENT_CONNECTION_STRING = Config.GetDBConnectionString();
 
-            System.Windows.Forms.DialogResult result = UIManager.ShowCompanyInfoSetupPopup(Project.QUOTING, true);
+            System.Windows.Forms.DialogResult result = UIManager.ShowCompanyInfoSetupPopup(ProjectType.Quoting, true);
 
             if (result == System.Windows.Forms.DialogResult.Cancel)
             {
@@ -235,7 +236,7 @@ namespace Lorrania.QuotingMain
 
             if (ZalteVex.PRODUCTION_MODE)
             {
-                userContext = UIManager.ShowLogonDialog(Project.QUOTING);
+                userContext = UIManager.ShowLogonDialog(ProjectType.Quoting);
 
                 if (userContext == null)
                 {
@@ -256,7 +257,7 @@ namespace Lorrania.QuotingMain
                 userContext = new LorraniaUserContext();
                 userContext.CurrentUser = user;
                 userContext.CurrentDivision = division;
-                userContext.Project = Project.QUOTING;
+                userContext.Project = ProjectType.Quoting;
                 UIManager.CurrentUserContext = userContext;
                 CachedData.CurrentUserContext = userContext;
             }

@@ -18,7 +18,7 @@ using Lorrania.Persistence;
 using Lorrania.Resources;
 using Lorrania.Services.Cache;
 using Lorrania.SalesOrders.UIManager;
-//TMPM using Lorrania.Maintenance.UIManager;
+using Lorrania.Maintenance.UIManager;
 
 namespace Lorrania.SalesOrders
 {

@@ -16,7 +16,7 @@ using CysaVio.Configuration;
 using Lorrania.Persistence.QueryParameters;
 using Lorrania.Resources;
 using Lorrania.Services;
-//TMPM using Lorrania.Maintenance;
+using Lorrania.Maintenance;
 
 using Lorrania.SalesOrders;
 

@@ -10,7 +10,7 @@ using Lorrania.BusinessObjects.Enums;
 using Lorrania.Client.Controls;
 using Lorrania.Client.UIManager;
 using Lorrania.Controls;
-//TMPM using Lorrania.Maintenance.UIManager;
+using Lorrania.Maintenance.UIManager;
 using Lorrania.Persistence.QueryParameters;
 using Lorrania.SalesOrders.Report.Design;
 using Lorrania.SalesOrders.UIManager;

@@ -21,7 +21,8 @@ namespace Lorrania.Client.Report
         {
             Preview,
             Print,
-            Email
+            Email,
+            Refresh
         }
 
         public enum ReportOutput
@@ -36,6 +37,7 @@ namespace Lorrania.Client.Report
             Text,
             Image,
             None,
+            Export,
             Print = Standard
         }
         #endregion

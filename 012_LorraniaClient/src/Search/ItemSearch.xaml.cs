@@ -21,6 +21,12 @@ namespace Lorrania.Client.Search
 	/// </summary>
 	public partial class ItemSearch : LorraniaSearchDialogUserControl
 	{
+		// Values of SearchType, SearchBy and SearchAt for a search set in code: all item types, by part
+		// number (the item search's first key), part numbers that start with the text.
+		public enum SearchTypeEnum { ByPartNumberOnly = 0 }
+		public enum SearchByEnum { PartNumberAndDescription = 0 }
+		public enum SearchAtEnum { StartOfText = (int)Lorrania.BusinessObjects.Enums.SearchDictionary.SearchAtEnumBasic.Beginning }
+
 		public static readonly RoutedEvent ReturnItemEvent = EventManager.RegisterRoutedEvent("ReturnItemEvent", RoutingStrategy.Bubble, typeof(RoutedEventHandler), typeof(ItemSearch));
 		public static readonly RoutedEvent ItemMouseDoubleClickEvent = EventManager.RegisterRoutedEvent("ItemMouseDoubleClick", RoutingStrategy.Bubble, typeof(RoutedEventHandler), typeof(ItemSearch));
 		public static readonly RoutedEvent SelectionChangedEvent = EventManager.RegisterRoutedEvent("SelectionChanged", RoutingStrategy.Bubble, typeof(SelectionChangedEventHandler), typeof(ItemSearch));

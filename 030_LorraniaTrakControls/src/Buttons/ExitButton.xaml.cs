@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 
 using Lorrania.Client.Util;
-using Lorrania.Client.Windows.General;
 
 namespace Lorrania.Trak.Controls.Buttons
 {

@@ -6,10 +6,7 @@ using Lorrania.Client;
 using Lorrania.Client.Security;
 using Lorrania.Client.UIManager;
 using CysaVio;
-using Lorrania.Resources.LorraniaMessages;
 using Lorrania.Services;
-using Lorrania.Trak.Plugin;
-using Lorrania.Trak.Security;
 using System.Windows;
 
 namespace Lorrania.Trak.Controls.Buttons

@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Controls;
 
 using Lorrania.Client.Util;
-using Lorrania.Client.Windows.General;
 using Lorrania.Client.UIManager;
 
 namespace Lorrania.Trak.Controls.Buttons

@@ -1,10 +1,11 @@
 /*
  * Stand-in for Ribbon and RibbonTab of the DevComponents.WpfRibbon library (not served by any
  * registry): the ribbon is a tab control of RibbonTabs; its ApplicationMenu is shown as a menu in
- * the header of a first tab, which is never selected.
+ * the header of a first tab, which is never selected; a tab shows its ribbon bars in a row.
  */
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Markup;
 
 namespace DevComponents.WpfRibbon
 {
@@ -47,7 +48,22 @@ namespace DevComponents.WpfRibbon
         }
     }
 
+    /// <summary>
+    /// A tab whose content is its ribbon bars, side by side.
+    /// </summary>
+    [ContentProperty("Items")]
     public class RibbonTab : TabItem
     {
+        private readonly StackPanel _bars = new StackPanel { Orientation = Orientation.Horizontal };
+
+        public RibbonTab()
+        {
+            Content = _bars;
+        }
+
+        public UIElementCollection Items
+        {
+            get { return _bars.Children; }
+        }
     }
 }

@@ -3,7 +3,6 @@ namespace Lorrania.QuotingMain.Controls.Buttons
     using System.Windows;
 
     using Lorrania.Controls;
-    using Foundation.Parameter;
 
     using Services;
 

@@ -11,19 +11,12 @@ using System.Windows.Controls;
 using DevComponents.WpfRibbon;
 
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.Maintenance;
-using Lorrania.BusinessObjects.Inventory;
 using Lorrania.Services;
-using Lorrania.Services.Inventory.Service;
 using Lorrania.Services.Maintenance.Service;
-using Lorrania.Quoting.Services.Service;
-using Lorrania.Utilities;
-using Lorrania.Utilities.Encrypt;
 using CysaVio;
 using Lorrania.Resources;
 using Lorrania.Client.Util;
 using Lorrania.Client.UIManager;
-using Lorrania.Client.EventManager.Util;
 using Lorrania.Controls;
 
 namespace Lorrania.QuotingMain.Controls.Buttons

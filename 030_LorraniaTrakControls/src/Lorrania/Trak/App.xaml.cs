@@ -1,11 +1,9 @@
 using System.Windows.Threading;
 using CysaVio;
-using Lorrania.MaintenanceManager;
-using Lorrania.TimeClock;
 using Lorrania.Controls;
-using Lorrania.Controls.Windows;
 using System.IO;
 using Lorrania.Client.UIManager;
+using Lorrania.BusinessObjects;
 
 using System;
 using System.Data.SqlClient;

@@ -8,14 +8,12 @@ using System.Windows.Input;
 using DevComponents.WpfDock;
 using DevComponents.WpfRibbon;
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.Base;
-using Lorrania.Client.Base;
 using Lorrania.Client.UIManager;
 using Lorrania.Controls;
 using CysaVio;
-using CysaVio.Security;
 using Lorrania.Resources;
 using Lorrania.Services;
+using Lorrania.Services.Cache;
 using Lorrania.Services.Maintenance.Service;
 using Lorrania.Services.Maintenance.ServiceImpl;
 using Lorrania.Client.Util;
@@ -56,6 +54,7 @@ namespace Lorrania.Trak
             }
 
             this.Cursor = Cursors.Arrow;
+            LorraniaUI.PlaceRibbonBars(this);
             InitScreen();
         }
 

@@ -7,24 +7,12 @@ using System.Windows.Automation;
 using System.Windows.Controls;
 
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.Maintenance;
-using Lorrania.BusinessObjects.Inventory;
-using Lorrania.BusinessObjects.Purchasing;
 using Lorrania.BusinessObjects.Utilities;
-using Lorrania.BusinessObjects.Receiving;
 using Lorrania.Services;
-using Lorrania.Services.Inventory.Service;
 using Lorrania.Services.Maintenance.Service;
-using Lorrania.Services.Receiving.Service;
-using Lorrania.Quoting.BusinessObjects;
-using Lorrania.Quoting.Services;
-using Lorrania.Quoting.Services.Service;
 
 using Lorrania.Client.UIManager;
-using Lorrania.Client.EventManager.Util;
 using Lorrania.Controls;
-using Lorrania.Utilities;
-using Lorrania.Utilities.Encrypt;
 using CysaVio;
 using Lorrania.Resources;
 using Lorrania.Client.Util;

@@ -2,11 +2,9 @@ namespace Lorrania.QuotingMain.Controls.Ribbons.RibbonBars
 {
     using System.Windows;
 
-    using Foundation.Parameter;
     using Services;
     using Lorrania.Controls;
 
-    using Lorrania.Resources.String;
 
     public partial class LorraniaHelpRibbonBar : LorraniaUserControl
     {

@@ -4,7 +4,6 @@ namespace Lorrania.QuotingMain.Controls.Ribbons.RibbonBars
 
     using Lorrania.Controls;
 
-    using Foundation.Parameter;
     using Services;
 
     public partial class LorraniaMaintenanceOrganizationRibbonBar : LorraniaUserControl

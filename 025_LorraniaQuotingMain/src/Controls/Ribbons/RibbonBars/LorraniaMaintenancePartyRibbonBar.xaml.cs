@@ -5,11 +5,8 @@ namespace Lorrania.QuotingMain.Controls.Ribbons.RibbonBars
     using Lorrania.Controls;
 
     using Services;
-    using Services.DataAccessValidation;
 
-    using Foundation.Parameter;
     using Lorrania.Maintenance.Controls.Buttons;
-    using Lorrania.Resources.String;
 
     public partial class LorraniaMaintenancePartyRibbonBar : LorraniaUserControl
     {

@@ -4,12 +4,8 @@ namespace Lorrania.QuotingMain.Controls.Ribbons.RibbonBars
 
     using Lorrania.Controls;
 
-    using Foundation.Parameter;
     using Services;
-    using Services.DataAccessValidation;
 
-    using Lorrania.Resources.String;
-    using Lorrania.Quoting.Controls.Tabs.Quoting;
 
     public partial class LorraniaQuotingRibbonBar : LorraniaUserControl
     {
