@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.Accounting;
 using Lorrania.BusinessObjects.Enums;
 using Lorrania.Client.Controls;
 using Lorrania.Client.Dictionary;

@@ -162,14 +162,14 @@ namespace Lorrania.Accounting
 
             if (discountAmount <= 0)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("BillPaymentApplyDiscountMaintenance", "InvalidDiscountAmountValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("BillPaymentApplyDiscountMaintenance", "InvalidDiscountAmountValidationDialogMessage"));
                 this.discountAmountTextBox.Focus();
                 return false;
             }
 
             if (BillPaymentApply.DiscountGeneralLedgerAccount == null)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("BillPaymentApplyDiscountMaintenance", "BlankDiscountGeneralLedgerAccountValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("BillPaymentApplyDiscountMaintenance", "BlankDiscountGeneralLedgerAccountValidationDialogMessage"));
                 this.discountGeneralLedgerAccountComboBox.Focus();
                 return false;
             }

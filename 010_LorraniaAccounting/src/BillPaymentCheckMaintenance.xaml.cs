@@ -12,17 +12,13 @@ using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.Enums;
 using Lorrania.Client.Controls;
 using Lorrania.Client.Dictionary;
-using Lorrania.Client.InputValidation;
 using Lorrania.Client.Log;
-using Lorrania.Client.Log.Enums;
 using Lorrania.Client.Security;
 using Lorrania.Client.Setup;
 using Lorrania.Client.UIManager;
 using Lorrania.Client.Util;
 using Lorrania.Controls;
 using Lorrania.Persistence.AccountingParameters;
-using Lorrania.Reporting.ReportTemplate;
-using Lorrania.Reporting.ReportTemplate.Accounting;
 using Lorrania.Resources;
 using Lorrania.Services;
 using Lorrania.Services.Accounting.Service;
@@ -188,7 +184,7 @@ namespace Lorrania.Accounting
             columnCount += 1;
 
             gridViewColumn = Setup.AddListViewStandardCurrencyColumn(ColumnMode.IsMandatory, LorraniaGUILanguage.GetGUIText("Common", "Amount"),
-                                                                     TextAlignment.Center, "Amount", TextAlignment.Right);
+                                                                     TextAlignment.Center, "Amount", TextAlignment.Right, null, double.NaN);
             gridView.Columns.Insert(columnCount, gridViewColumn);
             columnCount += 1;
 
@@ -614,7 +610,7 @@ namespace Lorrania.Accounting
             }
             catch (Exception exception)
             {
-                UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common",
+                UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common",
                                                                         "UnableSaveActivityLogsErrorDialogMessage",
                                                                         exception.ToString()));
             }
@@ -626,7 +622,7 @@ namespace Lorrania.Accounting
 
         protected override bool ConfirmDelete()
         {
-            return UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("BillPaymentCheckMaintenance", "DeleteBillPaymentCheckConfirmationDialogMessage"));
+            return UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("BillPaymentCheckMaintenance", "DeleteBillPaymentCheckConfirmationDialogMessage"));
         }
 
         protected override bool DeleteData()
@@ -713,7 +709,7 @@ namespace Lorrania.Accounting
 
         private bool ConfirmPost()
         {
-            return UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("BillPaymentCheckMaintenance", "PostBillPaymentCheckConfirmationDialogMessage"));
+            return UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("BillPaymentCheckMaintenance", "PostBillPaymentCheckConfirmationDialogMessage"));
         }
 
         private bool ValidatePostData()

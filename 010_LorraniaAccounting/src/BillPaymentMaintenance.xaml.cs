@@ -13,11 +13,10 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.Enums;
-using Lorrania.BusinessObjects.Enums.AccountingDictionary;
+using static Lorrania.BusinessObjects.Enums.AccountingDictionary;
 using Lorrania.Client.Controls;
 using Lorrania.Client.Dictionary;
 using Lorrania.Client.Log;
-using Lorrania.Client.LogicValidator;
 using Lorrania.Client.Security;
 using Lorrania.Client.Setup;
 using Lorrania.Client.UIManager;
@@ -30,7 +29,6 @@ using Lorrania.Services.Accounting.Service;
 using Lorrania.Services.Cache;
 using Lorrania.Accounting.UIManager;
 using Lorrania.Accounting.Util;
-using Lorrania.Persistence.InvoiceParameters;
 using ClientUIManager = Lorrania.Client.UIManager.UIManager;
 
 
@@ -1175,7 +1173,7 @@ namespace Lorrania.Accounting
 
                 try
                 {
-                    AccountingParameter.SaveBillPayment(BillPayment);
+                    AccountingParameter.SaveBillPayment(BillPayment, UserContext.CurrentDivision);
                 }
                 catch (Exception e)
                 {

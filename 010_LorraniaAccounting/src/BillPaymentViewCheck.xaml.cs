@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Lorrania.BusinessObjects;
 using Lorrania.Client.Controls;
-using Lorrania.Client.Report.Design.Classes;
-using Lorrania.Client.Report.Design.PreviewDialogs;
 using Lorrania.Client.UIManager;
 using Lorrania.Client.Util;
 using Lorrania.Controls;
@@ -279,7 +277,7 @@ namespace Lorrania.Accounting
                 }
                 catch (Exception error)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("BillPaymentViewCheck", "UnableSaveBillPaymentCheckErrorDialogMessage", error.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("BillPaymentViewCheck", "UnableSaveBillPaymentCheckErrorDialogMessage", error.ToString()));
                     this.IsProcessing = false;
                     return false;
                 }
@@ -294,7 +292,7 @@ namespace Lorrania.Accounting
         {
             if (!billPaymentCheck.CheckNumber.HasValue)
             {
-                UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Commom", "BlankCheckNumberValidationDialogMessage"));
+                UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Commom", "BlankCheckNumberValidationDialogMessage"));
                 return false;
             }
             return true;
@@ -359,7 +357,7 @@ namespace Lorrania.Accounting
 
         private bool ConfirmVoidBillPaymentChecks()
         {
-            return UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("BillPaymentViewCheck", "VoidBillPaymentChecksConfirmationDialogMessage"));
+            return UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("BillPaymentViewCheck", "VoidBillPaymentChecksConfirmationDialogMessage"));
         }
 
         private bool VoidBillPaymentChecksData(List<BillPaymentCheck> billPaymentCheckList)
@@ -374,7 +372,7 @@ namespace Lorrania.Accounting
                 }
                 catch (Exception error)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("BillPaymentViewCheck", "UnableVoidBillPaymentChecksErrorDialogMessage", error.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("BillPaymentViewCheck", "UnableVoidBillPaymentChecksErrorDialogMessage", error.ToString()));
                     this.IsProcessing = false;
                     return false;
                 }

@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Drawing.Printing;
 using DevExpress.XtraReports.UI;
-using Lorrania.Client.Attributes;
 using Lorrania.Client.UIManager;
 using Lorrania.Client.Controls;
 using Lorrania.BusinessObjects;

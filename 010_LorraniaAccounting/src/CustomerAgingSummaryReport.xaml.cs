@@ -4,7 +4,6 @@ using System.Windows.Input;
 using System.Windows.Controls;
 using System.Collections.Generic;
 using System.Data;
-using DevExpress.Data;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraPrinting;
 
@@ -15,7 +14,6 @@ using Lorrania.Client.Dictionary;
 using Lorrania.Client.UIManager;
 using Lorrania.Controls;
 using Lorrania.Persistence.AccountingParameters;
-using Lorrania.Persistence.SystemParameters;
 using Lorrania.Resources;
 using Lorrania.Services;
 using Lorrania.Services.Accounting.Service;

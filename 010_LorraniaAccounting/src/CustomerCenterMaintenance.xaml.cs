@@ -23,7 +23,6 @@ using Lorrania.Controls;
 using Lorrania.Services;
 using Lorrania.Services.Maintenance.Service;
 using Lorrania.Client;
-using Lorrania.Client.Helper;
 using Lorrania.Client.UIManager;
 using Lorrania.Client.Search;
 using Lorrania.BusinessObjects.Enums;
@@ -434,7 +433,7 @@ namespace Lorrania.Accounting
             string filterKeyword = string.Empty;
             
             Lorrania.Client.UIManager.UIManager.ShowPartyAdvanceSearchDialog(ref customerType, ref partyType, ref filterType, ref filterKeyword,
-                null, true, ref _customerList);
+                null, true, ref _customerList, PartySearchEnum.Customer, true);
 
             IsProcessing = false;
 
@@ -919,7 +918,7 @@ namespace Lorrania.Accounting
             {
                 if (generalLedgerDetail.Invoice != null)
                 {
-                    Lorrania.Invoices.UIManager.UIManager.ShowInvoiceWindow(generalLedgerDetail.Invoice);
+                    Lorrania.Invoices.UIManager.UIManager.ShowInvoiceWindow(generalLedgerDetail.Invoice, InvoiceMode.View);
                 }
                 else if (generalLedgerDetail.CustomerPayment != null)
                 {

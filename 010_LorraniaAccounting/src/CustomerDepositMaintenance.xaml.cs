@@ -28,7 +28,6 @@ namespace Lorrania.Accounting
     using Lorrania.Client.Dictionary;
     using Lorrania.Client.Log;
     using Lorrania.Client.Security;
-    using Lorrania.Client.Security.Entity;
     using Lorrania.Client.Setup;
     using Lorrania.Client.UIManager;
     using Lorrania.Client.Util;
@@ -38,7 +37,7 @@ namespace Lorrania.Accounting
     using Lorrania.Services.Accounting.Service;
     using Lorrania.Services.Cache;
     using Lorrania.Persistence.AccountingParameters;
-    using Lorrania.BusinessObjects.Enums.AccountingDictionary;
+    using static Lorrania.BusinessObjects.Enums.AccountingDictionary;
 
     /// <summary>
     ///  Interaction logic for CustomerDepositMaintenance.xaml

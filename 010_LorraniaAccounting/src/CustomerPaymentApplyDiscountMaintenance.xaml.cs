@@ -171,7 +171,7 @@ namespace Lorrania.Accounting
 
 			if (discountAmount <= 0)
 			{
-				UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("CustomerPaymentApplyDiscountMaintenance", "InvalidDiscountAmountValidationDialogMessage"));
+				UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("CustomerPaymentApplyDiscountMaintenance", "InvalidDiscountAmountValidationDialogMessage"));
 
 				discountAmountTextBox.Focus();
 
@@ -180,7 +180,7 @@ namespace Lorrania.Accounting
 
 			if (CustomerPaymentApply.DiscountGeneralLedgerAccount == null)
 			{
-				UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("CustomerPaymentApplyDiscountMaintenance", "BlankDiscountGeneralLedgerAccountValidationDialogMessage"));
+				UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("CustomerPaymentApplyDiscountMaintenance", "BlankDiscountGeneralLedgerAccountValidationDialogMessage"));
 
 				discountGeneralLedgerAccountComboBox.Focus();
 

@@ -172,7 +172,7 @@ namespace Lorrania.Accounting
             mainListViewGridView.Columns.Insert(gridColumnIndex, gridColumn);
             gridColumnIndex++;
 
-            gridColumn = Setup.AddListViewStandardCurrencyColumn(ColumnMode.ReadOnly, LorraniaGUILanguage.GetGUIText("Common", "Amount"), TextAlignment.Center, "Amount", TextAlignment.Right);
+            gridColumn = Setup.AddListViewStandardCurrencyColumn(ColumnMode.ReadOnly, LorraniaGUILanguage.GetGUIText("Common", "Amount"), TextAlignment.Center, "Amount", TextAlignment.Right, null, double.NaN);
             mainListViewGridView.Columns.Insert(gridColumnIndex, gridColumn);
             gridColumnIndex++;
 
@@ -576,13 +576,13 @@ namespace Lorrania.Accounting
         #region Main Buttons
         protected override void CreateNew()
         {
-            int customerTypeSearchByEnum = (int)PartyEnum.PartyType.Customer;
+            int customerTypeSearchByEnum = (int)PartyAdvancedSearchTypeEnum.Customer;
             int tempFirstSearchBy = 0;
             int tempSecondSearchBy = 0; //not necessary field for member search (not public), just a temp parameter.
             string tempSearchValue = string.Empty; //not necessary field for member search (not public), just a temp parameter.
             Party customerBeforeSearch = null;
 
-            Client.UIManager.UIManager.ShowPartyAdvanceSearchDialog(ref customerTypeSearchByEnum, ref tempFirstSearchBy, ref tempSecondSearchBy, ref tempSearchValue, null, true, out customerBeforeSearch, PartySearchEnum.PartyAddress, false);
+            Client.UIManager.UIManager.ShowPartyAdvanceSearchDialog(ref customerTypeSearchByEnum, ref tempFirstSearchBy, ref tempSecondSearchBy, ref tempSearchValue, null, true, ref customerBeforeSearch, PartySearchEnum.PartyAddress, false);
 
             if (customerBeforeSearch != null)
             {
@@ -810,7 +810,7 @@ namespace Lorrania.Accounting
 
                 if (_originalStatus != null && _originalStatus.Code != this.CustomerPayment.CustomerPaymentStatus.Code)
                 {
-                    _activityLogs.Add(LogActivity.CreatedBasicLog("094", this.CustomerPayment.CustomerPaymentStatus.Description, _originalStatus.Description));
+                    _activityLogs.Add(LogActivity.CreatedBasicLog("094", this.CustomerPayment.CustomerPaymentStatus.Description, _originalStatus.Description, string.Empty));
                 }
 
                 this.IsProcessing = true;
@@ -838,7 +838,7 @@ namespace Lorrania.Accounting
 
                 if (isNew)
                 {
-                    _activityLogs.Add(LogActivity.CreatedBasicLog("092", this.CustomerPayment.Id.ToString()));
+                    _activityLogs.Add(LogActivity.CreatedBasicLog("092", this.CustomerPayment.Id.ToString(), string.Empty, string.Empty));
                 }
 
                 if (_activityLogs.Count > 0)
@@ -882,7 +882,7 @@ namespace Lorrania.Accounting
 
         protected override bool DeleteData()
         {
-            _activityLogs.Add(LogActivity.CreatedBasicLog("093"));
+            _activityLogs.Add(LogActivity.CreatedBasicLog("093", string.Empty, string.Empty, string.Empty));
 
             if (this.CustomerPayment != null)
             {
@@ -1132,7 +1132,7 @@ namespace Lorrania.Accounting
 
                 this.CustomerPayment.IsChanged = true;
 
-                _activityLogs.Add(LogActivity.CreatedBasicLog("097"));
+                _activityLogs.Add(LogActivity.CreatedBasicLog("097", string.Empty, string.Empty, string.Empty));
 
                 Save();
             }
@@ -1212,13 +1212,13 @@ namespace Lorrania.Accounting
 
         private void SearchCustomer()
         {
-            int customerTypeSearchByEnum = (int)PartyEnum.PartyType.Customer;
+            int customerTypeSearchByEnum = (int)PartyAdvancedSearchTypeEnum.Customer;
             int tempFirstSearchBy = 0;
             int tempSecondSearchBy = 0; //not necessary field for member search (not public), just a temp parameter.
             string tempSearchValue = string.Empty; //not necessary field for member search (not public), just a temp parameter.
             Party customerBeforeSearch = null;
 
-            Client.UIManager.UIManager.ShowPartyAdvanceSearchDialog(ref customerTypeSearchByEnum, ref tempFirstSearchBy, ref tempSecondSearchBy, ref tempSearchValue, null, true, out customerBeforeSearch, PartySearchEnum.PartyAddress, false);
+            Client.UIManager.UIManager.ShowPartyAdvanceSearchDialog(ref customerTypeSearchByEnum, ref tempFirstSearchBy, ref tempSecondSearchBy, ref tempSearchValue, null, true, ref customerBeforeSearch, PartySearchEnum.PartyAddress, false);
 
             if (customerBeforeSearch != null)
             {

@@ -8,7 +8,6 @@ using DevComponents.WpfRibbon;
 using Lorrania.Accounting.Util;
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.Enums;
-using Lorrania.BusinessObjects.Search;
 using Lorrania.Client;
 using Lorrania.Client.Controls;
 using Lorrania.Client.Log;
@@ -16,7 +15,6 @@ using Lorrania.Client.Report;
 using Lorrania.Client.Util;
 using Lorrania.Client.UIManager;
 using Lorrania.Controls;
-using Lorrania.Persistence.Client;
 using Lorrania.Resources;
 using Lorrania.Services;
 using Lorrania.Services.Cache;
@@ -358,7 +356,7 @@ namespace Lorrania.Accounting
             if (GeneralJournalEntryLine.Account == null)
             {
                 // 账户不能为空
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("GeneralJournalEntryLineMaintenance", "InvalidAccountValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("GeneralJournalEntryLineMaintenance", "InvalidAccountValidationDialogMessage"));
                 accountComboBox.Focus();
 
                 return false;
@@ -367,7 +365,7 @@ namespace Lorrania.Accounting
             if (GeneralJournalEntryLine.DebitAmount == null && GeneralJournalEntryLine.CreditAmount == null)
             {
                 // 借方金额或贷方金额不能同时为空
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("GeneralJournalEntryLineMaintenance", "NoDebitAmountAndCreditAmountValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("GeneralJournalEntryLineMaintenance", "NoDebitAmountAndCreditAmountValidationDialogMessage"));
                 debitAmountTextBox.Focus();
 
                 return false;
@@ -454,7 +452,7 @@ namespace Lorrania.Accounting
             int userStatusSearchIndex = 0;
             string searchText = string.Empty;
             User user = null;
-            UIManager.ShowUserAdvanceSearchDialog(ref department, ref userDivisionSearchIndex, ref userStatusSearchIndex, ref searchText, ref user);
+            UIManager.UIManager.ShowUserAdvanceSearchDialog(ref department, ref userDivisionSearchIndex, ref userStatusSearchIndex, ref searchText, ref user);
 
             if (user != null)
             {
@@ -481,7 +479,7 @@ namespace Lorrania.Accounting
             string searchText = string.Empty;
             Party party = null;
 
-            UIManager.ShowPartyAdvanceSearchDialog(ref partyDivisionSearchIndex, ref partyTypeSearchIndex, ref statusSearchIndex, ref searchText, null, false, ref party, PartySearchEnum.First, false);
+            UIManager.UIManager.ShowPartyAdvanceSearchDialog(ref partyDivisionSearchIndex, ref partyTypeSearchIndex, ref statusSearchIndex, ref searchText, null, false, ref party, PartySearchEnum.First, false);
             if (party != null)
             {
                 IsProcessing = true;

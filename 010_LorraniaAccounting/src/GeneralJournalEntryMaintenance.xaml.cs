@@ -488,7 +488,7 @@ namespace Lorrania.Accounting
 		/// </summary>
 		protected override void CreateData()
 		{
-			GeneralJournalEntry = AccountingParameter.CreateGeneralJournalEntry();
+			GeneralJournalEntry = AccountingParameter.CreateGeneralJournalEntry(UserContext.CurrentDivision);
 		}
 
 		/// <summary>

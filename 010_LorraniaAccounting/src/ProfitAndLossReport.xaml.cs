@@ -4,8 +4,6 @@ using System.Collections.ObjectModel;
 using System.Data;
 using System.Drawing.Printing;
 using System.Linq;
-using DevExpress.Data.Filtering;
-using DevExpress.Printing;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using Lorrania.Accounting.Report.Design;

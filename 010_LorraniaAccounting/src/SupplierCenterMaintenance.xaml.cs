@@ -12,11 +12,9 @@ using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.Enums;
 using Lorrania.Client;
 using Lorrania.Client.Controls;
-using Lorrania.Client.DisplayFormatting;
 using Lorrania.Client.Dictionary;
 using Lorrania.Client.UIManager;
 using Lorrania.Client.Setup;
-using Lorrania.Client.Reporting;
 using Lorrania.Controls;
 using Lorrania.Services;
 using Lorrania.Services.Cache;
@@ -203,7 +201,7 @@ namespace Lorrania.Accounting
 
             GridViewColumn column = Setup.AddListViewTextColumn(ColumnMode.Static, LorraniaGUILanguage.GetGUIText("Common", "Name"), TextAlignment.Center, "Name", TextAlignment.Left);
             mainListViewGridView.Columns.Insert(0, column);
-            column = Setup.AddListViewStandardCurrencyColumn(ColumnMode.Static, LorraniaGUILanguage.GetGUIText("Common", "BalanceTotal"), TextAlignment.Center, "BalanceTotal", TextAlignment.Right);
+            column = Setup.AddListViewStandardCurrencyColumn(ColumnMode.Static, LorraniaGUILanguage.GetGUIText("Common", "BalanceTotal"), TextAlignment.Center, "BalanceTotal", TextAlignment.Right, null, double.NaN);
             mainListViewGridView.Columns.Insert(1, column);
 
            

@@ -21,6 +21,10 @@ namespace Lorrania.BusinessObjects
 		/// </summary>
 		private static global::System.ComponentModel.PropertyChangingEventArgs emptyChangingEventArgs = new global::System.ComponentModel.PropertyChangingEventArgs(global::System.String.Empty);
 		
+		/// <summary>Open (new deposits) and posted.</summary>
+		public const string CUSTOMER_DEPOSIT_STATUS_CODE_002 = "002";
+		public const string CUSTOMER_DEPOSIT_STATUS_CODE_003 = "003";
+		
 		private int _CustomerDepositStatusPK;
 		
 		private string _Code;

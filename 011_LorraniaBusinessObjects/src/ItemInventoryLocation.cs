@@ -231,7 +231,7 @@ namespace Lorrania.BusinessObjects
 		}
 
 		public bool ShipOut { get; set; }
-		public decimal QuantityToShip { get; set; }
+		public decimal? QuantityToShip { get; set; }
 
 		public event PropertyChangingEventHandler PropertyChanging;
 		public event PropertyChangedEventHandler PropertyChanged;

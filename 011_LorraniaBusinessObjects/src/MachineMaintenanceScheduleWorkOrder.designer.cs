@@ -1624,6 +1624,18 @@ namespace Lorrania.BusinessObjects
                 }
         }
 
+        /// <summary>
+        /// The work order's cost: its work hours at the work hour rate plus the extended prices of its required items.
+        /// </summary>
+        public decimal CalculateTotalCost()
+        {
+            decimal totalCost = (WorkHours ?? 0) * (WorkHourRate ?? 0);
+            if (MachineMaintenanceRequiredItemList != null)
+                foreach (MachineMaintenanceRequiredItem requiredItem in MachineMaintenanceRequiredItemList)
+                    totalCost += requiredItem.ExtendedPrice ?? 0;
+            return totalCost;
+        }
+
         public System.Collections.ObjectModel.ObservableCollection<MachineMaintenanceRequiredItem> MachineMaintenanceRequiredItemList
         {
             get { return _machineMaintenanceRequiredItemList; }

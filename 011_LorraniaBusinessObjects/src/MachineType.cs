@@ -18,6 +18,7 @@ namespace Lorrania.BusinessObjects
 		private int _MachineTypePK;
 		private string _Description;
 		private string _Notes;
+		private string _Code;
 		private Binary _LastAccess;
 		private EntitySet<Machine> _Machines;
 
@@ -45,6 +46,13 @@ namespace Lorrania.BusinessObjects
 		{
 			get { return _Notes; }
 			set { if (_Notes != value) { SendPropertyChanging(); _Notes = value; SendPropertyChanged("Notes"); } }
+		}
+
+		[Column(Storage = "_Code", DbType = "NVarChar(50)", UpdateCheck = UpdateCheck.Never)]
+		public string Code
+		{
+			get { return _Code; }
+			set { if (_Code != value) { SendPropertyChanging(); _Code = value; SendPropertyChanged("Code"); } }
 		}
 
 		[Column(Storage = "_LastAccess", AutoSync = AutoSync.Always, DbType = "rowversion", IsDbGenerated = true, IsVersion = true, UpdateCheck = UpdateCheck.Never)]

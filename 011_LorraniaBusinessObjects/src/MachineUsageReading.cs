@@ -20,6 +20,8 @@ namespace Lorrania.BusinessObjects
 		private int? _MachineUsageReadingTypeFK;
 		private DateTime? _LastReadingDate;
 		private decimal? _ReadingValue;
+		private string _Reader;
+		private string _Comment;
 		private Binary _LastAccess;
 		private EntityRef<Machine> _Machine;
 		private EntityRef<MachineUsageReadingType> _MachineUsageReadingType;
@@ -63,6 +65,20 @@ namespace Lorrania.BusinessObjects
 		{
 			get { return _ReadingValue; }
 			set { if (_ReadingValue != value) { SendPropertyChanging(); _ReadingValue = value; SendPropertyChanged("ReadingValue"); } }
+		}
+
+		[Column(Storage = "_Reader", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string Reader
+		{
+			get { return _Reader; }
+			set { if (_Reader != value) { SendPropertyChanging(); _Reader = value; SendPropertyChanged("Reader"); } }
+		}
+
+		[Column(Storage = "_Comment", DbType = "NVarChar(255)", UpdateCheck = UpdateCheck.Never)]
+		public string Comment
+		{
+			get { return _Comment; }
+			set { if (_Comment != value) { SendPropertyChanging(); _Comment = value; SendPropertyChanged("Comment"); } }
 		}
 
 		[Column(Storage = "_LastAccess", AutoSync = AutoSync.Always, DbType = "rowversion", IsDbGenerated = true, IsVersion = true, UpdateCheck = UpdateCheck.Never)]

@@ -272,8 +272,8 @@ namespace Lorrania.Controls
 
         /// <summary>
         /// A button shown while its Show property is true; its click selects the row of dataItem
-        /// (none for the header's Add button) and raises routedEvent on the grid, with the button
-        /// as source.
+        /// (none for the header's Add button) and raises routedEvent on the grid, with the row's data
+        /// item as source (the button for the header's Add), as the screens' handlers cast it.
         /// </summary>
         private LorraniaDataGridButton CreateButton(object content, string toolTip, DependencyProperty showProperty, RoutedEvent routedEvent, object dataItem)
         {
@@ -287,7 +287,7 @@ namespace Lorrania.Controls
 
                 if (dataItem != null)
                     grid.SelectedItem = dataItem;
-                grid.RaiseEvent(new RoutedEventArgs(routedEvent, button));
+                grid.RaiseEvent(new RoutedEventArgs(routedEvent, dataItem ?? button));
             };
             return button;
         }

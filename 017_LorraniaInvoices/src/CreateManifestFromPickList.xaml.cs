@@ -217,7 +217,7 @@ namespace Lorrania.Invoices
 
         private void LoadPickListItemDataGrid(int pickListID)
         {
-            List<PickListItem> results = _pickListItemManager.FindByPickList(pickListID);
+            List<PickListItem> results = _pickListItemManager.FindByPickList(pickListID, BusinessObjects.Enums.InvoiceDictionary.PickListOrderBy.LineReferenceNumber);
 
             ObservableCollection<PickListItem> collection = null;
 
@@ -480,7 +480,7 @@ namespace Lorrania.Invoices
                 }
                 catch (Exception exc)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveManifestErrorDialogMessage", exc.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveManifestErrorDialogMessage", exc.ToString()));
                     return false;
                 }
 
@@ -523,7 +523,7 @@ namespace Lorrania.Invoices
             }
             catch (Exception exc)
             {
-                UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveManifestErrorDialogMessage", exc.ToString()));
+                UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveManifestErrorDialogMessage", exc.ToString()));
                 return false;
             }
 

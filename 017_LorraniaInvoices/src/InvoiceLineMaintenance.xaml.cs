@@ -715,7 +715,7 @@ namespace Lorrania.Invoices
     {     
         if (this.priceTextBox.Text == String.Empty)
         {
-          if (!UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NoPriceDialogMessage")))
+          if (!UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NoPriceDialogMessage")))
           {
             this.priceTextBox.Focus();
             return false;
@@ -740,7 +740,7 @@ namespace Lorrania.Invoices
       kitInformation.InvoiceLine = invoiceLine;
       kitInformation.KitItems = invoiceLine.KitList;
 
-      KitInformation outKitInformation = UIManager.ShowModifyKitWindow(kitInformation, _mode);
+      KitInformation outKitInformation = UIManager.UIManager.ShowModifyKitWindow(kitInformation, _mode);
 
       if (outKitInformation != null)
       {        
@@ -799,7 +799,7 @@ namespace Lorrania.Invoices
     {
       Lorrania.BusinessObjects.BreakOut outBreakOut;
 
-      if (UIManager.ShowItemPriceSearchDialog(_item, out outBreakOut) == System.Windows.Forms.DialogResult.OK && outBreakOut != null)
+      if (UIManager.UIManager.ShowItemPriceSearchDialog(_item, out outBreakOut) == System.Windows.Forms.DialogResult.OK && outBreakOut != null)
       {
         this.IsProcessing = true;
       
@@ -917,7 +917,7 @@ namespace Lorrania.Invoices
 
     private void AddItemSerialNumber()
     {
-      List<ItemSerialNumber> outItemSerialNumberList = UIManager.ShowSerialNumberSelectionWindow(this.InvoiceLine);
+      List<ItemSerialNumber> outItemSerialNumberList = UIManager.UIManager.ShowSerialNumberSelectionWindow(this.InvoiceLine);
 
       if (outItemSerialNumberList != null)
       {
@@ -978,7 +978,7 @@ namespace Lorrania.Invoices
           }
           catch (Exception ex)
           {
-            UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", new String[] { ex.ToString() }));
+            UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", new String[] { ex.ToString() }));
             this.IsProcessing = false;
           }
 
@@ -1014,7 +1014,7 @@ namespace Lorrania.Invoices
         }
         catch (Exception ex)
         {
-          UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", new String[] { ex.ToString() }));
+          UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", new String[] { ex.ToString() }));
           this.IsProcessing = false;
 
           return false;
@@ -1035,7 +1035,7 @@ namespace Lorrania.Invoices
     {
       if (_itemSerialNumber != null)
       {
-        ItemSerialNumber outItemSerialNumber = UIManager.ShowItemSerialNumberMaintenanceDialog(_itemSerialNumber);
+        ItemSerialNumber outItemSerialNumber = UIManager.UIManager.ShowItemSerialNumberMaintenanceDialog(_itemSerialNumber);
 
         if (outItemSerialNumber != null)
         {
@@ -1117,7 +1117,7 @@ namespace Lorrania.Invoices
 
     private Boolean ConfirmDeleteDeleteItemSerialNumber()
     {
-      return UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DeleteConfirmationDialogMessage"));
+      return UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DeleteConfirmationDialogMessage"));
     }
 
     private Boolean DeleteItemSerialNumberData()
@@ -1132,7 +1132,7 @@ namespace Lorrania.Invoices
         }
         catch (Exception ex)
         {
-          UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", new String[] { ex.ToString() }));
+          UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", new String[] { ex.ToString() }));
           this.IsProcessing = false;
 
           return false;

@@ -237,7 +237,7 @@ namespace Lorrania.Invoices
 			{
 				selectLinesDataGrid.CommitEdit();
 
-				UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("InvoiceLocationPick", "OverQuantityDialogMessage"));
+				UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("InvoiceLocationPick", "OverQuantityDialogMessage"));
 
 				selectLinesDataGrid.CancelEdit();
 
@@ -252,7 +252,7 @@ namespace Lorrania.Invoices
 			{
 				selectLinesDataGrid.CommitEdit();
 
-				UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("InvoiceLocationPick", "OverQuantityLocationDialogMessage"));
+				UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("InvoiceLocationPick", "OverQuantityLocationDialogMessage"));
 
 				selectLinesDataGrid.CancelEdit();
 
@@ -292,7 +292,7 @@ namespace Lorrania.Invoices
 
 			if(_quantityToShip != totalShipOutQty)
 			{
-				UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("InvoiceLocationPick", "WrongQuantityDueDialogMessage"));
+				UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("InvoiceLocationPick", "WrongQuantityDueDialogMessage"));
 				return;
 			} // End if
 

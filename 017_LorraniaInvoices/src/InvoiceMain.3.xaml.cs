@@ -7,10 +7,10 @@ using System.Windows;
 using System.Windows.Controls;
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.Enums;
-using Lorrania.BusinessObjects.Enums.InvoiceDictionary;
+using static Lorrania.BusinessObjects.Enums.InvoiceDictionary;
 using Lorrania.Client.Controls;
 using Lorrania.Client.Log;
-using Lorrania.Client.Report.Report;
+using static Lorrania.Client.Report.Report;
 using Lorrania.Client.UIManager;
 using Lorrania.Client.Util;
 using Lorrania.Controls;
@@ -20,7 +20,6 @@ using Lorrania.Services.Cache;
 using Lorrania.Services.Invoices.Service;
 using Lorrania.Services.Maintenance.Service;
 using Lorrania.Services.SalesOrders.Service;
-using Lorrania.ImportExport.Import;
 using Lorrania.ImportExport.Interface;
 using Lorrania.Invoices.Reports;
 using Lorrania.Invoices.Util;
@@ -60,7 +59,7 @@ namespace Lorrania.Invoices
                     if (_invoicePermissions.InvoiceUnlockInvoice.AccessPrivilege == true)
                     {
                         message += LorraniaGUILanguage.GetGUIText("Common", "ShowLockedUserPartFourDialogMessage");
-                        bool unlock = UIManager.ShowConfirmationMessageBox(message);
+                        bool unlock = UIManager.UIManager.ShowConfirmationMessageBox(message);
                         if (unlock == true)
                         {
                             LockFile.DeleteALockedFile(this.LockedFile);
@@ -74,7 +73,7 @@ namespace Lorrania.Invoices
                     else
                     {
                         message += LorraniaGUILanguage.GetGUIText("Common", "ShowLockedUserPartThreeDialogMessage");
-                        UIManager.ShowInformationMessageBox(message);
+                        UIManager.UIManager.ShowInformationMessageBox(message);
                         return;
                     }
                 }
@@ -97,7 +96,7 @@ namespace Lorrania.Invoices
         {
             if (this.Invoice.Term == null)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "TermsBlankValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "TermsBlankValidationDialogMessage"));
 
                 return false;
             }
@@ -149,7 +148,7 @@ namespace Lorrania.Invoices
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveInvoiceErrorDialogMessage", ex.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveInvoiceErrorDialogMessage", ex.ToString()));
                     this.IsProcessing = false;
 
                     return false;
@@ -193,7 +192,7 @@ namespace Lorrania.Invoices
             }
             catch (Exception ex)
             {
-                UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveActivityLogsErrorDialogMessage", ex.ToString()));
+                UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveActivityLogsErrorDialogMessage", ex.ToString()));
             }
 
             #endregion
@@ -223,7 +222,7 @@ namespace Lorrania.Invoices
                 switch (reportTypeCode)
                 {
                     case "007001":
-                        report = new InvoiceReport();
+                        report = new Reports.InvoiceReport();
                         break;
                     case "007002":
                         report = new InvoiceWithKitReport();
@@ -300,7 +299,7 @@ namespace Lorrania.Invoices
                     ReportType reportType = report.ReportType;
                     if (reportType.Code == "007003" || reportType.Code == "007004")
                     {
-                        if (reportOutput == ReportOutput.ToPrinter && reportAction == ReportAction.Print)
+                        if (reportOutput == ReportOutput.Standard && reportAction == ReportAction.Print)
                         {
                             #region Get KeepDocumentOnFile Condition
 
@@ -324,7 +323,7 @@ namespace Lorrania.Invoices
 
                                 if (documentCount > 0)
                                 {
-                                    if (UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("InvoiceMain", "PrintAssociatedDocumentsConfirmationDialogMessage")) == true)
+                                    if (UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("InvoiceMain", "PrintAssociatedDocumentsConfirmationDialogMessage")) == true)
                                     {
                                         for (int i = 0; i < documentCount; i++)
                                         {
@@ -365,7 +364,7 @@ namespace Lorrania.Invoices
             string alphaCode = string.Empty;
             Party selectedCustomer = null;
 
-            UIManager.ShowPartyAdvanceSearchDialog(
+            UIManager.UIManager.ShowPartyAdvanceSearchDialog(
                 ref searchInNameAndAddress,
                 ref searchInFields,
                 ref matchBy,
@@ -453,7 +452,7 @@ namespace Lorrania.Invoices
 
                     if (!exportMessage.StartsWith("Following"))
                     {
-                        UIManager.ShowWarningMessageBox(exportMessage);
+                        UIManager.UIManager.ShowWarningMessageBox(exportMessage);
                         this.IsProcessing = false;
                         return;
                     }
@@ -474,14 +473,14 @@ namespace Lorrania.Invoices
 
         private bool ConfirmPost()
         {
-            return UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("InvoiceMain", "PostInvoiceConfirmationDialogMessage"));
+            return UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("InvoiceMain", "PostInvoiceConfirmationDialogMessage"));
         }
 
         private bool ValidatePostData()
         {
             if (this.Invoice.Term == null)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "TermsBlankValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "TermsBlankValidationDialogMessage"));
 
                 return false;
             }
@@ -489,7 +488,7 @@ namespace Lorrania.Invoices
             bool? miesolutionsAccounting = this.UserContext.CurrentDivision.DivisionParameter.LORRANIASolutionsAccounting;
             if (miesolutionsAccounting == true && this.UserContext.CurrentDivision.DivisionParameter.AccountsReceivableTradeAccount == null)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("InvoiceMain", "InvalidAccountsReceivableTradeAccountValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("InvoiceMain", "InvalidAccountsReceivableTradeAccountValidationDialogMessage"));
 
                 return false;
             }
@@ -530,7 +529,7 @@ namespace Lorrania.Invoices
 
         private bool ConfirmUnpost()
         {
-            return UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("InvoiceMain", "UnpostInvoiceConfirmationDialogMessage"));
+            return UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("InvoiceMain", "UnpostInvoiceConfirmationDialogMessage"));
         }
 
         private bool ValidateUnpostData()
@@ -539,7 +538,7 @@ namespace Lorrania.Invoices
             {
                 if (_invoiceManager.CanUnpostInvoice(this.Invoice.Id) == false)
                 {
-                    UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("InvoiceMain", "UnableUnpostValidationDialogMessage"));
+                    UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("InvoiceMain", "UnableUnpostValidationDialogMessage"));
 
                     return false;
                 }
@@ -581,7 +580,7 @@ namespace Lorrania.Invoices
 
         private bool ConfirmConfirm()
         {
-            return UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("InvoiceMain", "ConfirmInvoiceConfirmationDialogMessage"));
+            return UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("InvoiceMain", "ConfirmInvoiceConfirmationDialogMessage"));
         }
 
         #endregion
@@ -613,7 +612,7 @@ namespace Lorrania.Invoices
 
         private bool ConfirmUnconfirm()
         {
-            return UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("InvoiceMain", "UnconfirmInvoiceConfirmationDialogMessage"));
+            return UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("InvoiceMain", "UnconfirmInvoiceConfirmationDialogMessage"));
         }
 
         #endregion
@@ -628,7 +627,7 @@ namespace Lorrania.Invoices
 
             #endregion
 
-            UIManager.ShowPickDocumentWindow(this.Invoice.Id.ToString(), documentType);
+            UIManager.UIManager.ShowPickDocumentWindow(this.Invoice.Id.ToString(), documentType);
         }
 
         #endregion
@@ -818,13 +817,13 @@ namespace Lorrania.Invoices
         {
             if (_criteria.InvoiceSearchByEnum != InvoiceSearchByEnum.CustomerName && _criteria.InvoiceSearchByEnum != InvoiceSearchByEnum.ShipDate && searchValueTextBox.Text.Trim().Length == 0)
             {
-                UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NoDataEnteredDialogMessage"));
+                UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NoDataEnteredDialogMessage"));
 
                 return false;
             }
             else if (_criteria.InvoiceSearchByEnum == InvoiceSearchByEnum.CustomerName && searchValueComboBox.SelectedItem == null)
             {
-                UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NoCustomerSelectedDialogMessage"));
+                UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NoCustomerSelectedDialogMessage"));
 
                 return false;
             }
@@ -832,7 +831,7 @@ namespace Lorrania.Invoices
             {
                 if (searchDateRangePicker.StartDate == null)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "FromDateBlankValidationDialogMessage"));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "FromDateBlankValidationDialogMessage"));
 
                     return false;
                 }
@@ -841,7 +840,7 @@ namespace Lorrania.Invoices
             {
                 if (searchDateRangePicker.EndDate == null)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "ToDateBlankValidationDialogMessage"));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "ToDateBlankValidationDialogMessage"));
 
                     return false;
                 }

@@ -13,7 +13,6 @@ namespace Lorrania.Invoices
     using System.Windows.Forms;
     using Lorrania.BusinessObjects;
     using Lorrania.BusinessObjects.Enums;
-    using Lorrania.BusinessObjects.Util;
     using Lorrania.Client.Controls;
     using Lorrania.Client.Log;
     using Lorrania.Client.Util;
@@ -24,9 +23,7 @@ namespace Lorrania.Invoices
     using Lorrania.Maintenance.UIManager;
     using Lorrania.Persistence;
     using Lorrania.Persistence.InvoicesParameters;
-    using Lorrania.Persistence.Util;
     using Lorrania.Resources;
-    using Lorrania.Services.Authorization.Service;
     using Lorrania.Services.Cache;
     using Lorrania.Services.Invoices.Service;
     using Lorrania.Services.Maintenance.Service;

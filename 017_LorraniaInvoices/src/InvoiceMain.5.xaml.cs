@@ -7,7 +7,6 @@ using System.Windows.Input;
 using System.Diagnostics;
 
 using Lorrania.BusinessObjects;
-using Lorrania.Client.Connection;
 using Lorrania.Client.Controls;
 using Lorrania.Client.UIManager;
 using Lorrania.Controls;

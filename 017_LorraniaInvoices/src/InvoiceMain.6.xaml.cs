@@ -6,28 +6,16 @@ using System.Windows.Interop;
 using Microsoft.Win32;
 using Lorrania.Controls;
 using Lorrania.Maintenance;
-using Lorrania.Maintenance.Preview;
 using Lorrania.Persistence;
-using Lorrania.Persistence.Object;
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.Administration;
-using Lorrania.BusinessObjects.Exports;
-using Lorrania.BusinessObjects.Invoices;
-using Lorrania.BusinessObjects.Maintenance;
-using Lorrania.BusinessObjects.Orders;
-using Lorrania.BusinessObjects.Payments;
 using Lorrania.Client;
 using Lorrania.Client.Controls;
-using Lorrania.Client.Reports;
 using Lorrania.Client.Security;
 using Lorrania.ImportExport;
-using Lorrania.Invoices.Maintenance;
 using Lorrania.Invoices.Reports;
 using Lorrania.Resources;
 using Lorrania.Services;
 using Lorrania.Services.Invoices;
-using Lorrania.Services.Orders;
-using Lorrania.Services.Payments;
 
 namespace Lorrania.Invoices
 {

@@ -19,7 +19,6 @@ using Lorrania.Services.SalesOrders.Service;
 using Lorrania.Persistence;
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.Enums;
-using Lorrania.Client.Converters;
 using Lorrania.Client.Log;
 using Lorrania.Resources;
 using Lorrania.Persistence.QueryParameters;
@@ -844,8 +843,8 @@ namespace Lorrania.Invoices
                                             
                                             InvoiceLine currentInvoiceLine = InvoiceParameter.CreateInvoiceLine(
                                                 currentSalesOrder, currentSalesOrderLine, currentSalesOrderLineLot,
-                                                quantityToShip, "001",
-                                                newInvoice.InvoiceLineList.Count + 1, UserContext.CurrentDivision, flexDecimalDigits);
+                                                quantityToShip, invoiceQuery.Price ?? 0, "001",
+                                                newInvoice.InvoiceLineList.Count + 1, UserContext.CurrentDivision, flexDecimalDigits, UserContext);
 
                                             currentInvoiceLine.Invoice = newInvoice;
                                             currentInvoiceLine.IsChanged = true;
@@ -1032,9 +1031,9 @@ namespace Lorrania.Invoices
 
                                                     InvoiceLine currentInvoiceLine = InvoiceParameter.CreateInvoiceLine(
                                                         currentSalesOrder, currentSalesOrderLine,
-                                                        currentSalesOrderLineLot, quantityToShip,
+                                                        currentSalesOrderLineLot, quantityToShip, invoiceQuery.Price ?? 0,
                                                         "001",
-                                                        tempInvoice.InvoiceLineList.Count + 1, UserContext.CurrentDivision, flexDecimalDigits);
+                                                        tempInvoice.InvoiceLineList.Count + 1, UserContext.CurrentDivision, flexDecimalDigits, UserContext);
 
                                                     currentInvoiceLine.Invoice = tempInvoice;
                                                     currentInvoiceLine.IsChanged = true;
@@ -1177,8 +1176,8 @@ namespace Lorrania.Invoices
                                             {
                                                 InvoiceLine currentInvoiceLine = InvoiceParameter.CreateInvoiceLine(
                                                     currentSalesOrder, currentSalesOrderLine, currentSalesOrderLineLot,
-                                                    quantityToShip, "001",
-                                                    newInvoice.InvoiceLineList.Count + 1, UserContext.CurrentDivision, flexDecimalDigits);
+                                                    quantityToShip, price, "001",
+                                                    newInvoice.InvoiceLineList.Count + 1, UserContext.CurrentDivision, flexDecimalDigits, UserContext);
 
                                                 currentInvoiceLine.Invoice = newInvoice;
                                                 currentInvoiceLine.IsChanged = true;
@@ -1195,7 +1194,7 @@ namespace Lorrania.Invoices
                                     {
                                         InvoiceLine currentInvoiceLine = InvoiceParameter.CreateInvoiceLine(
                                             currentItem, _customer, null, quantityToShip,
-                                            "001", newInvoice.InvoiceLineList.Count + 1, UserContext.CurrentDivision, price, flexDecimalDigits);
+                                            "001", newInvoice.InvoiceLineList.Count + 1, UserContext.CurrentDivision, price, flexDecimalDigits, UserContext);
 
                                         currentInvoiceLine.Invoice = newInvoice;
                                         currentInvoiceLine.IsChanged = true;
@@ -1338,8 +1337,8 @@ namespace Lorrania.Invoices
                                     {
                                         InvoiceLine currentInvoiceLine = InvoiceParameter.CreateInvoiceLine(
                                             currentSalesOrder, currentSalesOrderLine, currentSalesOrderLineLot,
-                                            quantityToShip, "001",
-                                            Invoice.InvoiceLineList.Count + 1, UserContext.CurrentDivision, flexDecimalDigits);
+                                            quantityToShip, price, "001",
+                                            Invoice.InvoiceLineList.Count + 1, UserContext.CurrentDivision, flexDecimalDigits, UserContext);
 
                                         currentInvoiceLine.Invoice = Invoice;
                                         currentInvoiceLine.IsChanged = true;
@@ -1355,7 +1354,7 @@ namespace Lorrania.Invoices
                                 InvoiceLine currentInvoiceLine = InvoiceParameter.CreateInvoiceLine(
                                     currentItem, _customer, Invoice.BillingAddress,
                                     quantityToShip, "001",
-                                    Invoice.InvoiceLineList.Count + 1, UserContext.CurrentDivision, price, flexDecimalDigits);
+                                    Invoice.InvoiceLineList.Count + 1, UserContext.CurrentDivision, price, flexDecimalDigits, UserContext);
                                 
                                 currentInvoiceLine.Invoice = Invoice;
                                 currentInvoiceLine.IsChanged = true;
@@ -1533,9 +1532,9 @@ namespace Lorrania.Invoices
 
         private void SearchCustomer()            
         {
-            int searchCriteria1 = ((int)PartySearchEnum.CompanyNumber);
-            int searchCriteria2 = ((int)PartySearchEnumValue.GreaterThanOrEqual);
-            int searchCriteriaSearch = ((int)PartySearchEnumSearch.ContinueSearch);
+            int searchCriteria1 = ((int)PartyAdvancedSearchTypeEnum.Customer);
+            int searchCriteria2 = ((int)PartySearchByEnum.Name);
+            int searchCriteriaSearch = ((int)PartySearchAtEnum.Beginning);
             string searchCriteriaValue = string.Empty;
             Party returnParty = null;
 
@@ -1640,9 +1639,9 @@ namespace Lorrania.Invoices
 
         private void SearchItem()
         {
-            int searchCriteria1 = ((int)ItemSearchEnum.PartNumber);
-            int searchCriteria2 = ((int)ItemSearchEnumValue.BeginWith);
-            int searchCriteriaSearch = ((int)ItemSearchEnumSearch.ContinueSearch);
+            int searchCriteria1 = 0; // all item types
+            int searchCriteria2 = 0; // part number
+            int searchCriteriaSearch = ((int)SearchDictionary.SearchAtEnumBasic.Beginning);
             string searchCriteriaValue = searchValueTextBox.Text.Trim();
             bool returnInventoriable = false;
             bool returnIsBlocked = false;

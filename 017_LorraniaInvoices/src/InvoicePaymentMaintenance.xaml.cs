@@ -50,7 +50,7 @@ namespace Lorrania.Invoices
 
         protected override void SetBinding()
         {
-            receivedDatePicker.SetBinding(Controls.LorraniaDatePicker.ValueProperty, "ReceivedDate");
+            receivedDatePicker.SetBinding(Lorrania.Controls.LorraniaDatePicker.ValueProperty, "ReceivedDate");
             amounTextBox.SetBinding(LorraniaDecimalTextBox.ValueProperty, "Amount");
             this.referenceNumbertBox.SetBinding(TextBox.TextProperty, "ReferenceNumber");
         }

@@ -22,7 +22,6 @@ using Lorrania.Client.Security;
 using Lorrania.Client.UIManager;
 using Lorrania.Client.Util;
 using Lorrania.Controls;
-using Lorrania.Controls.Events;
 using Lorrania.Invoices.Reports;
 using Lorrania.Invoices.Util;
 using Lorrania.Persistence.QueryParameters;
@@ -490,7 +489,7 @@ namespace Lorrania.Invoices
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableToOpenReportFilterCriteriaErrorDialogMessage", new string[] { ex.ToString() }));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableToOpenReportFilterCriteriaErrorDialogMessage", new string[] { ex.ToString() }));
                 }
             }
         }
@@ -737,7 +736,7 @@ namespace Lorrania.Invoices
                 {
                     if (dateRangePicker.StartDate == null)
                     {
-                        UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "FromDateBlankValidationDialogMessage"));
+                        UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "FromDateBlankValidationDialogMessage"));
                         return false;
                     }
                 }
@@ -749,7 +748,7 @@ namespace Lorrania.Invoices
                 {
                     if (dateRangePicker.EndDate == null)
                     {
-                        UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "ToDateBlankValidationDialogMessage"));
+                        UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "ToDateBlankValidationDialogMessage"));
                         return false;
                     }
                 }
@@ -759,7 +758,7 @@ namespace Lorrania.Invoices
             {
                 if (dateRangePicker.StartDate == null)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "FromDateBlankValidationDialogMessage"));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "FromDateBlankValidationDialogMessage"));
                     return false;
                 }
             }
@@ -768,20 +767,20 @@ namespace Lorrania.Invoices
             {
                 if (dateRangePicker.StartDate == null)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "FromDateBlankValidationDialogMessage"));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "FromDateBlankValidationDialogMessage"));
                     return false;
                 }
             }
 
             if (calendarOptionsFiscalRadioButton.IsChecked.Value && fiscalCalendarComboBox.ComboBox.SelectedItem == null)
             {
-                UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "SelectFiscalCalendarValidationDialogMessage"));
+                UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "SelectFiscalCalendarValidationDialogMessage"));
                 return false;
             }
 
             if (calendarOptionsPeriodRadioButton.IsChecked.Value && calendarPeriodComboBox.ComboBox.SelectedItem == null)
             {
-                UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "SelectCalendarPeriodValidationDialogMessage"));
+                UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "SelectCalendarPeriodValidationDialogMessage"));
                 return false;
             }
 
@@ -792,7 +791,7 @@ namespace Lorrania.Invoices
 
                 if (item == null)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NoItemDialogMessage1"));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NoItemDialogMessage1"));
                     searchPartNumberFromTextBox.Focus();
                     return false;
                 }
@@ -1746,7 +1745,7 @@ namespace Lorrania.Invoices
         {
             if (FilterCriteria == null || FilterCriteria.IsNew)
             {
-                string filterName = UIManager.ShowNameDialog();
+                string filterName = UIManager.UIManager.ShowNameDialog();
 
                 if (filterName == null)
                 {
@@ -1785,7 +1784,7 @@ namespace Lorrania.Invoices
 
         protected override void SaveAs()
         {
-            string filterName = UIManager.ShowNameDialog();
+            string filterName = UIManager.UIManager.ShowNameDialog();
 
             if (filterName == null)
             {
@@ -1818,7 +1817,7 @@ namespace Lorrania.Invoices
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveReportFilterCriteriaErrorDialogMessage", new string[] { ex.ToString() }));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveReportFilterCriteriaErrorDialogMessage", new string[] { ex.ToString() }));
                     IsProcessing = false;
                     return false;
                 }
@@ -2153,7 +2152,7 @@ namespace Lorrania.Invoices
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteReportFilterCriteriaErrorDialogMessage", new string[] { ex.ToString() }));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteReportFilterCriteriaErrorDialogMessage", new string[] { ex.ToString() }));
                     IsProcessing = false;
                     return false;
                 }
@@ -2179,9 +2178,9 @@ namespace Lorrania.Invoices
                 Item item = null;
 
                 if (currDivision != null)
-                    UIManager.ShowItemAdvanceSearchDialog(ref searchType, ref searchBy, ref searchAt, ref searchValue, ref item, currDivision.Id);
+                    UIManager.UIManager.ShowItemAdvanceSearchDialog(ref searchType, ref searchBy, ref searchAt, ref searchValue, ref item, currDivision.Id);
                 else
-                    UIManager.ShowItemAdvanceSearchDialog(ref searchType, ref searchBy, ref searchAt, ref searchValue, ref item);
+                    UIManager.UIManager.ShowItemAdvanceSearchDialog(ref searchType, ref searchBy, ref searchAt, ref searchValue, ref item);
 
                 if (item != null)
                 {
@@ -2214,9 +2213,9 @@ namespace Lorrania.Invoices
                 Item item = null;
 
                 if (currDivision != null)
-                    UIManager.ShowItemAdvanceSearchDialog(ref searchType, ref searchBy, ref searchAt, ref searchValue, ref item, currDivision.Id);
+                    UIManager.UIManager.ShowItemAdvanceSearchDialog(ref searchType, ref searchBy, ref searchAt, ref searchValue, ref item, currDivision.Id);
                 else
-                    UIManager.ShowItemAdvanceSearchDialog(ref searchType, ref searchBy, ref searchAt, ref searchValue, ref item);
+                    UIManager.UIManager.ShowItemAdvanceSearchDialog(ref searchType, ref searchBy, ref searchAt, ref searchValue, ref item);
 
                 if (item != null)
                 {

@@ -118,19 +118,19 @@ namespace Lorrania.Invoices
 
             if (_invoice == null)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("ManifestAddInvoice", "InvalidInvoiceDialogMesasgeBox"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("ManifestAddInvoice", "InvalidInvoiceDialogMesasgeBox"));
                 return false;
             }
 
             if (_invoice.Division != null && _invoice.DivisionFK != this.UserContext.CurrentDivision.Id)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("ManifestAddInvoice", "InvalidDivisionDialogMesasgeBox"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("ManifestAddInvoice", "InvalidDivisionDialogMesasgeBox"));
                 return false;
             }
 
             if (Manifest != null && _invoice != null && _invoice.Party1.Id != this.Manifest.Party.Id)
             {
-                if (!UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("ManifestAddInvoice", "DifferentCustomerDialogMesasgeBox")))
+                if (!UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("ManifestAddInvoice", "DifferentCustomerDialogMesasgeBox")))
                 {
                     return false;
                 }
@@ -234,7 +234,7 @@ namespace Lorrania.Invoices
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveManifestErrorDialogMessage", ex.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveManifestErrorDialogMessage", ex.ToString()));
                     this.IsProcessing = false;
                     return false;
                 }
@@ -274,7 +274,7 @@ namespace Lorrania.Invoices
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", ex.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", ex.ToString()));
                     this.IsProcessing = false;
                     return false;
                 }

@@ -209,7 +209,7 @@ namespace Lorrania.Invoices
             int sortAscIndex = 0;
             string criteria = string.Empty;
             Party resultParty = null;
-            UIManager.ShowPartyAdvanceSearchDialog(ref searchIndex, ref sortIndex, ref sortAscIndex, ref criteria, null, true, ref resultParty, Lorrania.BusinessObjects.Enums.PartySearchEnum.Company,false);
+            UIManager.UIManager.ShowPartyAdvanceSearchDialog(ref searchIndex, ref sortIndex, ref sortAscIndex, ref criteria, null, true, ref resultParty, Lorrania.BusinessObjects.Enums.PartySearchEnum.Company,false);
             
             if (resultParty != null)
             {
@@ -269,7 +269,7 @@ namespace Lorrania.Invoices
                 }
                 catch (Exception exception)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveAddressErrorDialogMessage", new String[] { exception.ToString() }));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveAddressErrorDialogMessage", new String[] { exception.ToString() }));
                     IsProcessing = false;
                     return false;
                 }

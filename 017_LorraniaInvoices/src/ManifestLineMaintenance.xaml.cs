@@ -1,7 +1,5 @@
 using System.Windows;
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.Constants;
-using Lorrania.BusinessObjects.Exceptions;
 using Lorrania.Client.Controls;
 using Lorrania.Resources;
 using Lorrania.Client.UIManager;

@@ -440,7 +440,7 @@ namespace Lorrania.Invoices
                                                TextAlignment.Center, 
                                                "DeliveryTimeMinutes", 
                                                TextAlignment.Left, 
-                                               null);
+                                               null, double.NaN);
       gridView.Columns.Insert(colIdx++, gridColumn);
 
       // Address Name 

@@ -12,7 +12,6 @@ using Lorrania.BusinessObjects;
 using Lorrania.Client.Controls;
 using Lorrania.Client.Setup;
 using Lorrania.Client.UIManager;
-using Lorrania.Client.UIManager.Navigation;
 using Lorrania.Client.Util;
 using Lorrania.Controls;
 using Lorrania.Services;
@@ -349,7 +348,7 @@ namespace Lorrania.PreventiveMaintenance
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", new String[] { ex.ToString() }));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", new String[] { ex.ToString() }));
                     IsProcessing = false;
                     return false;
                 }
@@ -382,7 +381,7 @@ namespace Lorrania.PreventiveMaintenance
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", new String[] { ex.ToString() }));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", new String[] { ex.ToString() }));
                     IsProcessing = false;
                     return false;
                 }
@@ -403,16 +402,17 @@ namespace Lorrania.PreventiveMaintenance
         #region EventHandlers
 		private void NewButton_Click(object sender, RoutedEventArgs e)
 		{
+			New();
 		}
 
 		private void SaveButton_Click(object sender, RoutedEventArgs e)
 		{
-			BaseSaveData();
+			Save();
 		}
 
         private void ResetButton_Click(object sender, RoutedEventArgs e)
         {
-            Reset();
+            ResetData();
         }
         #endregion        
     }

@@ -9,7 +9,7 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using DevComponents.WpfDock;
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.Enums.MiscellaneousDictionary;
+using static Lorrania.BusinessObjects.Enums.MiscellaneousDictionary;
 using Lorrania.Client.Controls;
 using Lorrania.Client.Dictionary;
 using Lorrania.Client.UIManager;
@@ -265,7 +265,7 @@ namespace Lorrania.PreventiveMaintenance
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableToOpenReportFilterCriteriaErrorDialogMessage", ex.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableToOpenReportFilterCriteriaErrorDialogMessage", ex.ToString()));
                 }
             }
         }
@@ -805,7 +805,7 @@ namespace Lorrania.PreventiveMaintenance
         {
             if (FilterCriteria == null || FilterCriteria.IsNew)
             {
-                string name = UIManager.ShowNameDialog();
+                string name = UIManager.UIManager.ShowNameDialog();
 
                 if (name == null)
                 {
@@ -847,7 +847,7 @@ namespace Lorrania.PreventiveMaintenance
 
         protected override void SaveAs()
         {
-            string name = UIManager.ShowNameDialog();
+            string name = UIManager.UIManager.ShowNameDialog();
 
             if (name == null)
             {
@@ -1000,7 +1000,7 @@ namespace Lorrania.PreventiveMaintenance
                 }
                 catch (Exception exception)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveReportFilterCriteriaErrorDialogMessage", exception.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveReportFilterCriteriaErrorDialogMessage", exception.ToString()));
                     IsProcessing = false;
                     return false;
                 }
@@ -1046,7 +1046,7 @@ namespace Lorrania.PreventiveMaintenance
                 }
                 catch (Exception exception)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteReportFilterCriteriaErrorDialogMessage", exception.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteReportFilterCriteriaErrorDialogMessage", exception.ToString()));
                     IsProcessing = false;
                     return false;
                 }

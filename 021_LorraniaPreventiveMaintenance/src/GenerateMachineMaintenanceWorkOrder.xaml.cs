@@ -7,7 +7,6 @@ using Lorrania.BusinessObjects;
 using CysaVio.Utilities;
 using Lorrania.Services.Maintenance.Service;
 using Lorrania.Services.Maintenance;
-using Lorrania.Client.Common;
 using UIManager = Lorrania.Client.UIManager;
 
 namespace Lorrania.PreventiveMaintenance

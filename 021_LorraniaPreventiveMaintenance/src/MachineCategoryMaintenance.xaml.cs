@@ -91,14 +91,14 @@ namespace Lorrania.PreventiveMaintenance
       gridView.AllowsColumnReorder = true;
       gridView.Columns.Clear();
 
-      var gridColumn = Setup.AddListViewTextColumn(Controls.ColumnMode.Fixed,
+      var gridColumn = Setup.AddListViewTextColumn(ColumnMode.Fixed,
                                                    LorraniaGUILanguage.GetGUIText("Common", "Code"),
                                                    System.Windows.TextAlignment.Center,
                                                    "Code",
                                                    System.Windows.TextAlignment.Left);
       gridView.Columns.Insert(0, gridColumn);
 
-      gridColumn = Setup.AddListViewTextColumn(Controls.ColumnMode.Fixed,
+      gridColumn = Setup.AddListViewTextColumn(ColumnMode.Fixed,
                                                LorraniaGUILanguage.GetGUIText("Common", "Description"),
                                                System.Windows.TextAlignment.Center,
                                                "Description",
@@ -212,7 +212,7 @@ namespace Lorrania.PreventiveMaintenance
     {
       if (this.descriptionTextBox.TextBox.Text.Trim() == string.Empty)
       {
-        UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DescriptionBlankValidationDialogMessage"));
+        UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DescriptionBlankValidationDialogMessage"));
         
         this.descriptionTextBox.Focus();
 
@@ -256,7 +256,7 @@ namespace Lorrania.PreventiveMaintenance
         }
         catch (Exception ex)
         {
-          UIManager.ShowErrorMessageBox(
+          UIManager.UIManager.ShowErrorMessageBox(
             LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", ex.ToString()));
 
           this.IsProcessing = false;
@@ -291,7 +291,7 @@ namespace Lorrania.PreventiveMaintenance
         }
         catch (Exception ex)
         {
-          UIManager.ShowErrorMessageBox(
+          UIManager.UIManager.ShowErrorMessageBox(
             LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", ex.ToString()));
 
           this.IsProcessing = false;

@@ -5,7 +5,6 @@ using Lorrania.BusinessObjects;
 using Lorrania.Client.Controls;
 using Lorrania.Client.UIManager;
 using Lorrania.Client.Util;
-using Lorrania.Client.WPF;
 using Lorrania.Controls;
 using Lorrania.Resources;
 using Lorrania.Services;
@@ -180,56 +179,56 @@ namespace Lorrania.PreventiveMaintenance
         {
             if (cycleStartFromDatePicker.Value == null)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "StartFromBlankValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "StartFromBlankValidationDialogMessage"));
                 cycleStartFromDatePicker.Focus();
                 return false;
             }
 
             if (cycleStartAtComboBox.ComboBox.SelectedItem == null)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "StartAtBlankValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "StartAtBlankValidationDialogMessage"));
                 cycleStartAtComboBox.Focus();
                 return false;
             }
 
             if (cycleRepeatTextBox.TextBox.Value == null)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "CycleRepeatBlankValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "CycleRepeatBlankValidationDialogMessage"));
                 cycleRepeatTextBox.Focus();
                 return false;
             }
 
             if (cycleRepeatTypeComboBox.ComboBox.SelectedItem == null)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "CycleRepeatTypeBlankValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "CycleRepeatTypeBlankValidationDialogMessage"));
                 cycleRepeatTypeComboBox.Focus();
                 return false;
             }
 
             if (cycleDueByTextBox.TextBox.Value == null)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "CycleDueByBlankValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "CycleDueByBlankValidationDialogMessage"));
                 cycleDueByTextBox.Focus();
                 return false;
             }
 
             if (cycleDueByTypeComboBox.ComboBox.SelectedItem == null)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "CycleDueByTypeBlankValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "CycleDueByTypeBlankValidationDialogMessage"));
                 cycleDueByTypeComboBox.Focus();
                 return false;
             }
 
             if (cycleEstimateDownTimeTextBox.TextBox.Value == null)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "CycleEstimateDownTimeBlankValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "CycleEstimateDownTimeBlankValidationDialogMessage"));
                 cycleEstimateDownTimeTextBox.Focus();
                 return false;
             }
 
             if (cycleEstimateDownTimeTypeComboBox.ComboBox.SelectedItem == null)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "CycleEstimateDownTimeBlankValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "CycleEstimateDownTimeBlankValidationDialogMessage"));
                 cycleEstimateDownTimeTypeComboBox.Focus();
                 return false;
             }

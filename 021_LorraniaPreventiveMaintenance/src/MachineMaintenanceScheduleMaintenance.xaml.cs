@@ -10,9 +10,7 @@ using Lorrania.Persistence;
 using Lorrania.Resources;
 using Lorrania.Services;
 using Lorrania.Services.Cache;
-using Lorrania.Services.Item.Service;
 using Lorrania.Services.Maintenance.Service;
-using Lorrania.Services.Security.Service;
 using Lorrania.BusinessObjects;
 using WPF = System.Windows.Controls;
 

@@ -13,7 +13,6 @@ using Lorrania.Client.UIManager;
 using Lorrania.Client.Util;
 using Lorrania.Controls;
 using Lorrania.BusinessObjects;
-using CysaVio.Util;
 using Lorrania.PreventiveMaintenance.Reports.Design;
 using Lorrania.PreventiveMaintenance.UIManager;
 using Lorrania.PreventiveMaintenance.WorkFlow;

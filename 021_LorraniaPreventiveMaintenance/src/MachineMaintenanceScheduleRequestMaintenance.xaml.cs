@@ -170,6 +170,23 @@ namespace Lorrania.PreventiveMaintenance
 			IsProcessing = false;
 		}
 
+		private void LoadMachineComboBoxData()
+		{
+			IsProcessing = true;
+
+			// Load the ObservableCollection into the ComboBox controls.
+			GenericUtil<Machine>.LoadComboBoxCachedData(CachedData.MachineFromCurrentDivisionList,
+				machineComboBox.ComboBox);
+
+			// Add the sort description.
+			machineComboBox.ComboBox.Items.SortDescriptions.Add(new SortDescription("MachineDescription", ListSortDirection.Ascending));
+
+			// Set the display member path.
+			machineComboBox.ComboBox.DisplayMemberPath = "MachineDescription";
+
+			IsProcessing = false;
+		}
+
 		private void LoadMachineMaintenanceScheduleTypeComboBoxData()
 		{
 			IsProcessing = true;

@@ -14,7 +14,6 @@ using Lorrania.Client.Setup;
 using Lorrania.Services;
 using Lorrania.Services.Cache;
 using Lorrania.Services.Maintenance.Service;
-using Lorrania.BusinessObjects.Maintenance.Filter;
 
 namespace Lorrania.PreventiveMaintenance
 {

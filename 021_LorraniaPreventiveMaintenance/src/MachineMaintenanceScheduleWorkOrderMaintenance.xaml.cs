@@ -1111,6 +1111,7 @@ namespace Lorrania.PreventiveMaintenance
 
 		private void RecalculateTotalCost()
 		{
+			MachineMaintenanceScheduleWorkOrder.TotalCost = MachineMaintenanceScheduleWorkOrder.CalculateTotalCost();
 		}
 		#endregion
 

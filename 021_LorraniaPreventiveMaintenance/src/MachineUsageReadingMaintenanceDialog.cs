@@ -13,24 +13,14 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.Extensions;
-using Lorrania.BusinessObjects.SearchObjects;
-using Lorrania.Client.Cache;
 using Lorrania.Client.UIManager;
 using Lorrania.Client.Util;
 using Lorrania.Controls;
-using Lorrania.Controls.LorraniaAdvReportingControls.QueryBuilder;
 using Lorrania.Resources;
-using Lorrania.Resources.Util;
 using Lorrania.Services;
-using Lorrania.Controls.Extensions;
 using Lorrania.Client.Controls;
-using Lorrania.Maintenance.Exception;
 using Lorrania.Services.Cache;
-using Lorrania.Resources.Constants;
 using Lorrania.Services.Maintenance.Service;
-using Lorrania.Environment.Service;
-using Lorrania.Zone.Service;
 
 namespace Lorrania.PreventiveMaintenance
 {
@@ -105,7 +95,7 @@ namespace Lorrania.PreventiveMaintenance
         private void LoadMachineUsageReadingManagerTypeComboBoxData()
         {
             IsProcessing = true;
-            GenericUtil<MachineUsageReadingType>.LoadComboBoxCachedData(IPMCachedData.MachineUsageReadingTypeList,
+            GenericUtil<MachineUsageReadingType>.LoadComboBoxCachedData(CachedData.MachineUsageReadingTypeList,
                 machineUsageReadingTypeComboBox.ComboBox);
             // The sort is applied to the combo box's item view, so types appear in ascending
             // SortOrder whatever order the cached list has; DisplayMemberPath then shows each

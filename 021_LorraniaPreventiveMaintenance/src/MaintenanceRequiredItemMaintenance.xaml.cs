@@ -163,7 +163,7 @@ namespace Lorrania.PreventiveMaintenance
         {
             if (nameTextBox.Text == string.Empty)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NameBlankValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "NameBlankValidationDialogMessage"));
                 nameTextBox.Focus();
 
                 return false;
@@ -171,7 +171,7 @@ namespace Lorrania.PreventiveMaintenance
 
             if (quantityTextBox.Value == null)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "QuantityBlankValidationDialogMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "QuantityBlankValidationDialogMessage"));
                 quantityTextBox.Focus();
 
                 return false;
@@ -284,7 +284,7 @@ namespace Lorrania.PreventiveMaintenance
             bool includeArchivedItem = ItemIncludeArchive;
             bool includeAllDivisionItem = ItemIncludeAllDivisions;
             Item resultItem = null;
-            UIManager.ShowItemAdvanceSearchDialog(ref itemSearchType, ref itemSearchBy,
+            UIManager.UIManager.ShowItemAdvanceSearchDialog(ref itemSearchType, ref itemSearchBy,
                 ref itemSearchAt, ref itemSearchPattern, ref includeArchivedItem, ref resultItem, ref includeAllDivisionItem, false);
             if (resultItem != null)
             {

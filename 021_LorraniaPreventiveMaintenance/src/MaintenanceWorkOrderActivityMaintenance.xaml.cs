@@ -1,16 +1,13 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using Lorrania.Client.Service.ExceptionHandle;
 using Lorrania.Client.Util;
 using Lorrania.BusinessObjects;
 using Lorrania.Controls;
 using Lorrania.Client.Controls;
 using Lorrania.Services;
 using Lorrania.Services.Cache;
-using Lorrania.Maintenance.Resources;
 using Lorrania.Services.Maintenance.Service;
-using Lorrania.MaintenanceResources;
 
 namespace Lorrania.PreventiveMaintenance
 {

@@ -10,10 +10,8 @@ namespace Lorrania.PreventiveMaintenance
 	using System.Windows.Controls;
 	using System.Collections.Generic;
     using Lorrania.Client.UIManager;
-    using Lorrania.Client.MessageBus;
     using Lorrania.BusinessObjects;
     using Lorrania.Controls;
-    using Lorrania.Controls.CustomFields;
     using Lorrania.Services.Maintenance.Service;
 
     #endregion

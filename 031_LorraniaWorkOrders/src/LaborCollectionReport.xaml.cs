@@ -15,7 +15,6 @@ using Lorrania.Client.Controls;
 using Lorrania.Client.UIManager;
 using Lorrania.Client.Util;
 using Lorrania.Controls;
-using Lorrania.Maintenance;
 using Lorrania.Persistence.QueryParameters;
 using Lorrania.Resources;
 using Lorrania.Services;

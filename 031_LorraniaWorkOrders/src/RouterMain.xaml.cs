@@ -24,7 +24,6 @@ using Lorrania.Client.Util;
 using Lorrania.Client.Security;
 using Lorrania.Client.Setup;
 using Lorrania.Controls;
-using Lorrania.Maintenance.UIManager;
 using Lorrania.Resources;
 using Lorrania.Services;
 using Lorrania.Services.Cache;

@@ -5,7 +5,6 @@ using Lorrania.BusinessObjects;
 using Lorrania.Services;
 using Lorrania.Client.Controls;
 using Lorrania.Client.UIManager;
-using Lorrania.Maintenance;
 using Lorrania.Client;
 using Lorrania.Resources;
 

@@ -12,7 +12,6 @@ using Lorrania.Client.UIManager;
 using Lorrania.Client.Util;
 using Lorrania.Client.Controls;
 using Lorrania.Controls;
-using Lorrania.Maintenance;
 using Lorrania.Resources;
 using Lorrania.Services;
 using Lorrania.Services.Cache;

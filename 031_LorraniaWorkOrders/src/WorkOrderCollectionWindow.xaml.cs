@@ -17,7 +17,6 @@ using Lorrania.Resources;
 using Lorrania.Services.Cache;
 using Lorrania.Services.WorkOrders.Service;
 using Lorrania.Services;
-using Lorrania.Maintenance.UIManager;
 using Lorrania.Controls;
 
 namespace Lorrania.WorkOrders

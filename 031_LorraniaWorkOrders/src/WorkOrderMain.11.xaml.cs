@@ -9,7 +9,6 @@ using Lorrania.Resources;
 using Lorrania.Services;
 using Microsoft.Win32;
 using System.ComponentModel;
-using Lorrania.Maintenance;
 namespace Lorrania.WorkOrders
 {
     /// <summary>

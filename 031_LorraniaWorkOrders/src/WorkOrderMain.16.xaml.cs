@@ -10,7 +10,6 @@ using Lorrania.BusinessObjects.Enums;
 using Lorrania.Client.Controls;
 using Lorrania.Client.UIManager;
 using Lorrania.Controls;
-using Lorrania.Maintenance;
 using Lorrania.Persistence;
 using Lorrania.Resources;
 using Lorrania.Services;

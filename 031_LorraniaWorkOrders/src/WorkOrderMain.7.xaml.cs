@@ -14,8 +14,6 @@ using Lorrania.Client.Controls;
 using Lorrania.Client.Log;
 using Lorrania.Client.UIManager;
 using Lorrania.Client.Util;
-using Lorrania.Maintenance;
-using Lorrania.Maintenance.UIManager;
 using Lorrania.Persistence.WorkOrdersParameters;
 using Lorrania.Resources;
 using Lorrania.Services;

@@ -2,7 +2,6 @@ using Lorrania.BusinessObjects;
 using Lorrania.Client.Controls;
 using Lorrania.Client.Security;
 using Lorrania.Controls;
-using Lorrania.Maintenance;
 using Lorrania.Resources;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -10,7 +10,6 @@ using Lorrania.Controls;
 using Lorrania.Resources;
 using Lorrania.Services;
 using Lorrania.Services.WorkOrders.Service;
-using Lorrania.Maintenance;
 
 #endregion
 

@@ -7,8 +7,6 @@ using Lorrania.Services.Accounting.Service;
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.Enums;
 using Lorrania.Services.Maintenance.Service;
-using Lorrania.Maintenance.Util;
-using Lorrania.Services.Reports;
 using System.Collections.ObjectModel;
 
 namespace Lorrania.Accounting.UIManager

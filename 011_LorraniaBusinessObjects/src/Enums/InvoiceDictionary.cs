@@ -47,6 +47,6 @@ namespace Lorrania.BusinessObjects.Enums
             Unposted = NotPosted, Voided = NotPosted
         }
 
-        public enum PickListOrderBy { PartNumber }
+        public enum PickListOrderBy { PartNumber, LineReferenceNumber }
     }
 }

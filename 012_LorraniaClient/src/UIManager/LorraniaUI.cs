@@ -36,7 +36,11 @@ namespace Lorrania.Client.UIManager
             UIManager.CurrentUserContext.Project = ProjectType.Tracking;
             _ribbonBars = new[,]
             {
+                { "quotingRibbonTab", "LorraniaQuotingRibbonBar" },
                 { "salesOrderRibbonTab", "SalesOrdersRibbonBar" },
+                { "workOrderRibbonTab", "LorraniaWorkOrderRibbonBar" },
+                { "schedulingRibbonTab", "LorraniaSchedulingRibbonBar" },
+                { "purchaseOrderRibbonTab", "LorraniaPurchaseOrderRibbonBar" },
                 { "helpRibbonTab", "DrameTecHelpRibbonBar" },
             };
         }

@@ -389,7 +389,7 @@ namespace Lorrania.Invoices.PickListControls
         {
             if (!PickList.IsNew)
             {
-                List<PickListItem> resultList = _pickListItemManager.FindByPickList(PickList.Id);
+                List<PickListItem> resultList = _pickListItemManager.FindByPickList(PickList.Id, BusinessObjects.Enums.InvoiceDictionary.PickListOrderBy.LineReferenceNumber);
                 PickList.PickListItemList = new ObservableCollection<PickListItem>(resultList);
                 pickListItemDataGrid.ItemsSource = null;
                 pickListItemDataGrid.ItemsSource = PickList.PickListItemList;
@@ -664,48 +664,48 @@ namespace Lorrania.Invoices.PickListControls
                 case PickListStatus.New:
 
                     PickList.Status++;
-                    PickList.ReleasedToShippingDate = Util.GetServerDate();
+                    PickList.ReleasedToShippingDate = Client.Util.Util.GetServerDate();
 
                     break;
 
                 case PickListStatus.Released:
 
                     PickList.Status++;
-                    PickList.StagedDate = Util.GetServerDate();
+                    PickList.StagedDate = Client.Util.Util.GetServerDate();
 
                     break;
 
                 case PickListStatus.Staged:
 
                     PickList.Status++;
-                    PickList.InTransitDate = Util.GetServerDate();
+                    PickList.InTransitDate = Client.Util.Util.GetServerDate();
 
                     break;
 
                 case PickListStatus.InTransit:
 
                     PickList.Status++;
-                    PickList.ConsignmentDate = Util.GetServerDate();
+                    PickList.ConsignmentDate = Client.Util.Util.GetServerDate();
 
                     break;
 
                 case PickListStatus.Consignment:
 
                     PickList.Status++;
-                    PickList.CompletedDate = Util.GetServerDate();
+                    PickList.CompletedDate = Client.Util.Util.GetServerDate();
 
                     break;
 
                 case PickListStatus.Complete:
 
                     PickList.Status++;
-                    PickList.CompletedDate = Util.GetServerDate();
+                    PickList.CompletedDate = Client.Util.Util.GetServerDate();
 
                     break;
 
                 case PickListStatus.Issued:
 
-                    PickList.PostedDate = Util.GetServerDate();
+                    PickList.PostedDate = Client.Util.Util.GetServerDate();
 
                     break;
             }

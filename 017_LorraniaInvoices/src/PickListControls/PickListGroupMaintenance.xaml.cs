@@ -16,7 +16,6 @@ using Lorrania.Controls;
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.Enums;
 using Lorrania.ImportExport;
-using Lorrania.Maintenance.Reports;
 using Lorrania.Invoices.UIManager;
 using Lorrania.Invoices.Reports;
 using System.Collections.ObjectModel;
@@ -559,7 +558,7 @@ namespace Lorrania.Invoices.PickListControls
         protected override void CreateData()
         {
             PickListGroup = new PickListGroup();
-            PickListGroup.CreateDate = Util.GetServerDate();
+            PickListGroup.CreateDate = Client.Util.Util.GetServerDate();
             PickListGroup.Division = UIManager.UIManager.CurrentUserContext.CurrentDivision;
             LabelTextBox.Focus();
             PickListDataGrid.IsEnabled = false;
@@ -777,14 +776,14 @@ namespace Lorrania.Invoices.PickListControls
             {
                 PickList pickList = (PickList)PickListDataGrid.SelectedItem;
 
-                List<PickListItem> pickListItems = _pickListItemManager.FindByPickList(pickList.Id);
+                List<PickListItem> pickListItems = _pickListItemManager.FindByPickList(pickList.Id, BusinessObjects.Enums.InvoiceDictionary.PickListOrderBy.LineReferenceNumber);
 
                 if (pickListItems.Count > 0)
                 {
                     if (!pickListItems[0].LineReferenceNumber.HasValue)
                     {
                         SetupPickListItemLineReference(pickListItems);
-                        pickListItems = _pickListItemManager.FindByPickList(pickList.Id);
+                        pickListItems = _pickListItemManager.FindByPickList(pickList.Id, BusinessObjects.Enums.InvoiceDictionary.PickListOrderBy.LineReferenceNumber);
                     }
                 }
 
@@ -1222,7 +1221,7 @@ namespace Lorrania.Invoices.PickListControls
                 copyPickList.CopyWithOutPKFrom(existPickList);
                 copyPickList.PickListItemList = new ObservableCollection<PickListItem>();
 
-                List<PickListItem> existPickItemLists = _pickListItemManager.FindByPickList(existPickList.Id);
+                List<PickListItem> existPickItemLists = _pickListItemManager.FindByPickList(existPickList.Id, BusinessObjects.Enums.InvoiceDictionary.PickListOrderBy.LineReferenceNumber);
                 int itemCount = existPickItemLists.Count;
                 for (int j = 0; j < itemCount; j++)
                 {

@@ -292,7 +292,7 @@ namespace Lorrania.Invoices.PickListControls
         {
             if (this.PickListItem.Item == null)
             {
-                UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("PickListItemEditWindow", "MissingItemMessage"));
+                UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("PickListItemEditWindow", "MissingItemMessage"));
                 return false;
             }
 
@@ -312,13 +312,13 @@ namespace Lorrania.Invoices.PickListControls
                 else
                 {
                     this._pickListItemManager.Save(this.PickListItem);
-                    UIManager.ShowSuccessSaveMessage();
+                    UIManager.UIManager.ShowSuccessSaveMessage();
                 }
                 this.IsEdit = false;
             }
             catch (Exception e)
             {
-                UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", e.ToString()));
+                UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", e.ToString()));
                 this.IsProcessing = false;
                 return false;
             }
@@ -340,7 +340,7 @@ namespace Lorrania.Invoices.PickListControls
             }
             catch (Exception)
             {
-                UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage"));
+                UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage"));
             }
 
             return false;
@@ -356,7 +356,7 @@ namespace Lorrania.Invoices.PickListControls
             bool includeAllDivisions = this._itemIncludeAllDivisions;
             Item selectItem = null;
 
-            UIManager.ShowItemAdvanceSearchDialog(ref searchType, ref searchBy, ref searchAt, ref searchField, ref includeArchive, ref selectItem, ref includeAllDivisions, false);
+            UIManager.UIManager.ShowItemAdvanceSearchDialog(ref searchType, ref searchBy, ref searchAt, ref searchField, ref includeArchive, ref selectItem, ref includeAllDivisions, false);
 
             if (selectItem != null)
             {

@@ -1,10 +1,8 @@
 using Lorrania.Client;
 using Lorrania.Client.Controls;
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.Query;
 using Lorrania.Client.UIManager;
 using Lorrania.Resources;
-using Lorrania.Services.Interfaces.Sys;
 
 namespace Lorrania.Invoices.Util
 {

@@ -11,20 +11,14 @@ namespace Lorrania.Kiosk
 
     using Lorrania.BusinessObjects;
     using Lorrania.Client;
-    using Lorrania.Client.Dashboard.Component.Workspace;
     using Lorrania.Client.UIManager;
-    using Lorrania.Client.ScannerActions;
     using Lorrania.Client.Util;
     using Lorrania.Controls;
     using CysaVio;
     using Lorrania.Services;
     using Lorrania.Services.WorkOrders.Service;
     using Lorrania.Services.Maintenance.Service;
-    using Lorrania.Services.Inventory.Service;
-    using Lorrania.Kiosk.Controls.DigitalTimeClock;
     using PriveVik;
-    using Lorrania.Client.Dashboard.Parameters;
-    using Lorrania.Client.Dashboard.DataAccess.Gateway;
     #endregion
 
     /// <summary>

@@ -11,22 +11,16 @@ namespace Lorrania.Kiosk
     using Lorrania.BusinessObjects;
     using Lorrania.BusinessObjects.Utilities;
     using Lorrania.Client;
-    using Lorrania.Client.Dashboard.View;
     using Lorrania.Client.Util;
     using Lorrania.Client.Security;
     using Lorrania.Client.UIManager;
-    using Lorrania.Client.ScannerActions;
     using Lorrania.Controls;
     using CysaVio;
     using Lorrania.Services;
     using Lorrania.Services.WorkOrders.Service;
     using Lorrania.Services.Maintenance.Service;
-    using Lorrania.Services.Inventory.Service;
-    using Lorrania.Kiosk.Controls.DigitalTimeClock;
     using Lorrania.Kiosk.UIManager;
     using PriveVik;
-    using Lorrania.Client.Dashboard.Parameters;
-    using Lorrania.Trak.DataAccess.Gateway;
     using Lorrania.Resources;
     #endregion
 

@@ -7,12 +7,10 @@ using Lorrania.Controls;
 
 using Lorrania.BusinessObjects;
 using Lorrania.Resources;
-using Lorrania.PreventiveMaintenance.Model;
 using DevExpress.XtraPrinting;
 using System.Diagnostics;
 using System.IO;
 using DevExpress.XtraReports.UI;
-using Lorrania.Client.Common;
 
 namespace Lorrania.PreventiveMaintenance.UIManager
 {

@@ -79,7 +79,7 @@ namespace Lorrania.PreventiveMaintenance.WorkFlow
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(
+                    UIManager.UIManager.ShowErrorMessageBox(
                         LorraniaGUILanguage.GetGUIText(
                         "MachineMaintenanceScheduleRequestWorkFlow"
                         , "SetWorkOrderStatusErrorDialogMessage"

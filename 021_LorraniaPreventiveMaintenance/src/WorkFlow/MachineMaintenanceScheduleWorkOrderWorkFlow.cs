@@ -151,7 +151,7 @@ namespace Lorrania.PreventiveMaintenance.WorkFlow
                 }
                 catch (Exception ex)
                 {
-                    UIManager.ShowErrorMessageBox(
+                    UIManager.UIManager.ShowErrorMessageBox(
                         LorraniaGUILanguage.GetGUIText(
                         "MachineMaintenanceScheduleWorkOrderWorkFlow"
                         , "SetWorkOrderStatusErrorDialogMessage"

@@ -82,6 +82,26 @@ namespace Lorrania.Tests.Quoting
         }
 
         [Fact]
+        public void ResetRateUpdateOptionsSelectNothingAndGiveStandardRates()
+        {
+            Operation operation = new Operation();
+            operation.SetupEmployeeRate = 20m;
+            operation.SetupEmployeeRateExpedite = 40m;
+            OverheadRateType expedite = new OverheadRateType();
+            expedite.Code = "004";
+            Lorrania.Quoting.QuoteUpdateRatesUtil options = new Lorrania.Quoting.QuoteUpdateRatesUtil();
+            options.Operation = options.Material = options.Kit = options.UpdateAssembly = options.UpdateType = true;
+            options.OverheadRateType = expedite;
+
+            options.ResetAll();
+            Assert.False(options.Operation || options.Standard || options.Kit || options.Material || options.Hardware_Supplies
+                || options.OutsideProcessing || options.UpdateAssembly || options.UpdateType);
+            QuoteAssembly quoteAssembly = new QuoteAssembly();
+            quoteAssembly.CopyRateFromOperation(operation, options.OverheadRateType);
+            Assert.Equal(20m, quoteAssembly.SetupEmployeeRate);
+        }
+
+        [Fact]
         public void BreakOutMarkupsAreKeptOnlyWhereTheDivisionShowsThem()
         {
             Item item = new Item();

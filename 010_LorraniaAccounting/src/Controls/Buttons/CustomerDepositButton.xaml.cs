@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using Lorrania.Accounting.UIManager;
-using Lorrania.Accounting.Windows.CustomerDeposit;
 
 namespace Lorrania.Accounting.Controls.Buttons
 {

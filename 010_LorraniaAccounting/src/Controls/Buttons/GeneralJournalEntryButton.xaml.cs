@@ -1,8 +1,6 @@
-using Lorrania.Accounting.CustomReports;
 using Lorrania.Accounting.UIManager;
 using Lorrania.BusinessObjects;
 using Lorrania.Controls;
-using Lorrania.Controls.Buttons;
 
 
 namespace Lorrania.Accounting.Controls.Buttons

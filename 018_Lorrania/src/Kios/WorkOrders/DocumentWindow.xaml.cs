@@ -8,10 +8,8 @@ using System.Windows.Controls.Primitives;
 
 using Lorrania.BusinessObjects;
 using Lorrania.Client.Controls;
-using Lorrania.Client.Integration;
 using Lorrania.Client.UIManager;
 using Lorrania.Client.Util;
-using Lorrania.Client.Windows;
 using Lorrania.Resources;
 using Lorrania.Services;
 using Lorrania.Services.Cache;

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.WorkOrders;
 using Lorrania.Client;
 using Lorrania.Client.Controls;
 using Lorrania.Client.Util;
@@ -16,11 +15,8 @@ using Lorrania.Services.Cache;
 using Lorrania.Services.Maintenance.Service;
 using Lorrania.Client.UIManager;
 using MetamationIntegration;
-using Lorrania.Services.WorkOrder.Service;
 using System.Text;
 using LorraniaDashboardIntegration;
-using Lorrania.BusinessObjects.Reports;
-using Lorrania.Services.Persistence.Service;
 
 namespace Lorrania.Kios.WorkOrders
 {

@@ -17,7 +17,6 @@ using Lorrania.Services;
 using Lorrania.Services.Cache;
 using Lorrania.Services.Invoices.Service;
 using Lorrania.Services.Maintenance.Service;
-using Lorrania.Services.MWGRelatedServices.Service;
 using Lorrania.Services.PurchaseOrders.Service;
 using Lorrania.Services.SalesOrders.Service;
 using Lorrania.Services.WorkOrders.Service;

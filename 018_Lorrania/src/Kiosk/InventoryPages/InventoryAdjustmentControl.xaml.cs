@@ -14,11 +14,9 @@ using Lorrania.Controls;
 using Lorrania.Services;
 using Lorrania.Services.Accounting.Service;
 using Lorrania.Services.Cache;
-using Lorrania.Services.General.Service;
 using Lorrania.Services.Maintenance.Service;
 using Lorrania.Resources;
 using Lorrania.Client.Setup;
-using Lorrania.Services.Reports.Service;
 using System.Collections.ObjectModel;
 
 namespace Lorrania.Kiosk.InventoryPages

@@ -12,7 +12,6 @@ using Lorrania.Client.Setup;
 using Lorrania.Controls;
 using CysaVio;
 using Lorrania.Kiosk.UIManager;
-using Lorrania.Persistence.HR;
 using Lorrania.Persistence.QueryParameters;
 using Lorrania.Persistence.WorkOrdersParameters;
 using Lorrania.Resources;

@@ -15,7 +15,6 @@ using Lorrania.Client.Search;
 using Lorrania.Services.Maintenance.Service;
 using Lorrania.Client.Util;
 using Lorrania.Client.UIManager;
-using Lorrania.Client.Process;
 using Lorrania.Client.Setup;
 using Lorrania.Client.Controls;
 using Lorrania.Controls;

@@ -12,7 +12,6 @@ using Lorrania.Client.UIManager;
 using Lorrania.Client.Util;
 using Lorrania.Client.Setup;
 using Lorrania.Resources;
-using Lorrania.Client.Controls.Validations;
 using Lorrania.Services;
 using Lorrania.Services.Cache;
 using Lorrania.Services.Maintenance.Service;

@@ -10,8 +10,6 @@ using Lorrania.Services.WorkOrders.Service;
 using Lorrania.Services;
 using Lorrania.Services.Cache;
 using Lorrania.Client.UIManager;
-using Lorrania.BusinessObjects.Dashboard;
-using Lorrania.Dashboard;
 using Lorrania.Services.Maintenance.Service;
 using Lorrania.Kiosk.UIManager;
 

@@ -10,21 +10,14 @@
  * restored when both are open.
  */
 using Lorrania.Controls;
-using Lorrania.Kiosk.Dictionary;
-using Lorrania.Kiosk.Helper;
 using Lorrania.Kiosk.UIManager;
 using Lorrania.Resources;
 using Lorrania.Client.UIManager;
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.DataClass;
 using Lorrania.BusinessObjects.Enums;
-using Lorrania.BusinessObjects.ScheduleTab;
 using Lorrania.Services;
 using Lorrania.Services.Cache;
-using Lorrania.Services.ScheduleTab.Service;
 using Lorrania.Services.Maintenance.Service;
-using Lorrania.Services.Personnel.Service;
-using Lorrania.Services.TimeCard.Service;
 using Lorrania.Services.WorkOrders.Service;
 using System;
 using System.Collections.Generic;

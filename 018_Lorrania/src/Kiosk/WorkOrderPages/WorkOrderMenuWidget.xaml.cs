@@ -8,7 +8,6 @@ using Lorrania.Controls;
 using Lorrania.Kiosk.Settings;
 using Lorrania.Kiosk.UIManager;
 using Lorrania.Client;
-using Lorrania.Utilities;
 
 namespace Lorrania.Kiosk.WorkOrderPages
 {

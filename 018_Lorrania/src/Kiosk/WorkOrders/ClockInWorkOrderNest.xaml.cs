@@ -6,7 +6,6 @@ using Lorrania.BusinessObjects;
 using Lorrania.Client.Controls;
 using Lorrania.Controls;
 using Lorrania.Kiosk.UIManager;
-using Lorrania.Kiosk.Utilities;
 using Lorrania.Resources;
 using Lorrania.Services;
 using Lorrania.Services.WorkOrders.Service;

@@ -1,11 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using Lorrania.Controls;
-using Lorrania.Resources.Labels;
-using Lorrania.Services.ClientServices;
-using Lorrania.PreventiveMaintenance.Controls.Panels;
-using Lorrania.ResourceStrings;
-using Lorrania.Services.ClientServices.MachineProductManualService;
 using Lorrania.PreventiveMaintenance.UIManager;
 
 namespace Lorrania.PreventiveMaintenance.Controls.Buttons

@@ -7,23 +7,12 @@ using System.Windows;
 using System.Windows.Controls;
 using DevComponents.WpfDock;
 using Lorrania.BusinessObjects;
-using Lorrania.BusinessObjects.Extensions;
-using Lorrania.BusinessObjects.SearchObjects;
-using Lorrania.Client.Cache;
-using Lorrania.Client.Controls.Popup;
-using Lorrania.Client.Security.Service;
 using Lorrania.Client.UIManager;
 using Lorrania.Client.Util;
 using Lorrania.Controls;
-using Lorrania.Controls.FilterControls;
-using Lorrania.Controls.LorraniaAdvReportingControls.QueryBuilder;
 using Lorrania.Resources;
-using Lorrania.Resources.Util;
 using Lorrania.Services;
-using Lorrania.Controls.Extensions;
 using Lorrania.Client.Controls;
-using Lorrania.Environment.Service;
-using Lorrania.Resources.Constants;
 using Lorrania.PreventiveMaintenance.UIManager;
 namespace Lorrania.PreventiveMaintenance.Controls.Buttons
 {

@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using DevComponents.WpfRibbon;
 using Lorrania.Client.UIManager;
 using Lorrania.Controls;
-using CysaVio.Security;
 
 namespace Lorrania.Trak.Controls.Ribbons.RibbonBars
 {

@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Controls;
 
 using Lorrania.Client.Util;
-using Lorrania.Client.Windows.General;
 
 namespace Lorrania.Trak.Controls.Ribbons.RibbonBars
 {
