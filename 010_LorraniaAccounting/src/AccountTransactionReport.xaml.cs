@@ -288,9 +288,9 @@ namespace Lorrania.Accounting
                             Lorrania.Accounting.UIManager.UIManager.ShowCustomerPaymentMaintenanceWindow((Int32)row["CustomerPaymentFK"]);
                             return;
                         }
-                        if (row["GeneralLedgerEntryFK"] != DBNull.Value)
+                        if (row["GeneralJournalEntryFK"] != DBNull.Value)
                         {
-                            Lorrania.Accounting.UIManager.UIManager.ShowCustomerPaymentMaintenanceWindow((Int32)row["GeneralLedgerEntryFK"]);
+                            Lorrania.Accounting.UIManager.UIManager.ShowGeneralJournalEntryMaintenanceWindow((Int32)row["GeneralJournalEntryFK"]);
                         }
                     }
                 }

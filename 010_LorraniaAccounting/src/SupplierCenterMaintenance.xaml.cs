@@ -886,6 +886,17 @@ namespace Lorrania.Accounting
 
         private void OpenTransaction()
         {
+            if (transactionsDataGrid.SelectedItem is GeneralLedgerDetail generalLedgerDetail)
+            {
+                if (generalLedgerDetail.BillPaymentFK != null)
+                {
+                    Lorrania.Accounting.UIManager.UIManager.ShowBillPaymentMaintenanceWindow(generalLedgerDetail.BillPaymentFK.Value);
+                }
+                else if (generalLedgerDetail.GeneralJournalEntryFK != null)
+                {
+                    Lorrania.Accounting.UIManager.UIManager.ShowGeneralJournalEntryMaintenanceWindow(generalLedgerDetail.GeneralJournalEntryFK.Value);
+                }
+            }
         }
 
         #endregion Open Transaction

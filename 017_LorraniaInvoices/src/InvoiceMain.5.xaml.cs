@@ -82,6 +82,8 @@ namespace Lorrania.Invoices
 
         private void CorrectSaveInvoiceSalespersonData(ref InvoiceSalesperson invoiceSalesperson)
         {
+            if (invoiceSalesperson.Invoice == null)
+                invoiceSalesperson.Invoice = Invoice;
         }
 
         private Boolean SaveInvoiceSalespersonData(ref InvoiceSalesperson invoiceSalesperson)

@@ -2,8 +2,9 @@
  * Stand-in for MetamationIntegration.MetacamTools, the bridge that drives the MetaCAM CAD/CAM host
  * program (a program installed beside Trak, not served by any registry). The host is not here, so
  * opening the bridge fails the way it does on a machine without MetaCAM: the constructor throws,
- * and 012's ItemDetailsPopup falls back on its own DXF analysis. The other members are the ones
- * that popup calls; they are reached only through an opened bridge.
+ * and the item details popups of 012 and 018 fall back on their own DXF analysis. The other members
+ * are the ones those popups call (each names the machine types and properties its own way); they are
+ * reached only through an opened bridge.
  */
 using System;
 
@@ -11,9 +12,13 @@ namespace MetamationIntegration
 {
     public class MetacamTools
     {
-        public enum MachineType { Plasma, Laser, WaterJet }
+        public enum MachineType { Plasma, Laser, WaterJet, PUNCH, PRESSBRAKE, LASER = Laser }
 
-        public enum MetacamProperty { DWIDTH, DHEIGHT, DAREA, RUNLENGTH, RUNTIME, NUMPIERCES, NTOOLS }
+        public enum MetacamProperty
+        {
+            DWIDTH, DHEIGHT, DAREA, RUNLENGTH, RUNTIME, NUMPIERCES, NTOOLS,
+            META_PARTWIDTH = DWIDTH, META_PARTLENGTH = DHEIGHT, META_PARTAREA = DAREA, META_TOTALLENGTH = RUNLENGTH, META_PARTTIME = RUNTIME
+        }
 
         public MetacamTools(bool visible)
         {

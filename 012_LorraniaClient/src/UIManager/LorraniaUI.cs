@@ -36,11 +36,24 @@ namespace Lorrania.Client.UIManager
             UIManager.CurrentUserContext.Project = ProjectType.Tracking;
             _ribbonBars = new[,]
             {
+                { "maintenanceRibbonTab", "LorraniaMaintenanceItemRibbonBar" },
+                { "maintenanceRibbonTab", "LorraniaMaintenanceOperationRibbonBar" },
+                { "maintenanceRibbonTab", "LorraniaMaintenanceOrganizationRibbonBar" },
+                { "maintenanceRibbonTab", "LorraniaMaintenancePartyRibbonBar" },
+                { "maintenanceRibbonTab", "LorraniaMaintenanceAccountingRibbonBar" },
+                { "maintenanceRibbonTab", "LorraniaMaintenanceRibbonBar" },
                 { "quotingRibbonTab", "LorraniaQuotingRibbonBar" },
                 { "salesOrderRibbonTab", "SalesOrdersRibbonBar" },
                 { "workOrderRibbonTab", "LorraniaWorkOrderRibbonBar" },
                 { "schedulingRibbonTab", "LorraniaSchedulingRibbonBar" },
                 { "purchaseOrderRibbonTab", "LorraniaPurchaseOrderRibbonBar" },
+                { "inventoryRibbonTab", "LorraniaInventoryRibbonBar" },
+                { "invoicesRibbonTab", "LorraniaInvoiceRibbonBar" },
+                { "timeClockRibbonTab", "LorraniaTimeClockRibbonBar" },
+                { "timeClockRibbonTab", "LorraniaTimeClockMaintenanceRibbonBar" },
+                { "timeClockRibbonTab", "LorraniaHumanResourceMaintenanceRibbonBar" },
+                { "accountingRibbonTab", "LorraniaAccountingRibbonBar" },
+                { "preventiveMaintenanceRibbonTab", "LorraniaPreventiveMaintenanceRibbonBar" },
                 { "helpRibbonTab", "DrameTecHelpRibbonBar" },
             };
         }
@@ -61,6 +74,14 @@ namespace Lorrania.Client.UIManager
         public static void InitializePreventiveMaintenance()
         {
             UIManager.CurrentUserContext.Project = ProjectType.PreventiveMaintenance;
+            _ribbonBars = new[,]
+            {
+                { "preventiveMaintenanceRibbonTab", "LorraniaPreventiveMaintenanceRibbonBar" },
+                { "preventiveMaintenanceRibbonTab", "LorraniaApplicationRibbonBar" },
+                { "maintenanceRibbonTab", "LorraniaMaintenanceOrganizationRibbonBar" },
+                { "maintenanceRibbonTab", "LorraniaMaintenancePartyRibbonBar" },
+                { "maintenanceRibbonTab", "LorraniaMaintenanceAccountingRibbonBar" },
+            };
         }
 
         /// <summary>

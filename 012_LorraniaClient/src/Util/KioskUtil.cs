@@ -148,5 +148,20 @@ namespace Lorrania.Client.Util
                                        select tc1;
             }
         }
+
+        /// <summary>
+        /// The time sheet of a time card: its time clock entries in the order they were clocked in.
+        /// </summary>
+        public static void LoadTimeSheetListView(ListView listView, TimeCard timeCard)
+        {
+            listView.ItemsSource = null;
+
+            if (timeCard != null)
+            {
+                listView.ItemsSource = from entry in timeClockEntryManager.FindByTimeCard(timeCard.Id)
+                                       orderby entry.ClockIn
+                                       select entry;
+            }
+        }
     }
 }

@@ -19,6 +19,7 @@ namespace Lorrania.Kiosk
     using Lorrania.Services.WorkOrders.Service;
     using Lorrania.Services.Maintenance.Service;
     using PriveVik;
+    using Atom;
     #endregion
 
     /// <summary>
@@ -67,7 +68,7 @@ namespace Lorrania.Kiosk
                 return;
 
             IniFile file = new IniFile(path);
-            string lastLogins = file.IniReadValue("KioskLogin", "KioskLogin");
+            string lastLogins = file["KioskLogin"].GetS("KioskLogin");
 
             if (lastLogins.Length == 0)
                 return;
@@ -94,7 +95,7 @@ namespace Lorrania.Kiosk
 
 
             IniFile file = new IniFile(path);
-            string lastLogins = file.IniReadValue("KioskLogin", "KioskLogin");
+            string lastLogins = file["KioskLogin"].GetS("KioskLogin");
             string entry = userId + ",";
 
             if (("," + lastLogins).IndexOf("," + entry) < 0)
@@ -106,7 +107,7 @@ namespace Lorrania.Kiosk
                 lastLogins = entry + ("," + lastLogins).Replace("," + entry, ",").Substring(1);
             }
 
-            file.IniWriteValue("KioskLogin", "KioskLogin", lastLogins);
+            file["KioskLogin"].Set("KioskLogin", lastLogins);
         }
 
         private void homeButton_MouseUp(object sender, MouseButtonEventArgs e)

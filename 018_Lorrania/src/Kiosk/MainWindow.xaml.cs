@@ -17,6 +17,7 @@ namespace Lorrania.Kiosk
     using Lorrania.Controls;
     using CysaVio;
     using Lorrania.Services;
+    using Lorrania.Services.Cache;
     using Lorrania.Services.WorkOrders.Service;
     using Lorrania.Services.Maintenance.Service;
     using Lorrania.Kiosk.UIManager;

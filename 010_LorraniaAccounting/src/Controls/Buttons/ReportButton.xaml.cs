@@ -5,5 +5,9 @@ namespace Lorrania.Accounting.Controls.Buttons {
         public ReportButton() {
             InitializeComponent();
         }
+
+        private void CompanyBalanceSheetReportButtonDropDown_Click(object sender, System.Windows.RoutedEventArgs e) {
+            UIManager.UIManager.ShowCompanyBalanceSheetReportWindow();
+        }
     }
 }

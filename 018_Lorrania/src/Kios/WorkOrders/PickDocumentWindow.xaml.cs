@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Diagnostics;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
@@ -594,6 +595,9 @@ namespace Lorrania.Kios.WorkOrders
         }
         private void SetDocumentItems()
         {
+            // The documents the list shows are the ones the window hands back (PickDocumentList).
+            PickDocumentList = documentsDataGrid.Items.OfType<PickDocument>().Where(pickDocument => pickDocument.IsDocument)
+                .Select(pickDocument => pickDocument.Document).ToList();
         }
 
         private void ShowActiveCheckBox_Checked(object sender, RoutedEventArgs e)
@@ -651,7 +655,7 @@ namespace Lorrania.Kios.WorkOrders
                 {
                     string printerName = string.Empty;
                     int copies = 0;
-                    if (Util.ShowPrintDialog(ref printerName, ref copies))
+                    if (Util.ShowPrintDialog(out printerName, out copies))
                     {
                         if (copies > 0)
                         {
@@ -677,7 +681,7 @@ namespace Lorrania.Kios.WorkOrders
             {
                 string printerName = string.Empty;
                 int copies = 0;
-                if (Util.ShowPrintDialog(ref printerName, ref copies))
+                if (Util.ShowPrintDialog(out printerName, out copies))
                 {
                     if (copies > 0)
                     {

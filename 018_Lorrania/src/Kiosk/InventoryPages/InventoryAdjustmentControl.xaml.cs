@@ -16,7 +16,7 @@ using Lorrania.Services.Accounting.Service;
 using Lorrania.Services.Cache;
 using Lorrania.Services.Maintenance.Service;
 using Lorrania.Resources;
-using Lorrania.Client.Setup;
+using Setup = Lorrania.Client.Setup;
 using System.Collections.ObjectModel;
 
 namespace Lorrania.Kiosk.InventoryPages
@@ -296,7 +296,7 @@ namespace Lorrania.Kiosk.InventoryPages
 
         protected override BusinessEntityBase ShowAddDataDialog()
         {
-            return UIManager.ShowItemInventoryLocationDialog(_inventoryParameter.Item);
+            return UIManager.UIManager.ShowItemInventoryLocationDialog(_inventoryParameter.Item);
         }
 
         protected override bool SaveData(ref BusinessEntityBase data)
@@ -345,7 +345,7 @@ namespace Lorrania.Kiosk.InventoryPages
                 }
                 catch (Exception exception)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", exception.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", exception.ToString()));
                     IsProcessing = false;
                     return false;
                 }
@@ -368,7 +368,7 @@ namespace Lorrania.Kiosk.InventoryPages
         protected override BusinessEntityBase ShowEditDataDialog()
         {
             _oldItemInventoryLocation = ItemInventoryLocation;            
-            return UIManager.ShowItemInventoryLocationDialog(_inventoryParameter.Item, ItemInventoryLocation);
+            return UIManager.UIManager.ShowItemInventoryLocationDialog(_inventoryParameter.Item, ItemInventoryLocation);
         }
 
         protected override void ReplaceData(BusinessEntityBase oldData, BusinessEntityBase newData)
@@ -384,21 +384,21 @@ namespace Lorrania.Kiosk.InventoryPages
         {
             if (_inventoryParameter.Item.ItemInventoryLocationList.Count <= 1)
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("InventoryAdjustment", "OnlyLocationErrorMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("InventoryAdjustment", "OnlyLocationErrorMessage"));
                 return false;
             }
 
             decimal? quantity = ItemInventoryLocation.Quantity;
             if ((quantity > 0) && quantity != null)            
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("InventoryAdjustment", "LocationQuantityErrorMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("InventoryAdjustment", "LocationQuantityErrorMessage"));
                 return false;
             }
             
             bool? defaultLocation = ItemInventoryLocation.DefaultLocation;
             if ((defaultLocation != null && defaultLocation.Value) && (!_inventoryParameter.CheckForDefault()))
             {
-                UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("InventoryAdjustment", "NoDefaultErrorMessage"));
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("InventoryAdjustment", "NoDefaultErrorMessage"));
                 return false;
             }
            
@@ -422,7 +422,7 @@ namespace Lorrania.Kiosk.InventoryPages
                 }
                 catch (Exception exception)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", exception.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDataErrorDialogMessage", exception.ToString()));
                     IsProcessing = false;
                     return false;
                 }
@@ -462,7 +462,7 @@ namespace Lorrania.Kiosk.InventoryPages
             if (_inventoryParameter.Item != null && ItemInventoryLocation != null)
             {                                
                 ItemInventoryTransactionType itemInventoryTransactionType1 = CachedData.ItemInventoryTransactionTypeList.Where(itemInventoryTransactionType => itemInventoryTransactionType.Code == "002").FirstOrDefault();
-                ItemInventoryTransaction itemInventoryTransaction = UIManager.ShowItemInventoryTransactionMaintenanceDialog(itemInventoryTransactionType1, _inventoryParameter.Item, ItemInventoryLocation.Location, _inventoryParameter.ItemInventoryLocation);
+                ItemInventoryTransaction itemInventoryTransaction = UIManager.UIManager.ShowItemInventoryTransactionMaintenanceDialog(itemInventoryTransactionType1, _inventoryParameter.Item, ItemInventoryLocation.Location, _inventoryParameter.ItemInventoryLocation);
                 if (itemInventoryTransaction != null && ((itemInventoryTransaction.Quantity != null && itemInventoryTransaction.Quantity != 0) || itemInventoryTransaction.SetAsStandardCost == true || itemInventoryTransaction.Cost != null))
                 {                    
                     if (!SaveItemInventoryTransactionData(ref itemInventoryTransaction))
@@ -504,7 +504,7 @@ namespace Lorrania.Kiosk.InventoryPages
                 }
                 catch (Exception exception)
                 {
-                    UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("InventoryAdjustment", "UnableSaveItemInventoryTransactionErrorDialogMessage", exception.ToString()));
+                    UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("InventoryAdjustment", "UnableSaveItemInventoryTransactionErrorDialogMessage", exception.ToString()));
                     IsProcessing = false;
                     return false;
                 }
@@ -528,7 +528,7 @@ namespace Lorrania.Kiosk.InventoryPages
         private void ReserveQuantity()
         {
             ItemInventoryTransactionType itemInventoryTransactionType1 = CachedData.ItemInventoryTransactionTypeList.Where(itemInventoryTransactionType => itemInventoryTransactionType.Code == "012").FirstOrDefault();
-            ItemInventoryTransaction itemInventoryTransaction = UIManager.ShowItemInventoryTransactionMaintenanceDialog(itemInventoryTransactionType1, _inventoryParameter.Item, ItemInventoryLocation.Location, _inventoryParameter.ItemInventoryLocation);
+            ItemInventoryTransaction itemInventoryTransaction = UIManager.UIManager.ShowItemInventoryTransactionMaintenanceDialog(itemInventoryTransactionType1, _inventoryParameter.Item, ItemInventoryLocation.Location, _inventoryParameter.ItemInventoryLocation);
             if (itemInventoryTransaction != null && ((itemInventoryTransaction.Quantity != null && itemInventoryTransaction.Quantity != 0) || itemInventoryTransaction.SetAsStandardCost == true || itemInventoryTransaction.Cost != null))
             {                
                 if (!SaveItemInventoryTransactionData(ref itemInventoryTransaction))
@@ -554,7 +554,7 @@ namespace Lorrania.Kiosk.InventoryPages
 
         private void TransferInventoryLocationButton_Click(object sender, RoutedEventArgs e)
         {
-            UIManager.ShowInventoryLocationTransfer(_inventoryParameter.Item);
+            UIManager.UIManager.ShowInventoryLocationTransfer(_inventoryParameter.Item);
             LoadMainListControlData();
         }        
     }

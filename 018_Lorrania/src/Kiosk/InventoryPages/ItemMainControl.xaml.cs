@@ -11,6 +11,7 @@ using Lorrania.Client.Search;
 using Lorrania.Client.Setup;
 using Lorrania.Controls;
 using CysaVio;
+using Lorrania.Kios.WorkOrders;
 using Lorrania.Kiosk.UIManager;
 using Lorrania.Persistence.QueryParameters;
 using Lorrania.Persistence.WorkOrdersParameters;
@@ -603,6 +604,23 @@ namespace Lorrania.Kiosk.InventoryPages
 
         private void ItemSalesOrdersListView_MouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
+            JobNumberQuery salesOrderLot = itemSalesOrdersListView.SelectedItem as JobNumberQuery;
+            if (salesOrderLot != null)
+            {
+                ShowDocuments(salesOrderLot.SalesOrderId, DocumentTypeBusinessEntity.SalesOrderDocumentTypeCode);
+            }
+        }
+
+        /// <summary>
+        /// The documents of a record the item appears in (the kiosk has no order or invoice screens).
+        /// </summary>
+        private void ShowDocuments(int? recordId, string documentTypeCode)
+        {
+            DocumentType documentType = CachedData.DocumentTypeList.Where(documentType1 => documentType1.Code == documentTypeCode).FirstOrDefault();
+            if (recordId != null && documentType != null)
+            {
+                UIManager.UIManager.ShowKioskPickDocumentWindow(recordId.ToString(), documentType);
+            }
         }
 
 
@@ -686,6 +704,11 @@ namespace Lorrania.Kiosk.InventoryPages
 
         private void ItemShippingListView_MouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
+            InvoiceLine invoiceLine = itemShippingListView.SelectedItem as InvoiceLine;
+            if (invoiceLine != null)
+            {
+                ShowDocuments(invoiceLine.InvoiceFK, DocumentTypeBusinessEntity.InvoiceDocumentTypeCode);
+            }
         }
 
         #endregion
@@ -987,6 +1010,11 @@ namespace Lorrania.Kiosk.InventoryPages
 
         private void ItemPurchaseOrdersListView_MouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
+            PurchaseOrderReceivingLine receivingLine = itemPurchaseOrdersListView.SelectedItem as PurchaseOrderReceivingLine;
+            if (receivingLine != null)
+            {
+                ShowDocuments(receivingLine.PurchaseOrderReceivingFK, DocumentTypeBusinessEntity.PurchaseOrderReceivingDocumentTypeCode);
+            }
         }
 
         #endregion

@@ -852,7 +852,7 @@ namespace Lorrania.Kiosk.InventoryPages
             bool searchIncludeAllDivisions = this._advanceIncludeAllDivisions;
             System.Collections.ObjectModel.ObservableCollection<Lorrania.BusinessObjects.Item> items = null;
 
-            UIManager.ShowItemAdvanceSearchDialog(ref searchType,
+            UIManager.UIManager.ShowItemAdvanceSearchDialog(ref searchType,
                                                     ref searchBy,
                                                     ref searchAt,
                                                     ref searchValue,
@@ -890,7 +890,7 @@ namespace Lorrania.Kiosk.InventoryPages
             BusinessObjects.CatalogType searchCatalogType = this.SearchCatalogType;
             System.Collections.ObjectModel.ObservableCollection<BusinessObjects.Item> searchItems = null;
 
-            UIManager.ShowItemCategorySearchDialog(ref isIncludeArchive, ref searchItemCatalog, ref searchItemCatalogCategory, ref searchItems, ref searchCatalogType, false);
+            UIManager.UIManager.ShowItemCategorySearchDialog(ref isIncludeArchive, ref searchItemCatalog, ref searchItemCatalogCategory, ref searchItems, ref searchCatalogType, false);
 
             if (searchItems != null)
             {

@@ -46,7 +46,7 @@ namespace Lorrania.Kiosk.Settings
 
         public  void LoadSettings()
         {
-            _userID = UIManager.CurrentUserContext.CurrentUser.Id;
+            _userID = UIManager.UIManager.CurrentUserContext.CurrentUser.Id;
             RecentWorkOrders.Clear();
             try
             {
@@ -70,7 +70,7 @@ namespace Lorrania.Kiosk.Settings
                             int.TryParse(workOrderNode[WorkOrderDivisionIDNode].InnerText, out wokIDTemp);
                             wo.Id = idTemp;
                             wo.DivisionFK = wokIDTemp;
-                            if (wo.DivisionFK == UIManager.CurrentUserContext.CurrentDivision.Id && wo.DivisionFK != null)
+                            if (wo.DivisionFK == UIManager.UIManager.CurrentUserContext.CurrentDivision.Id && wo.DivisionFK != null)
                             { RecentWorkOrders.Add(wo); }
 
                         }
@@ -111,7 +111,7 @@ namespace Lorrania.Kiosk.Settings
 
                 // we need to maintain recent work order's for division other than the only the current one.
                 // So first remove all the recent work order's node that's in current division
-                string currentDivisionId = UIManager.CurrentUserContext.CurrentDivision.Id.ToString();
+                string currentDivisionId = UIManager.UIManager.CurrentUserContext.CurrentDivision.Id.ToString();
 
                 for (int i = recentWorkOrdersNode.ChildNodes.Count - 1; i >= 0; i--)
                 {

@@ -4,7 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using Lorrania.Client.UIManager;
 using Lorrania.Client.Util;
-using Lorrania.BusinessObjects.Enums;
+using static Lorrania.BusinessObjects.Enums.TimeClockDictionary;
 using Lorrania.Services.TimeClock.Service;
 using Lorrania.Services;
 

@@ -253,44 +253,44 @@ namespace Lorrania.Kiosk.WorkOrderPages
 		private DataTemplate CreateHeaderDataTemplate(BitmapImage headerImage, string bindingFieldName)
 		{
 			DataTemplate dataTemplate = new DataTemplate();
-			FrameworkElementFactory spl1 = new FrameworkElementFactory(typeof(Controls.LorraniaStackPanel));
+			FrameworkElementFactory spl1 = new FrameworkElementFactory(typeof(Lorrania.Controls.LorraniaStackPanel));
 			spl1.Name = "splHeader";
 			spl1.SetValue(StackPanel.OrientationProperty, Orientation.Horizontal);
 
-			FrameworkElementFactory img1 = new FrameworkElementFactory(typeof(Controls.LorraniaImage));
+			FrameworkElementFactory img1 = new FrameworkElementFactory(typeof(Lorrania.Controls.LorraniaImage));
 			img1.Name = "imgHeader";
 			var img1B = new Binding();
 			img1B.Source = headerImage;
 			img1.SetValue(Image.SourceProperty, img1B);
 			spl1.AppendChild(img1);
 
-			FrameworkElementFactory tbk2 = new FrameworkElementFactory(typeof(Controls.LorraniaTextBlock));
+			FrameworkElementFactory tbk2 = new FrameworkElementFactory(typeof(Lorrania.Controls.LorraniaTextBlock));
 			tbk2.Name = "tbkHeader";
 			var tb2B = new Binding(bindingFieldName);
 			tbk2.SetBinding(TextBlock.TextProperty, tb2B);
-			tbk2.SetValue(Controls.LorraniaTextBlock.MarginProperty, new Thickness(2, 0, 0, 0));
+			tbk2.SetValue(Lorrania.Controls.LorraniaTextBlock.MarginProperty, new Thickness(2, 0, 0, 0));
 			tbk2.SetValue(TextBlock.FontSizeProperty, 25.0);
 			spl1.AppendChild(tbk2);
 
-			tbk2 = new FrameworkElementFactory(typeof(Controls.LorraniaTextBlock));
+			tbk2 = new FrameworkElementFactory(typeof(Lorrania.Controls.LorraniaTextBlock));
 			tbk2.Name = "tbkHeader1";
 			tbk2.SetValue(TextBlock.TextProperty, "[");
-			tbk2.SetValue(Controls.LorraniaTextBlock.MarginProperty, new Thickness(2, 0, 0, 0));
+			tbk2.SetValue(Lorrania.Controls.LorraniaTextBlock.MarginProperty, new Thickness(2, 0, 0, 0));
 			tbk2.SetValue(TextBlock.FontSizeProperty, 25.0);
 			spl1.AppendChild(tbk2);
 
-			tbk2 = new FrameworkElementFactory(typeof(Controls.LorraniaTextBlock));
+			tbk2 = new FrameworkElementFactory(typeof(Lorrania.Controls.LorraniaTextBlock));
 			tbk2.Name = "tbkHeader2";
 			tb2B = new Binding("Item1.PartNumber");
 			tbk2.SetBinding(TextBlock.TextProperty, tb2B);
-			tbk2.SetValue(Controls.LorraniaTextBlock.MarginProperty, new Thickness(2, 0, 0, 0));
+			tbk2.SetValue(Lorrania.Controls.LorraniaTextBlock.MarginProperty, new Thickness(2, 0, 0, 0));
 			tbk2.SetValue(TextBlock.FontSizeProperty, 25.0);
 			spl1.AppendChild(tbk2);
 
-			tbk2 = new FrameworkElementFactory(typeof(Controls.LorraniaTextBlock));
+			tbk2 = new FrameworkElementFactory(typeof(Lorrania.Controls.LorraniaTextBlock));
 			tbk2.Name = "tbkHeader3";
 			tbk2.SetValue(TextBlock.TextProperty, "] ");
-			tbk2.SetValue(Controls.LorraniaTextBlock.MarginProperty, new Thickness(2, 0, 0, 0));
+			tbk2.SetValue(Lorrania.Controls.LorraniaTextBlock.MarginProperty, new Thickness(2, 0, 0, 0));
 			tbk2.SetValue(TextBlock.FontSizeProperty, 25.0);
 			spl1.AppendChild(tbk2);
 

@@ -97,7 +97,7 @@ namespace Lorrania.Kiosk.WorkOrderPages
 
         protected override void CreateData()
         {
-            this.WorkOrderIssuing = InventoryParameter.CreateWorkOrderIssueing(UIManager.CurrentUserContext.CurrentUser, _workOrder, _workOrderAssembly);
+            this.WorkOrderIssuing = InventoryParameter.CreateWorkOrderIssueing(UIManager.UIManager.CurrentUserContext.CurrentUser, _workOrder, _workOrderAssembly);
         }
 
         protected override void SetBinding()
@@ -286,7 +286,7 @@ namespace Lorrania.Kiosk.WorkOrderPages
             switch (workOrderIssuingError)
             {
                 case WorkOrderIssuingError.InvalidQuantity:
-                    UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("WorkOrderIssuingWindow", "InvalidQuantityValidationMessage"));
+                    UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("WorkOrderIssuingWindow", "InvalidQuantityValidationMessage"));
                     this.quantityTextBox.Focus();
                     return false;
             }
@@ -299,13 +299,13 @@ namespace Lorrania.Kiosk.WorkOrderPages
             try
             {
                 InventoryParameter.SaveWorkOrderIssuing(WorkOrderIssuing, _workOrder, this._originalQuantity, null);
-                UIManager.ShowSuccessMessage(LorraniaGUILanguage.GetGUIText("IssueBomWindow", "SaveCompleteMessage"));
+                UIManager.UIManager.ShowSuccessMessage(LorraniaGUILanguage.GetGUIText("IssueBomWindow", "SaveCompleteMessage"));
 
                 this.IsEdit = false;
             }
             catch (Exception ex)
             {
-                UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", new string[] { ex.ToString() }));
+                UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", new string[] { ex.ToString() }));
                 return false;
             }
 
@@ -329,7 +329,7 @@ namespace Lorrania.Kiosk.WorkOrderPages
             bool itemIncludeAllDivisions = this._itemIncludeAllDivisions;
 
             Item item = null;
-            UIManager.ShowItemAdvanceSearchDialog(ref itemSearchType, ref itemSearchBy, ref itemSearchAt, ref itemSearchValue, ref itemIncludeArchive, ref item, ref itemIncludeAllDivisions, false);
+            UIManager.UIManager.ShowItemAdvanceSearchDialog(ref itemSearchType, ref itemSearchBy, ref itemSearchAt, ref itemSearchValue, ref itemIncludeArchive, ref item, ref itemIncludeAllDivisions, false);
             if (item != null)
             {
                 this._itemSearchType = itemSearchType;
@@ -386,7 +386,7 @@ namespace Lorrania.Kiosk.WorkOrderPages
 
             Item item = this.WorkOrderIssuing.Item;
             Item substituteItem = null;
-            UIManager.ShowItemAdvanceSearchDialog(ref itemSearchType, ref itemSearchBy, ref itemSearchAt, ref itemSearchValue, ref itemIncludeArchive, ref substituteItem, ref itemIncludeAllDivisions, ref item);
+            UIManager.UIManager.ShowItemAdvanceSearchDialog(ref itemSearchType, ref itemSearchBy, ref itemSearchAt, ref itemSearchValue, ref itemIncludeArchive, ref substituteItem, ref itemIncludeAllDivisions, ref item);
             if (substituteItem != null)
             {
                 this._itemSearchType = itemSearchType;

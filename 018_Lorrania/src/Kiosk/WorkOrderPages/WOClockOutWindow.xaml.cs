@@ -74,15 +74,15 @@ namespace Lorrania.Kiosk.WorkOrderPages
         private void SetBindings()
         {
             this.overtimeCheckBox.SetBinding(CheckBox.IsCheckedProperty, "IsOvertime");
-            this.multiplePercentTextBox.SetBinding(Controls.LorraniaDecimalTextBox.ValueProperty, "MultiplePercent");
+            this.multiplePercentTextBox.SetBinding(Lorrania.Controls.LorraniaDecimalTextBox.ValueProperty, "MultiplePercent");
             this.reworkCheckBox.SetBinding(CheckBox.IsCheckedProperty, "Rework");
             this.unattendedCheckBox.SetBinding(CheckBox.IsCheckedProperty, "Unattended");
-            this.unattendedPercentTextBox.SetBinding(Controls.LorraniaDecimalTextBox.ValueProperty, "UnattendedPercentage");
+            this.unattendedPercentTextBox.SetBinding(Lorrania.Controls.LorraniaDecimalTextBox.ValueProperty, "UnattendedPercentage");
             this.helperCheckBox.SetBinding(CheckBox.IsCheckedProperty, "Helper");
             this.MachineListView.SetBinding(ListView.SelectedItemProperty, "Machine");
             this.HourTypeListView.SetBinding(ListView.SelectedItemProperty, "WorkOrderTypeOfHour");
-            this.scrappedTextBox.SetBinding(Controls.LorraniaDecimalTextBox.ValueProperty, "Scrapped");
-            this.quantityTextBox.SetBinding(Controls.LorraniaDecimalTextBox.ValueProperty, "Quantity");
+            this.scrappedTextBox.SetBinding(Lorrania.Controls.LorraniaDecimalTextBox.ValueProperty, "Scrapped");
+            this.quantityTextBox.SetBinding(Lorrania.Controls.LorraniaDecimalTextBox.ValueProperty, "Quantity");
             this.commentTextBox.SetBinding(TextBox.TextProperty, "Comment");
             this.RouterCommentTextBox.SetBinding(TextBox.TextProperty, "WorkOrderAssembly.Comment");
             this.InstructionTextBox.SetBinding(TextBox.TextProperty, "WorkOrderAssembly.Instructions");

@@ -61,7 +61,7 @@ namespace Lorrania.Kiosk.WorkOrderPages
         {
             // The user id is fixed here, so a later change of user does not change which section
             // is read or written.
-            this._userID = UIManager.CurrentUserContext.CurrentUser.Id;
+            this._userID = UIManager.UIManager.CurrentUserContext.CurrentUser.Id;
 
             this.LoadSettings();
         }
@@ -106,7 +106,7 @@ namespace Lorrania.Kiosk.WorkOrderPages
                             // Entries of other divisions stay in the document but not in the list;
                             // with current division 7, a stored center of division 3 is skipped
                             // here yet written back unchanged on save.
-                            if (wc.DivisionFK == UIManager.CurrentUserContext.CurrentDivision.Id && (wc.DivisionFK != null))
+                            if (wc.DivisionFK == UIManager.UIManager.CurrentUserContext.CurrentDivision.Id && (wc.DivisionFK != null))
                             {
                                 this.RecentWorkCenters.Add(wc);
                             }
@@ -162,7 +162,7 @@ namespace Lorrania.Kiosk.WorkOrderPages
 
                 // Compared as text against each stored WorkCenterDivisionID, so a node saved with
                 // an empty division ID never matches and is kept.
-                string currentDivisionID = UIManager.CurrentUserContext.CurrentDivision.Id.ToString();
+                string currentDivisionID = UIManager.UIManager.CurrentUserContext.CurrentDivision.Id.ToString();
                 //clean records of the same division ID
                 for (int i = recentWorkCentersNode.ChildNodes.Count - 1; i >= 0; i--)
                 {

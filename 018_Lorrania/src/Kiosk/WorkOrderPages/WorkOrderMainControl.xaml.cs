@@ -479,7 +479,20 @@ namespace Lorrania.Kiosk.WorkOrderPages
 
         private void AdvanceSearchButton_Click(object sender, RoutedEventArgs e)
         {
-                        
+            // Search finds a work order by its id; this finds it by its work order number.
+            string workOrderNumber = UIManager.UIManager.ShowKeypad(LorraniaGUILanguage.GetGUIText("WorkOrderMainControl", "WorkOrderNumberSearchQuestion"));
+            if (workOrderNumber == null)
+                return;
+
+            WorkOrder workOrder = _woManager.FindByWorkOrderNumber(workOrderNumber);
+            if (workOrder == null)
+            {
+                Client.UIManager.UIManager.ShowWarningMessageBox(
+                    LorraniaGUILanguage.GetGUIText("WorkOrderMainControl", "CannotFindWorkOrderWarning"));
+                return;
+            }
+
+            FindWorkOrder(workOrder.Id);
         }
 
         private void AdjustInventoryButton_Click(object sender, RoutedEventArgs e)

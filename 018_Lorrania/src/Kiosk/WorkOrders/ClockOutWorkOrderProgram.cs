@@ -12,30 +12,11 @@ namespace Lorrania.Kiosk.WorkOrders {
     /// <summary>
     /// ClockOutWorkOrderProgram
     /// </summary>
-    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
-    public class ClockOutWorkOrderProgram : Lorrania.Client.Controls.LorraniaSearchDialogUserControl, System.Windows.Markup.IComponentConnector {
+    public partial class ClockOutWorkOrderProgram : Lorrania.Client.Controls.LorraniaSearchDialogUserControl {
         
         private Lorrania.Services.WorkOrders.Service.IWorkOrderCollectionManager _workOrderCollectionManager;
         
         private Lorrania.BusinessObjects.WorkOrderProgram _workOrderProgram;
-        
-        internal Lorrania.Kiosk.WorkOrders.ClockOutWorkOrderProgram clockOutWorkOrderProgramUserControl;
-        
-        internal Lorrania.Controls.LorraniaGrid mainGrid;
-        
-        internal Lorrania.Controls.LorraniaContentControl otherControlsContentControl;
-
-        internal Lorrania.Controls.LorraniaGrid otherControlsGrid;
-        
-        internal Lorrania.Controls.LorraniaDataGrid workOrderCollectionsDataGrid;
-        
-        internal Lorrania.Controls.LorraniaGrid buttonsGrid;
-        
-        internal Lorrania.Controls.LorraniaImageButton clockOutButton;
-        
-        internal Lorrania.Controls.LorraniaImageButton closeButton;
-        
-        private bool _contentLoaded;
         
         public ClockOutWorkOrderProgram(Lorrania.BusinessObjects.WorkOrderProgram workOrderProgram)
         {
@@ -109,14 +90,14 @@ namespace Lorrania.Kiosk.WorkOrders {
             Lorrania.Controls.LorraniaDataGridButtonsColumn buttonsColumn = new Lorrania.Controls.LorraniaDataGridButtonsColumn();
             buttonsColumn.ColumnMode = Lorrania.Controls.ColumnMode.SystemColumn;
             buttonsColumn.ShowCustom1Button = true;
-            buttonsColumn.Custom1Caption = Resources.LorraniaGUILanguage.GetGUIText("Common", "EditButton");
+            buttonsColumn.Custom1Caption = Lorrania.Resources.LorraniaGUILanguage.GetGUIText("Common", "EditButton");
             buttonsColumn.Custom1Style = (Style)this.FindResource("BlueDataGridButton");
             buttonsColumn.Width = DataGridLength.Auto;
             workOrderCollectionsDataGrid.Columns.Insert(index, buttonsColumn);
             index++;
 
             Lorrania.Controls.LorraniaDataGridTextColumn workOrderNestNumberColumn = new Lorrania.Controls.LorraniaDataGridTextColumn();
-            workOrderNestNumberColumn.Header = new Lorrania.Controls.LorraniaDataGridColumnHeader(Resources.LorraniaGUILanguage.GetGUIText("Common", "WorkOrderNestNumberShort"));
+            workOrderNestNumberColumn.Header = new Lorrania.Controls.LorraniaDataGridColumnHeader(Lorrania.Resources.LorraniaGUILanguage.GetGUIText("Common", "WorkOrderNestNumberShort"));
             workOrderNestNumberColumn.ColumnMode = Lorrania.Controls.ColumnMode.SystemColumn;
             workOrderNestNumberColumn.Binding = new System.Windows.Data.Binding("WorkOrderNestNumber");
             workOrderNestNumberColumn.Width = DataGridLength.Auto;
@@ -124,7 +105,7 @@ namespace Lorrania.Kiosk.WorkOrders {
             index++;
 
             Lorrania.Controls.LorraniaDataGridTextColumn workOrderNumberColumn = new Lorrania.Controls.LorraniaDataGridTextColumn();
-            workOrderNumberColumn.Header = new Lorrania.Controls.LorraniaDataGridColumnHeader(Resources.LorraniaGUILanguage.GetGUIText("Common", "WorkOrderNumberShort"));
+            workOrderNumberColumn.Header = new Lorrania.Controls.LorraniaDataGridColumnHeader(Lorrania.Resources.LorraniaGUILanguage.GetGUIText("Common", "WorkOrderNumberShort"));
             workOrderNumberColumn.ColumnMode = Lorrania.Controls.ColumnMode.SystemColumn;
             workOrderNumberColumn.Binding = new System.Windows.Data.Binding("WorkOrderNumber");
             workOrderNumberColumn.Width = DataGridLength.Auto;
@@ -132,7 +113,7 @@ namespace Lorrania.Kiosk.WorkOrders {
             index++;
 
             Lorrania.Controls.LorraniaDataGridTextColumn partNumberColumn = new Lorrania.Controls.LorraniaDataGridTextColumn();
-            partNumberColumn.Header = new Lorrania.Controls.LorraniaDataGridColumnHeader(Resources.LorraniaGUILanguage.GetGUIText("Common", "PartNumber"));
+            partNumberColumn.Header = new Lorrania.Controls.LorraniaDataGridColumnHeader(Lorrania.Resources.LorraniaGUILanguage.GetGUIText("Common", "PartNumber"));
             partNumberColumn.ColumnMode = Lorrania.Controls.ColumnMode.SystemColumn;
             partNumberColumn.Binding = new System.Windows.Data.Binding("Item.PartNumber");
             partNumberColumn.Width = DataGridLength.Auto;
@@ -140,7 +121,7 @@ namespace Lorrania.Kiosk.WorkOrders {
             index++;
 
             Lorrania.Controls.LorraniaDataGridQuantityColumn quantityToFabricateColumn = new Lorrania.Controls.LorraniaDataGridQuantityColumn();
-            quantityToFabricateColumn.Header = new Lorrania.Controls.LorraniaDataGridColumnHeader(Resources.LorraniaGUILanguage.GetGUIText("Common", "QuantityToFabricateShort"));
+            quantityToFabricateColumn.Header = new Lorrania.Controls.LorraniaDataGridColumnHeader(Lorrania.Resources.LorraniaGUILanguage.GetGUIText("Common", "QuantityToFabricateShort"));
             quantityToFabricateColumn.ColumnMode = Lorrania.Controls.ColumnMode.SystemColumn;
             quantityToFabricateColumn.Binding = new System.Windows.Data.Binding("QuantityToFabricate");
             quantityToFabricateColumn.Width = DataGridLength.Auto;
@@ -148,7 +129,7 @@ namespace Lorrania.Kiosk.WorkOrders {
             index++;
 
             Lorrania.Controls.LorraniaDataGridCommonDecimalColumn estimatedRunTimeColumn = new Lorrania.Controls.LorraniaDataGridCommonDecimalColumn();
-            estimatedRunTimeColumn.Header = new Lorrania.Controls.LorraniaDataGridColumnHeader(Resources.LorraniaGUILanguage.GetGUIText("Common", "EstimatedHoursShort"));
+            estimatedRunTimeColumn.Header = new Lorrania.Controls.LorraniaDataGridColumnHeader(Lorrania.Resources.LorraniaGUILanguage.GetGUIText("Common", "EstimatedHoursShort"));
             estimatedRunTimeColumn.ColumnMode = Lorrania.Controls.ColumnMode.SystemColumn;
             estimatedRunTimeColumn.Binding = new System.Windows.Data.Binding("EstimatedRunTime");
             estimatedRunTimeColumn.Width = DataGridLength.Auto;
@@ -156,7 +137,7 @@ namespace Lorrania.Kiosk.WorkOrders {
             index++;
 
             Lorrania.Controls.LorraniaDataGridPercentColumn multipleClockInColumn = new Lorrania.Controls.LorraniaDataGridPercentColumn();
-            multipleClockInColumn.Header = new Lorrania.Controls.LorraniaDataGridColumnHeader(Resources.LorraniaGUILanguage.GetGUIText("Common", "MultiplePercent"));
+            multipleClockInColumn.Header = new Lorrania.Controls.LorraniaDataGridColumnHeader(Lorrania.Resources.LorraniaGUILanguage.GetGUIText("Common", "MultiplePercent"));
             multipleClockInColumn.ColumnMode = Lorrania.Controls.ColumnMode.LoadableColumn;
             multipleClockInColumn.Binding = new System.Windows.Data.Binding("MultiplePercent");
             multipleClockInColumn.Width = DataGridLength.Auto;
@@ -164,7 +145,7 @@ namespace Lorrania.Kiosk.WorkOrders {
             index++;
 
             Lorrania.Controls.LorraniaDataGridTextColumn timeOnColumn = new Lorrania.Controls.LorraniaDataGridTextColumn();
-            timeOnColumn.Header = new Lorrania.Controls.LorraniaDataGridColumnHeader(Resources.LorraniaGUILanguage.GetGUIText("Common", "TimeOn"));
+            timeOnColumn.Header = new Lorrania.Controls.LorraniaDataGridColumnHeader(Lorrania.Resources.LorraniaGUILanguage.GetGUIText("Common", "TimeOn"));
             timeOnColumn.ColumnMode = Lorrania.Controls.ColumnMode.SystemColumn;
             timeOnColumn.Binding = new System.Windows.Data.Binding("TimeOn");
             timeOnColumn.Width = DataGridLength.Auto;
@@ -172,7 +153,7 @@ namespace Lorrania.Kiosk.WorkOrders {
             index++;
 
             Lorrania.Controls.LorraniaDataGridTextColumn timeOffColumn = new Lorrania.Controls.LorraniaDataGridTextColumn();
-            timeOffColumn.Header = new Lorrania.Controls.LorraniaDataGridColumnHeader(Resources.LorraniaGUILanguage.GetGUIText("Common", "TimeOff"));
+            timeOffColumn.Header = new Lorrania.Controls.LorraniaDataGridColumnHeader(Lorrania.Resources.LorraniaGUILanguage.GetGUIText("Common", "TimeOff"));
             timeOffColumn.ColumnMode = Lorrania.Controls.ColumnMode.SystemColumn;
             timeOffColumn.Binding = new System.Windows.Data.Binding("TimeOff");
             timeOffColumn.Width = DataGridLength.Auto;
@@ -180,7 +161,7 @@ namespace Lorrania.Kiosk.WorkOrders {
             index++;
 
             Lorrania.Controls.LorraniaDataGridQuantityColumn quantityColumn = new Lorrania.Controls.LorraniaDataGridQuantityColumn();
-            quantityColumn.Header = new Lorrania.Controls.LorraniaDataGridColumnHeader(Resources.LorraniaGUILanguage.GetGUIText("Common", "Quantity"));
+            quantityColumn.Header = new Lorrania.Controls.LorraniaDataGridColumnHeader(Lorrania.Resources.LorraniaGUILanguage.GetGUIText("Common", "Quantity"));
             quantityColumn.ColumnMode = Lorrania.Controls.ColumnMode.LoadableColumn;
             quantityColumn.Binding = new System.Windows.Data.Binding("Quantity");
             quantityColumn.Width = DataGridLength.Auto;
@@ -188,7 +169,7 @@ namespace Lorrania.Kiosk.WorkOrders {
             index++;
 
             Lorrania.Controls.LorraniaDataGridDecimalColumn scrappedColumn = new Lorrania.Controls.LorraniaDataGridDecimalColumn();
-            scrappedColumn.Header = new Lorrania.Controls.LorraniaDataGridColumnHeader(Resources.LorraniaGUILanguage.GetGUIText("Common", "Scrapped"));
+            scrappedColumn.Header = new Lorrania.Controls.LorraniaDataGridColumnHeader(Lorrania.Resources.LorraniaGUILanguage.GetGUIText("Common", "Scrapped"));
             scrappedColumn.ColumnMode = Lorrania.Controls.ColumnMode.LoadableColumn;
             scrappedColumn.Binding = new System.Windows.Data.Binding("Scrapped");
             scrappedColumn.Width = DataGridLength.Auto;
@@ -217,7 +198,7 @@ namespace Lorrania.Kiosk.WorkOrders {
                     mt.Complete();
                 }
             } catch (Exception e) {
-                Lorrania.Client.UIManager.UIManager.ShowErrorMessageBox(Resources.LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", e.ToString()));
+                Lorrania.Client.UIManager.UIManager.ShowErrorMessageBox(Lorrania.Resources.LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", e.ToString()));
                 IsProcessing = false;
             }
         }
@@ -262,80 +243,10 @@ namespace Lorrania.Kiosk.WorkOrders {
                     mt.Complete();
                 }
             } catch (Exception e) {
-                Lorrania.Client.UIManager.UIManager.ShowErrorMessageBox(Resources.LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", e.ToString()));
+                Lorrania.Client.UIManager.UIManager.ShowErrorMessageBox(Lorrania.Resources.LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", e.ToString()));
                 return false;
             }
             return true;
-        }
-
-        /// <summary>
-        /// InitializeComponent
-        /// </summary>
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        public void InitializeComponent() {
-            if (_contentLoaded) {
-                return;
-            }
-            _contentLoaded = true;
-            System.Uri resourceLocater = new System.Uri("/Lorrania.Kiosk;component/workorders/clockoutworkorderprogram.xaml", System.UriKind.Relative);
-            
-            #line 1 "..\..\..\WorkOrders\ClockOutWorkOrderProgram.xaml"
-            System.Windows.Application.LoadComponent(this, resourceLocater);
-            
-            #line default
-            #line hidden
-        }
-        
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
-        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Never)]
-        void System.Windows.Markup.IComponentConnector.Connect(int connectionId, object target) {
-            switch (connectionId)
-            {
-            case 1:
-            this.clockOutWorkOrderProgramUserControl = ((Lorrania.Kiosk.WorkOrders.ClockOutWorkOrderProgram)(target));
-            return;
-            case 2:
-            this.mainGrid = ((Lorrania.Controls.LorraniaGrid)(target));
-            return;
-            case 3:
-            this.otherControlsContentControl = ((Lorrania.Controls.LorraniaContentControl)(target));
-            return;
-            case 4:
-            this.otherControlsGrid = ((Lorrania.Controls.LorraniaGrid)(target));
-            return;
-            case 5:
-            this.workOrderCollectionsDataGrid = ((Lorrania.Controls.LorraniaDataGrid)(target));
-            
-            #line 20 "..\..\..\WorkOrders\ClockOutWorkOrderProgram.xaml"
-            this.workOrderCollectionsDataGrid.Custom1 += new System.Windows.RoutedEventHandler(this.WorkOrderCollectionsDataGrid_Custom1);
-            
-            #line default
-            #line hidden
-            return;
-            case 6:
-            this.buttonsGrid = ((Lorrania.Controls.LorraniaGrid)(target));
-            return;
-            case 7:
-            this.clockOutButton = ((Lorrania.Controls.LorraniaImageButton)(target));
-            
-            #line 69 "..\..\..\WorkOrders\ClockOutWorkOrderProgram.xaml"
-            this.clockOutButton.Click += new System.Windows.RoutedEventHandler(this.SelectButton_Click);
-            
-            #line default
-            #line hidden
-            return;
-            case 8:
-            this.closeButton = ((Lorrania.Controls.LorraniaImageButton)(target));
-            
-            #line 73 "..\..\..\WorkOrders\ClockOutWorkOrderProgram.xaml"
-            this.closeButton.Click += new System.Windows.RoutedEventHandler(this.CloseButton_Click);
-            
-            #line default
-            #line hidden
-            return;
-            }
-            this._contentLoaded = true;
         }
     }
 }

@@ -8,7 +8,6 @@ using Lorrania.BusinessObjects;
 using Lorrania.Resources;
 using Lorrania.Client.Util;
 using System.Windows;
-using Lorrania.Client.UserControls;
 using System.Windows.Media;
 
 namespace Lorrania.PreventiveMaintenanceMain.Controls.Buttons

@@ -2,7 +2,6 @@
  * Code-behind that loads a ribbon bar of accounting shortcut buttons declared in markup.
  */
 using System.Windows;
-using Lorrania.Client.Windows.General;
 
 namespace Lorrania.Trak.Controls.Ribbons.RibbonBars
 {

@@ -1,12 +1,10 @@
 using Lorrania.Controls;
-using Lorrania.Controls.Windows;
 using CysaVio;
 using Lorrania.Services;
 using System.Windows;
 using System.Windows.Controls;
 using Lorrania.TimeClock.Controls.Buttons;
 using System.Windows.Threading;
-using Lorrania.Controls.Toolbar;
 
 namespace Lorrania.Trak.Controls.Ribbons.RibbonBars
 {

@@ -1,5 +1,4 @@
 using Lorrania.Controls;
-using Lorrania.Controls.Windows;
 using Lorrania.TimeClock.Controls.Buttons;
 using System.Windows;
 using System.Windows.Controls;

@@ -9,10 +9,6 @@ using Lorrania.Resources;
 using Lorrania.Client.Util;
 using CysaVio;
 using Lorrania.BusinessObjects.Utilities;
-using Lorrania.PreventiveMaintenance.Controls.Windows;
-using Lorrania.PreventiveMaintenance.Controls.Windows.Docs;
-using Lorrania.PreventiveMaintenance.Controls.Popup;
-using Lorrania.Client.UserControls;
 using Lorrania.PreventiveMaintenance.Controls.Buttons;
 
 namespace Lorrania.PreventiveMaintenanceMain.Controls.Ribbons.RibbonBars

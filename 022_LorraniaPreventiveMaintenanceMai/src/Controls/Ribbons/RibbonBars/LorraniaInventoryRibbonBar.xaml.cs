@@ -6,7 +6,6 @@ using Lorrania.Controls;
 using Lorrania.Client.Util;
 using Lorrania.Resources;
 using Lorrania.Client.UIManager;
-using Lorrania.Controls.Popup;
 
 namespace Lorrania.PreventiveMaintenanceMain.Controls.Ribbons.RibbonBars
 {

@@ -8,7 +8,6 @@ using Lorrania.PreventiveMaintenance.Controls;
 using Lorrania.Client.UIManager;
 using Lorrania.Resources;
 using Lorrania.TimeClock.Controls;
-using Lorrania.Purchasing.Controls;
 using Lorrania.TimeClock.Controls.Buttons;
 
 namespace Lorrania.PreventiveMaintenanceMain.Controls.Ribbons.RibbonBars

@@ -1,7 +1,6 @@
 using System.Windows;
 using Lorrania.Controls;
 using Lorrania.Maintenance.Controls.Buttons;
-using Lorrania.Microsoft.Windows.Shell;
 using Lorrania.PreventiveMaintenance.Controls.Buttons;
 
 namespace Lorrania.PreventiveMaintenanceMain.Controls.Ribbons.RibbonBars

@@ -1,6 +1,5 @@
 using System.Windows;
 using Lorrania.Controls;
-using Lorrania.Microsoft.Windows.Shell;
 using Lorrania.PurchaseOrders.Controls.Buttons;
 
 namespace Lorrania.PreventiveMaintenanceMain.Controls.Ribbons.RibbonBars
