@@ -16,6 +16,7 @@ using Lorrania.Client.UIManager;
 using Lorrania.Resources;
 using Lorrania.BusinessObjects.Utilities;
 using Lorrania.Services;
+using Lorrania.Services.Cache;
 using Lorrania.Services.Maintenance.ServiceImpl;
 using Lorrania.Services.Maintenance.Service;
 using CysaVio;
@@ -73,6 +74,8 @@ namespace Lorrania.PreventiveMaintenanceMain
             UIManager.DockWindowGroup = mainDockWindowGroup;
 
             UIManager.RightTopDockWindowGroup = rightTopDockWindowGroup;
+
+            LorraniaUI.PlaceRibbonBars(this);
 
             // Set the status of the control now that we have the license available
             SetMenuStatus();
