@@ -541,6 +541,9 @@ namespace Lorrania.Client.Documents {
         }
 
         private void SetDocumentItems() {
+            // The documents the list shows are the ones the window hands back (PickDocumentList).
+            this.PickDocumentList = this.documentsDataGrid.Items.OfType<PickDocument>().Where(pickDocument => pickDocument.IsDocument)
+                .Select(pickDocument => pickDocument.Document).ToList();
         }
 
         private void ShowActiveCheckBox_Checked(object sender, RoutedEventArgs e) {
