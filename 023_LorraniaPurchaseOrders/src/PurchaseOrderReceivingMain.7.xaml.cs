@@ -94,6 +94,7 @@ namespace Lorrania.PurchaseOrders
             // activity log
             activityLogTabItem.GotFocus += new RoutedEventHandler(ActivityLogTabItem_GotFocus);
             searchActivityButton.Click += new RoutedEventHandler(SearchActivityButton_Click);
+            activityLogsDataGrid.CellValueChanged += new RoutedEventHandler(ActivityLogsDataGrid_CellValueChanged);
 
             // command buttons
             newButton.Click += new RoutedEventHandler(NewButton_Click);

@@ -5,9 +5,9 @@ namespace Lorrania.Invoices.Reports
     /// lines carry their kit components: the invoice's header fields, its lines (with the components
     /// under each line in the kit variants) and, on invoices, the prices and totals.
     /// </summary>
-    public abstract class InvoiceDocumentReport : InvoiceReportLayout
+    public abstract class InvoiceDocumentReport : Lorrania.Controls.LorraniaReportLayout
     {
-        protected InvoiceDocumentReport(string title, bool withPrices, bool withKits) : base(title)
+        protected InvoiceDocumentReport(string title, bool withPrices, bool withKits) : base(title, withReportFooter: withPrices)
         {
             AddFields(Detail, "Invoice No.", "InvoicePK", "Date", "CreateDate:{0:d}", "Ship Date", "ShipDate:{0:d}", "Customer", "Customer.Name",
                 "Bill To", "BillingAddressName", "Ship To", "ShippingAddressName", "P.O. No.", "PurchaseOrderNumber", "Ship Via", "ShipVia.Description");
@@ -30,9 +30,7 @@ namespace Lorrania.Invoices.Reports
             }
             if (withPrices)
             {
-                DevExpress.XtraReports.UI.ReportFooterBand totals = new DevExpress.XtraReports.UI.ReportFooterBand { Name = "ReportFooter" };
-                Bands.Add(totals);
-                AddFields(totals, "Taxable", "TaxableAmount:{0:n2}", "Non Taxable", "NonTaxableAmount:{0:n2}", "Freight", "FreightCharge:{0:n2}",
+                AddFields(ReportFooter, "Taxable", "TaxableAmount:{0:n2}", "Non Taxable", "NonTaxableAmount:{0:n2}", "Freight", "FreightCharge:{0:n2}",
                     "Tax 1", "SalesTax1Amount:{0:n2}", "Tax 2", "SalesTax2Amount:{0:n2}", "Tax 3", "SalesTax3Amount:{0:n2}", "Tax 4", "SalesTax4Amount:{0:n2}",
                     "Total", "TotalAmount:{0:n2}");
             }
@@ -67,7 +65,7 @@ namespace Lorrania.Invoices.Reports
     /// The invoice query report (report type 032001): InvoiceReport prints the table of its selected
     /// result grid, a column per column.
     /// </summary>
-    public class InvoiceReportReport : InvoiceReportLayout
+    public class InvoiceReportReport : Lorrania.Controls.LorraniaReportLayout
     {
         public InvoiceReportReport() : base("INVOICES")
         {

@@ -4,7 +4,7 @@ namespace Lorrania.Invoices.Reports
     /// The packing list ManifestMain prints (report type 050001) over a list of the one manifest: the
     /// shipment, its ship-to address and the manifest lines.
     /// </summary>
-    public class ManifestPackingListReport : InvoiceReportLayout
+    public class ManifestPackingListReport : Lorrania.Controls.LorraniaReportLayout
     {
         public ManifestPackingListReport() : base("PACKING LIST")
         {
@@ -21,7 +21,7 @@ namespace Lorrania.Invoices.Reports
     /// The bill of lading ManifestMain prints (report type 050002) over a list of the one manifest:
     /// shipper, consignee, carrier and freight, and the goods of the manifest lines.
     /// </summary>
-    public class ManifestBillOfLadingReport : InvoiceReportLayout
+    public class ManifestBillOfLadingReport : Lorrania.Controls.LorraniaReportLayout
     {
         public ManifestBillOfLadingReport() : base("BILL OF LADING")
         {

@@ -4,7 +4,7 @@ namespace Lorrania.Invoices.Reports
     /// The pick list group PickListGroupMaintenance prints (report type 054001) over a list of the one
     /// group, whose PickLists hold the group's pick lists: the group and a line per pick list.
     /// </summary>
-    public class PickListGroupReport : InvoiceReportLayout
+    public class PickListGroupReport : Lorrania.Controls.LorraniaReportLayout
     {
         public PickListGroupReport() : this("PICK LIST GROUP") { }
 

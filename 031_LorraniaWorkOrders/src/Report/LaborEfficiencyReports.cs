@@ -5,7 +5,7 @@ namespace Lorrania.WorkOrders.Report
     /// department, employee or work center, 040001-042001 for several): one line per
     /// LaborEfficiencyReportResults row of the screen's grid, grouped by its subject column.
     /// </summary>
-    public class LaborEfficiencyReportLayout : WorkOrderReportLayout
+    public class LaborEfficiencyReportLayout : Lorrania.Controls.LorraniaReportLayout
     {
         public LaborEfficiencyReportLayout(string title, string subjectCaption, string subjectField)
             : base(title)

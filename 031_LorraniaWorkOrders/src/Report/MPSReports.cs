@@ -6,7 +6,7 @@ namespace Lorrania.WorkOrders.Report
     /// Master production schedule layouts: lines of MPSDataByPeriod (forecast, firm, planned, MPS
     /// quantity) with the first 13 periods, whose headings the screens set in Period01-Period13.
     /// </summary>
-    public class MPSReportLayout : WorkOrderReportLayout
+    public class MPSReportLayout : Lorrania.Controls.LorraniaReportLayout
     {
         public MPSReportLayout(string title)
             : base(title)
@@ -25,7 +25,7 @@ namespace Lorrania.WorkOrders.Report
                 captionsAndFields[2 * i] = parameterNames[i - 1];
                 captionsAndFields[2 * i + 1] = parameterNames[i - 1] + ":{0:0.##}";
             }
-            AddParameters(parameterNames);
+            AddParameters(captioned: false, parameterNames);
             AddColumns(header, rows, captionsAndFields);
         }
     }

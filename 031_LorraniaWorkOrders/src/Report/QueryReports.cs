@@ -1,7 +1,7 @@
 namespace Lorrania.WorkOrders.Report
 {
     /// <summary>Labor collection report (report type 027001) of LaborCollectionReport: the rows of the screen's grid.</summary>
-    public class LaborCollectionReport : WorkOrderReportLayout
+    public class LaborCollectionReport : Lorrania.Controls.LorraniaReportLayout
     {
         public LaborCollectionReport()
             : base("Labor Collection")
@@ -11,7 +11,7 @@ namespace Lorrania.WorkOrders.Report
     }
 
     /// <summary>Work order report (report type 022001) of WorkOrderReport: the rows of the screen's grid.</summary>
-    public class WorkOrderReport : WorkOrderReportLayout
+    public class WorkOrderReport : Lorrania.Controls.LorraniaReportLayout
     {
         public WorkOrderReport()
             : base("Work Orders")
@@ -21,7 +21,7 @@ namespace Lorrania.WorkOrders.Report
     }
 
     /// <summary>Work order tracking report (report type 022002) of WorkOrderReport: the rows of the screen's grid.</summary>
-    public class WorkOrderTrackingReport : WorkOrderReportLayout
+    public class WorkOrderTrackingReport : Lorrania.Controls.LorraniaReportLayout
     {
         public WorkOrderTrackingReport()
             : base("Work Order Tracking")
@@ -31,7 +31,7 @@ namespace Lorrania.WorkOrders.Report
     }
 
     /// <summary>Work order bill of material report (report type 036001) of WorkOrderBOMReport: the rows of the screen's grid.</summary>
-    public class WorkOrderBomReport : WorkOrderReportLayout
+    public class WorkOrderBomReport : Lorrania.Controls.LorraniaReportLayout
     {
         public WorkOrderBomReport()
             : base("Work Order Bill of Material")
@@ -41,7 +41,7 @@ namespace Lorrania.WorkOrders.Report
     }
 
     /// <summary>Work center loading report (report type 037001) of WorkOrderWorkCenterLoadingReport: the rows of the screen's grid.</summary>
-    public class WorkOrderWorkCenterReport : WorkOrderReportLayout
+    public class WorkOrderWorkCenterReport : Lorrania.Controls.LorraniaReportLayout
     {
         public WorkOrderWorkCenterReport()
             : base("Work Center Loading")

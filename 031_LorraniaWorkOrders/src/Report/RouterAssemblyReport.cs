@@ -5,7 +5,7 @@ namespace Lorrania.WorkOrders.Report
     /// (RouterWorkCenterList) and under each the bill of material of its sub-router
     /// (RouterWorkCenterForReportList).
     /// </summary>
-    public class RouterAssemblyReport : WorkOrderReportLayout
+    public class RouterAssemblyReport : Lorrania.Controls.LorraniaReportLayout
     {
         public RouterAssemblyReport()
             : base("Router Assembly")

@@ -4,7 +4,7 @@ namespace Lorrania.WorkOrders.Report
     /// Work order bill of material (report type 049002) of WorkOrderMain: the work order and the
     /// bill of material of each selected release.
     /// </summary>
-    public class WorkOrderMainBOM : WorkOrderReportLayout
+    public class WorkOrderMainBOM : Lorrania.Controls.LorraniaReportLayout
     {
         public WorkOrderMainBOM()
             : base("Work Order Bill of Material")
@@ -17,7 +17,7 @@ namespace Lorrania.WorkOrders.Report
     }
 
     /// <summary>Move ticket (report type 049003) of WorkOrderMain: a ticket per operation of each selected release.</summary>
-    public class WorkOrderMainMoveTicket : WorkOrderReportLayout
+    public class WorkOrderMainMoveTicket : Lorrania.Controls.LorraniaReportLayout
     {
         public WorkOrderMainMoveTicket()
             : base("Move Ticket")
@@ -29,7 +29,7 @@ namespace Lorrania.WorkOrders.Report
     }
 
     /// <summary>Shear list (report type 049004) of WorkOrderMain: the material cuts of each selected release.</summary>
-    public class WorkOrderMainShearList : WorkOrderReportLayout
+    public class WorkOrderMainShearList : Lorrania.Controls.LorraniaReportLayout
     {
         public WorkOrderMainShearList()
             : base("Shear List")

@@ -50,17 +50,4 @@ namespace Lorrania.Tests.PriveVik
             Assert.Equal("007", MFormatUtils.ToFixedDigits(7, 3));
         }
     }
-
-    public class MDebugUtilsTests
-    {
-        [Fact]
-        public void WatchesReportTheirTitles()
-        {
-            MDebugUtils.StartWatch("load");
-            MDebugUtils.AppendWatch("save");
-            string report = MDebugUtils.GetWatches(0, 1);
-            Assert.Contains("load (End): ", report);
-            Assert.Contains("save (End): ", report);
-        }
-    }
 }

@@ -6,7 +6,7 @@ namespace Lorrania.Accounting.Report.Design
         public AccountTransactionReport() : base("ACCOUNT TRANSACTIONS")
         {
             AddDivisionAndDateParameters();
-            AddColumns(Detail, "Account", "Account", "Type", "TransactionType", "Number", "TransactionNumber", "Date", "Date:{0:d}",
+            AddColumns(PageHeader, Detail, "Account", "Account", "Type", "TransactionType", "Number", "TransactionNumber", "Date", "Date:{0:d}",
                 "Name", "Party", "Memo", "Memo", "Amount", "Amount:{0:n2}", "Balance", "Balance:{0:n2}");
         }
     }

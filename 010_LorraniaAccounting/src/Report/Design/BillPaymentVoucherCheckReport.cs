@@ -7,7 +7,7 @@ namespace Lorrania.Accounting.Report.Design
         {
             AddFields(Detail, "Check No.", "CheckNumber", "Date", "CreateDate:{0:d}", "Pay to the Order of", "Supplier.Name", "Amount", "Amount:{0:n2}",
                 "Address", "BillingAddress.Address1", "", "BillingAddress.Address2", "", "BillingAddress.City", "", "BillingAddress.ZipCode", "Memo", "Memo");
-            AddList("BillPaymentApplyList", "P.O. No.", "SupplierAging.PurchaseOrderNumber", "Date", "SupplierAging.DateStamp:{0:d}",
+            AddList(this, "BillPaymentApplyList", "P.O. No.", "SupplierAging.PurchaseOrderNumber", "Date", "SupplierAging.DateStamp:{0:d}",
                 "Amount", "SupplierAging.NetAmount:{0:n2}", "Discount", "DiscountAmount:{0:n2}", "Credit", "CreditAmount:{0:n2}", "Payment", "PaymentAmount:{0:n2}");
         }
     }

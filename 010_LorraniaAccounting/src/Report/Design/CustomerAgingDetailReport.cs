@@ -6,7 +6,7 @@ namespace Lorrania.Accounting.Report.Design
         public CustomerAgingDetailReport() : base("CUSTOMER AGING DETAIL")
         {
             AddDivisionAndDateParameters();
-            AddColumns(Detail, "Range", "Range", "Date", "Date:{0:d}", "Number", "Number", "P.O. No.", "PurchaseOrderName", "Name", "Name",
+            AddColumns(PageHeader, Detail, "Range", "Range", "Date", "Date:{0:d}", "Number", "Number", "P.O. No.", "PurchaseOrderName", "Name", "Name",
                 "Term", "Term", "Due Date", "DueDate:{0:d}", "Aging", "Aging", "Open Balance", "OpenBalance:{0:n2}");
         }
     }

@@ -5,10 +5,10 @@ namespace Lorrania.Inventory.Report.Design
     /// title, so that the first exported line is the column header that the worksheet's Import
     /// reads back (the line key, physical count, standard cost and comment columns).
     /// </summary>
-    public class ExportWorksheetReport : InventoryListReport
+    public class ExportWorksheetReport : Lorrania.Controls.LorraniaReportLayout
     {
         public ExportWorksheetReport()
-            : base("ExportWorksheetReport", null,
+            : base(landscape: true, null,
                    "ItemInventroyTransItemPK", "ItemInventoryWorkSheetItemPK", "Part Number", "PartNumber",
                    "Description", "Description", "Location", "ItemInventoryLocationDescription",
                    "Quantity On Hand", "QuantityOnHand", "Physical Count", "PhysicalCount",

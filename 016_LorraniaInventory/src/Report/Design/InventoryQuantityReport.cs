@@ -7,10 +7,10 @@ namespace Lorrania.Inventory.Report.Design
     /// Inventory quantity list (report type 004001) of the rows the inventory quantity query shows;
     /// the first column's header is the PartyType parameter (customer or supplier) the screen sets.
     /// </summary>
-    public class InventoryQuantityReport : InventoryListReport
+    public class InventoryQuantityReport : Lorrania.Controls.LorraniaReportLayout
     {
         public InventoryQuantityReport()
-            : base("InventoryQuantityReport", "Inventory Quantity Report",
+            : base(landscape: true, "Inventory Quantity Report",
                    "Customer", "Party_Name", "Part Number", "Item_PartNumber", "Revision", "Item_Revision",
                    "Description", "Item_Description", "Location", "Location_Description",
                    "Location Quantity", "ItemInventoryLocation_Quantity", "On Hand", "ItemInventory_QuantityOnHand")

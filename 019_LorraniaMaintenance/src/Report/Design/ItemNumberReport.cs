@@ -1,10 +1,10 @@
 namespace Lorrania.Maintenance.Report.Design
 {
     /// <summary>Item number list (report type 009001) of ItemNumberMaintenance.</summary>
-    public class ItemNumberReport : MaintenanceListReport
+    public class ItemNumberReport : Lorrania.Controls.LorraniaReportLayout
     {
         public ItemNumberReport()
-            : base("Item Number Report", "Code", "Code", "Name", "Name")
+            : base(landscape: false, "Item Number Report", "Code", "Code", "Name", "Name")
         {
         }
     }

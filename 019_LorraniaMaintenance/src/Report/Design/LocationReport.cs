@@ -1,10 +1,10 @@
 namespace Lorrania.Maintenance.Report.Design
 {
     /// <summary>Location list (report type 010001) of LocationMaintenance.</summary>
-    public class LocationReport : MaintenanceListReport
+    public class LocationReport : Lorrania.Controls.LorraniaReportLayout
     {
         public LocationReport()
-            : base("Location Report", "Code", "Code", "Description", "Description", "Full Location", "FullLocation")
+            : base(landscape: false, "Location Report", "Code", "Code", "Description", "Description", "Full Location", "FullLocation")
         {
         }
     }

@@ -1,10 +1,10 @@
 namespace Lorrania.Maintenance.Report.Design
 {
     /// <summary>Machine list (report type 023001) of WorkCenterMaintenance.</summary>
-    public class MachineReport : MaintenanceListReport
+    public class MachineReport : Lorrania.Controls.LorraniaReportLayout
     {
         public MachineReport()
-            : base("Machine Report", "Machine Number", "MachineNumber", "Description", "MachineDescription", "Work Center", "WorkCenter.Description")
+            : base(landscape: false, "Machine Report", "Machine Number", "MachineNumber", "Description", "MachineDescription", "Work Center", "WorkCenter.Description")
         {
         }
     }

@@ -1,10 +1,10 @@
 namespace Lorrania.Maintenance.Report.Design
 {
     /// <summary>User list (report type 026001) of UserMaintenance.</summary>
-    public class UsersReport : MaintenanceListReport
+    public class UsersReport : Lorrania.Controls.LorraniaReportLayout
     {
         public UsersReport()
-            : base("Users Report", "Code", "Code", "First Name", "FirstName", "Last Name", "LastName", "Enabled", "Enabled")
+            : base(landscape: false, "Users Report", "Code", "Code", "First Name", "FirstName", "Last Name", "LastName", "Enabled", "Enabled")
         {
         }
     }

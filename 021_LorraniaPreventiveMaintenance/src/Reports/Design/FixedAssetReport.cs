@@ -1,7 +1,6 @@
 using System.Drawing;
 using DevExpress.XtraReports.Parameters;
 using DevExpress.XtraReports.UI;
-using Lorrania.Maintenance.Report.Design;
 
 namespace Lorrania.PreventiveMaintenance.Reports.Design
 {
@@ -9,10 +8,10 @@ namespace Lorrania.PreventiveMaintenance.Reports.Design
     /// Fixed asset report (report type 052001) of the rows the fixed asset query shows, as of the
     /// AsOfDate parameter the screen sets.
     /// </summary>
-    public class FixedAssetReport : MaintenanceListReport
+    public class FixedAssetReport : Lorrania.Controls.LorraniaReportLayout
     {
         public FixedAssetReport()
-            : base("Fixed Asset Report", "Description", "FixedAsset_Description", "Machine", "Machine_MachineDescription",
+            : base(landscape: false, "Fixed Asset Report", "Description", "FixedAsset_Description", "Machine", "Machine_MachineDescription",
                    "Purchase Price", "FixedAsset_PurchasePrice", "Monthly Depr.", "FixedAsset_MonthlyDepreciation",
                    "Accumulated Depr.", "FixedAsset_AccumulatedDepreciation")
         {

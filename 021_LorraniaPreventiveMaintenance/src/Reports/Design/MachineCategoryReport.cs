@@ -1,14 +1,12 @@
-using Lorrania.Maintenance.Report.Design;
-
 namespace Lorrania.PreventiveMaintenance.Reports.Design
 {
     /// <summary>
     /// Machine category list (report type 024001) of the cached machine categories.
     /// </summary>
-    public class MachineCategoryReport : MaintenanceListReport
+    public class MachineCategoryReport : Lorrania.Controls.LorraniaReportLayout
     {
         public MachineCategoryReport()
-            : base("Machine Category List", "Code", "Code", "Description", "Description", "Notes", "Notes")
+            : base(landscape: false, "Machine Category List", "Code", "Code", "Description", "Description", "Notes", "Notes")
         {
         }
     }

@@ -1,6 +1,5 @@
 using System.Drawing;
 using DevExpress.XtraReports.UI;
-using Lorrania.Maintenance.Report.Design;
 
 namespace Lorrania.PreventiveMaintenance.Reports.Design
 {
@@ -8,10 +7,10 @@ namespace Lorrania.PreventiveMaintenance.Reports.Design
     /// One maintenance work order (report type 013001): number, machine, name, due date and total cost,
     /// then its required items (MachineMaintenanceRequiredItemList, which the screen loads for it).
     /// </summary>
-    public class MachineMaintenanceSingleWorkOrderReport : MaintenanceListReport
+    public class MachineMaintenanceSingleWorkOrderReport : Lorrania.Controls.LorraniaReportLayout
     {
         public MachineMaintenanceSingleWorkOrderReport()
-            : base("Maintenance Work Order", "Work Order #", "MachineMaintenanceScheduleWorkOrderNumber",
+            : base(landscape: false, "Maintenance Work Order", "Work Order #", "MachineMaintenanceScheduleWorkOrderNumber",
                    "Machine", "Machine.MachineDescription", "Name", "Name", "Due", "DueDateTime", "Total Cost", "TotalCost")
         {
             DetailBand itemDetail = new DetailBand { Name = "RequiredItemDetail", HeightF = 25f };

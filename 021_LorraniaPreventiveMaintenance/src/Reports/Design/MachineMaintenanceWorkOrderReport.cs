@@ -1,14 +1,12 @@
-using Lorrania.Maintenance.Report.Design;
-
 namespace Lorrania.PreventiveMaintenance.Reports.Design
 {
     /// <summary>
     /// Maintenance work order list (report type 014001) of the work orders the screen prints.
     /// </summary>
-    public class MachineMaintenanceWorkOrderReport : MaintenanceListReport
+    public class MachineMaintenanceWorkOrderReport : Lorrania.Controls.LorraniaReportLayout
     {
         public MachineMaintenanceWorkOrderReport()
-            : base("Maintenance Work Orders", "Work Order #", "MachineMaintenanceScheduleWorkOrderNumber", "Machine", "Machine.MachineDescription", "Name", "Name", "Due", "DueDateTime", "Status", "MachineMaintenanceScheduleWorkOrderStatus.Code")
+            : base(landscape: false, "Maintenance Work Orders", "Work Order #", "MachineMaintenanceScheduleWorkOrderNumber", "Machine", "Machine.MachineDescription", "Name", "Name", "Due", "DueDateTime", "Status", "MachineMaintenanceScheduleWorkOrderStatus.Code")
         {
         }
     }

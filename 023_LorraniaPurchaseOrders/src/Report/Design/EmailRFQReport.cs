@@ -1,7 +1,7 @@
 namespace Lorrania.PurchaseOrders.Report.Design
 {
     /// <summary>Plain layout of the request for quote of a purchase order to its suppliers (PurchaseOrder.xaml.cs).</summary>
-    public class EmailRFQReport : PurchaseOrderReportLayout
+    public class EmailRFQReport : Lorrania.Controls.LorraniaReportLayout
     {
         public EmailRFQReport() : base("REQUEST FOR QUOTE")
         {

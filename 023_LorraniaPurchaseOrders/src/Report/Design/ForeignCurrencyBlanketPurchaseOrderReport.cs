@@ -1,12 +1,12 @@
 namespace Lorrania.PurchaseOrders.Report.Design
 {
     /// <summary>Plain layout of a purchase order (PurchaseOrder.xaml.cs prints a list of one PurchaseOrder after CreateReportData).</summary>
-    public class ForeignCurrencyBlanketPurchaseOrderReport : PurchaseOrderReportLayout
+    public class ForeignCurrencyBlanketPurchaseOrderReport : Lorrania.Controls.LorraniaReportLayout
     {
         public ForeignCurrencyBlanketPurchaseOrderReport() : base("BLANKET PURCHASE ORDER")
         {
             AddDivisionParameters();
-            AddParameters(ReportHeader, typeof(decimal), "ForeignTotalValue");
+            AddParameter("ForeignTotalValue", "ForeignTotalValue", typeof(decimal), "{0:n2}");
             AddFields(Detail, "P.O. No.", "PurchaseOrderNumber", "Date", "CreateDate:{0:d}", "Vendor", "Supplier.Name", "Bill To", "BillingAddressName", "Ship To", "ShippingAddressName", "Ship Via", "ShipVia.Description", "Terms", "Term.Description", "F.O.B.", "FreightOnBoard", "Required", "PORequiredDate:{0:d}");
             AddList(this, "PurchaseOrderBlanketPurchaseOrderLineList", "Line", "LineReferenceNumber", "Part No.", "PartNumber", "Rev", "Revision", "Description", "Description",
                 "Quantity", "Quantity:{0:n2}", "Required", "RequiredDate:{0:d}", "Price", "ForeignCurrencyPrice:{0:n2}", "Ext Price", "ForeignCurrencyExtendedAmount:{0:n2}");

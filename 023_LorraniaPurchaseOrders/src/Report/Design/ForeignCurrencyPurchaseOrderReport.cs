@@ -1,7 +1,7 @@
 namespace Lorrania.PurchaseOrders.Report.Design
 {
     /// <summary>Plain layout of a purchase order (PurchaseOrder.xaml.cs prints a list of one PurchaseOrder after CreateReportData).</summary>
-    public class ForeignCurrencyPurchaseOrderReport : PurchaseOrderReportLayout
+    public class ForeignCurrencyPurchaseOrderReport : Lorrania.Controls.LorraniaReportLayout
     {
         public ForeignCurrencyPurchaseOrderReport() : base("PURCHASE ORDER")
         {

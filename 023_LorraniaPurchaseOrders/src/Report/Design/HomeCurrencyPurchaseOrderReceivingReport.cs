@@ -1,7 +1,7 @@
 namespace Lorrania.PurchaseOrders.Report.Design
 {
     /// <summary>Plain layout of a purchase order receiving in home currency (PurchaseOrderReceivingMain prints a list of one receiving); ForeignCurrencyPurchaseOrderReceivingReport is its foreign-currency twin.</summary>
-    public class HomeCurrencyPurchaseOrderReceivingReport : PurchaseOrderReportLayout
+    public class HomeCurrencyPurchaseOrderReceivingReport : Lorrania.Controls.LorraniaReportLayout
     {
         public HomeCurrencyPurchaseOrderReceivingReport() : base("PURCHASE ORDER RECEIVING")
         {

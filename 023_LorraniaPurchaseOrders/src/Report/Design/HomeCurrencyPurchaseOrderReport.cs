@@ -1,7 +1,7 @@
 namespace Lorrania.PurchaseOrders.Report.Design
 {
     /// <summary>Plain layout of a purchase order (PurchaseOrder.xaml.cs prints a list of one PurchaseOrder after CreateReportData).</summary>
-    public class HomeCurrencyPurchaseOrderReport : PurchaseOrderReportLayout
+    public class HomeCurrencyPurchaseOrderReport : Lorrania.Controls.LorraniaReportLayout
     {
         public HomeCurrencyPurchaseOrderReport() : base("PURCHASE ORDER")
         {

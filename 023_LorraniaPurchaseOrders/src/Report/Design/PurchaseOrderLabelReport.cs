@@ -1,7 +1,7 @@
 namespace Lorrania.PurchaseOrders.Report.Design
 {
     /// <summary>Plain layout of the box labels of the purchase order lines that PurchaseOrderLabelPrintOption picks.</summary>
-    public class PurchaseOrderLabelReport : PurchaseOrderReportLayout
+    public class PurchaseOrderLabelReport : Lorrania.Controls.LorraniaReportLayout
     {
         public PurchaseOrderLabelReport() : base("")
         {

@@ -1,7 +1,7 @@
 namespace Lorrania.PurchaseOrders.Report.Design
 {
     /// <summary>Plain layout of the box labels of the receiving lines that PurchaseOrderReceivingLabelPrintOption picks.</summary>
-    public class PurchaseOrderReceivingLabelReport : PurchaseOrderReportLayout
+    public class PurchaseOrderReceivingLabelReport : Lorrania.Controls.LorraniaReportLayout
     {
         public PurchaseOrderReceivingLabelReport() : base("")
         {

@@ -1,7 +1,7 @@
 namespace Lorrania.PurchaseOrders.Report.Design
 {
     /// <summary>Plain layout of the rows of the purchase order and RFQ query reports (PurchaseOrderQueryReport, PurchaseRFQueryReportMain print the selected result grid as a table).</summary>
-    public class PurchaseOrderReport : PurchaseOrderReportLayout
+    public class PurchaseOrderReport : Lorrania.Controls.LorraniaReportLayout
     {
         public PurchaseOrderReport() : base("PURCHASE ORDERS")
         {

@@ -1,7 +1,7 @@
 namespace Lorrania.PurchaseOrders.Report.Design
 {
     /// <summary>Plain layout of the purchase order requests listed on PurchaseOrderRequestMain.</summary>
-    public class PurchaseOrderRequestReport : PurchaseOrderReportLayout
+    public class PurchaseOrderRequestReport : Lorrania.Controls.LorraniaReportLayout
     {
         public PurchaseOrderRequestReport() : base("PURCHASE ORDER REQUESTS")
         {

@@ -4,7 +4,7 @@ namespace Lorrania.Quoting.Report.Design
     /// Quote assembly (report type 015002) of the quote window: the operations, the bill of
     /// material and the cost and price of each quantity.
     /// </summary>
-    public class QuoteAssemblyReport : QuotingReportLayout
+    public class QuoteAssemblyReport : Lorrania.Controls.LorraniaReportLayout
     {
         public QuoteAssemblyReport()
             : base("Quote Assembly")

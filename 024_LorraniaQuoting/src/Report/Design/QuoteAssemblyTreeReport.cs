@@ -6,7 +6,7 @@ namespace Lorrania.Quoting.Report.Design
     /// Quote assembly tree (report type 015003) of the quote window, for the quantity the user
     /// picked: its operations, bill of material and child quotes.
     /// </summary>
-    public class QuoteAssemblyTreeReport : QuotingReportLayout
+    public class QuoteAssemblyTreeReport : Lorrania.Controls.LorraniaReportLayout
     {
         public QuoteAssemblyTreeReport()
             : base("Quote Assembly Tree")

@@ -3,7 +3,7 @@ namespace Lorrania.Quoting.Report.Design
     /// <summary>
     /// Quote (report type 015001) of the quote window: the quote and its quantities and prices.
     /// </summary>
-    public class QuoteReport : QuotingReportLayout
+    public class QuoteReport : Lorrania.Controls.LorraniaReportLayout
     {
         public QuoteReport()
             : base("Quote")

@@ -4,7 +4,7 @@ namespace Lorrania.Quoting.Report.Design
     /// Request for quote analysis (report type 016003) of RequestForQuoteMaintenance: each line's
     /// quantities with cost, markup, price and hours.
     /// </summary>
-    public class RequestForQuoteAnalysisReport : QuotingReportLayout
+    public class RequestForQuoteAnalysisReport : Lorrania.Controls.LorraniaReportLayout
     {
         public RequestForQuoteAnalysisReport()
             : base("Request For Quote Analysis")

@@ -3,7 +3,7 @@ namespace Lorrania.Quoting.Report.Design
     /// <summary>
     /// List of the requests for quote (report type 017001) that RequestForQuoteReport found.
     /// </summary>
-    public class RequestForQuoteListReport : QuotingReportLayout
+    public class RequestForQuoteListReport : Lorrania.Controls.LorraniaReportLayout
     {
         public RequestForQuoteListReport()
             : base("Request For Quote List")

@@ -4,7 +4,7 @@ namespace Lorrania.Quoting.Report.Design
     /// Request for quote letter (report type 016001) of RequestForQuoteMaintenance: the division,
     /// the RFQ, and each line with its quantities and prices.
     /// </summary>
-    public class RequestForQuoteReport : QuotingReportLayout
+    public class RequestForQuoteReport : Lorrania.Controls.LorraniaReportLayout
     {
         public RequestForQuoteReport()
             : base("Request For Quote")

@@ -6,7 +6,7 @@ namespace Lorrania.SalesOrders.Report.Design
     /// Sales order list (report type 046001) of SalesOrdersReport: a line per row of the query result
     /// table.
     /// </summary>
-    public class SalesOrderListReport : SalesOrderReportLayout
+    public class SalesOrderListReport : Lorrania.Controls.LorraniaReportLayout
     {
         public SalesOrderListReport()
             : this("Sales Order List")
@@ -14,7 +14,7 @@ namespace Lorrania.SalesOrders.Report.Design
         }
 
         protected SalesOrderListReport(string title, params string[] moreCaptionsAndFields)
-            : base(title)
+            : base(title, withPageHeader: true)
         {
             DataMember = "ReportDataTable";
             string[] captionsAndFields =

@@ -8,7 +8,7 @@ namespace Lorrania.SalesOrders.Report.Design
     /// and type (booked or backlogged) with its total and the amount of each period; the captions of
     /// the period columns are the parameters Period01 to Period13 that the screen sets.
     /// </summary>
-    public class SalesOrderQueryByCustomer : SalesOrderReportLayout
+    public class SalesOrderQueryByCustomer : Lorrania.Controls.LorraniaReportLayout
     {
         public SalesOrderQueryByCustomer()
             : this("Sales Orders by Customer", "Customer", "CustomerName")
@@ -16,7 +16,7 @@ namespace Lorrania.SalesOrders.Report.Design
         }
 
         protected SalesOrderQueryByCustomer(string title, string caption, string field)
-            : base(title)
+            : base(title, withPageHeader: true)
         {
             string[] captionsAndFields = new string[2 * 16];
             captionsAndFields[0] = caption;

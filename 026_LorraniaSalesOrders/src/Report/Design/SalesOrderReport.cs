@@ -4,7 +4,7 @@ namespace Lorrania.SalesOrders.Report.Design
     /// Sales order (report type 019001) of SalesOrderMain: the division's name and address, the order
     /// with its addresses, its lines and the delivery lots of each line.
     /// </summary>
-    public class SalesOrderReport : SalesOrderReportLayout
+    public class SalesOrderReport : Lorrania.Controls.LorraniaReportLayout
     {
         public SalesOrderReport()
             : this("Sales Order")
@@ -12,9 +12,9 @@ namespace Lorrania.SalesOrders.Report.Design
         }
 
         protected SalesOrderReport(string title)
-            : base(title)
+            : base(title, withPageHeader: true)
         {
-            AddParameters("DivisionName", "DivisionAddress1", "DivisionAddress2", "DivisionAddressAlt", "DivisionAddressCity",
+            AddParameters(captioned: false, "DivisionName", "DivisionAddress1", "DivisionAddress2", "DivisionAddressAlt", "DivisionAddressCity",
                 "DivisionAddressStateCode", "DivisionAddressZipCode", "DivisionPhone", "DivisionFax");
             AddFields(Detail, "Sales Order", "Id", "Date", "CreateDate:{0:d}", "Customer", "Customer.Name",
                 "Purchase Order", "PurchaseOrderNumber", "Terms", "Term.Description", "Ship Via", "ShipVia.Description",

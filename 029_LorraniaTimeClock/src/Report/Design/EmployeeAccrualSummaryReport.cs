@@ -1,7 +1,7 @@
 namespace Lorrania.TimeClock.Report.Design
 {
     /// <summary>Employee accrual summary (report type 030001) of UserAccrualMaintenance: one line per user accrual listed.</summary>
-    public class EmployeeAccrualSummaryReport : TimeClockReportLayout
+    public class EmployeeAccrualSummaryReport : Lorrania.Controls.LorraniaReportLayout
     {
         public EmployeeAccrualSummaryReport()
             : base("Employee Accrual Summary")

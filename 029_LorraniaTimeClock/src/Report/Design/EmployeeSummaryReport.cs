@@ -1,7 +1,7 @@
 namespace Lorrania.TimeClock.Report.Design
 {
     /// <summary>Employee summary (report type 035001) of EmployeeHRMaintenance: the employee and the accruals.</summary>
-    public class EmployeeSummaryReport : TimeClockReportLayout
+    public class EmployeeSummaryReport : Lorrania.Controls.LorraniaReportLayout
     {
         public EmployeeSummaryReport()
             : base("Employee Summary")

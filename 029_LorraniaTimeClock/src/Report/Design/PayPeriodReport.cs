@@ -1,7 +1,7 @@
 namespace Lorrania.TimeClock.Report.Design
 {
     /// <summary>Pay period report (report type 029001) of TimeCardMaintenance: each time card with its totals.</summary>
-    public class PayPeriodReport : TimeClockReportLayout
+    public class PayPeriodReport : Lorrania.Controls.LorraniaReportLayout
     {
         public PayPeriodReport()
             : base("Pay Period Report")

@@ -1,7 +1,7 @@
 namespace Lorrania.TimeClock.Report.Design
 {
     /// <summary>Pay period summary (report type 029002) of TimeCardMaintenance: one line per time card.</summary>
-    public class PayPeriodSummaryReport : TimeClockReportLayout
+    public class PayPeriodSummaryReport : Lorrania.Controls.LorraniaReportLayout
     {
         public PayPeriodSummaryReport()
             : base("Pay Period Summary")

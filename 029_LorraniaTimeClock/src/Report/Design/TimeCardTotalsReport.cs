@@ -1,7 +1,7 @@
 namespace Lorrania.TimeClock.Report.Design
 {
     /// <summary>Totals subreport of the time card report: the hours of the card per entry type.</summary>
-    public class TimeCardTotalsReport : TimeClockReportLayout
+    public class TimeCardTotalsReport : Lorrania.Controls.LorraniaReportLayout
     {
         public TimeCardTotalsReport()
             : base("Totals")

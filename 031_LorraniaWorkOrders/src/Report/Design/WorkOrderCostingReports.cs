@@ -1,7 +1,7 @@
 namespace Lorrania.WorkOrders.Report.Design
 {
     /// <summary>Costing summary (report type 049006) of WorkOrderMain: the work order's estimated and actual totals.</summary>
-    public class WorkOrderCostingSummaryReport : WorkOrderReportLayout
+    public class WorkOrderCostingSummaryReport : Lorrania.Controls.LorraniaReportLayout
     {
         public WorkOrderCostingSummaryReport()
             : base("Work Order Costing Summary")
@@ -20,7 +20,7 @@ namespace Lorrania.WorkOrders.Report.Design
     /// and its bill of material with its issues; the summary (049007) and the detail (049008 for all
     /// releases, 049009 for the selected one) differ in the stored layout only.
     /// </summary>
-    public class WorkOrderAssemblyCostingSummaryReport : WorkOrderReportLayout
+    public class WorkOrderAssemblyCostingSummaryReport : Lorrania.Controls.LorraniaReportLayout
     {
         public WorkOrderAssemblyCostingSummaryReport()
             : this("Work Order Assembly Costing Summary")
@@ -52,7 +52,7 @@ namespace Lorrania.WorkOrders.Report.Design
     }
 
     /// <summary>Labor by release (report types 049010 for all releases, 049011 for the selected one) of WorkOrderMain.</summary>
-    public class WorkOrderAssemblyLaborReport : WorkOrderReportLayout
+    public class WorkOrderAssemblyLaborReport : Lorrania.Controls.LorraniaReportLayout
     {
         public WorkOrderAssemblyLaborReport()
             : base("Work Order Assembly Labor")
@@ -69,13 +69,13 @@ namespace Lorrania.WorkOrders.Report.Design
     /// Sales order, inventory and production requirements (report type 057001) of MRPMain, named
     /// "SOInvProductionReqReport", whose StartDate and EndDate the screen sets: one line per MRPDetail.
     /// </summary>
-    public class MRPReport : WorkOrderReportLayout
+    public class MRPReport : Lorrania.Controls.LorraniaReportLayout
     {
         public MRPReport()
             : base("MRP")
         {
             Name = "SOInvProductionReqReport";
-            AddParameters("StartDate", "EndDate");
+            AddParameters(captioned: false, "StartDate", "EndDate");
             AddColumns(ReportHeader, Detail, "Description", "Description", "Job", "JobNumber", "Customer", "CustomerName",
                 "Start", "StartDate:{0:d}", "Due", "DueDate:{0:d}", "Net Requirements", "NetRequirements");
         }
@@ -85,7 +85,7 @@ namespace Lorrania.WorkOrders.Report.Design
     /// The barcode list that BarcodeListReportButton prints (report group 066); it has no data of its
     /// own: the report division's stored layout is printed as it is.
     /// </summary>
-    public class BarcodeListReport : WorkOrderReportLayout
+    public class BarcodeListReport : Lorrania.Controls.LorraniaReportLayout
     {
         public BarcodeListReport()
             : base("Barcode List")
