@@ -45,8 +45,8 @@ namespace Lorrania.Quoting
 		/// </summary>
 		public override void Initialize()
 		{
-            _operationFormulaVariableManager = ManagerFactory.GetInstance().GetManager<OperationFormulaVariableManager>();
-            _quoteAssemblyManager = ManagerFactory.GetInstance().GetManager<QuoteAssemblyManager>();
+            _operationFormulaVariableManager = (OperationFormulaVariableManager)ManagerFactory.GetInstance().GetManager<Services.Maintenance.Service.IOperationFormulaVariableManager>();
+            _quoteAssemblyManager = (QuoteAssemblyManager)ManagerFactory.GetInstance().GetManager<Services.Maintenance.Service.IQuoteAssemblyManager>();
 			OperationCollection = new ObservableCollection<QuoteAssembly>();
 			base.Initialize();
 		}

@@ -1,6 +1,6 @@
 /*
- * A user control whose paired XAML contains only an empty named grid with no ribbon bar or
- * buttons; the constructor merely loads that markup.
+ * A user control whose paired XAML holds the item ribbon bar in its named grid, so that
+ * PreventiveMaintenanceMain.SetMenuStatus enables the bar by the licence; the constructor loads that markup.
  */
 namespace Lorrania.PreventiveMaintenanceMain.Controls.Ribbons.RibbonBars
 {

@@ -1,6 +1,6 @@
 /*
- * A user control whose paired XAML holds only an empty named grid, so it adds no ribbon bar or
- * buttons; the constructor just loads that markup.
+ * A user control whose paired XAML holds the purchase order ribbon bar in its named grid, so that
+ * PreventiveMaintenanceMain.SetMenuStatus enables the bar by the licence; the constructor loads that markup.
  */
 namespace Lorrania.PreventiveMaintenanceMain.Controls.Ribbons.RibbonBars
 {
@@ -22,7 +22,7 @@ namespace Lorrania.PreventiveMaintenanceMain.Controls.Ribbons.RibbonBars
         /// </summary>
         public LorraniaMaintenancePOMenuRibbonBar()
         {
-            // Creates the empty grid and sets the mainGrid field.
+            // Creates the grid with its bar and sets the mainGrid field.
             this.InitializeComponent();
         }      
 
