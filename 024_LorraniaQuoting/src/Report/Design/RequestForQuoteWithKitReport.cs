@@ -96,6 +96,7 @@ namespace Lorrania.Quoting.Report.Design {
     private Parameter DivisionAddressCity;
     private Parameter DivisionAddressStateCode;
     private Parameter DivisionAddressZipCode;
+    private Parameter DivisionAddressCityStateZip;
     private Parameter DivisionFax;
     private Parameter DivisionName;
     private Parameter DivisionPhone;
@@ -200,6 +201,7 @@ namespace Lorrania.Quoting.Report.Design {
       DivisionAddressStateCode = new DevExpress.XtraReports.Parameters.Parameter();
       xrLabel46 = new DevExpress.XtraReports.UI.XRLabel();
       DivisionAddressZipCode = new DevExpress.XtraReports.Parameters.Parameter();
+      DivisionAddressCityStateZip = new DevExpress.XtraReports.Parameters.Parameter();
       xrLabel47 = new DevExpress.XtraReports.UI.XRLabel();
       xrLabel48 = new DevExpress.XtraReports.UI.XRLabel();
       DivisionPhone = new DevExpress.XtraReports.Parameters.Parameter();
@@ -834,6 +836,8 @@ namespace Lorrania.Quoting.Report.Design {
       // 
       DivisionAddressZipCode.Name = "DivisionAddressZipCode";
       DivisionAddressZipCode.Value = "";
+      DivisionAddressCityStateZip.Name = "DivisionAddressCityStateZip";
+      DivisionAddressCityStateZip.Value = "";
       // 
       // xrLabel47
       // 
@@ -1644,6 +1648,7 @@ namespace Lorrania.Quoting.Report.Design {
             DivisionAddressCity,
             DivisionAddressStateCode,
             DivisionAddressZipCode,
+            DivisionAddressCityStateZip,
             DivisionFax,
             DivisionName,
             DivisionPhone});
