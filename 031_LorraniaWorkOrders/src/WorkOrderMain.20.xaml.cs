@@ -685,7 +685,7 @@ public partial class WorkOrderMain: LorraniaMaintenanceWindowUserControl {
 		mpsQuantityLabel = new LorraniaLabel();
 		mpsQuantityTextBox = new LorraniaDecimalTextBox();
 		mpsQuantityTextBox.ValueChanged += TextBox_ValueChanged;
-		transactionTabItem = new LorraniaTabItem { Name = "transactionTabItem" };
+		transactionTabItem = new LorraniaTabItem();
 		transactionTabItem.GotFocus += TransactionTabItem_GotFocus;
 		transactionInformationGrid = new LorraniaGrid();
 		activityLogLabel = new LorraniaLabel();
@@ -696,7 +696,7 @@ public partial class WorkOrderMain: LorraniaMaintenanceWindowUserControl {
 		activityLogListView = new LorraniaListView();
 		shippingItemsShippedLabel = new LorraniaLabel();
 		ordersLineShippedListView = new LorraniaListView();
-		qualityControlInformationTabItem = new LorraniaTabItem { Name = "qualityControlInformationTabItem" };
+		qualityControlInformationTabItem = new LorraniaTabItem();
 		qualityControlInformationTabItem.GotFocus += QualityControlInformationTabItem_GotFocus;
 		qualityControlInformationGrid = new LorraniaGrid();
 		qualityControlListView = new LorraniaListView();
@@ -709,7 +709,7 @@ public partial class WorkOrderMain: LorraniaMaintenanceWindowUserControl {
 		editQualityControlButton.Click += EditQualityControlButton_Click;
 		deleteQualityControlButton = new LorraniaImageButton();
 		deleteQualityControlButton.Click += DeleteQualityControlButton_Click;
-		trackingTabItem = new LorraniaTabItem { Name = "trackingTabItem" };
+		trackingTabItem = new LorraniaTabItem();
 		trackingTabItem.GotFocus += TrackingTabItem_GotFocus;
 		trackingInformationGrid = new LorraniaGrid();
 		trackingTabControl = new LorraniaTabControl();
