@@ -15,7 +15,7 @@ namespace Lorrania.Tests.Atom
         public void Dispose() { File.Delete(mFile); }
 
         // A property set stream ([MS-OLEPS]) with one section per dictionary of id and typed value.
-        static byte[] PropertySet(params Dictionary<int, Tuple<ushort, byte[]>>[] sections)
+        internal static byte[] PropertySet(params Dictionary<int, Tuple<ushort, byte[]>>[] sections)
         {
             var body = new List<byte[]>();
             foreach (var props in sections)
@@ -54,7 +54,7 @@ namespace Lorrania.Tests.Atom
             return stm.ToArray();
         }
 
-        static byte[] Counted(int count, byte[] data)
+        internal static byte[] Counted(int count, byte[] data)
         {
             var all = new byte[4 + data.Length];
             BitConverter.GetBytes(count).CopyTo(all, 0);

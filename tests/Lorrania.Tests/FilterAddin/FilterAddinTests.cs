@@ -18,42 +18,6 @@ namespace Lorrania.Tests.FilterAddin
     {
         const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance;
 
-        /// <summary>
-        /// A "\x05DocumentSummaryInformation" property set of one section holding the values by
-        /// property id: short as VT_I2, int as VT_I4, anything else as VT_LPSTR.
-        /// </summary>
-        static void WriteSummary(string file, Dictionary<int, object> props)
-        {
-            var values = new MemoryStream();
-            var offsets = new List<int>();
-            foreach (var p in props)
-            {
-                offsets.Add(8 + 8 * props.Count + (int)values.Length);
-                if (p.Value is short) { values.Write((short)2); values.Write((short)0); values.Write((int)(short)p.Value); }
-                else if (p.Value is int) { values.Write((short)3); values.Write((short)0); values.Write((int)p.Value); }
-                else
-                {
-                    byte[] text = System.Text.Encoding.ASCII.GetBytes(p.Value + "\0");
-                    values.Write((short)30); values.Write((short)0); values.Write(text.Length);
-                    values.Write(text, 0, text.Length);
-                    while (values.Length % 4 != 0) values.WriteByte(0);
-                }
-            }
-            using (var stm = new StgStream(file, "\u0005DocumentSummaryInformation", FileMode.Create))
-            {
-                stm.Write((ushort)0xFFFE); stm.Write((short)0); stm.Write(0);
-                stm.Write(new byte[16], 0, 16);              // class id
-                stm.Write(1);                                // one section
-                stm.Write(new Guid("D5CDD502-2E9C-101B-9397-08002B2CF9AE").ToByteArray(), 0, 16);
-                stm.Write(48);                               // its offset
-                stm.Write(8 + 8 * props.Count + (int)values.Length);
-                stm.Write(props.Count);
-                int i = 0;
-                foreach (var p in props) { stm.Write(p.Key); stm.Write(offsets[i++]); }
-                values.WriteTo(stm);
-            }
-        }
-
         static void Seed(Type type, string field, short value)
         {
             type.GetField(field, Any).SetValue(null, value);
@@ -63,7 +27,13 @@ namespace Lorrania.Tests.FilterAddin
         public void ALayoutFileGivesItsMappedPropertiesAndItsThumbnail()
         {
             string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".lyt");
-            WriteSummary(file, new Dictionary<int, object> { { 101, (short)7 }, { 102, 25 }, { 103, 640 }, { 150, "other" } });
+            byte[] summary = Lorrania.Tests.Atom.CompoundFileTests.PropertySet(new Dictionary<int, Tuple<ushort, byte[]>> {
+                { 101, Tuple.Create((ushort)2, BitConverter.GetBytes((short)7)) },
+                { 102, Tuple.Create((ushort)3, BitConverter.GetBytes(25)) },
+                { 103, Tuple.Create((ushort)3, BitConverter.GetBytes(640)) },
+                { 150, Tuple.Create((ushort)30, Lorrania.Tests.Atom.CompoundFileTests.Counted(6, System.Text.Encoding.ASCII.GetBytes("other\0"))) } });
+            using (var stm = new StgStream(file, "\u0005DocumentSummaryInformation", FileMode.Create))
+                stm.Write(summary, 0, summary.Length);
             var png = new MemoryStream();
             new Bitmap(3, 2).Save(png, ImageFormat.Png);
             using (var stm = new StgStream(file, "Thumbnail", FileMode.Create))

@@ -3,42 +3,19 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.Remoting.Proxies;
 using Lorrania.BusinessObjects;
 using Lorrania.Client.Util;
 using Lorrania.Kiosk.Settings;
 using Lorrania.Kios.WorkOrders;
 using Lorrania.Services.Maintenance.Service;
 using Lorrania.Services.TimeClock.Service;
+using Lorrania.Tests.PreventiveMaintenance;
 using Xunit;
 using LorraniaFile = MelnoDex.LorraniaFile;
 using LorraniaVersion = MelnoDex.LorraniaVersion;
 
 namespace Lorrania.Tests.Kiosk
 {
-    /// <summary>
-    /// A manager interface answered by a function of the called method's name and arguments, put in
-    /// the place of the database-backed manager a class holds.
-    /// </summary>
-    class ManagerStandIn<T> : RealProxy
-    {
-        readonly Func<string, object[], object> mAnswer;
-
-        ManagerStandIn(Func<string, object[], object> answer) : base(typeof(T)) { mAnswer = answer; }
-
-        public static T Create(Func<string, object[], object> answer)
-        {
-            return (T)new ManagerStandIn<T>(answer).GetTransparentProxy();
-        }
-
-        public override IMessage Invoke(IMessage msg)
-        {
-            IMethodCallMessage call = (IMethodCallMessage)msg;
-            return new ReturnMessage(mAnswer(call.MethodName, call.Args), null, 0, call.LogicalCallContext, call);
-        }
-    }
-
     /// <summary>
     /// The kiosk's log-in by user number and the bulletins it shows (012's KioskUtil).
     /// </summary>
@@ -57,8 +34,9 @@ namespace Lorrania.Tests.Kiosk
         [Fact]
         public void LogInLooksTheUserUpByTheTypedNumber()
         {
-            Use("userManager", ManagerStandIn<IUserManager>.Create((method, args) =>
-                method == "FindById" && (int)args[0] == 17 ? new User { Id = 17 } : null));
+            var users = new Fake<IUserManager>();
+            users.On["FindById"] = args => (int)args[0] == 17 ? new User { Id = 17 } : null;
+            Use("userManager", users.Object);
 
             Assert.Equal(17, KioskUtil.GetUser(17).Id);
             Assert.Null(KioskUtil.GetUser(18));
@@ -68,11 +46,14 @@ namespace Lorrania.Tests.Kiosk
         public void BulletinsAreTheFirstOfEachListUpToTheLimit()
         {
             var asked = new List<string>();
-            Use("bulletinMessageManager", ManagerStandIn<IBulletinMessageManager>.Create((method, args) =>
-            {
-                asked.Add(method + "(" + string.Join(",", args) + ")");
-                return method == "FindAllOrganizationMessages" ? Messages(5) : Messages(2);
-            }));
+            var bulletins = new Fake<IBulletinMessageManager>();
+            foreach (string method in new[] { "FindAllOrganizationMessages", "FindMessagesByUser", "FindMessagesByUserDepartment" })
+                bulletins.On[method] = args =>
+                {
+                    asked.Add(method + "(" + string.Join(",", args) + ")");
+                    return method == "FindAllOrganizationMessages" ? Messages(5) : Messages(2);
+                };
+            Use("bulletinMessageManager", bulletins.Object);
 
             Assert.Equal(new[] { "m1", "m2", "m3" }, KioskUtil.GetLatestOrgMessages(3).Select(m => m.Message));
             Assert.Equal(new[] { "m1", "m2" }, KioskUtil.GetLatestPersonalMessages(4, 3).Select(m => m.Message));

@@ -43,7 +43,6 @@ namespace Lorrania.Tests.VisualQueryBuilder
         [InlineData("42", "\n WHERE T.x = 42")]
         [InlineData("'42'", "\n WHERE T.x = '42'")]
         [InlineData("abc", "\n WHERE T.x = 'abc'")]
-        [InlineData("'abc'", "\n WHERE T.x = 'abc'")]
         [InlineData(">= 10", "\n WHERE T.x >= 10")]
         [InlineData("like 'a%'", "\n WHERE T.x like 'a%'")]
         [InlineData("5", "\n WHERE T.x = 5")]

@@ -95,15 +95,12 @@ namespace Lorrania.Tests.WPFAtom
 
     public class NDxfWriterTests
     {
-        static string[] Write(Action<NDxfWriter> draw)
+        static string[] Write(Rectang extents, Action<NDxfWriter> draw)
         {
             var ms = new MemoryStream();
             var sw = new StreamWriter(ms);
-            using (var w = new NDxfWriter(sw, new Rectang(10, 110, 70, 20)))
-            {
-                w.PrepareForEntityOutput();
+            using (var w = new NDxfWriter(sw, extents))
                 draw(w);
-            }
             sw.Flush();
             return System.Text.Encoding.UTF8.GetString(ms.ToArray()).Split('\n').Select(l => l.TrimEnd('\r')).Where(l => l.Length > 0).ToArray();
         }
@@ -119,8 +116,9 @@ namespace Lorrania.Tests.WPFAtom
         [Fact]
         public void WritesHeaderTablesEntitiesAndEnd()
         {
-            string[] dxf = Write(w =>
+            string[] dxf = Write(new Rectang(10, 110, 70, 20), w =>
             {
+                w.PrepareForEntityOutput();
                 w.Line(new Point(10, 20), new Point(110, 70));
                 w.Polyline(new[] { new Point(0, 0), new Point(5, 0), new Point(5, 5) }, true);
             });
@@ -143,18 +141,14 @@ namespace Lorrania.Tests.WPFAtom
         [Fact]
         public void UsesDefinedLayersAndLineTypes()
         {
-            var ms = new MemoryStream();
-            var sw = new StreamWriter(ms);
-            using (var w = new NDxfWriter(sw, new Rectang(0, 1, 1, 0)))
+            string[] lines = Write(new Rectang(0, 1, 1, 0), w =>
             {
                 w.DefineLineType("HIDDEN", "0.5|-0.25", 0.75);
                 w.DefineLayer("Cut", NDxfWriter.LineType.DASH, 0x101);
                 w.PrepareForEntityOutput();
                 w.SetWorkingLayer("Cut");
                 w.Vertex(new Point(1, 2), 0.5);
-            }
-            sw.Flush();
-            string[] lines = System.Text.Encoding.UTF8.GetString(ms.ToArray()).Split('\n').Select(l => l.TrimEnd('\r')).ToArray();
+            });
 
             Assert.True(IndexOf(lines, "LTYPE", "2", "HIDDEN", "70", "64", "3", "HIDDEN", "72", "65", "73", "2", "40", "0.75", "49", "0.5", "49", "-0.25") > 0);
             Assert.Equal(-1, IndexOf(lines, "2", "DASHDOT"));
