@@ -133,7 +133,7 @@ public class Profile : IEquatable<Profile>
 	private static string Literal(object value)
 	{
 		if (value == null) return "NULL";
-		return "'" + Convert.ToString(value, CultureInfo.InvariantCulture).Replace("'", "''") + "'";
+		return "'" + Convert.ToString(value, CultureInfo.InvariantCulture).SqlEscape() + "'";
 	}
 
 	static List<Profile>               all = new List<Profile>();

@@ -172,7 +172,7 @@ namespace Lorrania.Accounting
             mainListViewGridView.Columns.Insert(gridColumnIndex, gridColumn);
             gridColumnIndex++;
 
-            gridColumn = Setup.AddListViewStandardCurrencyColumn(ColumnMode.ReadOnly, LorraniaGUILanguage.GetGUIText("Common", "Amount"), TextAlignment.Center, "Amount", TextAlignment.Right, null, double.NaN);
+            gridColumn = Setup.AddListViewStandardCurrencyColumn(ColumnMode.ReadOnly, LorraniaGUILanguage.GetGUIText("Common", "Amount"), TextAlignment.Center, "Amount", TextAlignment.Right);
             mainListViewGridView.Columns.Insert(gridColumnIndex, gridColumn);
             gridColumnIndex++;
 
@@ -810,7 +810,7 @@ namespace Lorrania.Accounting
 
                 if (_originalStatus != null && _originalStatus.Code != this.CustomerPayment.CustomerPaymentStatus.Code)
                 {
-                    _activityLogs.Add(LogActivity.CreatedBasicLog("094", this.CustomerPayment.CustomerPaymentStatus.Description, _originalStatus.Description, string.Empty));
+                    _activityLogs.Add(LogActivity.CreatedBasicLog("094", this.CustomerPayment.CustomerPaymentStatus.Description, _originalStatus.Description));
                 }
 
                 this.IsProcessing = true;
@@ -838,7 +838,7 @@ namespace Lorrania.Accounting
 
                 if (isNew)
                 {
-                    _activityLogs.Add(LogActivity.CreatedBasicLog("092", this.CustomerPayment.Id.ToString(), string.Empty, string.Empty));
+                    _activityLogs.Add(LogActivity.CreatedBasicLog("092", this.CustomerPayment.Id.ToString()));
                 }
 
                 if (_activityLogs.Count > 0)
@@ -882,7 +882,7 @@ namespace Lorrania.Accounting
 
         protected override bool DeleteData()
         {
-            _activityLogs.Add(LogActivity.CreatedBasicLog("093", string.Empty, string.Empty, string.Empty));
+            _activityLogs.Add(LogActivity.CreatedBasicLog("093"));
 
             if (this.CustomerPayment != null)
             {
@@ -1132,7 +1132,7 @@ namespace Lorrania.Accounting
 
                 this.CustomerPayment.IsChanged = true;
 
-                _activityLogs.Add(LogActivity.CreatedBasicLog("097", string.Empty, string.Empty, string.Empty));
+                _activityLogs.Add(LogActivity.CreatedBasicLog("097"));
 
                 Save();
             }

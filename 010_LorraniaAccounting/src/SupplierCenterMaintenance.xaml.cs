@@ -201,7 +201,7 @@ namespace Lorrania.Accounting
 
             GridViewColumn column = Setup.AddListViewTextColumn(ColumnMode.Static, LorraniaGUILanguage.GetGUIText("Common", "Name"), TextAlignment.Center, "Name", TextAlignment.Left);
             mainListViewGridView.Columns.Insert(0, column);
-            column = Setup.AddListViewStandardCurrencyColumn(ColumnMode.Static, LorraniaGUILanguage.GetGUIText("Common", "BalanceTotal"), TextAlignment.Center, "BalanceTotal", TextAlignment.Right, null, double.NaN);
+            column = Setup.AddListViewStandardCurrencyColumn(ColumnMode.Static, LorraniaGUILanguage.GetGUIText("Common", "BalanceTotal"), TextAlignment.Center, "BalanceTotal", TextAlignment.Right);
             mainListViewGridView.Columns.Insert(1, column);
 
            

@@ -587,8 +587,6 @@ namespace Lorrania.BusinessObjects
 		public List<QuoteAssembly> QuoteStandardAssemblyList { get; set; }
 		public List<QuoteAssembly> QuoteMiscellaneousAssemblyList { get; set; }
 
-		private bool _setupChargeInclusiveOfMinimum;
-
 		public void AddQuoteQuantity(QuoteQuantity quoteQuantity)
 		{
 			QuoteQuantityList.Add(quoteQuantity);
@@ -648,7 +646,6 @@ namespace Lorrania.BusinessObjects
 
 		public void CreateQuoteMaterialAssemblyList(bool setupChargeInclusiveOfMinimum)
 		{
-			_setupChargeInclusiveOfMinimum = setupChargeInclusiveOfMinimum;
 			QuoteMaterialAssemblyList = BillOfMaterialOfType(Code.ItemTypeCode.Material);
 		}
 
@@ -707,7 +704,6 @@ namespace Lorrania.BusinessObjects
 			{
 				CreateAssemblyLists(setupChargeInclusiveOfMinimum);
 			}
-			_setupChargeInclusiveOfMinimum = setupChargeInclusiveOfMinimum;
 			quoteQuantity.QuoteBillOfMaterialAssemblyList = QuoteBillOfMaterialAssemblyList;
 			quoteQuantity.QuoteOperationAssemblyList = QuoteOperationAssemblyList;
 			quoteQuantity.QuoteQuoteAssemblyList = QuoteQuoteAssemblyList;
@@ -746,32 +742,32 @@ namespace Lorrania.BusinessObjects
 			quoteQuantity.RunPrice = runPrice;
 			quoteQuantity.EstimatedHours = (setupTime + runTime) * quantity / 60M;
 			decimal cost, price;
-			CalculateBillOfMaterial(QuoteMaterialAssemblyList, quantity, out cost, out price);
+			CalculateBillOfMaterial(QuoteMaterialAssemblyList, quantity, setupChargeInclusiveOfMinimum, out cost, out price);
 			quoteQuantity.MaterialCost = cost;
 			quoteQuantity.MaterialPrice = price;
-			CalculateBillOfMaterial(QuoteHardwareAssemblyList, quantity, out cost, out price);
+			CalculateBillOfMaterial(QuoteHardwareAssemblyList, quantity, setupChargeInclusiveOfMinimum, out cost, out price);
 			quoteQuantity.HardwareCost = cost;
 			quoteQuantity.HardwarePrice = price;
-			CalculateBillOfMaterial(QuoteOutsideProcessingAssemblyList, quantity, out cost, out price);
+			CalculateBillOfMaterial(QuoteOutsideProcessingAssemblyList, quantity, setupChargeInclusiveOfMinimum, out cost, out price);
 			quoteQuantity.OutsideProcessingCost = cost;
 			quoteQuantity.OutsideProcessingPrice = price;
-			CalculateBillOfMaterial(QuoteStandardAssemblyList, quantity, out cost, out price);
+			CalculateBillOfMaterial(QuoteStandardAssemblyList, quantity, setupChargeInclusiveOfMinimum, out cost, out price);
 			quoteQuantity.StandardCost = cost;
 			quoteQuantity.StandardPrice = price;
-			CalculateBillOfMaterial(QuoteMiscellaneousAssemblyList, quantity, out cost, out price);
+			CalculateBillOfMaterial(QuoteMiscellaneousAssemblyList, quantity, setupChargeInclusiveOfMinimum, out cost, out price);
 			quoteQuantity.MiscellaneousCost = cost;
 			quoteQuantity.MiscellaneousPrice = price;
-			CalculateBillOfMaterial(BillOfMaterialOfType(Code.ItemTypeCode.Tooling), quantity, out cost, out price);
+			CalculateBillOfMaterial(BillOfMaterialOfType(Code.ItemTypeCode.Tooling), quantity, setupChargeInclusiveOfMinimum, out cost, out price);
 			quoteQuantity.ToolingCharge = price;
 		}
 
-		private void CalculateBillOfMaterial(List<QuoteAssembly> quoteAssemblyList, decimal quantity, out decimal cost, out decimal price)
+		private static void CalculateBillOfMaterial(List<QuoteAssembly> quoteAssemblyList, decimal quantity, bool setupChargeInclusiveOfMinimum, out decimal cost, out decimal price)
 		{
 			cost = 0;
 			price = 0;
 			foreach (QuoteAssembly quoteAssembly in quoteAssemblyList)
 			{
-				decimal pieceCost = quoteAssembly.CalculateCost(quantity, _setupChargeInclusiveOfMinimum);
+				decimal pieceCost = quoteAssembly.CalculateCost(quantity, setupChargeInclusiveOfMinimum);
 				cost += pieceCost;
 				price += quoteAssembly.CalculatePrice(quantity, pieceCost);
 			}

@@ -217,7 +217,7 @@ namespace Lorrania.Invoices
 
         private void LoadPickListItemDataGrid(int pickListID)
         {
-            List<PickListItem> results = _pickListItemManager.FindByPickList(pickListID, BusinessObjects.Enums.InvoiceDictionary.PickListOrderBy.LineReferenceNumber);
+            List<PickListItem> results = _pickListItemManager.FindByPickList(pickListID);
 
             ObservableCollection<PickListItem> collection = null;
 

@@ -410,12 +410,12 @@ namespace Lorrania.Invoices
             column = column + 1;
 
             // Amount
-            GridViewColumn column2 = Setup.AddListViewStandardCurrencyColumn(ColumnMode.Normal, LorraniaGUILanguage.GetGUIText("Common", "CommissionAmount"), TextAlignment.Center, "CommissionAmount", TextAlignment.Left, null, double.NaN);
+            GridViewColumn column2 = Setup.AddListViewStandardCurrencyColumn(ColumnMode.Normal, LorraniaGUILanguage.GetGUIText("Common", "CommissionAmount"), TextAlignment.Center, "CommissionAmount", TextAlignment.Left, null);
             layOutView.Columns.Insert(column, column2);
             column = column + 1;
 
             // Paid Amount
-            GridViewColumn column3 = Setup.AddListViewStandardCurrencyColumn(ColumnMode.Normal, LorraniaGUILanguage.GetGUIText("Common", "PaidAmount"), TextAlignment.Center, "PaidAmount", TextAlignment.Left, null, double.NaN);
+            GridViewColumn column3 = Setup.AddListViewStandardCurrencyColumn(ColumnMode.Normal, LorraniaGUILanguage.GetGUIText("Common", "PaidAmount"), TextAlignment.Center, "PaidAmount", TextAlignment.Left, null);
             layOutView.Columns.Insert(column, column3);
             column = column + 1;
 
@@ -455,27 +455,27 @@ namespace Lorrania.Invoices
             column = column + 1;
 
             // Gross Amount
-            GridViewColumn column1 = Setup.AddListViewStandardCurrencyColumn(ColumnMode.Normal, LorraniaGUILanguage.GetGUIText("Common", "OriginalAmountShort"), TextAlignment.Center, "CustomerAging.GrossAmount", TextAlignment.Right, null, double.NaN);
+            GridViewColumn column1 = Setup.AddListViewStandardCurrencyColumn(ColumnMode.Normal, LorraniaGUILanguage.GetGUIText("Common", "OriginalAmountShort"), TextAlignment.Center, "CustomerAging.GrossAmount", TextAlignment.Right, null);
             layOutView.Columns.Insert(column, column1);
             column = column + 1;
 
             // Amount Due
-            GridViewColumn column2 = Setup.AddListViewStandardCurrencyColumn(ColumnMode.Normal, LorraniaGUILanguage.GetGUIText("Common", "AmountDueShort"), TextAlignment.Center, "AmountDue", TextAlignment.Right, null, double.NaN);
+            GridViewColumn column2 = Setup.AddListViewStandardCurrencyColumn(ColumnMode.Normal, LorraniaGUILanguage.GetGUIText("Common", "AmountDueShort"), TextAlignment.Center, "AmountDue", TextAlignment.Right, null);
             layOutView.Columns.Insert(column, column2);
             column = column + 1;
 
             // Discount Amount
-            GridViewColumn column3 = Setup.AddListViewStandardCurrencyColumn(ColumnMode.Normal, LorraniaGUILanguage.GetGUIText("Common", "DiscountAmountShort"), TextAlignment.Center, "DiscountAmount", TextAlignment.Right, null, double.NaN);
+            GridViewColumn column3 = Setup.AddListViewStandardCurrencyColumn(ColumnMode.Normal, LorraniaGUILanguage.GetGUIText("Common", "DiscountAmountShort"), TextAlignment.Center, "DiscountAmount", TextAlignment.Right, null);
             layOutView.Columns.Insert(column, column3);
             column = column + 1;
 
             // Credit Amount
-            GridViewColumn column4 = Setup.AddListViewStandardCurrencyColumn(ColumnMode.Normal, LorraniaGUILanguage.GetGUIText("Common", "CreditAmountShort"), TextAlignment.Center, "CreditAmount", TextAlignment.Right, null, double.NaN);
+            GridViewColumn column4 = Setup.AddListViewStandardCurrencyColumn(ColumnMode.Normal, LorraniaGUILanguage.GetGUIText("Common", "CreditAmountShort"), TextAlignment.Center, "CreditAmount", TextAlignment.Right, null);
             layOutView.Columns.Insert(column, column4);
             column = column + 1;
 
             // Payment Amount
-            GridViewColumn column5 = Setup.AddListViewStandardCurrencyColumn(ColumnMode.Normal, LorraniaGUILanguage.GetGUIText("Common", "PaymentAmountShort"), TextAlignment.Center, "PaymentAmount", TextAlignment.Right, null, double.NaN);
+            GridViewColumn column5 = Setup.AddListViewStandardCurrencyColumn(ColumnMode.Normal, LorraniaGUILanguage.GetGUIText("Common", "PaymentAmountShort"), TextAlignment.Center, "PaymentAmount", TextAlignment.Right, null);
             layOutView.Columns.Insert(column, column5);
             column = column + 1;
 

@@ -108,7 +108,7 @@ namespace Lorrania.Maintenance
             listViewGridView.Columns.Insert(listViewIndex, listViewColumn);
             listViewIndex++;
 
-            listViewColumn = Setup.AddListViewStandardCurrencyColumn(ColumnMode.Default, LorraniaGUILanguage.GetGUIText("Common", "Cost"), TextAlignment.Center, "Cost", TextAlignment.Left, null, double.NaN);
+            listViewColumn = Setup.AddListViewStandardCurrencyColumn(ColumnMode.Default, LorraniaGUILanguage.GetGUIText("Common", "Cost"), TextAlignment.Center, "Cost", TextAlignment.Left, null);
             listViewGridView.Columns.Insert(listViewIndex, listViewColumn);
             listViewIndex++;
 

@@ -309,7 +309,7 @@ namespace Lorrania.PurchaseOrders
                 ColumnMode.Standard,
                 LorraniaGUILanguage.GetGUIText("Common", "PurchaseOrderNumber"),
                 TextAlignment.Center,
-                "Id", TextAlignment.Left);
+                "Id");
             gridView.Columns.Insert(gridIndex, column);
             gridIndex++;
 
@@ -317,7 +317,7 @@ namespace Lorrania.PurchaseOrders
                 ColumnMode.Standard,
                 LorraniaGUILanguage.GetGUIText("Common", "Supplier"),
                 TextAlignment.Center,
-                "Party1.Name", TextAlignment.Left);
+                "Party1.Name");
             gridView.Columns.Insert(gridIndex, column);
             gridIndex++;
 
@@ -325,7 +325,7 @@ namespace Lorrania.PurchaseOrders
                 ColumnMode.Standard,
                 LorraniaGUILanguage.GetGUIText("Common", "Status"),
                 TextAlignment.Center,
-                "PurchaseOrderStatus.Description", TextAlignment.Left);
+                "PurchaseOrderStatus.Description");
             gridView.Columns.Insert(gridIndex, column);
             gridIndex++;
 

@@ -85,22 +85,22 @@ namespace Lorrania.PurchaseOrders
             i++;
 
             column =
-                Setup.AddListViewStandardCurrencyColumn(ColumnMode.Query, LorraniaGUILanguage.GetGUIText("Common", "ReworkCostLabor"), TextAlignment.Center, "ReworkCostLabor", TextAlignment.Left, null, double.NaN);
+                Setup.AddListViewStandardCurrencyColumn(ColumnMode.Query, LorraniaGUILanguage.GetGUIText("Common", "ReworkCostLabor"), TextAlignment.Center, "ReworkCostLabor", TextAlignment.Left, null);
             listViewGridView.Columns.Insert(i, column);
             i++;
 
             column =
-                Setup.AddListViewStandardCurrencyColumn(ColumnMode.Query, LorraniaGUILanguage.GetGUIText("Common", "ReworkCostMiscellaneous"), TextAlignment.Center, "ReworkCostMiscellaneous", TextAlignment.Left, null, double.NaN);
+                Setup.AddListViewStandardCurrencyColumn(ColumnMode.Query, LorraniaGUILanguage.GetGUIText("Common", "ReworkCostMiscellaneous"), TextAlignment.Center, "ReworkCostMiscellaneous", TextAlignment.Left, null);
             listViewGridView.Columns.Insert(i, column);
             i++;
 
             column =
-                Setup.AddListViewStandardCurrencyColumn(ColumnMode.Query, LorraniaGUILanguage.GetGUIText("Common", "ReworkCostMaterial"), TextAlignment.Center, "ReworkCostMaterial", TextAlignment.Left, null, double.NaN);
+                Setup.AddListViewStandardCurrencyColumn(ColumnMode.Query, LorraniaGUILanguage.GetGUIText("Common", "ReworkCostMaterial"), TextAlignment.Center, "ReworkCostMaterial", TextAlignment.Left, null);
             listViewGridView.Columns.Insert(i, column);
             i++;
 
             column =
-                Setup.AddListViewStandardCurrencyColumn(ColumnMode.Query, LorraniaGUILanguage.GetGUIText("Common", "ReworkCostScrap"), TextAlignment.Center, "ReworkCostScrap", TextAlignment.Left, null, double.NaN);
+                Setup.AddListViewStandardCurrencyColumn(ColumnMode.Query, LorraniaGUILanguage.GetGUIText("Common", "ReworkCostScrap"), TextAlignment.Center, "ReworkCostScrap", TextAlignment.Left, null);
             listViewGridView.Columns.Insert(i, column);
             i++;
 

@@ -1007,7 +1007,7 @@ namespace Lorrania.PurchaseOrders
 
                 if (createNew)
                 {
-                    _activityLogs.Add(LogActivity.CreatedBasicLog("110", PurchaseRFQ.Id.ToString(), string.Empty, string.Empty));
+                    _activityLogs.Add(LogActivity.CreatedBasicLog("110", PurchaseRFQ.Id.ToString()));
                 }
 
                 // Save the logs

@@ -73,7 +73,6 @@ namespace Lorrania.Quoting
                 return;
 
             OpenExistParentQuote(_masterQuote, false);
-            RecalculateAll(_masterQuote);
             if (SaveData())
                 OpenExistParentQuote(_masterQuote, false);
         }

@@ -4,6 +4,7 @@
  * its code carries a later LastUpdate than the baseline entry.
  */
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
@@ -49,6 +50,25 @@ namespace Lorrania.Services.Cache
             }
         }
 
+        /// <summary>
+        /// The rule of the Load methods: without the list's manager or the CachedTable manager the
+        /// list stays as it is; else it is fetched with find and its baseline entry renewed.
+        /// </summary>
+        private static void Load<TManager, T>(ref ObservableCollection<T> list, Func<TManager, List<T>> find, string code) where T : BusinessEntityBase
+        {
+            IsLoading = true;
+            TManager manager = ManagerFactory.GetInstance().GetManager<TManager>();
+            if (manager == null)
+                return;
+            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
+            if (cachedTableManager == null)
+                return;
+
+            ManagerUtil<T>.ListToObsCollection(ref list, find(manager));
+            RenewBaseline(cachedTableManager, code);
+            IsLoading = false;
+        }
+
         public static ObservableCollection<CatalogCategory> CatalogCategoryList
         {
             get
@@ -62,17 +82,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadCatalogCategoryList()
         {
-            IsLoading = true;
-            Maintenance.Service.ICatalogCategoryManager manager = ManagerFactory.GetInstance().GetManager<Maintenance.Service.ICatalogCategoryManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<CatalogCategory>.ListToObsCollection(ref _catalogCategoryList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "148");
-            IsLoading = false;
+            Load<Maintenance.Service.ICatalogCategoryManager, CatalogCategory>(ref _catalogCategoryList, manager => manager.FindAll(), "148");
         }
 
         public static ObservableCollection<CatalogType> CatalogTypeList
@@ -88,17 +98,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadCatalogTypeList()
         {
-            IsLoading = true;
-            Maintenance.Service.ICatalogTypeManager manager = ManagerFactory.GetInstance().GetManager<Maintenance.Service.ICatalogTypeManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<CatalogType>.ListToObsCollection(ref _catalogTypeList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "149");
-            IsLoading = false;
+            Load<Maintenance.Service.ICatalogTypeManager, CatalogType>(ref _catalogTypeList, manager => manager.FindAll(), "149");
         }
 
         public static ObservableCollection<CertificationType> CertificationTypeList
@@ -114,17 +114,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadCertificationTypeList()
         {
-            IsLoading = true;
-            Maintenance.Service.ICertificationTypeManager manager = ManagerFactory.GetInstance().GetManager<Maintenance.Service.ICertificationTypeManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<CertificationType>.ListToObsCollection(ref _certificationTypeList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "150");
-            IsLoading = false;
+            Load<Maintenance.Service.ICertificationTypeManager, CertificationType>(ref _certificationTypeList, manager => manager.FindAll(), "150");
         }
 
         public static ObservableCollection<CommentType> CommentTypeList
@@ -140,17 +130,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadCommentTypeList()
         {
-            IsLoading = true;
-            Maintenance.Service.ICommentTypeManager manager = ManagerFactory.GetInstance().GetManager<Maintenance.Service.ICommentTypeManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<CommentType>.ListToObsCollection(ref _commentTypeList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "151");
-            IsLoading = false;
+            Load<Maintenance.Service.ICommentTypeManager, CommentType>(ref _commentTypeList, manager => manager.FindAll(), "151");
         }
 
         public static ObservableCollection<Commodity> CommodityList
@@ -166,17 +146,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadCommodityList()
         {
-            IsLoading = true;
-            Maintenance.Service.ICommodityManager manager = ManagerFactory.GetInstance().GetManager<Maintenance.Service.ICommodityManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<Commodity>.ListToObsCollection(ref _commodityList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "152");
-            IsLoading = false;
+            Load<Maintenance.Service.ICommodityManager, Commodity>(ref _commodityList, manager => manager.FindAll(), "152");
         }
 
         public static ObservableCollection<CompanyBenefit> CompanyBenefitList
@@ -192,17 +162,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadCompanyBenefitList()
         {
-            IsLoading = true;
-            Maintenance.Service.ICompanyBenefitManager manager = ManagerFactory.GetInstance().GetManager<Maintenance.Service.ICompanyBenefitManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<CompanyBenefit>.ListToObsCollection(ref _companyBenefitList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "153");
-            IsLoading = false;
+            Load<Maintenance.Service.ICompanyBenefitManager, CompanyBenefit>(ref _companyBenefitList, manager => manager.FindAll(), "153");
         }
 
         public static ObservableCollection<ConfirmingStatement> ConfirmingStatementList
@@ -218,17 +178,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadConfirmingStatementList()
         {
-            IsLoading = true;
-            Maintenance.Service.IConfirmingStatementManager manager = ManagerFactory.GetInstance().GetManager<Maintenance.Service.IConfirmingStatementManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<ConfirmingStatement>.ListToObsCollection(ref _confirmingStatementList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "154");
-            IsLoading = false;
+            Load<Maintenance.Service.IConfirmingStatementManager, ConfirmingStatement>(ref _confirmingStatementList, manager => manager.FindAll(), "154");
         }
 
         public static ObservableCollection<CorrectiveActionType> CorrectiveActionTypeList
@@ -244,17 +194,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadCorrectiveActionTypeList()
         {
-            IsLoading = true;
-            Maintenance.Service.ICorrectiveActionTypeManager manager = ManagerFactory.GetInstance().GetManager<Maintenance.Service.ICorrectiveActionTypeManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<CorrectiveActionType>.ListToObsCollection(ref _correctiveActionTypeList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "155");
-            IsLoading = false;
+            Load<Maintenance.Service.ICorrectiveActionTypeManager, CorrectiveActionType>(ref _correctiveActionTypeList, manager => manager.FindAll(), "155");
         }
 
         public static ObservableCollection<Country> CountryList
@@ -270,17 +210,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadCountryList()
         {
-            IsLoading = true;
-            Maintenance.Service.ICountryManager manager = ManagerFactory.GetInstance().GetManager<Maintenance.Service.ICountryManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<Country>.ListToObsCollection(ref _countryList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "156");
-            IsLoading = false;
+            Load<Maintenance.Service.ICountryManager, Country>(ref _countryList, manager => manager.FindAll(), "156");
         }
 
         public static ObservableCollection<CurrencyCode> CurrencyCodeList
@@ -296,17 +226,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadCurrencyCodeList()
         {
-            IsLoading = true;
-            Maintenance.Service.ICurrencyCodeManager manager = ManagerFactory.GetInstance().GetManager<Maintenance.Service.ICurrencyCodeManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<CurrencyCode>.ListToObsCollection(ref _currencyCodeList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "157");
-            IsLoading = false;
+            Load<Maintenance.Service.ICurrencyCodeManager, CurrencyCode>(ref _currencyCodeList, manager => manager.FindAll(), "157");
         }
 
         public static ObservableCollection<CustomerDepositStatus> CustomerDepositStatusList
@@ -322,17 +242,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadCustomerDepositStatusList()
         {
-            IsLoading = true;
-            Accounting.Service.ICustomerDepositStatusManager manager = ManagerFactory.GetInstance().GetManager<Accounting.Service.ICustomerDepositStatusManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<CustomerDepositStatus>.ListToObsCollection(ref _customerDepositStatusList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "158");
-            IsLoading = false;
+            Load<Accounting.Service.ICustomerDepositStatusManager, CustomerDepositStatus>(ref _customerDepositStatusList, manager => manager.FindAll(), "158");
         }
 
         public static ObservableCollection<CustomerGroup> CustomerGroupList
@@ -348,17 +258,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadCustomerGroupList()
         {
-            IsLoading = true;
-            Maintenance.Service.ICustomerGroupManager manager = ManagerFactory.GetInstance().GetManager<Maintenance.Service.ICustomerGroupManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<CustomerGroup>.ListToObsCollection(ref _customerGroupList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "159");
-            IsLoading = false;
+            Load<Maintenance.Service.ICustomerGroupManager, CustomerGroup>(ref _customerGroupList, manager => manager.FindAll(), "159");
         }
 
         public static ObservableCollection<CustomerPaymentStatus> CustomerPaymentStatusList
@@ -374,17 +274,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadCustomerPaymentStatusList()
         {
-            IsLoading = true;
-            Accounting.Service.ICustomerPaymentStatusManager manager = ManagerFactory.GetInstance().GetManager<Accounting.Service.ICustomerPaymentStatusManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<CustomerPaymentStatus>.ListToObsCollection(ref _customerPaymentStatusList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "160");
-            IsLoading = false;
+            Load<Accounting.Service.ICustomerPaymentStatusManager, CustomerPaymentStatus>(ref _customerPaymentStatusList, manager => manager.FindAll(), "160");
         }
 
         public static ObservableCollection<CustomerPaymentType> CustomerPaymentTypeList
@@ -400,17 +290,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadCustomerPaymentTypeList()
         {
-            IsLoading = true;
-            Accounting.Service.ICustomerPaymentTypeManager manager = ManagerFactory.GetInstance().GetManager<Accounting.Service.ICustomerPaymentTypeManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<CustomerPaymentType>.ListToObsCollection(ref _customerPaymentTypeList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "161");
-            IsLoading = false;
+            Load<Accounting.Service.ICustomerPaymentTypeManager, CustomerPaymentType>(ref _customerPaymentTypeList, manager => manager.FindAll(), "161");
         }
 
         public static ObservableCollection<CycleType> CycleTypeList
@@ -426,17 +306,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadCycleTypeList()
         {
-            IsLoading = true;
-            Maintenance.Service.ICycleTypeManager manager = ManagerFactory.GetInstance().GetManager<Maintenance.Service.ICycleTypeManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<CycleType>.ListToObsCollection(ref _cycleTypeList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "162");
-            IsLoading = false;
+            Load<Maintenance.Service.ICycleTypeManager, CycleType>(ref _cycleTypeList, manager => manager.FindAll(), "162");
         }
 
         public static ObservableCollection<DaysOff> DaysOffList
@@ -452,17 +322,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadDaysOffList()
         {
-            IsLoading = true;
-            TimeClock.Service.IDaysOffManager manager = ManagerFactory.GetInstance().GetManager<TimeClock.Service.IDaysOffManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<DaysOff>.ListToObsCollection(ref _daysOffList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "016");
-            IsLoading = false;
+            Load<TimeClock.Service.IDaysOffManager, DaysOff>(ref _daysOffList, manager => manager.FindAll(), "016");
         }
 
         public static ObservableCollection<Department> DepartmentList
@@ -478,17 +338,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadDepartmentList()
         {
-            IsLoading = true;
-            Maintenance.Service.IDepartmentManager manager = ManagerFactory.GetInstance().GetManager<Maintenance.Service.IDepartmentManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<Department>.ListToObsCollection(ref _departmentList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "017");
-            IsLoading = false;
+            Load<Maintenance.Service.IDepartmentManager, Department>(ref _departmentList, manager => manager.FindAll(), "017");
         }
 
         public static ObservableCollection<Discount> DiscountList
@@ -504,17 +354,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadDiscountList()
         {
-            IsLoading = true;
-            Maintenance.Service.IDiscountManager manager = ManagerFactory.GetInstance().GetManager<Maintenance.Service.IDiscountManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<Discount>.ListToObsCollection(ref _discountList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "163");
-            IsLoading = false;
+            Load<Maintenance.Service.IDiscountManager, Discount>(ref _discountList, manager => manager.FindAll(), "163");
         }
 
         public static ObservableCollection<DispositionType> DispositionTypeList
@@ -530,17 +370,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadDispositionTypeList()
         {
-            IsLoading = true;
-            Maintenance.Service.IDispositionTypeManager manager = ManagerFactory.GetInstance().GetManager<Maintenance.Service.IDispositionTypeManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<DispositionType>.ListToObsCollection(ref _dispositionTypeList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "164");
-            IsLoading = false;
+            Load<Maintenance.Service.IDispositionTypeManager, DispositionType>(ref _dispositionTypeList, manager => manager.FindAll(), "164");
         }
 
         public static ObservableCollection<Division> DivisionList
@@ -556,17 +386,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadDivisionList()
         {
-            IsLoading = true;
-            Maintenance.Service.IDivisionManager manager = ManagerFactory.GetInstance().GetManager<Maintenance.Service.IDivisionManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<Division>.ListToObsCollection(ref _divisionList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "165");
-            IsLoading = false;
+            Load<Maintenance.Service.IDivisionManager, Division>(ref _divisionList, manager => manager.FindAll(), "165");
         }
 
         public static ObservableCollection<DocumentType> DocumentTypeList
@@ -593,17 +413,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadGeneralLedgerAccountList()
         {
-            IsLoading = true;
-            Maintenance.Service.IGeneralLedgerAccountManager manager = ManagerFactory.GetInstance().GetManager<Maintenance.Service.IGeneralLedgerAccountManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<GeneralLedgerAccount>.ListToObsCollection(ref _generalLedgerAccountList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "025");
-            IsLoading = false;
+            Load<Maintenance.Service.IGeneralLedgerAccountManager, GeneralLedgerAccount>(ref _generalLedgerAccountList, manager => manager.FindAll(), "025");
         }
 
         public static ObservableCollection<ItemPackaging> ItemPackagingList
@@ -619,17 +429,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadItemPackagingList()
         {
-            IsLoading = true;
-            Maintenance.Service.IItemPackagingManager manager = ManagerFactory.GetInstance().GetManager<Maintenance.Service.IItemPackagingManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<ItemPackaging>.ListToObsCollection(ref _itemPackagingList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "166");
-            IsLoading = false;
+            Load<Maintenance.Service.IItemPackagingManager, ItemPackaging>(ref _itemPackagingList, manager => manager.FindAll(), "166");
         }
 
         public static ObservableCollection<Location> LocationList
@@ -645,17 +445,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadLocationList()
         {
-            IsLoading = true;
-            Maintenance.Service.ILocationManager manager = ManagerFactory.GetInstance().GetManager<Maintenance.Service.ILocationManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<Location>.ListToObsCollection(ref _locationList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "034");
-            IsLoading = false;
+            Load<Maintenance.Service.ILocationManager, Location>(ref _locationList, manager => manager.FindAll(), "034");
         }
 
         public static ObservableCollection<Operation> OperationList
@@ -671,17 +461,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadOperationList()
         {
-            IsLoading = true;
-            Maintenance.Service.IOperationManager manager = ManagerFactory.GetInstance().GetManager<Maintenance.Service.IOperationManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<Operation>.ListToObsCollection(ref _operationList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "046");
-            IsLoading = false;
+            Load<Maintenance.Service.IOperationManager, Operation>(ref _operationList, manager => manager.FindAll(), "046");
         }
 
         public static ObservableCollection<Organization> OrganizationList
@@ -697,17 +477,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadOrganizationList()
         {
-            IsLoading = true;
-            Maintenance.Service.IOrganizationManager manager = ManagerFactory.GetInstance().GetManager<Maintenance.Service.IOrganizationManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<Organization>.ListToObsCollection(ref _organizationList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "050");
-            IsLoading = false;
+            Load<Maintenance.Service.IOrganizationManager, Organization>(ref _organizationList, manager => manager.FindAll(), "050");
         }
 
         public static ObservableCollection<OverheadRateType> OverheadRateTypeList
@@ -723,17 +493,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadOverheadRateTypeList()
         {
-            IsLoading = true;
-            Maintenance.Service.IOverheadRateTypeManager manager = ManagerFactory.GetInstance().GetManager<Maintenance.Service.IOverheadRateTypeManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<OverheadRateType>.ListToObsCollection(ref _overheadRateTypeList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "167");
-            IsLoading = false;
+            Load<Maintenance.Service.IOverheadRateTypeManager, OverheadRateType>(ref _overheadRateTypeList, manager => manager.FindAll(), "167");
         }
 
         public static ObservableCollection<PaymentMethod> PaymentMethodList
@@ -749,17 +509,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadPaymentMethodList()
         {
-            IsLoading = true;
-            Maintenance.Service.IPaymentMethodManager manager = ManagerFactory.GetInstance().GetManager<Maintenance.Service.IPaymentMethodManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<PaymentMethod>.ListToObsCollection(ref _paymentMethodList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "168");
-            IsLoading = false;
+            Load<Maintenance.Service.IPaymentMethodManager, PaymentMethod>(ref _paymentMethodList, manager => manager.FindAll(), "168");
         }
 
         public static ObservableCollection<PayrollCycle> PayrollCycleList
@@ -775,17 +525,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadPayrollCycleList()
         {
-            IsLoading = true;
-            TimeClock.Service.IPayrollCycleManager manager = ManagerFactory.GetInstance().GetManager<TimeClock.Service.IPayrollCycleManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<PayrollCycle>.ListToObsCollection(ref _payrollCycleList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "169");
-            IsLoading = false;
+            Load<TimeClock.Service.IPayrollCycleManager, PayrollCycle>(ref _payrollCycleList, manager => manager.FindAll(), "169");
         }
 
         public static ObservableCollection<PriceType> PriceTypeList
@@ -801,17 +541,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadPriceTypeList()
         {
-            IsLoading = true;
-            Maintenance.Service.IPriceTypeManager manager = ManagerFactory.GetInstance().GetManager<Maintenance.Service.IPriceTypeManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<PriceType>.ListToObsCollection(ref _priceTypeList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "170");
-            IsLoading = false;
+            Load<Maintenance.Service.IPriceTypeManager, PriceType>(ref _priceTypeList, manager => manager.FindAll(), "170");
         }
 
         public static ObservableCollection<ProjectStatus> ProjectStatusList
@@ -827,17 +557,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadProjectStatusList()
         {
-            IsLoading = true;
-            Maintenance.Service.IProjectStatusManager manager = ManagerFactory.GetInstance().GetManager<Maintenance.Service.IProjectStatusManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<ProjectStatus>.ListToObsCollection(ref _projectStatusList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "171");
-            IsLoading = false;
+            Load<Maintenance.Service.IProjectStatusManager, ProjectStatus>(ref _projectStatusList, manager => manager.FindAll(), "171");
         }
 
         public static ObservableCollection<PurchaseOrderBidStatus> PurchaseOrderBidStatusList
@@ -853,17 +573,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadPurchaseOrderBidStatusList()
         {
-            IsLoading = true;
-            PurchaseOrders.Service.IPurchaseOrderBidStatusManager manager = ManagerFactory.GetInstance().GetManager<PurchaseOrders.Service.IPurchaseOrderBidStatusManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<PurchaseOrderBidStatus>.ListToObsCollection(ref _purchaseOrderBidStatusList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "172");
-            IsLoading = false;
+            Load<PurchaseOrders.Service.IPurchaseOrderBidStatusManager, PurchaseOrderBidStatus>(ref _purchaseOrderBidStatusList, manager => manager.FindAll(), "172");
         }
 
         public static ObservableCollection<PurchaseOrderLineStatus> PurchaseOrderLineStatusList
@@ -879,17 +589,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadPurchaseOrderLineStatusList()
         {
-            IsLoading = true;
-            PurchaseOrders.Service.IPurchaseOrderLineStatusManager manager = ManagerFactory.GetInstance().GetManager<PurchaseOrders.Service.IPurchaseOrderLineStatusManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<PurchaseOrderLineStatus>.ListToObsCollection(ref _purchaseOrderLineStatusList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "173");
-            IsLoading = false;
+            Load<PurchaseOrders.Service.IPurchaseOrderLineStatusManager, PurchaseOrderLineStatus>(ref _purchaseOrderLineStatusList, manager => manager.FindAll(), "173");
         }
 
         public static ObservableCollection<PurchaseOrderReceivingLineStatus> PurchaseOrderReceivingLineStatusList
@@ -905,17 +605,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadPurchaseOrderReceivingLineStatusList()
         {
-            IsLoading = true;
-            PurchaseOrders.Service.IPurchaseOrderReceivingLineStatusManager manager = ManagerFactory.GetInstance().GetManager<PurchaseOrders.Service.IPurchaseOrderReceivingLineStatusManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<PurchaseOrderReceivingLineStatus>.ListToObsCollection(ref _purchaseOrderReceivingLineStatusList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "174");
-            IsLoading = false;
+            Load<PurchaseOrders.Service.IPurchaseOrderReceivingLineStatusManager, PurchaseOrderReceivingLineStatus>(ref _purchaseOrderReceivingLineStatusList, manager => manager.FindAll(), "174");
         }
 
         public static ObservableCollection<PurchaseOrderReceivingStatus> PurchaseOrderReceivingStatusList
@@ -931,17 +621,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadPurchaseOrderReceivingStatusList()
         {
-            IsLoading = true;
-            PurchaseOrders.Service.IPurchaseOrderReceivingStatusManager manager = ManagerFactory.GetInstance().GetManager<PurchaseOrders.Service.IPurchaseOrderReceivingStatusManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<PurchaseOrderReceivingStatus>.ListToObsCollection(ref _purchaseOrderReceivingStatusList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "175");
-            IsLoading = false;
+            Load<PurchaseOrders.Service.IPurchaseOrderReceivingStatusManager, PurchaseOrderReceivingStatus>(ref _purchaseOrderReceivingStatusList, manager => manager.FindAll(), "175");
         }
 
         public static ObservableCollection<PurchaseOrderRequestStatus> PurchaseOrderRequestStatusList
@@ -957,17 +637,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadPurchaseOrderRequestStatusList()
         {
-            IsLoading = true;
-            PurchaseOrders.Service.IPurchaseOrderRequestStatusManager manager = ManagerFactory.GetInstance().GetManager<PurchaseOrders.Service.IPurchaseOrderRequestStatusManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<PurchaseOrderRequestStatus>.ListToObsCollection(ref _purchaseOrderRequestStatusList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "176");
-            IsLoading = false;
+            Load<PurchaseOrders.Service.IPurchaseOrderRequestStatusManager, PurchaseOrderRequestStatus>(ref _purchaseOrderRequestStatusList, manager => manager.FindAll(), "176");
         }
 
         public static ObservableCollection<PurchaseOrderStatus> PurchaseOrderStatusList
@@ -983,17 +653,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadPurchaseOrderStatusList()
         {
-            IsLoading = true;
-            PurchaseOrders.Service.IPurchaseOrderStatusManager manager = ManagerFactory.GetInstance().GetManager<PurchaseOrders.Service.IPurchaseOrderStatusManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<PurchaseOrderStatus>.ListToObsCollection(ref _purchaseOrderStatusList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "177");
-            IsLoading = false;
+            Load<PurchaseOrders.Service.IPurchaseOrderStatusManager, PurchaseOrderStatus>(ref _purchaseOrderStatusList, manager => manager.FindAll(), "177");
         }
 
         public static ObservableCollection<PurchaseRFQStatus> PurchaseRFQStatusList
@@ -1009,17 +669,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadPurchaseRFQStatusList()
         {
-            IsLoading = true;
-            PurchaseOrders.Service.IPurchaseRFQStatusManager manager = ManagerFactory.GetInstance().GetManager<PurchaseOrders.Service.IPurchaseRFQStatusManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<PurchaseRFQStatus>.ListToObsCollection(ref _purchaseRFQStatusList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "178");
-            IsLoading = false;
+            Load<PurchaseOrders.Service.IPurchaseRFQStatusManager, PurchaseRFQStatus>(ref _purchaseRFQStatusList, manager => manager.FindAll(), "178");
         }
 
         public static ObservableCollection<QualityControlStatus> QualityControlStatusList
@@ -1035,17 +685,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadQualityControlStatusList()
         {
-            IsLoading = true;
-            Maintenance.Service.IQualityControlStatusManager manager = ManagerFactory.GetInstance().GetManager<Maintenance.Service.IQualityControlStatusManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<QualityControlStatus>.ListToObsCollection(ref _qualityControlStatusList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "179");
-            IsLoading = false;
+            Load<Maintenance.Service.IQualityControlStatusManager, QualityControlStatus>(ref _qualityControlStatusList, manager => manager.FindAll(), "179");
         }
 
         public static ObservableCollection<QualityLevel> QualityLevelList
@@ -1061,17 +701,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadQualityLevelList()
         {
-            IsLoading = true;
-            Maintenance.Service.IQualityLevelManager manager = ManagerFactory.GetInstance().GetManager<Maintenance.Service.IQualityLevelManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<QualityLevel>.ListToObsCollection(ref _qualityLevelList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "180");
-            IsLoading = false;
+            Load<Maintenance.Service.IQualityLevelManager, QualityLevel>(ref _qualityLevelList, manager => manager.FindAll(), "180");
         }
 
         public static ObservableCollection<Region> RegionList
@@ -1087,17 +717,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadRegionList()
         {
-            IsLoading = true;
-            Maintenance.Service.IRegionManager manager = ManagerFactory.GetInstance().GetManager<Maintenance.Service.IRegionManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<Region>.ListToObsCollection(ref _regionList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "181");
-            IsLoading = false;
+            Load<Maintenance.Service.IRegionManager, Region>(ref _regionList, manager => manager.FindAll(), "181");
         }
 
         public static ObservableCollection<SalesOrderLineLotStatus> SalesOrderLineLotStatusList
@@ -1113,17 +733,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadSalesOrderLineLotStatusList()
         {
-            IsLoading = true;
-            SalesOrders.Service.ISalesOrderLineLotStatusManager manager = ManagerFactory.GetInstance().GetManager<SalesOrders.Service.ISalesOrderLineLotStatusManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<SalesOrderLineLotStatus>.ListToObsCollection(ref _salesOrderLineLotStatusList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "182");
-            IsLoading = false;
+            Load<SalesOrders.Service.ISalesOrderLineLotStatusManager, SalesOrderLineLotStatus>(ref _salesOrderLineLotStatusList, manager => manager.FindAll(), "182");
         }
 
         public static ObservableCollection<SalesOrderStatus> SalesOrderStatusList
@@ -1139,17 +749,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadSalesOrderStatusList()
         {
-            IsLoading = true;
-            SalesOrders.Service.ISalesOrderStatusManager manager = ManagerFactory.GetInstance().GetManager<SalesOrders.Service.ISalesOrderStatusManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<SalesOrderStatus>.ListToObsCollection(ref _salesOrderStatusList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "183");
-            IsLoading = false;
+            Load<SalesOrders.Service.ISalesOrderStatusManager, SalesOrderStatus>(ref _salesOrderStatusList, manager => manager.FindAll(), "183");
         }
 
         public static ObservableCollection<SalesTax> SalesTaxList
@@ -1165,17 +765,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadSalesTaxList()
         {
-            IsLoading = true;
-            Maintenance.Service.ISalesTaxManager manager = ManagerFactory.GetInstance().GetManager<Maintenance.Service.ISalesTaxManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<SalesTax>.ListToObsCollection(ref _salesTaxList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "184");
-            IsLoading = false;
+            Load<Maintenance.Service.ISalesTaxManager, SalesTax>(ref _salesTaxList, manager => manager.FindAll(), "184");
         }
 
         public static ObservableCollection<SalesTaxRoundingType> SalesTaxRoundingTypeList
@@ -1191,17 +781,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadSalesTaxRoundingTypeList()
         {
-            IsLoading = true;
-            Maintenance.Service.ISalesTaxRoundingTypeManager manager = ManagerFactory.GetInstance().GetManager<Maintenance.Service.ISalesTaxRoundingTypeManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<SalesTaxRoundingType>.ListToObsCollection(ref _salesTaxRoundingTypeList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "185");
-            IsLoading = false;
+            Load<Maintenance.Service.ISalesTaxRoundingTypeManager, SalesTaxRoundingType>(ref _salesTaxRoundingTypeList, manager => manager.FindAll(), "185");
         }
 
         public static ObservableCollection<SalesTaxType> SalesTaxTypeList
@@ -1217,17 +797,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadSalesTaxTypeList()
         {
-            IsLoading = true;
-            Maintenance.Service.ISalesTaxTypeManager manager = ManagerFactory.GetInstance().GetManager<Maintenance.Service.ISalesTaxTypeManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<SalesTaxType>.ListToObsCollection(ref _salesTaxTypeList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "186");
-            IsLoading = false;
+            Load<Maintenance.Service.ISalesTaxTypeManager, SalesTaxType>(ref _salesTaxTypeList, manager => manager.FindAll(), "186");
         }
 
         public static ObservableCollection<Schedule> ScheduleList
@@ -1243,17 +813,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadScheduleList()
         {
-            IsLoading = true;
-            WorkOrders.Service.IScheduleManager manager = ManagerFactory.GetInstance().GetManager<WorkOrders.Service.IScheduleManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<Schedule>.ListToObsCollection(ref _scheduleList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "187");
-            IsLoading = false;
+            Load<WorkOrders.Service.IScheduleManager, Schedule>(ref _scheduleList, manager => manager.FindAll(), "187");
         }
 
         public static ObservableCollection<ScheduleType> ScheduleTypeList
@@ -1269,17 +829,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadScheduleTypeList()
         {
-            IsLoading = true;
-            WorkOrders.Service.IScheduleTypeManager manager = ManagerFactory.GetInstance().GetManager<WorkOrders.Service.IScheduleTypeManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<ScheduleType>.ListToObsCollection(ref _scheduleTypeList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "188");
-            IsLoading = false;
+            Load<WorkOrders.Service.IScheduleTypeManager, ScheduleType>(ref _scheduleTypeList, manager => manager.FindAll(), "188");
         }
 
         public static ObservableCollection<SchedulingMode> SchedulingModeList
@@ -1295,17 +845,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadSchedulingModeList()
         {
-            IsLoading = true;
-            Maintenance.Service.ISchedulingModeManager manager = ManagerFactory.GetInstance().GetManager<Maintenance.Service.ISchedulingModeManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<SchedulingMode>.ListToObsCollection(ref _schedulingModeList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "189");
-            IsLoading = false;
+            Load<Maintenance.Service.ISchedulingModeManager, SchedulingMode>(ref _schedulingModeList, manager => manager.FindAll(), "189");
         }
 
         public static ObservableCollection<SecurityGroup> SecurityGroupList
@@ -1321,17 +861,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadSecurityGroupList()
         {
-            IsLoading = true;
-            Maintenance.Service.ISecurityGroupManager manager = ManagerFactory.GetInstance().GetManager<Maintenance.Service.ISecurityGroupManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<SecurityGroup>.ListToObsCollection(ref _securityGroupList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "190");
-            IsLoading = false;
+            Load<Maintenance.Service.ISecurityGroupManager, SecurityGroup>(ref _securityGroupList, manager => manager.FindAll(), "190");
         }
 
         public static ObservableCollection<ShippingMethodType> ShippingMethodTypeList
@@ -1347,17 +877,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadShippingMethodTypeList()
         {
-            IsLoading = true;
-            Maintenance.Service.IShippingMethodTypeManager manager = ManagerFactory.GetInstance().GetManager<Maintenance.Service.IShippingMethodTypeManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<ShippingMethodType>.ListToObsCollection(ref _shippingMethodTypeList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "073");
-            IsLoading = false;
+            Load<Maintenance.Service.IShippingMethodTypeManager, ShippingMethodType>(ref _shippingMethodTypeList, manager => manager.FindAll(), "073");
         }
 
         public static ObservableCollection<ShipVia> ShipViaList
@@ -1373,17 +893,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadShipViaList()
         {
-            IsLoading = true;
-            Maintenance.Service.IShipViaManager manager = ManagerFactory.GetInstance().GetManager<Maintenance.Service.IShipViaManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<ShipVia>.ListToObsCollection(ref _shipViaList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "074");
-            IsLoading = false;
+            Load<Maintenance.Service.IShipViaManager, ShipVia>(ref _shipViaList, manager => manager.FindAll(), "074");
         }
 
         public static ObservableCollection<State> StateList
@@ -1399,17 +909,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadStateList()
         {
-            IsLoading = true;
-            Maintenance.Service.IStateManager manager = ManagerFactory.GetInstance().GetManager<Maintenance.Service.IStateManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<State>.ListToObsCollection(ref _stateList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "076");
-            IsLoading = false;
+            Load<Maintenance.Service.IStateManager, State>(ref _stateList, manager => manager.FindAll(), "076");
         }
 
         public static ObservableCollection<Term> TermList
@@ -1425,17 +925,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadTermList()
         {
-            IsLoading = true;
-            Maintenance.Service.ITermManager manager = ManagerFactory.GetInstance().GetManager<Maintenance.Service.ITermManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<Term>.ListToObsCollection(ref _termList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "077");
-            IsLoading = false;
+            Load<Maintenance.Service.ITermManager, Term>(ref _termList, manager => manager.FindAll(), "077");
         }
 
         public static ObservableCollection<TermType> TermTypeList
@@ -1451,17 +941,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadTermTypeList()
         {
-            IsLoading = true;
-            Maintenance.Service.ITermTypeManager manager = ManagerFactory.GetInstance().GetManager<Maintenance.Service.ITermTypeManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<TermType>.ListToObsCollection(ref _termTypeList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "078");
-            IsLoading = false;
+            Load<Maintenance.Service.ITermTypeManager, TermType>(ref _termTypeList, manager => manager.FindAll(), "078");
         }
 
         public static ObservableCollection<TimeClockAccrual> TimeClockAccrualList
@@ -1477,17 +957,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadTimeClockAccrualList()
         {
-            IsLoading = true;
-            TimeClock.Service.ITimeClockAccrualManager manager = ManagerFactory.GetInstance().GetManager<TimeClock.Service.ITimeClockAccrualManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<TimeClockAccrual>.ListToObsCollection(ref _timeClockAccrualList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "079");
-            IsLoading = false;
+            Load<TimeClock.Service.ITimeClockAccrualManager, TimeClockAccrual>(ref _timeClockAccrualList, manager => manager.FindAll(), "079");
         }
 
         public static ObservableCollection<TimeClockEntryType> TimeClockEntryTypeList
@@ -1503,17 +973,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadTimeClockEntryTypeList()
         {
-            IsLoading = true;
-            TimeClock.Service.ITimeClockEntryTypeManager manager = ManagerFactory.GetInstance().GetManager<TimeClock.Service.ITimeClockEntryTypeManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<TimeClockEntryType>.ListToObsCollection(ref _timeClockEntryTypeList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "080");
-            IsLoading = false;
+            Load<TimeClock.Service.ITimeClockEntryTypeManager, TimeClockEntryType>(ref _timeClockEntryTypeList, manager => manager.FindAll(), "080");
         }
 
         public static ObservableCollection<TrackingComment> TrackingCommentList
@@ -1529,17 +989,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadTrackingCommentList()
         {
-            IsLoading = true;
-            Maintenance.Service.ITrackingCommentManager manager = ManagerFactory.GetInstance().GetManager<Maintenance.Service.ITrackingCommentManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<TrackingComment>.ListToObsCollection(ref _trackingCommentList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "081");
-            IsLoading = false;
+            Load<Maintenance.Service.ITrackingCommentManager, TrackingComment>(ref _trackingCommentList, manager => manager.FindAll(), "081");
         }
 
         public static ObservableCollection<UnitOfMeasure> UnitOfMeasureList
@@ -1555,17 +1005,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadUnitOfMeasureList()
         {
-            IsLoading = true;
-            Maintenance.Service.IUnitOfMeasureManager manager = ManagerFactory.GetInstance().GetManager<Maintenance.Service.IUnitOfMeasureManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<UnitOfMeasure>.ListToObsCollection(ref _unitOfMeasureList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "082");
-            IsLoading = false;
+            Load<Maintenance.Service.IUnitOfMeasureManager, UnitOfMeasure>(ref _unitOfMeasureList, manager => manager.FindAll(), "082");
         }
 
         public static ObservableCollection<UnitOfMeasureSet> UnitOfMeasureSetList
@@ -1581,17 +1021,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadUnitOfMeasureSetList()
         {
-            IsLoading = true;
-            Maintenance.Service.IUnitOfMeasureSetManager manager = ManagerFactory.GetInstance().GetManager<Maintenance.Service.IUnitOfMeasureSetManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<UnitOfMeasureSet>.ListToObsCollection(ref _unitOfMeasureSetList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "083");
-            IsLoading = false;
+            Load<Maintenance.Service.IUnitOfMeasureSetManager, UnitOfMeasureSet>(ref _unitOfMeasureSetList, manager => manager.FindAll(), "083");
         }
 
         public static ObservableCollection<UserCodeCategory> UserCodeCategoryList
@@ -1618,17 +1048,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadCellList()
         {
-            IsLoading = true;
-            Maintenance.Service.ICellManager manager = ManagerFactory.GetInstance().GetManager<Maintenance.Service.ICellManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<Cell>.ListToObsCollection(ref _cellList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "123");
-            IsLoading = false;
+            Load<Maintenance.Service.ICellManager, Cell>(ref _cellList, manager => manager.FindAll(), "123");
         }
 
         public static ObservableCollection<UserCodeItem> HRDependentTypeList
@@ -1644,17 +1064,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadHRDependentTypeList()
         {
-            IsLoading = true;
-            HumanResource.Service.IUserCodeItemManager manager = ManagerFactory.GetInstance().GetManager<HumanResource.Service.IUserCodeItemManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<UserCodeItem>.ListToObsCollection(ref _hrDependentsTpyeList, manager.FindByUserCodeCategory(UserCodeCategories.HRDependentsType));
-            RenewBaseline(cachedTableManager, "191");
-            IsLoading = false;
+            Load<HumanResource.Service.IUserCodeItemManager, UserCodeItem>(ref _hrDependentsTpyeList, manager => manager.FindByUserCodeCategory(UserCodeCategories.HRDependentsType), "191");
         }
 
         public static ObservableCollection<UserCodeItem> HRRelationshipTypeList
@@ -1670,17 +1080,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadHRRelationshipTypeList()
         {
-            IsLoading = true;
-            HumanResource.Service.IUserCodeItemManager manager = ManagerFactory.GetInstance().GetManager<HumanResource.Service.IUserCodeItemManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<UserCodeItem>.ListToObsCollection(ref _hrRelationshipsTypeList, manager.FindByUserCodeCategory(UserCodeCategories.HRRelationshipsType));
-            RenewBaseline(cachedTableManager, "192");
-            IsLoading = false;
+            Load<HumanResource.Service.IUserCodeItemManager, UserCodeItem>(ref _hrRelationshipsTypeList, manager => manager.FindByUserCodeCategory(UserCodeCategories.HRRelationshipsType), "192");
         }
 
         public static ObservableCollection<UserCodeItem> HRSchoolTypeList
@@ -1696,17 +1096,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadHRSchoolTypeList()
         {
-            IsLoading = true;
-            HumanResource.Service.IUserCodeItemManager manager = ManagerFactory.GetInstance().GetManager<HumanResource.Service.IUserCodeItemManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<UserCodeItem>.ListToObsCollection(ref _hrSchoolTypeList, manager.FindByUserCodeCategory(UserCodeCategories.HRSchoolType));
-            RenewBaseline(cachedTableManager, "193");
-            IsLoading = false;
+            Load<HumanResource.Service.IUserCodeItemManager, UserCodeItem>(ref _hrSchoolTypeList, manager => manager.FindByUserCodeCategory(UserCodeCategories.HRSchoolType), "193");
         }
 
         public static ObservableCollection<UserCodeItem> HRDegreeTypeList
@@ -1722,17 +1112,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadHRDegreeTypeList()
         {
-            IsLoading = true;
-            HumanResource.Service.IUserCodeItemManager manager = ManagerFactory.GetInstance().GetManager<HumanResource.Service.IUserCodeItemManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<UserCodeItem>.ListToObsCollection(ref _hrDegreeTypeList, manager.FindByUserCodeCategory(UserCodeCategories.HRDegreeType));
-            RenewBaseline(cachedTableManager, "194");
-            IsLoading = false;
+            Load<HumanResource.Service.IUserCodeItemManager, UserCodeItem>(ref _hrDegreeTypeList, manager => manager.FindByUserCodeCategory(UserCodeCategories.HRDegreeType), "194");
         }
 
         public static ObservableCollection<UserCodeItem> HRGradeTypeList
@@ -1748,17 +1128,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadHRGradeTypeList()
         {
-            IsLoading = true;
-            HumanResource.Service.IUserCodeItemManager manager = ManagerFactory.GetInstance().GetManager<HumanResource.Service.IUserCodeItemManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<UserCodeItem>.ListToObsCollection(ref _hrGradeTypeList, manager.FindByUserCodeCategory(UserCodeCategories.HRGradeType));
-            RenewBaseline(cachedTableManager, "195");
-            IsLoading = false;
+            Load<HumanResource.Service.IUserCodeItemManager, UserCodeItem>(ref _hrGradeTypeList, manager => manager.FindByUserCodeCategory(UserCodeCategories.HRGradeType), "195");
         }
 
         public static ObservableCollection<UserCodeItem> HRTrainingClassTypeList
@@ -1774,17 +1144,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadHRTrainingClassTypeList()
         {
-            IsLoading = true;
-            HumanResource.Service.IUserCodeItemManager manager = ManagerFactory.GetInstance().GetManager<HumanResource.Service.IUserCodeItemManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<UserCodeItem>.ListToObsCollection(ref _hrTrainingClassTypeList, manager.FindByUserCodeCategory(UserCodeCategories.HRTrainingClassType));
-            RenewBaseline(cachedTableManager, "196");
-            IsLoading = false;
+            Load<HumanResource.Service.IUserCodeItemManager, UserCodeItem>(ref _hrTrainingClassTypeList, manager => manager.FindByUserCodeCategory(UserCodeCategories.HRTrainingClassType), "196");
         }
 
         public static ObservableCollection<UserCodeItem> HRWarningClassTypeList
@@ -1800,17 +1160,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadHRWarningClassTypeList()
         {
-            IsLoading = true;
-            HumanResource.Service.IUserCodeItemManager manager = ManagerFactory.GetInstance().GetManager<HumanResource.Service.IUserCodeItemManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<UserCodeItem>.ListToObsCollection(ref _hrWarningClassTypeList, manager.FindByUserCodeCategory(UserCodeCategories.HRWarningClassType));
-            RenewBaseline(cachedTableManager, "197");
-            IsLoading = false;
+            Load<HumanResource.Service.IUserCodeItemManager, UserCodeItem>(ref _hrWarningClassTypeList, manager => manager.FindByUserCodeCategory(UserCodeCategories.HRWarningClassType), "197");
         }
 
         public static ObservableCollection<UserCodeItem> HRTitleList
@@ -1826,17 +1176,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadHRTitleList()
         {
-            IsLoading = true;
-            HumanResource.Service.IUserCodeItemManager manager = ManagerFactory.GetInstance().GetManager<HumanResource.Service.IUserCodeItemManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<UserCodeItem>.ListToObsCollection(ref _HRTitleList, manager.FindByUserCodeCategory(UserCodeCategories.HRTitle));
-            RenewBaseline(cachedTableManager, "198");
-            IsLoading = false;
+            Load<HumanResource.Service.IUserCodeItemManager, UserCodeItem>(ref _HRTitleList, manager => manager.FindByUserCodeCategory(UserCodeCategories.HRTitle), "198");
         }
 
         public static ObservableCollection<UserCodeItem> HRJobStatusList
@@ -1852,17 +1192,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadHRJobStatusList()
         {
-            IsLoading = true;
-            HumanResource.Service.IUserCodeItemManager manager = ManagerFactory.GetInstance().GetManager<HumanResource.Service.IUserCodeItemManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<UserCodeItem>.ListToObsCollection(ref _HRJobStatusList, manager.FindByUserCodeCategory(UserCodeCategories.HRJobStatus));
-            RenewBaseline(cachedTableManager, "199");
-            IsLoading = false;
+            Load<HumanResource.Service.IUserCodeItemManager, UserCodeItem>(ref _HRJobStatusList, manager => manager.FindByUserCodeCategory(UserCodeCategories.HRJobStatus), "199");
         }
 
         public static ObservableCollection<UserCodeItem> HRWorkChangeReasonList
@@ -1878,17 +1208,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadHRWorkChangeReasonList()
         {
-            IsLoading = true;
-            HumanResource.Service.IUserCodeItemManager manager = ManagerFactory.GetInstance().GetManager<HumanResource.Service.IUserCodeItemManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<UserCodeItem>.ListToObsCollection(ref _HRWorkChangeReasonList, manager.FindByUserCodeCategory(UserCodeCategories.HRWorkChangeReason));
-            RenewBaseline(cachedTableManager, "200");
-            IsLoading = false;
+            Load<HumanResource.Service.IUserCodeItemManager, UserCodeItem>(ref _HRWorkChangeReasonList, manager => manager.FindByUserCodeCategory(UserCodeCategories.HRWorkChangeReason), "200");
         }
 
         public static ObservableCollection<UserCodeItem> HRPayRateList
@@ -1904,17 +1224,7 @@ namespace Lorrania.Services.Cache
 
         public static void LoadHRPayRateList()
         {
-            IsLoading = true;
-            HumanResource.Service.IUserCodeItemManager manager = ManagerFactory.GetInstance().GetManager<HumanResource.Service.IUserCodeItemManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<UserCodeItem>.ListToObsCollection(ref _HRPayRateList, manager.FindByUserCodeCategory(UserCodeCategories.HRPayRate));
-            RenewBaseline(cachedTableManager, "201");
-            IsLoading = false;
+            Load<HumanResource.Service.IUserCodeItemManager, UserCodeItem>(ref _HRPayRateList, manager => manager.FindByUserCodeCategory(UserCodeCategories.HRPayRate), "201");
         }
 
         public static ObservableCollection<UserCodeItem> HRJobPositionList
@@ -1930,62 +1240,22 @@ namespace Lorrania.Services.Cache
 
         public static void LoadHRJobPositionList()
         {
-            IsLoading = true;
-            HumanResource.Service.IUserCodeItemManager manager = ManagerFactory.GetInstance().GetManager<HumanResource.Service.IUserCodeItemManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<UserCodeItem>.ListToObsCollection(ref _HRJobPositionList, manager.FindByUserCodeCategory(UserCodeCategories.HRJobPosition));
-            RenewBaseline(cachedTableManager, "202");
-            IsLoading = false;
+            Load<HumanResource.Service.IUserCodeItemManager, UserCodeItem>(ref _HRJobPositionList, manager => manager.FindByUserCodeCategory(UserCodeCategories.HRJobPosition), "202");
         }
 
         public static void LoadCatalogList()
         {
-            IsLoading = true;
-            Maintenance.Service.ICatalogManager manager = ManagerFactory.GetInstance().GetManager<Maintenance.Service.ICatalogManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<Catalog>.ListToObsCollection(ref _catalogList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "007");
-            IsLoading = false;
+            Load<Maintenance.Service.ICatalogManager, Catalog>(ref _catalogList, manager => manager.FindAll(), "007");
         }
 
         public static void LoadOperationFormulaVariableTypeList()
         {
-            IsLoading = true;
-            Maintenance.Service.IOperationFormulaVariableTypeManager manager = ManagerFactory.GetInstance().GetManager<Maintenance.Service.IOperationFormulaVariableTypeManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<OperationFormulaVariableType>.ListToObsCollection(ref _operationFormulaVariableTypeList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "049");
-            IsLoading = false;
+            Load<Maintenance.Service.IOperationFormulaVariableTypeManager, OperationFormulaVariableType>(ref _operationFormulaVariableTypeList, manager => manager.FindAll(), "049");
         }
 
         public static void LoadSalesOrderLineItemTypeList()
         {
-            IsLoading = true;
-            SalesOrders.Service.ISalesOrderLineItemTypeManager manager = ManagerFactory.GetInstance().GetManager<SalesOrders.Service.ISalesOrderLineItemTypeManager>();
-            if (manager == null)
-                return;
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
-            if (cachedTableManager == null)
-                return;
-
-            ManagerUtil<SalesOrderLineItemType>.ListToObsCollection(ref _salesOrderLineItemTypeList, manager.FindAll());
-            RenewBaseline(cachedTableManager, "065");
-            IsLoading = false;
+            Load<SalesOrders.Service.ISalesOrderLineItemTypeManager, SalesOrderLineItemType>(ref _salesOrderLineItemTypeList, manager => manager.FindAll(), "065");
         }
 
         /// <summary>

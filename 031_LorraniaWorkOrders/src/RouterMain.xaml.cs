@@ -1022,7 +1022,7 @@ namespace Lorrania.WorkOrders
             _masterRouter.IsChanged = true;
             _defaultRouterChanged = false;
 
-            _activityLogs.Add(LogActivity.CreatedBasicLog("046", string.Empty, string.Empty, string.Empty));
+            _activityLogs.Add(LogActivity.CreatedBasicLog("046"));
         }
 
         private bool ValidateAddRouter()
@@ -1272,7 +1272,7 @@ namespace Lorrania.WorkOrders
 
             if (!_masterRouter.IsNew)
             {
-                _activityLogs.Add(LogActivity.CreatedBasicLog("048", string.Empty, string.Empty, string.Empty));
+                _activityLogs.Add(LogActivity.CreatedBasicLog("048"));
             }
             
             Router oldDefaultRouter = null;
@@ -2275,7 +2275,7 @@ namespace Lorrania.WorkOrders
                 List<ActivityLog> logs = new List<ActivityLog>();
                 if (!_masterRouter.IsNew)
                 {
-                    logs.Add(LogActivity.CreatedBasicLog("048", string.Empty, string.Empty, string.Empty));
+                    logs.Add(LogActivity.CreatedBasicLog("048"));
                 }
 
                 try

@@ -430,19 +430,19 @@ namespace Lorrania.WorkOrders
             gridView.Columns.Insert(colCount, col);
             colCount++;
 
-            col = Setup.AddListViewStandardCurrencyColumn((ColumnMode.Left), LorraniaGUILanguage.GetGUIText("Common", "ReworkCostLabor"), (TextAlignment.Center), "ReworkCostLabor", (TextAlignment.Left), null, double.NaN);
+            col = Setup.AddListViewStandardCurrencyColumn((ColumnMode.Left), LorraniaGUILanguage.GetGUIText("Common", "ReworkCostLabor"), (TextAlignment.Center), "ReworkCostLabor", (TextAlignment.Left), null);
             gridView.Columns.Insert(colCount, col);
             colCount++;
 
-            col = Setup.AddListViewStandardCurrencyColumn((ColumnMode.Left), LorraniaGUILanguage.GetGUIText("Common", "ReworkCostMiscellaneous"), (TextAlignment.Center), "ReworkCostMiscellaneous", (TextAlignment.Left), null, double.NaN);
+            col = Setup.AddListViewStandardCurrencyColumn((ColumnMode.Left), LorraniaGUILanguage.GetGUIText("Common", "ReworkCostMiscellaneous"), (TextAlignment.Center), "ReworkCostMiscellaneous", (TextAlignment.Left), null);
             gridView.Columns.Insert(colCount, col);
             colCount++;
 
-            col = Setup.AddListViewStandardCurrencyColumn((ColumnMode.Left), LorraniaGUILanguage.GetGUIText("Common", "ReworkCostMaterial"), (TextAlignment.Center), "ReworkCostMaterial", (TextAlignment.Left), null, double.NaN);
+            col = Setup.AddListViewStandardCurrencyColumn((ColumnMode.Left), LorraniaGUILanguage.GetGUIText("Common", "ReworkCostMaterial"), (TextAlignment.Center), "ReworkCostMaterial", (TextAlignment.Left), null);
             gridView.Columns.Insert(colCount, col);
             colCount++;
 
-            col = Setup.AddListViewStandardCurrencyColumn((ColumnMode.Left), LorraniaGUILanguage.GetGUIText("Common", "ReworkCostScrap"), (TextAlignment.Center), "ReworkCostScrap", (TextAlignment.Left), (null), double.NaN);
+            col = Setup.AddListViewStandardCurrencyColumn((ColumnMode.Left), LorraniaGUILanguage.GetGUIText("Common", "ReworkCostScrap"), (TextAlignment.Center), "ReworkCostScrap", (TextAlignment.Left), (null));
             gridView.Columns.Insert(colCount, col);
             colCount++;
 

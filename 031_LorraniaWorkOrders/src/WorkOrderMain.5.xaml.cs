@@ -333,7 +333,7 @@ namespace Lorrania.WorkOrders
                 ColumnMode.Normal,
                 LorraniaGUILanguage.GetGUIText("Common", "WorkOrder"),
                 TextAlignment.Center,
-                "WorkOrderPK", TextAlignment.Left);
+                "WorkOrderPK");
 
             newMainListView.Columns.Insert(index, titleWorkOrderNoColumn);
             ++index;
@@ -341,7 +341,7 @@ namespace Lorrania.WorkOrders
             GridViewColumn titlePartNoColumn = Setup.AddListViewTextColumn(
                 ColumnMode.Normal,
                 LorraniaGUILanguage.GetGUIText("Common", "PartNumber"), TextAlignment.Center,
-                "PartNumber", TextAlignment.Left);
+                "PartNumber");
 
             newMainListView.Columns.Insert(index, titlePartNoColumn);
             ++index;
@@ -360,7 +360,7 @@ namespace Lorrania.WorkOrders
                 ColumnMode.Normal,
                 LorraniaGUILanguage.GetGUIText("Common", "Status"),
                 TextAlignment.Center,
-                "WorkOrderStatus.Description", TextAlignment.Left);
+                "WorkOrderStatus.Description");
 
             newMainListView.Columns.Insert(index, titleStatusColumn);
             ++index;
@@ -373,7 +373,7 @@ namespace Lorrania.WorkOrders
                         ColumnMode.Normal,
                         LorraniaGUILanguage.GetGUIText("Common", "ClosedDate"),
                         TextAlignment.Center,
-                        "ClosedDate", TextAlignment.Left);
+                        "ClosedDate");
 
                     newMainListView.Columns.Insert(index, titleClosedDateColumn);
                     ++index;
@@ -384,7 +384,7 @@ namespace Lorrania.WorkOrders
                         ColumnMode.Normal,
                         LorraniaGUILanguage.GetGUIText("Common", "ConfirmedDate"),
                         TextAlignment.Center,
-                        "ConfirmedDate", TextAlignment.Left);
+                        "ConfirmedDate");
 
                     newMainListView.Columns.Insert(index, titleConfirmedDateColumn);
                     ++index;
@@ -395,7 +395,7 @@ namespace Lorrania.WorkOrders
                         ColumnMode.Normal,
                         LorraniaGUILanguage.GetGUIText("Common", "CreateDate"),
                         TextAlignment.Center,
-                        "CreateDate", TextAlignment.Left);
+                        "CreateDate");
 
                     newMainListView.Columns.Insert(index, titleCreateDateColumn);
                     ++index;
@@ -406,7 +406,7 @@ namespace Lorrania.WorkOrders
                         ColumnMode.Normal,
                         LorraniaGUILanguage.GetGUIText("Common", "Expeditor"),
                         TextAlignment.Center,
-                        "ExpediterNumber", TextAlignment.Left);
+                        "ExpediterNumber");
 
                     newMainListView.Columns.Insert(index, titleExpeditorColumn);
                     ++index;
@@ -417,7 +417,7 @@ namespace Lorrania.WorkOrders
                         ColumnMode.Normal,
                         LorraniaGUILanguage.GetGUIText("Common", "InitialReleaseDate"),
                         TextAlignment.Center,
-                        "InitialReleaseDate", TextAlignment.Left);
+                        "InitialReleaseDate");
 
                     newMainListView.Columns.Insert(index, titleInitialReleaseDateColumn);
                     ++index;
@@ -429,7 +429,7 @@ namespace Lorrania.WorkOrders
                         ColumnMode.Normal,
                         LorraniaGUILanguage.GetGUIText("Common", "LastWorkedDate"),
                         TextAlignment.Center,
-                        "WorkOrderTotal.LastWorkedDate", TextAlignment.Left);
+                        "WorkOrderTotal.LastWorkedDate");
 
                     newMainListView.Columns.Insert(index, titleLastWorkedDateColumn);
                     ++index;
@@ -439,7 +439,7 @@ namespace Lorrania.WorkOrders
                     GridViewColumn titlePartDescriptionColumn = Setup.AddListViewTextColumn(
                         ColumnMode.Normal,
                         LorraniaGUILanguage.GetGUIText("Common", "PartDescription"), TextAlignment.Center,
-                        "Item.Description", TextAlignment.Left);
+                        "Item.Description");
 
                     newMainListView.Columns.Insert(index, titlePartDescriptionColumn);
                     ++index;
@@ -449,7 +449,7 @@ namespace Lorrania.WorkOrders
                     GridViewColumn titlePlannedStartDateColumn = Setup.AddListViewTextColumn(
                         ColumnMode.Normal,
                         LorraniaGUILanguage.GetGUIText("Common", "PlannedStartDate"), TextAlignment.Center,
-                        "PlannedStartDate", TextAlignment.Left);
+                        "PlannedStartDate");
 
                     newMainListView.Columns.Insert(index, titlePlannedStartDateColumn);
                     ++index;
@@ -459,7 +459,7 @@ namespace Lorrania.WorkOrders
                     GridViewColumn titleReleaseDateColumn = Setup.AddListViewTextColumn(
                         ColumnMode.Normal,
                         LorraniaGUILanguage.GetGUIText("Common", "ReleaseDate"), TextAlignment.Center,
-                        "ReleasedDate", TextAlignment.Left);
+                        "ReleasedDate");
 
                     newMainListView.Columns.Insert(index, titleReleaseDateColumn);
                     ++index;
@@ -470,7 +470,7 @@ namespace Lorrania.WorkOrders
                         ColumnMode.Normal,
                         LorraniaGUILanguage.GetGUIText("Common", "ReleaseToMaufacturingDate"),
                         TextAlignment.Center,
-                        "ReleasedToManufacturingDate", TextAlignment.Left);
+                        "ReleasedToManufacturingDate");
 
                     newMainListView.Columns.Insert(index, titleReleaseToMaufacturingDateColumn);
                     ++index;
@@ -480,7 +480,7 @@ namespace Lorrania.WorkOrders
                     GridViewColumn titleRouterColumn = Setup.AddListViewTextColumn(
                         ColumnMode.Normal,
                         LorraniaGUILanguage.GetGUIText("Common", "RouterNumber"), TextAlignment.Center,
-                        "RouterFK", TextAlignment.Left);
+                        "RouterFK");
 
                     newMainListView.Columns.Insert(index, titleRouterColumn);
                     ++index;

@@ -21,7 +21,7 @@ namespace Lorrania.Client.Log
             activityLogManager.Save(log);
         }
 
-        public static ActivityLog CreatedBasicLog(string activityTypeCode, string newValue, string oldValue, string comments)
+        public static ActivityLog CreatedBasicLog(string activityTypeCode, string newValue = "", string oldValue = "", string comments = "")
         {
             return CreatedBasicLog(UIManager.UIManager.CurrentUserContext.CurrentUser.Id, activityTypeCode, newValue, oldValue, comments);
         }

@@ -25,7 +25,7 @@ namespace Lorrania.Client.Setup
             return value;
         }
         
-        public static GridViewColumn AddListViewTextColumn(ColumnMode columnMode, string header, System.Windows.TextAlignment headerAlignment, string fieldName, System.Windows.TextAlignment textAlignment, System.Windows.Controls.TextChangedEventHandler textChangedEventHandler = null, double width = double.NaN)
+        public static GridViewColumn AddListViewTextColumn(ColumnMode columnMode, string header, System.Windows.TextAlignment headerAlignment, string fieldName, System.Windows.TextAlignment textAlignment = System.Windows.TextAlignment.Left, System.Windows.Controls.TextChangedEventHandler textChangedEventHandler = null, double width = double.NaN)
         {
             LorraniaListViewTextColumn column = new LorraniaListViewTextColumn();
             column.ColumnMode = columnMode;
@@ -67,7 +67,7 @@ namespace Lorrania.Client.Setup
             return column;
         }
 
-        public static GridViewColumn AddListViewStandardCurrencyColumn(ColumnMode columnMode, string header, System.Windows.TextAlignment headerAlignment, string fieldName, System.Windows.TextAlignment textAlignment, RoutedPropertyChangedEventHandler<object> valueChangedEventHandler, double width)
+        public static GridViewColumn AddListViewStandardCurrencyColumn(ColumnMode columnMode, string header, System.Windows.TextAlignment headerAlignment, string fieldName, System.Windows.TextAlignment textAlignment, RoutedPropertyChangedEventHandler<object> valueChangedEventHandler = null, double width = double.NaN)
         {
             LorraniaListViewStandardCurrencyColumn column = new LorraniaListViewStandardCurrencyColumn();
             column.ColumnMode = columnMode;
@@ -95,7 +95,7 @@ namespace Lorrania.Client.Setup
             return column;
         }
 
-        public static GridViewColumn AddListViewDateColumn(ColumnMode columnMode, string header, System.Windows.TextAlignment headerAlignment, string fieldName, System.Windows.TextAlignment textAlignment, RoutedPropertyChangedEventHandler<object> valueChangedEventHandler = null, double width = double.NaN)
+        public static GridViewColumn AddListViewDateColumn(ColumnMode columnMode, string header, System.Windows.TextAlignment headerAlignment, string fieldName, System.Windows.TextAlignment textAlignment = System.Windows.TextAlignment.Left, RoutedPropertyChangedEventHandler<object> valueChangedEventHandler = null, double width = double.NaN)
         {
             LorraniaListViewDateColumn column = new LorraniaListViewDateColumn();
             column.ColumnMode = columnMode;

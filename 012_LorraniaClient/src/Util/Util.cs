@@ -6,8 +6,8 @@ using System.Net;
 using System.Net.Mail;
 using System.Windows.Forms;
 using System.Windows.Media;
-using System.Windows.Media.Imaging;
 using CysaVio;
+using CysaVio.Utilities;
 using DevExpress.XtraPrinting;
 using Lorrania.BusinessObjects;
 using Lorrania.Controls;
@@ -37,15 +37,7 @@ namespace Lorrania.Client.Util
         /// </summary>
         public static ImageSource GetImageFromBinary(Binary binary)
         {
-            if (binary == null || binary.Length == 0)
-                return null;
-
-            BitmapImage image = new BitmapImage();
-            image.BeginInit();
-            image.CacheOption = BitmapCacheOption.OnLoad;
-            image.StreamSource = new MemoryStream(binary.ToArray());
-            image.EndInit();
-            return image;
+            return binary == null || binary.Length == 0 ? null : ImageUtil.GetImageFromBinary(binary);
         }
 
         public static ImageSource GetImageFromFile(string fileName)
@@ -54,17 +46,11 @@ namespace Lorrania.Client.Util
         }
 
         /// <summary>
-        /// The picture as a PNG binary, to store in Picture.Photo.
+        /// The bytes of a picture read by GetImageFromFile or GetImageFromBinary, to store in Picture.Photo.
         /// </summary>
         public static Binary GetBinaryFromImageSource(ImageSource imageSource)
         {
-            PngBitmapEncoder encoder = new PngBitmapEncoder();
-            encoder.Frames.Add(BitmapFrame.Create((BitmapSource)imageSource));
-            using (MemoryStream stream = new MemoryStream())
-            {
-                encoder.Save(stream);
-                return new Binary(stream.ToArray());
-            }
+            return ImageUtil.GetBinaryFromImageSource(imageSource);
         }
 
         /// <summary>

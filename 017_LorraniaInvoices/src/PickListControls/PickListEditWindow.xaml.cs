@@ -389,7 +389,7 @@ namespace Lorrania.Invoices.PickListControls
         {
             if (!PickList.IsNew)
             {
-                List<PickListItem> resultList = _pickListItemManager.FindByPickList(PickList.Id, BusinessObjects.Enums.InvoiceDictionary.PickListOrderBy.LineReferenceNumber);
+                List<PickListItem> resultList = _pickListItemManager.FindByPickList(PickList.Id);
                 PickList.PickListItemList = new ObservableCollection<PickListItem>(resultList);
                 pickListItemDataGrid.ItemsSource = null;
                 pickListItemDataGrid.ItemsSource = PickList.PickListItemList;

@@ -776,14 +776,14 @@ namespace Lorrania.Invoices.PickListControls
             {
                 PickList pickList = (PickList)PickListDataGrid.SelectedItem;
 
-                List<PickListItem> pickListItems = _pickListItemManager.FindByPickList(pickList.Id, BusinessObjects.Enums.InvoiceDictionary.PickListOrderBy.LineReferenceNumber);
+                List<PickListItem> pickListItems = _pickListItemManager.FindByPickList(pickList.Id);
 
                 if (pickListItems.Count > 0)
                 {
                     if (!pickListItems[0].LineReferenceNumber.HasValue)
                     {
                         SetupPickListItemLineReference(pickListItems);
-                        pickListItems = _pickListItemManager.FindByPickList(pickList.Id, BusinessObjects.Enums.InvoiceDictionary.PickListOrderBy.LineReferenceNumber);
+                        pickListItems = _pickListItemManager.FindByPickList(pickList.Id);
                     }
                 }
 
@@ -1221,7 +1221,7 @@ namespace Lorrania.Invoices.PickListControls
                 copyPickList.CopyWithOutPKFrom(existPickList);
                 copyPickList.PickListItemList = new ObservableCollection<PickListItem>();
 
-                List<PickListItem> existPickItemLists = _pickListItemManager.FindByPickList(existPickList.Id, BusinessObjects.Enums.InvoiceDictionary.PickListOrderBy.LineReferenceNumber);
+                List<PickListItem> existPickItemLists = _pickListItemManager.FindByPickList(existPickList.Id);
                 int itemCount = existPickItemLists.Count;
                 for (int j = 0; j < itemCount; j++)
                 {

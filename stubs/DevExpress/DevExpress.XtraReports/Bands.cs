@@ -75,14 +75,14 @@ namespace DevExpress.XtraReports.UI
         public int Level { get; set; }
         public bool PrintOnEmptyDataSource { get; set; }
 
-        /// <summary>The position of the data row being printed; the stand-in prints no rows, so it stays on the first.</summary>
-        internal int CurrentRowIndex { get; set; }
-
-        /// <summary>The data row being printed (a DataRowView for tables), or null without data.</summary>
+        /// <summary>
+        /// The data row being printed (a DataRowView for tables), or null without data; the stand-in
+        /// prints no rows, so it stays on the first.
+        /// </summary>
         public object GetCurrentRow()
         {
             IList rows = DataRows();
-            return rows != null && CurrentRowIndex < rows.Count ? rows[CurrentRowIndex] : null;
+            return rows != null && rows.Count > 0 ? rows[0] : null;
         }
 
         private IList DataRows()

@@ -9,7 +9,7 @@ namespace Lorrania.Services.Invoices.Service
 {
     public interface IPickListItemManager : IBaseManager<PickListItem>
     {
-        List<PickListItem> FindByPickList(int pickListID, PickListOrderBy orderBy);
+        List<PickListItem> FindByPickList(int pickListID, PickListOrderBy orderBy = PickListOrderBy.LineReferenceNumber);
         Exception DeleteMultiplePickListItem(List<PickListItem> result);
     }
 }
