@@ -1,13 +1,15 @@
 /*
  * Stand-in for the xSQL schema-compare SDK (namespaces xSQL.ObjectSchema, xSQL.SchemaCompare,
  * xSQL.xSQLShared), which no package registry serves. It holds only the members that 003
- * DatabaseUpdater calls. The comparing engine itself is not rebuilt: a compare here reads,
- * pairs and synchronizes no objects, its script is empty and its warnings say so; the real SDK
- * assembly takes this one's place on an install.
+ * DatabaseUpdater calls, and hands the work on to DacFx (Microsoft.SqlServer.Dac.Compare): the
+ * schema of the left database is compared with the right one's, and the script that makes the
+ * right database like the left is generated and published to it.
  */
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
+using Microsoft.SqlServer.Dac.Compare;
 
 namespace xSQL.xSQLShared
 {
@@ -44,6 +46,16 @@ namespace xSQL.ObjectSchema
         public bool Trusted { get; private set; }
 
         public Database GetDatabase(string name) { return new Database(this, name); }
+
+        /// <summary>
+        /// SqlClient connection string to database name on this server (a trailing "\" of an empty
+        /// instance name is left out).
+        /// </summary>
+        public string ConnectionString(string database)
+        {
+            string cs = "Data Source=" + Name.TrimEnd('\\') + ";Initial Catalog=" + database + ";";
+            return cs + (Trusted ? "Integrated Security=True;" : "User ID=" + User + ";Password=" + Password + ";");
+        }
     }
 
     public class Database
@@ -56,6 +68,11 @@ namespace xSQL.ObjectSchema
 
         public SQLServer Server { get; private set; }
         public string Name { get; private set; }
+
+        internal SchemaCompareDatabaseEndpoint Endpoint()
+        {
+            return new SchemaCompareDatabaseEndpoint(Server.ConnectionString(Name));
+        }
     }
 }
 
@@ -72,6 +89,8 @@ namespace xSQL.SchemaCompare
     public class SchemaCompare
     {
         private readonly StringBuilder log = new StringBuilder();
+        private SchemaComparison comparison;
+        private SchemaComparisonResult result;
 
         public SchemaCompare(Database left, Database right)
         {
@@ -87,10 +106,37 @@ namespace xSQL.SchemaCompare
         public SchemaScript RightAsLeftSchemaScript { get; private set; }
         public event ObjectEventHandler SchemaCompareEvent;
 
-        public void ReadSchema() { Step("Stand-in: schemas of " + Left.Name + " and " + Right.Name + " not read"); }
-        public void PairObjects() { Step("Stand-in: 0 objects paired"); }
-        public void CompareSchema() { Step("Stand-in: 0 objects compared"); }
-        public void SynchronizeSchema() { Step("Stand-in: 0 objects of " + Right.Name + " synchronized to " + Left.Name); }
+        public void ReadSchema()
+        {
+            comparison = new SchemaComparison(Left.Endpoint(), Right.Endpoint());
+            Step("Schemas of " + Left.Name + " and " + Right.Name + " to compare");
+        }
+
+        public void PairObjects() { Step("Objects of " + Left.Name + " paired with " + Right.Name + "'s by name"); }
+
+        public void CompareSchema()
+        {
+            result = comparison.Compare();
+            if (!result.IsValid)
+            {
+                throw new SchemaDataException(string.Join("\n", result.GetErrors().Select(m => m.Message)));
+            }
+            foreach (SchemaDifference d in result.Differences)
+            {
+                Step(d.UpdateAction + " " + d.Name + " " + (d.SourceObject ?? d.TargetObject).Name);
+            }
+        }
+
+        public void SynchronizeSchema()
+        {
+            SchemaCompareScriptGenerationResult script = result.GenerateScript(Right.Name);
+            if (!script.Success)
+            {
+                throw new SchemaDataException(script.Message);
+            }
+            RightAsLeftSchemaScript.Set(result, script.Script, script.Message);
+            Step(Right.Name + " scripted as " + Left.Name);
+        }
 
         private void Step(string message)
         {
@@ -105,12 +151,37 @@ namespace xSQL.SchemaCompare
     public class SchemaScript
     {
         private readonly StringBuilder log;
+        private SchemaComparisonResult result;
+        private string script = string.Empty;
+        private string warnings = string.Empty;
 
         internal SchemaScript(StringBuilder log) { this.log = log; }
 
-        public string GetScript() { return string.Empty; }
+        internal void Set(SchemaComparisonResult result, string script, string warnings)
+        {
+            this.result = result;
+            this.script = script ?? string.Empty;
+            this.warnings = warnings ?? string.Empty;
+        }
+
+        public string GetScript() { return script; }
         public string GetLog() { return log.ToString(); }
-        public string GetWarnings() { return "xSQL schema-compare SDK stand-in: no objects were compared or synchronized."; }
-        public void ExecuteScript() { }
+        public string GetWarnings() { return warnings; }
+
+        /// <summary>
+        /// Publishes the differences to the right database.
+        /// </summary>
+        public void ExecuteScript()
+        {
+            if (result == null)
+            {
+                return;
+            }
+            SchemaComparePublishResult published = result.PublishChangesToTarget();
+            if (!published.Success)
+            {
+                throw new SchemaDataException(string.Join("\n", published.Errors.Select(m => m.Message)));
+            }
+        }
     }
 }
