@@ -53,8 +53,16 @@ namespace xSQL.ObjectSchema
         /// </summary>
         public string ConnectionString(string database)
         {
-            string cs = "Data Source=" + Name.TrimEnd('\\') + ";Initial Catalog=" + database + ";";
-            return cs + (Trusted ? "Integrated Security=True;" : "User ID=" + User + ";Password=" + Password + ";");
+            var builder = new System.Data.SqlClient.SqlConnectionStringBuilder();
+            builder.DataSource = Name.TrimEnd('\\');
+            builder.InitialCatalog = database;
+            builder.IntegratedSecurity = Trusted;
+            if (!Trusted)
+            {
+                builder.UserID = User;
+                builder.Password = Password;
+            }
+            return builder.ConnectionString;
         }
     }
 
