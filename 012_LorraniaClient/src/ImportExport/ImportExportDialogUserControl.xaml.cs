@@ -43,15 +43,14 @@ namespace Lorrania.Client.ImportExport
 
         private void RunButton_Click(object sender, RoutedEventArgs e)
         {
-            QuickBookInterface quickBooks = new QuickBookInterface(UserContext.CurrentDivision);
             if (_mode == IEMode.Import)
             {
-                UIManager.UIManager.ShowImportConfirmDialog(_importExportType, ImportExportUtil.ImportFromQuickBooks(quickBooks, _importExportTypeCode));
+                UIManager.UIManager.ShowImportConfirmDialog(_importExportType, ImportExportUtil.ImportFromQuickBooks(new QuickBookInterface(UserContext.CurrentDivision), _importExportTypeCode));
             }
             else
             {
                 UIManager.UIManager.ShowInformationMessageBox(string.Join(System.Environment.NewLine,
-                    Records().Cast<object>().Select(record => ImportExportUtil.ExportToQuickBooks(quickBooks, record))));
+                    Records().Cast<object>().Select(record => ImportExportUtil.ExportToQuickBooks(UserContext.CurrentDivision, record))));
             }
             CloseWindow();
         }

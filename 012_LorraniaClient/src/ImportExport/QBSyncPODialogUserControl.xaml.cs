@@ -7,7 +7,6 @@ using System.Linq;
 using System.Windows;
 using Lorrania.Client.Controls;
 using Lorrania.Client.Util;
-using Lorrania.ImportExport.Interface;
 using Lorrania.Resources;
 
 namespace Lorrania.Client.ImportExport
@@ -33,9 +32,8 @@ namespace Lorrania.Client.ImportExport
 
         private void ExportButton_Click(object sender, RoutedEventArgs e)
         {
-            QuickBookInterface quickBooks = new QuickBookInterface(UserContext.CurrentDivision);
             UIManager.UIManager.ShowInformationMessageBox(string.Join(System.Environment.NewLine,
-                _records.Select(record => ImportExportUtil.ExportToQuickBooks(quickBooks, record))));
+                _records.Select(record => ImportExportUtil.ExportToQuickBooks(UserContext.CurrentDivision, record))));
             CloseWindow();
         }
     }

@@ -68,10 +68,12 @@ public static string RightStringFrom(string input, string stFrom) {
         /// <summary>
         /// Sends the record to QuickBooks (a party as customer and/or supplier with its first billing
         /// and shipping addresses, an invoice, a receiving as a bill, a general ledger account, a sales
-        /// tax, a ship via) and returns QuickBooks' answers; a record of another kind is not sent.
+        /// tax, a ship via) and returns QuickBooks' answers; a record of another kind is not sent. Each
+        /// export has its own QuickBookInterface, whose result text is set only on failure.
         /// </summary>
-        public static string ExportToQuickBooks(QuickBookInterface quickBooks, object record)
+        public static string ExportToQuickBooks(Division division, object record)
         {
+            QuickBookInterface quickBooks = new QuickBookInterface(division);
             Party party = record as Party;
             if (party != null)
             {
@@ -79,7 +81,7 @@ public static string RightStringFrom(string input, string stFrom) {
                 Address billTo = addressManager.FindFirstBillingAddressByPartyId(party.Id);
                 Address shipTo = addressManager.FindFirstShippingAddressByPartyId(party.Id);
                 return (party.Customer == true ? quickBooks.ExportCustomer(party, billTo, shipTo) + Environment.NewLine : "")
-                    + (party.Supplier == true ? quickBooks.ExportSupplier(party, billTo, shipTo) : "");
+                    + (party.Supplier == true ? new QuickBookInterface(division).ExportSupplier(party, billTo, shipTo) : "");
             }
             if (record is Invoice)
                 return quickBooks.ExportInvoice((Invoice)record);

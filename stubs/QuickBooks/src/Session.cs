@@ -1,13 +1,14 @@
 /*
  * Stand-in for the session and message-set types of the QuickBooks SDK's QBFC COM interop (built
  * twice, as Interop.QBFC10 and Interop.QBFC8), with only the members 015 calls. QuickBooks is a
- * desktop host program and is not rebuilt: the session talks to the QuickBooks program in Host,
- * and none runs on this machine, so opening a connection fails as QBFC does when QuickBooks cannot
- * be started. A request set holds the requests appended to it and writes them as qbXML.
+ * desktop host program and is not rebuilt: the session talks to the QuickBooks program in Host, or,
+ * when Host is null, to the stand-in's own QuickBooks (QuickBooksCompany) with the company file the
+ * session begins on. A request set holds the requests appended to it and writes them as qbXML.
  */
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Xml.Linq;
@@ -25,10 +26,19 @@ namespace Interop.QBFC10
     public class QBSessionManager
     {
         /// <summary>
-        /// The QuickBooks program that answers each request set; none runs here (null), so
-        /// OpenConnection fails. A test may put its own in place.
+        /// The QuickBooks program that answers each request set; when null, the stand-in's own
+        /// QuickBooks answers from the session's company file. A test may put its own in place.
         /// </summary>
         public static Func<IMsgSetRequest, IMsgSetResponse> Host { get; set; }
+
+        /// <summary>
+        /// The company file a session opens when it names none: in the user's documents folder,
+        /// beside the user preferences (CysaVio's ZalteVex.DIR_USER_DOCUMENTS).
+        /// </summary>
+        public static string DefaultCompanyFile = Path.Combine(Path.Combine(
+            Environment.GetFolderPath(Environment.SpecialFolder.Personal), "LORRANIA Trak"), "QuickBooks company.xml");
+
+        private string _companyFile;
 
         private readonly QBValue<string> _errorRecoveryId = new QBValue<string>();
 
@@ -38,12 +48,12 @@ namespace Interop.QBFC10
 
         public void OpenConnection(string appID, string appName)
         {
-            if (Host == null)
-                throw new COMException("Could not start QuickBooks.");
         }
 
+        /// <summary>An empty qbFile opens the default company file.</summary>
         public void BeginSession(string qbFile, ENOpenMode openMode)
         {
+            _companyFile = string.IsNullOrEmpty(qbFile) ? DefaultCompanyFile : qbFile;
         }
 
         public void EndSession()
@@ -61,7 +71,7 @@ namespace Interop.QBFC10
 
         public IMsgSetResponse DoRequests(IMsgSetRequest request)
         {
-            return Host(request);
+            return Host != null ? Host(request) : QuickBooksCompany.DoRequests(_companyFile, request);
         }
 
         /// <summary>No request set is saved for error recovery by this stand-in.</summary>
@@ -105,7 +115,8 @@ namespace Interop.QBFC10
 
         public void SetAsString(string value)
         {
-            SetValue((T)Convert.ChangeType(value, typeof(T), CultureInfo.InvariantCulture));
+            SetValue(typeof(T).IsEnum ? (T)Enum.Parse(typeof(T), value)
+                : (T)Convert.ChangeType(value, typeof(T), CultureInfo.InvariantCulture));
         }
 
         string IQBValueText.Text
@@ -126,6 +137,7 @@ namespace Interop.QBFC10
     {
         bool IsSet { get; }
         string Text { get; }
+        void SetAsString(string value);
     }
 
     public class MsgSetRequestAttributes

@@ -12,11 +12,11 @@ namespace Lorrania.Tests.Client
         [Fact]
         public void TypesAndRecordsQuickBooksHasNoFormForAreNeitherImportedNorSent()
         {
-            QuickBookInterface quickBooks = new QuickBookInterface(new Division { DivisionParameter = new DivisionParameter() });
+            Division division = new Division { DivisionParameter = new DivisionParameter() };
 
-            Assert.Empty(ImportExportUtil.ImportFromQuickBooks(quickBooks, "003"));
+            Assert.Empty(ImportExportUtil.ImportFromQuickBooks(new QuickBookInterface(division), "003"));
             Assert.Equal("NotExportedToQuickBooks" + System.Environment.NewLine + typeof(TimeCard).FullName,
-                ImportExportUtil.ExportToQuickBooks(quickBooks, new TimeCard()));
+                ImportExportUtil.ExportToQuickBooks(division, new TimeCard()));
         }
     }
 }

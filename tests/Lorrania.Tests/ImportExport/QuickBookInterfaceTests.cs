@@ -15,6 +15,7 @@ namespace Lorrania.Tests.ImportExport
     /// QuickBookInterface's mapping of Lorrania records to QuickBooks requests and of QuickBooks'
     /// records to import rows, through the QBFC stand-in with a QuickBooks of the tests as its host.
     /// </summary>
+    [Collection("QuickBooks")]
     public class QuickBookInterfaceTests : IDisposable
     {
         public void Dispose()
@@ -208,6 +209,7 @@ namespace Lorrania.Tests.ImportExport
         [Fact]
         public void WithoutQuickBooksExportsReportItAndImportsAreEmpty()
         {
+            QBSessionManager.Host = request => { throw new System.Runtime.InteropServices.COMException("Could not start QuickBooks."); };
             QuickBookInterface quickBookInterface = new QuickBookInterface(Division(1));
 
             Assert.Equal("Unhandled Exception :  Could not start QuickBooks.", quickBookInterface.ExportShipVia(new ShipVia { Description = "UPS" }));
