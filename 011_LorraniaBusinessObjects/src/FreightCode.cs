@@ -16,6 +16,7 @@ namespace Lorrania.BusinessObjects
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
 
 		private int _FreightCodePK;
+		private string _Description;
 		private Binary _LastAccess;
 		private EntitySet<Invoice> _Invoices;
 		private EntitySet<PurchaseOrder> _PurchaseOrders;
@@ -33,6 +34,13 @@ namespace Lorrania.BusinessObjects
 		{
 			get { return _FreightCodePK; }
 			set { if (_FreightCodePK != value) { SendPropertyChanging(); _FreightCodePK = value; SendPropertyChanged("FreightCodePK"); } }
+		}
+
+		[Column(Storage = "_Description", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string Description
+		{
+			get { return _Description; }
+			set { if (_Description != value) { SendPropertyChanging(); _Description = value; SendPropertyChanged("Description"); } }
 		}
 
 		[Column(Storage = "_LastAccess", AutoSync = AutoSync.Always, DbType = "rowversion", IsDbGenerated = true, IsVersion = true, UpdateCheck = UpdateCheck.Never)]

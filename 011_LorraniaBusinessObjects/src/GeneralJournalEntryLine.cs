@@ -252,7 +252,7 @@ namespace Lorrania.BusinessObjects
 			set { _GeneralLedgerDetails.Assign(value); }
 		}
 
-		public Account Account { get; set; }
+		public GeneralLedgerAccount Account { get { return this.GeneralLedgerAccount; } set { this.GeneralLedgerAccount = value; } }
 
 		public event PropertyChangingEventHandler PropertyChanging;
 		public event PropertyChangedEventHandler PropertyChanged;

@@ -20,6 +20,7 @@ namespace Lorrania.BusinessObjects
 
 		private int _GeneralLedgerAccountTypePK;
 		private string _Code;
+		private string _Description;
 		private Binary _LastAccess;
 		private EntitySet<GeneralLedgerAccount> _GeneralLedgerAccounts;
 
@@ -40,6 +41,13 @@ namespace Lorrania.BusinessObjects
 		{
 			get { return _Code; }
 			set { if (_Code != value) { SendPropertyChanging(); _Code = value; SendPropertyChanged("Code"); } }
+		}
+
+		[Column(Storage = "_Description", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string Description
+		{
+			get { return _Description; }
+			set { if (_Description != value) { SendPropertyChanging(); _Description = value; SendPropertyChanged("Description"); } }
 		}
 
 		[Column(Storage = "_LastAccess", AutoSync = AutoSync.Always, DbType = "rowversion", IsDbGenerated = true, IsVersion = true, UpdateCheck = UpdateCheck.Never)]

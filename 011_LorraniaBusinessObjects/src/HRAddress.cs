@@ -29,6 +29,7 @@ namespace Lorrania.BusinessObjects
 		private string _AddressAlt;
 		private string _City;
 		private string _ZipCode;
+		private string _Name;
 		private Binary _LastAccess;
 		private EntityRef<Region> _Region;
 		private EntityRef<User> _User;
@@ -139,6 +140,13 @@ namespace Lorrania.BusinessObjects
 		{
 			get { return _ZipCode; }
 			set { if (_ZipCode != value) { SendPropertyChanging(); _ZipCode = value; SendPropertyChanged("ZipCode"); } }
+		}
+
+		[Column(Storage = "_Name", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string Name
+		{
+			get { return _Name; }
+			set { if (_Name != value) { SendPropertyChanging(); _Name = value; SendPropertyChanged("Name"); } }
 		}
 
 		[Column(Storage = "_LastAccess", AutoSync = AutoSync.Always, DbType = "rowversion", IsDbGenerated = true, IsVersion = true, UpdateCheck = UpdateCheck.Never)]

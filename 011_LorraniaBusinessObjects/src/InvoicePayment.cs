@@ -20,6 +20,7 @@ namespace Lorrania.BusinessObjects
 		private DateTime _CreateDate;
 		private string _ReferenceNumber;
 		private decimal _Amount;
+		private DateTime? _ReceivedDate;
 		private Binary _LastAccess;
 		private EntityRef<Invoice> _Invoice;
 
@@ -61,6 +62,13 @@ namespace Lorrania.BusinessObjects
 		{
 			get { return _Amount; }
 			set { if (_Amount != value) { SendPropertyChanging(); _Amount = value; SendPropertyChanged("Amount"); } }
+		}
+
+		[Column(Storage = "_ReceivedDate", DbType = "DateTime", UpdateCheck = UpdateCheck.Never)]
+		public DateTime? ReceivedDate
+		{
+			get { return _ReceivedDate; }
+			set { if (_ReceivedDate != value) { SendPropertyChanging(); _ReceivedDate = value; SendPropertyChanged("ReceivedDate"); } }
 		}
 
 		[Column(Storage = "_LastAccess", AutoSync = AutoSync.Always, DbType = "rowversion", IsDbGenerated = true, IsVersion = true, UpdateCheck = UpdateCheck.Never)]

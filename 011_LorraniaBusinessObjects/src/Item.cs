@@ -2000,6 +2000,36 @@ namespace Lorrania.BusinessObjects
 			set { GeneralLedgerAccount1 = value; }
 		}
 
+		public string ItemDescription
+		{
+			get { return Description; }
+			set { Description = value; }
+		}
+
+		public string UserDefined1
+		{
+			get { return UserDefinedChar1; }
+			set { UserDefinedChar1 = value; }
+		}
+
+		public decimal? QuantityWorkInProcess
+		{
+			get { return ItemInventory == null ? null : ItemInventory.QuantityWorkInProcess; }
+			set { if (ItemInventory != null) ItemInventory.QuantityWorkInProcess = value; }
+		}
+
+		public int StockPiecesWithGrain
+		{
+			get { return StockPiecesWithGain; }
+			set { StockPiecesWithGain = value; }
+		}
+
+		public decimal ScrapPercentageWithGrain
+		{
+			get { return ScrapPercentageWithGain; }
+			set { ScrapPercentageWithGain = value; }
+		}
+
 		public int StockPiecesWithAgainst { get; set; }
 		public int StockPiecesWithGain { get; set; }
 		public decimal ScrapPercentageWithAgainst { get; set; }

@@ -300,6 +300,12 @@ namespace Lorrania.BusinessObjects
 			entity.ItemInventoryLocation = null;
 		}
 
+		public string LotNumberShort
+		{
+			get { return LotNumber; }
+			set { LotNumber = value; }
+		}
+
 		public override int Id
 		{
 			get { return ItemInventoryLocationPK; }

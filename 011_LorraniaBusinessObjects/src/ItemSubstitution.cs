@@ -143,6 +143,12 @@ namespace Lorrania.BusinessObjects
 			}
 		}
 
+		public int? SubstituteFK
+		{
+			get { return SubstituteItemFK; }
+			set { SubstituteItemFK = value; }
+		}
+
 		public override int Id
 		{
 			get { return ItemSubstitutionPK; }

@@ -18,6 +18,7 @@ namespace Lorrania.BusinessObjects
 		private int _MachineUsageReadingTypePK;
 		private string _Code;
 		private string _Description;
+		private int? _SortOrder;
 		private Binary _LastAccess;
 
 		public MachineUsageReadingType()
@@ -43,6 +44,13 @@ namespace Lorrania.BusinessObjects
 		{
 			get { return _Description; }
 			set { if (_Description != value) { SendPropertyChanging(); _Description = value; SendPropertyChanged("Description"); } }
+		}
+
+		[Column(Storage = "_SortOrder", DbType = "Int", UpdateCheck = UpdateCheck.Never)]
+		public int? SortOrder
+		{
+			get { return _SortOrder; }
+			set { if (_SortOrder != value) { SendPropertyChanging(); _SortOrder = value; SendPropertyChanged("SortOrder"); } }
 		}
 
 		[Column(Storage = "_LastAccess", AutoSync = AutoSync.Always, DbType = "rowversion", IsDbGenerated = true, IsVersion = true, UpdateCheck = UpdateCheck.Never)]

@@ -78,6 +78,7 @@ namespace Lorrania.BusinessObjects
 		private decimal? _ForeignCurrencySalesTax4Amount;
 		private decimal? _ForeignCurrencyFreightCharge;
 		private decimal? _ForeignCurrencyTotalAmount;
+		private string _Voucher;
 		private Binary _LastAccess;
 		private EntityRef<Party> _Party;
 		private EntityRef<CurrencyCode> _CurrencyCode;
@@ -531,6 +532,13 @@ namespace Lorrania.BusinessObjects
 		{
 			get { return _ForeignCurrencyTotalAmount; }
 			set { if (_ForeignCurrencyTotalAmount != value) { SendPropertyChanging(); _ForeignCurrencyTotalAmount = value; SendPropertyChanged("ForeignCurrencyTotalAmount"); } }
+		}
+
+		[Column(Storage = "_Voucher", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string Voucher
+		{
+			get { return _Voucher; }
+			set { if (_Voucher != value) { SendPropertyChanging(); _Voucher = value; SendPropertyChanged("Voucher"); } }
 		}
 
 		[Column(Storage = "_LastAccess", AutoSync = AutoSync.Always, DbType = "rowversion", IsDbGenerated = true, IsVersion = true, UpdateCheck = UpdateCheck.Never)]

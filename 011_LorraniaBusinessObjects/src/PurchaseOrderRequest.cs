@@ -28,6 +28,7 @@ namespace Lorrania.BusinessObjects
 		private string _Comment;
 		private decimal _QuantityRequested;
 		private decimal _QuantityApproved;
+		private string _ReasonNeed;
 		private Binary _LastAccess;
 		private EntityRef<PurchaseOrderRequestStatus> _PurchaseOrderRequestStatus;
 		private EntityRef<Division> _Division;
@@ -133,6 +134,13 @@ namespace Lorrania.BusinessObjects
 		{
 			get { return _QuantityApproved; }
 			set { if (_QuantityApproved != value) { SendPropertyChanging(); _QuantityApproved = value; SendPropertyChanged("QuantityApproved"); } }
+		}
+
+		[Column(Storage = "_ReasonNeed", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string ReasonNeed
+		{
+			get { return _ReasonNeed; }
+			set { if (_ReasonNeed != value) { SendPropertyChanging(); _ReasonNeed = value; SendPropertyChanged("ReasonNeed"); } }
 		}
 
 		[Column(Storage = "_LastAccess", AutoSync = AutoSync.Always, DbType = "rowversion", IsDbGenerated = true, IsVersion = true, UpdateCheck = UpdateCheck.Never)]

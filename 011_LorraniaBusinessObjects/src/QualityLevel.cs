@@ -16,6 +16,7 @@ namespace Lorrania.BusinessObjects
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
 
 		private int _QualityLevelPK;
+		private string _Description;
 		private Binary _LastAccess;
 		private EntitySet<Party> _Parties;
 
@@ -29,6 +30,13 @@ namespace Lorrania.BusinessObjects
 		{
 			get { return _QualityLevelPK; }
 			set { if (_QualityLevelPK != value) { SendPropertyChanging(); _QualityLevelPK = value; SendPropertyChanged("QualityLevelPK"); } }
+		}
+
+		[Column(Storage = "_Description", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string Description
+		{
+			get { return _Description; }
+			set { if (_Description != value) { SendPropertyChanging(); _Description = value; SendPropertyChanged("Description"); } }
 		}
 
 		[Column(Storage = "_LastAccess", AutoSync = AutoSync.Always, DbType = "rowversion", IsDbGenerated = true, IsVersion = true, UpdateCheck = UpdateCheck.Never)]

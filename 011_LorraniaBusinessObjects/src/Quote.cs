@@ -37,6 +37,7 @@ namespace Lorrania.BusinessObjects
 		private string _Comment;
 		private string _Revision;
 		private decimal? _QuoteWeight;
+		private string _QuotePurpose;
 		private Binary _LastAccess;
 		private EntityRef<Party> _Party;
 		private EntityRef<Party> _Party1;
@@ -210,6 +211,13 @@ namespace Lorrania.BusinessObjects
 		{
 			get { return _QuoteWeight; }
 			set { if (_QuoteWeight != value) { SendPropertyChanging(); _QuoteWeight = value; SendPropertyChanged("QuoteWeight"); } }
+		}
+
+		[Column(Storage = "_QuotePurpose", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string QuotePurpose
+		{
+			get { return _QuotePurpose; }
+			set { if (_QuotePurpose != value) { SendPropertyChanging(); _QuotePurpose = value; SendPropertyChanged("QuotePurpose"); } }
 		}
 
 		[Column(Storage = "_LastAccess", AutoSync = AutoSync.Always, DbType = "rowversion", IsDbGenerated = true, IsVersion = true, UpdateCheck = UpdateCheck.Never)]

@@ -27,6 +27,13 @@ namespace Lorrania.BusinessObjects
 		private DateTime _ExpectedReleaseDate;
 		private DateTime _ReleaseDate;
 		private decimal? _OriginalQuantity;
+		private string _WorkOrderNumber;
+		private string _PurchaseOrderNumber;
+		private string _Notes;
+		private string _UserDefined;
+		private decimal? _QuantityToFabricate;
+		private decimal _QuantityToPull;
+		private bool _PlannedFlag;
 		private Binary _LastAccess;
 		private EntityRef<SalesOrderLine> _SalesOrderLine;
 		private EntityRef<SalesOrderLineLotStatus> _SalesOrderLineLotStatus;
@@ -127,6 +134,55 @@ namespace Lorrania.BusinessObjects
 			set { if (_OriginalQuantity != value) { SendPropertyChanging(); _OriginalQuantity = value; SendPropertyChanged("OriginalQuantity"); } }
 		}
 
+		[Column(Storage = "_WorkOrderNumber", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string WorkOrderNumber
+		{
+			get { return _WorkOrderNumber; }
+			set { if (_WorkOrderNumber != value) { SendPropertyChanging(); _WorkOrderNumber = value; SendPropertyChanged("WorkOrderNumber"); } }
+		}
+
+		[Column(Storage = "_PurchaseOrderNumber", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string PurchaseOrderNumber
+		{
+			get { return _PurchaseOrderNumber; }
+			set { if (_PurchaseOrderNumber != value) { SendPropertyChanging(); _PurchaseOrderNumber = value; SendPropertyChanged("PurchaseOrderNumber"); } }
+		}
+
+		[Column(Storage = "_Notes", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string Notes
+		{
+			get { return _Notes; }
+			set { if (_Notes != value) { SendPropertyChanging(); _Notes = value; SendPropertyChanged("Notes"); } }
+		}
+
+		[Column(Storage = "_UserDefined", DbType = "NVarChar(50)", UpdateCheck = UpdateCheck.Never)]
+		public string UserDefined
+		{
+			get { return _UserDefined; }
+			set { if (_UserDefined != value) { SendPropertyChanging(); _UserDefined = value; SendPropertyChanged("UserDefined"); } }
+		}
+
+		[Column(Storage = "_QuantityToFabricate", DbType = "Decimal(17,5)", UpdateCheck = UpdateCheck.Never)]
+		public decimal? QuantityToFabricate
+		{
+			get { return _QuantityToFabricate; }
+			set { if (_QuantityToFabricate != value) { SendPropertyChanging(); _QuantityToFabricate = value; SendPropertyChanged("QuantityToFabricate"); } }
+		}
+
+		[Column(Storage = "_QuantityToPull", DbType = "Decimal(17,5) NOT NULL", CanBeNull = false, UpdateCheck = UpdateCheck.Never)]
+		public decimal QuantityToPull
+		{
+			get { return _QuantityToPull; }
+			set { if (_QuantityToPull != value) { SendPropertyChanging(); _QuantityToPull = value; SendPropertyChanged("QuantityToPull"); } }
+		}
+
+		[Column(Storage = "_PlannedFlag", DbType = "Bit NOT NULL", CanBeNull = false, UpdateCheck = UpdateCheck.Never)]
+		public bool PlannedFlag
+		{
+			get { return _PlannedFlag; }
+			set { if (_PlannedFlag != value) { SendPropertyChanging(); _PlannedFlag = value; SendPropertyChanged("PlannedFlag"); } }
+		}
+
 		[Column(Storage = "_LastAccess", AutoSync = AutoSync.Always, DbType = "rowversion", IsDbGenerated = true, IsVersion = true, UpdateCheck = UpdateCheck.Never)]
 		public Binary LastAccess
 		{
@@ -212,10 +268,6 @@ namespace Lorrania.BusinessObjects
 			get { return _WorkOrderJobs; }
 			set { _WorkOrderJobs.Assign(value); }
 		}
-
-		public decimal? QuantityToFabricate { get; set; }
-		public decimal QuantityToPull { get; set; }
-		public bool PlannedFlag { get; set; }
 
 		public event PropertyChangingEventHandler PropertyChanging;
 		public event PropertyChangedEventHandler PropertyChanged;

@@ -17,6 +17,7 @@ namespace Lorrania.BusinessObjects
 
 		private int _SalesTaxRoundingTypePK;
 		private string _Code;
+		private string _Description;
 		private Binary _LastAccess;
 
 		public SalesTaxRoundingType()
@@ -35,6 +36,13 @@ namespace Lorrania.BusinessObjects
 		{
 			get { return _Code; }
 			set { if (_Code != value) { SendPropertyChanging(); _Code = value; SendPropertyChanged("Code"); } }
+		}
+
+		[Column(Storage = "_Description", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string Description
+		{
+			get { return _Description; }
+			set { if (_Description != value) { SendPropertyChanging(); _Description = value; SendPropertyChanged("Description"); } }
 		}
 
 		[Column(Storage = "_LastAccess", AutoSync = AutoSync.Always, DbType = "rowversion", IsDbGenerated = true, IsVersion = true, UpdateCheck = UpdateCheck.Never)]

@@ -27,6 +27,7 @@ namespace Lorrania.BusinessObjects
 		private DateTime _ExceptionDate;
 		private ScheduleResourceExceptionType _ScheduleResourceExceptionType;
 		private int _DurationMinute;
+		private string _Description;
 		private Binary _LastAccess;
 		private EntityRef<ScheduleResource> _ScheduleResource;
 
@@ -68,6 +69,13 @@ namespace Lorrania.BusinessObjects
 		{
 			get { return _DurationMinute; }
 			set { if (_DurationMinute != value) { SendPropertyChanging(); _DurationMinute = value; SendPropertyChanged("DurationMinute"); } }
+		}
+
+		[Column(Storage = "_Description", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string Description
+		{
+			get { return _Description; }
+			set { if (_Description != value) { SendPropertyChanging(); _Description = value; SendPropertyChanged("Description"); } }
 		}
 
 		[Column(Storage = "_LastAccess", AutoSync = AutoSync.Always, DbType = "rowversion", IsDbGenerated = true, IsVersion = true, UpdateCheck = UpdateCheck.Never)]
@@ -124,6 +132,12 @@ namespace Lorrania.BusinessObjects
 			{
 				PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
 			}
+		}
+
+		public decimal DurationHours
+		{
+			get { return (decimal)(DurationMinute / 60.0); }
+			set { DurationMinute = (int)(value * 60); }
 		}
 
 		public override int Id

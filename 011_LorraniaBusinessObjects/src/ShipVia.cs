@@ -19,6 +19,7 @@ namespace Lorrania.BusinessObjects
 		private int? _ShippingMethodTypeFK;
 		private string _Code;
 		private string _Description;
+		private string _ShipToCode;
 		private Binary _LastAccess;
 		private EntityRef<ShippingMethodType> _ShippingMethodType;
 		private EntitySet<Invoice> _Invoices;
@@ -65,6 +66,13 @@ namespace Lorrania.BusinessObjects
 		{
 			get { return _Description; }
 			set { if (_Description != value) { SendPropertyChanging(); _Description = value; SendPropertyChanged("Description"); } }
+		}
+
+		[Column(Storage = "_ShipToCode", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string ShipToCode
+		{
+			get { return _ShipToCode; }
+			set { if (_ShipToCode != value) { SendPropertyChanging(); _ShipToCode = value; SendPropertyChanged("ShipToCode"); } }
 		}
 
 		[Column(Storage = "_LastAccess", AutoSync = AutoSync.Always, DbType = "rowversion", IsDbGenerated = true, IsVersion = true, UpdateCheck = UpdateCheck.Never)]

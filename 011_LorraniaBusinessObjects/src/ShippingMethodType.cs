@@ -16,6 +16,7 @@ namespace Lorrania.BusinessObjects
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
 
 		private int _ShippingMethodTypePK;
+		private string _Description;
 		private Binary _LastAccess;
 
 		public ShippingMethodType()
@@ -27,6 +28,13 @@ namespace Lorrania.BusinessObjects
 		{
 			get { return _ShippingMethodTypePK; }
 			set { if (_ShippingMethodTypePK != value) { SendPropertyChanging(); _ShippingMethodTypePK = value; SendPropertyChanged("ShippingMethodTypePK"); } }
+		}
+
+		[Column(Storage = "_Description", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string Description
+		{
+			get { return _Description; }
+			set { if (_Description != value) { SendPropertyChanging(); _Description = value; SendPropertyChanged("Description"); } }
 		}
 
 		[Column(Storage = "_LastAccess", AutoSync = AutoSync.Always, DbType = "rowversion", IsDbGenerated = true, IsVersion = true, UpdateCheck = UpdateCheck.Never)]

@@ -20,6 +20,7 @@ namespace Lorrania.BusinessObjects
 		private string _Code;
 		private string _Description;
 		private string _Notes;
+		private string _Name;
 		private Binary _LastAccess;
 		private EntityRef<Division> _Division;
 		private EntitySet<Machine> _Machines;
@@ -65,6 +66,13 @@ namespace Lorrania.BusinessObjects
 		{
 			get { return _Notes; }
 			set { if (_Notes != value) { SendPropertyChanging(); _Notes = value; SendPropertyChanged("Notes"); } }
+		}
+
+		[Column(Storage = "_Name", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string Name
+		{
+			get { return _Name; }
+			set { if (_Name != value) { SendPropertyChanging(); _Name = value; SendPropertyChanged("Name"); } }
 		}
 
 		[Column(Storage = "_LastAccess", AutoSync = AutoSync.Always, DbType = "rowversion", IsDbGenerated = true, IsVersion = true, UpdateCheck = UpdateCheck.Never)]

@@ -19,6 +19,7 @@ namespace Lorrania.BusinessObjects
 		private int? _ModuleFK;
 		private int? _ApplicationTypeFK;
 		private string _Link;
+		private string _Description;
 		private Binary _LastAccess;
 		private EntityRef<Module> _Module;
 		private EntityRef<ApplicationType> _ApplicationType;
@@ -55,6 +56,13 @@ namespace Lorrania.BusinessObjects
 		{
 			get { return _Link; }
 			set { if (_Link != value) { SendPropertyChanging(); _Link = value; SendPropertyChanged("Link"); } }
+		}
+
+		[Column(Storage = "_Description", DbType = "NVarChar(100)", UpdateCheck = UpdateCheck.Never)]
+		public string Description
+		{
+			get { return _Description; }
+			set { if (_Description != value) { SendPropertyChanging(); _Description = value; SendPropertyChanged("Description"); } }
 		}
 
 		[Column(Storage = "_LastAccess", AutoSync = AutoSync.Always, DbType = "rowversion", IsDbGenerated = true, IsVersion = true, UpdateCheck = UpdateCheck.Never)]
