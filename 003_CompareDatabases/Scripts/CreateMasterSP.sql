@@ -126,7 +126,7 @@ BEGIN
     DECLARE @Total decimal(17, 5) = ISNULL((SELECT SUM(d.Amount) FROM dbo.GeneralLedgerDetail d WHERE d.PurchaseOrderReceivingFK = @PurchaseOrderReceivingPK), 0);
     INSERT INTO dbo.GeneralLedgerDetail (GeneralLedgerAccountFK, AccountNumber, Amount, DateStamp, DueDate, PurchaseOrderReceivingFK)
     SELECT a.GeneralLedgerAccountPK, a.AccountNumber, -@Total, @PostDate, @DueDate, @PurchaseOrderReceivingPK
-    FROM dbo.GeneralLedgerAccount a WHERE a.GeneralLedgerAccountPK = @AP;
+    FROM dbo.GeneralLedgerAccount a WHERE a.GeneralLedgerAccountPK = @AP AND @Total <> 0;
 
     INSERT INTO dbo.SupplierAging (SupplierFK, SupplierName, DivisionFK, PurchaseOrderReceivingFK, TermFK, DateStamp, DueDate, DiscountDate,
                                    PurchaseOrderNumber, GrossAmount, NetAmount, AppliedAmount, PaidAmount, DiscountAmount, Paid, Credit)
