@@ -17,7 +17,7 @@ namespace Lorrania.Tests.Client
         [Fact]
         public void MissingTextsShowTheKeyAndArgumentsFollowOneALine()
         {
-            Assert.Equal("PartNumber", LorraniaGUILanguage.GetGUIText("Common", "PartNumber"));
+            Assert.Equal("NoSuchText", LorraniaGUILanguage.GetGUIText("Common", "NoSuchText"));
             Assert.Equal("Unable to save the data:" + Environment.NewLine + "timeout",
                 LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", "timeout"));
             Assert.Equal("MachineLimit" + Environment.NewLine + "12" + Environment.NewLine + "10",
