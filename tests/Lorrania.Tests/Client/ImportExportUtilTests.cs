@@ -15,7 +15,7 @@ namespace Lorrania.Tests.Client
             QuickBookInterface quickBooks = new QuickBookInterface(new Division { DivisionParameter = new DivisionParameter() });
 
             Assert.Empty(ImportExportUtil.ImportFromQuickBooks(quickBooks, "003"));
-            Assert.Equal("NotExportedToQuickBooks" + System.Environment.NewLine + typeof(TimeCard).FullName,
+            Assert.Equal(Lorrania.Resources.LorraniaGUILanguage.GetGUIText("ImportExport", "NotExportedToQuickBooks") + System.Environment.NewLine + typeof(TimeCard).FullName,
                 ImportExportUtil.ExportToQuickBooks(quickBooks, new TimeCard()));
         }
     }
