@@ -292,9 +292,9 @@ namespace Lorrania.Accounting
                         {
                             AccountingUIManager.ShowCustomerPaymentMaintenanceWindow((int)dataRow["CustomerPaymentFK"]);
                         }
-                        else if (!dataRow.IsNull("GeneralLedgerEntryFK"))
+                        else if (!dataRow.IsNull("GeneralJournalEntryFK"))
                         {
-                            AccountingUIManager.ShowCustomerPaymentMaintenanceWindow((int)dataRow["GeneralLedgerEntryFK"]);
+                            AccountingUIManager.ShowGeneralJournalEntryMaintenanceWindow((int)dataRow["GeneralJournalEntryFK"]);
                         }
                     }
                 }

@@ -1809,6 +1809,10 @@ namespace Lorrania.BusinessObjects
                 case "003":
                     this.DueDateTime = startDateTime.Value.AddDays(7 * CycleDueBy.Value).AddHours(9);
                     break;
+                //every X months, quarters or years
+                default:
+                    this.DueDateTime = machineMaintenanceSchedule.MachineMaintenanceCycleType.GetDueByDateTime(startDateTime, CycleDueBy);
+                    break;
             }
             
             

@@ -326,6 +326,55 @@ namespace Lorrania.Persistence.Accounting.DaoImpl
         {
             DataTable result = null;
 
+            string sqlString = FindDetailSql(criteria);
+            if (sqlString != null)
+            {
+                SqlConnection sqlConnection = null;
+
+                SqlCommand sqlCommand = null;
+
+                SqlDataAdapter sqlDataAdapter = null;
+
+                try
+                {
+                    sqlConnection = new SqlConnection(Config.GetDBConnectionString());
+
+                    sqlConnection.Open();
+
+                    sqlCommand = new SqlCommand(sqlString, sqlConnection);
+
+                    sqlCommand.Parameters.AddWithValue("@Range", criteria.Range ?? string.Empty);
+
+                    sqlDataAdapter = new SqlDataAdapter(sqlCommand);
+
+                    DataTable dataTable = new DataTable();
+
+                    sqlDataAdapter.Fill(dataTable);
+
+                    result = dataTable;
+                }
+                finally
+                {
+                    if (sqlDataAdapter != null)
+                        sqlDataAdapter.Dispose();
+
+                    if (sqlCommand != null)
+                        sqlCommand.Dispose();
+
+                    if (sqlConnection != null)
+                    {
+                        if (sqlConnection.State == ConnectionState.Open)
+                            sqlConnection.Close();
+                    }
+                }
+            }
+
+            return result;
+        }
+
+        /// <summary>The SQL that FindDetailByCriteria runs (with @Range); null without start date, interval and through.</summary>
+        public static string FindDetailSql(CustomerAgingSearchCriteria criteria)
+        {
             if (criteria.StartDate != null && criteria.Interval != null && criteria.Through != null)
             {
                 DateTime startDate = (DateTime)criteria.StartDate;
@@ -395,52 +444,17 @@ namespace Lorrania.Persistence.Accounting.DaoImpl
                     " INNER JOIN CustomerPaymentApply CPA ON CP.CustomerPaymentPK = CPA.CustomerPaymentFK" +
                     " WHERE (CPA.CustomerAgingFK = CA.CustomerAgingPK)" +
                     " AND (CP.PostDate < '" + startDate.AddDays(1).ToString("yyyy-MM-dd") + "')) AS [OpenBalance]" +
+                    ", GJEL.GeneralJournalEntryFK AS [GeneralJournalEntryFK]" +
                     " FROM CustomerAging CA" +
                     " LEFT JOIN Term T ON T.TermPK = CA.TermFK" +
                     " LEFT JOIN Invoice I ON I.InvoicePK = CA.InvoiceFK" +
+                    " LEFT JOIN GeneralJournalEntryLine GJEL ON GJEL.GeneralJournalEntryLinePK = CA.GeneralJournalEntryLineFK" +
                     " WHERE (" + where + ")";
 
-                SqlConnection sqlConnection = null;
-
-                SqlCommand sqlCommand = null;
-
-                SqlDataAdapter sqlDataAdapter = null;
-
-                try
-                {
-                    sqlConnection = new SqlConnection(Config.GetDBConnectionString());
-
-                    sqlConnection.Open();
-
-                    sqlCommand = new SqlCommand(sqlString, sqlConnection);
-
-                    sqlCommand.Parameters.AddWithValue("@Range", criteria.Range ?? string.Empty);
-
-                    sqlDataAdapter = new SqlDataAdapter(sqlCommand);
-
-                    DataTable dataTable = new DataTable();
-
-                    sqlDataAdapter.Fill(dataTable);
-
-                    result = dataTable;
-                }
-                finally
-                {
-                    if (sqlDataAdapter != null)
-                        sqlDataAdapter.Dispose();
-
-                    if (sqlCommand != null)
-                        sqlCommand.Dispose();
-
-                    if (sqlConnection != null)
-                    {
-                        if (sqlConnection.State == ConnectionState.Open)
-                            sqlConnection.Close();
-                    }
-                }
+                return sqlString;
             }
 
-            return result;
+            return null;
         }
 
         #region Functions of Invocation

@@ -95,21 +95,11 @@ namespace Lorrania.Persistence.TimeClock.DaoImpl
                             {
                                 User userEntity = context.Users.Where(us => us.UserPK == u.UserPK).Single();
 
-                                userAccrual = new UserAccrual();
-                                userAccrual.User = userEntity;
-                                userAccrual.YearlyAccrual = 0;
-                                userAccrual.TimeClockAccrual = accrualType;
+                                userAccrual = NewUserAccrual(userEntity, accrualType);
                                 context.UserAccruals.InsertOnSubmit(userAccrual);
                             }
 
-                            savingLog.UserAccrual = userAccrual;
-
-
-                            if (savingLog.AdjustmentType == 0)
-                                userAccrual.HoursAccrued = userAccrual.HoursAccrued.GetValueOrDefault() + savingLog.EditHoursAmount;
-
-                            else if (savingLog.AdjustmentType == 1)
-                                userAccrual.HoursTaken = userAccrual.HoursTaken.GetValueOrDefault() + savingLog.EditHoursAmount;
+                            Adjust(userAccrual, savingLog);
 
                         }
                         context.SubmitChanges();
@@ -121,6 +111,31 @@ namespace Lorrania.Persistence.TimeClock.DaoImpl
             }
             catch { }
             return false;
+        }
+
+        /// <summary>The accrual row made for a user who has none: it starts at zero hours, as the time card's first accrual does.</summary>
+        internal static UserAccrual NewUserAccrual(User userEntity, TimeClockAccrual accrualType)
+        {
+            UserAccrual userAccrual = new UserAccrual();
+            userAccrual.User = userEntity;
+            userAccrual.YearlyAccrual = 0;
+            userAccrual.HoursAccrued = new decimal(0);
+            userAccrual.HoursTaken = new decimal(0);
+            userAccrual.TimeClockAccrual = accrualType;
+            return userAccrual;
+        }
+
+        /// <summary>Hangs the adjustment on the row and adds its hours: type 0 to the accrued hours, 1 to the taken.</summary>
+        internal static void Adjust(UserAccrual userAccrual, UserAccrualLog savingLog)
+        {
+            savingLog.UserAccrual = userAccrual;
+
+
+            if (savingLog.AdjustmentType == 0)
+                userAccrual.HoursAccrued = userAccrual.HoursAccrued.GetValueOrDefault() + savingLog.EditHoursAmount;
+
+            else if (savingLog.AdjustmentType == 1)
+                userAccrual.HoursTaken = userAccrual.HoursTaken.GetValueOrDefault() + savingLog.EditHoursAmount;
         }
 
 
