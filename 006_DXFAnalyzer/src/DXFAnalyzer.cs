@@ -267,19 +267,20 @@ namespace DXFAnalyzer
 						break;
 					case "10":
 						PtX = Convert.ToDouble(Value);
-						XMin = Math.Min(XMin, PtX);
-						XMax = Math.Max(XMax, PtX);
-						MinMaxInitialized = true;
 						break;
 					case "20":
 						PtY = Convert.ToDouble(Value);
-						YMin = Math.Min(YMin, PtY);
-						YMax = Math.Max(YMax, PtY);
-						MinMaxInitialized = true;
-						// A header 10/20 pair widens the bounds but is not added to the vertex
-						// list.
+						// The header's own 10/20 pair (its elevation point, often 0,0) neither
+						// widens the bounds nor joins the vertex list.
 						if (PtNumber > 0)
+						{
+							XMin = Math.Min(XMin, PtX);
+							XMax = Math.Max(XMax, PtX);
+							YMin = Math.Min(YMin, PtY);
+							YMax = Math.Max(YMax, PtY);
+							MinMaxInitialized = true;
 							TheList.Add(new DblPoint(PtX, PtY));
+						}
 						break;
 					default:
 						break;

@@ -106,6 +106,12 @@ namespace VisualQueryBuilder.SqlQueryParser
 
                 IEnumerable<ParseTreeNode> valueNodes = node.ChildNodes.Except(idNodes).Except(binOpNodes);
 
+                if (binOpNodes.Count() == 0 || valueNodes.Count() == 0)
+                {
+                    throw new ParserException(String.Format("The condition on '{0}' could not be read: only a column compared with a value is read back.",
+                        String.Join(".", idNodes.First().ChildNodes.Select(n => n.Token.ValueString).ToArray())));
+                }
+
                 return new[]{ new BinExpr
                 {
                     Field=String.Join(".", idNodes.First().ChildNodes.Select(n=>n.Token.ValueString).ToArray()),
@@ -195,9 +201,14 @@ namespace VisualQueryBuilder.SqlQueryParser
             BuilderFieldRecord outputField;
             foreach (var child in node.ChildNodes)
             {
+                var columnFields = child.ChildNodes[0].ChildNodes[0];
+                // table.*: the table, read from FROM, has no ticked column.
+                if (columnFields.ChildNodes.Count > 1 && columnFields.ChildNodes.Last().Term.Name == "*")
+                {
+                    continue;
+                }
                 outputField = new BuilderFieldRecord();
                 outputField.Output = true;
-                var columnFields = child.ChildNodes[0].ChildNodes[0];
 
                 if (child.ChildNodes.Count > 1)
                 {
@@ -269,11 +280,14 @@ namespace VisualQueryBuilder.SqlQueryParser
 
         private static void ParseFromClause(ParseTreeNode node, DataSourcesManager mgr, DataBaseEntity database)
         {
-            var fromElements = node.ChildNodes[1].ChildNodes[0];
-            var mainTable = GetTable(fromElements.ChildNodes, database);
-            if (mainTable != null)
+            // The builder writes tables that no join reaches after the first, separated by commas.
+            foreach (var fromElements in node.ChildNodes[1].ChildNodes)
             {
-                mgr.Tables.Add(mainTable);
+                var table = GetTable(fromElements.ChildNodes, database);
+                if (table != null && !mgr.Tables.Contains(table))
+                {
+                    mgr.Tables.Add(table);
+                }
             }
 
             if (node.ChildNodes.Count > 2)

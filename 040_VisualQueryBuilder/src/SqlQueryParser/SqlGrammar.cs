@@ -4,8 +4,8 @@
  *  - the root's first child is the select statement, whose children are SELECT, ALL/DISTINCT,
  *    the column list, INTO, FROM, WHERE, GROUP BY, HAVING and ORDER BY, each present even when
  *    empty;
- *  - a column item holds its source (an aggregate, or a reference wrapping an Id) and, only when
- *    given, its alias; an aggregate holds its function, DISTINCT and its argument Id;
+ *  - a column item holds its source (an aggregate, or a reference wrapping an Id, followed by
+ *    "." and "*" for all of a table's columns) and, only when given, its alias; an aggregate holds its function, DISTINCT and its argument Id;
  *  - FROM holds the keyword, the list of tables and the joins, each join being
  *    kind, JOIN, table, ON, Id, =, Id;
  *  - GROUP BY holds GROUP, BY and the Id list;
@@ -71,7 +71,8 @@ namespace VisualQueryBuilder.SqlQueryParser
             columnItemList.Rule = MakePlusRule(columnItemList, comma, columnItem);
             columnItem.Rule = columnSource | columnSource + alias;
             columnSource.Rule = aggregate | columnRef;
-            columnRef.Rule = id;
+            // table.* is what the builder writes for a table none of whose columns is ticked.
+            columnRef.Rule = id | id + "." + "*";
             alias.Rule = idSimple | "AS" + idSimple;
             // The functions are named as ClauseType names them.
             aggregate.Rule = aggregateName + "(" + distinctOpt + aggregateArg + ")";
