@@ -119,6 +119,11 @@ namespace Lorrania.Client.QuickAdd
                 unitOfMeasureSetComboBox.Focus();
                 return false;
             }
+            // The licence's item limit, as the item screen checks it before it saves.
+            if (!LicenseUtil.CheckItemLimit(UserContext.Project, ManagerFactory.GetInstance().GetManager<IItemManager>().CountAll()))
+            {
+                return false;
+            }
             return true;
         }
 
