@@ -67,6 +67,28 @@ namespace Lorrania.Tests.DXFAnalyzer
         }
 
         [Fact]
+        public void PolylineBoundsComeFromItsVerticesAlone()
+        {
+            // Two 60 x 40 rectangles away from the origin; each POLYLINE header carries its own 0,0 point.
+            string dxf = Polyline("P1", 100, 100, 160, 100, 160, 140, 100, 140)
+                + Polyline("P2", 200, 150, 260, 150, 260, 190, 200, 190) + Pairs(0, "EOF");
+
+            var doc = new XmlDocument();
+            doc.LoadXml(new global::DXFAnalyzer.DXFAnalyzer().Analyse(dxf));
+            Assert.Equal("160", doc.DocumentElement.GetAttribute("Width"));
+            Assert.Equal("90", doc.DocumentElement.GetAttribute("Height"));
+            Assert.Equal("2", ((XmlElement)doc.DocumentElement.SelectSingleNode("Rectangle")).GetAttribute("Quantity"));
+        }
+
+        static string Polyline(string handle, params double[] xy)
+        {
+            var sb = new System.Text.StringBuilder(Pairs(0, "POLYLINE", 5, handle, 10, 0, 20, 0, 70, 1));
+            for (int i = 0; i < xy.Length; i += 2)
+                sb.Append(Pairs(0, "VERTEX", 10, xy[i], 20, xy[i + 1]));
+            return sb.Append(Pairs(0, "SEQEND")).ToString();
+        }
+
+        [Fact]
         public void EmptyDrawingHasUnknownBounds()
         {
             var doc = new XmlDocument();

@@ -66,6 +66,36 @@ namespace Lorrania.Tests.VisualQueryBuilder
         }
 
         [Fact]
+        public void ReadsBackUntickedAndUnjoinedTables()
+        {
+            var notes = SampleModel.Table("dbo", "Notes", "Text");
+            var database = new DataBaseEntity { Name = "Trak", Tables = new List<TableEntity> { _customers, _orders, notes } };
+            var mgr = new DataSourcesManager();
+            mgr.Tables.Add(_orders);
+            mgr.Tables.Add(_customers);
+            mgr.Tables.Add(notes);
+            mgr.SelectedColumns.Add(_orders.Column("Total"));
+            mgr.SelectedColumns.Add(notes.Column("Text"));
+            var records = new[]
+            {
+                new BuilderFieldRecord { FieldName = "dbo.Orders.Total", Output = true },
+                new BuilderFieldRecord { FieldName = "dbo.Notes.Text", Output = true }
+            };
+            // Customers has no ticked column (dbo.Customers.*); no join reaches Customers or Notes (FROM a, b, c).
+            var sql = QueryBuilder.BuildQuery(mgr, records, false);
+
+            var parsed = new DataSourcesManager();
+            var result = QueryParser.ParseSql(sql, ConnectionType.SqlServer, parsed, database);
+
+            Assert.Equal(new[] { _orders, _customers, notes }, parsed.Tables);
+            Assert.Equal(new[] { "dbo.Orders.Total", "dbo.Notes.Text" }, result.Fields.Select(f => f.FieldName));
+            // Put back on a designer with the same ticks, the fields give the same query.
+            parsed.SelectedColumns.Add(_orders.Column("Total"));
+            parsed.SelectedColumns.Add(notes.Column("Text"));
+            Assert.Equal(sql, QueryBuilder.BuildQuery(parsed, result.Fields, false));
+        }
+
+        [Fact]
         public void ReadsRestrictionQuotedNamesAndGroupOnlyFields()
         {
             var mgr = new DataSourcesManager();
@@ -87,6 +117,11 @@ namespace Lorrania.Tests.VisualQueryBuilder
             var unbound = Assert.Throws<ParserException>(() =>
                 QueryParser.ParseSql("SELECT dbo.Orders.Missing FROM dbo.Orders", ConnectionType.SqlServer, new DataSourcesManager(), _database));
             Assert.Contains("'dbo.Orders.Missing' could not be bound", unbound.Message);
+            // A HAVING on an aggregate is not a column compared with a value: refused with the parser's message.
+            var having = Assert.Throws<ParserException>(() => QueryParser.ParseSql(
+                "SELECT dbo.Orders.CustomerId FROM dbo.Orders GROUP BY dbo.Orders.CustomerId HAVING SUM(dbo.Orders.Total) > 5",
+                ConnectionType.SqlServer, new DataSourcesManager(), _database));
+            Assert.Contains("'dbo.Orders.Total' could not be read", having.Message);
             // Id is a column of both tables, so without its table it is ambiguous.
             Assert.Throws<ParserException>(() =>
                 QueryParser.ParseSql("SELECT Id FROM dbo.Orders INNER JOIN dbo.Customers ON dbo.Customers.Id = dbo.Orders.CustomerId",
