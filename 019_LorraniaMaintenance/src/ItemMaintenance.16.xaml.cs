@@ -440,7 +440,8 @@ namespace Lorrania.Maintenance
                 return;
             }
 
-            var Id = Convert.ToInt32(itemOpenOrders.ReferenceNumber);
+            // Purchase and sales order rows keep their key, work order rows the work order number.
+            var Id = itemOpenOrders.ItemOpenOrdersEnum == ItemOpenOrdersEnum.WorkOrder ? 0 : Convert.ToInt32(itemOpenOrders.ReferenceNumber);
 
             switch(itemOpenOrders.ItemOpenOrdersEnum)
             {
@@ -534,7 +535,7 @@ namespace Lorrania.Maintenance
 
                         if(manager != null)
                         {
-                            var workOrder = manager.FindById(Id);
+                            var workOrder = manager.FindByWorkOrderNumber(itemOpenOrders.ReferenceNumber);
 
                             if(workOrder != null)
                             {

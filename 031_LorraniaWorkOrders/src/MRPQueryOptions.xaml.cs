@@ -352,7 +352,7 @@ namespace Lorrania.WorkOrders
                 else
                     detail.MRPFK = _mrp.Id;
                 detail.ItemFK = Convert.ToInt32(dsResults.Rows[rowCounter]["Item_ItemPK"].ToString());
-                detail.SalesOrderFK = Convert.ToInt32(dsResults.Rows[rowCounter]["SalesOrder_SalesOrderNumber"].ToString());
+                detail.SalesOrderFK = Convert.ToInt32(dsResults.Rows[rowCounter]["SalesOrder_SalesOrderPK"].ToString());
                 detail.SalesOrderLineFK = Convert.ToInt32(dsResults.Rows[rowCounter]["SalesOrderLine_SalesOrderLinePK"].ToString());
                 detail.SalesOrderLineLotFK = Convert.ToInt32(dsResults.Rows[rowCounter]["SalesOrderLineLot_SalesOrderLineLotPK"].ToString());
                 if (dsResults.Rows[rowCounter]["SalesOrderLineLot_DueDate"].ToString() != string.Empty)
@@ -401,8 +401,8 @@ namespace Lorrania.WorkOrders
 
 
                 detail.AssemblyPartNumber = string.Empty;
-                if (dsResults.Rows[rowCounter]["Router_RouterNumber"].ToString() != string.Empty)
-                    detail.RouterFK = Convert.ToInt32(dsResults.Rows[rowCounter]["Router_RouterNumber"].ToString());
+                if (dsResults.Rows[rowCounter]["Router_RouterPK"].ToString() != string.Empty)
+                    detail.RouterFK = Convert.ToInt32(dsResults.Rows[rowCounter]["Router_RouterPK"].ToString());
 
                 var wo = dsResults.Rows[rowCounter]["SalesOrderLineLot_WorkOrderNumber"].ToString();
 

@@ -5,6 +5,8 @@ namespace Lorrania.WorkOrders
     using System.Linq;
     using System.Data;
 
+    using Lorrania.Client.Setup;
+    using Lorrania.Resources;
     using Lorrania.Client.Util;
     using Lorrania.Controls;
     using Lorrania.BusinessObjects;
@@ -101,6 +103,29 @@ namespace Lorrania.WorkOrders
 
         private void SetupListViewColumns()
         {
+            GridView gridView = new GridView();
+            int i = 0;
+            GridViewColumn gridViewColumn = Setup.AddListViewTextColumn(ColumnMode.Content,
+                LorraniaGUILanguage.GetGUIText("Common", "Employee"), TextAlignment.Center, "EmployeeId", TextAlignment.Left);
+            gridView.Columns.Insert(i++, gridViewColumn);
+
+            gridViewColumn = Setup.AddListViewTextColumn(ColumnMode.Content,
+                LorraniaGUILanguage.GetGUIText("Common", "FirstName"), TextAlignment.Center, "EmployeeFirstName", TextAlignment.Left);
+            gridView.Columns.Insert(i++, gridViewColumn);
+
+            gridViewColumn = Setup.AddListViewTextColumn(ColumnMode.Content,
+                LorraniaGUILanguage.GetGUIText("Common", "LastName"), TextAlignment.Center, "EmployeeLastName", TextAlignment.Left);
+            gridView.Columns.Insert(i++, gridViewColumn);
+
+            gridViewColumn = Setup.AddListViewBooleanColumn(ColumnMode.Content,
+                LorraniaGUILanguage.GetGUIText("WorkOrderMain", "EmployeeNotClockedIn"), TextAlignment.Center, "EmployeeNotClockedIn");
+            gridView.Columns.Insert(i++, gridViewColumn);
+
+            gridViewColumn = Setup.AddListViewBooleanColumn(ColumnMode.Content,
+                LorraniaGUILanguage.GetGUIText("WorkOrderMain", "EmployeeInButNotClockedIntoJob"), TextAlignment.Center, "EmployeeInButNotClockedIntoJob");
+            gridView.Columns.Insert(i++, gridViewColumn);
+
+            productionListView.View = gridView;
         }
 
         #endregion

@@ -74,7 +74,7 @@ namespace Lorrania.WorkOrders
                 this.percentageMaterialCostsTextBox.Value = workOrderTotal.PercentageMaterialCosts;
                 this.varianceMaterialCostsTextBox.Value = workOrderTotal.VarianceMaterialCosts;
 
-                this.percentageHardwareCostsTextBox.Value = workOrderTotal.HardwareCosts;
+                this.percentageHardwareCostsTextBox.Value = workOrderTotal.PercentageHardwareCosts;
                 this.varianceHardwareCostsTextBox.Value = workOrderTotal.VarianceHardwareCosts;
 
                 this.percentageOutsideProcessingCostsTextBox.Value = workOrderTotal.PercentageOutsideProcessingCosts;

@@ -60,18 +60,27 @@ namespace Lorrania.BusinessObjects.Enums
             Released = ReleasedWorkOrders, NotYetReleased = UnreleasedWorkOrders
         }
 
+        /// <summary>
+        /// The search combo's choices (012's text dictionary, in its order); WorkOrderMain branches on the
+        /// other spellings, synonyms of the choice whose controls they set: dates only, a number with
+        /// dates (expediter, customer), a text searched at a position with dates (part number, description).
+        /// </summary>
         public enum WorkOrderSearchTypeEnum
         {
             ClosedDate, ConfirmedDate, CreateDate, DueDate, Expeditor, InitialReleaseDate, LastWorkedDate,
             PartDescription, PartNumber, PlannedStartDate, ReleaseDate, ReleaseToMaufacturingDate,
             RouterNumber, WorkOrderNumber, SalesOrderNumber, PurchaseOrderNumber, Customer,
-            JOB_NUMBER_START_WITH, PART_NUMBER_START_WITH, SALES_ORDER_NUMBER_START_WITH,
-            PURCHASE_ORDER_NUMBER_START_WITH, ORIGINAL_SALES_ORDER_NUMBER_START_WITH,
-            ORIGINAL_PURCHASE_ORDER_NUMBER_START_WITH, RELEASED_DATE, COMPLETION_DATE,
-            BACKUP_QUANTITY_SHORTAGE_SEARCH, EQUIPMENT_NUMBER, DEPARTMENT_CODE, OPERATIONREF,
-            PROBLEMDESCRIPTION, ShopByMachine, ShopByWorkCenter, ShopByOperation, ShopByComponentPart,
-            HoldByUser, ReleasedDate, StartDate, FindDateTimeSimularioOperator, FindDailySimularioOperator,
-            ShopWithMinimumOpenOperations, FindDailyOperator, Router, PoNumber,
+            COMPLETION_DATE = ClosedDate, JOB_NUMBER_START_WITH = ConfirmedDate, PART_NUMBER_START_WITH = CreateDate,
+            SALES_ORDER_NUMBER_START_WITH = DueDate, PURCHASE_ORDER_NUMBER_START_WITH = InitialReleaseDate,
+            ORIGINAL_SALES_ORDER_NUMBER_START_WITH = LastWorkedDate,
+            ORIGINAL_PURCHASE_ORDER_NUMBER_START_WITH = PlannedStartDate, RELEASED_DATE = ReleaseDate,
+            BACKUP_QUANTITY_SHORTAGE_SEARCH = ReleaseToMaufacturingDate, EQUIPMENT_NUMBER = Expeditor,
+            DEPARTMENT_CODE = Customer, OPERATIONREF = PartNumber, PROBLEMDESCRIPTION = PartDescription,
+            ShopByMachine = ClosedDate, ShopByWorkCenter = ConfirmedDate, ShopByOperation = CreateDate,
+            ShopByComponentPart = DueDate, HoldByUser = InitialReleaseDate, ReleasedDate = ReleaseDate,
+            StartDate = PlannedStartDate, FindDateTimeSimularioOperator = LastWorkedDate,
+            FindDailySimularioOperator = ReleaseToMaufacturingDate, ShopWithMinimumOpenOperations = Expeditor,
+            FindDailyOperator = Customer, Router = PartNumber, PoNumber = PartDescription,
             CreatedDate = CreateDate, ExpeditorNumber = Expeditor, ItemPartNumber = PartNumber
         }
 

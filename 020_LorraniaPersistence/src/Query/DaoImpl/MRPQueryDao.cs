@@ -116,7 +116,7 @@ namespace Lorrania.Persistence.Query.DaoImpl
         /// This method sets the QSL SELECT commands for the FindBySalesOrderLine method
         /// </summary>
         /// <returns></returns>
-        private string SetSQLSSelect()
+        internal string SetSQLSSelect()
         {
             string strItemInventory = "ii.QuantityOnHand AS ItemInventory_QuantityOnHand, ii.QuantityReserved AS ItemInventory_QuantityReserved,\r\n" +
                                         "                                        ii.QuantityDemand AS ItemInventory_QuantityDemand, ii.QuantityWorkInProcess AS ItemInventory_QuantityWorkInProcess, ";
@@ -127,9 +127,9 @@ namespace Lorrania.Persistence.Query.DaoImpl
 
             string strParty = "pa.Name AS Party_Name, ";
 
-            string strRouter = "rt.RouterNumber AS Router_RouterNumber, rt.ProductDays AS Router_ProductDays, ";
+            string strRouter = "rt.RouterPK AS Router_RouterPK, rt.RouterNumber AS Router_RouterNumber, rt.ProductDays AS Router_ProductDays, ";
 
-            string strSalesOrder = "so.SalesOrderNumber AS SalesOrder_SalesOrderNumber, ";
+            string strSalesOrder = "so.SalesOrderPK AS SalesOrder_SalesOrderPK, so.SalesOrderNumber AS SalesOrder_SalesOrderNumber, ";
 
             string strSalesOrderLine = "sl.SalesOrderLinePK AS SalesOrderLine_SalesOrderLinePK, sl.JobNumber AS SalesOrderLine_JobNumber,\r\n" +
                                          "                                         sl.PartNumber AS SalesOrderLine_PartNumber, sl.Revision AS SalesOrderLine_Revision,\r\n" +

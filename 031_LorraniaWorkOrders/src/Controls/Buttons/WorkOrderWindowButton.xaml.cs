@@ -1,5 +1,5 @@
 /*
- * Work-order ribbon button: opens the work order screen (WorkOrderMain), which opens its recent view itself.
+ * Work-order ribbon button: opens the work order screen (WorkOrderMain) and its recent view, as the router button does.
  */
 using System.Windows;
 using Lorrania.Controls;
@@ -16,6 +16,7 @@ namespace Lorrania.WorkOrders.Controls.Buttons
         private void WorkOrderWindowButtonDropDown_Click(object sender, RoutedEventArgs e)
         {
             UIManager.UIManager.ShowWorkOrderWindow();
+            UIManager.UIManager.ShowWorkOrderRecentViewWindow();
         }
     }
 }
