@@ -2,9 +2,9 @@
  * Stand-in for GanttChartTaskListView of the DlhSoft Gantt chart library (not served by any
  * registry): the task list of the chart as a plain ListView. The vendor control draws each task as
  * a bar on a timeline; this stand-in keeps the timeline page the code sets and reads but draws no
- * bars, and its users create no tasks or dependencies through it. It
- * schedules a task that has predecessors (items' Predecessors, each with TaskItem and Lag) as soon
- * as they allow: its Start is set to the latest predecessor finish (Start + Effort) plus lag.
+ * bars, and its users create no tasks or dependencies through it. A task that has predecessors
+ * (items' Predecessors, each with TaskItem and Lag) starts as soon as they allow: its Start is set
+ * to the latest predecessor finish (Start + Effort) plus lag.
  */
 using System;
 using System.Collections;
