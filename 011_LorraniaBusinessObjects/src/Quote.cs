@@ -589,7 +589,31 @@ namespace Lorrania.BusinessObjects
 
 		public void AddQuoteQuantity(QuoteQuantity quoteQuantity)
 		{
+			quoteQuantity.Quote = this;
 			QuoteQuantityList.Add(quoteQuantity);
+		}
+
+		/// <summary>
+		/// Onto this copy of the source quote: the lines its copy options take (operations, bill of
+		/// material and child quotes with their lines, through QuoteAssembly.CopyQuoteAssembly) and
+		/// its quantities.
+		/// </summary>
+		public void CopyAssembliesAndQuantitiesFrom(Quote sourceQuote)
+		{
+			List<QuoteAssembly> quoteAssemblyList = new List<QuoteAssembly>();
+			QuoteAssembly.CopyQuoteAssembly(sourceQuote.QuoteAssemblyList.ToList(), quoteAssemblyList, null, null,
+				sourceQuote.IncludeOperationWhenCopy, sourceQuote.IncludeChildQuoteWhenCopy, sourceQuote.IncludeBillOfMaterialWhenCopy);
+			foreach (QuoteAssembly quoteAssembly in quoteAssemblyList)
+			{
+				quoteAssembly.MasterQuote = this;
+				AddQuoteAssembly(quoteAssembly);
+			}
+			foreach (QuoteQuantity sourceQuoteQuantity in sourceQuote.QuoteQuantityList)
+			{
+				QuoteQuantity quoteQuantity = new QuoteQuantity();
+				quoteQuantity.CopyWithOutPKFrom(sourceQuoteQuantity);
+				AddQuoteQuantity(quoteQuantity);
+			}
 		}
 
 		public void DeleteQuoteQuantity(QuoteQuantity quoteQuantity)
@@ -695,8 +719,8 @@ namespace Lorrania.BusinessObjects
 
 		/// <summary>
 		/// Per-piece setup and run figures of the operations for the quantity and delivery count
-		/// (QuoteAssembly spreads setups over the quantity), the hours for the whole quantity, and
-		/// the per-piece cost and price of each bill-of-material kind, tooling included.
+		/// (QuoteAssembly spreads setups over the quantity), the hours for the whole quantity, the
+		/// per-piece cost and price of each bill-of-material kind, kits included, and the tooling charge.
 		/// </summary>
 		public void CalculateOther(QuoteQuantity quoteQuantity, ObservableCollection<LookupTableValue> lookupTableValueList, bool setupChargeInclusiveOfMinimum)
 		{
@@ -713,22 +737,24 @@ namespace Lorrania.BusinessObjects
 			decimal runTime = 0, runLaborCost = 0, runEquipmentCharge = 0, runCost = 0, runPrice = 0;
 			foreach (QuoteAssembly operation in QuoteOperationAssemblyList)
 			{
-				decimal operationSetupTime = operation.CalculateSetupTime(quantity, delivery, lookupTableValueList);
+				// An operation of a child quote runs for every piece of it that one piece takes.
+				decimal pieces = PiecesPerQuotePiece(operation);
+				decimal operationSetupTime = operation.CalculateSetupTime(quantity * pieces, delivery, lookupTableValueList);
 				decimal operationSetupLaborCost = operation.CalculateSetupLaborCost(operationSetupTime);
 				decimal operationSetupEquipmentCharge = operation.CalculateSetupEquipmentCharge(operationSetupTime);
-				setupTime += operationSetupTime;
-				setupLaborCost += operationSetupLaborCost;
-				setupEquipmentCharge += operationSetupEquipmentCharge;
-				setupCost += operation.CalculateSetupCost(operationSetupLaborCost, operationSetupEquipmentCharge);
-				setupPrice += operation.CalculateSetupPrice(operationSetupTime);
-				decimal operationRunTime = operation.CalculateRunTime(quantity, lookupTableValueList);
+				setupTime += operationSetupTime * pieces;
+				setupLaborCost += operationSetupLaborCost * pieces;
+				setupEquipmentCharge += operationSetupEquipmentCharge * pieces;
+				setupCost += operation.CalculateSetupCost(operationSetupLaborCost, operationSetupEquipmentCharge) * pieces;
+				setupPrice += operation.CalculateSetupPrice(operationSetupTime) * pieces;
+				decimal operationRunTime = operation.CalculateRunTime(quantity * pieces, lookupTableValueList);
 				decimal operationRunLaborCost = operation.CalculateRunLaborCost(operationRunTime);
 				decimal operationRunEquipmentCharge = operation.CalculateRunEquipmentCharge(operationRunTime);
-				runTime += operationRunTime;
-				runLaborCost += operationRunLaborCost;
-				runEquipmentCharge += operationRunEquipmentCharge;
-				runCost += operation.CalculateRunCost(operationRunLaborCost, operationRunEquipmentCharge);
-				runPrice += operation.CalculateRunPrice(operationRunTime);
+				runTime += operationRunTime * pieces;
+				runLaborCost += operationRunLaborCost * pieces;
+				runEquipmentCharge += operationRunEquipmentCharge * pieces;
+				runCost += operation.CalculateRunCost(operationRunLaborCost, operationRunEquipmentCharge) * pieces;
+				runPrice += operation.CalculateRunPrice(operationRunTime) * pieces;
 			}
 			quoteQuantity.SetupTime = setupTime;
 			quoteQuantity.SetupLaborCost = setupLaborCost;
@@ -757,19 +783,63 @@ namespace Lorrania.BusinessObjects
 			CalculateBillOfMaterial(QuoteMiscellaneousAssemblyList, quantity, setupChargeInclusiveOfMinimum, out cost, out price);
 			quoteQuantity.MiscellaneousCost = cost;
 			quoteQuantity.MiscellaneousPrice = price;
-			CalculateBillOfMaterial(BillOfMaterialOfType(Code.ItemTypeCode.Tooling), quantity, setupChargeInclusiveOfMinimum, out cost, out price);
-			quoteQuantity.ToolingCharge = price;
+			CalculateBillOfMaterial(BillOfMaterialOfType(Code.ItemTypeCode.Kit), quantity, setupChargeInclusiveOfMinimum, out cost, out price);
+			quoteQuantity.KitCost = cost;
+			quoteQuantity.KitPrice = price;
+			decimal toolingCharge = 0;
+			foreach (QuoteAssembly tooling in BillOfMaterialOfType(Code.ItemTypeCode.Tooling))
+			{
+				// Tooling is bought once for the order: its quantity at its price break, with its markup.
+				decimal toolingQuantity = tooling.QuantityRequired ?? 0;
+				toolingCharge += tooling.CalculatePrice(quantity, toolingQuantity * tooling.FindMatchingPrice(toolingQuantity));
+			}
+			quoteQuantity.ToolingCharge = toolingCharge;
 		}
 
-		private static void CalculateBillOfMaterial(List<QuoteAssembly> quoteAssemblyList, decimal quantity, bool setupChargeInclusiveOfMinimum, out decimal cost, out decimal price)
+		/// <summary>
+		/// Pieces of a line that one piece of this quote takes: the product of the quantities
+		/// required of the child quote lines above it (1 on the quote itself).
+		/// </summary>
+		private decimal PiecesPerQuotePiece(QuoteAssembly quoteAssembly)
+		{
+			decimal pieces = 1;
+			for (QuoteAssembly parent = ParentOf(quoteAssembly); parent != null; parent = ParentOf(parent))
+			{
+				pieces *= parent.QuantityRequired ?? 0;
+			}
+			return pieces;
+		}
+
+		private QuoteAssembly ParentOf(QuoteAssembly quoteAssembly)
+		{
+			if (quoteAssembly.ParentQuoteAssemblyFK == null)
+				return null;
+			return QuoteAssemblyList.FirstOrDefault(parent => parent.Id != 0 && parent.Id == quoteAssembly.ParentQuoteAssemblyFK) ?? quoteAssembly.ParentQuoteAssembly;
+		}
+
+		/// <summary>
+		/// Per-piece cost and price of the lines; a line of a child quote counts once for each piece
+		/// of it that one piece takes. A kit line costs its quantity at its price break, with its
+		/// setup charge spread over the quantity and its minimum charge.
+		/// </summary>
+		private void CalculateBillOfMaterial(List<QuoteAssembly> quoteAssemblyList, decimal quantity, bool setupChargeInclusiveOfMinimum, out decimal cost, out decimal price)
 		{
 			cost = 0;
 			price = 0;
 			foreach (QuoteAssembly quoteAssembly in quoteAssemblyList)
 			{
-				decimal pieceCost = quoteAssembly.CalculateCost(quantity, setupChargeInclusiveOfMinimum);
-				cost += pieceCost;
-				price += quoteAssembly.CalculatePrice(quantity, pieceCost);
+				decimal pieces = PiecesPerQuotePiece(quoteAssembly);
+				decimal lineQuantity = quantity * pieces;
+				decimal pieceCost = quoteAssembly.CalculateCost(lineQuantity, setupChargeInclusiveOfMinimum);
+				if (quoteAssembly.Item.ItemType.Code == Code.ItemTypeCode.Kit)
+				{
+					decimal requiredQuantity = lineQuantity * (quoteAssembly.QuantityRequired ?? 0);
+					decimal lineAmount = requiredQuantity * quoteAssembly.FindMatchingPrice(requiredQuantity) + (quoteAssembly.SetupCharge ?? 0);
+					lineAmount = Math.Max(lineAmount, quoteAssembly.MinimumCharge ?? 0);
+					pieceCost = lineQuantity != 0 ? lineAmount / lineQuantity : 0;
+				}
+				cost += pieceCost * pieces;
+				price += quoteAssembly.CalculatePrice(lineQuantity, pieceCost) * pieces;
 			}
 		}
 
@@ -780,7 +850,7 @@ namespace Lorrania.BusinessObjects
 		public void CalculateCost(QuoteQuantity quoteQuantity)
 		{
 			decimal cost = (quoteQuantity.SetupCost ?? 0) + (quoteQuantity.RunCost ?? 0) + (quoteQuantity.MaterialCost ?? 0) + (quoteQuantity.HardwareCost ?? 0)
-				+ (quoteQuantity.OutsideProcessingCost ?? 0) + (quoteQuantity.StandardCost ?? 0) + (quoteQuantity.MiscellaneousCost ?? 0);
+				+ (quoteQuantity.OutsideProcessingCost ?? 0) + (quoteQuantity.StandardCost ?? 0) + (quoteQuantity.MiscellaneousCost ?? 0) + (quoteQuantity.KitCost ?? 0);
 			quoteQuantity.Cost = cost;
 			quoteQuantity.CostPerPound = QuoteWeight > 0 ? cost / QuoteWeight : null;
 		}
@@ -788,7 +858,7 @@ namespace Lorrania.BusinessObjects
 		private static decimal BasePrice(QuoteQuantity quoteQuantity)
 		{
 			return (quoteQuantity.SetupPrice ?? 0) + (quoteQuantity.RunPrice ?? 0) + (quoteQuantity.MaterialPrice ?? 0) + (quoteQuantity.HardwarePrice ?? 0)
-				+ (quoteQuantity.OutsideProcessingPrice ?? 0) + (quoteQuantity.StandardPrice ?? 0) + (quoteQuantity.MiscellaneousPrice ?? 0);
+				+ (quoteQuantity.OutsideProcessingPrice ?? 0) + (quoteQuantity.StandardPrice ?? 0) + (quoteQuantity.MiscellaneousPrice ?? 0) + (quoteQuantity.KitPrice ?? 0);
 		}
 
 		/// <summary>

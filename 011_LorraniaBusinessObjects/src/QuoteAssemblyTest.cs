@@ -80,7 +80,7 @@ namespace Lorrania.BusinessObjects
                         }
                     }
                 }
-                else
+                else if ((currentQuoteAssembly.IsQuoteAssemblyOperation == false) && (currentQuoteAssembly.IsQuoteAssemblyQuote == false))
                 {
                     if (includeBillOfMaterialWhenCopy != false)
                     {

@@ -1225,6 +1225,8 @@ namespace Lorrania.BusinessObjects
 				this.HardwareUnitPrice = quoteQuantity.HardwarePrice;
 				this.OutsideProcessingUnitCost = quoteQuantity.OutsideProcessingCost;
 				this.OutsideProcessingUnitPrice = quoteQuantity.OutsideProcessingPrice;
+				this.KitCost = quoteQuantity.KitCost;
+				this.KitPrice = quoteQuantity.KitPrice;
 				this.ToolingCharge = quoteQuantity.ToolingCharge;
 			}
 		}

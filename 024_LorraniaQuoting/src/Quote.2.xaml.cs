@@ -41,11 +41,11 @@ namespace Lorrania.Quoting
         {
             base.IsProcessing = true;
 
-            this.otherControlsGrid.DataContext = null;
+            this.quoteGrid.DataContext = null;
 
             if (this._masterQuote != null)
             {
-                this.otherControlsGrid.DataContext = this._masterQuote;
+                this.quoteGrid.DataContext = this._masterQuote;
             }
 
             SetQuoteBinding();

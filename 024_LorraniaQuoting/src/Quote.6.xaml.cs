@@ -63,6 +63,7 @@ namespace Lorrania.Quoting
 
             // Copy info from item
             CopyFromItem(newMasterQuote, pickedItem);
+            newMasterQuote.CopyAssembliesAndQuantitiesFrom(_masterQuote);
 
             RecalculateAll(newMasterQuote);
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
@@ -62,6 +63,8 @@ namespace Lorrania.Quoting
             quote.RecalculateQuoteWeight();
             quote.RecalculateQuantities(CachedData.LookupTableValueList, useMarkup, setupChargeInclusiveOfMinimum);
             quote.IsChanged = true;
+            foreach (BusinessObjects.QuoteQuantity quoteQuantity in quote.QuoteQuantityList)
+                quoteQuantity.IsChanged = true;
         }
 
         /// <summary>
@@ -132,6 +135,46 @@ namespace Lorrania.Quoting
             printButton.IsEnabled = hasQuote;
             addQuoteButton.IsEnabled = _item != null && _maintenancePermission != null && _maintenancePermission.AddPrivilege == true;
             deleteQuoteButton.IsEnabled = hasQuote && _maintenancePermission.DeletePrivilege == true;
+        }
+
+        /// <summary>
+        /// The item, quote and child quote controls by what is loaded and the quote maintenance
+        /// permission, as the router screen sets its own.
+        /// </summary>
+        protected override void SetControlsStatus()
+        {
+            if (_maintenancePermission.AccessPrivilege != true)
+            {
+                CloseWindow();
+                return;
+            }
+
+            bool modify = _maintenancePermission.ModifyPrivilege == true;
+            bool item = _item != null;
+            bool quote = item && _masterQuote != null;
+            bool childQuote = quote && _childQuote != null;
+            searchPartNumberTextBox.IsEnabled = true;
+            searchItemButton.IsEnabled = true;
+            addItemButton.IsEnabled = _maintenancePermission.AddPrivilege == true;
+            searchQuoteNumberTextBox.IsEnabled = true;
+            searchQuoteButton.IsEnabled = true;
+            editItemButton.IsEnabled = item && modify;
+            documentItemButton.IsEnabled = item && modify;
+            dfxAnalyzerButton.IsEnabled = item;
+            quickQuoteButton.IsEnabled = quote && modify;
+            refreshButton.IsEnabled = quote;
+            quoteTreeView.IsEnabled = quote;
+            quoteQuantitiesDataGrid.IsEnabled = quote;
+            foreach (UIElement control in new UIElement[] { customerTextBox, searchCustomerButton, quoteNumberTextBox, lockCheckBox, partNumberTextBox,
+                revisionTextBox, salespersonTextBox, searchSalespersonButton, salespersonCommissionPercentageTextBox, divisionComboBox,
+                externalReferenceNumberTextBox, quotePurposeTextBox, quoteWeightTextBox, commentTextBoxEditButton, commentTextBox })
+            {
+                control.IsEnabled = quote && modify;
+            }
+            foreach (UIElement control in new UIElement[] { descriptionTextBox, otherDescriptionTextBox, drawingNumberTextBox, drawingRevisionTextBox, userDefinedTextBox })
+            {
+                control.IsEnabled = childQuote && modify;
+            }
         }
 
         private void SaveButton_Click(object sender, RoutedEventArgs e)
@@ -363,6 +406,21 @@ namespace Lorrania.Quoting
             {
                 using (LorraniaTransaction transaction = new LorraniaTransaction())
                 {
+                    // Its lines (those under a child quote line first, each with its formula
+                    // variables) and its quantities hold the quote's key: they go first.
+                    List<QuoteAssembly> quoteAssemblyList = _masterQuote.QuoteAssemblyList.ToList();
+                    while (quoteAssemblyList.Count > 0)
+                    {
+                        foreach (QuoteAssembly quoteAssembly in quoteAssemblyList.Where(line => !quoteAssemblyList.Any(child => child.ParentQuoteAssemblyFK == line.Id)).ToList())
+                        {
+                            foreach (QuoteAssemblyFormulaVariable variable in quoteAssembly.SetupQuoteAssemblyFormulaVariableList.Concat(quoteAssembly.RunQuoteAssemblyFormulaVariableList))
+                                _quoteAssemblyFormulaVariableManager.Delete(variable);
+                            _quoteAssemblyManager.Delete(quoteAssembly);
+                            quoteAssemblyList.Remove(quoteAssembly);
+                        }
+                    }
+                    foreach (BusinessObjects.QuoteQuantity quoteQuantity in _masterQuote.QuoteQuantityList)
+                        _quoteQuantityManager.Delete(quoteQuantity);
                     _quoteManager.Delete(_masterQuote);
                     transaction.Complete();
                 }
