@@ -20,6 +20,7 @@ IF OBJECT_ID(N'dbo.AccountingMethod', N'U') IS NULL
 CREATE TABLE [dbo].[AccountingMethod] (
 	[AccountingMethodPK] Int NOT NULL IDENTITY,
 	[Code] NVarChar(100),
+	[Description] NVarChar(100),
 	[LastAccess] rowversion,
 	CONSTRAINT [PK_AccountingMethod] PRIMARY KEY ([AccountingMethodPK])
 )
@@ -71,6 +72,7 @@ IF OBJECT_ID(N'dbo.ActivityLogType', N'U') IS NULL
 CREATE TABLE [dbo].[ActivityLogType] (
 	[ActivityLogTypePK] Int NOT NULL IDENTITY,
 	[Code] NVarChar(100),
+	[Description] NVarChar(100),
 	[LastAccess] rowversion,
 	CONSTRAINT [PK_ActivityLogType] PRIMARY KEY ([ActivityLogTypePK])
 )
@@ -471,6 +473,7 @@ IF OBJECT_ID(N'dbo.Country', N'U') IS NULL
 CREATE TABLE [dbo].[Country] (
 	[CountryPK] Int NOT NULL IDENTITY,
 	[Code] NVarChar(100),
+	[Description] NVarChar(100),
 	[LastAccess] rowversion,
 	CONSTRAINT [PK_Country] PRIMARY KEY ([CountryPK])
 )
@@ -622,6 +625,7 @@ IF OBJECT_ID(N'dbo.CustomerPaymentType', N'U') IS NULL
 CREATE TABLE [dbo].[CustomerPaymentType] (
 	[CustomerPaymentTypePK] Int NOT NULL IDENTITY,
 	[Code] NVarChar(100),
+	[Description] NVarChar(100),
 	[LastAccess] rowversion,
 	CONSTRAINT [PK_CustomerPaymentType] PRIMARY KEY ([CustomerPaymentTypePK])
 )
@@ -1018,6 +1022,7 @@ CREATE TABLE [dbo].[FixedAsset] (
 IF OBJECT_ID(N'dbo.FreightCode', N'U') IS NULL
 CREATE TABLE [dbo].[FreightCode] (
 	[FreightCodePK] Int NOT NULL IDENTITY,
+	[Description] NVarChar(100),
 	[LastAccess] rowversion,
 	CONSTRAINT [PK_FreightCode] PRIMARY KEY ([FreightCodePK])
 )
@@ -1080,6 +1085,7 @@ IF OBJECT_ID(N'dbo.GeneralLedgerAccountType', N'U') IS NULL
 CREATE TABLE [dbo].[GeneralLedgerAccountType] (
 	[GeneralLedgerAccountTypePK] Int NOT NULL IDENTITY,
 	[Code] NVarChar(100),
+	[Description] NVarChar(100),
 	[LastAccess] rowversion,
 	CONSTRAINT [PK_GeneralLedgerAccountType] PRIMARY KEY ([GeneralLedgerAccountTypePK])
 )
@@ -1162,6 +1168,7 @@ CREATE TABLE [dbo].[HRAddress] (
 	[AddressAlt] NVarChar(100),
 	[City] NVarChar(100),
 	[ZipCode] NVarChar(100),
+	[Name] NVarChar(100),
 	[LastAccess] rowversion,
 	CONSTRAINT [PK_HRAddress] PRIMARY KEY ([HRAddressPK])
 )
@@ -1530,6 +1537,7 @@ IF OBJECT_ID(N'dbo.InvoiceLineItemType', N'U') IS NULL
 CREATE TABLE [dbo].[InvoiceLineItemType] (
 	[InvoiceLineItemTypePK] Int NOT NULL IDENTITY,
 	[Code] NVarChar(100),
+	[Description] NVarChar(100),
 	[LastAccess] rowversion,
 	CONSTRAINT [PK_InvoiceLineItemType] PRIMARY KEY ([InvoiceLineItemTypePK])
 )
@@ -1541,6 +1549,7 @@ CREATE TABLE [dbo].[InvoicePayment] (
 	[CreateDate] DateTime NOT NULL,
 	[ReferenceNumber] NVarChar(100),
 	[Amount] Decimal(17,5) NOT NULL,
+	[ReceivedDate] DateTime,
 	[LastAccess] rowversion,
 	CONSTRAINT [PK_InvoicePayment] PRIMARY KEY ([InvoicePaymentPK])
 )
@@ -2141,6 +2150,7 @@ IF OBJECT_ID(N'dbo.LocationType', N'U') IS NULL
 CREATE TABLE [dbo].[LocationType] (
 	[LocationTypePK] Int NOT NULL IDENTITY,
 	[Code] NVarChar(100),
+	[Description] NVarChar(100),
 	[LastAccess] rowversion,
 	CONSTRAINT [PK_LocationType] PRIMARY KEY ([LocationTypePK])
 )
@@ -2565,6 +2575,7 @@ CREATE TABLE [dbo].[MachineUsageReadingType] (
 	[MachineUsageReadingTypePK] Int NOT NULL IDENTITY,
 	[Code] NVarChar(100),
 	[Description] NVarChar(100),
+	[SortOrder] Int,
 	[LastAccess] rowversion,
 	CONSTRAINT [PK_MachineUsageReadingType] PRIMARY KEY ([MachineUsageReadingTypePK])
 )
@@ -2657,6 +2668,7 @@ IF OBJECT_ID(N'dbo.ManifestStatus', N'U') IS NULL
 CREATE TABLE [dbo].[ManifestStatus] (
 	[ManifestStatusPK] Int NOT NULL IDENTITY,
 	[Code] NVarChar(100),
+	[Description] NVarChar(100),
 	[LastAccess] rowversion,
 	CONSTRAINT [PK_ManifestStatus] PRIMARY KEY ([ManifestStatusPK])
 )
@@ -2664,6 +2676,7 @@ CREATE TABLE [dbo].[ManifestStatus] (
 IF OBJECT_ID(N'dbo.MaterialSource', N'U') IS NULL
 CREATE TABLE [dbo].[MaterialSource] (
 	[MaterialSourcePK] Int NOT NULL IDENTITY,
+	[Description] NVarChar(100),
 	[LastAccess] rowversion,
 	CONSTRAINT [PK_MaterialSource] PRIMARY KEY ([MaterialSourcePK])
 )
@@ -3109,6 +3122,7 @@ IF OBJECT_ID(N'dbo.PriceType', N'U') IS NULL
 CREATE TABLE [dbo].[PriceType] (
 	[PriceTypePK] Int NOT NULL IDENTITY,
 	[Code] NVarChar(100),
+	[Description] NVarChar(100),
 	[LastAccess] rowversion,
 	CONSTRAINT [PK_PriceType] PRIMARY KEY ([PriceTypePK])
 )
@@ -3296,6 +3310,7 @@ IF OBJECT_ID(N'dbo.PurchaseOrderBidStatus', N'U') IS NULL
 CREATE TABLE [dbo].[PurchaseOrderBidStatus] (
 	[PurchaseOrderBidStatusPK] Int NOT NULL IDENTITY,
 	[Code] NVarChar(100),
+	[Description] NVarChar(100),
 	[LastAccess] rowversion,
 	CONSTRAINT [PK_PurchaseOrderBidStatus] PRIMARY KEY ([PurchaseOrderBidStatusPK])
 )
@@ -3450,6 +3465,7 @@ CREATE TABLE [dbo].[PurchaseOrderReceiving] (
 	[ForeignCurrencySalesTax4Amount] Decimal(17,5),
 	[ForeignCurrencyFreightCharge] Decimal(17,5),
 	[ForeignCurrencyTotalAmount] Decimal(17,5),
+	[Voucher] NVarChar(100),
 	[LastAccess] rowversion,
 	CONSTRAINT [PK_PurchaseOrderReceiving] PRIMARY KEY ([PurchaseOrderReceivingPK])
 )
@@ -3542,6 +3558,7 @@ IF OBJECT_ID(N'dbo.PurchaseOrderReceivingLineStatus', N'U') IS NULL
 CREATE TABLE [dbo].[PurchaseOrderReceivingLineStatus] (
 	[PurchaseOrderReceivingLineStatusPK] Int NOT NULL IDENTITY,
 	[Code] NVarChar(100),
+	[Description] NVarChar(100),
 	[LastAccess] rowversion,
 	CONSTRAINT [PK_PurchaseOrderReceivingLineStatus] PRIMARY KEY ([PurchaseOrderReceivingLineStatusPK])
 )
@@ -3570,6 +3587,7 @@ CREATE TABLE [dbo].[PurchaseOrderRequest] (
 	[Comment] NVarChar(100),
 	[QuantityRequested] Decimal(17,5) NOT NULL,
 	[QuantityApproved] Decimal(17,5) NOT NULL,
+	[ReasonNeed] NVarChar(100),
 	[LastAccess] rowversion,
 	CONSTRAINT [PK_PurchaseOrderRequest] PRIMARY KEY ([PurchaseOrderRequestPK])
 )
@@ -3827,6 +3845,7 @@ CREATE TABLE [dbo].[QualityControlStatus] (
 IF OBJECT_ID(N'dbo.QualityLevel', N'U') IS NULL
 CREATE TABLE [dbo].[QualityLevel] (
 	[QualityLevelPK] Int NOT NULL IDENTITY,
+	[Description] NVarChar(100),
 	[LastAccess] rowversion,
 	CONSTRAINT [PK_QualityLevel] PRIMARY KEY ([QualityLevelPK])
 )
@@ -3852,6 +3871,7 @@ CREATE TABLE [dbo].[Quote] (
 	[Comment] NVarChar(100),
 	[Revision] NVarChar(100),
 	[QuoteWeight] Decimal(17,5),
+	[QuotePurpose] NVarChar(100),
 	[LastAccess] rowversion,
 	CONSTRAINT [PK_Quote] PRIMARY KEY ([QuotePK])
 )
@@ -4114,6 +4134,7 @@ CREATE TABLE [dbo].[ReminderType] (
 IF OBJECT_ID(N'dbo.ReorderPolicy', N'U') IS NULL
 CREATE TABLE [dbo].[ReorderPolicy] (
 	[ReorderPolicyPK] Int NOT NULL IDENTITY,
+	[Description] NVarChar(100),
 	[LastAccess] rowversion,
 	CONSTRAINT [PK_ReorderPolicy] PRIMARY KEY ([ReorderPolicyPK])
 )
@@ -4474,6 +4495,7 @@ IF OBJECT_ID(N'dbo.RouterStatus', N'U') IS NULL
 CREATE TABLE [dbo].[RouterStatus] (
 	[RouterStatusPK] Int NOT NULL IDENTITY,
 	[Code] NVarChar(100),
+	[Description] NVarChar(100),
 	[LastAccess] rowversion,
 	CONSTRAINT [PK_RouterStatus] PRIMARY KEY ([RouterStatusPK])
 )
@@ -4792,6 +4814,13 @@ CREATE TABLE [dbo].[SalesOrderLineLot] (
 	[ExpectedReleaseDate] DateTime NOT NULL,
 	[ReleaseDate] DateTime NOT NULL,
 	[OriginalQuantity] Decimal(17,5),
+	[WorkOrderNumber] NVarChar(100),
+	[PurchaseOrderNumber] NVarChar(100),
+	[Notes] NVarChar(100),
+	[UserDefined] NVarChar(50),
+	[QuantityToFabricate] Decimal(17,5),
+	[QuantityToPull] Decimal(17,5) NOT NULL,
+	[PlannedFlag] Bit NOT NULL,
 	[LastAccess] rowversion,
 	CONSTRAINT [PK_SalesOrderLineLot] PRIMARY KEY ([SalesOrderLineLotPK])
 )
@@ -4839,6 +4868,7 @@ IF OBJECT_ID(N'dbo.SalesTaxRoundingType', N'U') IS NULL
 CREATE TABLE [dbo].[SalesTaxRoundingType] (
 	[SalesTaxRoundingTypePK] Int NOT NULL IDENTITY,
 	[Code] NVarChar(100),
+	[Description] NVarChar(100),
 	[LastAccess] rowversion,
 	CONSTRAINT [PK_SalesTaxRoundingType] PRIMARY KEY ([SalesTaxRoundingTypePK])
 )
@@ -4937,6 +4967,7 @@ CREATE TABLE [dbo].[ScheduleResourceException] (
 	[ExceptionDate] DateTime NOT NULL,
 	[ScheduleResourceExceptionType] Int NOT NULL,
 	[DurationMinute] Int NOT NULL,
+	[Description] NVarChar(100),
 	[LastAccess] rowversion,
 	CONSTRAINT [PK_ScheduleResourceException] PRIMARY KEY ([ScheduleResourceExceptionPK])
 )
@@ -4945,6 +4976,7 @@ IF OBJECT_ID(N'dbo.ScheduleType', N'U') IS NULL
 CREATE TABLE [dbo].[ScheduleType] (
 	[ScheduleTypePK] Int NOT NULL IDENTITY,
 	[Code] NVarChar(100),
+	[Description] NVarChar(100),
 	[LastAccess] rowversion,
 	CONSTRAINT [PK_ScheduleType] PRIMARY KEY ([ScheduleTypePK])
 )
@@ -5121,6 +5153,7 @@ CREATE TABLE [dbo].[ShiftBreak] (
 IF OBJECT_ID(N'dbo.ShippingMethodType', N'U') IS NULL
 CREATE TABLE [dbo].[ShippingMethodType] (
 	[ShippingMethodTypePK] Int NOT NULL IDENTITY,
+	[Description] NVarChar(100),
 	[LastAccess] rowversion,
 	CONSTRAINT [PK_ShippingMethodType] PRIMARY KEY ([ShippingMethodTypePK])
 )
@@ -5131,6 +5164,7 @@ CREATE TABLE [dbo].[ShipVia] (
 	[ShippingMethodTypeFK] Int,
 	[Code] NVarChar(100),
 	[Description] NVarChar(100),
+	[ShipToCode] NVarChar(100),
 	[LastAccess] rowversion,
 	CONSTRAINT [PK_ShipVia] PRIMARY KEY ([ShipViaPK])
 )
@@ -5142,6 +5176,7 @@ CREATE TABLE [dbo].[Site] (
 	[Code] NVarChar(50),
 	[Description] NVarChar(100),
 	[Notes] NVarChar(100),
+	[Name] NVarChar(100),
 	[LastAccess] rowversion,
 	CONSTRAINT [PK_Site] PRIMARY KEY ([SitePK])
 )
@@ -5334,6 +5369,7 @@ CREATE TABLE [dbo].[TrainingHelp] (
 	[ModuleFK] Int,
 	[ApplicationTypeFK] Int,
 	[Link] NVarChar(100),
+	[Description] NVarChar(100),
 	[LastAccess] rowversion,
 	CONSTRAINT [PK_TrainingHelp] PRIMARY KEY ([TrainingHelpPK])
 )
@@ -5800,6 +5836,7 @@ IF OBJECT_ID(N'dbo.WorkOrderAssemblyLaborStatus', N'U') IS NULL
 CREATE TABLE [dbo].[WorkOrderAssemblyLaborStatus] (
 	[WorkOrderAssemblyLaborStatusPK] Int NOT NULL IDENTITY,
 	[Code] NVarChar(100),
+	[Description] NVarChar(100),
 	[LastAccess] rowversion,
 	CONSTRAINT [PK_WorkOrderAssemblyLaborStatus] PRIMARY KEY ([WorkOrderAssemblyLaborStatusPK])
 )

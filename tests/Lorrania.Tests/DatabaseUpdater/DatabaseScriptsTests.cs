@@ -53,7 +53,10 @@ namespace Lorrania.Tests.DatabaseUpdater
 
             public override void Visit(InsertSpecification node)
             {
-                string table = ((NamedTableReference)node.Target).SchemaObject.BaseIdentifier.Value;
+                var target = node.Target as NamedTableReference;
+                if (target == null)
+                    return;
+                string table = target.SchemaObject.BaseIdentifier.Value;
                 Written.AddRange(node.Columns.Select(c => Tuple.Create(table, c.MultiPartIdentifier.Identifiers.Last().Value)));
             }
         }
