@@ -838,7 +838,7 @@ namespace Lorrania.BusinessObjects
 			{
 				decimal pieces = PiecesPerQuotePiece(quoteAssembly);
 				decimal lineQuantity = quantity * pieces;
-				decimal pieceCost = quoteAssembly.CalculateCost(lineQuantity, setupChargeInclusiveOfMinimum);
+				decimal pieceCost;
 				if (quoteAssembly.Item.ItemType.Code == Code.ItemTypeCode.Kit)
 				{
 					decimal requiredQuantity = lineQuantity * (quoteAssembly.QuantityRequired ?? 0);
@@ -846,6 +846,8 @@ namespace Lorrania.BusinessObjects
 					lineAmount = Math.Max(lineAmount, quoteAssembly.MinimumCharge ?? 0);
 					pieceCost = lineQuantity != 0 ? lineAmount / lineQuantity : 0;
 				}
+				else
+					pieceCost = quoteAssembly.CalculateCost(lineQuantity, setupChargeInclusiveOfMinimum);
 				cost += pieceCost * pieces;
 				price += quoteAssembly.CalculatePrice(lineQuantity, pieceCost) * pieces;
 			}
