@@ -117,8 +117,8 @@ namespace Lorrania.Accounting
 		protected override void LoadSecurityPermissions()
 		{
 			_generalJournalEntryPermissions = new GeneralJournalEntryPermissions();
-			_generalJournalEntryPermissions.GeneralJournalEntryUnlockGeneralJournalEntry = Lorrania.Client.Security.Security.GetPermission(UserContext.CurrentUser, UserContext.CurrentDivision, "1602", "1603002");
-			_generalJournalEntryPermissions.GeneralJournalEntryPostGeneralJournalEntry = Lorrania.Client.Security.Security.GetPermission(UserContext.CurrentUser, UserContext.CurrentDivision, "1602", "1603003");
+			_generalJournalEntryPermissions.GeneralJournalEntryUnlockGeneralJournalEntry = Lorrania.Client.Security.Security.GetPermission(UserContext.CurrentUser, UserContext.CurrentDivision, "1603", "1603002");
+			_generalJournalEntryPermissions.GeneralJournalEntryPostGeneralJournalEntry = Lorrania.Client.Security.Security.GetPermission(UserContext.CurrentUser, UserContext.CurrentDivision, "1603", "1603003");
 
 			base.LoadSecurityPermissions();
 		}

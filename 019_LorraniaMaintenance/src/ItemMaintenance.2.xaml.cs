@@ -161,8 +161,8 @@ namespace Lorrania.Maintenance
         {
             _archivePermission = Security.GetPermission(UserContext.CurrentUser, UserContext.CurrentDivision, "013", "013007");     
             _documentPermission = Security.GetPermission(UserContext.CurrentUser, UserContext.CurrentDivision, "049", "049001");
-            _invoicePermission = Security.GetPermission(UserContext.CurrentUser, UserContext.CurrentDivision, "030014", "030");
-            _itemSerialNumberPermissions = Security.GetPermission(UserContext.CurrentUser, UserContext.CurrentDivision, "030014", "013008");
+            _invoicePermission = Security.GetPermission(UserContext.CurrentUser, UserContext.CurrentDivision, "030", "030014");
+            _itemSerialNumberPermissions = Security.GetPermission(UserContext.CurrentUser, UserContext.CurrentDivision, "013", "013008");
             base.LoadSecurityPermissions();
         }
 

@@ -241,7 +241,7 @@ namespace Lorrania.WorkOrders
 
         private void SetInvoicePermissions()
         {
-            _invoicePermission = Security.GetPermission(UserContext.CurrentUser, UserContext.CurrentDivision, "030014", "030");
+            _invoicePermission = Security.GetPermission(UserContext.CurrentUser, UserContext.CurrentDivision, "030", "030014");
             LoadSecurityPermissions();
         }
 
