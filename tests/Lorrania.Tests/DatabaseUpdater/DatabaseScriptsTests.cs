@@ -74,8 +74,7 @@ namespace Lorrania.Tests.DatabaseUpdater
         [Fact]
         public void EveryMappedTableAndColumnIsCreatedByTheMasterTables()
         {
-            var tables = new Tables();
-            Parse(string.Concat(Batches("CreateMasterTables.sql"))).Accept(tables);
+            var tables = Master();
 
             foreach (Type type in typeof(ZalteVexData).Assembly.GetTypes())
             {
@@ -96,8 +95,7 @@ namespace Lorrania.Tests.DatabaseUpdater
         [Fact]
         public void EachScriptParsesAndItsRowsGoIntoMasterColumns()
         {
-            var master = new Tables();
-            Parse(string.Concat(Batches("CreateMasterTables.sql"))).Accept(master);
+            var master = Master();
             var written = new Tables();
             foreach (string file in Scripts)
                 foreach (string batch in Batches(file))
@@ -106,6 +104,13 @@ namespace Lorrania.Tests.DatabaseUpdater
             Assert.NotEmpty(written.Written);
             foreach (var column in written.Written)
                 Assert.True(master.Created.ContainsKey(column.Item1) && master.Created[column.Item1].Contains(column.Item2), column.ToString());
+        }
+
+        private static Tables Master()
+        {
+            var master = new Tables();
+            Parse(string.Concat(Batches("CreateMasterTables.sql"))).Accept(master);
+            return master;
         }
 
         private static Tables Data()
@@ -119,8 +124,7 @@ namespace Lorrania.Tests.DatabaseUpdater
         [Fact]
         public void EachConstantOfTheCodeClassesHasItsRow()
         {
-            var master = new Tables();
-            Parse(string.Concat(Batches("CreateMasterTables.sql"))).Accept(master);
+            var master = Master();
             var data = Data();
             foreach (Type type in typeof(ZalteVexData).Assembly.GetTypes().Where(t => t.Namespace == "Lorrania.BusinessObjects.Code"))
             {
@@ -171,8 +175,7 @@ namespace Lorrania.Tests.DatabaseUpdater
         [Fact]
         public void EveryRowOfATableWithADescriptionGivesOne()
         {
-            var master = new Tables();
-            Parse(string.Concat(Batches("CreateMasterTables.sql"))).Accept(master);
+            var master = Master();
             foreach (var row in Data().Rows.Where(r => master.Created[r.Item1].Contains("Description")))
                 Assert.True(row.Item2.ContainsKey("Description") && !string.IsNullOrEmpty(row.Item2["Description"]),
                     row.Item1 + " " + (row.Item2.ContainsKey("Code") ? row.Item2["Code"] : "") + ": no description");
