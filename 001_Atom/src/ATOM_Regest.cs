@@ -23,7 +23,7 @@ namespace Atom
 	{
 		private List<string>	mMsgs;
 
-		public AssertFailedException(List<string> msgs) : base(msgs[0])
+		public AssertFailedException(List<string> msgs) : base(msgs.FirstOrDefault())
 		{
 			mMsgs = msgs;
 		}
@@ -61,7 +61,7 @@ namespace Atom
 
 		public static void AreClose(double a, double b, double fThreshold, string msg, params object[] args)
 		{
-			if (Math.Abs(a-b)>fThreshold)
+			if (Math.Abs(a-b)>fThreshold  ||  double.IsNaN(a)  ||  double.IsNaN(b))
 			{
 				List<string>		msgs = new List<string>();
 				msgs.Add(string.Format("Assert.AreClose failed: {0} and {1} are not within {2}", a, b, fThreshold));
@@ -111,7 +111,7 @@ namespace Atom
 			if (!object.ReferenceEquals(a, b))
 			{
 				List<string>		msgs = new List<string>();
-				msgs.Add(string.Format("Assert.AreSame failed; different <{0}>", a.GetType().Name));
+				msgs.Add(string.Format("Assert.AreSame failed; different <{0}>", (a ?? b).GetType().Name));
 				if ((msg = string.Format(msg,args)).Length > 0)
 					msgs.Add(msg);
 				throw new AssertFailedException(msgs);
@@ -173,7 +173,7 @@ namespace Atom
 				if (refBytes.Length!=testBytes.Length)
 				{
 					List<string>		msgs = new List<string>();
-					msgs.Add(string.Format(string.Format("Files different: {0} and {1} differing lengths", reference, testfile)));
+					msgs.Add(string.Format("Files different: {0} and {1} differing lengths", reference, testfile));
 					throw new AssertFailedException(msgs);
 				}
 				for (int i=skipprefix;  i<refBytes.Length;  i++)
@@ -181,7 +181,7 @@ namespace Atom
 					if (refBytes[i]!=testBytes[i])
 					{
 						List<string>		msgs = new List<string>();
-						msgs.Add(string.Format(string.Format("Files different: {0} and {1} different at {2}", reference, testfile, i)));
+						msgs.Add(string.Format("Files different: {0} and {1} different at {2}", reference, testfile, i));
 						throw new AssertFailedException(msgs);
 					}
 				}
@@ -221,7 +221,7 @@ namespace Atom
 			if (aType.BaseType==typeof(MulticastDelegate))
 				return true;
 
-			if (aType.IsClass)
+			if (aType.IsClass  &&  aType!=typeof(string))
 			{
 				aVisited.Add(a);
 				bVisited.Add(b);
@@ -545,6 +545,7 @@ namespace Atom
 					mLastException = e;
 					if (!DoMonitor(Phase.FixtureCrash, fixtureName, ifixture))
 						return;
+					continue;
 				}
 
 				for (int itest=0; itest<fixture.mTests.Count; itest++)
@@ -613,7 +614,7 @@ namespace Atom
 							bool				passed = expectedList.Contains(mLastException.GetType().FullName);
 							if (passed  &&  expectedTags.Count > 0)
 							{
-								string				actualTag = mLastException.Data["TestTag"].ToString();
+								string				actualTag = Convert.ToString(mLastException.Data["TestTag"]);
 								passed = expectedTags.Contains(actualTag);
 							}
 
