@@ -13,6 +13,7 @@ namespace Atom
 		static List<string> sToDelete = new List<string>();
 		static Timer sTimer;
 		static string sStoreFile;
+		static readonly object sStartLock = new object();
 		private static void Start()
 		{
 			AppDomain.CurrentDomain.ProcessExit += (a, b) => { ShutDown(); };
@@ -78,7 +79,7 @@ namespace Atom
 			}
 			catch (Exception)
 			{
-				if (sTimer == null) Start();
+				lock (sStartLock) { if (sTimer == null) Start(); }
 				lock (((ICollection)sToDelete).SyncRoot)
 				{
 					if (!sToDelete.Contains(filepath))
@@ -95,7 +96,7 @@ namespace Atom
 			}
 			catch (Exception)
 			{
-				if (sTimer == null) Start();
+				lock (sStartLock) { if (sTimer == null) Start(); }
 				lock (((ICollection)sToDelete).SyncRoot)
 				{
 					if (!sToDelete.Contains(dirpath))
