@@ -2,6 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System;
 using System.Linq;
+using System.Globalization;
 using Atom;
 
 namespace ExpressionEvaluator
@@ -410,7 +411,7 @@ namespace ExpressionEvaluator
                     if (ch == '.' && nCursor - nStart == 1)
                         return new Token(teTokenType.eInvalid);
                     double f = double.NaN;
-                    if (double.TryParse(text.Substring(nStart, nCursor - nStart), out f))
+                    if (double.TryParse(text.Substring(nStart, nCursor - nStart), NumberStyles.Float, CultureInfo.InvariantCulture, out f))
                         return new Token(f);
                     return new Token(teTokenType.eInvalid);
 
