@@ -15,7 +15,10 @@ namespace ExpressionEvaluator
 
         public string DoCompactExpression(string expression)
         {
-            return this.DoCompactExpressionTree(this.GetExpressionTree(expression)).ToString();
+            var tree = this.GetExpressionTree(expression);
+            if (tree == null)
+                throw new ArgumentException("Expression could not be evaluated to a single expression tree.", "expression");
+            return this.DoCompactExpressionTree(tree).ToString();
         }
 
         public IExpr GetExpressionTree(string expression)
