@@ -89,7 +89,7 @@ namespace Atom
          try
          {
             Section = section;
-            for (int i = mnSecStart + 1; i < mLines.Count; i++)
+            for (int i = mnSecStart + 1; mnSecStart != -1 && i < mLines.Count; i++)
             {
                string sLine = mLines[i].Trim();
 
@@ -143,7 +143,7 @@ namespace Atom
       }
       public IniFile Set(string key, object value)
       {
-         if (value != null && GetS(key) == value.ToString())
+         if (value != null && GetS(key, null) == value.ToString())
             return this;
          if (mnSecStart == -1)
          {
