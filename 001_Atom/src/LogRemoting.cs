@@ -15,7 +15,8 @@ namespace Atom
 
 		public void DoLog(string color, string app, string message)
 		{
-			if (ca != null) ca(color, app, message);
+			var h = ca;
+			if (h != null) h(color, app, message);
 		}
 
 	}
@@ -35,7 +36,8 @@ namespace Atom
 				try { GetRemote().DoLog(Color, Appname, str); }
 				catch (Exception)
 				{
-					System.Runtime.Remoting.Channels.ChannelServices.UnregisterChannel(mChannel);
+					try { if (mChannel != null) System.Runtime.Remoting.Channels.ChannelServices.UnregisterChannel(mChannel); }
+					catch (Exception) { }
 					mRemote = null;
 					continue;
 				}
@@ -70,6 +72,8 @@ namespace Atom
 				catch (Exception) { }
 				if ( mut == null)
 					System.Diagnostics.Process.Start("logger.exe");
+				else
+					mut.Close();
 
 				// get a local tcp channel and register it with our remoting
 				mChannel = new System.Runtime.Remoting.Channels.Tcp.TcpChannel();
