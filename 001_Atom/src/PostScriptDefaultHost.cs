@@ -45,11 +45,12 @@ namespace Atom
                 //
 
                 case "get":
-                    stack.Push(Dict[stack.Pop().ToString().Substring(1)]);
+                    var name = stack.Pop().ToString();
+                    stack.Push(Dict.ContainsKey(name) ? Dict[name] : Dict[name.Substring(1)]);
                     break;
 
                 case "def":
-                    Dict.Add((string)stack.Peek(1), stack.Peek(0));
+                    Dict[(string)stack.Peek(1)] = stack.Peek(0);
                     stack.Trim(2);
                     break;
                 
