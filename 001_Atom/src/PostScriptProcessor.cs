@@ -93,8 +93,17 @@ namespace Atom
                         {
                             var list = new List<string>();
 
-                            while (enu.MoveNext())
+                            while (true)
                             {
+                                if (!enu.MoveNext())
+                                {
+                                    // procedure body continues on the next line
+                                    if ((line = sr.ReadLine()) == null)
+                                        break;
+                                    if (!line.StartsWith("%"))
+                                        enu = GetNextToken(line).GetEnumerator();
+                                    continue;
+                                }
                                 atom = enu.Current;
                                 if (atom == "}")
                                 {
@@ -112,15 +121,16 @@ namespace Atom
                                 if (!Host.Execute(atom, Stack))
                                 {
                                     // User defined macro?
+                                    String script_macro;
                                     try
                                     {
-                                        var script_macro = (String)this.Dict[String.Format("/{0}", atom)];
-                                        Parse(script_macro, null);
+                                        script_macro = (String)this.Dict[String.Format("/{0}", atom)];
                                     }
                                     catch
                                     {
                                         throw new Exception("Unknown operator");
                                     }
+                                    Parse(script_macro, null);
                                 }
                             }
                             
