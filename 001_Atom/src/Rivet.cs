@@ -233,13 +233,14 @@ namespace Atom
         {
             var args = EvalArgs(stm);
             var op = Token.Next(stm, this);
-            if (op.IsPunctuation('='))
+            if (op.IsOperator('='))
             {
                 var expr = Eval(stm);
-                var obj = mStack.Pop();
+                var obj = mStack.Pop().Value;
 
-                obj.GetType().InvokeMember("", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.FlattenHierarchy | BindingFlags.SetProperty, mBinder, obj, args);
-                mStack.Push(new Token(TKind.Raw, expr, this));
+                var setArgs = args.Concat(new object[] { expr.Value }).ToArray();
+                obj.GetType().InvokeMember("", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.FlattenHierarchy | BindingFlags.SetProperty, mBinder, obj, setArgs);
+                mStack.Push(expr);
             }
             else
             {
@@ -489,7 +490,10 @@ namespace Atom
             this.mOperatorStack.Clear();
 
             using (var stm = new PStream(new StringReader(s)))
-                return GetRaw(Eval(stm));
+            {
+                var tok = Eval(stm);
+                return tok == null ? null : GetRaw(tok);
+            }
         }
 
         public object Eval(String s)
