@@ -47,7 +47,7 @@ namespace Atom
         public override object ChangeType(object value, Type type, CultureInfo culture)
         {
 			object res;
-			if (value.GetType() == type)
+			if (value == null || value.GetType() == type)
 				res = value;
 			else
 			try
