@@ -4,6 +4,7 @@ using System.Linq;
 using System.IO;
 using System.Collections;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 
 namespace Atom {
   public class Swizzle {
@@ -122,7 +123,11 @@ namespace Atom {
     List<TypeDesc>             mIDType = new List<TypeDesc>();
     // object ID's: these contain the live copy of the data
     // along with xrefs
-    Dictionary<object, uint>   mObjID = new Dictionary<object, uint>();
+    private class RefComparer : IEqualityComparer<object> {
+      public new bool Equals(object a, object b) { return ReferenceEquals(a, b); }
+      public int GetHashCode(object o) { return RuntimeHelpers.GetHashCode(o); }
+    }
+    Dictionary<object, uint>   mObjID = new Dictionary<object, uint>(new RefComparer());
     Dictionary<uint, object>   mIDObj = new Dictionary<uint, object>();
 
     // counters for the next object and type IDs
@@ -369,7 +374,7 @@ namespace Atom {
 
             FieldDesc fd = new FieldDesc();
             fd.mField = FindField(type, typename, flags);
-            if (fd.mField == null) {
+            if (fd.mField == null && type != null) {
               // see if this is an alt name
               var fields = type.GetFields(flags);
               for (var i = 0; i < fields.Length; ++i) {
@@ -386,7 +391,7 @@ namespace Atom {
               }
             }
             fd.mDiskType = GetTypeDesc(mStm.ReadUShort(), fd.mField != null ? fd.mField.FieldType : null);
-            if (fd.mField == null)
+            if (fd.mField == null || fd.mDiskType.mType == null)
               fd.miSkipAssign = true;
             else if (fd.mDiskType.mType != fd.mField.FieldType) {
               fd.mConverter = PrimitiveConverter.GetConverter(fd.mDiskType.mType, fd.mField.FieldType);
@@ -418,6 +423,9 @@ namespace Atom {
         default:
           throw new System.NotImplementedException();
       }
+
+      if (type == null)
+        return td;
 
       // find the constructor, if any
       foreach (var ci in type.GetConstructors(flags))
@@ -526,9 +534,15 @@ namespace Atom {
       uint signature = stm.ReadUInt();
       if (signature != 0x6154654D ) // 'MeTa'
         throw new System.IO.IOException("Swizzle signature missing");
+      int nVersion = mnVersion;
       mnVersion = stm.ReadInt();
 
-      object ret = ReadObject(null);
+      object ret;
+      try {
+        ret = ReadObject(null);
+      } finally {
+        mnVersion = nVersion;
+      }
 
       Cleanup();
       return ret;
@@ -575,8 +589,8 @@ namespace Atom {
 
         case TypeKind.Class:
         case TypeKind.Struct:
-          obj = td.MakeObject();
-          if (td.mType.IsClass) {
+          obj = td.mType != null ? td.MakeObject() : null;
+          if (td.mType != null ? td.mType.IsClass : td.mKind == TypeKind.Class) {
             uint id = ++mnNextObj;
             mIDObj.Add(id, obj);
           }
@@ -698,8 +712,6 @@ namespace Atom {
 
       // write data that is stored directly in the type descriptor
       if (td != null) {
-        if (td.mPreSave != null)
-          td.mPreSave.Invoke(obj, null);
         switch (td.mKind) {
           case TypeKind.Primitive:
             WritePrimitive(obj, td.mnID);
@@ -728,6 +740,8 @@ namespace Atom {
         }
 
         td = WriteTypeDesc(type, false);
+        if (td.mPreSave != null)
+          td.mPreSave.Invoke(obj, null);
 
         switch (td.mKind) {
 
@@ -864,7 +878,7 @@ namespace Atom {
         case TypeKind.List: {
           var elemtype = typeof(System.Object);
           if (type.GetInterface("IList`1") != null)
-            elemtype = type.GetGenericArguments()[0];
+            elemtype = type.GetInterface("IList`1").GetGenericArguments()[0];
           td.mElemType = WriteTypeDesc(elemtype, true);
           } break;
 
@@ -872,7 +886,7 @@ namespace Atom {
           var keytype = typeof(System.Object);
           var valtype = typeof(System.Object);
           if (type.GetInterface("IDictionary`2") != null) {
-            var pair = type.GetGenericArguments();
+            var pair = type.GetInterface("IDictionary`2").GetGenericArguments();
             keytype = pair[0];
             valtype = pair[1];
           }
