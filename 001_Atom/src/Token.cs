@@ -3,6 +3,7 @@ namespace Atom
     using System;
     using System.Text;
     using System.Linq;
+    using System.Globalization;
 	
 	internal class Token
 	{
@@ -189,7 +190,7 @@ namespace Atom
 				case TKind.String:
 					return '"' + String + '"';
 				case TKind.Identifier:
-					return String;
+					return Convert.ToString(Value);
 				case TKind.Operator:	
 					return Char.ToString();
 				default:
@@ -258,7 +259,7 @@ namespace Atom
 					stm.Pushback(ch);
 					var sb = GatherChars(stm, (a) => Char.IsDigit(a) || a == '.');
 
-					return new Token(Double.Parse(sb.ToString()));
+					return new Token(Double.Parse(sb.ToString(), CultureInfo.InvariantCulture));
 				}
 				
 				// Long strings for script "this is a long string"
