@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 
 namespace Atom
 {
@@ -21,7 +22,7 @@ namespace Atom
 		// =====================================================================
 		private class Snapshot
 		{
-			internal Dictionary<Object, Int32>	mObjID		= new Dictionary<Object, Int32>();
+			internal Dictionary<Object, Int32>	mObjID		= new Dictionary<Object, Int32>(new RefComparer());
 			internal List<Object>				mObjList	= new List<Object>();
 			internal BytesArray					mBytes		= new BytesArray();
 
@@ -90,7 +91,10 @@ namespace Atom
 								{
 									arr.GetSplitIndices(i, dims);
 									Object elem = arr.GetValue(dims);
-									SnapObj(elem, td.mElemType, true);
+									if (td.mElemType.miNullable)
+										SnapObj(new Nullable() { mValue = elem }, mStack.GetTypeDesc(typeof(Nullable)), true);
+									else
+										SnapObj(elem, td.mElemType, true);
 								}
 							}
 							else
@@ -156,6 +160,12 @@ namespace Atom
 		// =====================================================================
 		private struct Nullable { public Object mValue; }
 		// =====================================================================
+		private class RefComparer : IEqualityComparer<Object>
+		{
+			Boolean IEqualityComparer<Object>.Equals(Object a, Object b) { return (a is ValueType || a is String) ? Object.Equals(a, b) : Object.ReferenceEquals(a, b); }
+			Int32 IEqualityComparer<Object>.GetHashCode(Object obj) { return (obj is ValueType || obj is String) ? obj.GetHashCode() : RuntimeHelpers.GetHashCode(obj); }
+		}
+		// =====================================================================
 		private class TypeDesc
 		{
 			public Type  mType;
@@ -191,7 +201,7 @@ namespace Atom
 				if (type.IsInterface)
 					mKind = TypeKind.Interface;
 
-				if (type.FullName.StartsWith("System.Nullable`1"))
+				if (!type.IsArray && type.FullName.StartsWith("System.Nullable`1"))
 				{
 					miNullable = true;
 					mElemType = stack.GetTypeDesc(type.GetGenericArguments()[0]);
@@ -460,14 +470,14 @@ namespace Atom
 							if (obj is Double && Object.Equals(obj, oldO))
 								break;
 
-							if (obj is Int32 && Object.Equals(obj, oldO))
+							if (obj is ValueType && Object.Equals(obj, oldO))
 								break;
 
 							if (mAnchors == null)
 							{
 								mAnchors = new List<Object>();
 								mAnchors.Add(null);
-								mAnchorID = new Dictionary<Object, Int32>();
+								mAnchorID = new Dictionary<Object, Int32>(new RefComparer());
 							}
 
 							if (oldO != null)
@@ -529,7 +539,10 @@ namespace Atom
 							stuff.mPath[stuff.mPath.Count - 1] = i;
 							arr.GetSplitIndices(i, dims);
 							Object elem = arr.GetValue(dims);
-							DoDiff(elem, elemType, stuff);
+							if (elemType.miNullable)
+								DoDiff(new Nullable() { mValue = elem }, mStack.GetTypeDesc(typeof(Nullable)), stuff);
+							else
+								DoDiff(elem, elemType, stuff);
 						}
 						stuff.mPath.RemoveLast();
 						break;
