@@ -239,7 +239,7 @@ namespace Atom
 				throw new Exception("Absolute path expected");
 			// With base C:\a\b\ and target C:\a\b\c\d.txt the result is c\d.txt. Without the
 			// trailing backslash, b is treated as a file name and the result becomes b\c\d.txt.
-			return baseDir.MakeRelativeUri(targetFile).ToString().Replace('/', '\\');
+			return Uri.UnescapeDataString(baseDir.MakeRelativeUri(targetFile).ToString()).Replace('/', '\\');
 		}
 		/// <summary>
 		/// Open and wait for exit an external executable, throws IOException if no process was started
@@ -258,6 +258,7 @@ namespace Atom
 			if (null == p)
 				throw new IOException(string.Format("Unable to execute {0}", exe));
 			p.WaitForExit();
+			p.Close();
 		}
 		/// <summary>
 		/// Execute a command line utility and collect the output
@@ -296,11 +297,11 @@ namespace Atom
 			// BeginOutputReadLine and BeginErrorReadLine are called.
 			p.OutputDataReceived += delegate(object s, DataReceivedEventArgs e) {
 				if (null != e.Data)
-					output.Add(e.Data);
+					lock (output) output.Add(e.Data);
 			};
 			p.ErrorDataReceived += delegate(object s, DataReceivedEventArgs e) {
 				if (null != e.Data)
-					output.Add(e.Data);
+					lock (output) output.Add(e.Data);
 			};
 			p.BeginOutputReadLine();
 			p.BeginErrorReadLine();
