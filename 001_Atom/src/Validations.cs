@@ -47,7 +47,7 @@ namespace Atom
       }
       public static bool IsValidEmailId(string mailid)
       {
-         Regex re = new Regex(@"\b[A-Z0-9._%+-]+@[A-Z0-9.-]+\.[A-Z]{2,4}\b", RegexOptions.IgnoreCase);
+         Regex re = new Regex(@"\A[A-Z0-9._%+-]+@[A-Z0-9.-]+\.[A-Z]{2,}\z", RegexOptions.IgnoreCase);
          return re.IsMatch(mailid);
       }
       public static string ValidateDoubleRange(string displayName, double minValue, double maxValue, double testValue)
