@@ -26,7 +26,7 @@ namespace Atom
 			stream.Position = mnStart = start;
 
 			if (miCompress)
-				mStream = new DeflateStream(stream, CompressionMode.Decompress);
+				mStream = new DeflateStream(stream, CompressionMode.Decompress, true);
 			else
 				mStream = stream;
 
@@ -78,6 +78,13 @@ namespace Atom
 		public override void Write(Byte[] buffer, Int32 offset, Int32 count)
 		{
  			throw new NotImplementedException();
+		}
+		// ---------------------------------------------------------
+		protected override void Dispose(Boolean disposing)
+		{
+			if (disposing && miCompress)
+				mStream.Dispose();
+			base.Dispose(disposing);
 		}
 	}
 	// *************************************************************************
