@@ -548,12 +548,17 @@ namespace C1.C1Schedule
                 }
                 if (value)
                 {
-                    _reminder = new Reminder(this);
+                    // keep a reminder whose removal is still pending
+                    bool keepReminder = IsEdit && _removeReminder && _reminder != null;
+                    if (!keepReminder)
+                    {
+                        _reminder = new Reminder(this);
+                    }
                     if (IsEdit)
                     {
                         _removeReminder = false;
                         _reminderUpdated = true;
-                        _addReminder = true;
+                        _addReminder = !keepReminder;
                     }
                     else if (isInCollection)
                     {
@@ -572,9 +577,17 @@ namespace C1.C1Schedule
                 {
                     if (IsEdit)
                     {
+                        if (_addReminder)
+                        {
+                            // not added yet, just drop it
+                            _reminder = null;
+                        }
+                        else
+                        {
+                            _removeReminder = true;
+                        }
                         _addReminder = false;
                         _reminderUpdated = true;
-                        _removeReminder = true;
                     }
                     else if (isInCollection)
                     {
@@ -1200,13 +1213,13 @@ namespace C1.C1Schedule
         internal Appointment CopyAsOrig()
         {
             Appointment app = (Appointment)this.MemberwiseClone();
-            app.EndEdit(false);
             app._modified = false;
             app.isInCollection = false;
             app._recurrencePattern = null;
             app._reminderUpdated = false;
             app._addReminder = false;
             app._removeReminder = false;
+            app.EndEdit(false);
             return app;
         }
         /// <summary>
@@ -1752,6 +1765,10 @@ namespace C1.C1Schedule
             }
             else
             {
+                if (_categories != null && _categories.Count > 0 || _categoryIds != null && _categoryIds.Length > 0)
+                {
+                    changed = true;
+                }
                 if (_categories != null)
                 {
                     _categories.Clear();
@@ -1776,6 +1793,10 @@ namespace C1.C1Schedule
             }
             else
             {
+                if (_resources != null && _resources.Count > 0 || _resourceIds != null && _resourceIds.Length > 0)
+                {
+                    changed = true;
+                }
                 if (_resources != null)
                 {
                     _resources.Clear();
@@ -1800,6 +1821,10 @@ namespace C1.C1Schedule
             }
             else
             {
+                if (_contacts != null && _contacts.Count > 0 || _linkIds != null && _linkIds.Length > 0)
+                {
+                    changed = true;
+                }
                 if (_contacts != null)
                 {
                     _contacts.Clear();
