@@ -150,7 +150,9 @@ namespace C1.C1Schedule
         /// <param name="items"></param>
         public void AddRange(object[] items)
         {
-            AddRange((T[])items);
+            T[] typedItems = new T[items.Length];
+            Array.Copy(items, typedItems, items.Length);
+            AddRange(typedItems);
         }
 
         #endregion
