@@ -4,6 +4,7 @@ namespace C1.C1Schedule
 	using System.IO;
     using System.Collections.Generic;
     using System.ComponentModel;
+    using System.Globalization;
 
 
 
@@ -63,7 +64,7 @@ namespace C1.C1Schedule
 
         internal static string EscapeText(string s)
         {
-            string tempS = s.Replace(",", "\\,");
+            string tempS = s.Replace("\\", "\\\\").Replace(",", "\\,");
             tempS = tempS.Replace(";", "\\;");
             tempS = tempS.Replace("\n", "\\n");
             tempS = tempS.Replace("\r", "\\r");
@@ -97,7 +98,7 @@ namespace C1.C1Schedule
         internal static string FormatDateValue(DateTime dt)
         {
             
-            return "VALUE=DATE:" + dt.ToString("yyyyMMdd");
+            return "VALUE=DATE:" + dt.ToString("yyyyMMdd", CultureInfo.InvariantCulture);
             
         }
 
@@ -109,7 +110,7 @@ namespace C1.C1Schedule
 
         internal static string FormatDateTimeValue(DateTime dt)
         {
-			return  dt.ToString("yyyyMMdd") + "T" + dt.ToString("HHmmss");
+			return  dt.ToString("yyyyMMdd", CultureInfo.InvariantCulture) + "T" + dt.ToString("HHmmss", CultureInfo.InvariantCulture);
         }
 
         internal static bool ParseDateTime(string s, string param, out DateTime result)
@@ -385,9 +386,9 @@ namespace C1.C1Schedule
 			else
 			{
 				sw.WriteLine("ACTION:DISPLAY");
-				sw.WriteLine("DESCRIPTION:" + apt.Subject);
+				sw.WriteLine("DESCRIPTION:" + EscapeText(apt.Subject ?? String.Empty));
 			}
-			sw.WriteLine("TRIGGER:" + FormatDuration(apt.ReminderTimeBeforeStart));
+			sw.WriteLine("TRIGGER:" + FormatDuration(apt.ReminderTimeBeforeStart.Negate()));
 			sw.WriteLine("END:VALARM");
 		}
 
@@ -406,7 +407,7 @@ namespace C1.C1Schedule
 					{
 						return false;
 					}
-					switch (parserer[0].ToUpper())
+					switch (parserer[0].Split(';')[0].ToUpper())
 					{
 						case "ACTION":
 							if (parserer[1].ToUpper().Contains("AUDIO"))
