@@ -169,7 +169,7 @@ namespace C1.C1Schedule.Printing
 				starti = endi;
 				endi = tmp;
 			}
-			while ( starti <= endi )
+			while ( starti.Date <= endi.Date )
 			{
 				this.Add( new DateAppointments( starti.Date ) );
 				starti = starti.AddDays( 1 );
