@@ -1254,6 +1254,7 @@ namespace C1.C1Schedule
 			RecurrencePattern clone = (RecurrencePattern)this.MemberwiseClone();
 			clone._exceptions = Exceptions._Clone();
 			clone._removedOccurrences = RemovedOccurrences._Clone();
+			clone._daysOfWeek = new List<DayOfWeek>();
 			clone.Owner = null;
 			clone.ResetCache();
 			return clone;
