@@ -265,10 +265,13 @@ namespace C1.WPF.C1Schedule
 
                             foreach (CollectionViewGroup item in groups)
                             {
-                                // May add null when a group has no intervals, because
+                                // Groups with no intervals are skipped, because
                                 // BuildVisualGroupForContainer returns null for empty groups.
                                 VisualInterval child = BuildVisualGroupForContainer(item, ItemContainerGenerator);
-                                groupCollection.Add(child);
+                                if (child != null)
+                                {
+                                    groupCollection.Add(child);
+                                }
                             }
                         }
                         groupCollection.EndUpdate();
@@ -452,8 +455,8 @@ namespace C1.WPF.C1Schedule
         private static ItemContainerGenerator GetItemContainerGenerator(GroupItem groupItem)
         {
             // Returns null for a null group item, and also when ImageLoader.IsPartialTrust()
-            // returns false.
-            if (groupItem == null || !ImageLoader.IsPartialTrust())
+            // returns true.
+            if (groupItem == null || ImageLoader.IsPartialTrust())
             {
                 return null;
             }
