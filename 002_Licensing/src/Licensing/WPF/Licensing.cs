@@ -176,9 +176,15 @@ namespace Licensing.WPF
 				if (EventLog.Exists(LogName) && EventLog.SourceExists(source))
 				{
 					EventLog log = new EventLog(LogName, ".", source);
-					string header = GetAssemblyHeader();
-					log.WriteEntry(header + message, entryType);
-					log.Dispose();
+					try
+					{
+						string header = GetAssemblyHeader();
+						log.WriteEntry(header + message, entryType);
+					}
+					finally
+					{
+						log.Dispose();
+					}
 				}
 			}
 			catch (SecurityException)
