@@ -63,7 +63,11 @@ namespace CompareDatabases
             }
             catch (Exception ex)
             {
-                return false;
+                if (conn != null)
+                {
+                    conn.Close();
+                }
+                throw;
             }
         }
 
