@@ -16,10 +16,11 @@ namespace SQLTools
 
             try
             {
-                var wmi = new ManagementObjectSearcher(@"root\Microsoft\SqlServer\ComputerManagement", "select * from SqlServiceAdvancedProperty");
-
-                if (wmi.Get().Count == 0) return false;
-                foreach (var service in wmi.Get())
+                using (var wmi = new ManagementObjectSearcher(@"root\Microsoft\SqlServer\ComputerManagement", "select * from SqlServiceAdvancedProperty"))
+                using (var results = wmi.Get())
+                {
+                if (results.Count == 0) return false;
+                foreach (var service in results)
                 {
                     switch (service["PropertyName"].ToString())
                     {
@@ -39,6 +40,7 @@ namespace SQLTools
                 }
 
                 return (isExpress && hasSP1) ? true : false;
+                }
             }
             catch (ManagementException e)
             {
