@@ -45,10 +45,12 @@ namespace DMSLib {
       _RelationType = (short)relationtype;
       _ActionID = (short)actionid;
       _Dir = (short)dir;
-      DMS.Exec("INSERT INTO ActionCascades (RelationType,ActionID,Dir) VALUES ('{0}','{1}','{2}')", _RelationType, _ActionID, _Dir);
-      // The new row is appended only to a cache that is already filled; an empty cache loads
-      // everything from the table on the next read of All.
-      if (all.Count > 0) all.Add(this);
+      lock (all) {
+        DMS.Exec("INSERT INTO ActionCascades (RelationType,ActionID,Dir) VALUES ('{0}','{1}','{2}')", _RelationType, _ActionID, _Dir);
+        // The new row is appended only to a cache that is already filled; an empty cache loads
+        // everything from the table on the next read of All.
+        if (all.Count > 0) all.Add(this);
+      }
     }
 
     private static List<ActionCascade> all = new List<ActionCascade>();
@@ -58,8 +60,10 @@ namespace DMSLib {
     /// Only this process's cache is cleared; no event tells other processes.
     /// </summary>
     public static void DeleteAll() {
-      DMS.Exec("DELETE FROM ActionCascades");
-      all.Clear();
+      lock (all) {
+        DMS.Exec("DELETE FROM ActionCascades");
+        all.Clear();
+      }
     }
 
     /// <summary>
