@@ -76,6 +76,8 @@ namespace DMSLib
                 if (mDCC != null && mDCC.State == CommunicationState.Opened)
                     return;
 
+                if (mDCC != null)
+                    mDCC.Abort();
                 mDCC = null;
 
                 if (String.IsNullOrEmpty(sClientApp))
@@ -117,6 +119,8 @@ namespace DMSLib
             }
             catch (Exception)
             {
+                if (mDCC != null)
+                    mDCC.Abort();
                 mDCC = null;
                 return false;
             }
@@ -285,6 +289,8 @@ namespace DMSLib
                 doc = args.GetDocument(nDocID);
                 if (doc == null)
                     continue;
+                idStateTo = tr.ToID;
+                idStateFrom = tr.FromID;
 
                 if (idStateFrom == IDAnyState)
                     idStateFrom = doc.StateID;
@@ -452,7 +458,7 @@ namespace DMSLib
 
         public static short DSToday
         {
-            get { return (short)((DateTime.UtcNow - sEpoch).TotalDays + (sCorrection / (24 * 3600))); }
+            get { return (short)((DateTime.UtcNow - sEpoch).TotalDays + (sCorrection / (24.0 * 3600))); }
         }
 
         public static void SetNow(DateTime date)
@@ -1075,7 +1081,7 @@ namespace DMSLib
                     foreach (object value in lValues)
                         sb.Append(",'" + EscapeSql(value) + "'");
                     sb.Append(")");
-                    Exec(sb.ToString());
+                    Exec("{0}", sb.ToString());
                     schema = Profiles[schema.ParentID];
                 }
 
@@ -1218,7 +1224,7 @@ namespace DMSLib
                             {
                                 sb.Length--;
                                 sb.AppendFormat(" WHERE ID={0}", nIDDoc);
-                                if (Exec(sb.ToString()) == 0 && lNames.Count > 0)
+                                if (Exec("{0}", sb.ToString()) == 0 && lNames.Count > 0)
                                 {
                                     // Record didn't exist, we'll make a new one.
                                     DMS.Exec("INSERT INTO {0} (ID, {2}) VALUES ({1},{3})",
@@ -1327,7 +1333,10 @@ namespace DMSLib
                 string strTempDir = GetLocalFile(string.Format("temp\\", idDocument));
                 file = Path.GetFullPath(Path.Combine(strTempDir, strPathAt));
                 if (!file.StartsWith(strTempDir, StringComparison.OrdinalIgnoreCase))
+                {
+                    stm.Dispose();
                     throw new ArgumentException("Path must be inside the temp folder", "strPathAt");
+                }
             }
             if (string.IsNullOrEmpty(file))
             {
@@ -1337,6 +1346,7 @@ namespace DMSLib
                 else
                     file = GetLocalFile(string.Format("temp\\{0}_{1}{2}", idDocument, nRevision, ext));
             }
+            using (stm)
             using (FileStream fstm = File.Open(file, FileMode.Create))
             {
                 stm.CopyTo(fstm);
