@@ -53,7 +53,7 @@ namespace DMSLib
 			return doc != null && doc.Revision != 1 && !doc.IsCheckedOut;
 		}
 
-		static Regex sProfileIDRegex = new Regex("ProfileID,(?<idprofile>.+);");
+		static Regex sProfileIDRegex = new Regex("ProfileID,(?<idprofile>[^;]+);");
 
 		/// <summary>
 		/// Avalia se qualquer dos perfis no
@@ -70,11 +70,11 @@ namespace DMSLib
 			if (p == null) return false;
 
 			{
-				Match m = sProfileIDRegex.Match(args);
-				if (m.Success)
+				foreach (Match m in sProfileIDRegex.Matches(args))
 				{
 					string idprofile = m.Result("${idprofile}").Trim();
-					return p.ID.ToString() == idprofile || p.Lineage.Contains(idprofile + ",");
+					if (p.ID.ToString() == idprofile || p.Lineage.Contains(idprofile + ","))
+						return true;
 				}
 			}
 			return false;
