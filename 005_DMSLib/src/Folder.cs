@@ -214,7 +214,7 @@ namespace DMSLib
         {
             List<Int32> result = null;
             if (iRecurse)
-                result = DMS.QueryCol<Int32>("SELECT ID FROM Folders WHERE Lineage LIKE (SELECT Lineage+'%' FROM Folders WHERE ID = {0}) ORDER BY Lineage", parent);
+                result = DMS.QueryCol<Int32>("SELECT ID FROM Folders WHERE Lineage LIKE (SELECT CASE WHEN RIGHT(Lineage,1)='/' THEN Lineage ELSE Lineage+'/' END+'%' FROM Folders WHERE ID = {0}) AND ID <> {0} ORDER BY Lineage", parent);
             else
                 result = DMS.QueryCol<Int32>("SELECT ID FROM Folders WHERE ParentID = {0} ORDER BY Name", parent);
             return result;
