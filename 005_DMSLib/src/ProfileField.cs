@@ -56,7 +56,7 @@ namespace DMSLib {
       DMS.FireEvent(SIDTableEvent, "1,ProfileID,{0};FieldID,{1}", _ProfileID, _FieldID, 0);
       // New rows are added only to a cache that is already filled; an empty cache fills from the
       // database on first read.
-      if (all.Count > 0) all.Add(this);
+      lock (all) if (all.Count > 0) all.Add(this);
     }
 
     private static List<ProfileField> all = new List<ProfileField>();
@@ -83,8 +83,8 @@ namespace DMSLib {
 
     public static void DeleteAll() {
       DMS.Exec("DELETE FROM ProfileFields");
-      // Clearing the cache without a lock can race with a reader who is filling it inside All.
-      all.Clear();
+      // The cache is cleared under the same lock that All holds while filling it.
+      lock (all) all.Clear();
       DMS.FireEvent(SIDTableEvent, "2");
     }
 
