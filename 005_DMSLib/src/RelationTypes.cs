@@ -64,13 +64,15 @@ namespace DMSLib {
       // different values.
       _ID = (short)DMS.ExecInsert("INSERT INTO RelationTypes (Name,SourceType,TargetType,Cardinal,Description) VALUES ('{0}','{1}','{2}','{3}','{4}')", SqlText(_Name), _SourceType, _TargetType, _Cardinal, SqlText(_Description));
       #region Indexing
-      if (all.Count > 0) all.Add(this);
-      // The new row joins the indexes only if the cache is already filled, so the list and both
-      // indexes stay in step.
-      if (byid.Count > 0) byid.Add(_ID, this);
-      // Names are indexed without regard to case; a second name that matches an existing one
-      // except for case throws.
-      if (byname.Count > 0) byname.Add(_Name, this);
+      lock (all) {
+        if (all.Count > 0) all.Add(this);
+        // The new row joins the indexes only if the cache is already filled, so the list and both
+        // indexes stay in step.
+        if (byid.Count > 0) byid.Add(_ID, this);
+        // Names are indexed without regard to case; a second name that matches an existing one
+        // except for case throws.
+        if (byname.Count > 0) byname.Add(_Name, this);
+      }
       #endregion
     }
 
@@ -87,9 +89,11 @@ namespace DMSLib {
     /// </summary>
     public static void DeleteAll() {
       DMS.Exec("DELETE FROM RelationTypes");
-      all.Clear();
-      byid.Clear();
-      byname.Clear();
+      lock (all) {
+        all.Clear();
+        byid.Clear();
+        byname.Clear();
+      }
     }
 
     /// <summary>
@@ -137,13 +141,13 @@ namespace DMSLib {
     public static RelationType ByID(  short id) {
       RelationType n = null;
       // IDs of zero or below are treated as absent without touching the cache.
-      if (id > 0 && All.Count > 0) byid.TryGetValue(id, out n);
+      if (id > 0 && All.Count > 0) lock (all) byid.TryGetValue(id, out n);
       return n;
     }
 
     public static RelationType ByName(  string name) {
       RelationType n = null;
-      if (!string.IsNullOrEmpty(name) && All.Count > 0) byname.TryGetValue(name,  out n);
+      if (!string.IsNullOrEmpty(name) && All.Count > 0) lock (all) byname.TryGetValue(name,  out n);
       return n;
     }
 
