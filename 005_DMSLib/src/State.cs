@@ -101,9 +101,12 @@ public class State : IEquatable<State>
 				_EnterEvent,_ExitEvent);
 
 		// update cache, if populated
-		if(all.Count > 0) all.Add(this);
-		if (byid.Count > 0) byid.Add(_ID, this);
-		if (byname.Count > 0) byname.Add(_Name, this);
+		lock(all)
+		{
+			if(all.Count > 0) all.Add(this);
+			if (byid.Count > 0) byid.Add(_ID, this);
+			if (byname.Count > 0) byname.Add(_Name, this);
+		}
 	}
 
 
@@ -119,9 +122,12 @@ public class State : IEquatable<State>
 	{
 		DMS.Exec("DELETE FROM States");
 
-		all.Clear();
-		byid.Clear();
-		byname.Clear();
+		lock(all)
+		{
+			all.Clear();
+			byid.Clear();
+			byname.Clear();
+		}
 	}
 
 
@@ -140,7 +146,7 @@ public class State : IEquatable<State>
     {
         State s = null;
         if (id > 0 && All.Count > 0)
-            byid.TryGetValue(id, out s);
+            lock(all) byid.TryGetValue(id, out s);
         return s;
     }
 
@@ -148,7 +154,7 @@ public class State : IEquatable<State>
     {
         State s = null;
         if (!String.IsNullOrEmpty(name) && All.Count > 0)
-            byname.TryGetValue(name, out s);
+            lock(all) byname.TryGetValue(name, out s);
         return s;
     }
 
@@ -188,12 +194,12 @@ public class State : IEquatable<State>
 
 	public static bool IsError(int id)
 	{
-		return (id >= 2000 && id < 2999);
+		return (id >= 2000 && id <= 2999);
 	}
 	
 	public static bool IsUQueue(int id)
 	{
-		return (id >= 3000 && id < 3999);
+		return (id >= 3000 && id <= 3999);
 	}
 
 
