@@ -125,13 +125,16 @@ namespace DMSLib
 			_ID = (short)DMS.ExecInsert("INSERT INTO Transitions (Name,Description,Tooltip,FromID,ToID,Log,CodeHandler,CodePredicate,NotInMenu) VALUES ('{0}','{1}','{2}','{3}','{4}','{5}','{6}','{7}','{8}')",
 				SqlLiteral(_Name), SqlLiteral(_Description), SqlLiteral(_Tooltip), _FromID, _ToID, _Log, _CodeHandler, _CodePredicate, _NotInMenu);
 
-			// Se a cache estava a ser usada, actualizar
-			if (all.Count > 0) all.Add(this);
-			// The caches are only extended if they were already filled. Otherwise the next call to
-			// All loads everything, this row included. A name already present in byname makes Add
-			// throw.
-			if (byid.Count > 0) byid.Add(_ID, this);
-			if (byname.Count > 0) byname.Add(_Name, this);
+			lock (all)
+			{
+				// Se a cache estava a ser usada, actualizar
+				if (all.Count > 0) all.Add(this);
+				// The caches are only extended if they were already filled. Otherwise the next call to
+				// All loads everything, this row included. A name already present in byname makes Add
+				// throw.
+				if (byid.Count > 0) byid.Add(_ID, this);
+				if (byname.Count > 0) byname.Add(_Name, this);
+			}
 		}
 
 		private static string SqlLiteral(string value)
@@ -143,9 +146,12 @@ namespace DMSLib
 		{
 			DMS.Exec("DELETE FROM Transitions");
 			// Clearing the list makes the next call to All reload from the database.
-			all.Clear();
-			byid.Clear();
-			byname.Clear();
+			lock (all)
+			{
+				all.Clear();
+				byid.Clear();
+				byname.Clear();
+			}
 		}
 
 		#endregion
@@ -172,16 +178,22 @@ namespace DMSLib
 		public static Transition ByID(short id)
 		{
 			Transition value = null;
-			if (id > 0 && All.Count > 0)
-				byid.TryGetValue(id, out value);
+			lock (all)
+			{
+				if (id > 0 && All.Count > 0)
+					byid.TryGetValue(id, out value);
+			}
 			return value;
 		}
 
 		public static Transition ByName(string name)
 		{
 			Transition value = null;
-			if (!String.IsNullOrEmpty(name) && All.Count > 0)
-				byname.TryGetValue(name, out value);
+			lock (all)
+			{
+				if (!String.IsNullOrEmpty(name) && All.Count > 0)
+					byname.TryGetValue(name, out value);
+			}
 			return value;
 		}
 
