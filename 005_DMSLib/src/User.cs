@@ -74,9 +74,12 @@ public class User
 			_Login.SqlEscape(), _Fullname.SqlEscape(), _Password.SqlEscape(), _EMail.SqlEscape());
 
 		// update cache, if populated
-		if(all.Count > 0) all.Add(this);
-		if (byid.Count > 0) byid.Add(_ID, this);
-		if (byname.Count > 0) byname.Add(_Login, this);
+		lock (all)
+		{
+			if(all.Count > 0) all.Add(this);
+			if (byid.Count > 0) byid.Add(_ID, this);
+			if (byname.Count > 0) byname.Add(_Login, this);
+		}
 	}
 
 
@@ -93,9 +96,12 @@ public class User
 		DMS.Exec("DELETE FROM Users");
 
 		// empty cache
-		all.Clear();
-		byid.Clear();
-		byname.Clear();
+		lock (all)
+		{
+			all.Clear();
+			byid.Clear();
+			byname.Clear();
+		}
 	}
 
 	/// <summary>
@@ -106,6 +112,7 @@ public class User
 	{
 		User u = DMS.Users[id];
 		if (u != null)
+		lock (all)
 		{
 			all. Remove(u);
 			byid.Remove(u.ID);
@@ -160,7 +167,7 @@ public class User
 	{
 		User u = null;
 		if (id > 0 && All.Count > 0)
-			byid.TryGetValue(id, out u);
+			lock (all) byid.TryGetValue(id, out u);
 		return u;
 	}
 
@@ -168,7 +175,7 @@ public class User
 	{
 		User u = null;
 		if (!String.IsNullOrEmpty(name) && All.Count > 0)
-			byname.TryGetValue(name, out u);
+			lock (all) byname.TryGetValue(name, out u);
 		return u;
 	}
 
