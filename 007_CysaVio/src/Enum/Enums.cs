@@ -91,7 +91,7 @@ namespace CysaVio.Enum
         LostCustomer = 6,
         [StringValue("Partner")]
         Partner = 7,
-        [StringValue("Press")]
+        [StringValue("Prospect")]
         Prospect = 8,
         [StringValue("Reseller")]
         Reseller = 9,
