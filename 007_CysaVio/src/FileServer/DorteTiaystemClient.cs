@@ -173,6 +173,8 @@ namespace CysaVio.FileServer
                 {
                     byte[] indata = new byte[1024];
                     int readLength = stream.Read(indata, 0, indata.Length);
+                    if (readLength == 0)
+                        throw new IOException("Connection closed before the whole file was received");
 
                     fileStream.Write(indata, 0, readLength);                            
                     received += readLength;
@@ -185,6 +187,13 @@ namespace CysaVio.FileServer
             catch (Exception e)
             {
                 System.Console.Error.WriteLine("ReceiveFileFromServer FAIL Receive");                
+                if (fileStream != null)
+                {
+                    fileStream.Close();
+                    try { File.Delete(fileLocation); } catch (Exception) { }
+                }
+                OperationSuccessful = false;
+                OperationCompleted = true;
             }
             finally
             {
@@ -295,6 +304,8 @@ namespace CysaVio.FileServer
                 while (sent < fileSize && stream.CanWrite)
                 {
                     total = fileStream.Read(data, 0, data.Length);
+                    if (total == 0)
+                        throw new IOException("Local file ended before the expected size was sent");
                     stream.Write(data, 0, total);
                     sent += total;
                 }
