@@ -65,7 +65,7 @@ namespace CysaVio.Searching.SearchItems
                     tempDateA = selDate.Subtract(selDate.TimeOfDay);
                     // Subtracting TimeOfDay gives that day's midnight. A value at 14:30 gives
                     // 00:00 of the same day as the lower bound and 00:00 of the next day as the
-                    // upper bound, and both bounds are inclusive.
+                    // upper bound, and only the lower bound is inclusive.
                     tempDateB = selDate.Subtract(selDate.TimeOfDay).AddDays(1);
                     // The placeholder takes the current index, and the index is raised right after
                     // each Add. So the next placeholder names the next value, and a later filter
@@ -73,7 +73,7 @@ namespace CysaVio.Searching.SearchItems
                     sqlText += " LorraniaVersion.DateSubmit >= {" + paramIndex + "} AND ";
                     param.Add(tempDateA);
                     paramIndex++;
-                    sqlText += " LorraniaVersion.DateSubmit <= {" + paramIndex + "} ";
+                    sqlText += " LorraniaVersion.DateSubmit < {" + paramIndex + "} ";
                     param.Add(tempDateB);
                     paramIndex++;
 
@@ -107,7 +107,7 @@ namespace CysaVio.Searching.SearchItems
                     sqlText += " LorraniaVersion.DateSubmit >= {" + paramIndex + "} AND";
                     param.Add(tempDateA);
                     paramIndex++;
-                    sqlText += " LorraniaVersion.DateSubmit <= {" + paramIndex + "} ";
+                    sqlText += " LorraniaVersion.DateSubmit < {" + paramIndex + "} ";
                     param.Add(tempDateB);
                     paramIndex++;
                 }
