@@ -65,8 +65,8 @@ namespace CysaVio.Searching.SearchItems
                     // 42,%, %,42,% and %,42, which match the whole value, a first entry, a middle
                     // entry and a last entry. They use {0} to {3} and leave paramIndex at 4. The
                     // value is passed unescaped, so % or _ in the input act as LIKE wildcards.
-                    // With an empty value only the parentheses are written and no parameter is
-                    // added.
+                    // With an empty value the parentheses hold 1 = 1, so every row matches, and
+                    // no parameter is added.
                     String value = (inputtedText == null ? "" : (String)inputtedText);
                     sqlText += " ( ";
                     if (value != "")
@@ -86,6 +86,10 @@ namespace CysaVio.Searching.SearchItems
                         sqlText += " PurchaseOrderNumber LIKE {" + paramIndex + "} ";
                         param.Add("%," + value);
                         paramIndex++;
+                    }
+                    else
+                    {
+                        sqlText += " 1 = 1 ";
                     }
                     sqlText += " ) ";
                 }
