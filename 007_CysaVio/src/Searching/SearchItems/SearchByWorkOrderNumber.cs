@@ -60,7 +60,7 @@ namespace CysaVio.Searching.SearchItems
                     string input = userInput == null ? "" : (string)userInput;
                     sqlText += " ( ";
 
-                    // Empty or null input writes only the parentheses and adds no parameter.
+                    // Empty or null input writes an always-true condition and adds no parameter.
                     if (input != "")
                     {
                         #region userInput is the whole value
@@ -93,6 +93,8 @@ namespace CysaVio.Searching.SearchItems
                         paramIndex++;
                         #endregion
                     }
+                    else
+                        sqlText += " 1 = 1 ";
                     sqlText += " ) ";
                 }
             }
