@@ -38,6 +38,10 @@ namespace CysaVio.Searching.SearchUserDefine
         }
         public override void SetSQLText(ref string sqlText, ref List<Object> param, ref Boolean FirstFilter, ref int paramIndex, string condition, Object selectedDate)
         {
+            string oldSqlText = sqlText;
+            int oldParamCount = param != null ? param.Count : 0;
+            Boolean oldFirstFilter = FirstFilter;
+            int oldParamIndex = paramIndex;
             try
             {
                 // The first filter writes no joiner; every later one is combined with INTERSECT,
@@ -187,8 +191,13 @@ namespace CysaVio.Searching.SearchUserDefine
             }
             catch (Exception ex)
             {
-                // Errors are shown and swallowed, so the caller continues with whatever text and
-                // parameters were appended before the failure.
+                // Errors are shown and swallowed; the text, parameters and counters are restored
+                // to their state on entry, so the caller continues without this filter.
+                sqlText = oldSqlText;
+                if (param != null && param.Count > oldParamCount)
+                    param.RemoveRange(oldParamCount, param.Count - oldParamCount);
+                FirstFilter = oldFirstFilter;
+                paramIndex = oldParamIndex;
                 System.Windows.Forms.MessageBox.Show("SearchByUserDate.SetSQLText: " + ex.Message);
             }
 
