@@ -27,14 +27,17 @@ namespace CysaVio.Utilities
         public static void ReplaceInFile(string filePath, string resFile, string searchText, string replaceText)
         {
             //Convert the file into string type.
-            StreamReader reader = new StreamReader(filePath);
-            // The reader is closed before the target is deleted, so resFile may name the same file
-            // as filePath, and that file is then rewritten in place.
-            string content = reader.ReadToEnd();
-            // searchText is a regular expression pattern and replaceText may hold group references
-            // such as $1, so literal text with characters like '.' or '(' has to be escaped by the
-            // caller.
-            reader.Close();
+            string content;
+            using (StreamReader reader = new StreamReader(filePath))
+            {
+                // The reader is closed before the target is deleted, so resFile may name the same file
+                // as filePath, and that file is then rewritten in place.
+                content = reader.ReadToEnd();
+                // searchText is a regular expression pattern and replaceText may hold group references
+                // such as $1, so literal text with characters like '.' or '(' has to be escaped by the
+                // caller.
+                reader.Close();
+            }
 
             //Replace the text
             content = System.Text.RegularExpressions.Regex.Replace(content, searchText, replaceText);
@@ -43,11 +46,12 @@ namespace CysaVio.Utilities
             File.Delete(resFile);
 
             //Open the file to write
-            StreamWriter writer = new StreamWriter(resFile);
-
-            //Write the string
-            writer.Write(content);
-            writer.Close();
+            using (StreamWriter writer = new StreamWriter(resFile))
+            {
+                //Write the string
+                writer.Write(content);
+                writer.Close();
+            }
         }
 
         /// <summary>
@@ -76,6 +80,7 @@ namespace CysaVio.Utilities
             // Returns count on success and -1 on any failure, and also shows the error in a
             // message box.
             int writeLength = 0;
+            FileStream file = null;
             try
             {
                 // A read-only file cannot be opened for writing, so the attribute is cleared first
@@ -84,7 +89,7 @@ namespace CysaVio.Utilities
                 {
                     SetFileReadOnly(path, false);
                 }
-                FileStream file = new FileStream(path, fileMode, fileAccess);
+                file = new FileStream(path, fileMode, fileAccess);
                 // offset positions the file, while the data always comes from the start of buffer:
                 // offset 100 with count 10 writes buffer[0..9] to file bytes 100..109.
                 file.Seek(offset, SeekOrigin.Begin);
@@ -96,6 +101,7 @@ namespace CysaVio.Utilities
             catch (Exception e)
             {
                 writeLength = -1;
+                if (file != null) file.Close();
                 MessageBox.Show("FileUtil.Write: " + e.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             return writeLength;
@@ -116,32 +122,38 @@ namespace CysaVio.Utilities
         public static int Write(string path, int offset, int count, byte[] buffer, FileMode fileMode, FileAccess fileAccess, ProgressBar progressBar, bool isReadonly)
         {
             int writeLength = 0;
+            FileStream file = null;
             try
             {
                 if (File.Exists(path))
                 {
                     SetFileReadOnly(path, false);
                 }
-                FileStream file = new FileStream(path, fileMode, fileAccess);
+                file = new FileStream(path, fileMode, fileAccess);
                 file.Seek(offset, SeekOrigin.Begin);
+                offset = 0;
                 if (progressBar != null)
                 {
-                    // With offset 0 the write is split into about 100 chunks of count/100 bytes,
-                    // at least 1 byte each, with one PerformStep per chunk. For example, count 250
-                    // gives step 2 and 125 chunks, and count 50 gives step 1 and 50 chunks.
+                    // The write is split into about 100 chunks of count/100 bytes, taken from the
+                    // start of buffer, at least 1 byte each, with one PerformStep per chunk. For
+                    // example, count 250 gives step 2 and 125 chunks, and count 50 gives step 1
+                    // and 50 chunks.
                     int step = (int)count / 100;
                     if (step == 0)
                     {
                         step = 1;
                     }
-                    progressBar.Style = ProgressBarStyle.Continuous;
-                    progressBar.Value = 0;
-                    progressBar.Step = step;
+                    progressBar.Invoke((MethodInvoker)delegate
+                    {
+                        progressBar.Style = ProgressBarStyle.Continuous;
+                        progressBar.Value = 0;
+                        progressBar.Step = step;
+                    });
                     while (offset + step <= count)
                     {
                         file.Write(buffer, offset, step);
                         offset += step;
-                        progressBar.PerformStep();
+                        progressBar.Invoke((MethodInvoker)delegate { progressBar.PerformStep(); });
                     }
                     // Writes what is left when count is not a multiple of step. For example, count
                     // 205 gives step 2 and leaves 1 byte here, while count 250 leaves 0.
@@ -160,6 +172,7 @@ namespace CysaVio.Utilities
             catch (Exception e)
             {
                 writeLength = -1;
+                if (file != null) file.Close();
                 MessageBox.Show("Exception at FilteUtil.Write: " + e.Message);
             }
             return writeLength;
@@ -190,6 +203,7 @@ namespace CysaVio.Utilities
                 file.Seek(offset, SeekOrigin.Begin);
                 if (progressBar != null)
                 {
+                    offset = 0;
                     progressBar.Value = 0;
                     progressBar.Style = ProgressBarStyle.Continuous;
                     int step = (int)count / 100;
