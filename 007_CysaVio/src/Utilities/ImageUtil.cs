@@ -64,18 +64,25 @@ namespace CysaVio.Utilities
                 }
                 Bitmap fileIcon = icon.ToBitmap();
 
-                Graphics g1 = Graphics.FromImage(fileIcon);
-
-                overlay.MakeTransparent(System.Drawing.Color.Black);
-                g1.DrawImage(overlay, new System.Drawing.Point(0,0));
+                using (Graphics g1 = Graphics.FromImage(fileIcon))
+                {
+                    overlay.MakeTransparent(System.Drawing.Color.Black);
+                    g1.DrawImage(overlay, new System.Drawing.Point(0,0));
+                }
                 IntPtr intPtr = fileIcon.GetHicon();
-                return System.Drawing.Icon.FromHandle(intPtr);
+                fileIcon.Dispose();
+                Icon result = (Icon)System.Drawing.Icon.FromHandle(intPtr).Clone();
+                DestroyIcon(intPtr);
+                return result;
             }
             else
             {
                 return icon;
             }
         }
+
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        private static extern bool DestroyIcon(IntPtr hIcon);
 
         #region Handle Binary Data
 
@@ -125,7 +132,7 @@ namespace CysaVio.Utilities
             BitmapImage bitmap = null;
             if (fileName.Length > 0)
             {
-                FileStream fin = new FileStream(fileName, FileMode.Open);                
+                FileStream fin = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);                
                 byte[] data = new byte[fin.Length];
                 int br = fin.Read(data, 0, data.Length);
                 MemoryStream strm = new MemoryStream();
