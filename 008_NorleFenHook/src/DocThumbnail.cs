@@ -35,6 +35,8 @@ namespace NorleFen.Hook
     #region overrides
     
     public override bool ProcessRequest(XElement elem, Request req) {
+      IDs.Clear();
+      SaveByName = false;
       var pa = elem.Attribute("path");
       //-------------- required: existing save to path ---------------
       if (pa == null || !Directory.Exists(Target = pa.Value)) {
@@ -95,7 +97,7 @@ namespace NorleFen.Hook
       string name = id.ToString();
       if (SaveByName) {
         var doc = DMS.Documents[id];
-        name = doc.Name;
+        if (doc != null) name = doc.Name;
       }
       if (extn != null) {
         name = Path.GetFileNameWithoutExtension(name) + extn;
@@ -141,7 +143,12 @@ namespace NorleFen.Hook
     }
     void UIThreadCallback(object arg) {
       TArg ta = (TArg)arg;
-      ta.Result = ta.Function();
+      try {
+        ta.Result = ta.Function();
+      }
+      catch (Exception ex) {
+        ta.Error = ex;
+      }
     }
     public T ResultFromUIThread<T>(Func<object> func) {
       var cstd = new Thread(new ParameterizedThreadStart(UIThreadCallback));
@@ -150,6 +157,7 @@ namespace NorleFen.Hook
       TArg arg = new TArg() { Function = func };
       cstd.Start(arg);
       cstd.Join();
+      if (arg.Error != null) throw arg.Error;
 
       return (T)arg.Result;
     }
@@ -175,6 +183,7 @@ namespace NorleFen.Hook
     {
       public Func<object> Function;
       public object Result;
+      public Exception Error;
     }
   }
   internal class DocContent : ContentMetaObject
