@@ -20,7 +20,7 @@ namespace NorleFen.Hook
     public static string GetEnterpriseDir(bool iThrow = true)
     {
       //---------------------------- find install dir ---------------------------
-      if (!string.IsNullOrEmpty(mInstallDir)) return mInstallDir;
+      if (!string.IsNullOrEmpty(mInstallDir) && File.Exists(Path.Combine(mInstallDir, "dms.ini"))) return mInstallDir;
       {
         try {
           mInstallDir = (string)Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Lanmetec\MEnt").GetValue("Home", "");
@@ -28,7 +28,7 @@ namespace NorleFen.Hook
         catch { }
         if (string.IsNullOrEmpty(mInstallDir)) {
           try {
-            mInstallDir = (string)Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Lanmetec\MEnt").GetValue("Home", "");
+            mInstallDir = (string)Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Lanmetec\MEnt").GetValue("Home", "");
           }
           catch { }
         }
