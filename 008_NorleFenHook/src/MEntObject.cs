@@ -181,7 +181,7 @@ namespace NorleFen.Hook
                         {                            
                             subelem.Add(new XAttribute("MaterialID", mat.ID));
 
-                            var obj = ByName(subelem.Name.ToString(), ctx);
+                            var obj = ByName(subelem.Name.LocalName, ctx);
                             if (obj != null)
                                 obj.Create(subelem, ctx);
                         }
@@ -415,7 +415,7 @@ namespace NorleFen.Hook
             if (obj == null)
             {                
                 Profile dp = Profile.ByName(name);
-                obj = new MEntObject(dp);
+                obj = dp != null ? new MEntObject(dp) : null;
                 if (dp != null && ctx != null)
                 {
                     obj = ctx.SetMEntObject(obj);
@@ -461,6 +461,8 @@ namespace NorleFen.Hook
 
                         foreach (var fieldNode in objNode.Elements("field"))
                         {
+                            strType = "string";
+                            defaultfilter = "";
                             string strField = null;
                             string strColumn = null;
                             string semantics = null;
