@@ -75,14 +75,17 @@ namespace NorleFen
             DMS.FireEvent(SIDTableEvent, "1,{0}", _ID);
 
             // Update the cache if it exists
-            if (all.Count > 0)
-                all.Add(this);
+            lock (all)
+            {
+                if (all.Count > 0)
+                    all.Add(this);
 
-            if (byid.Count > 0)
-                byid.Add(_ID, this);
+                if (byid.Count > 0)
+                    byid.Add(_ID, this);
 
-            if (byname.Count > 0)
-                byname.Add(_Name, this);
+                if (byname.Count > 0)
+                    byname.Add(_Name, this);
+            }
         }
 
         public static int SIDTableEvent
@@ -111,7 +114,7 @@ namespace NorleFen
         {
             BendMachine m = null;
             if (id > 0 && All.Count > 0)
-                byid.TryGetValue(id, out m);
+                lock (all) byid.TryGetValue(id, out m);
             return m;
         }
 
@@ -119,7 +122,7 @@ namespace NorleFen
         {
             BendMachine m = null;
             if (!String.IsNullOrEmpty(name) && All.Count > 0)
-                byname.TryGetValue(name, out m);
+                lock (all) byname.TryGetValue(name, out m);
             return m;
         }
 
