@@ -182,7 +182,7 @@ _IsMetric = ismetric;
             get { Load(); return _MCAMCadID; }
             set
             {
-                DMS.Exec("UPDATE CADFiles SET MCAMCadID='{0}' WHERE ID={1}", value, _ID);
+                DMS.Exec("UPDATE CADFiles SET MCAMCadID={0} WHERE ID={1}", value.HasValue ? value.Value.ToString() : "NULL", _ID);
                 _MCAMCadID = value;
                 DMS.FireEvent(SIDTableEvent, "4,MCAMCadID,{0}", _ID);
             }
