@@ -93,7 +93,11 @@ public class ChangeRequestItem
         _ParentReqeustID = parentreqeustid;
         _IsOpen = isopen;
         _IsPrimary = isprimary;
-        _ID = DMS.ExecInsert("INSERT INTO ChangeRequestItems (ChangeRequestID,RequestedDocumentID,InitialState,Notes,OwnerID,HandlerID,ParentReqeustID,IsOpen,IsPrimary) VALUES ('{0}','{1}','{2}','{3}','{4}','{5}','{6}','{7}','{8}')",_ChangeRequestID,_RequestedDocumentID,_InitialState,_Notes,_OwnerID,_HandlerID,_ParentReqeustID,_IsOpen,_IsPrimary);
+        _ID = DMS.ExecInsert("INSERT INTO ChangeRequestItems (ChangeRequestID,RequestedDocumentID,InitialState,Notes,OwnerID,HandlerID,ParentReqeustID,IsOpen,IsPrimary) VALUES ('{0}','{1}','{2}','{3}','{4}','{5}','{6}','{7}','{8}')",_ChangeRequestID,_RequestedDocumentID,_InitialState,EscapeSql(_Notes),_OwnerID,_HandlerID,_ParentReqeustID,_IsOpen,_IsPrimary);
+    }
+    private static string EscapeSql(string s)
+    {
+        return s == null ? null : s.Replace("'", "''");
     }
     public static ChangeRequestItem ByRequestAndRequested(int changerequestid,int requesteddocumentid)
     {
@@ -146,7 +150,7 @@ public class ChangeRequestItem
 
         set
         {
-            DMS.Exec("UPDATE ChangeRequestItems SET Notes='{0}' WHERE ID={1}",value,_ID);
+            DMS.Exec("UPDATE ChangeRequestItems SET Notes='{0}' WHERE ID={1}",EscapeSql(value),_ID);
             _Notes = value;
         }
     }
