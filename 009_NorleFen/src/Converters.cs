@@ -51,7 +51,7 @@ namespace NorleFen
 			if (value == null) return null;
 			DateTime dt = DateTime.MaxValue;
 			if (value is string)
-				DateTime.TryParse((string)value, out dt);
+				dt = DateTime.TryParse((string)value, out dt) ? dt : DateTime.MaxValue;
 			else if (value is DateTime)
 				dt = (DateTime)value;
 			return MEnt.DateTimeToDueDate(dt);
@@ -386,7 +386,7 @@ namespace NorleFen
 		public static string Convert(int priority)
 		{
 			if (priority < 0) return "Normal";
-			int n = (priority - 5) / 5;
+			int n = Math.Max(0, Math.Min(sPriorities.Length - 1, (priority - 5) / 5));
 			return sPriorities[n];
 		}
 		#endregion
@@ -710,7 +710,7 @@ namespace NorleFen
 			{
 				return "mm".Equals((string)value, StringComparison.OrdinalIgnoreCase);
 			}
-			return YesNoConverter.It.Convert(value, null, null);
+			return YesNoConverter.It.ConvertBack(value, typeof(bool), null, null);
 		}
 	}
 
@@ -737,6 +737,7 @@ namespace NorleFen
 			if (value is string)
 			{
 				if (!double.TryParse((string)value, out d)) return double.NaN;
+				d *= cvt * cvt;
 			}
 			else
 			{
