@@ -54,7 +54,7 @@ public class DocumentTag
     {
         _ID = id;
         _Tag = tag;
-        DMS.Exec("INSERT INTO DocumentTags (ID,Tag) VALUES ('{0}','{1}')",_ID,_Tag);
+        DMS.Exec("INSERT INTO DocumentTags (ID,Tag) VALUES ('{0}','{1}')",_ID,(_Tag ?? "").Replace("'", "''"));
         if (byname.Count > 0) byname.Add(_Tag,this);
     }
     public int ID
@@ -88,7 +88,7 @@ public class DocumentTag
     public static DocumentTag ByName(string name)
     {
         DocumentTag rVal = null;
-        List<object> dr = DMS.QueryRowLite("SELECT DocumentTags.ID,Tag FROM DocumentTags WHERE Tag='{0}'", name);
+        List<object> dr = DMS.QueryRowLite("SELECT DocumentTags.ID,Tag FROM DocumentTags WHERE Tag='{0}'", (name ?? "").Replace("'", "''"));
         if (dr != null)
         {
             rVal = new DocumentTag();
