@@ -17,7 +17,7 @@ namespace NorleFen
     public int ToolsUsed { get; set; }
     public int ToolChangesPenalty => DieMounts + ToolMounts + Removed.Count;
     
-    public int RemapCount => Added.TakeWhile(x => Removed.FirstOrDefault(y => y.ToolID == x.ToolID && y.Angle == x.Angle) != null).Count();
+    public int RemapCount => Added.Where(x => Removed.FirstOrDefault(y => y.ToolID == x.ToolID && y.Angle == x.Angle) != null).Count();
     
     public List<ToolItem> Added = new List<ToolItem>();
     public List<ToolItem> Removed = new List<ToolItem>();
