@@ -184,6 +184,7 @@ namespace NorleFen
             if ((TSFieldsRefreshed == 0) || (TSFieldsRefreshed != mProfile.TSFieldsUpdated))
             {
                 var fs = ReportHelper.GetDisplayFields(mProfile.ID, ExcludeFields);
+                mFields.Clear();
                 fs.ForEach(x => mFields[x.FullName] = x);
                 TSFieldsRefreshed = mProfile.TSFieldsUpdated;
                 return true;

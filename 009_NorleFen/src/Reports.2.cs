@@ -195,6 +195,9 @@ namespace NorleFen
 		public override bool RefreshFields()
 		{
 			bool i = false;
+			// The base clears the map when it reloads, so it runs first and the merged fields
+			// are loaded again after it.
+			if (base.RefreshFields()) ts1 = ts2 = 0;
 			// Reloads the MCAMPart display fields on the first call or when the profile's
 			// TSFieldsUpdated stamp differs from the stored one; entries are keyed by full name,
 			// so a reload overwrites them instead of adding duplicates.
@@ -210,8 +213,6 @@ namespace NorleFen
 				ts2 = mpflOrderline.TSFieldsUpdated;
 				i = true;
 			}
-			// The |= adds a change reported by the base to any change found above.
-			i |= base.RefreshFields();
 			return i;
 		}
 		
