@@ -50,7 +50,7 @@ namespace NorleFen
                     if ((idsMAC = DMS.QueryCol<Int16>("SELECT ID FROM MACs WHERE ProfileID NOT IN ({0},{1})", P.BendMachine, P.Machine)) != null && idsMAC.Count > 0)
                         idsMAC.Select(x => MEnt.MACs[x]).ForEach(y => sAll.Add(y));
                 }
-                return sAll;
+                return new List<MAC>(sAll);
             }
         }
         #endregion
