@@ -177,7 +177,7 @@ namespace NorleFen
         public int? MCAMPartID {
             get { Load(); return _MCAMPartID; } 
             // Table first, then the field, then the event carrying this ID.
-            set { DMS.Exec("UPDATE MCAMModels SET MCAMPartID='{0}' WHERE ID={1}",value,_ID);
+            set { DMS.Exec("UPDATE MCAMModels SET MCAMPartID={0} WHERE ID={1}",value.HasValue ? value.Value.ToString() : "NULL",_ID);
                 _MCAMPartID = value;
                 DMS.FireEvent(SIDTableEvent, "4,MCAMPartID,{0}", _ID); }
         }
