@@ -106,7 +106,7 @@ namespace NorleFen {
 		/// </summary>
 		public static Type CSType( this Field field ) {
 			var type = field.DataType;
-			return DbToCSType( type );
+			return DbToCSType( type ) ?? typeof( object );
     }
 
 		public static Type DbToCSType( string type ) {
