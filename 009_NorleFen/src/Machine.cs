@@ -76,8 +76,8 @@ namespace NorleFen
             Double thkmax = 10D, Double thkmin = 0, Int32? reporttemplate = null, String camprop = "", Int32? defaultturret = null)
             : base(name, (Int32)P.Machine, (Int32)A.Cutting, mcamid, runningcost, active) {
                 _Tech = (Int16)tech; _XMax = (Single)xmax; _YMax = (Single)ymax; _ThkMax = (Single)thkmax; _ThkMin = (Single)thkmin; _ReportTemplate = reporttemplate; _CAMProp = camprop; _DefaultTurret = defaultturret;
-                DMS.Exec("INSERT INTO Machines (ID,Tech,XMax,YMax,ThkMax,ThkMin,ReportTemplate,CAMProp,DefaultTurret) VALUES ('{0}','{1}','{2}','{3}','{4}','{5}','{6}','{7}','{8}')",
-                    _ID, _Tech, _XMax, _YMax, _ThkMax, _ThkMin, _ReportTemplate, EscapeSql(_CAMProp), _DefaultTurret);
+                DMS.Exec("INSERT INTO Machines (ID,Tech,XMax,YMax,ThkMax,ThkMin,ReportTemplate,CAMProp,DefaultTurret) VALUES ('{0}','{1}','{2}','{3}','{4}','{5}',{6},'{7}',{8})",
+                    _ID, _Tech, _XMax, _YMax, _ThkMax, _ThkMin, SqlNullable(_ReportTemplate), EscapeSql(_CAMProp), SqlNullable(_DefaultTurret));
                 DMS.FireEvent(SIDTableEvent, "1,{0}", _ID);
                 if (Machine.all.Count > 0) Machine.all.Add(this);
                 if (byid.Count > 0) byid.Add(_ID, this);
@@ -106,13 +106,17 @@ namespace NorleFen
         public Single YMax { get { Load(); return _YMax; } set { DMS.Exec("UPDATE Machines SET YMax='{0}' WHERE ID={1}", value, _ID); _YMax = value; DMS.FireEvent(SIDTableEvent, "4,YMax,{0}", _ID); } }
         public Single ThkMax { get { Load(); return _ThkMax; } set { DMS.Exec("UPDATE Machines SET ThkMax='{0}' WHERE ID={1}", value, _ID); _ThkMax = value; DMS.FireEvent(SIDTableEvent, "4,ThkMax,{0}", _ID); } }
         public Single ThkMin { get { Load(); return _ThkMin; } set { DMS.Exec("UPDATE Machines SET ThkMin='{0}' WHERE ID={1}", value, _ID); _ThkMin = value; DMS.FireEvent(SIDTableEvent, "4,ThkMin,{0}", _ID); } }
-        public Int32? ReportTemplate { get { Load(); return _ReportTemplate; } set { DMS.Exec("UPDATE Machines SET ReportTemplate='{0}' WHERE ID={1}", value, _ID); _ReportTemplate = value; DMS.FireEvent(SIDTableEvent, "4,ReportTemplate,{0}", _ID); } }
+        public Int32? ReportTemplate { get { Load(); return _ReportTemplate; } set { DMS.Exec("UPDATE Machines SET ReportTemplate={0} WHERE ID={1}", SqlNullable(value), _ID); _ReportTemplate = value; DMS.FireEvent(SIDTableEvent, "4,ReportTemplate,{0}", _ID); } }
         public String CAMProp { get { Load(); return _CAMProp; } set { DMS.Exec("UPDATE Machines SET CAMProp='{0}' WHERE ID={1}", EscapeSql(value), _ID); _CAMProp = value; DMS.FireEvent(SIDTableEvent, "4,CAMProp,{0}", _ID); } }
         private static String EscapeSql(String value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
-        public Int32? DefaultTurret { get { Load(); return _DefaultTurret; } set { DMS.Exec("UPDATE Machines SET DefaultTurret='{0}' WHERE ID={1}", value, _ID); _DefaultTurret = value; DMS.FireEvent(SIDTableEvent, "4,DefaultTurret,{0}", _ID); } }
+        private static String SqlNullable(Int32? value)
+        {
+            return value.HasValue ? "'" + value.Value + "'" : "NULL";
+        }
+        public Int32? DefaultTurret { get { Load(); return _DefaultTurret; } set { DMS.Exec("UPDATE Machines SET DefaultTurret={0} WHERE ID={1}", SqlNullable(value), _ID); _DefaultTurret = value; DMS.FireEvent(SIDTableEvent, "4,DefaultTurret,{0}", _ID); } }
         public static Machine ByID(Int16 id)
         {
             Machine machine = null;
