@@ -151,11 +151,11 @@ namespace NorleFen
 
             // The object is appended only to caches that are already populated. An empty cache is
             // loaded from the table on the next All read and will include this row then; adding
-            // the object to an empty list would make Count nonzero and skip that load. byname.Add
-            // throws if a cached material already has this name, ignoring case.
+            // the object to an empty list would make Count nonzero and skip that load. A cached
+            // material that already has this name, ignoring case, keeps the name entry.
             if (all.Count>0) all.Add(this);
             if (byid.Count>0) byid.Add(_ID,this);
-            if (byname.Count>0) byname.Add(_Name,this);
+            if (byname.Count>0 && !byname.ContainsKey(_Name)) byname.Add(_Name,this);
         }
 
         //------------table event handlers-----------------
@@ -312,9 +312,9 @@ namespace NorleFen
                             mat._loaded = true;
                             all.Add(mat);
                             byid.Add(mat._ID, mat);
-                            // Dictionary.Add throws on a duplicate key. Two rows whose names
-                            // differ only by case stop the rebuild partway.
-                            byname.Add(mat._Name, mat);
+                            // When two rows' names differ only by case, the first row keeps the
+                            // name entry.
+                            if (!byname.ContainsKey(mat._Name)) byname.Add(mat._Name, mat);
                         }
                         dt.Dispose();
                         TSCacheUpdated = DMS.TSNow;
