@@ -102,7 +102,7 @@ namespace NorleFen {
         /// </summary>
         public Material CreateOrUpdate(string strname) {
             if (Material == null) {
-                if (!LenConverter.IsValidLength(Thickness)) return null;
+                if (MType == null || !LenConverter.IsValidLength(Thickness)) return null;
                 // Default name is the type name and the thickness rounded to 3 decimals, for
                 // example "Steel,0.125".
                 if (string.IsNullOrEmpty(strname)) strname = string.Format("{0},{1}", MCAMName, Math.Round(Thickness, 3));
