@@ -12,7 +12,7 @@ namespace NorleFen {
 			foreach ( var x in props ) Changed( PropertyName( x ) );
 		}
 		public bool HasChanged( Expression<Func<T, object>>[] property ) {
-			return HasChanged( property );
+			return Array.Exists( property, x => HasChanged( PropertyName( x ) ) );
 		}
 
 		protected string PropertyName( Expression<Func<T, object>> expr ) {
