@@ -68,7 +68,7 @@ namespace NorleFen
                 return mPartCallback.GetFieldValue(name);
             }
             else if (name == "OrderLine.MCAMPartID")
-                return DMSLib.DMS.Documents[ol.MCAMPartID].Name;
+                return DMSLib.DMS.Documents[ol.MCAMPartID] != null ? DMSLib.DMS.Documents[ol.MCAMPartID].Name : "";
             else if (name == "OrderLine.OrderID")
                 return MEnt.Orders[ol.OrderID].OrderID;
             else
