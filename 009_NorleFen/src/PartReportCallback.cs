@@ -62,6 +62,10 @@ namespace NorleFen
                 {
                     mCBTooledpart.Datum = DMS.QueryCol<int>("SELECT ID FROM TooledParts WHERE MCAMPartID = " + Part.ID);
                 }
+                else
+                {
+                    mCBTooledpart.Datum = new List<int>();
+                }
 
             }
         }
