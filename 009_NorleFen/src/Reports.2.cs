@@ -437,6 +437,8 @@ namespace NorleFen
 				// A null selection resets every level to all materials and all sheets.
 				if (value == null)
 				{
+					mMaterials = (IList)Material.All;
+					mAvailableSheets = Sheet.All;
 					base.Datum = Material.All;
 					if (!miSubreport)
 						mCBMaterials.Datum = Material.All;
