@@ -17,6 +17,7 @@ namespace NorleFen
         private static List<Callbackbase> sAllCBs = new List<Callbackbase>();
         private static Dictionary<string, Callbackbase> byFolderName = new Dictionary<string, Callbackbase>();
         private static Dictionary<int, Callbackbase> byFolderID = new Dictionary<int, Callbackbase>();
+        private static bool sUploadFailed = false;
         public static List<Callbackbase> Callbacks { get { LoadCallbacks(); return sAllCBs; } }
         public static Callbackbase ByFolder(string strFolder)
         {
@@ -129,6 +130,7 @@ namespace NorleFen
 
                 // Re-read token
                 strUID = DMS.Strs[INSTALLATIONKEY];
+                sUploadFailed = false;
                 var strRoot = System.IO.Path.Combine(Util.GetLocalFile("AppData"), "Reports");
                 if (Directory.Exists(strRoot))
                 {
@@ -144,6 +146,7 @@ namespace NorleFen
                         }
                     }
                 }
+                if (sUploadFailed) return false; // Leave incomplete so installation runs again
                 DMS.Ints[INSTALLATIONKEY] = 1; // That's it, done!
                 return true;
             }
@@ -176,7 +179,8 @@ namespace NorleFen
             }
             catch
             {
-                // Ignore for now
+                // Ignore for now, but keep installation incomplete
+                sUploadFailed = true;
             }
             return false;
         }
