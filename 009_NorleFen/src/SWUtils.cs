@@ -105,15 +105,20 @@ namespace NorleFen
 				RegistryKey rk = Registry.ClassesRoot.OpenSubKey("CLSID\\{6894540C-3171-484F-9E97-6A962559BA30}\\LocalServer32");
 				if (rk == null)
 				{
-					var swapp = Registry.ClassesRoot.OpenSubKey("SldWorks.Application\\CLSID");
-					if (swapp != null)
-						rk = Registry.ClassesRoot.OpenSubKey(@"CLSID\" + swapp.GetValue("").ToString() + @"\LocalServer32");
+					using (var swapp = Registry.ClassesRoot.OpenSubKey("SldWorks.Application\\CLSID"))
+					{
+						if (swapp != null)
+							rk = Registry.ClassesRoot.OpenSubKey(@"CLSID\" + swapp.GetValue("").ToString() + @"\LocalServer32");
+					}
 					if (rk == null) return "";
 				}
 
-				string apppath = (string)rk.GetValue("");
-				if (!string.IsNullOrEmpty(apppath))
-					return Path.GetFullPath(apppath);
+				using (rk)
+				{
+					string apppath = (string)rk.GetValue("");
+					if (!string.IsNullOrEmpty(apppath))
+						return Path.GetFullPath(apppath);
+				}
 			}
 			catch { }
 			return "";
