@@ -12,6 +12,7 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Data;
 using System.Dynamic;
+using System.Globalization;
 using System.Linq;
 using Atom;
 using DMSLib;
@@ -167,7 +168,7 @@ namespace NorleFen
 				{
 					var last = cs.Last();
 					clamps = last.Split(',')
-						.Select(x => float.Parse(x.Trim()))
+						.Select(x => float.Parse(x.Trim(), CultureInfo.InvariantCulture))
 						.ToArray();
 				}
 			}
@@ -189,7 +190,7 @@ namespace NorleFen
 		{
 			var margins = margin.HasValue ? margin.ToString() : "";
 			var clampStr = (clamps == null || clamps.Length <= 0) ? "" :
-				clamps.Select(x => Math.Round(x, 5)).ToCSV();
+				clamps.Select(x => Math.Round(x, 5).ToString(CultureInfo.InvariantCulture)).ToCSV();
 			var str = string.Format("{0};{1}", margins, clampStr)
 				.TrimEnd(';');// Make sure to remove the last ';' if there's no last element i.e. 'clamp'
 
@@ -382,19 +383,21 @@ namespace NorleFen
 			{
 				// The lookup is rebuilt when it was never built or when All has reloaded since
 				// then, which changes TSCacheUpdated.
+				var sheets = All;
 				if (TSUpdated == 0 ||
 					TSUpdated != TSCacheUpdated)
 					bySheetID.Clear();
 
 				if (bySheetID.Count == 0)
 				{
-					foreach (var sheet in All)
-						bySheetID[new SheetAttribute(sheet)] = sheet;
+					foreach (var sheet in sheets)
+						if (MEnt.Materials[sheet.MaterialID] != null)
+							bySheetID[new SheetAttribute(sheet)] = sheet;
 					TSUpdated = TSCacheUpdated;
 				}
+				retval = null;
+				bySheetID.TryGetValue(key, out retval);
 			}
-			retval = null;
-			bySheetID.TryGetValue(key, out retval);
 			return retval;
 		}
 		private static int TSUpdated = 0;
@@ -566,10 +569,13 @@ namespace NorleFen
 										_MaterialID,_Width,_Height,_Qty,_Grain,_SheetPriority,_UnitCost,SqlText(_Location),SqlText(_Comments),SqlText(_Tag));
 			DMS.FireEvent(SIDTableEvent,"1,{0}",_ID);
 
-			if( all.Count > 0 )
-				all.Add(this);
-			if( byid.Count > 0 )
-				byid.Add(_ID,this);
+			lock( all )
+			{
+				if( all.Count > 0 && !byid.ContainsKey(_ID) )
+					all.Add(this);
+				if( byid.Count > 0 && !byid.ContainsKey(_ID) )
+					byid.Add(_ID,this);
+			}
 		}
 
 		/// <summary>
@@ -715,7 +721,7 @@ namespace NorleFen
 		{
 			// Rounds to 5 decimals. This is the comma form that Parse reads back from the stored
 			// string.
-			return string.Format("{0},{1},{2},{3}",				 
+			return string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3}",				 
 				Math.Round(Left, 5),
 				Math.Round(Right, 5),
 				Math.Round(Top, 5),
@@ -741,7 +747,7 @@ namespace NorleFen
 			var ds = str.Split(',')
 				.Select(x => 
 				{
-					double a = double.Parse(x.Trim());
+					double a = double.Parse(x.Trim(), CultureInfo.InvariantCulture);
 					if (iConvertToCurrentUnit)
 						a = UnitSystem.ToLength(a);
 					return a;
