@@ -297,10 +297,12 @@ namespace NorleFen
 		public static Stream Clean3DBackground(Stream stm, int red=192, int green=192, int blue=192)
 		{
 			stm.Position = 0;
-			System.Drawing.Bitmap bmp = (System.Drawing.Bitmap)System.Drawing.Bitmap.FromStream(stm);
-			bmp.MakeTransparent(System.Drawing.Color.FromArgb(red,green,blue));
-			stm = new MemoryStream();
-			bmp.Save(stm, System.Drawing.Imaging.ImageFormat.Png);
+			using(System.Drawing.Bitmap bmp = (System.Drawing.Bitmap)System.Drawing.Bitmap.FromStream(stm))
+			{
+				bmp.MakeTransparent(System.Drawing.Color.FromArgb(red,green,blue));
+				stm = new MemoryStream();
+				bmp.Save(stm, System.Drawing.Imaging.ImageFormat.Png);
+			}
 			stm.Position = 0;
 			
 			return stm;
