@@ -109,7 +109,7 @@ namespace NorleFen
                 int exnet = 0;
                 if(currToolIDs.TryGetValue(t.ToolID,out exnet))
                 {
-                    bak.Add(currTools[exnet]);
+                    bak.Add(Tools.First(x=>x.ToolID==t.ToolID));
                 }
                 currTools[t.StnID] = t;
                 currAdd.Add(t);
@@ -214,7 +214,7 @@ namespace NorleFen
         public override bool Equals(object obj)
         {
             if(obj == null || !(obj is ToolItem)) return false;
-            return GetHashCode() == obj.GetHashCode();
+            return ToString() == obj.ToString();
         }
         public override string ToString()
         {
