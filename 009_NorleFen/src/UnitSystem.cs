@@ -267,7 +267,7 @@ namespace NorleFen {
         }
 
         public static double ToWeightUnit(double val, int digits) {
-            if (digits < 0) digits = ThicknessDigits;
+            if (digits < 0) digits = WeightDigits;
             return Math.Round(ToWeightUnit(val), digits);
         }
 
