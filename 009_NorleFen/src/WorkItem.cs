@@ -131,7 +131,8 @@ namespace NorleFen
             get { Load(); return _HintID; } 
             // Writes the table and then the field, without calling Load and without raising any
             // event.
-            set { DMS.Exec("UPDATE WorkItems SET HintID='{0}' WHERE ID={1}",value,_ID);
+            set { if (value == null) DMS.Exec("UPDATE WorkItems SET HintID=NULL WHERE ID={0}",_ID);
+                else DMS.Exec("UPDATE WorkItems SET HintID='{0}' WHERE ID={1}",value,_ID);
                 _HintID = value; }
         }
 
