@@ -225,7 +225,8 @@ namespace NorleFen
 			}
 			set
 			{
-				DMS.Exec("UPDATE WorkflowHints SET ParentID='{0}' WHERE ID={1}", value, _ID);
+				if (value == null) DMS.Exec("UPDATE WorkflowHints SET ParentID=NULL WHERE ID={0}", _ID);
+				else DMS.Exec("UPDATE WorkflowHints SET ParentID='{0}' WHERE ID={1}", value, _ID);
 				_ParentID = value;
 			}
 		}
