@@ -143,6 +143,10 @@ namespace Lorrania.Accounting
                                 {
                                     beginBalance = (decimal)rowView["BeginBalance"];
                                 }
+                                else
+                                {
+                                    beginBalance = 0;
+                                }
                                 rollingBalance = 0;
                             }
                         }
