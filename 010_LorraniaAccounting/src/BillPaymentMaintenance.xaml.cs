@@ -337,7 +337,7 @@ namespace Lorrania.Accounting
                 if (BillPayment.BillPaymentStatus != null && BillPayment.BillPaymentStatus.Code != "003")
                 {
                     List<SupplierAging> supplierAgingList = null;
-                    if (showAllRadioButton.IsChecked == true)
+                    if (showAllRadioButton.IsChecked == true || dueDateDatePicker.Value == null)
                     {
                         supplierAgingList = _supplierAgingManager.FindDue();
                     }
@@ -854,7 +854,7 @@ namespace Lorrania.Accounting
 
                 if (searchDateRangePicker.EndDate != null)
                 {
-                    _criteria.DateRangeTo = searchDateRangePicker.EndDate.Value;
+                    _criteria.DateRangeTo = searchDateRangePicker.EndDate.Value.AddDays(1);
                 }
 
                 if (_criteria.DateRangeTo != null && _criteria.DateRangeFrom != null && _criteria.DateRangeTo < _criteria.DateRangeFrom)
