@@ -217,7 +217,7 @@ namespace Lorrania.Accounting
                     balanceSheetDataTable.Rows.Add(dataRow);
                 }
 
-                rowsCount = (int)balanceSheetDataTable.Compute("COUNT([GeneralLedgerAccountPK])", "(AccountTypeCode = '005')");
+                rowsCount = (int)balanceSheetDataTable.Compute("COUNT([GeneralLedgerAccountPK])", "(AccountTypeCode = '004') OR (AccountTypeCode = '005')");
                 if (rowsCount > 0)
                 {
                     dataRow = balanceSheetDataTable.NewRow();
@@ -1674,8 +1674,11 @@ namespace Lorrania.Accounting
                                 accountTypeCodeList.Add("001");
                                 accountTypeCodeList.Add("002");
                                 accountTypeCodeList.Add("003");
-                                accountTypeCodeList.Add("004");
-                                accountTypeCodeList.Add("005");
+                                if (reportName == rootReport.AssetsReport.Name)
+                                {
+                                    accountTypeCodeList.Add("004");
+                                    accountTypeCodeList.Add("005");
+                                }
                             }
                             else if (reportName == rootReport.CheckingSavingsReport.Name)
                             {
