@@ -241,6 +241,9 @@ namespace Lorrania.Accounting
                     XRLabel label = report.Detail.Controls[i] as XRLabel;
                     if (label != null)
                     {
+                        label.BeforePrint -= Label_BeforePrint;
+                        label.PreviewMouseMove -= Label_PreviewMouseMove;
+                        label.PreviewDoubleClick -= Label_PreviewDoubleClick;
                         label.BeforePrint += Label_BeforePrint;
                         label.PreviewMouseMove += Label_PreviewMouseMove;
                         label.PreviewDoubleClick += Label_PreviewDoubleClick;
