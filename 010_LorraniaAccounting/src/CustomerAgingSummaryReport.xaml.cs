@@ -509,6 +509,10 @@ namespace Lorrania.Accounting
 
             IsProcessing = true;
             SortData(_dataTable);
+            if (_dataTable != null)
+            {
+                DisplayResult(_dataTable);
+            }
             IsProcessing = false;
         }
         #endregion
