@@ -267,14 +267,14 @@ namespace Lorrania.Accounting
 
                     filterByComboBox.Items.Add(paymentMethod);
 
-                    for (int i = 0, count = CachedData.PaymentMethodList.Count; i < count; i++)
+                    List<PaymentMethod> sortedPaymentMethodList = [.. CachedData.PaymentMethodList.OrderBy(paymentMethod1 => paymentMethod1.Description)];
+
+                    for (int i = 0, count = sortedPaymentMethodList.Count; i < count; i++)
                     {
-                        PaymentMethod currentPaymentMethod = CachedData.PaymentMethodList[i];
+                        PaymentMethod currentPaymentMethod = sortedPaymentMethodList[i];
 
                         filterByComboBox.Items.Add(currentPaymentMethod);
                     }
-
-                    filterByComboBox.Items.SortDescriptions.Add(new SortDescription("Description", ListSortDirection.Ascending));
 
                     filterByComboBox.DisplayMemberPath = "Description";
                     break;
