@@ -813,7 +813,7 @@ namespace Lorrania.Accounting
 
                 if (this.searchDateRangePicker.EndDate != null)
                 {
-                    this._criteria.DateRangeTo = this.searchDateRangePicker.EndDate.Value;
+                    this._criteria.DateRangeTo = this.searchDateRangePicker.EndDate.Value.AddDays(1);
                 }
                 
                 if (this._criteria.DateRangeTo != null && this._criteria.DateRangeFrom != null && this._criteria.DateRangeTo < this._criteria.DateRangeFrom)
@@ -1002,6 +1002,7 @@ namespace Lorrania.Accounting
         {
             // A new deposit starts with an empty log list and a lines grid bound to its line
             // collection.
+            this._originalStatus = null;
             this._activityLogs = new List<ActivityLog>();
 
             this.LoadCustomerDepositLinesDataGridData();
