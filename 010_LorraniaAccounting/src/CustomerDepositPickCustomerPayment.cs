@@ -88,7 +88,8 @@ namespace Lorrania.Accounting
             int selectedIndex = -1;
             if (paymentMethodComboBox.Items.Count > 0)
             {
-                selectedIndex = 0;
+                PaymentMethod allPaymentMethods = paymentMethodComboBox.Items.Cast<PaymentMethod>().FirstOrDefault(paymentMethod => paymentMethod.Id <= 0);
+                selectedIndex = allPaymentMethods != null ? paymentMethodComboBox.Items.IndexOf(allPaymentMethods) : 0;
             }
             paymentMethodComboBox.SelectedIndex = selectedIndex;
             IsProcessing = false;
