@@ -1368,7 +1368,7 @@ namespace Lorrania.Accounting
                             }
                             else
                             {
-                                customerPaymentApply.PaymentAmount = paymentAmount;
+                                customerPaymentApply.PaymentAmount = Math.Max(paymentAmount, 0);
                             }
                         }
                         else
