@@ -83,7 +83,7 @@ namespace Lorrania.Accounting
             base.IsProcessing = true;
 
             DateTime today = DateTime.Today;
-            this.dateDateRangePicker.StartDate = today.AddDays(-today.Day);
+            this.dateDateRangePicker.StartDate = today.AddDays(1 - today.Day);
             this.dateDateRangePicker.EndDate = today;
 
             int selectedIndex = -1;
@@ -609,6 +609,11 @@ namespace Lorrania.Accounting
 
                                             // Add Detail Label
                                             XRLabel clonedDetailLabel = reportDesign.CloneLabel(label);
+                                            if (!detailLabelName)
+                                            {
+                                                label.WidthF = label.WidthF + _indent;
+                                                label.LeftF = label.LeftF + _indent;
+                                            }
                                             clonedDetailLabel.Name = originalLabelName.Replace("Label", "Level" + parentId.ToString() + "Label");
                                             clonedDetailLabel.DataBindings.Clear();
                                             clonedLabelbinding = new XRBinding(sourceLabelbinding.PropertyName, childReport.DataSource, sourceLabelbinding.DataMember, sourceLabelbinding.FormatString);
@@ -1378,11 +1383,11 @@ namespace Lorrania.Accounting
                         switch (show)
                         {
                             case ProfitAndLossReportShowEnum.thisMonth:
-                                fromDate = toDate.AddMonths(-1);
+                                fromDate = new DateTime(toDate.Year, toDate.Month, 1).AddDays(-1);
                                 break;
 
                             case ProfitAndLossReportShowEnum.thisQuarter:
-                                fromDate = toDate.AddMonths(-4);
+                                fromDate = new DateTime(toDate.Year, toDate.Month, 1).AddMonths(-3).AddDays(-1);
                                 break;
 
                             case ProfitAndLossReportShowEnum.thisYear:
