@@ -613,7 +613,7 @@ namespace Lorrania.Accounting
             try
             {
                 report.Parameters["DivisionName"].Value = UserContext.CurrentDivision.Name;
-                report.Parameters["SupplierName"].Value = _criteria.Supplier.Name;
+                report.Parameters["SupplierName"].Value = _criteria.Supplier != null ? _criteria.Supplier.Name : string.Empty;
                 report.Parameters["ReportFromDate"].Value = _criteria.DateRangeFrom;
                 report.Parameters["ReportToDate"].Value = _criteria.DateRangeTo;
             }
