@@ -1035,12 +1035,13 @@ namespace Lorrania.BusinessObjects
         }
 
         /// <summary>
-        /// Each Remove returns false without throwing when the credit is absent, so deleting a
-        /// credit that is not in a list leaves that list as it was.
+        /// A credit whose Id is not 0 is added to the deleted list. Each Remove returns false
+        /// without throwing when the credit is absent, so deleting a credit that is not in a list
+        /// leaves that list as it was.
         /// </summary>
         public void DeleteBillPaymentApplyCredit(BillPaymentApplyCredit billPaymentApplyCredit)
         {
-            DeletedBillPaymentApplyCreditList.Remove(billPaymentApplyCredit);
+            if (billPaymentApplyCredit.Id != 0) DeletedBillPaymentApplyCreditList.Add(billPaymentApplyCredit);
             BillPaymentApplyCreditList.Remove(billPaymentApplyCredit);
             // Same Id rule as ReplaceBillPaymentApplyCredit: only a credit whose Id is 0 also
             // leaves the mapped set and has its back-reference cleared.
