@@ -69,7 +69,7 @@ namespace Lorrania.BusinessObjects
         public bool IsDeleted { get { return _isDeleted; } set { _isDeleted = value; } }
 
         /// <summary>
-        /// Adds the identity hash from GetHashCode to the hash of Id; an int hashes to itself, so
+        /// Adds the hash from GetHashCode to the hash of Id; an int hashes to itself, so
         /// an Id of 7 adds 7.
         /// </summary>
         public int hashCode()
@@ -78,9 +78,9 @@ namespace Lorrania.BusinessObjects
         }
         /// <summary>
         /// Only an entity of exactly the same runtime type can be equal, so a subclass instance
-        /// never equals a base instance with the same Id. An Id of 0 falls back to reference
-        /// identity, so two new objects stay distinct. Any other Id is compared by value: two
-        /// QuoteBuyer objects with Id 5 are equal, and so are two with UNKNOWN_ID -1.
+        /// never equals a base instance with the same Id. An Id of 0 or below, such as UNKNOWN_ID,
+        /// falls back to reference identity, so two new objects stay distinct. Any other Id is
+        /// compared by value: two QuoteBuyer objects with Id 5 are equal.
         /// </summary>
         public override bool Equals(object obj)
         {
@@ -89,7 +89,7 @@ namespace Lorrania.BusinessObjects
 
             if (businessEntitoryBase != null && businessEntitoryBase.GetType() == GetType())
             {
-                if (Id == 0)
+                if (Id <= 0)
                 {
                     result = base.Equals(obj);    
                 }
@@ -102,11 +102,12 @@ namespace Lorrania.BusinessObjects
             return result;
         }
         /// <summary>
-        /// Returns the object-identity hash from object, not a value derived from Id.
+        /// Returns the object-identity hash from object for a new entity, otherwise a value derived
+        /// from Id, matching Equals.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return Id <= 0 ? base.GetHashCode() : Id.GetHashCode();
         }
         /// <summary>
         /// Deep-copies child collections before the flat property copy. Every field whose type is a
