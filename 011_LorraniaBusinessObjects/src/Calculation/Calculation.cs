@@ -44,17 +44,16 @@ namespace Lorrania.BusinessObjects.Calculation
 				KeyValuePair<string, decimal> var = variableList[i];
 				
 				string key = var.Key;
-				string value = var.Value.ToString();
+				string value = var.Value.ToString(CultureInfo.InvariantCulture);
 				
-				string decimalSeparator = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+				string decimalSeparator = CultureInfo.InvariantCulture.NumberFormat.NumberDecimalSeparator;
 				if(value.IndexOf(decimalSeparator) == -1)
 				{
 					value = value + decimalSeparator + "0"; 
 				}
 				
-				// Matching is by whole word. Under a dot-separator culture, with L=12 and W=2.5,
-				// "L*W/2" becomes "12.0*2.5/2" and evaluates to 15, while a name like LEN is left
-				// alone.
+				// Matching is by whole word. With L=12 and W=2.5, "L*W/2" becomes "12.0*2.5/2"
+				// and evaluates to 15, while a name like LEN is left alone.
 				formulaTemp = Regex.Replace(formulaTemp, @"\b" + key + @"\b", value);
 			}
 
@@ -80,10 +79,10 @@ namespace Lorrania.BusinessObjects.Calculation
 				formulaTemp = Regex.Replace(formulaTemp, "%", " mod ");
 
 				// 2.   运算
-				string temp =  _navigator.Evaluate(formulaTemp).ToString();
+				string temp =  Convert.ToString(_navigator.Evaluate(formulaTemp), CultureInfo.InvariantCulture);
 				// Division by zero gives Infinity, which decimal.Parse rejects, so such formulas
 				// return null just like malformed ones.
-				result = decimal.Parse(temp);
+				result = decimal.Parse(temp, NumberStyles.Float, CultureInfo.InvariantCulture);
 			}
 			catch
 			{
