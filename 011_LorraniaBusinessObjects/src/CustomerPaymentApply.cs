@@ -450,12 +450,12 @@ namespace Lorrania.BusinessObjects
 		}
 
 		/// <summary>
-		/// Takes the credit out of the deleted list and then the working list; Collection.Remove
+		/// Adds the credit to the deleted list and then takes it out of the working list; Collection.Remove
 		/// returns false for an item that is not present, so an absent credit does not throw.
 		/// </summary>
 		public void DeleteCustomerPaymentApplyCredit(CustomerPaymentApplyCredit customerPaymentApplyCredit)
 		{
-			DeletedCustomerPaymentApplyCreditList.Remove(customerPaymentApplyCredit);
+			DeletedCustomerPaymentApplyCreditList.Add(customerPaymentApplyCredit);
 
 			CustomerPaymentApplyCreditList.Remove(customerPaymentApplyCredit);
 
