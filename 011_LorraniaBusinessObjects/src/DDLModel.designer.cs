@@ -282,8 +282,8 @@ namespace Lorrania.BusinessObjects
 
         public override int Id
         {
-            get { return this._DepartmentPK; }
-            set { this._DepartmentPK = value; }
+            get { return this.DepartmentPK; }
+            set { this.DepartmentPK = value; }
         }
 
         ObservableCollection<User> _userList =new ObservableCollection<User>();
