@@ -64,8 +64,7 @@ namespace Lorrania.BusinessObjects.ImportExport
                                             "Shipping2","ShippingAddress2","100",
                                             "State","ShippingState","100",
                                             "City","ShippingCity","100",
-                                            "Zip Code","ShippingZipCode","100",
-                                            "Terms","Terms","100"};
+                                            "Zip Code","ShippingZipCode","100"};
 
         public override bool CheckDuplicate(Object dbItem)
         {
