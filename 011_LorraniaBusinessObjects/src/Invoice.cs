@@ -723,7 +723,7 @@ namespace Lorrania.BusinessObjects
 		
 		/// <summary>
 		/// Calculate sets this to the sum of the extended amounts of lines whose Taxable flag is
-		/// null or false.
+		/// null or false, and of taxable lines whose own taxes came to zero or less.
 		/// </summary>
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_NonTaxableAmount", DbType="Decimal(17,5)", UpdateCheck=UpdateCheck.Never)]
 		public System.Nullable<decimal> NonTaxableAmount
@@ -2444,11 +2444,15 @@ namespace Lorrania.BusinessObjects
                     
                     // The extended amount counts as taxable only when the line's taxes come to
                     // more than zero, so a taxable line whose rates are all zero or missing, or a
-                    // negative line, is added to neither TaxableAmount nor NonTaxableAmount; its
-                    // tax amounts are still added to the tax totals.
+                    // negative line, is added to NonTaxableAmount instead; its tax amounts are
+                    // still added to the tax totals.
                     if (taxableLineAmount > 0)
                     {
                         taxableAmount += extendedAmount;
+                    }
+                    else
+                    {
+                        nonTaxableAmount += extendedAmount;
                     }
                 }
                 else
