@@ -1726,8 +1726,8 @@ namespace Lorrania.BusinessObjects {
 		}
 
 		/// <summary>
-		/// Compacts and orders the break slots. It reads the quantity, price and markup of all
-		/// eight slots, drops empty and duplicate-quantity slots, and sorts the rest by quantity.
+		/// Compacts and orders the break slots. It reads the quantity, price, markup, sell price and
+		/// list price of all eight slots, drops empty and duplicate-quantity slots, and sorts the rest by quantity.
 		/// It then writes them back to slots 1 upward and nulls the remaining slots. Example: slot
 		/// 1 (100, 8), slot 2 empty, slot 3 (10, 9, markup 20), slot 4 (no quantity, price 12) and
 		/// slot 5 (10, 7) become slot 1 (1, 12), slot 2 (10, 9, 20), slot 3 (100, 8), with slots 4
@@ -1750,6 +1750,8 @@ namespace Lorrania.BusinessObjects {
 				PropertyInfo QuantityProperty = type.GetProperty("Quantity" + count.ToString());
 				PropertyInfo PriceProperty = type.GetProperty("Price" + count.ToString());
 				PropertyInfo MarkupProperty = type.GetProperty("MarkupPercentage" + count.ToString());
+				PropertyInfo SellPriceProperty = type.GetProperty("SellPrice" + count.ToString());
+				PropertyInfo MSRPProperty = type.GetProperty("MSRP" + count.ToString());
 
 				BreakOut newBreakOut = new BreakOut();
 				// GetValue returns the decimal? boxed; a null value comes back as null and casts
@@ -1757,6 +1759,8 @@ namespace Lorrania.BusinessObjects {
 				newBreakOut.Quantity = (decimal?)QuantityProperty.GetValue(this, null);
 				newBreakOut.Price = (decimal?)PriceProperty.GetValue(this, null);
 				newBreakOut.MarkupPercentage = (decimal?)MarkupProperty.GetValue(this, null);
+				newBreakOut.SellPrice = (decimal?)SellPriceProperty.GetValue(this, null);
+				newBreakOut.MSRP = (decimal?)MSRPProperty.GetValue(this, null);
 
 				// A slot with no quantity, price or markup counts as empty and is skipped, which
 				// is how gaps between filled slots disappear.
@@ -1788,6 +1792,8 @@ namespace Lorrania.BusinessObjects {
 				PropertyInfo QuantityProperty = type.GetProperty("Quantity" + count.ToString());
 				PropertyInfo PriceProperty = type.GetProperty("Price" + count.ToString());
 				PropertyInfo MarkupProperty = type.GetProperty("MarkupPercentage" + count.ToString());
+				PropertyInfo SellPriceProperty = type.GetProperty("SellPrice" + count.ToString());
+				PropertyInfo MSRPProperty = type.GetProperty("MSRP" + count.ToString());
 
 				// Slot numbers run from 1 while list indexes run from 0, so slot count takes
 				// element count - 1.
@@ -1802,12 +1808,16 @@ namespace Lorrania.BusinessObjects {
 					QuantityProperty.SetValue(this, breakOut.Quantity, null);
 					PriceProperty.SetValue(this, breakOut.Price, null);
 					MarkupProperty.SetValue(this, breakOut.MarkupPercentage, null);
+					SellPriceProperty.SetValue(this, breakOut.SellPrice, null);
+					MSRPProperty.SetValue(this, breakOut.MSRP, null);
 				}
 				else
 				{
 					QuantityProperty.SetValue(this, null, null);
 					PriceProperty.SetValue(this, null, null);
 					MarkupProperty.SetValue(this, null, null);
+					SellPriceProperty.SetValue(this, null, null);
+					MSRPProperty.SetValue(this, null, null);
 				}
 			}
 		}
