@@ -468,8 +468,8 @@ namespace Lorrania.BusinessObjects
 		}
 		
 		/// <summary>
-		/// Read-only from outside. Nothing in this class adds to it; assigning LookupTableValueList
-		/// only resets it.
+		/// Read-only from outside. DeleteLookupTableValue adds saved values to it; assigning
+		/// LookupTableValueList only resets it.
 		/// </summary>
 		public ObservableCollection<LookupTableValue> DeletedLookupTableValueList 
         {
@@ -519,6 +519,10 @@ namespace Lorrania.BusinessObjects
 			if((lookupTableValue.Id == default(int)) && (this.LookupTableValues != null))
 			{
 				this.LookupTableValues.Remove(lookupTableValue);
+			}
+			else if (lookupTableValue.Id != default(int))
+			{
+				this.DeletedLookupTableValueList.Add(lookupTableValue);
 			}
 		}
 		#endregion
