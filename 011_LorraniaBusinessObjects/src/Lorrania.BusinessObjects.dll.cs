@@ -71,7 +71,7 @@ namespace Lorrania.BusinessObjects {
         {
             get 
             {
-                string message = Message;
+                string message = Message ?? String.Empty;
                 // "\r\n" is replaced before "\n" so a Windows line break becomes one space rather
                 // than two; a lone "\r" is left as it is.
                 message = message.Replace("\r\n", " ");
