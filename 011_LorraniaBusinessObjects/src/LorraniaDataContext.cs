@@ -2556,7 +2556,7 @@ namespace Lorrania.BusinessObjects
 			return ((int)(result.ReturnValue));
 		}
 		
-		[global::System.Data.Linq.Mapping.FunctionAttribute(Name="dbo.usp_DeleteChildQuoteAssembly", IsComposable=true)]
+		[global::System.Data.Linq.Mapping.FunctionAttribute(Name="dbo.usp_DeleteChildQuoteAssembly")]
 		public object usp_DeleteChildQuoteAssembly([global::System.Data.Linq.Mapping.ParameterAttribute(Name="ParentQuoteAssemblyPK", DbType="Int")] System.Nullable<int> parentQuoteAssemblyPK)
 		{
 			IExecuteResult result = this.ExecuteMethodCall(this, ((MethodInfo)(MethodBase.GetCurrentMethod())), parentQuoteAssemblyPK);
@@ -2633,14 +2633,14 @@ namespace Lorrania.BusinessObjects
 			return ((int)(result.ReturnValue));
 		}
 		
-		[global::System.Data.Linq.Mapping.FunctionAttribute(Name="dbo.usp_UpdateChildrenFullLocation", IsComposable=true)]
+		[global::System.Data.Linq.Mapping.FunctionAttribute(Name="dbo.usp_UpdateChildrenFullLocation")]
 		public object usp_UpdateChildrenFullLocation([global::System.Data.Linq.Mapping.ParameterAttribute(Name="ParentLocationPK", DbType="Int")] System.Nullable<int> parentLocationPK)
 		{
 			IExecuteResult result = this.ExecuteMethodCall(this, ((MethodInfo)(MethodBase.GetCurrentMethod())), parentLocationPK);
 			return result.ReturnValue;
 		}
 		
-		[global::System.Data.Linq.Mapping.FunctionAttribute(Name="dbo.usp_UpdateFullLocation", IsComposable=true)]
+		[global::System.Data.Linq.Mapping.FunctionAttribute(Name="dbo.usp_UpdateFullLocation")]
 		public object usp_UpdateFullLocation([global::System.Data.Linq.Mapping.ParameterAttribute(Name="ParentLocationPK", DbType="Int")] System.Nullable<int> parentLocationPK)
 		{
 			IExecuteResult result = this.ExecuteMethodCall(this, ((MethodInfo)(MethodBase.GetCurrentMethod())), parentLocationPK);
