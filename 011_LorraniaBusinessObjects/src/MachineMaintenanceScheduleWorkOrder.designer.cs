@@ -1791,7 +1791,7 @@ namespace Lorrania.BusinessObjects
                 case "002":
                         if (CycleDueBy > 1)
                         {
-                            this.DueDateTime = CycleEstimateDownTimeType.GetDueByDateTime(startDateTime, CycleDueBy.Value);
+                            this.DueDateTime = machineMaintenanceSchedule.MachineMaintenanceCycleType.GetDueByDateTime(startDateTime, CycleDueBy.Value);
                         int addDays = 0;
                             for (int x = 0; x < CycleDueBy.Value; x++)
                             {
