@@ -366,7 +366,7 @@ namespace Lorrania.BusinessObjects
                     unattendedPercentage = this.UnattendedPercentage.Value / 100;
                 }
 
-                runLaborCost = (employeeRate + employeeOverHeadRate) * unattendedPercentage * (runTime / 60M);
+                runLaborCost = (employeeRate + employeeOverHeadRate) * employees * unattendedPercentage * (runTime / 60M);
             }
             else
             {
