@@ -591,7 +591,7 @@ namespace Lorrania.BusinessObjects
 							{
 								decimal newStockPieces = 1;  // Since it is sheet, 1 piece of sheet is used to cut the parts from
 								decimal variable1 = weightFactor * thickness * blankWidth * blankLength / partsPerBlank;
-								unitPrice = variable1 * partsPerBlank * newStockPieces;
+								unitPrice = effectivePrice * variable1 * partsPerBlank * newStockPieces;
 							}
 						}
 					}
