@@ -471,7 +471,7 @@ namespace Lorrania.BusinessObjects
                 decimal result = 0;
                 if (this.Item != null)
                 {
-                    if (this.Item.ItemType.Code == "002")
+                    if (this.Item.ItemType != null && this.Item.ItemType.Code == "002")
                     {
                         decimal weight = 0;
                         if (this.PieceWeight != null)
