@@ -217,7 +217,7 @@ namespace Lorrania.BusinessObjects
             {
                 returnPercentage = 100 - 100 * ((partWidth * partLength * piecesPerBlank) / (blankWidth * blankLength));
             }
-            else if (blankLength > 0)
+            else if ((blankLength > 0) && (piecesPerBlank != 0))
             {
                 returnPercentage = (100 - 100 * (partLength / blankLength)) / piecesPerBlank;
             }
@@ -361,8 +361,8 @@ namespace Lorrania.BusinessObjects
                         }
                         else if (sheetLength > 0)
                         {
-                            if ((currentCalculationType.Code.Equals("202"))
-                                || (currentCalculationType.Code.Equals("206")))
+                            if ((currentCalculationType != null) && ((currentCalculationType.Code.Equals("202"))
+                                || (currentCalculationType.Code.Equals("206"))))
                             {
                                 decimal quantityRequired = 0;
                                 if ((this.StockPieces.HasValue == true) && (this.StockPieces.Value != 0))
@@ -397,8 +397,8 @@ namespace Lorrania.BusinessObjects
                                 itemThickness = this.Thickness.Value;
                             }
 
-                            if ((currentCalculationType.Code.Equals("202"))
-                               || (currentCalculationType.Code.Equals("206")))
+                            if ((currentCalculationType != null) && ((currentCalculationType.Code.Equals("202"))
+                               || (currentCalculationType.Code.Equals("206"))))
                             {
                                 if (piecesPerPart != 0)
                                 {
@@ -533,7 +533,7 @@ namespace Lorrania.BusinessObjects
                                 lineAmount = quantity * itemUnitPrice;
                             }
 
-                            if (setupChargeInclusiveOfMinimum == true)
+                            if ((setupChargeInclusiveOfMinimum == true) && ((itemQuantityPerInverse != 1) || (quantity == 0)))
                             {
                                 lineAmount += itemSetupChargeAmount;
                             }
