@@ -2660,7 +2660,10 @@ namespace Lorrania.BusinessObjects
                 // Reached when the blank width is 0 but the length is positive. For example, part
                 // length 5, blank length 12 and 2 parts per blank give (100 - 41.666…) / 2 = about
                 // 29.17.
-                result = (100 - (100 * (partLength / blankLength))) / partsPerBlank;
+                if (partsPerBlank != 0)
+                {
+                    result = (100 - (100 * (partLength / blankLength))) / partsPerBlank;
+                }
             }
             return result;
         }
