@@ -1989,6 +1989,7 @@ namespace Lorrania.BusinessObjects
 		
 		public void DeleteQualityControl(QualityControl qualityControl)
 		{
+			this.DeletedQualityControlList.Add(qualityControl);
 			this.QualityControlList.Remove(qualityControl);
 		}
 
