@@ -3139,9 +3139,9 @@ namespace Lorrania.BusinessObjects
             int index = SalesOrderLineItemInventoryLocationList.IndexOf(oldSalesOrderLineItemInventoryLocation);
             SalesOrderLineItemInventoryLocationList.RemoveAt(index);
 
-            if (oldSalesOrderLineItemInventoryLocation.Id == 0 && SalesOrderLineItemInventoryLocationList != null)
+            if (oldSalesOrderLineItemInventoryLocation.Id == 0 && SalesOrderLineItemInventoryLocations != null)
             {
-                SalesOrderLineItemInventoryLocationList.Remove(oldSalesOrderLineItemInventoryLocation);
+                SalesOrderLineItemInventoryLocations.Remove(oldSalesOrderLineItemInventoryLocation);
             }
 
             SalesOrderLineItemInventoryLocationList.Insert(index, newSalesOrderLineItemInventoryLocation);
@@ -3157,9 +3157,9 @@ namespace Lorrania.BusinessObjects
 			DeletedSalesOrderLineItemInventoryLocationList.Add(salesOrderLineItemInventoryLocation);
 			SalesOrderLineItemInventoryLocationList.Remove(salesOrderLineItemInventoryLocation);
 
-            if (salesOrderLineItemInventoryLocation.Id == 0 && SalesOrderLineItemInventoryLocationList != null)
+            if (salesOrderLineItemInventoryLocation.Id == 0 && SalesOrderLineItemInventoryLocations != null)
             {
-                SalesOrderLineItemInventoryLocationList.Remove(salesOrderLineItemInventoryLocation);
+                SalesOrderLineItemInventoryLocations.Remove(salesOrderLineItemInventoryLocation);
             }
 		}
 
@@ -3217,9 +3217,9 @@ namespace Lorrania.BusinessObjects
             int index = KitList.IndexOf(oldKit);
             KitList.RemoveAt(index);
 
-            if (oldKit.Id == 0 && KitList != null)
+            if (oldKit.Id == 0 && Kits != null)
             {
-                KitList.Remove(oldKit);
+                Kits.Remove(oldKit);
             }
 
             KitList.Insert(index, newKit);
@@ -3235,9 +3235,9 @@ namespace Lorrania.BusinessObjects
 			DeletedKitList.Add(kit);
 			KitList.Remove(kit);
 
-            if (kit.Id == 0 && KitList != null)
+            if (kit.Id == 0 && Kits != null)
             {
-                KitList.Remove(kit);
+                Kits.Remove(kit);
             }
 		}
 
