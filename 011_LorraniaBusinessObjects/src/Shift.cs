@@ -2902,9 +2902,9 @@ namespace Lorrania.BusinessObjects
 
       if (scheduledStart != null && scheduledEnd != null && scheduledStart > scheduledEnd)
       {
-        // When start is later than end, the subtraction is reversed, so the result is never
-        // negative. Example: start 22:00 and end 06:00 give 16.0.
-        TimeSpan ts = scheduledStart.Value - scheduledEnd.Value;
+        // When start is later than end, the shift runs past midnight, so the end is taken on the
+        // following day. Example: start 22:00 and end 06:00 give 8.0.
+        TimeSpan ts = scheduledEnd.Value.Add(TimeSpan.FromDays(1)) - scheduledStart.Value;
         decimal shiftLength = (decimal)(double)ts.TotalHours;
         return shiftLength;
       }
