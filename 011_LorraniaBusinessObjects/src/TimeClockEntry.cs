@@ -1261,7 +1261,7 @@ namespace Lorrania.BusinessObjects
 			{
 				if (Shift.DailyMinusShift.Value > 0)
 				{
-					if (Shift.NoRoundingLunch == false && shiftLunchInSpan != null)
+					if (Shift.NoRoundingLunch == false && ShiftLunchInSpan != null)
 					{
 						// Is within configured minutes after lunch return
 						if (normalizedLunchIn != null)
