@@ -30,7 +30,7 @@ namespace Lorrania.BusinessObjects.Utilities
                 return CURRENT_CONNECTION_STRING;
             }
 
-            string connectionString = "";
+            string connectionString = CURRENT_CONNECTION_STRING;
 
             System.IO.StreamReader fileReader = System.IO.File.OpenText(ZalteVex.FILE_USER_PREFERENCES_PATH);
             string lineText = null;
