@@ -3,6 +3,7 @@
  * fewer digits or no '.', the split or substring fails and the text comes back unchanged.
  */
 using System;
+using System.Globalization;
 
 namespace Lorrania.BusinessObjects.Utilities
 {
@@ -10,7 +11,7 @@ namespace Lorrania.BusinessObjects.Utilities
     {
         public static string FormatDecimalString(decimal originalDecimal, int places)
         {
-            string returnString = originalDecimal.ToString();
+            string returnString = originalDecimal.ToString(CultureInfo.InvariantCulture);
 
             try
             {
