@@ -263,9 +263,9 @@ namespace Lorrania.Client.AddWorkOrder
                     {
                         WorkOrder newWO = _workOrderManager.FindById(data.Id);
                         //Get List of WO Jobs.
-                        newWO.WorkOrderJobList = new ObservableCollection<WorkOrderJob>();
                         if (newWO != null)
                         {
+                            newWO.WorkOrderJobList = new ObservableCollection<WorkOrderJob>();
                             List<WorkOrderJob> woJobTemp = _workOrderJobManager.FindByWorkOrderId(newWO.Id);
                             if (woJobTemp != null)
                             {
@@ -917,7 +917,7 @@ namespace Lorrania.Client.AddWorkOrder
                         WorkOrder.DueDate = selectedJobNumberQuery.DueDate;
                         WorkOrder.CustomerOnDockDate = selectedJobNumberQuery.DueDate;
                     }
-                    customerOnDockDateTextBox.Text = WorkOrder.CustomerOnDockDate.Value.ToShortDateString();
+                    customerOnDockDateTextBox.Text = WorkOrder.CustomerOnDockDate != null ? WorkOrder.CustomerOnDockDate.Value.ToShortDateString() : string.Empty;
                     dueDatePicker.Value = WorkOrder.DueDate;
                 }
 
@@ -967,7 +967,7 @@ namespace Lorrania.Client.AddWorkOrder
                     JobNumberQuery jobNumberQuery = results[i];
                     if (date == null)
                     {
-                        date = SetDueDate(jobNumberQuery.DueDate.Value);
+                        date = jobNumberQuery.DueDate != null ? SetDueDate(jobNumberQuery.DueDate.Value) : null;
                         if (jobNumberQuery.SalesOrderId != null)
                         {
                             salesOrderId = jobNumberQuery.SalesOrderId.Value;
@@ -1634,7 +1634,7 @@ namespace Lorrania.Client.AddWorkOrder
             }
             else
             {
-                JobNumberQuery jobQ = resultCollection[0];
+                JobNumberQuery jobQ = _selectedJobNumberQueryList[0];
                 List<JobNumberQuery> jobList = _selectedJobNumberQueryList.Where(c => c.ItemId == jobQ.ItemId).ToList();
 
                 if (WorkOrder != null && jobList.Count == _selectedJobNumberQueryList.Count)
@@ -1733,10 +1733,9 @@ namespace Lorrania.Client.AddWorkOrder
                 WorkOrder.CustomerOnDockDate = dueDatePicker.Value;
             }
 
-            if (searchRouterTextBox.Text != string.Empty)
+            if (searchRouterTextBox.Text != string.Empty && WorkOrder.Router == null)
             {
-                int wrkNumber = Convert.ToInt32(searchRouterTextBox.Text);
-                WorkOrder.Router = _routerManager.FindLastByItemId(WorkOrder.Item.Id);
+                WorkOrder.Router = _routerManager.FindByRouterNumber(searchRouterTextBox.Text.Trim());
             }
 
             if (_selectedJobNumberQueryList != null && _selectedJobNumberQueryList.Count > 0)
@@ -1866,6 +1865,7 @@ namespace Lorrania.Client.AddWorkOrder
 
             if (workOrderListTemp == null)
             {
+                IsProcessing = false;
                 return false;
             }
 
@@ -2041,11 +2041,11 @@ namespace Lorrania.Client.AddWorkOrder
                         }
                     }
 
-                    if (workOrder.QuantityRequired == null)
+                    if (workOrder.QuantityRequired == null || workOrder.QuantityRequired == 0)
                     {
                         decimal quantity = jobNumberQueriesList.Sum(r => r.QuantityToFabricate).Value;
-                        workOrder.QuantityRequired += quantity;
-                        workOrder.QuantityFab += quantity;
+                        workOrder.QuantityRequired = quantity;
+                        workOrder.QuantityFab = (workOrder.QuantityFab ?? 0) + quantity;
                     }
 
                     if (workOrder.DueDate == null)
@@ -2118,8 +2118,8 @@ namespace Lorrania.Client.AddWorkOrder
             if (salesOrderLine != null)
             {
                 WorkOrder.Item = salesOrderLine.Item;
-                WorkOrder.PartNumber = salesOrderLine.Item.PartNumber;
-                WorkOrder.Revision = salesOrderLine.Item.Revision;
+                WorkOrder.PartNumber = salesOrderLine.Item != null ? salesOrderLine.Item.PartNumber : null;
+                WorkOrder.Revision = salesOrderLine.Item != null ? salesOrderLine.Item.Revision : null;
                 SalesOrder salesOrder = _salesOrderManager.FindById(salesOrderLine.SalesOrderFK.Value);
 
                 WorkOrder.Party = new Party();
@@ -2127,7 +2127,10 @@ namespace Lorrania.Client.AddWorkOrder
                 if (salesOrder.CustomerFK != null)
                 {
                     WorkOrder.Party = CachedData.PartyList.Where(p => p.Id == salesOrder.CustomerFK.Value).FirstOrDefault();
-                    searchCustomerTextBox.Text = WorkOrder.Party.Name;
+                    if (WorkOrder.Party != null)
+                    {
+                        searchCustomerTextBox.Text = WorkOrder.Party.Name;
+                    }
                 }
             }
         }
