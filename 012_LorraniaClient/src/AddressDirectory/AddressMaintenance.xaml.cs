@@ -578,6 +578,7 @@ namespace Lorrania.Client.AddressDirectory
                 Address address = new Address();
                 address.CopyWithOutPKFrom(Address);
                 Address = address;
+                _copyAddress = false;
             }
         }
 
