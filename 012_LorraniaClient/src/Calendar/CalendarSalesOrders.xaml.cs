@@ -121,7 +121,9 @@ namespace Lorrania.Client.Calendar
             {
                 Match match = Regex.Match(e.Appointment.Subject, @"((\d+)[\s])+"); //part up to first space "Job#234554 " 
 
-                List<JobNumberQuery> JobNumberQuerys = _jobs.Where(j => j.JobNumber == int.Parse(match.Groups[1].Value) && j.JobNumber != null).ToList();
+                int jobNumber = 0;
+                bool hasNumber = match.Success && int.TryParse(match.Groups[1].Value, out jobNumber);
+                List<JobNumberQuery> JobNumberQuerys = _jobs.Where(j => hasNumber && j.JobNumber == jobNumber && j.JobNumber != null).ToList();
 
                 if (JobNumberQuerys.Count > 0)
                 {
