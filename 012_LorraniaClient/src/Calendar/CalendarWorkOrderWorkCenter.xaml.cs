@@ -87,8 +87,8 @@ namespace Lorrania.Client.Calendar
                     string statusDescription = _dt.Rows[count]["WorkOrderStatus_Description"].ToString();
                     if (statusDescription != "Closed")
                     {
-                        string woNumber = (string)_dt.Rows[count]["WorkOrder_WorkOrderNumber"];
-                        string woPartNumber = (string)_dt.Rows[count]["WorkOrder_PartNumber"];
+                        string woNumber = _dt.Rows[count]["WorkOrder_WorkOrderNumber"] as string;
+                        string woPartNumber = _dt.Rows[count]["WorkOrder_PartNumber"] as string;
                         int woaPK = Convert.ToInt32(_dt.Rows[count]["WorkOrderAssembly_WorkOrderAssemblyPK"]);
                         // The Schedule Start Date and Time cannot be null.
                         DateTime scheduleStartDateAndTime = _dt.Rows[count]["WorkOrderAssembly_ScheduleStartDateAndTime"] != DBNull.Value ?
@@ -98,11 +98,9 @@ namespace Lorrania.Client.Calendar
                         decimal expectedHours = _dt.Rows[count]["WorkOrderAssembly_TotalEstimatedHours"] != DBNull.Value ?
                             (decimal)_dt.Rows[count]["WorkOrderAssembly_TotalEstimatedHours"] : 0.00m;
 
-                        int contains = expectedHours.ToString().IndexOf(".");
-                        string hour = expectedHours.ToString();
-                        int expectedHour = Convert.ToInt32(hour.Substring(0, contains));
+                        int expectedHour = (int)Math.Truncate(expectedHours);
 
-                        int expectedMin = Convert.ToInt32(hour.Substring(++contains, 2));
+                        int expectedMin = (int)Math.Round((expectedHours - expectedHour) * 60m);
 
                         apt.Start = scheduleStartDateAndTime;
                         apt.End = scheduleEndDateAndTime.AddHours(expectedHour).AddMinutes(expectedMin);
