@@ -77,17 +77,15 @@ namespace Lorrania.Client.Calendar
                     String status = _dt.Rows[j]["WorkOrderStatus_Description"].ToString();
                     if (status != "Closed")
                     {
-                        string wonumber = (String)_dt.Rows[j]["WorkOrder_WorkOrderNumber"];
-                        string drawingnumber = (String)_dt.Rows[j]["WorkOrder_PartNumber"];
+                        string wonumber = _dt.Rows[j]["WorkOrder_WorkOrderNumber"] as String;
+                        string drawingnumber = _dt.Rows[j]["WorkOrder_PartNumber"] as String;
                         int pk = Convert.ToInt32(_dt.Rows[j]["WorkOrderAssembly_WorkOrderAssemblyPK"]);
                         DateTime startdatetime = _dt.Rows[j]["WorkOrderAssembly_ScheduleStartDateAndTime"] != DBNull.Value ? Convert.ToDateTime(_dt.Rows[j]["WorkOrderAssembly_ScheduleStartDateAndTime"]) : DateTime.Now;
                         DateTime estimatedenddatetime = _dt.Rows[j]["WorkOrderAssembly_ScheduleEndDateAndTime"] != DBNull.Value ? Convert.ToDateTime(_dt.Rows[j]["WorkOrderAssembly_ScheduleEndDateAndTime"]) : DateTime.Now;
                         decimal dechrs = _dt.Rows[j]["WorkOrderAssembly_TotalEstimatedHours"] != DBNull.Value ? (Decimal)_dt.Rows[j]["WorkOrderAssembly_TotalEstimatedHours"] : 0.00m;
 
-                        int dotIndex = dechrs.ToString().IndexOf(".");
-                        string wohrsdecimal = dechrs.ToString();
-                        int hrs = Convert.ToInt32(wohrsdecimal.Substring(0, dotIndex));
-                        int min = Convert.ToInt32(wohrsdecimal.Substring(dotIndex = dotIndex + 1, 2));
+                        int hrs = (int)Math.Truncate(dechrs);
+                        int min = (int)Math.Round((dechrs - hrs) * 60);
                         apt.Start = startdatetime;
                         apt.End = estimatedenddatetime.AddHours(hrs).AddMinutes(min);
 
@@ -131,7 +129,7 @@ namespace Lorrania.Client.Calendar
             {
                 System.Text.RegularExpressions.Match match = System.Text.RegularExpressions.Regex.Match(e.Appointment.Subject, @"((\d+)[\s])+");
 
-                WorkOrder workOrder = _workOrderManager.FindById(Convert.ToInt32(match.Groups[1].Value));
+                WorkOrder workOrder = match.Success ? _workOrderManager.FindById(Convert.ToInt32(match.Groups[1].Value)) : null;
                 if (workOrder != null)
                 {
                     ViewSelected(workOrder);
