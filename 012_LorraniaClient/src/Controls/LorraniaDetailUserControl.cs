@@ -312,7 +312,8 @@ namespace Lorrania.Client.Controls
 
         public void LorraniaDetailUserControl_Closing(object sender, CancelEventArgs e)
         {
-            CheckSave();
+            if (CheckSave() == System.Windows.Forms.DialogResult.Abort)
+                e.Cancel = true;
         }
        
 
@@ -418,7 +419,7 @@ namespace Lorrania.Client.Controls
             else
                 UIManager.UIManager.ShowSuccessMessage(LorraniaGUILanguage.GetGUIText("Common", "SaveCompletedMessage"));
 
-            if (this.CloseAfterSave)
+            if (this.CloseAfterSave && !hasError)
                 this.CloseWindow();
 
             return true;
