@@ -35,14 +35,15 @@ namespace Lorrania.Client.Controls
         }
         protected void CloseButton_Click(object sender, RoutedEventArgs e)
         {
-            CanClose();
-            CloseWindow();
+            if (CanClose())
+                CloseWindow();
         }
         protected void MaintenanceUserControl_Loaded(object sender, RoutedEventArgs e)
         {
             if (Parent != null)
             {
                 LorraniaCloseableTabItem tabItem = (LorraniaCloseableTabItem)Parent;
+                tabItem.ClosedTab -= TabItem_ClosedTab;
                 tabItem.ClosedTab += TabItem_ClosedTab;
             }
         }
