@@ -180,10 +180,13 @@ namespace Lorrania.Client.Controls
 
             if (bo == null || !bo.Equals(WorkingData))
             {
+                BusinessEntityBase previous = WorkingData;
                 WorkingData = bo;
 
                 if (CheckSave() != DialogResult.Abort)
                     MainSelectionChanged(WorkingData);
+                else
+                    WorkingData = previous;
             }
 
             //if a search control, show select button
