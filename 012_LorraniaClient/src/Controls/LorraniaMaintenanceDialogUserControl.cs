@@ -422,9 +422,15 @@ namespace Lorrania.Client.Controls
 					if (ValidateSaveData())
 					{
 						CorrectSaveData();
-						SaveData();
-						EndSaveData();
-						DialogResult = System.Windows.Forms.DialogResult.OK;
+						if (SaveData())
+						{
+							EndSaveData();
+							DialogResult = System.Windows.Forms.DialogResult.OK;
+						}
+						else
+						{
+							retVal = false;
+						}
 					}
 					else
 					{
