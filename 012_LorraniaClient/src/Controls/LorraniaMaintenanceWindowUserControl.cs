@@ -548,7 +548,7 @@ namespace Lorrania.Client.Controls
 				// Set Main Buttons status
 				LorraniaDebug.StartWatch(8, this.Name + " - SetMainButtonsStatus");
 				SetMainButtonsStatus();
-				LorraniaDebug.StartWatch(8, this.Name + " - SetMainButtonsStatus");
+				LorraniaDebug.StopWatch(8, this.Name + " - SetMainButtonsStatus - Total Time:");
 			}
 			else
 			{
@@ -604,8 +604,14 @@ namespace Lorrania.Client.Controls
 					// Correct data before saving
 					CorrectSaveData();
 
-					SaveData();
-					EndSaveData();
+					if (SaveData())
+					{
+						EndSaveData();
+					}
+					else
+					{
+						result = false;
+					}
 				}
 				else
 				{
@@ -923,7 +929,7 @@ namespace Lorrania.Client.Controls
 
 		protected virtual void Copy()
 		{
-			if (IsEdit && ValidateSaveData())
+			if (IsEdit && !ValidateSaveData())
 			{
 				return;
 			}
@@ -1000,7 +1006,9 @@ namespace Lorrania.Client.Controls
 					{
 						index = GetMainListControlItemIndexOf(WorkingData);
 						// Make the list control continue selecting the old item
+						IsProcessing = true;
 						SelectMainListControlItem(index);
+						IsProcessing = false;
 						return;
 					}
 				}
