@@ -148,7 +148,17 @@ namespace Lorrania.Client.Controls
         {
             _searchTimer.Elapsed += (sender, e) =>
             {
-                this.Dispatcher.Invoke(new VoidDelegate(DoSearch));
+                this.Dispatcher.Invoke(new VoidDelegate(() =>
+                {
+                    try
+                    {
+                        DoSearch();
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(string.Format("Exception: {0}", ex.ToString()), "Error", MessageBoxButton.OK, MessageBoxImage.Error);
+                    }
+                }));
             };
         }
 
