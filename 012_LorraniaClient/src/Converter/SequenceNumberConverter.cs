@@ -21,7 +21,7 @@ namespace Lorrania.Client.Converter
                     int sequenceNumberLength = sequenceNumber.Length;
                     if (sequenceNumberLength >= 2)
                     {
-                        sequenceNumber = sequenceNumber.Substring(0, 2);
+                        sequenceNumber = sequenceNumber.Substring(0, sequenceNumberLength);
                     }
                     else
                     {
