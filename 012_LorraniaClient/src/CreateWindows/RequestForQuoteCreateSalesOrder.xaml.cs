@@ -194,7 +194,7 @@ namespace Lorrania.Client.CreateWindows
                     }
                 }
 
-                if (rfqLine.Item == null)
+                if (rfqLine.Item == null && rfqLine.ItemFK != null)
                 {
                     rfqLine.Item = _itemManager.FindById(rfqLine.ItemFK.Value);
                 }
@@ -219,7 +219,7 @@ namespace Lorrania.Client.CreateWindows
                     {
                         rfqSOLine.Price = lineQty.Price.Value;
                     }
-                    else
+                    else if (rfqSOLine.Item != null)
                     {
                         rfqSOLine.Price = rfqSOLine.Item.GetPrice(rfqSOLine.Quantity);
                     }
@@ -421,9 +421,9 @@ namespace Lorrania.Client.CreateWindows
 
                 //Minumum QOH
                 decimal miniQOH = 0;
-                if (_rfqToSalesOrder.Item.MaximumQuantityOnHand != null)
+                if (_rfqToSalesOrder.Item.MinimumQuantityOrder != null)
                 {
-                    miniQOH = _rfqToSalesOrder.Item.MaximumQuantityOnHand.Value;
+                    miniQOH = _rfqToSalesOrder.Item.MinimumQuantityOrder.Value;
                 }
                 minimumQuantityOnHandTextBox.Value = miniQOH;
 
@@ -1002,11 +1002,8 @@ namespace Lorrania.Client.CreateWindows
                 {
                     newSOLine.Cost = rfqLineQuantity.Cost;
                     newSOLine.MarkupPercentage = rfqLineQuantity.MarkupPercentage;
-                    if (rfqToSalesOrder.Surcharge > 0)
-                    {
-                        newSOLine.Price = rfqLineQuantity.Price + rfqToSalesOrder.Surcharge;
-                        newSOLine.ExtendedAmount = rfqLineQuantity.Quantity * (rfqLineQuantity.Price + rfqToSalesOrder.Surcharge);
-                    }                    
+                    newSOLine.Price = rfqToSalesOrder.Price + rfqToSalesOrder.Surcharge;
+                    newSOLine.ExtendedAmount = rfqToSalesOrder.Quantity * (rfqToSalesOrder.Price + rfqToSalesOrder.Surcharge);
                 }                
             }
 
@@ -1037,7 +1034,7 @@ namespace Lorrania.Client.CreateWindows
 
             if (resultParty != null)
             {
-                _requestForQuote.Buyer = CachedData.PartyList.Where(p => p.Id == resultParty.Id).FirstOrDefault();
+                SalesOrder.Party = CachedData.PartyList.Where(p => p.Id == resultParty.Id).FirstOrDefault();
                 this.ChangeEditStatus();
             }
         }
