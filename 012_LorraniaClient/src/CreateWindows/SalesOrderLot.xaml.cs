@@ -421,8 +421,15 @@ namespace Lorrania.Client.CreateWindows
 
         protected override bool ValidateSaveData()
         {
+            if (!LotDatesAreValid())
+            {
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("SalesOrderLot", "InvalidDateFormatDialogMessage"));
+                return false;
+            }
+
             if (_priceIntegrityCheck)
             {
+                SetUpQuanity();
                 if (quantity < RFQToSalesOrder.Quantity)
                 {
                     UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("RequestForQuoteCreateSalesOrder", "ShortLotQuantityDialogBoxMessage"));
@@ -432,6 +439,21 @@ namespace Lorrania.Client.CreateWindows
 
 
             return UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("SalesOrderLot", "SaveConfirmationDialogMessage"));
+        }
+
+        private bool LotDatesAreValid()
+        {
+            LorraniaQuantityTextBox[] quantityBoxes = { lineLotOneQuanityTextBox, lineLotTwoQuanityTextBox, lineLotThreeQuanityTextBox, lineLotFourQuanityTextBox, lineLotFiveQuanityTextBox, lineLotSixQuanityTextBox, lineLotSevenQuanityTextBox, lineLotEightQuanityTextBox, lineLotNineQuanityTextBox, lineLotTenQuanityTextBox };
+            LorraniaDateTextBox[] dateBoxes = { lineLotOneDateTextBox, lineLotTwoDateTextBox, lineLotThreeDateTextBox, lineLotFourDateTextBox, lineLotFiveDateTextBox, lineLotSixDateTextBox, lineLotSevenDateTextBox, lineLotEightDateTextBox, lineLotNineDateTextBox, lineLotTenDateTextBox };
+            DateTime dueDate;
+            for (int i = 0; i < quantityBoxes.Length; i++)
+            {
+                if (quantityBoxes[i].Value != null && !DateTime.TryParse(dateBoxes[i].Text.Trim(), out dueDate))
+                {
+                    return false;
+                }
+            }
+            return true;
         }
 
         #endregion
