@@ -126,7 +126,7 @@ namespace Lorrania.Client.CustomerSummary
         {
           CustomerAging customerAging = customerAgingList[j];
           var customerSummaryOrderInformation = new CustomerSummaryOrderInformation();
-          customerSummaryOrderInformation.Type = "Sales Order";
+          customerSummaryOrderInformation.Type = "Invoice";
           customerSummaryOrderInformation.Number = customerAging.InvoiceFK.HasValue ? customerAging.InvoiceFK.ToString() : String.Empty;
           customerSummaryOrderInformation.CreateDate = customerAging.DateStamp.HasValue ? customerAging.DateStamp.Value.ToShortDateString() : String.Empty;
           customerSummaryOrderInformation.DueDate = customerAging.DueDate.HasValue ? customerAging.DueDate.Value.ToShortDateString() : String.Empty;
@@ -138,7 +138,7 @@ namespace Lorrania.Client.CustomerSummary
 
       if (customerSummaryOrderInformationList.Count > 0)
       {
-        customerSummaryOrderInformationList = customerSummaryOrderInformationList.OrderBy(c => c.CreateDate).ToList();
+        customerSummaryOrderInformationList = customerSummaryOrderInformationList.OrderBy(c => String.IsNullOrEmpty(c.CreateDate) ? DateTime.MinValue : DateTime.Parse(c.CreateDate)).ToList();
       }
       LoadOpenOrdersDataGrid(customerSummaryOrderInformationList);
     }
