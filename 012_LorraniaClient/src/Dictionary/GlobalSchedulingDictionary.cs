@@ -26,7 +26,7 @@ namespace Lorrania.Client.Dictionary
                     _proSchedulingSortOptionsEnum.Add(MiscellaneousDictionary.ProSchedulingSortOptionsEnum.BillOfMaterialName,
                         LorraniaGUILanguage.GetGUIText("GlobalScheduling", "BillOfMaterialName"));
                     _proSchedulingSortOptionsEnum.Add(MiscellaneousDictionary.ProSchedulingSortOptionsEnum.BillOfMaterialNameDescending,
-                        LorraniaGUILanguage.GetGUIText("GlobalScheduling", "EstimatedHoursDescending"));
+                        LorraniaGUILanguage.GetGUIText("GlobalScheduling", "BillOfMaterialNameDescending"));
                 }
                 return _proSchedulingSortOptionsEnum;
             }
