@@ -95,7 +95,7 @@ namespace Lorrania.Client.Dictionary
         {
             get
             {
-                if (_invoiceSortOptionsCustomer == null)
+                if (_invoiceSortOptionsCustomer == null || _invoiceSortOptionsCustomer.ContainsKey(InvoiceSortOptionsCustomerEnum.Amount) != ShowAmount)
                 {
                     _invoiceSortOptionsCustomer = new Dictionary<InvoiceSortOptionsCustomerEnum, string>();
                     _invoiceSortOptionsCustomer.Add(InvoiceSortOptionsCustomerEnum.None, LorraniaGUILanguage.GetGUIText("Common", "None"));
@@ -113,7 +113,7 @@ namespace Lorrania.Client.Dictionary
         {
             get
             {
-                if (_invoiceSortOptionsDetail == null)
+                if (_invoiceSortOptionsDetail == null || _invoiceSortOptionsDetail.ContainsKey(InvoiceSortOptionsDetailEnum.Amount) != ShowAmount)
                 {
                     _invoiceSortOptionsDetail = new Dictionary<InvoiceSortOptionsDetailEnum, string>();
                     _invoiceSortOptionsDetail.Add(InvoiceSortOptionsDetailEnum.None, LorraniaGUILanguage.GetGUIText("Common", "None"));
