@@ -35,7 +35,7 @@ namespace Lorrania.Client.Dictionary
                 {
                     _workOrderViewOptionsEnum = new Dictionary<CommonViewOptionsEnum, String>();
                     _workOrderViewOptionsEnum.Add(CommonViewOptionsEnum.All, LorraniaGUILanguage.GetGUIText("Common", "All"));
-                    _workOrderViewOptionsEnum.Add(CommonViewOptionsEnum.Single, LorraniaGUILanguage.GetGUIText("ViewOptions", "SinglePOQuery"));
+                    _workOrderViewOptionsEnum.Add(CommonViewOptionsEnum.Single, LorraniaGUILanguage.GetGUIText("LaborCollectionViewOptionsDictionary", "SingleWOQuery"));
                 }
                 return _workOrderViewOptionsEnum;
             }
