@@ -460,6 +460,7 @@ namespace Lorrania.Client.Documents {
                     }
                     catch (Exception ex) {
                         UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDocumentErrorDialogMessage", new string[] {ex.ToString()}));
+                        return;
                     }
 
                     ObservableCollection<PickDocument> pickDocuments = this.documentsDataGrid.ItemsSource as ObservableCollection<PickDocument>;
@@ -590,7 +591,7 @@ namespace Lorrania.Client.Documents {
                     string printerName = string.Empty;
                     int printCopies = 0;
                     if (Lorrania.Client.Util.Util.ShowPrintDialog(out printerName, out printCopies)) {
-                        if (printCopies > 0) {
+                        for (int copy = 0; copy < printCopies; copy++) {
                             Lorrania.Client.Util.Util.PrintDocument(selectDocument, printerName);
                         }
                     }
