@@ -67,11 +67,13 @@ namespace Lorrania.Client.GanttChart
         public void AddTask(GanttTask task)
         {
             this.Tasks.Add(task);
+            task.Predecessors.ListChanged += new ListChangedEventHandler(this.Predecessors_ListChanged);
         }
 
         public void InsertTask(int index,GanttTask task)
         {
             this.Tasks.Insert(index,task);
+            task.Predecessors.ListChanged += new ListChangedEventHandler(this.Predecessors_ListChanged);
         }
 
         public void RemoveTask(GanttTask task)
@@ -158,6 +160,8 @@ namespace Lorrania.Client.GanttChart
                     {
                         //deleted
                         ScheduleGanttTaskPredecessor scheduleGanttTaskPredecessor = predecessors[e.NewIndex] as ScheduleGanttTaskPredecessor;
+                        if (scheduleGanttTaskPredecessor == null)
+                            break;
 
                         int deletedPredecessorFK = scheduleGanttTaskPredecessor.ScheduleDetailPredecessor.SucessorFK;
                         foreach (GanttTask task in this.GanttChartTaskListView.ItemsSource)
