@@ -227,7 +227,7 @@ namespace Lorrania.Client.ImportExport
 
             SendOrPostCallback SetAllButtonUICallback = null;
 
-            for (int i = 0; i < dataListView.Items.Count; i++)
+            for (int i = 0; i < _dataList.Count; i++)
             {
                 bDone = false;
 
@@ -315,12 +315,12 @@ namespace Lorrania.Client.ImportExport
 
                 if (_stopImporting)
                 {
-                    _stopImporting = false;
                     break;
                 }
             }
             Dispatcher.BeginInvoke(DispatcherPriority.Background, new SendOrPostCallback((a) =>
             {
+                _stopImporting = false;
                 SetAllButtons(true);
                 stopButton.Visibility = Visibility.Hidden;
                 importingProgressBar.Value = 0;
