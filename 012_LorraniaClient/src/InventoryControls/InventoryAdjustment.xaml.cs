@@ -565,6 +565,9 @@ namespace Lorrania.Client.InventoryControls
 
         private void ReserveQuantity()
         {
+            if (_inventoryParameter.Item == null || ItemInventoryLocation == null)
+                return;
+
             var itemInventoryTransactionType =
                 CachedData.ItemInventoryTransactionTypeList.Where(itemInventoryTransactionType1 => itemInventoryTransactionType1.Code == "012").FirstOrDefault();
 
