@@ -162,7 +162,7 @@ namespace Lorrania.Client.InventoryControls
                     Item it = new Item();
                     it.CopyIncludeChildrenFrom(exItem);
 
-                    returnItem = exItem;
+                    returnItem = it;
                 }
                 else
                 {
