@@ -127,6 +127,7 @@ namespace Lorrania.Client.InventoryControls
             this.containerTextBox.Focus();
 
             _originalQuantity = (ItemInventoryLocation.Quantity.HasValue) ? ItemInventoryLocation.Quantity.Value : 0;
+            _loc = ItemInventoryLocation.Location;
 
             base.SetupControlsForOpenExist();
         }
@@ -229,7 +230,7 @@ namespace Lorrania.Client.InventoryControls
 
         private void LocationTextBox_LostFocus(object sender, RoutedEventArgs e)
         {
-            if (_loc == null)
+            if (_loc == null || locationTextBox.Text != _loc.FullLocation)
             {
                 SearchForLocation();
             }
