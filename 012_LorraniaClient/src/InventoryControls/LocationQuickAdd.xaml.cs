@@ -137,7 +137,7 @@ namespace Lorrania.Client.InventoryControls
                 {
                     Location existLocation = new Location();
                     existLocation.CopyIncludeChildrenFrom(location);
-                    currentWorkingDataInfo = location;
+                    currentWorkingDataInfo = existLocation;
                 }
                 else
                 {
@@ -174,7 +174,7 @@ namespace Lorrania.Client.InventoryControls
                 if (this.codeTextBox.Text != string.Empty)
                 {
                     Location existLocation = _locationManager.FindByCode(this.codeTextBox.Text);
-                    if (existLocation != null)
+                    if (existLocation != null && existLocation.Id != Location.Id)
                     {
                         UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "CodeDuplicateValidationDialogMessage"));
                         this.codeTextBox.SelectAll();
