@@ -462,37 +462,41 @@ namespace Lorrania.Client.ItemKit
             {
                 if (KitInformation.RequestForQuoteLine != null)
                 {
-                    KitInformation.RequestForQuoteLineQuantity.IsChanged = true;
                     KitInformation.RequestForQuoteLine.IsChanged = true;
                     if (costHiddenValue.HasValue)
                     {
                         KitInformation.RequestForQuoteLine.Cost = costHiddenValue.Value;
-                        KitInformation.RequestForQuoteLineQuantity.Cost = costHiddenValue.Value;
                     }
                     else
                     {
                         KitInformation.RequestForQuoteLine.Cost = 0;
-                        KitInformation.RequestForQuoteLineQuantity.Cost = 0;
                     }
                     if (priceTextBox.Value == null)
                     {
                         KitInformation.RequestForQuoteLine.KitPrice = 0;
-                        KitInformation.RequestForQuoteLineQuantity.Price = 0;
-                        KitInformation.RequestForQuoteLineQuantity.PriceType =
-                            CachedData.PriceTypeList.Where(
-                            pt => pt.Code == "002").
-                            FirstOrDefault();
-                        KitInformation.RequestForQuoteLineQuantity.ExtendedPrice = 0;
                     }
                     else
                     {
                         KitInformation.RequestForQuoteLine.KitPrice = (decimal)priceTextBox.Value;
-                        KitInformation.RequestForQuoteLineQuantity.Price = (decimal)priceTextBox.Value;
+                    }
+                    if (KitInformation.RequestForQuoteLineQuantity != null)
+                    {
+                        KitInformation.RequestForQuoteLineQuantity.IsChanged = true;
+                        KitInformation.RequestForQuoteLineQuantity.Cost = costHiddenValue.HasValue ? costHiddenValue.Value : 0;
                         KitInformation.RequestForQuoteLineQuantity.PriceType =
                             CachedData.PriceTypeList.Where(
                             pt => pt.Code == "002").
                             FirstOrDefault();
-                        KitInformation.RequestForQuoteLineQuantity.ExtendedPrice = (decimal)priceTextBox.Value * KitInformation.RequestForQuoteLineQuantity.Quantity;
+                        if (priceTextBox.Value == null)
+                        {
+                            KitInformation.RequestForQuoteLineQuantity.Price = 0;
+                            KitInformation.RequestForQuoteLineQuantity.ExtendedPrice = 0;
+                        }
+                        else
+                        {
+                            KitInformation.RequestForQuoteLineQuantity.Price = (decimal)priceTextBox.Value;
+                            KitInformation.RequestForQuoteLineQuantity.ExtendedPrice = (decimal)priceTextBox.Value * KitInformation.RequestForQuoteLineQuantity.Quantity;
+                        }
                     }
                 }
                 else
@@ -639,23 +643,23 @@ namespace Lorrania.Client.ItemKit
                     {
                         SetCells(selectedRow);
                         
-                        if (header.Content.ToString() == "Include in Kit")
+                        if (header.Content.ToString() == LorraniaGUILanguage.GetGUIText("ModifyKit", "IncludeDataColumnHeader"))
                         {
                             IncludeDataGridCheckBoxColumn(selectedRow);
                         }
-                        if (header.Content.ToString() == "Cost")
+                        if (header.Content.ToString() == LorraniaGUILanguage.GetGUIText("Common", "Cost"))
                         {
                             CostDataGridChanged(selectedRow);
                         }
-                        if (header.Content.ToString() == "Price")
+                        if (header.Content.ToString() == LorraniaGUILanguage.GetGUIText("Common", "Price"))
                         {
                             PriceDataGridChanged(selectedRow);
                         }
-                        if (header.Content.ToString() == "Quantity")
+                        if (header.Content.ToString() == LorraniaGUILanguage.GetGUIText("Common", "Quantity"))
                         {
                             QuantityDataGridChanged(selectedRow);
                         }
-                        if (header.Content.ToString() == "Substitute Item")
+                        if (header.Content.ToString() == LorraniaGUILanguage.GetGUIText("Common", "SubstituteItem"))
                         {
                             if (_substituteCheckBox.IsChecked == true)
                             {
