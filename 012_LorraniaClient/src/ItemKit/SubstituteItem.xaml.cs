@@ -116,7 +116,7 @@ namespace Lorrania.Client.ItemKit
                 }
                 else
                 {
-                    ItemSubstitute = _itemSubstitution[_index].SubstituteItem;
+                    ItemSubstitute = ((ItemSubstitution)substituteDataGrid.Items[_index]).SubstituteItem;
                 }
             }
         }
