@@ -32,6 +32,7 @@ namespace Lorrania.Client.Log
                 catch (System.Exception ex)
                 {
                     string message = ex.Message;
+                    return null;
                 }
             }
 
