@@ -227,6 +227,11 @@ namespace Lorrania.Client.QualityControls
                 return;
             }
 
+            if (QualityControl == null)
+            {
+                CreateQC();
+            }
+
             if (_addQCSearch.PurchaseOrderReceivingNumber != null)
             {
                 var poReceivingLine = _purchaseOrderReceivingLineManager.FindById(_addQCSearch.PurchaseOrderReceivingLineNumber.Value);
@@ -263,6 +268,7 @@ namespace Lorrania.Client.QualityControls
                 QualityControl.Division = division;
                 QualityControl.JobNumber = poReceivingLine.LineReferenceNumber;
                 
+                DialogResult = System.Windows.Forms.DialogResult.OK;
                 CloseWindow();
             } 
 
@@ -317,6 +323,7 @@ namespace Lorrania.Client.QualityControls
                 }
                 QualityControl.Division = division;
 
+                DialogResult = System.Windows.Forms.DialogResult.OK;
                 CloseWindow();
 
             }
@@ -348,6 +355,7 @@ namespace Lorrania.Client.QualityControls
                 QualityControl.WorkOrder = _workOrderManager.FindById(wo.Id);
                 QualityControl.Division = division;
 
+                DialogResult = System.Windows.Forms.DialogResult.OK;
                 CloseWindow();
             }                           
         }
