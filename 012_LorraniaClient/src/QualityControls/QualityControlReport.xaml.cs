@@ -378,6 +378,7 @@ namespace Lorrania.Client.QualityControls
             dateRangePicker.EndDate = DateTime.Today.Date;
 
             searchPartNumberTextBox.Text = string.Empty;
+            _item = null;
             userFromComboBox.ComboBox.SelectedIndex = -1;
             workCenterComboBox.ComboBox.SelectedIndex = -1;
             departmentComboBox.SelectedIndex = -1;
@@ -1318,7 +1319,10 @@ namespace Lorrania.Client.QualityControls
                 searchPartNumberTextBox.Text = item.PartNumberExtend;
             }
             else
+            {
                 searchPartNumberTextBox.Text = string.Empty;
+                _item = null;
+            }
         }
 
         private void SearchPartNumberTextBox_KeyDown(object sender, KeyEventArgs e)
