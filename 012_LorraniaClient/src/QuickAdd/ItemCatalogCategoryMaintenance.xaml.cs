@@ -224,7 +224,7 @@ namespace Lorrania.Client.QuickAdd
 
             if (category != null)
             {
-                // An unsaved item is returned as it is. A saved one is fetched again by Id through
+                // An unsaved item is returned as a copy. A saved one is fetched again by Id through
                 // the manager, so editing starts from the stored state. Null or
                 // non-ItemCatalogCategory input yields null.
                 if (category.IsNew)
@@ -233,7 +233,7 @@ namespace Lorrania.Client.QuickAdd
 
                     itemCatalogCategoryToCopy.CopyIncludeChildrenFrom(category);
 
-                    itemCatalogCategory = category;
+                    itemCatalogCategory = itemCatalogCategoryToCopy;
                 }
                 else
                 {
