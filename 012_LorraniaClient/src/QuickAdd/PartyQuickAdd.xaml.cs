@@ -131,7 +131,7 @@ namespace Lorrania.Client.QuickAdd
             IsProcessing = true;
 
             GenericUtil<CurrencyCode>.LoadComboBoxCachedData(CachedData.CurrencyCodeList, currencyCodeComboBox.ComboBox);
-            currencyCodeComboBox.ComboBox.Items.SortDescriptions.Add(new System.ComponentModel.SortDescription("Name", System.ComponentModel.ListSortDirection.Ascending));
+            currencyCodeComboBox.ComboBox.Items.SortDescriptions.Add(new System.ComponentModel.SortDescription("Description", System.ComponentModel.ListSortDirection.Ascending));
             currencyCodeComboBox.DisplayMemberPath = "Description";
 
             IsProcessing = false;
