@@ -358,6 +358,12 @@ namespace Lorrania.Client.QuickAdd
 
                 try
                 {
+                    // An earlier try saved the quote but not its lines: start again from the stored quote
+                    if (!Quote.IsNew)
+                    {
+                        Quote = _quoteManager.FindById(Quote.Id);
+                    }
+
                     using (LorraniaTransaction transaction = new LorraniaTransaction())
                     {
                         if (_quoteManager != null && Quote != null)
