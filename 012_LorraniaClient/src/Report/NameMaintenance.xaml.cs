@@ -36,10 +36,7 @@ namespace Lorrania.Client.Report
         {
             if (this.IsEdit)
             {
-                if (this.nameTextBox.Text.Trim().Length > 0)
-                {
-                    this.saveButton.IsEnabled = true;
-                }
+                this.saveButton.IsEnabled = this.nameTextBox.Text.Trim().Length > 0;
 
                 this.resetButton.IsEnabled = true;
             }
@@ -49,6 +46,13 @@ namespace Lorrania.Client.Report
 
                 this.resetButton.IsEnabled = false;
             }
+        }
+
+        protected override void ChangeEditStatus()
+        {
+            base.ChangeEditStatus();
+
+            SetMainButtonsStatus();
         }
 
         protected override bool SaveData()
