@@ -470,8 +470,14 @@ namespace Lorrania.Client.Report
             }
             else
             {
+                if (printRadioButton.IsChecked == true)
+                {
+                    printRadioButton.IsChecked = false;
+                    previewRadioButton.IsChecked = true;
+                }
                 printRadioButton.IsEnabled = false;
                 emailRadioButton.IsEnabled = true;
+                useDefaultPrinterCheckBox.IsChecked = false;
                 useDefaultPrinterCheckBox.IsEnabled = false;
             }
         }
