@@ -236,6 +236,7 @@ namespace Lorrania.Client.Search
             searchAtComboBox.ComboBox.SelectedValue = SearchAt;
             searchValueTextBox.Text = SearchValue;
             includeAllDivisionsCheckBox.IsChecked = IncludeAllDivisions;
+            includeArchiveCheckBox.IsChecked = IncludeArchived;
             IsProcessing = false;
 
             Search();
