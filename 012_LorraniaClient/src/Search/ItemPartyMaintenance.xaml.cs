@@ -206,7 +206,7 @@ namespace Lorrania.Client.Search
                     // Make a copy of existing data
                     _itemVendor.CopyIncludeChildrenFrom(_currentData);
 
-                    _backupData = _currentData;
+                    _backupData = _itemVendor;
                 }
 
                 else if (_itemVendorManager != null)
