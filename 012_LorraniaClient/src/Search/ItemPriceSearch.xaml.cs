@@ -1387,6 +1387,8 @@ namespace Lorrania.Client.Search
 
                     IsProcessing = false;
 
+                    LoadPartyBreakOutDataGridData();
+
                     if (Item.IsNew)
                     {
                         ChangeEditStatus();
