@@ -414,7 +414,7 @@ namespace Lorrania.Client.Search
 				case SearchMode.Category: // Category search
 					if (SearchCatalogCategory != null)
 					{
-						var items = _itemManager.FindByCatalogCategoryId(SearchCatalogCategory.Id, _normalIncludeArchive);
+						var items = _itemManager.FindByCatalogCategoryId(SearchCatalogCategory.Id, SearchIncludeArchive);
 						if (items != null)
 						{
 							resultData = new ObservableCollection<Item>(items);
