@@ -384,6 +384,7 @@ namespace Lorrania.Client.Search
 
                 breakOut = new BreakOut();
                 breakOut.OrderNumber = 5;
+                breakOut.PartyBreakOut = true;
                 breakOut.Quantity = _itemVendor.Quantity5;
                 breakOut.Price = _itemVendor.Price5;
                 if (breakOut.Quantity != null)
@@ -778,6 +779,8 @@ namespace Lorrania.Client.Search
                     _itemVendor = itemVendor;
 
                     IsProcessing = false;
+
+                    LoadPartyBreakOutDataGridData();
 
                     if (Item.IsNew)
                     {
