@@ -426,7 +426,7 @@ namespace Lorrania.Client.Search
             else if (_index > 0)
                 _index--;
 
-            if (_index < this.quoteListListView.Items.Count)
+            if (_index >= 0 && _index < this.quoteListListView.Items.Count)
             {
                 _quote = this.quoteListListView.Items.GetItemAt(_index) as Quote;
             }
@@ -441,7 +441,7 @@ namespace Lorrania.Client.Search
                 return;
             }
 
-            _normalSearchBy = (QuoteSearchByEnum)this.searchByComboBox.ComboBox.SelectedValue;
+            this.SearchBy = (QuoteSearchByEnum)this.searchByComboBox.ComboBox.SelectedValue;
             this.Search();
         }
 
@@ -452,7 +452,7 @@ namespace Lorrania.Client.Search
                 return;
             }
 
-            _normalSearchAt = (SearchAtEnumBasic)this.searchAtComboBox.ComboBox.SelectedValue;
+            this.SearchAt = (SearchAtEnumBasic)this.searchAtComboBox.ComboBox.SelectedValue;
             this.Search();
         }
 
@@ -463,7 +463,7 @@ namespace Lorrania.Client.Search
                 return;
             }
 
-            _normalSearchValue = this.searchValueTextBox.Text.Trim();
+            this.SearchValue = this.searchValueTextBox.Text.Trim();
             this.Search();
         }
 
