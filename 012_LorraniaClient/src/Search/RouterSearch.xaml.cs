@@ -498,7 +498,7 @@ namespace Lorrania.Client.Search
                 --index;
             }
 
-            if (index < routerListListView.Items.Count)
+            if (index >= 0 && index < routerListListView.Items.Count)
             {
                 previousRouter = routerListListView.Items.GetItemAt(index) as Lorrania.BusinessObjects.Router;
             }
@@ -519,11 +519,11 @@ namespace Lorrania.Client.Search
 
             if (searchByComboBox.ComboBox.SelectedValue != null)
             {
-                _normalSearchBy = (BusinessObjects.Enums.RouterDictionary.RouterSearchByEnum)searchByComboBox.ComboBox.SelectedValue;
+                SearchBy = (BusinessObjects.Enums.RouterDictionary.RouterSearchByEnum)searchByComboBox.ComboBox.SelectedValue;
             }
             else
             {
-                _normalSearchBy = 0;
+                SearchBy = 0;
             }
 
             Search();
@@ -536,7 +536,7 @@ namespace Lorrania.Client.Search
                 return;
             }
 
-            _normalSearchAt = (BusinessObjects.Enums.SearchDictionary.SearchAtEnumAdv)searchAtComboBox.ComboBox.SelectedValue;
+            SearchAt = (BusinessObjects.Enums.SearchDictionary.SearchAtEnumAdv)searchAtComboBox.ComboBox.SelectedValue;
 
             Search();
         }
