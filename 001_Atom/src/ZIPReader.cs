@@ -18,7 +18,8 @@ namespace Atom
 			using(var zip = new ZIPWriter(outstm))
 			foreach (var file in GetFileNames())
 			if (!todelete.Contains(file))
-				zip.AddFile(file, GetStream(file).ReadAll());
+				using (var stm = GetStream(file))
+					zip.AddFile(file, stm.ReadAll());
 		}
 
 		public void UpdateAndSave(string newstream, byte[] data, Stream outstm)
@@ -27,7 +28,8 @@ namespace Atom
 			{
 				foreach (var file in GetFileNames())
 				if (file != newstream)
-					zip.AddFile(file, GetStream(file).ReadAll());
+					using (var stm = GetStream(file))
+						zip.AddFile(file, stm.ReadAll());
 				zip.AddFile(newstream, data);
 			}
 		}
