@@ -81,7 +81,7 @@ namespace Atom
                         double dbl = 0.0;
 
                         // if the atom is a number, straight to stack.
-                        if (Double.TryParse(atom, out dbl))
+                        if (Double.TryParse(atom, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out dbl))
                             Stack.Push(dbl);
                         else
                         // append the atom to the stack if it is a / macro or string ( ... )
