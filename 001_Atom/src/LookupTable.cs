@@ -6,6 +6,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Globalization;
 
 namespace Atom
 {
@@ -28,10 +29,10 @@ namespace Atom
                 var lst = content[i].Split(',').ToList();
                 string y = lst[0];
                 lst.RemoveAt(0);
-                List<double> ds = lst.Select(a => double.Parse(a)).ToList();
+                List<double> ds = lst.Select(a => double.Parse(a, CultureInfo.InvariantCulture)).ToList();
                 if (i > 0)
                 {
-                    Ys.Add(double.Parse(y));
+                    Ys.Add(double.Parse(y, CultureInfo.InvariantCulture));
                     Vals.Add(ds);
                 }
                 else
