@@ -849,7 +849,7 @@ namespace Atom {
 
       if (type.BaseType == typeof(System.Array))
         td.mKind = TypeKind.Array;
-      if (type.FullName.StartsWith("System.Nullable`1"))
+      if (!type.IsArray && type.FullName.StartsWith("System.Nullable`1"))
         td.mKind = TypeKind.Nullable;
 
       mStm.Write((ushort) td.mKind);
