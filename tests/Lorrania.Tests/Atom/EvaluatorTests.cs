@@ -74,6 +74,9 @@ namespace Lorrania.Tests.Atom
             Assert.Equal(new double[] { 9, 6, 4, 49 }, host.Printed);
             ps.Parse("/k get 2 mul print", new Dictionary<string, object> { { "k", 21.0 } });
             Assert.Equal(42, host.Printed[4]);
+            // A name is defined again, read back by get, and a procedure body runs over lines.
+            ps.Parse("/r 3 def /r 4 def /sq {\n% squares the top\ndup mul } def\n/r get sq print", null);
+            Assert.Equal(16, host.Printed[5]);
             Assert.Equal(0, ps.Stack.Depth);
             Assert.Throws<Exception>(() => ps.Parse("1 frob", null));
         }
@@ -98,6 +101,29 @@ namespace Lorrania.Tests.Atom
             Assert.Equal(6.0, rivet.Eval("Twice(Width)", box));
             Assert.Equal("box", rivet.Eval("Label", box));
             Assert.StartsWith("-> ", rivet.EvalText("(1 + 2"));
+            var xs = new List<double> { 1, 2 };
+            rivet.SetVar("xs", xs);
+            Assert.Equal("5", rivet.EvalText("xs[1] = 5"));
+            Assert.Equal(5, xs[1]);
+        }
+
+        [Fact]
+        public void DecimalPointIsReadAlikeInEveryCulture()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal(3, Eval("1.5*2", teResult.Ok));
+                Assert.Equal("3", new Rivet().EvalText("1.5 * 2"));
+                var host = new Host();
+                new PostScriptProcessor(host).Parse("1.5 2 mul print", null);
+                Assert.Equal(3, host.Printed[0]);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
     }
 }

@@ -20,18 +20,23 @@ namespace Lorrania.Tests.Atom
             public int[,] Grid;
             public Dictionary<string, double> Weights;
             public int? Maybe, Never;
+            public int?[] Marks;
             [Swizzle.Skip] public string Scratch;
             [NonSerialized] public bool Loaded;
             [Swizzle.PostLoad] void AfterLoad() { Loaded = true; }
+            // Nodes of one name compare equal, yet stay distinct objects.
+            public override bool Equals(object obj) { var n = obj as Node; return n != null && n.Name == Name; }
+            public override int GetHashCode() { return 0; }
         }
 
         [Fact]
         public void SwizzleRoundTripsAnObjectGraph()
         {
-            var root = new Node { Name = "root", Grid = new[,] { { 1, 2, 3 }, { 4, 5, 6 } }, Maybe = 7, Scratch = "x",
+            var root = new Node { Name = "root", Grid = new[,] { { 1, 2, 3 }, { 4, 5, 6 } }, Maybe = 7, Scratch = "x", Marks = new int?[] { 1, null },
                 Weights = new Dictionary<string, double> { { "a", 1.5 } } };
             root.Children.Add(new Node { Name = "kid", Parent = root });
             root.Children.Add(root.Children[0]);
+            root.Children.Add(new Node { Name = "kid", Maybe = 2 });
 
             var stm = new MemoryStream();
             new Swizzle().Write(stm, root);
@@ -43,11 +48,13 @@ namespace Lorrania.Tests.Atom
             Assert.Equal(2, back.Grid[0, 1]);
             Assert.Equal(1.5, back.Weights["a"]);
             Assert.Equal(7, back.Maybe);
+            Assert.Equal(new int?[] { 1, null }, back.Marks);
             Assert.Null(back.Never);
             Assert.Null(back.Scratch);
             Assert.True(back.Loaded);
             Assert.Same(back, back.Children[0].Parent);
             Assert.Same(back.Children[0], back.Children[1]);
+            Assert.Equal(2, back.Children[2].Maybe);
             Assert.NotSame(root, Util.Clone(root));
 
             stm = new MemoryStream(new byte[] { 1, 2, 3, 4, 5, 6, 7, 8 });
@@ -181,6 +188,9 @@ namespace Lorrania.Tests.Atom
             public double X;
             public string Label;
             public int[] Pts = new int[3];
+            public long? Tally = 4;
+            public int?[] Marks = new int?[2];
+            public Node Owner = new Node { Name = "n", Parent = new Node { Name = "n" } };
         }
 
         [Fact]
@@ -189,11 +199,15 @@ namespace Lorrania.Tests.Atom
             var stack = new UndoStack();
             var shape = new Shape { X = 1, Label = "a" };
             var phases = new List<UndoRedoPhase>();
+            var owner = shape.Owner;
+            var parent = owner.Parent;
 
             stack.Watch(shape);
             shape.X = 5;
             shape.Label = "b";
             shape.Pts[1] = 7;
+            shape.Marks[0] = 3;
+            shape.Owner = parent;
             stack.Commit("move", phases.Add);
             stack.Watch(shape).Commit("nothing");
 
@@ -205,6 +219,9 @@ namespace Lorrania.Tests.Atom
             Assert.Equal(1, shape.X);
             Assert.Equal("a", shape.Label);
             Assert.Equal(0, shape.Pts[1]);
+            Assert.Null(shape.Marks[0]);
+            Assert.Same(owner, shape.Owner);
+            Assert.Same(parent, owner.Parent);
             Assert.Equal(1, stack.RedoQueueLength);
             Assert.False(stack.IsInModifiedState);
 
@@ -212,6 +229,8 @@ namespace Lorrania.Tests.Atom
             Assert.Equal(5, shape.X);
             Assert.Equal("b", shape.Label);
             Assert.Equal(7, shape.Pts[1]);
+            Assert.Equal(3, shape.Marks[0]);
+            Assert.Same(parent, shape.Owner);
             Assert.Equal("PreUndo,PostUndo,PreRedo,PostRedo", string.Join(",", phases));
 
             stack.MarkAsSaved();
