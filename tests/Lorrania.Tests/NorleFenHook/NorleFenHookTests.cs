@@ -90,5 +90,27 @@ namespace Lorrania.Tests.NorleFenHook
             Assert.Null(response.Element("errors"));
             Assert.Equal("Version missing", (string)response.Element("warnings").Element("Warning").Attribute("Message"));
         }
+
+        [Fact]
+        public void EachThumbnailElementTakesOnlyItsOwnDocumentsAndARenderFailureReachesTheCaller()
+        {
+            string ns = (string)T("MEntObject").GetField("NS_METAOBJECT", Any).GetValue(null);
+            string dir = System.IO.Path.GetTempPath();
+            object req = Request("<request cmd=\"get\" version=\"1.0\" xmlns:x=\"" + ns + "\">"
+                + "<x:DocumentThumbnail path=\"" + dir + "\" filters=\"ID=1\" flags=\"byname\" />"
+                + "<x:DocumentThumbnail path=\"" + dir + "\" filters=\"ID=2,3\" /></request>");
+            // Each element as Run's get does it (Run itself ends in AddResponse, whose body names a WPF type).
+            foreach (XElement element in ((XDocument)Get(req, "Document")).Root.Elements())
+                Call(req, "GetObjects", element);
+
+            object thumbnail = Call(req, "GetMEntObject", "DocumentThumbnail", ns);
+            Assert.Equal(new[] { 2, 3 }, (List<int>)Get(thumbnail, "IDs"));
+            Assert.False((bool)Get(thumbnail, "SaveByName"));
+
+            Func<object> render = () => { throw new InvalidOperationException("cannot render"); };
+            var failure = Assert.Throws<TargetInvocationException>(() =>
+                thumbnail.GetType().GetMethod("ResultFromUIThread").MakeGenericMethod(typeof(byte[])).Invoke(thumbnail, new object[] { render }));
+            Assert.Equal("cannot render", failure.InnerException.Message);
+        }
     }
 }
