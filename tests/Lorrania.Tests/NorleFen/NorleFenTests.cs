@@ -1,7 +1,11 @@
 using System;
+using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.IO.Compression;
+using System.Linq;
 using System.Text.RegularExpressions;
+using System.Threading;
 using Atom;
 using NorleFen;
 using Xunit;
@@ -114,6 +118,36 @@ namespace Lorrania.Tests.NorleFen
             Assert.Equal(english ? 0.125 : 3.175, UnitSystem.ToThicknessUnit(3.175));
             Assert.Equal(english ? "0.1\"" : "2.54 mm", UnitSystem.FormatThickness(2.54));
             Assert.Equal(english ? "22 lb" : "10 kg", UnitSystem.FormatWeight(10));
+        }
+
+        [Fact]
+        public void SheetMarginsAreReadBackAsStoredUnderACommaDecimalCulture()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                var margin = SheetMargin.Parse(new SheetMargin(1.5, 2, 0.25, 3).ToString());
+                Assert.Equal(new[] { 1.5, 2, 0.25, 3 }, new[] { margin.Left, margin.Right, margin.Top, margin.Bottom });
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
+        public void AToolMovedOffTheStationANewToolTakesStaysMountedAndCountsAsARemap()
+        {
+            var mounted = new ToolList(1, new List<ToolItem> { new ToolItem { StnID = 1, ToolID = 10 } }, false);
+            var layout = new ToolList(2, new List<ToolItem> { new ToolItem { StnID = 1, ToolID = 20 }, new ToolItem { StnID = 2, ToolID = 10 } });
+
+            LDiff diff = mounted.Diff(layout);
+            mounted.Merge(diff);
+
+            Assert.Equal(new[] { "1,20,0;", "2,10,0;" }, mounted.Select(x => x.ToString()).OrderBy(x => x));
+            Assert.Equal(new[] { "1,10,0;" }, diff.Removed.Select(x => x.ToString()));
+            Assert.Equal(1, diff.RemapCount);
         }
 
         [Fact]
