@@ -643,6 +643,11 @@ namespace Lorrania.Accounting
                                                         }
 
                                                         XRLabel childXrLabel = rootReport.CloneLabel(xrLabel);
+                                                        if (!boldFont)
+                                                        {
+                                                            xrLabel.WidthF += _indent;
+                                                            xrLabel.LeftF += _indent;
+                                                        }
                                                         childXrLabel.Name = controlName.Replace("Label", "Level" + parentId.ToString() + "Label");
                                                         childXrLabel.DataBindings.Clear();
                                                         childXrBinding = new XRBinding(xrBinding.PropertyName, reportBand.DataSource, xrBinding.DataMember, xrBinding.FormatString);
@@ -1633,10 +1638,10 @@ namespace Lorrania.Accounting
                         switch (showEnum)
                         {
                             case AccountingDictionary.CompanyBalanceSheetReportShowEnum.MonthOnMonth:
-                                fromDate = toDate.AddMonths(-1);
+                                fromDate = new DateTime(toDate.Year, toDate.Month, 1).AddDays(-1);
                                 break;
                             case AccountingDictionary.CompanyBalanceSheetReportShowEnum.QuarterAtAGlance:
-                                fromDate = toDate.AddMonths(-4);
+                                fromDate = new DateTime(toDate.Year, toDate.Month, 1).AddMonths(-3).AddDays(-1);
                                 break;
                             case AccountingDictionary.CompanyBalanceSheetReportShowEnum.YTDAtAGlance:
                                 fromDate = toDate.AddYears(-1);
