@@ -240,6 +240,9 @@ namespace Lorrania.Accounting
                     var label = report.Detail.Controls[i] as XRLabel;
                     if (label != null)
                     {
+                        label.BeforePrint -= new System.Drawing.Printing.PrintEventHandler(Label_BeforePrint);
+                        label.PreviewMouseMove -= new PreviewMouseEventHandler(Label_PreviewMouseMove);
+                        label.PreviewDoubleClick -= new PreviewMouseEventHandler(Label_PreviewDoubleClick);
                         label.BeforePrint += new System.Drawing.Printing.PrintEventHandler(Label_BeforePrint);
                         label.PreviewMouseMove += new PreviewMouseEventHandler(Label_PreviewMouseMove);
                         label.PreviewDoubleClick += new PreviewMouseEventHandler(Label_PreviewDoubleClick);
@@ -311,6 +314,10 @@ namespace Lorrania.Accounting
 
             this.IsProcessing = true;
             SortData(_dataTable);
+            if (_dataTable != null)
+            {
+                DisplayResult(_dataTable);
+            }
             this.IsProcessing = false;
         }
 
