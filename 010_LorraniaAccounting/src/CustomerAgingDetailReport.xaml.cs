@@ -339,6 +339,10 @@ namespace Lorrania.Accounting
 
             IsProcessing = true;
             SortData(_dataTable);
+            if (_dataTable != null)
+            {
+                DisplayResult(_dataTable);
+            }
             IsProcessing = false;
         }
         #endregion
