@@ -792,7 +792,7 @@ namespace Lorrania.Accounting
 
                 if (this.searchDateRangePicker.EndDate != null)
                 {
-                    this._criteria.DateRangeTo = this.searchDateRangePicker.EndDate.Value;
+                    this._criteria.DateRangeTo = this.searchDateRangePicker.EndDate.Value.AddDays(1);
                 }
 
                 // A reversed range is swapped. For example, a from of day 20 and a to of day 5
