@@ -748,6 +748,7 @@ namespace Lorrania.Accounting
 
         protected override void LoadControlsDataForCreateNew()
         {
+            _originalStatus = null;
             _activityLogs = new List<ActivityLog>();
         }
 
