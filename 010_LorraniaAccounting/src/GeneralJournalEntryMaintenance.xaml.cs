@@ -598,6 +598,7 @@ namespace Lorrania.Accounting
 		/// </summary>
 		protected override void LoadControlsDataForCreateNew()
 		{
+			_originalStatus = null;
 			_activityLogs = new List<ActivityLog>();
 
 			LoadGeneralJournalEntryLinesDataGridData();
