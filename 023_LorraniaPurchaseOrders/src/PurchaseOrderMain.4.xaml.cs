@@ -127,6 +127,7 @@ namespace Lorrania.PurchaseOrders
         /// </summary>
         protected override void LoadControlsDataForCreateNew()
         {
+            _originalStatus = null;
             _activityLogs = new List<ActivityLog>();
             
             LoadPurchaseOrderLinesDataGridData();
