@@ -344,6 +344,7 @@ namespace Lorrania.PurchaseOrders
             PurchaseRFQ.PurchaseRFQStatusFK = status.Id;
             PurchaseRFQ.DivisionFK = UserContext.CurrentDivision.Id;
 
+            _originalStatus = null;
             _activityLogs = new List<ActivityLog>();
 
             Save();
