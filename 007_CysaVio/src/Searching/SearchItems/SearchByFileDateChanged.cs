@@ -44,6 +44,10 @@ namespace CysaVio.Searching.SearchItems
                                         ref bool FirstFilter, ref int paramIndex,
                                         string condition, object selectedDate)
         {
+            string oldSqlText = sqlText;
+            int oldParamCount = param != null ? param.Count : 0;
+            bool oldFirstFilter = FirstFilter;
+            int oldParamIndex = paramIndex;
             try
             {
                 // The first filter gets no joining AND, and every later filter is joined to the
@@ -54,7 +58,8 @@ namespace CysaVio.Searching.SearchItems
                     sqlText += " AND ";
 
                 // selectedDate must hold a boxed DateTime. Any other value throws here, after the
-                // joining AND has already been written, and ends in the catch below.
+                // joining AND has already been written, and ends in the catch below, which takes
+                // the AND back out.
                 DateTime selDate = (DateTime)selectedDate;
                 DateTime tempDateA, tempDateB;
 
@@ -151,8 +156,13 @@ namespace CysaVio.Searching.SearchItems
             }
             catch (Exception e)
             {
-                // The error is not rethrown. The caller keeps whatever text and parameters were
-                // added before the failure.
+                // The error is not rethrown; the text, parameters and counters are restored to
+                // their state on entry, so the caller continues without this filter.
+                sqlText = oldSqlText;
+                if (param != null && param.Count > oldParamCount)
+                    param.RemoveRange(oldParamCount, param.Count - oldParamCount);
+                FirstFilter = oldFirstFilter;
+                paramIndex = oldParamIndex;
                 MessageBox.Show("SearchRecentlyWorkedOn.SetSQLText: " + e.Message);
             }
 
