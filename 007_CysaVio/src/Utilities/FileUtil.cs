@@ -193,19 +193,23 @@ namespace CysaVio.Utilities
         public static int Write(string path, int offset, int count, byte[] buffer, FileMode fileMode, FileAccess fileAccess, ToolStripProgressBar progressBar, bool isReadonly)
         {
             int writeLength = 0;
+            FileStream file = null;
             try
             {                
                 if (File.Exists(path))
                 {
                     SetFileReadOnly(path, false);
                 }
-                FileStream file = new FileStream(path, fileMode, fileAccess);
+                file = new FileStream(path, fileMode, fileAccess);
                 file.Seek(offset, SeekOrigin.Begin);
                 if (progressBar != null)
                 {
                     offset = 0;
-                    progressBar.Value = 0;
-                    progressBar.Style = ProgressBarStyle.Continuous;
+                    progressBar.ProgressBar.Invoke((MethodInvoker)delegate
+                    {
+                        progressBar.Value = 0;
+                        progressBar.Style = ProgressBarStyle.Continuous;
+                    });
                     int step = (int)count / 100;
                     if (step == 0)
                     {
@@ -218,7 +222,7 @@ namespace CysaVio.Utilities
                     {
                         file.Write(buffer, offset, step);
                         offset += step;
-                        progressBar.PerformStep();
+                        progressBar.ProgressBar.Invoke((MethodInvoker)delegate { progressBar.PerformStep(); });
                     }
                     file.Write(buffer, offset, count - offset);
                 }
@@ -233,6 +237,7 @@ namespace CysaVio.Utilities
             catch (Exception e)
             {
                 writeLength = -1;
+                if (file != null) file.Close();
                 MessageBox.Show("FileUtil.Write: " + e.Message);
             }
             return writeLength;
@@ -251,6 +256,7 @@ namespace CysaVio.Utilities
         public static int Write(string path, int offset, int count, byte[] buffer, bool isReadonly)
         {
             int writeLength = 0;
+            FileStream file = null;
             try
             {
                 if (File.Exists(path))
@@ -260,7 +266,7 @@ namespace CysaVio.Utilities
                 // FileMode.OpenOrCreate with the default ReadWrite access does not truncate an
                 // existing file. Writing 10 bytes at offset 0 into a 100-byte file leaves bytes
                 // 10..99 unchanged.
-                FileStream file = new FileStream(path, FileMode.OpenOrCreate);                
+                file = new FileStream(path, FileMode.OpenOrCreate);                
                 file.Seek(offset, SeekOrigin.Begin);
                 file.Write(buffer, 0, count);                
                 file.Close();
@@ -270,6 +276,7 @@ namespace CysaVio.Utilities
             catch (Exception e)
             {
                 writeLength = -1;                                
+                if (file != null) file.Close();
                 MessageBox.Show("FileUtil.Write: " + e.Message);
             }
             return writeLength;
