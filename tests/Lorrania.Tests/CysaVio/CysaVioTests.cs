@@ -86,6 +86,41 @@ namespace Lorrania.Tests.CysaVio
         }
 
         [Fact]
+        public async Task GetFileEndsWhenTheServerClosesBeforeTheAnnouncedSize()
+        {
+            string target = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".bin");
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            try
+            {
+                int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+                var server = Serve(listener, stream =>
+                {
+                    Send(stream, LorraniaSocketCommand.ConnectionOK);
+                    byte[] header = ReadExactly(stream, 24);
+                    ReadExactly(stream, BitConverter.ToInt32(header, 4));
+                    // 3000 bytes are announced, then the connection closes with none of them sent.
+                    byte[] answer = new byte[12];
+                    BitConverter.GetBytes((int)LorraniaSocketCommand.SendingFileToClient).CopyTo(answer, 0);
+                    BitConverter.GetBytes(3000L).CopyTo(answer, 4);
+                    stream.Write(answer, 0, answer.Length);
+                    return true;
+                });
+
+                var get = Task.Run(() => DorteTiaystemUtil.GetFileFromServer("127.0.0.1", port.ToString(), 1, 2, 5, 6, 7, target));
+                Assert.Same(get, await Task.WhenAny(get, Task.Delay(15000)));
+                Assert.False(await get);
+                await server;
+                Assert.False(File.Exists(target));
+            }
+            finally
+            {
+                listener.Stop();
+                if (File.Exists(target)) File.Delete(target);
+            }
+        }
+
+        [Fact]
         public async Task DeleteVersionFramesKeysAndReportsTheServersAnswer()
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
