@@ -2368,6 +2368,8 @@ namespace Lorrania.BusinessObjects
 				breakOut.Quantity = BreakOutValue("Quantity", slot);
 				breakOut.Price = BreakOutValue("Price", slot);
 				breakOut.MarkupPercentage = BreakOutValue("MarkupPercentage", slot);
+				breakOut.SellPrice = BreakOutValue("SellPrice", slot);
+				breakOut.MSRP = BreakOutValue("MSRP", slot);
 				if (breakOut.Quantity == null && breakOut.Price == null && breakOut.MarkupPercentage == null)
 					continue;
 				if (breakOut.Quantity == null)
@@ -2382,6 +2384,8 @@ namespace Lorrania.BusinessObjects
 				SetBreakOutValue("Quantity", slot, breakOut != null ? breakOut.Quantity : null);
 				SetBreakOutValue("Price", slot, breakOut != null ? breakOut.Price : null);
 				SetBreakOutValue("MarkupPercentage", slot, breakOut != null ? breakOut.MarkupPercentage : null);
+				SetBreakOutValue("SellPrice", slot, breakOut != null ? breakOut.SellPrice : null);
+				SetBreakOutValue("MSRP", slot, breakOut != null ? breakOut.MSRP : null);
 			}
 		}
 
