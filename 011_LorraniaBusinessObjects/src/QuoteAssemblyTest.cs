@@ -594,7 +594,7 @@ namespace Lorrania.BusinessObjects
                                 lineAmount = quantity * itemUnitPrice;
                             }
 
-                            if (setupChargeInclusiveOfMinimum == true)
+                            if ((setupChargeInclusiveOfMinimum == true) && ((itemQuantityPerInverse != 1) || (requiredQuantity <= 0)))
                             {
                                 lineAmount += itemSetupChargeAmount;
                             }
@@ -655,7 +655,7 @@ namespace Lorrania.BusinessObjects
                                 lineAmount = quantity * itemUnitPrice;
                             }
 
-                            if (setupChargeInclusiveOfMinimum == true)
+                            if ((setupChargeInclusiveOfMinimum == true) && ((itemQuantityPerInverse != 1) || (requiredQuantity <= 0)))
                             {
                                 lineAmount += itemSetupChargeAmount;
                             }
