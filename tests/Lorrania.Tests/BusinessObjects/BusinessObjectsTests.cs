@@ -196,7 +196,7 @@ namespace Lorrania.Tests.BusinessObjects
             QuoteAssembly quoteAssembly = Hardware();
             quoteAssembly.SetupCharge = 50m;
             Assert.Equal(15m, quoteAssembly.CalculateCost(10m, false));
-            Assert.Equal(20m, quoteAssembly.CalculateCost(10m, true));
+            Assert.Equal(15m, quoteAssembly.CalculateCost(10m, true));
             quoteAssembly.SetupCharge = null;
             quoteAssembly.MinimumCharge = 500m;
             Assert.Equal(50m, quoteAssembly.CalculateCost(10m, false));

@@ -85,14 +85,14 @@ namespace Lorrania.Tests.Invoices
         }
 
         [Fact]
-        public void TaxableLineWithoutTaxCountsAsNeitherTaxableNorNonTaxable()
+        public void TaxableLineWithoutTaxCountsAsNonTaxable()
         {
             Invoice invoice = new Invoice();
             invoice.AddInvoiceLine(Line(40m, true, null));
             invoice.Calculate(null, 2);
             Assert.Equal(0m, invoice.TaxableAmount);
-            Assert.Equal(0m, invoice.NonTaxableAmount);
-            Assert.Equal(0m, invoice.TotalAmount);
+            Assert.Equal(40m, invoice.NonTaxableAmount);
+            Assert.Equal(40m, invoice.TotalAmount);
         }
 
         [Fact]
