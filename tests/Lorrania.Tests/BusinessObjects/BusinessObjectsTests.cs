@@ -34,6 +34,14 @@ namespace Lorrania.Tests.BusinessObjects
             Assert.Equal(9m, shift.CalculateShiftLength(Monday));
             Assert.Equal(8.5m, shift.CalculateWorkLength(Monday));
             Assert.Equal(Monday.AddHours(8), shift.ShiftStartTime(Monday.AddHours(14).AddMinutes(10)));
+
+            // A night shift runs past midnight.
+            shift.MondayStartTime = "22:00";
+            shift.MondayEndTime = "06:00";
+            shift.MondayLunchOutTime = "02:00";
+            shift.MondayLunchInTime = "02:30";
+            Assert.Equal(8m, shift.CalculateShiftLength(Monday));
+            Assert.Equal(7.5m, shift.CalculateWorkLength(Monday));
         }
 
         [Fact]
@@ -136,6 +144,8 @@ namespace Lorrania.Tests.BusinessObjects
             };
             Assert.Equal(15m, Formula.Evaluate("L*W/2", variables));
             Assert.Equal(5m, Formula.Evaluate("LEN+(L%5)", variables));
+            // A tiny result, whose text has an exponent, still comes back.
+            Assert.Equal(0.00001m, Formula.Evaluate("L/1200000", variables));
         }
 
         [Fact]
@@ -269,14 +279,16 @@ namespace Lorrania.Tests.BusinessObjects
         public void SortDropsEmptyAndRepeatedBreaksAndOrdersByQuantity()
         {
             ItemVendor itemVendor = new ItemVendor();
-            itemVendor.Quantity1 = 100m; itemVendor.Price1 = 8m;
-            itemVendor.Quantity3 = 10m; itemVendor.Price3 = 9m; itemVendor.MarkupPercentage3 = 20m;
+            itemVendor.Quantity1 = 100m; itemVendor.Price1 = 8m; itemVendor.SellPrice1 = 9.6m;
+            itemVendor.Quantity3 = 10m; itemVendor.Price3 = 9m; itemVendor.MarkupPercentage3 = 20m; itemVendor.SellPrice3 = 10.8m;
             itemVendor.Price4 = 12m;
             itemVendor.Quantity5 = 10m; itemVendor.Price5 = 7m;
             itemVendor.SortBreakOuts();
             Assert.Equal(new decimal?[] { 1m, 10m, 100m, null }, new[] { itemVendor.Quantity1, itemVendor.Quantity2, itemVendor.Quantity3, itemVendor.Quantity4 });
             Assert.Equal(new decimal?[] { 12m, 9m, 8m, null }, new[] { itemVendor.Price1, itemVendor.Price2, itemVendor.Price3, itemVendor.Price4 });
             Assert.Equal(20m, itemVendor.MarkupPercentage2);
+            // Sell prices move with their breaks.
+            Assert.Equal(new decimal?[] { null, 10.8m, 9.6m }, new[] { itemVendor.SellPrice1, itemVendor.SellPrice2, itemVendor.SellPrice3 });
             Assert.Null(itemVendor.Quantity5);
         }
 

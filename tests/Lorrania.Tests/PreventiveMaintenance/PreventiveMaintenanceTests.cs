@@ -77,6 +77,20 @@ namespace Lorrania.Tests.PreventiveMaintenance
             Assert.Null(item.MachineMaintenanceSchedule);
             Assert.Same(workOrder, item.MachineMaintenanceScheduleWorkOrder);
         }
+
+        [Fact]
+        public void DailyScheduleIsDueInTheMachinesWorkDays()
+        {
+            Machine machine = new Machine { Monday = true, Tuesday = true, Wednesday = true, Thursday = true, Friday = true };
+            MachineMaintenanceSchedule schedule = new MachineMaintenanceSchedule { CycleDueBy = 3, Machine = machine };
+            schedule.MachineMaintenanceCycleType = new MachineMaintenanceCycleType { Code = "002" };
+
+            MachineMaintenanceScheduleWorkOrder workOrder = new MachineMaintenanceScheduleWorkOrder();
+            // From Thursday, three days with the weekend skipped end on Monday morning.
+            workOrder.CopyIncludeChildrenFrom(schedule, new DateTime(2024, 1, 4));
+
+            Assert.Equal(new DateTime(2024, 1, 8, 9, 0, 0), workOrder.DueDateTime);
+        }
     }
 
     /// <summary>
