@@ -138,7 +138,8 @@ namespace Lorrania.Client.Calendar
             if (e.Appointment.Subject != null && e.Appointment.Subject != String.Empty)
             {
                 Match m = Regex.Match(e.Appointment.Subject, @"((\d+)[\s])+");
-                WorkOrder wo = _workOrderManager.FindById(Convert.ToInt32(m.Groups[1].Value));
+                int workOrderId;
+                WorkOrder wo = int.TryParse(m.Groups[1].Value, out workOrderId) ? _workOrderManager.FindById(workOrderId) : null;
                 if (wo != null)
                 {
                     // Handling ViewSelected EventHandler object and load selected business entity
