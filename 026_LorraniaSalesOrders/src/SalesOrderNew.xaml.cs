@@ -540,9 +540,9 @@ namespace Lorrania.SalesOrders
                 this.maximumQuantityOnHandTextBox.Value = itemMaximumQuantityOnHand;
 
                 decimal itemMinimumQuantityOnHand = 0;
-                if (this._item.MaximumQuantityOnHand != null)
+                if (this._item.MinimumQuantityOrder != null)
                 {
-                    itemMinimumQuantityOnHand = this._item.MaximumQuantityOnHand.Value;
+                    itemMinimumQuantityOnHand = this._item.MinimumQuantityOrder.Value;
                 }
                 this.minimumQuantityOnHandTextBox.Value = itemMinimumQuantityOnHand;
 
