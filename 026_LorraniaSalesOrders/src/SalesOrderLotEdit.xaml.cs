@@ -174,9 +174,9 @@ namespace Lorrania.SalesOrders
                     maximumQuantityOnHandTextBox.Value = maximumQuantityOnHandValue;
 
                     decimal minimumQuantityOnHandValue = 0;
-                    if (item.MaximumQuantityOnHand != null)
+                    if (item.MinimumQuantityOrder != null)
                     {
-                        minimumQuantityOnHandValue = item.MaximumQuantityOnHand.Value;
+                        minimumQuantityOnHandValue = item.MinimumQuantityOrder.Value;
                     }
                     minimumQuantityOnHandTextBox.Value = minimumQuantityOnHandValue;
                     decimal reorderPointValue = 0;
