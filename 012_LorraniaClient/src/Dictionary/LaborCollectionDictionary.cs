@@ -35,7 +35,7 @@ namespace Lorrania.Client.Dictionary
         public static readonly Dictionary<CommonViewOptionsEnum, string> ViewOptions = new Dictionary<CommonViewOptionsEnum, string>
         {
             { CommonViewOptionsEnum.All, LorraniaGUILanguage.GetGUIText("Common", "All") },
-            { CommonViewOptionsEnum.Single, LorraniaGUILanguage.GetGUIText("ViewOptions", "SinglePOQuery") }
+            { CommonViewOptionsEnum.Single, LorraniaGUILanguage.GetGUIText("LaborCollectionViewOptionsDictionary", "SingleWOQuery") }
         };
     }
 }
