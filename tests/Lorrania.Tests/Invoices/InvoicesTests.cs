@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using DevExpress.XtraReports.UI;
 using Lorrania.BusinessObjects;
+using Lorrania.Client.Dictionary;
 using Lorrania.Invoices.PickListControls;
 using Lorrania.Invoices.Reports;
 using Xunit;
@@ -290,6 +291,27 @@ namespace Lorrania.Tests.Invoices
             Band detail = report.Bands.OfType<DetailBand>().Single();
             Assert.Equal(new[] { "Invoice_InvoiceNumber", "Party_Name" }, detail.Controls.Select(control => control.DataBindings.Single().DataMember));
             Assert.Contains("Customer", report.Bands.OfType<ReportHeaderBand>().Single().Controls.Select(control => control.Text));
+        }
+    }
+
+    /// <summary>
+    /// The sort options of the invoice report, which list Amount only where the user may see amounts.
+    /// </summary>
+    public class InvoiceReportSortOptionsTests
+    {
+        [Fact]
+        public void AmountIsListedAsTheCurrentUserMaySeeAmounts()
+        {
+            InvoiceDictionary.ShowAmount = false;
+            Assert.DoesNotContain(InvoiceDictionary.InvoiceSortOptionsCustomerEnum.Amount, InvoiceDictionary.InvoiceSortOptionsCustomer.Keys);
+            Assert.DoesNotContain(InvoiceDictionary.InvoiceSortOptionsDetailEnum.Amount, InvoiceDictionary.InvoiceSortOptionsDetail.Keys);
+
+            InvoiceDictionary.ShowAmount = true;
+            Assert.Contains(InvoiceDictionary.InvoiceSortOptionsCustomerEnum.Amount, InvoiceDictionary.InvoiceSortOptionsCustomer.Keys);
+            Assert.Contains(InvoiceDictionary.InvoiceSortOptionsDetailEnum.Amount, InvoiceDictionary.InvoiceSortOptionsDetail.Keys);
+
+            InvoiceDictionary.ShowAmount = false;
+            Assert.DoesNotContain(InvoiceDictionary.InvoiceSortOptionsCustomerEnum.Amount, InvoiceDictionary.InvoiceSortOptionsCustomer.Keys);
         }
     }
 }
