@@ -751,6 +751,8 @@ namespace Lorrania.Maintenance
 
 					IsProcessing = false;
 					
+					LoadPartyBreakOutDataGridData();
+
 					if (Item.IsNew)
 					{
 						ChangeEditStatus();
