@@ -105,7 +105,7 @@ namespace Lorrania.Maintenance
                 {
                     var dialogData = new ItemKit();
                     dialogData.CopyIncludeChildrenFrom(currentOperator);
-                    data = currentOperator;
+                    data = dialogData;
                 }
                 else
                 {
