@@ -125,7 +125,7 @@ namespace Lorrania.Maintenance
             GenericUtil<CurrencyCode>.LoadComboBoxCachedData(
                 CachedData.CurrencyCodeList,
                 currencyCodeComboBox.ComboBox);
-            this.currencyCodeComboBox.ComboBox.Items.SortDescriptions.Add(new System.ComponentModel.SortDescription("Name", System.ComponentModel.ListSortDirection.Ascending));
+            this.currencyCodeComboBox.ComboBox.Items.SortDescriptions.Add(new System.ComponentModel.SortDescription("Description", System.ComponentModel.ListSortDirection.Ascending));
             this.currencyCodeComboBox.DisplayMemberPath = "Description";
             this.IsProcessing = false;
         }
