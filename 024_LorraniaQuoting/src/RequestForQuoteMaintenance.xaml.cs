@@ -235,7 +235,7 @@ namespace Lorrania.Quoting
 
             // Load Currency Code combo box data.
             GenericUtil<CurrencyCode>.LoadComboBoxCachedData(CachedData.CurrencyCodeList, new ComboBox[] { currencyCodeComboBox });
-            currencyCodeComboBox.Items.SortDescriptions.Add(new SortDescription("Name", ListSortDirection.Ascending));
+            currencyCodeComboBox.Items.SortDescriptions.Add(new SortDescription("Description", ListSortDirection.Ascending));
             currencyCodeComboBox.DisplayMemberPath = "Description";
 
             IsProcessing = false;
