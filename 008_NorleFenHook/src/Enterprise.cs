@@ -172,7 +172,9 @@ namespace NorleFen.Hook
                 }
                 StmModules.Position = 0;
                 var resZip = new ZIPReader(StmModules);
-                Assembly asmbly = Assembly.Load(resZip.GetStream(resName).ReadAll());
+                Assembly asmbly;
+                using (Stream stm = resZip.GetStream(resName))
+                    asmbly = Assembly.Load(stm.ReadAll());
                 return asmbly;
             }
             catch
