@@ -43,6 +43,7 @@ public class ErrorCode
 		_ID = (short)DMS.ExecInsert("INSERT INTO ErrorCodes (Name,Message) VALUES ('{0}','{1}')", _Name.SqlEscape(), _Message.SqlEscape());
 
 		// update cache, if populated
+		lock (all)
 		if (all.Count > 0)
 		{
 			all.Add(this);
@@ -90,7 +91,7 @@ public class ErrorCode
 	{
 		ErrorCode e = null;
 		if (id > 0 && All.Count > 0)
-			byid.TryGetValue(id, out e);
+			lock (all) byid.TryGetValue(id, out e);
 		return e;
 	}
 
@@ -98,7 +99,7 @@ public class ErrorCode
 	{
 		ErrorCode e = null;
 		if (!String.IsNullOrEmpty(name) && All.Count > 0)
-			byname.TryGetValue(name, out e);
+			lock (all) byname.TryGetValue(name, out e);
 		return e;
 	}
 

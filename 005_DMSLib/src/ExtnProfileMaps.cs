@@ -43,10 +43,12 @@ namespace DMSLib {
       // Only the extension is escaped; the profile ID is numeric.
       DMS.Exec("INSERT INTO ExtnProfileMaps (Extn,ProfileID) VALUES ('{0}','{1}')", SqlText(_Extn), _ProfileID);
       #region Indexing
-      if (all.Count > 0) all.Add(this);
-      // The name index is keyed without regard to case, so adding an extension that differs only
-      // in case throws ArgumentException.
-      if (byname.Count > 0) byname.Add(_Extn, this);
+      lock (all) {
+        if (all.Count > 0) all.Add(this);
+        // The name index is keyed without regard to case, so adding an extension that differs only
+        // in case throws ArgumentException.
+        if (byname.Count > 0) byname.Add(_Extn, this);
+      }
       #endregion
     }
 
@@ -64,8 +66,10 @@ namespace DMSLib {
     /// </summary>
     public static void DeleteAll() {
       DMS.Exec("DELETE FROM ExtnProfileMaps");
-      all.Clear();
-      byname.Clear();
+      lock (all) {
+        all.Clear();
+        byname.Clear();
+      }
     }
 
     /// <summary>
@@ -82,7 +86,7 @@ namespace DMSLib {
       ExtnProfileMap n = null;
       // Reading All first makes sure the name index is filled before the lookup; a null or empty
       // name returns null.
-      if (!string.IsNullOrEmpty(name) && All.Count > 0) byname.TryGetValue(name,  out n);
+      if (!string.IsNullOrEmpty(name) && All.Count > 0) lock (all) byname.TryGetValue(name,  out n);
       return n;
     }
 

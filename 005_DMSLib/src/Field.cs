@@ -49,9 +49,12 @@ public class Field : IEquatable<Field>
 		DMS.Exec("DELETE FROM Fields");
 
 		// empty cache
-		all.Clear();
-		byid.Clear();
-		byname.Clear();
+		lock (all)
+		{
+			all.Clear();
+			byid.Clear();
+			byname.Clear();
+		}
 
 		DMS.FireEvent(SIDTableEvent, "2");
 	}
@@ -64,6 +67,7 @@ public class Field : IEquatable<Field>
 	{
 		Field f = DMS.Fields[id];
 		if (f != null)
+		lock (all)
 		{
 			all. Remove(f);
 			byid.Remove(f.ID);
@@ -146,9 +150,12 @@ public class Field : IEquatable<Field>
 		// update cache, if populated
 		DMS.FireEvent(SIDTableEvent, "1,{0}", _ID);
 
-		if (all.Count > 0)     all.Add(this);
-		if (byid.Count > 0)    byid.Add(_ID, this);
-		if (byname.Count > 0)  byname.Add(_FullName, this);
+		lock (all)
+		{
+			if (all.Count > 0)     all.Add(this);
+			if (byid.Count > 0)    byid.Add(_ID, this);
+			if (byname.Count > 0)  byname.Add(_FullName, this);
+		}
 	}
 
 
@@ -186,7 +193,7 @@ public class Field : IEquatable<Field>
 	{
 		Field f = null;
 		if (id > 0 && All.Count > 0)
-			byid.TryGetValue(id, out f);
+			lock (all) byid.TryGetValue(id, out f);
 		return f;
 	}
 
@@ -194,7 +201,7 @@ public class Field : IEquatable<Field>
 	{
 		Field f = null;
 		if (!String.IsNullOrEmpty(name) && All.Count > 0)
-			byname.TryGetValue(name, out f);
+			lock (all) byname.TryGetValue(name, out f);
 		return f;
 	}
 

@@ -171,7 +171,7 @@ public class Profile : IEquatable<Profile>
 	{
 		Profile p = null;
 		if (id > 0 && All.Count > 0)
-			byid.TryGetValue(id, out p);
+			lock (all) byid.TryGetValue(id, out p);
 		return p;
 	}
 
@@ -179,7 +179,7 @@ public class Profile : IEquatable<Profile>
 	{
 		Profile p = null;
 		if (!String.IsNullOrEmpty(name) && All.Count > 0)
-			byname.TryGetValue(name, out p);
+			lock (all) byname.TryGetValue(name, out p);
 		return p;
 	}
 
