@@ -74,9 +74,11 @@ namespace NorleFen {
 			DMS.FireEvent(SIDTableEvent,"1,{0}",_ID);
 
 			// add to cache, if cache is already loaded
-			if (all.Count > 0) all.Add(this);
-			if (byid.Count > 0) byid.Add(_ID,this);
-			if (byname.Count > 0) byname.Add(_Name,this);
+			lock (all) {
+				if (all.Count > 0) all.Add(this);
+				if (byid.Count > 0) byid.Add(_ID,this);
+				if (byname.Count > 0) byname.Add(_Name,this);
+			}
 		}
 
 		// text placed inside a quoted SQL string literal
@@ -98,12 +100,12 @@ namespace NorleFen {
 		// byID
 		public static Customer ByID(short id) {
 			Customer cust=null;
-			if (id > 0 && All.Count > 0) byid.TryGetValue(id,out cust);
+			if (id > 0 && All.Count > 0) lock (all) byid.TryGetValue(id,out cust);
 			return cust;
 		}
 		public static Customer ByName(string name) {
 			Customer cust=null;
-			if (!String.IsNullOrEmpty(name) && All.Count > 0) byname.TryGetValue(name,out cust);
+			if (!String.IsNullOrEmpty(name) && All.Count > 0) lock (all) byname.TryGetValue(name,out cust);
 			return cust;
 		}
 

@@ -79,9 +79,12 @@ namespace NorleFen
                 DMS.Exec("INSERT INTO Machines (ID,Tech,XMax,YMax,ThkMax,ThkMin,ReportTemplate,CAMProp,DefaultTurret) VALUES ('{0}','{1}','{2}','{3}','{4}','{5}',{6},'{7}',{8})",
                     _ID, _Tech, _XMax, _YMax, _ThkMax, _ThkMin, SqlNullable(_ReportTemplate), EscapeSql(_CAMProp), SqlNullable(_DefaultTurret));
                 DMS.FireEvent(SIDTableEvent, "1,{0}", _ID);
-                if (Machine.all.Count > 0) Machine.all.Add(this);
-                if (byid.Count > 0) byid.Add(_ID, this);
-                if (byname.Count > 0) byname.Add(_Name, this);
+                lock (all)
+                {
+                    if (Machine.all.Count > 0) Machine.all.Add(this);
+                    if (byid.Count > 0) byid.Add(_ID, this);
+                    if (byname.Count > 0) byname.Add(_Name, this);
+                }
             }
         #endregion
         #region //data fields
@@ -121,14 +124,14 @@ namespace NorleFen
         {
             Machine machine = null;
             if (id > 0 && All.Count > 0)
-                byid.TryGetValue(id, out machine);
+                lock (all) byid.TryGetValue(id, out machine);
             return machine;
         }
         public static Machine ByName(String name)
         {
             Machine machine = null;
             if (!String.IsNullOrEmpty(name) && All.Count > 0)
-                byname.TryGetValue(name, out machine);
+                lock (all) byname.TryGetValue(name, out machine);
             return machine;
         }
         public static List<Machine> All

@@ -153,9 +153,11 @@ namespace NorleFen
             // loaded from the table on the next All read and will include this row then; adding
             // the object to an empty list would make Count nonzero and skip that load. A cached
             // material that already has this name, ignoring case, keeps the name entry.
-            if (all.Count>0) all.Add(this);
-            if (byid.Count>0) byid.Add(_ID,this);
-            if (byname.Count>0 && !byname.ContainsKey(_Name)) byname.Add(_Name,this);
+            lock (all) {
+                if (all.Count>0) all.Add(this);
+                if (byid.Count>0) byid.Add(_ID,this);
+                if (byname.Count>0 && !byname.ContainsKey(_Name)) byname.Add(_Name,this);
+            }
         }
 
         //------------table event handlers-----------------
@@ -270,7 +272,7 @@ namespace NorleFen
             Material mat = null;
             // Reading All first makes sure the dictionaries are filled or refreshed. An ID of zero
             // or less returns null without touching the cache.
-            if (id > 0 && All.Count > 0) byid.TryGetValue(id, out mat);
+            if (id > 0 && All.Count > 0) lock (all) byid.TryGetValue(id, out mat);
             return mat;
         }
 
@@ -284,7 +286,7 @@ namespace NorleFen
             Material mat = null;
             // Example: "steel" returns the material cached as "Steel". A null or empty name
             // returns null.
-            if (!string.IsNullOrEmpty(name) && All.Count > 0) byname.TryGetValue(name, out mat);
+            if (!string.IsNullOrEmpty(name) && All.Count > 0) lock (all) byname.TryGetValue(name, out mat);
             return mat;
         }
 

@@ -124,9 +124,11 @@ namespace NorleFen
 			_Tag = tag;
 			DMS.Exec("INSERT INTO MaterialTypes (MCAMID,MCAMName,Density,MCAMType,UnitCost,Tag) VALUES ('{0}','{1}','{2}','{3}','{4}','{5}')", _MCAMID, SqlString(_MCAMName), _Density, _MCAMType, _UnitCost, SqlString(_Tag));
 			DMS.FireEvent(SIDTableEvent, "1,{0}", _MCAMID);
-			if (MaterialType.all.Count > 0) MaterialType.all.Add(this);
-			if (MaterialType.byid.Count > 0) MaterialType.byid.Add((int)_MCAMID, this);
-			if (MaterialType.byname.Count > 0) MaterialType.byname.Add(_MCAMName, this);
+			lock (all) {
+				if (MaterialType.all.Count > 0) MaterialType.all.Add(this);
+				if (MaterialType.byid.Count > 0) MaterialType.byid.Add((int)_MCAMID, this);
+				if (MaterialType.byname.Count > 0) MaterialType.byname.Add(_MCAMName, this);
+			}
 		}
 		#endregion Constructors
 
@@ -243,7 +245,7 @@ namespace NorleFen
 		{
 			MaterialType ret = null;
 			if (id > 0 && All.Count > 0)
-				byid.TryGetValue(id, out ret);
+				lock (all) byid.TryGetValue(id, out ret);
 			return ret;
 		}
 
@@ -251,7 +253,7 @@ namespace NorleFen
 		{
 			MaterialType ret = null;
 			if (!string.IsNullOrEmpty(name) && All.Count > 0)
-				byname.TryGetValue(name, out ret);
+				lock (all) byname.TryGetValue(name, out ret);
 			return ret;
 		}
 

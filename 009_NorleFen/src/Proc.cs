@@ -173,9 +173,12 @@ namespace NorleFen
 				);
 
 			DMS.FireEvent(SIDTableEvent, "1,{0}", _ID);
-			if (all.Count > 0) all.Add(this);
-			if (byid.Count > 0) byid.Add(_ID, this);
-			if (byname.Count > 0) byname.Add(_Name, this);
+			lock (all)
+			{
+				if (all.Count > 0) all.Add(this);
+				if (byid.Count > 0) byid.Add(_ID, this);
+				if (byname.Count > 0) byname.Add(_Name, this);
+			}
 		}
 
 		/// <summary>
@@ -246,14 +249,14 @@ namespace NorleFen
 		public static Proc ByID(Int16 id)
 		{
 			Proc dr = null;
-			if (id > 0 && All.Count > 0) byid.TryGetValue(id, out dr);
+			if (id > 0 && All.Count > 0) lock (all) byid.TryGetValue(id, out dr);
 			return dr;
 		}
 
 		public static Proc ByName(String name)
 		{
 			Proc dr = null;
-			if (!string.IsNullOrEmpty(name) && All.Count > 0) byname.TryGetValue(name, out dr);
+			if (!string.IsNullOrEmpty(name) && All.Count > 0) lock (all) byname.TryGetValue(name, out dr);
 			return dr;
 		}
 		/// <summary>
