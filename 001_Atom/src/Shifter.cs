@@ -36,7 +36,7 @@ namespace Atom
 	{
 		enum Tag : byte { Null = 0, Ref = 1, Enum = 2, Bytes = 20, Shiftable, Callback, Dictionary, List, Fields }
 
-		class ByReference : IEqualityComparer<object>
+		internal class ByReference : IEqualityComparer<object>
 		{
 			public new bool Equals(object a, object b) { return ReferenceEquals(a, b); }
 			public int GetHashCode(object obj) { return RuntimeHelpers.GetHashCode(obj); }

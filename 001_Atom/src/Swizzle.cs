@@ -4,7 +4,6 @@ using System.Linq;
 using System.IO;
 using System.Collections;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 
 namespace Atom {
   public class Swizzle {
@@ -123,11 +122,7 @@ namespace Atom {
     List<TypeDesc>             mIDType = new List<TypeDesc>();
     // object ID's: these contain the live copy of the data
     // along with xrefs
-    private class RefComparer : IEqualityComparer<object> {
-      public new bool Equals(object a, object b) { return ReferenceEquals(a, b); }
-      public int GetHashCode(object o) { return RuntimeHelpers.GetHashCode(o); }
-    }
-    Dictionary<object, uint>   mObjID = new Dictionary<object, uint>(new RefComparer());
+    Dictionary<object, uint>   mObjID = new Dictionary<object, uint>(new Shifter.ByReference());
     Dictionary<uint, object>   mIDObj = new Dictionary<uint, object>();
 
     // counters for the next object and type IDs
