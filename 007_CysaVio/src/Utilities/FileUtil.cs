@@ -36,7 +36,6 @@ namespace CysaVio.Utilities
                 // searchText is a regular expression pattern and replaceText may hold group references
                 // such as $1, so literal text with characters like '.' or '(' has to be escaped by the
                 // caller.
-                reader.Close();
             }
 
             //Replace the text
@@ -50,7 +49,6 @@ namespace CysaVio.Utilities
             {
                 //Write the string
                 writer.Write(content);
-                writer.Close();
             }
         }
 
