@@ -93,8 +93,9 @@ namespace Lorrania.Client.StartupScreen
                 timeLabel.Content = fromDate + " - " + toDate;
 
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
