@@ -99,8 +99,13 @@ namespace Lorrania.Client.StartupScreen
 
                 timeLabel.Content = fromDate + " - " + toDate;
             }
-            catch
+            catch (Exception ex)
             {
+                _sql = "";
+                System.Windows.Forms.MessageBox.Show(ex.Message,
+                    "Error reading widget parameters",
+                    System.Windows.Forms.MessageBoxButtons.OK,
+                    System.Windows.Forms.MessageBoxIcon.Warning);
             }
         }
 
