@@ -127,6 +127,8 @@ namespace Lorrania.Client.StartupScreen
 
                 // Parameter panel customize
                 string xmlParam = UserStartupWidget.ParamXML;
+                if (xmlParam == null || xmlParam.Length == 0)
+                    xmlParam = UserStartupWidget.StartupWidget.ParamXML;
 
                 if (xmlParam != null && xmlParam.Length > 20)
                 {
@@ -229,7 +231,9 @@ namespace Lorrania.Client.StartupScreen
                                             tb.Width = 120;                                            
                                             tb.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
                                             tb.Tag = childNode["Name"].InnerText;
-                                            tb.Value = DateTime.Parse(nodeValue);
+                                            DateTime dateValue;
+                                            if (DateTime.TryParse(nodeValue, out dateValue))
+                                                tb.Value = dateValue;
                                             sPanel.Children.Add(tb);
                                         }
                                     }
@@ -256,7 +260,8 @@ namespace Lorrania.Client.StartupScreen
                                         tb.ItemsSource = CachedData.SalesOrderStatusList.ToList();
                                         tb.DisplayMemberPath = "Description";
                                         tb.Sort("Description", System.ComponentModel.ListSortDirection.Ascending);
-                                        tb.Text = CachedData.SalesOrderStatusList.Where(s => s.Code == nodeValue).FirstOrDefault().Description;
+                                        SalesOrderStatus orderStatus = CachedData.SalesOrderStatusList.Where(s => s.Code == nodeValue).FirstOrDefault();
+                                        tb.Text = orderStatus != null ? orderStatus.Description : "";
                                         AddComboBoxToPanel(sPanel, tb, nodeType);
                                     }
                                     #endregion
@@ -294,7 +299,8 @@ namespace Lorrania.Client.StartupScreen
                                         tb.ItemsSource = CachedData.InvoiceStatusList.ToList();
                                         tb.DisplayMemberPath = "Description";
                                         tb.Sort("Description", System.ComponentModel.ListSortDirection.Ascending);
-                                        tb.Text = CachedData.InvoiceStatusList.Where(s => s.Code == nodeValue).FirstOrDefault().Description;
+                                        InvoiceStatus invoiceStatus = CachedData.InvoiceStatusList.Where(s => s.Code == nodeValue).FirstOrDefault();
+                                        tb.Text = invoiceStatus != null ? invoiceStatus.Description : "";
                                         AddComboBoxToPanel(sPanel, tb, nodeType);
                                     }
                                     #endregion
@@ -304,8 +310,10 @@ namespace Lorrania.Client.StartupScreen
                             }
                         }
                     }
-                    catch
-                    { }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(ex.Message);
+                    }
                 }
             }
             else
@@ -353,6 +361,11 @@ namespace Lorrania.Client.StartupScreen
         #region ========================= WIDGET COMBOBOX ==========================
         private void widgetComboBox_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
         {
+            if (!IsProcessing && e.RemovedItems.Count > 0 && UserStartupWidget.StartupWidget != null)
+            {
+                UserStartupWidget.SQLQuery = UserStartupWidget.StartupWidget.SQLQuery;
+                UserStartupWidget.ParamXML = UserStartupWidget.StartupWidget.ParamXML;
+            }
             SetupGUI();
         }
         #endregion
@@ -409,6 +422,8 @@ namespace Lorrania.Client.StartupScreen
                                             LorraniaComboBox tb = sp.Children[1] as LorraniaComboBox;
                                             if (!tb.Tag.Equals(nodeType))
                                                 continue;
+                                            if (tb.SelectedItem == null)
+                                                break;
                                             string value = tb.SelectedItem.ToString().Trim();
                                             if (tb.Tag.Equals("DATERANGELIST"))
                                             {
@@ -447,7 +462,7 @@ namespace Lorrania.Client.StartupScreen
                                             LorraniaDatePicker tb = sp.Children[1] as LorraniaDatePicker;
                                             if (!tb.Tag.Equals(childNode["Name"].InnerText))
                                                 continue;
-                                            childNode["Value"].InnerText = tb.Value.Value.ToShortDateString();
+                                            childNode["Value"].InnerText = tb.Value.HasValue ? tb.Value.Value.ToShortDateString() : "";
                                             break;
                                         }
                                     }
