@@ -2067,7 +2067,7 @@ namespace Lorrania.Client.UIManager
         {
             string showUserControlTitle = LorraniaGUILanguage.GetGUIText("ItemAdvanceSearch", "Title"); ;
             ItemAdvanceSearch showUserControl = new ItemAdvanceSearch(searchType, searchBy, searchAt,
-                searchValue, includeArchive, false, includeAllDivisions, false, defaultPartyOnAdd);
+                searchValue, includeArchive, false, includeAllDivisions, showMPSItem, defaultPartyOnAdd);
             UIManager.ShowDialog(showUserControlTitle, showUserControl, 700, 500);
 
             if (showUserControl.SelectedItem != null)
@@ -2097,7 +2097,7 @@ namespace Lorrania.Client.UIManager
         {
             string showUserControlTitle = LorraniaGUILanguage.GetGUIText("ItemAdvanceSearch", "Title");
             ItemAdvanceSearch showUserControl = new ItemAdvanceSearch(searchType, searchBy, searchAt,
-                searchValue, includeArchive, false, includeAllDivisions, false);
+                searchValue, includeArchive, false, includeAllDivisions, showMPSItem);
             UIManager.ShowDialog(showUserControlTitle, showUserControl, 700, 500);
 
             if (showUserControl.SelectedItem != null)
@@ -2681,7 +2681,7 @@ namespace Lorrania.Client.UIManager
 
         public static void ShowLorraniaQueryBuilder()
         {
-            string fileName = Environment.CurrentDirectory + @"\LorraniaQueryBuilder\VisualQueryBuilder.exe";
+            string fileName = Path.GetDirectoryName(System.Reflection.Assembly.GetEntryAssembly().Location) + @"\LorraniaQueryBuilder\VisualQueryBuilder.exe";
             if (!File.Exists(fileName))
             {
                 MessageBox.Show("LorraniaQueryBuilder\\VisualQueryBuilder.exe not found!", "Error", MessageBoxButton.OK, MessageBoxImage.Error);
