@@ -178,6 +178,17 @@ namespace Lorrania.Client.Util
                     }
                 }
 
+                // void checks of suppliers that no longer have apply lines
+                BillPaymentCheckStatus voidCheckStatus = CachedData.BillPaymentCheckStatusList.Where(billPaymentCheckStatus1 => billPaymentCheckStatus1.Code == "004").FirstOrDefault();
+                foreach (BillPaymentCheck existingCheck in billPaymentCheckList)
+                {
+                    if (existingCheck.BillPaymentCheckStatus.Code != "004" && !supplierList.Any(supplier1 => supplier1.Id == existingCheck.PartyFK))
+                    {
+                        existingCheck.BillPaymentCheckStatus = voidCheckStatus;
+                        existingCheck.IsChanged = true;
+                    }
+                }
+
                 // save all bill payment check
                 using (LorraniaTransaction lorraniaTransaction = new LorraniaTransaction())
                 {
