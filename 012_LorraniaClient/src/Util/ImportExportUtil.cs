@@ -21,6 +21,7 @@ public static string ReadTextFile(string filepath) {
     string content = null;
     string line = null;
     while ((line = re.ReadLine()) != null) content += line + ""\n"";
+    re.Close();
     return content;
 }
 
