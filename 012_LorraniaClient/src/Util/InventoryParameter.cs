@@ -138,7 +138,7 @@ namespace Lorrania.Client.Util
             }
             else
                 ItemInventoryTransaction.Comment = string.Empty;
-            ItemInventoryTransaction.LocationFK = newLocation.Id;
+            ItemInventoryTransaction.LocationFK = ItemInventoryLocation.LocationFK.Value;
             ItemInventoryTransaction.Container = ItemInventoryLocation.Container;
             ItemInventoryTransaction.LotNumber = ItemInventoryLocation.LotNumber;
             ItemInventoryTransaction.User = Client.UIManager.UIManager.CurrentUserContext.CurrentUser;
@@ -151,8 +151,13 @@ namespace Lorrania.Client.Util
             else
                 ItemInventoryTransaction.ItemInventoryTransactionType = iittm.FindByCode("004"); // Edit Location
 
-            iilm.Save(ItemInventoryLocation);
-            iitm.Save(ItemInventoryTransaction);
+            using (LorraniaTransaction te = new LorraniaTransaction())
+            {
+                iilm.Save(ItemInventoryLocation);
+                iitm.Save(ItemInventoryTransaction);
+
+                te.Complete();
+            }
 
             CachedData.LoadLocationList();
             CachedData.LoadLocationFromCurrentDivisionList();
@@ -162,7 +167,7 @@ namespace Lorrania.Client.Util
 
         public bool DeleteItemInventoryLocation()
         {
-            if (ItemInventoryLocation == null || ItemInventoryLocation.Quantity > 0) return false;
+            if (ItemInventoryLocation == null || ItemInventoryLocation.Quantity > 0 || ItemInventoryLocation.DefaultLocation == true) return false;
             IItemInventoryLocationManager iilm = ManagerFactory.GetInstance().GetManager<IItemInventoryLocationManager>();
             if (iilm == null)
                 return false;
@@ -194,7 +199,7 @@ namespace Lorrania.Client.Util
 
             using (LorraniaTransaction mt = new LorraniaTransaction())
             {
-                if (!(bool) ItemInventoryLocation.DefaultLocation)
+                if (ItemInventoryLocation.DefaultLocation != true)
                 {
                     iilm.Delete(ItemInventoryLocation);
                     iitm.Save(ItemInventoryTransaction);
@@ -232,30 +237,30 @@ namespace Lorrania.Client.Util
             string comment = string.Empty;
 
             if (oldItemInventoryLocation.Location.Description != newItemInventoryLocation.Location.Description)
-                comment += "Location Changed from " + newItemInventoryLocation.Location.Description + " to " + oldItemInventoryLocation.Location.Description;
+                comment += "Location Changed from " + oldItemInventoryLocation.Location.Description + " to " + newItemInventoryLocation.Location.Description;
 
             if (oldItemInventoryLocation.Container != newItemInventoryLocation.Container)
             {
                 if (comment == string.Empty)
-                    comment += "Container Changed from " + newItemInventoryLocation.Container + " to " + oldItemInventoryLocation.Container;
+                    comment += "Container Changed from " + oldItemInventoryLocation.Container + " to " + newItemInventoryLocation.Container;
                 else
-                    comment += ", Container Changed from " + newItemInventoryLocation.Container + " to " + oldItemInventoryLocation.Container;
+                    comment += ", Container Changed from " + oldItemInventoryLocation.Container + " to " + newItemInventoryLocation.Container;
             }
 
             if (oldItemInventoryLocation.Revision != newItemInventoryLocation.Revision)
             {
                 if (comment == string.Empty)
-                    comment += "Revision Changed from " + newItemInventoryLocation.Revision + " to " + oldItemInventoryLocation.Revision;
+                    comment += "Revision Changed from " + oldItemInventoryLocation.Revision + " to " + newItemInventoryLocation.Revision;
                 else
-                    comment += ", Revision Changed from " + newItemInventoryLocation.Revision + " to " + oldItemInventoryLocation.Revision;
+                    comment += ", Revision Changed from " + oldItemInventoryLocation.Revision + " to " + newItemInventoryLocation.Revision;
             }
 
             if (oldItemInventoryLocation.Quantity != newItemInventoryLocation.Quantity)
             {
                 if (comment == string.Empty)
-                    comment += "Revision Changed from Old Qty: " + oldItemInventoryLocation.Quantity + " New QTY: " + (decimal)newItemInventoryLocation.Quantity + " Diff: " + ((decimal)newItemInventoryLocation.Quantity - oldItemInventoryLocation.Quantity);
+                    comment += "Quantity Changed from Old Qty: " + oldItemInventoryLocation.Quantity + " New QTY: " + (decimal)newItemInventoryLocation.Quantity + " Diff: " + ((decimal)newItemInventoryLocation.Quantity - oldItemInventoryLocation.Quantity);
                 else
-                    comment += ", Revision Changed from " + newItemInventoryLocation.Revision + " to " + oldItemInventoryLocation.Revision;
+                    comment += ", Quantity Changed from Old Qty: " + oldItemInventoryLocation.Quantity + " New QTY: " + (decimal)newItemInventoryLocation.Quantity + " Diff: " + ((decimal)newItemInventoryLocation.Quantity - oldItemInventoryLocation.Quantity);
             }
 
             return comment;
@@ -455,7 +460,7 @@ namespace Lorrania.Client.Util
                 itemInventoryTransaction.Revision = itemLink.Revision;
             }
 
-            itemInventoryTransaction.Comment = "Update Last Cost to " + price.ToString() + " for Item " + itemLink.PartNumber; 
+            itemInventoryTransaction.Comment = "Update Last Cost to " + price.ToString() + " for Item " + (itemLink != null ? itemLink.PartNumber : string.Empty); 
 
             ItemInventoryLocation itemInventoryLocationLink = null;
             if (itemInventoryLocation != null)
@@ -543,7 +548,8 @@ namespace Lorrania.Client.Util
             itemInventoryTransaction.Cost = 0;
             itemInventoryTransaction.SetAsStandardCost = false;
             itemInventoryTransaction.SetAsLastCost = false;
-            itemInventoryTransaction.WorkOrderFK = workOrder.Id;
+            if (workOrder != null)
+                itemInventoryTransaction.WorkOrderFK = workOrder.Id;
             itemInventoryTransaction.User = um.FindById(Client.UIManager.UIManager.CurrentUserContext.CurrentUser.Id);
             ItemInventoryTransactionType itemInventoryTransactionType = iittm.FindByCode("010"); // WorkOrder
             itemInventoryTransaction.ItemInventoryTransactionType = itemInventoryTransactionType;
@@ -671,7 +677,7 @@ namespace Lorrania.Client.Util
                             if (divisionParameter != null)
                             {
                                 AccountingMethod accountingMethod = divisionParameter.AccountingMethod;
-                                if (accountingMethod != null)
+                                if (accountingMethod != null && item != null)
                                 {
                                     ItemInventory itemInventory = iingm.FindByItemId(item.Id);
                                     if (itemInventory != null)
