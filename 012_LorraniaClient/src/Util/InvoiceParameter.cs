@@ -198,7 +198,7 @@ namespace Lorrania.Client.Util
             if (customer != null)
             {
                 Lorrania.Services.Maintenance.Service.IAddressManager manager = Lorrania.Services.ManagerFactory.GetInstance().GetManager<Lorrania.Services.Maintenance.Service.IAddressManager>();
-                if (customer != null)
+                if (manager != null)
                 {
                     address = manager.FindFirstShippingAddressByPartyId(customer.Id);
                 }
@@ -799,7 +799,10 @@ namespace Lorrania.Client.Util
 
             invoiceLine.CreateDate = DateTime.Today;
 
-            invoiceLine.NonCommissionable = false;
+            if (salesOrderLine == null)
+            {
+                invoiceLine.NonCommissionable = false;
+            }
 
             invoiceLine.CalculateExtendedAmount(decimalDigits);
 
@@ -892,6 +895,10 @@ namespace Lorrania.Client.Util
                     invoiceLine.SalesTax3Rate = null;
                     invoiceLine.SalesTax4Name = null;
                     invoiceLine.SalesTax4Rate = null;
+                    invoiceLine.SalesTaxType1Description = null;
+                    invoiceLine.SalesTaxType2Description = null;
+                    invoiceLine.SalesTaxType3Description = null;
+                    invoiceLine.SalesTaxType4Description = null;
                 }
             }
         }
