@@ -26,7 +26,7 @@ namespace Lorrania.Client.Util
                 LockedBy = "";
             }
 
-            IsLocked = !(lockedFile.User.Id == UIManager.UIManager.CurrentUserContext.CurrentUser.Id);
+            IsLocked = lockedFile.User == null || !(lockedFile.User.Id == UIManager.UIManager.CurrentUserContext.CurrentUser.Id);
         }
     }
 
