@@ -195,6 +195,8 @@ namespace Lorrania.WorkOrders
                 Router = RouterUtil.CreateRouterFromQuoteMethod(_routerUtilClass, _quote, _item, Router, comment);
             else
                 Router = RouterUtil.CreateRouterFromQuoteMethod(_routerUtilClass, _quote, _item, Router, null);
+            if (Router == null)
+                return false;
 
             if ((bool)engineeringChangeCheckBoxCheckBox.IsChecked)
                 CreateActivityLog(CopyRouterType.UpdatedRouterEngineeringChange);

@@ -198,6 +198,10 @@ namespace Lorrania.Client.CreateWindows
             if (keepWorkCenterCommentsOnReplaceCheckBoxCheckBox.IsChecked == true)
             { Router = RouterUtil.CreateRouterFromQuoteMethod(_routerUtilClass, _quote, _item, Router, savedComments); }
             else { Router = RouterUtil.CreateRouterFromQuoteMethod(_routerUtilClass, _quote, _item, Router, null); }
+            if (Router == null)
+            {
+                return false;
+            }
 
 
 

@@ -110,7 +110,7 @@ namespace Lorrania.Client.Util
 
                 for (int j = 0; j < results2.Count; j++)
                 {
-                    bool found = CheckChildLoops(results2[j], selectedRouter, currentRouter, workCenters);
+                    bool found = results2[j].ItemRouter.Id == currentRouter.Id || CheckChildLoops(results2[j], selectedRouter, currentRouter, workCenters);
                     if (found)
                     {
                         return true;
@@ -152,7 +152,7 @@ namespace Lorrania.Client.Util
                 Router rou = routerManager.FindDefaultByItemId(item.Id);
                 newRouter.DefaultRouter = rou == null ? true : false;
             }
-            if (newRouter.Item.ExpectReleaseDays.HasValue)
+            if (newRouter.Item != null && newRouter.Item.ExpectReleaseDays.HasValue)
             {
                 newRouter.ExpectReleaseDays = newRouter.Item.ExpectReleaseDays;
             }
@@ -160,7 +160,7 @@ namespace Lorrania.Client.Util
             {
                 newRouter.ExpectReleaseDays = 0;
             }
-            if (newRouter.Item.LeadTime.HasValue)
+            if (newRouter.Item != null && newRouter.Item.LeadTime.HasValue)
             {
                 newRouter.LeadTime = newRouter.Item.LeadTime;
             }
@@ -168,7 +168,7 @@ namespace Lorrania.Client.Util
             {
                 newRouter.LeadTime = 0;
             }
-            if (newRouter.Item.ProductDays.HasValue)
+            if (newRouter.Item != null && newRouter.Item.ProductDays.HasValue)
             {
                 newRouter.ProductDays = newRouter.Item.ProductDays;
             }
@@ -176,7 +176,7 @@ namespace Lorrania.Client.Util
             {
                 newRouter.ProductDays = 0;
             }
-            if (newRouter.Item.ProjectedDays.HasValue)
+            if (newRouter.Item != null && newRouter.Item.ProjectedDays.HasValue)
             {
                 newRouter.ProjectedDays = newRouter.Item.ProjectedDays;
             }
@@ -553,7 +553,10 @@ namespace Lorrania.Client.Util
                 }
             }
 
-            SaveNewRouter(masterRouter, routerUtilClass.UserContext);
+            if (SaveNewRouter(masterRouter, routerUtilClass.UserContext) == null)
+            {
+                return null;
+            }
 
             return masterRouter;
         }
@@ -603,7 +606,7 @@ namespace Lorrania.Client.Util
 
                     if (quoteAssemblies1.Count > 0)
                     {
-                        SetChildrenAssemblies(quoteAssemblies1, mainQuoteAssemblies, ItemRouter, routerUtilClass);
+                        SetChildrenAssemblies(quoteAssemblies1, mainQuoteAssemblies, itemRouter, routerUtilClass);
                     }
                 }
                 else
