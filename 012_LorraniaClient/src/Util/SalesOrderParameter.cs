@@ -465,7 +465,9 @@ namespace Lorrania.Client.Util
                 salesOrderLine.Revision = null;
                 salesOrderLine.StockLength = null;
                 salesOrderLine.StockWidth = null;
+                salesOrderLine.Thickness = null;
                 salesOrderLine.MainUnitOfMeasureSet = null;
+                salesOrderLine.VendorUnit = null;
                 salesOrderLine.Taxable = null;
 
                 if (salesOrderLine.KitList != null) {
@@ -854,8 +856,8 @@ namespace Lorrania.Client.Util
         private static decimal? SetExplodedCost(Item item, SalesOrderLine line) {
             var itemVendorManager = ManagerFactory.GetInstance().GetManager<IItemVendorManager>();
             var itemVendor = default(ItemVendor);
-            if (line.CustomerFK != null && line.CreateDate != null)
-                itemVendor = itemVendorManager.FindFirstByItemIdAndPartyIdAndGoodUntil(line.Id, (int)line.CustomerFK, (DateTime)line.CreateDate);
+            if (item != null && line.CustomerFK != null && line.CreateDate != null)
+                itemVendor = itemVendorManager.FindFirstByItemIdAndPartyIdAndGoodUntil(item.Id, (int)line.CustomerFK, (DateTime)line.CreateDate);
             if (itemVendor != null) {
                 if (itemVendor.Quantity8 != null && line.QuantityOrdered >= itemVendor.Quantity8)
                     return itemVendor.SellPrice8;
