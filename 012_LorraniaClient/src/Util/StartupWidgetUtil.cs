@@ -138,6 +138,10 @@ namespace Lorrania.Client.Util
             }
 
             int startIndex = result.LastIndexOf(".", paramIndex);
+            if (startIndex < 0)
+            {
+                startIndex = result.LastIndexOf(" ", result.LastIndexOf(" ", paramIndex) - 1) - 1;
+            }
             startIndex = result.LastIndexOf(" ", startIndex);
 
             int endIndex = result.IndexOf("AND", paramIndex);
