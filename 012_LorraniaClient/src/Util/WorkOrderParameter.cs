@@ -411,7 +411,7 @@ namespace Lorrania.Client.Util
                 WorkOrderRelease workOrderRelease = new WorkOrderRelease();
                 workOrderRelease.ParentRouter = currentRouter;
                 workOrderRelease.ChildRouter = currentChildRouter;
-                workOrderRelease.MainItem = currentChildRouter.Item;
+                workOrderRelease.MainItem = currentChildRouter != null ? currentChildRouter.Item : null;
                 workOrderRelease.WorkOrder = workOrder;
                 if (currentRouterWorkCenter.SetStatusToPullFromInventory != null && (bool)currentRouterWorkCenter.SetStatusToPullFromInventory)
                 {
@@ -631,6 +631,8 @@ namespace Lorrania.Client.Util
             WorkOrderRelease mainWorkOrderRelease = workOrderReleaseList.Where(
                 workOrderRelease1 => workOrderRelease1.RouterFK == currentRouter.Id
                 ).FirstOrDefault();
+            if (mainWorkOrderRelease == null)
+                return;
             mainWorkOrderRelease.QuantityRequired = quantityRequired;
             mainWorkOrderRelease.QuantityToFabricate = quantityFab;
             mainWorkOrderRelease.QuantityHardware = quantityFab;
@@ -699,7 +701,7 @@ namespace Lorrania.Client.Util
                             workOrderRelease.DueDate = CalculateDate.GetPastDate((DateTime)dueDate, childProductDays + 1, userContext);
                         }
                     }
-                    ResetChildWorkOrderReleaseFabQuantities(newQuantityRequired, newQuantityFab, currentChildRouter.Id, workOrderRelease.DueDate, routerWorkCenterList,
+                    ResetChildWorkOrderReleaseFabQuantities(newQuantityRequired, newQuantityFab, currentChildRouter.Id, workOrderRelease != null ? workOrderRelease.DueDate : dueDate, routerWorkCenterList,
                         workOrderReleaseList, workOrder, userContext);
                 }
             }
@@ -779,8 +781,11 @@ namespace Lorrania.Client.Util
                 IItemInventoryLocationManager itemInventoryLocationManager = ManagerFactory.GetInstance().GetManager<IItemInventoryLocationManager>();
 
                 ItemInventoryLocation defaultItemInventoryLocation = itemInventoryLocationManager.FindDefaultByItemId((int)woCompletion.ItemFK);
-                woCompletion.ItemInventoryLocation = defaultItemInventoryLocation;
-                woCompletion.Location = defaultItemInventoryLocation.Location.Description;
+                if (defaultItemInventoryLocation != null)
+                {
+                    woCompletion.ItemInventoryLocation = defaultItemInventoryLocation;
+                    woCompletion.Location = defaultItemInventoryLocation.Location.Description;
+                }
             }
             return WorkOrderCompletion(woCompletion, autoCloseWO);
         }
