@@ -82,6 +82,10 @@ namespace Lorrania.Controls.AdvControls
                 }
 
                 snapshotCount++;
+                if (snapshotCount >= snapshotArr.Length)
+                {
+                    Array.Resize(ref snapshotArr, snapshotArr.Length * 2);
+                }
                 snapshotArr[snapshotCount] = value;
            }
 
@@ -122,7 +126,7 @@ namespace Lorrania.Controls.AdvControls
                 }
                 else if (controlList.Current is LorraniaAdvDecimalTextBox)
                 {
-                    (controlList.Current as LorraniaAdvDecimalTextBox).TextBox.MinValue = (resetToSnapshot ? Decimal.Parse(value) : 0);
+                    (controlList.Current as LorraniaAdvDecimalTextBox).TextBox.MinValue = (resetToSnapshot ? Math.Min(0m, Decimal.Parse(value)) : 0);
                     (controlList.Current as LorraniaAdvDecimalTextBox).TextBox.Value = (resetToSnapshot ? Decimal.Parse(value) : 0);
                     (controlList.Current as LorraniaAdvDecimalTextBox).TextBox.Text = (resetToSnapshot ? value : "0");
                 }
@@ -135,7 +139,7 @@ namespace Lorrania.Controls.AdvControls
                     }
                     else
                     {
-                        (controlList.Current as LorraniaDecimalTextBox).MinValue = (resetToSnapshot ? Decimal.Parse(value) : 0);
+                        (controlList.Current as LorraniaDecimalTextBox).MinValue = (resetToSnapshot ? Math.Min(0m, Decimal.Parse(value)) : 0);
                         (controlList.Current as LorraniaDecimalTextBox).Value = (resetToSnapshot ? Decimal.Parse(value) : 0);
                         (controlList.Current as LorraniaDecimalTextBox).Text = (resetToSnapshot ? value : "0");
                     }
