@@ -76,7 +76,8 @@ namespace Lorrania.Controls
             foreach (System.Windows.UIElement element in this.InternalChildren)
             {
                 element.Measure(availableSize);
-                size = element.DesiredSize;
+                size.Width += element.DesiredSize.Width;
+                size.Height = Math.Max(size.Height, element.DesiredSize.Height);
             }
             return size;
         }
@@ -104,7 +105,7 @@ namespace Lorrania.Controls
         #region "Event Handlers"
         void DatePicker_ValueChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
         {
-            RoutedPropertyChangedEventArgs<object> abc = new RoutedPropertyChangedEventArgs<object>(null, this.DatePicker.Value, LorraniaAdvBaseControl.ChangedEvent);
+            RoutedPropertyChangedEventArgs<object> abc = new RoutedPropertyChangedEventArgs<object>(e.OldValue, this.DatePicker.Value, LorraniaAdvBaseControl.ChangedEvent);
             this.RaiseEvent(abc);
         }
         #endregion
@@ -153,7 +154,7 @@ namespace Lorrania.Controls
         }
         public new bool IsEnabled
         {
-            get { return base.IsEnabled; }
+            get { return (bool)GetValue(IsEnabledProperty); }
             set
             {
                 base.SetValue(IsEnabledProperty, value);
