@@ -115,9 +115,8 @@ namespace Lorrania.Controls
 
         public void SetToBlank()
         {
-            // Sets the current time exactly, without the one-minute offset that SetValueToNow
-            // applies.
-            DateTimePicker.Value = DateTime.Now;
+            // Clears the picker so that it holds no value.
+            DateTimePicker.Value = null;
         }
 
         /// <summary>
