@@ -49,12 +49,13 @@ namespace Lorrania.Controls
             size = new Size();           
             // Example: with Width 200 and an imgError width of 16, the inner box gets 174.
             TextBox.Width = this.Width - imgError.Width - 10;
-            // Each pass overwrites size, so the reported size is the last child's DesiredSize
-            // (imgError), not the sum of the children.
+            // The children sit side by side, so the reported width is the sum of their widths
+            // and the reported height is the tallest child's height.
             foreach (UIElement child in this.InternalChildren)
             {                            
                  child.Measure(availableSize);
-                size = child.DesiredSize;               
+                size.Width += child.DesiredSize.Width;
+                size.Height = Math.Max(size.Height, child.DesiredSize.Height);
             }
             // Every measure pass starts a new thread. That thread's only work is to queue
             // updateGUI on the dispatcher, so updateGUI runs on the UI thread after
