@@ -52,7 +52,7 @@ namespace Lorrania.Controls
         /// <summary>
         /// The inner width is Width minus the error image width and a 10-unit gap, e.g. 200 - 16 -
         /// 10 = 174; an unset Width (NaN) gives NaN, which leaves the box auto-sized. The returned
-        /// size is that of the last child measured, not a total.
+        /// size is the children's total width and their greatest height.
         /// </summary>
         protected override System.Windows.Size MeasureOverride(System.Windows.Size availableSize)
         {
@@ -61,7 +61,8 @@ namespace Lorrania.Controls
             foreach (UIElement child in this.InternalChildren)
             {
                 child.Measure(availableSize);
-                desiredSize = child.DesiredSize;
+                desiredSize.Width += child.DesiredSize.Width;
+                desiredSize.Height = Math.Max(desiredSize.Height, child.DesiredSize.Height);
             }
             // Every measure pass starts a short-lived thread whose only job is to queue updateGUI,
             // so the hook runs later on the UI thread at Background priority, after the pending
