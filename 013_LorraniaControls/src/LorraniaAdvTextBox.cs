@@ -31,8 +31,8 @@ namespace Lorrania.Controls
         public delegate void UpdateGUIDelegate();
 
         /// <summary>
-        /// Changes to this property are copied into the inner box. Typing in the inner box does not
-        /// write back to it, and the Text getter reads the inner box instead.
+        /// Changes to this property are copied into the inner box. Typing in the inner box writes
+        /// back to it, and the Text getter reads the inner box.
         /// </summary>
         public static readonly DependencyProperty TextProperty = DependencyProperty.Register("Text", typeof(string), typeof(LorraniaAdvTextBox), new FrameworkPropertyMetadata(string.Empty, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, new PropertyChangedCallback(OnTextPropertyChanged)));
         /// <summary>
@@ -114,11 +114,12 @@ namespace Lorrania.Controls
             }
 
             // Every child is measured against the full available size. The returned size is the
-            // desired size of the last child, imgError.
+            // sum of the children's widths and the tallest child's height.
             foreach (UIElement element in InternalChildren)
             {
                 element.Measure(availableSize);
-                _ret = element.DesiredSize;
+                _ret.Width += element.DesiredSize.Width;
+                _ret.Height = Math.Max(_ret.Height, element.DesiredSize.Height);
             }
 
 
@@ -153,6 +154,7 @@ namespace Lorrania.Controls
         private void TextBox_TextChanged(object sender, TextChangedEventArgs e)
         {
             // The old value is always null and the new value is the current text.
+            this.SetCurrentValue(TextProperty, TextBox.Text);
             RoutedPropertyChangedEventArgs<object> args = new RoutedPropertyChangedEventArgs<object>(null, TextBox.Text, ChangedEvent);
             this.RaiseEvent(args);
         }
