@@ -80,6 +80,17 @@ namespace Lorrania.Controls
             this.ApplyTemplate();
         }
 
+        private void ReapplyTemplate()
+        {
+            ControlTemplate template = Template;
+            if (template != null && VisualTreeHelper.GetChildrenCount(this) > 0)
+            {
+                SetCurrentValue(TemplateProperty, null);
+                SetCurrentValue(TemplateProperty, template);
+            }
+            ApplyTemplate();
+        }
+
         /// <summary>
         /// Read by OnPreviewKeyDown: only NextControl changes key handling, and Default leaves
         /// Return to the base ComboBox.
@@ -105,11 +116,11 @@ namespace Lorrania.Controls
         private static void OnShowEraserChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             // The static callback receives the owner as a DependencyObject; the as-cast skips any
-            // owner that is not this control before ApplyTemplate is called on the instance.
+            // owner that is not this control before its template is applied again.
             LorraniaComboBox a = d as LorraniaComboBox;
             if (a != null)
             {
-                a.ApplyTemplate();
+                a.ReapplyTemplate();
             }
         }
 
