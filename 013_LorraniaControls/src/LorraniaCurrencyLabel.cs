@@ -24,11 +24,17 @@ namespace Lorrania.Controls
             if (newContent == null || newContent.ToString() == string.Empty) { return; }
 
             _isProcessing = true;
-            // Content must convert to decimal, or a FormatException is thrown. For example, under
-            // en-US culture 1234.5 becomes "$1,234.50".
-            decimal d = Convert.ToDecimal(newContent);
-            this.Content = d.ToString("C");
-            _isProcessing = false;
+            try
+            {
+                // Content must convert to decimal, or a FormatException is thrown. For example, under
+                // en-US culture 1234.5 becomes "$1,234.50".
+                decimal d = Convert.ToDecimal(newContent);
+                this.Content = d.ToString("C");
+            }
+            finally
+            {
+                _isProcessing = false;
+            }
         }
     }
 }
