@@ -178,13 +178,13 @@ namespace Lorrania.Controls
             if (txt != null)
             {
                 // Update the value in the UI to match the text in the editable textbox.
+                txt.UpdateValue();
                 Object value = txt.Value;
 
-                // Both operands are typed object, so this compares references. When both are null,
+                // The values are compared by value. When both are null,
                 // nothing is written and the method returns true.
-                if (value != _originalValue)
+                if (!Object.Equals(value, _originalValue))
                 {
-                    txt.UpdateValue();
 
                     // Update binding since its an explicit binding
                     System.Windows.Data.BindingExpression be = txt.GetBindingExpression(LorraniaDateTextBox.ValueProperty);
