@@ -173,13 +173,13 @@ namespace Lorrania.Controls
             LorraniaMeasureTextBox editor = editingElement as LorraniaMeasureTextBox;
             if (editor != null)
             {
+                // UpdateValue is called on the editor before the comparison and before the binding
+                // expression pushes Value to the source, and the error check comes after that push
+                // so it sees any validation the push raised.
+                editor.UpdateValue();
                 object newValue = editor.Value;
-                if (newValue != _originalValue)
+                if (!object.Equals(newValue, _originalValue))
                 {
-                    // UpdateValue is called on the editor before the binding expression pushes
-                    // Value to the source, and the error check comes after that push so it sees
-                    // any validation the push raised.
-                    editor.UpdateValue();
                     var bindingExpression = editor.GetBindingExpression(LorraniaDecimalTextBox.ValueProperty);
 
                     if (bindingExpression != null)
