@@ -195,14 +195,14 @@ namespace Lorrania.Controls
             LorraniaRateTextBox LorraniaRateTextBox = editingElement as LorraniaRateTextBox;
             if (LorraniaRateTextBox != null)
             {
+                // The box's own UpdateValue runs first so that Value reflects the typed text.
+                LorraniaRateTextBox.UpdateValue();
                 object targetValue = LorraniaRateTextBox.Value;
-                // If Value is the same object recorded when editing began, the method returns true
+                // If Value equals the value recorded when editing began, the method returns true
                 // without touching the binding or raising any event.
-                if (targetValue != this._originalValue)
+                if (!object.Equals(targetValue, this._originalValue))
                 {
-                    // The box's own UpdateValue runs first, and then the binding expression on
-                    // ValueProperty pushes the result to the source.
-                    LorraniaRateTextBox.UpdateValue();
+                    // The binding expression on ValueProperty pushes the result to the source.
                     BindingExpression be = LorraniaRateTextBox.GetBindingExpression(LorraniaDecimalTextBox.ValueProperty);
                     if (be != null)
                     {
