@@ -196,14 +196,14 @@ namespace Lorrania.Controls
             LorraniaStandardCurrencyTextBox lorraniaStandardCurrencyTextBox = editingElement as LorraniaStandardCurrencyTextBox;
             if (lorraniaStandardCurrencyTextBox != null)
             {
+                // UpdateValue is called on the box before the comparison and before the binding is
+                // pushed, so both use the value as it stands after that call.
+                lorraniaStandardCurrencyTextBox.UpdateValue();
                 object targetValue = lorraniaStandardCurrencyTextBox.Value;
-                // This is an object comparison against the Value captured in PrepareCellForEdit.
+                // This is a value equality comparison against the Value captured in PrepareCellForEdit.
                 // When it finds no difference, nothing is written and the result stays true.
-                if (targetValue != this._originalValue)
+                if (!object.Equals(targetValue, this._originalValue))
                 {
-                    // UpdateValue is called on the box before the binding is pushed, so the source
-                    // gets the value as it stands after that call.
-                    lorraniaStandardCurrencyTextBox.UpdateValue();
                     BindingExpression be = lorraniaStandardCurrencyTextBox.GetBindingExpression(LorraniaDecimalTextBox.ValueProperty);
                     if (be != null)
                     {
