@@ -203,16 +203,15 @@ namespace Lorrania.Controls
 
             if (textBox != null)
             {
-                // If the box still holds the very value captured at edit start, nothing is pushed
-                // and the edit counts as committed.
+                // UpdateValue runs before the comparison and the explicit push, so both use whatever
+                // Value holds after that call.
+                textBox.UpdateValue();
+                // If the box still holds a value equal to the one captured at edit start, nothing
+                // is pushed and the edit counts as committed.
                 object newValue = textBox.Value;
 
-                if (newValue != _originalValue)
+                if (!object.Equals(newValue, _originalValue))
                 {
-                    // UpdateValue runs before the explicit push, so the source receives whatever
-                    // Value holds after that call.
-                    textBox.UpdateValue();
-
                     BindingExpression expression = textBox.GetBindingExpression(LorraniaUnitTextBox.ValueProperty);
                     // The expression is null when the column has no Binding; then nothing is
                     // pushed and only validation state decides the result.
