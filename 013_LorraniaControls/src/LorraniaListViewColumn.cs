@@ -125,12 +125,12 @@ namespace Lorrania.Controls
         }
 
         /// <summary>
-        /// An existing HeaderTemplate is reused and only its VisualTree is replaced, so the
-        /// template instance and any other settings on it are kept.
+        /// An existing HeaderTemplate that is not yet sealed is reused and only its VisualTree is
+        /// replaced, so the template instance and any other settings on it are kept.
         /// </summary>
         public void UpdateHeaderTemplate()
         {
-            if (HeaderTemplate == null)
+            if (HeaderTemplate == null || HeaderTemplate.IsSealed)
                 HeaderTemplate = new DataTemplate();
 
             DataTemplate template = HeaderTemplate;
@@ -150,12 +150,13 @@ namespace Lorrania.Controls
         }
 
         /// <summary>
-        /// Like the header method, this keeps an existing CellTemplate and only swaps its
-        /// VisualTree for the factory returned by GenerateElement, which a subclass may override.
+        /// Like the header method, this keeps an existing CellTemplate that is not yet sealed and
+        /// only swaps its VisualTree for the factory returned by GenerateElement, which a subclass
+        /// may override.
         /// </summary>
         public void UpdateElementTemplate()
         {
-            if (CellTemplate == null)
+            if (CellTemplate == null || CellTemplate.IsSealed)
                 CellTemplate = new DataTemplate();
 
             DataTemplate template = CellTemplate;
