@@ -35,7 +35,7 @@ namespace Lorrania.Controls
                        DependencyProperty.Register("LimitToList", typeof(bool), typeof(LorraniaMultiColumnComboBox),
                        new FrameworkPropertyMetadata(false, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
 
-        [TypeConverter(typeof(System.ComponentModel.StringConverter))]
+        [TypeConverter(typeof(System.ComponentModel.BooleanConverter))]
         public bool LimitToList
         {
             get
@@ -53,7 +53,7 @@ namespace Lorrania.Controls
                        new FrameworkPropertyMetadata(false, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault,
                        OnMultiCheckChanged));
 
-        [TypeConverter(typeof(System.ComponentModel.StringConverter))]
+        [TypeConverter(typeof(System.ComponentModel.BooleanConverter))]
         public bool MultiCheck
         {
             get
@@ -229,6 +229,24 @@ namespace Lorrania.Controls
                             _controlContentPresenter.DataContext = _controlDataGrid.CheckedItems[0];
                             _controlContentPresenter.Content = _controlDataGrid.CheckedItems[0];
                         }
+                        else if (_controlTextBox != null)
+                        {
+                            _controlTextBox.IsReadOnly = false;
+                            _controlTextBox.Text = this.Text;
+                        }
+                    }
+                    else
+                    {
+                        if (_controlContentPresenter != null)
+                        {
+                            _controlContentPresenter.DataContext = null;
+                            _controlContentPresenter.Content = null;
+                        }
+                        else if (_controlTextBox != null)
+                        {
+                            _controlTextBox.IsReadOnly = false;
+                            _controlTextBox.Text = String.Empty;
+                        }
                     }
                 }
             }
@@ -369,6 +387,12 @@ namespace Lorrania.Controls
                     }
 
                 }
+            }
+
+            if (_controlTextBox != null)
+            {
+                _controlTextBox.SelectionChanged -= ControlTextBox_SelectionChanged;
+                _controlTextBox.SelectionChanged += ControlTextBox_SelectionChanged;
             }
 
             UpdatePopupLayout();
