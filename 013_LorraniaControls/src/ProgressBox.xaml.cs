@@ -49,6 +49,7 @@ namespace Lorrania.Controls
         {
             if (_displayDialogThread == null)
             {
+                _progressBox = null;
                 _displayDialogThread = new Thread(() =>
                 {
                     // The dialog is created on the new thread, so its controls belong to that
@@ -71,9 +72,15 @@ namespace Lorrania.Controls
 
             // The delegate runs on the caller's thread and gets this instance, so it can call
             // UpdateProgress and UpdateStatus; its bool becomes the return value of Start.
-            bool completed = progressWorkDelegate(this);
-
-            End();
+            bool completed;
+            try
+            {
+                completed = progressWorkDelegate(this);
+            }
+            finally
+            {
+                End();
+            }
             return completed;
         }
 
@@ -110,24 +117,21 @@ namespace Lorrania.Controls
             {
                 if (_progressBox != null)
                 {
+                    ProgressBox progressBox = _progressBox;
                     // Send is the highest dispatcher priority, so the fade starts ahead of any
                     // progress or status updates still queued.
-                    _progressBox.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Send, new Action(delegate
+                    progressBox.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Send, new Action(delegate
                     {
-                        Storyboard storyboard = (Storyboard)_progressBox.FindResource("FadeAway");
+                        Storyboard storyboard = (Storyboard)progressBox.FindResource("FadeAway");
                         // The dialog closes only when the half-second fade completes. Close is
-                        // queued rather than called inside the handler, and _progressBox is
-                        // cleared at that point.
+                        // queued rather than called inside the handler, on the dialog that was
+                        // shown by this run.
                         storyboard.Completed += delegate(object s, EventArgs e)
                         {
-                            if (_progressBox != null)
-                            {
-                                _progressBox.Dispatcher.BeginInvoke(DispatcherPriority.Normal, new Action(_progressBox.Close));
-                                _progressBox = null;
-                            }
+                            progressBox.Dispatcher.BeginInvoke(DispatcherPriority.Normal, new Action(progressBox.Close));
                         };
 
-                        _progressBox.BeginStoryboard(storyboard);
+                        progressBox.BeginStoryboard(storyboard);
                     }));
                 }
                 // This is cleared at once, not when the fade ends, so a later Start creates a
