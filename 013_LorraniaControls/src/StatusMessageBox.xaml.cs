@@ -96,11 +96,11 @@ namespace Lorrania.Controls
                 	_displayDialogThread = null;
             }
 
-            if (_displayDialogTimer != null)
+            System.Timers.Timer displayDialogTimer = System.Threading.Interlocked.Exchange(ref _displayDialogTimer, null);
+            if (displayDialogTimer != null)
             {
-                _displayDialogTimer.Close();
-                _displayDialogTimer.Dispose();
-                _displayDialogTimer = null;
+                displayDialogTimer.Close();
+                displayDialogTimer.Dispose();
             }
         }
 
