@@ -1329,7 +1329,7 @@ namespace Lorrania.Inventory
         InventoryParameter inventoryParameter = new InventoryParameter();
 
         int itemColumn = dataTable.Columns.IndexOf("Item_ItemPK");
-        inventoryParameter.Item = _itemManager.FindById(Convert.ToInt32(dataTable.Rows[rowIndex][itemColumn].ToString()));
+        inventoryParameter.Item = _itemManager.FindById(Convert.ToInt32(((DataRowView)dataGrid.SelectedItem).Row[itemColumn].ToString()));
 
         Lorrania.Client.UIManager.UIManager.ShowInventoryAdjustment(inventoryParameter, 
                                                     FileMode.Edit);
