@@ -288,13 +288,13 @@ namespace Lorrania.Inventory
                     }
                     if (Convert.ToInt32(FilterCriteria.Criteria14) > 0)
                     {
-                        _searchCriteria.LocationRangeFrom = CachedData.LocationFromCurrentDivisionList
+                        _searchCriteria.LocationRangeFrom = CachedData.LocationList
                             .Where(l => l.Id == Convert.ToInt32(FilterCriteria.Criteria14))
                             .FirstOrDefault();
                     }
                     if (Convert.ToInt32(FilterCriteria.Criteria15) > 0)
                     {
-                        _searchCriteria.LocationRangeTo = CachedData.LocationFromCurrentDivisionList
+                        _searchCriteria.LocationRangeTo = CachedData.LocationList
                             .Where(l => l.Id == Convert.ToInt32(FilterCriteria.Criteria15))
                             .FirstOrDefault();
                     }
@@ -348,6 +348,10 @@ namespace Lorrania.Inventory
             if (_searchCriteria.ItemType.Id > 0)
             {
                 itemTypeComboBox.ComboBox.SelectedItem = _searchCriteria.ItemType;
+            }
+            else
+            {
+                itemTypeComboBox.ComboBox.SelectedItem = null;
             }
 
             if (_searchCriteria.DateRangeFrom != DateTime.MinValue)
@@ -1076,7 +1080,10 @@ namespace Lorrania.Inventory
             if (dateRangePicker.StartDate != null)
             {
                 _searchCriteria.DateRangeFrom = dateRangePicker.StartDate.Value;
-                _searchCriteria.DateRangeTo = dateRangePicker.EndDate.Value;
+                if (dateRangePicker.EndDate != null)
+                {
+                    _searchCriteria.DateRangeTo = dateRangePicker.EndDate.Value;
+                }
             }
 
             if (itemClassRangeFromComboBox.ComboBox.SelectedIndex > -1)
