@@ -783,7 +783,7 @@ namespace Lorrania.Inventory
 
                         if (workSheetItem != null)
                         {
-                            if (arrLine[indexItemInventoryWorkSheetPhysicalCount] != string.Empty)
+                            if (indexItemInventoryWorkSheetPhysicalCount >= 0 && arrLine[indexItemInventoryWorkSheetPhysicalCount] != string.Empty)
                             {
                                 try
                                 {
@@ -796,7 +796,7 @@ namespace Lorrania.Inventory
                                 }
                             }
 
-                            if (arrLine[indexItemInventoryWorkSheetStandardCost] != string.Empty)
+                            if (indexItemInventoryWorkSheetStandardCost >= 0 && arrLine[indexItemInventoryWorkSheetStandardCost] != string.Empty)
                             {
                                 try
                                 {
@@ -809,7 +809,7 @@ namespace Lorrania.Inventory
                                 }
                             }
 
-                            if (arrLine[indexItemInventoryWorkSheetComment] != string.Empty)
+                            if (indexItemInventoryWorkSheetComment >= 0 && arrLine[indexItemInventoryWorkSheetComment] != string.Empty)
                             {
                                 workSheetItem.Comment = arrLine[indexItemInventoryWorkSheetComment];
                             }
