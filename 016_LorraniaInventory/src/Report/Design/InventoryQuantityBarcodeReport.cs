@@ -150,7 +150,7 @@ namespace Lorrania.Inventory.Report.Design
 			this.lbTitle.TextAlignment = TextAlignment.BottomLeft;
 			this.xrPageInfo1.Font = new Font("Tahoma", 8f);
 			this.xrPageInfo1.ForeColor = Color.Black;
-			this.xrPageInfo1.Format = "{dddd, dd MMMM yyyy}";
+			this.xrPageInfo1.Format = "{0:dddd, dd MMMM yyyy}";
 			this.xrPageInfo1.Location = new Point(608, 17);
 			this.xrPageInfo1.Name = "xrPageInfo1";
 			this.xrPageInfo1.Padding = new PaddingInfo(2, 2, 0, 0, 100f);
