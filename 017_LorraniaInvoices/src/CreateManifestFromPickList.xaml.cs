@@ -459,8 +459,7 @@ namespace Lorrania.Invoices
             }
             else
             {
-                SaveManifestLines();
-                return true;
+                return SaveManifestLines();
             }
         }
 
