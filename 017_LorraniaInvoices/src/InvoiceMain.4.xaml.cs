@@ -435,6 +435,8 @@ namespace Lorrania.Invoices
                 #region Persistence ...
                 try
                 {
+                    using (LorraniaTransaction transactionScope = new LorraniaTransaction())
+                    {
                     _invoiceLineManager.Save(invoiceLine);
                     if (newItemInventoryTransactionList != null)
                     {
@@ -446,6 +448,9 @@ namespace Lorrania.Invoices
                                 newItemInventoryTransactionList[i];
                             _itemInventoryTransactionManager.Save(itemInventoryTransaction);
                         }
+                    }
+
+                        transactionScope.Complete();
                     }
 
                     invoiceLine =
@@ -777,7 +782,10 @@ namespace Lorrania.Invoices
                     ref newAddress);
                 #endregion
 
-                this.SaveAddressData(ref newAddress);
+                if (!this.SaveAddressData(ref newAddress))
+                {
+                    return null;
+                }
             }
 
             return newAddress;
