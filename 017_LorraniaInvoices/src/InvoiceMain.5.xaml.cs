@@ -501,7 +501,7 @@ namespace Lorrania.Invoices
                 if (activityDateRangePicker.EndDate.HasValue)
                 {
                     startDate = activityDateRangePicker.StartDate.Value;
-                    endDate = activityDateRangePicker.EndDate.Value.AddDays(1);
+                    endDate = activityDateRangePicker.EndDate.Value;
 
                     if (endDate < startDate)
                     {
@@ -752,11 +752,13 @@ namespace Lorrania.Invoices
 
         private void TrackingButton_Click(Object sender, RoutedEventArgs e)
         {
-            Process process = new Process();
-            string arguments = "http://trackthepack.com/track/" + Uri.EscapeDataString(trackingNumberTextBox.Text ?? string.Empty);
+            using (Process process = new Process())
+            {
+                string arguments = "http://trackthepack.com/track/" + Uri.EscapeDataString(trackingNumberTextBox.Text ?? string.Empty);
 
-            process.StartInfo.FileName = arguments;
-            process.Start();
+                process.StartInfo.FileName = arguments;
+                process.Start();
+            }
         }
 
         private void TrackingNumberTextBox_TextChanged(Object sender, TextChangedEventArgs e)
