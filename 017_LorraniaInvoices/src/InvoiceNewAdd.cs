@@ -750,6 +750,7 @@ namespace Lorrania.Invoices
                                             
                                             if (newInvoice == null)
                                             {
+                                                IsProcessing = false;
                                                 return false;
                                             }
                                             
@@ -818,6 +819,7 @@ namespace Lorrania.Invoices
 
                                                                 if (invoiceLocationPickDialogResult != DialogResult.OK)
                                                                 {
+                                                                    IsProcessing = false;
                                                                     return false;
                                                                 }
 
@@ -925,6 +927,7 @@ namespace Lorrania.Invoices
                                                     
                                                     if (tempInvoice == null)
                                                     {
+                                                        IsProcessing = false;
                                                         return false;
                                                     }
                                                     
@@ -1002,6 +1005,7 @@ namespace Lorrania.Invoices
                                                                         if (invoiceLocationPickDialogResult !=
                                                                             DialogResult.OK)
                                                                         {
+                                                                            IsProcessing = false;
                                                                             return false;
                                                                         }
 
@@ -1054,6 +1058,7 @@ namespace Lorrania.Invoices
 
                         if (newInvoice == null)
                         {
+                            IsProcessing = false;
                             return false;
                         }
                         
@@ -1116,6 +1121,7 @@ namespace Lorrania.Invoices
 
                                                 if (invoiceLocationPickDialogResult != DialogResult.OK)
                                                 {
+                                                    IsProcessing = false;
                                                     return false;
                                                 }                                                                                                
 
@@ -1240,7 +1246,7 @@ namespace Lorrania.Invoices
                             bool? inventoriable = currentItem.Inventoriable;
                             if ((inventoriable != null) && (inventoriable == true))
                             {
-                                ItemInventoryLocation itemInventoryLocation = currentItem.ItemInventoryLocationList.Where(itemInventoryLocation1 => itemInventoryLocation1.DefaultLocation == true).FirstOrDefault();
+                                ItemInventoryLocation itemInventoryLocation = invoiceQuery.ItemInventoryLocation;
                                 if (itemInventoryLocation != null)
                                 {
                                     decimal itemInventoryLocationQuantity =
@@ -1277,6 +1283,7 @@ namespace Lorrania.Invoices
 
                                         if (invoiceLocationPickDialogResult != DialogResult.OK)
                                         {
+                                            IsProcessing = false;
                                             return false;
                                         }
 
@@ -2268,7 +2275,7 @@ namespace Lorrania.Invoices
                         selectedInvoiceQuery.Price = itemVendor.GetSellPrice(quantityToShip);    
                     }
                     
-                    if ((selectedInvoiceQuery.Price == null) || ((selectedInvoiceQuery.Price != null) && ((selectedInvoiceQuery.Price == 0) == true)))
+                    if ((currentItem != null) && ((selectedInvoiceQuery.Price == null) || ((selectedInvoiceQuery.Price != null) && ((selectedInvoiceQuery.Price == 0) == true))))
                     {
                         selectedInvoiceQuery.Price = currentItem.GetSellPrice(quantityToShip);
                     }                        
@@ -2382,7 +2389,10 @@ namespace Lorrania.Invoices
 
                 if (item != null)
                 {
-                    selectedInvoiceQuery.QuantityOnHand = item.ItemInventory.QuantityOnHand;
+                    if (item.ItemInventory != null)
+                    {
+                        selectedInvoiceQuery.QuantityOnHand = item.ItemInventory.QuantityOnHand;
+                    }
                     
                     invoiceQueryCollection.RemoveAt(index);
                     invoiceQueryCollection.Insert(index, selectedInvoiceQuery);
