@@ -83,7 +83,7 @@ namespace Lorrania.Invoices
                 {
                     InvoicePayment tempInvoicePayment = new InvoicePayment();
                     tempInvoicePayment.CopyIncludeChildrenFrom(existingData);
-                    data = existingData;
+                    data = tempInvoicePayment;
                 }
                 else
                 {
