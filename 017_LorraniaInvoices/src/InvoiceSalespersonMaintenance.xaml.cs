@@ -112,7 +112,7 @@ namespace Lorrania.Invoices
                 {
                     InvoiceSalesperson tempInvoiceSalesperson = new InvoiceSalesperson();
                     tempInvoiceSalesperson.CopyIncludeChildrenFrom(existingData);
-                    data = existingData;
+                    data = tempInvoiceSalesperson;
                 }
                 else
                 {
