@@ -67,13 +67,13 @@ namespace Lorrania.Invoices
             {
                 if (manifest.IsNew)
                 {
-                    var invoice = new Invoice();
-                    invoice.CopyIncludeChildrenFrom(manifest);
-                    returnEntity = invoice;
+                    var newManifest = new Manifest();
+                    newManifest.CopyIncludeChildrenFrom(manifest);
+                    returnEntity = newManifest;
                 }
-                else if (_invoiceManager != null)
+                else if (_manifestManager != null)
                 {
-                    returnEntity = _invoiceManager.FindById(manifest.Id);
+                    returnEntity = _manifestManager.FindById(manifest.Id);
                 }
             }
             return returnEntity;
