@@ -182,7 +182,7 @@ namespace Lorrania.Invoices
 
                     updateManifestDropLocation.CopyIncludeChildrenFrom(newManifestDropLocation);
 
-                    dataAfterSave = newManifestDropLocation;
+                    dataAfterSave = updateManifestDropLocation;
                 }
                 else
                 {
@@ -233,6 +233,9 @@ namespace Lorrania.Invoices
         {
             if (address == null)
             {
+                if (ManifestDropLocation == null || ManifestDropLocation.Party == null)
+                    return;
+
                 address = new Address()
                 {
                     AddressType = CachedData.AddressTypeList.Where((AddressType addressType1) => addressType1.Code.Equals("002")).FirstOrDefault(),
