@@ -133,7 +133,7 @@ namespace Lorrania.Invoices
                 {
                     ManifestLine newManifestLine = new ManifestLine();
                     newManifestLine.CopyIncludeChildrenFrom(manifestLine);
-                    outData = manifestLine;
+                    outData = newManifestLine;
                 }
                 else if (_manifestLineMaintenance != null)
                 {
