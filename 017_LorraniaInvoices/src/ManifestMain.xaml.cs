@@ -1325,8 +1325,8 @@ namespace Lorrania.Invoices
           if (_criteria.DateRangeTo < _criteria.DateRangeFrom)
           {
             var temp = _criteria.DateRangeTo;
-            _criteria.DateRangeTo = _criteria.DateRangeFrom;
-            _criteria.DateRangeFrom = temp;
+            _criteria.DateRangeTo = _criteria.DateRangeFrom.AddDays(1);
+            _criteria.DateRangeFrom = temp.AddDays(-1);
           }
           break;
 
@@ -1568,7 +1568,7 @@ namespace Lorrania.Invoices
         }
 
         // Refresh the Manifest Drop Location data
-        if (_activityLogsTabLoaded == true)
+        if (_dropLocationTabLoaded == true)
         {
           _dropLocationTabLoaded = false;
           ManifestDropLocationInformationTabItem_GotFocus(null, null);
@@ -2101,7 +2101,7 @@ namespace Lorrania.Invoices
       else if (activityDateRangePicker.EndDate != null)
       {
         DateTime fromDate = (DateTime)activityDateRangePicker.StartDate;
-        DateTime toDate = activityDateRangePicker.EndDate.Value.AddDays(1);
+        DateTime toDate = activityDateRangePicker.EndDate.Value;
         if (toDate < fromDate)
         {
           activityDateRangePicker.StartDate = toDate;
