@@ -1053,7 +1053,7 @@ namespace Lorrania.Invoices.PickListControls
                         newPickListItem.QuantityPicked = itemList.Sum(q => q.QuantityPicked);
                         newPickListItem.ConsignmentQuantity = itemList.Sum(q => q.ConsignmentQuantity);
                         newPickListItem.IssuedQuantity = itemList.Sum(q => q.IssuedQuantity);
-                        newPickListItem.Weight = itemList.Sum(q => q.Weight);
+                        newPickListItem.Weight = pickListItem.Weight;
                         newPickListItem.TotalWeight = itemList.Sum(q => q.TotalWeight);
                         newPickListItem.Quantity = itemList.Sum(q => q.Quantity);
 
@@ -1084,8 +1084,11 @@ namespace Lorrania.Invoices.PickListControls
 
             if (!PickList.IsNew)
             {
-                SavePickListItems(observCollection);
-                DeletePickListItems();
+                if (SavePickListItems(observCollection))
+                {
+                    DeletePickListItems();
+                }
+
                 LoadPickListItems();
             }
         }
