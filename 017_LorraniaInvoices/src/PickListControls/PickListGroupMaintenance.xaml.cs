@@ -596,7 +596,7 @@ namespace Lorrania.Invoices.PickListControls
             {
                 headerGrid.IsEnabled = false;
             }
-            else
+            else if (!WorkingData.IsNew)
             {
                 headerGrid.IsEnabled = MaintenancePermission.ModifyPrivilege.GetValueOrDefault() && MaintenancePermission.ModifyPrivilege != null;
             }
