@@ -398,6 +398,10 @@ namespace Lorrania.Invoices.PickListControls
             this.PickListItem.ResetItemWeight();
             this.LoadItemInventoryLocationComboBoxData();
             ObservableCollection<ItemInventoryLocation> _itemInventoryLocationList = this.ItemInventoryLocationComboBox.ItemsSource as ObservableCollection<ItemInventoryLocation>;
+            if (_itemInventoryLocationList == null)
+            {
+                return;
+            }
             ItemInventoryLocation defaultItemInventoryLocation = _itemInventoryLocationList.Where(l => l.DefaultLocation == true).FirstOrDefault();
 
             if (defaultItemInventoryLocation != null)
