@@ -293,6 +293,7 @@ namespace Lorrania.Kios.WorkOrders
             ReturnData = Item;
           }
         }
+        IsProcessing = false;
         return;
       }
 
