@@ -500,6 +500,7 @@ namespace Lorrania.Kios.WorkOrders
                     catch (Exception ex)
                     {
                         Client.UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableDeleteDocumentErrorDialogMessage", ex.ToString()));
+                        return;
                     }
 
                     ObservableCollection<PickDocument> documents = (documentsDataGrid.ItemsSource as ObservableCollection<PickDocument>);
@@ -507,7 +508,7 @@ namespace Lorrania.Kios.WorkOrders
 
                     this.documentsDataGrid.ItemsSource = documents;
 
-                    if (selectedLineIndex > this.documentsDataGrid.Items.Count)
+                    if (selectedLineIndex >= this.documentsDataGrid.Items.Count)
                     {
                         selectedLineIndex--;
                     }
@@ -659,7 +660,10 @@ namespace Lorrania.Kios.WorkOrders
                     {
                         if (copies > 0)
                         {
-                            Util.PrintDocument(doc, printerName);
+                            for (int copiesCounter = 0; copiesCounter < copies; copiesCounter++)
+                            {
+                                Util.PrintDocument(doc, printerName);
+                            }
                         }
                     }
 
