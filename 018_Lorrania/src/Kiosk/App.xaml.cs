@@ -91,7 +91,7 @@ namespace Lorrania.Kiosk
 
                 if (sqlEx.ErrorCode == -2146232060)
                 {
-                    string exceptionMessage = "";
+                    string exceptionMessage = ex.ToString();
                     if (ex.ToString().Length > 200)
                     {
                         exceptionMessage = ex.ToString().Substring(0, 200) + "...";
