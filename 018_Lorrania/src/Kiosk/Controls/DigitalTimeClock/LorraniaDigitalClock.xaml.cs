@@ -186,6 +186,7 @@ namespace Lorrania.Kiosk.Controls.DigitalTimeClock
                             catch { }
                         });
                     this.updateThread.Name = "Clock Thread";
+                    this.updateThread.IsBackground = true;
                     this.updateThread.Start();
                 }
             }
