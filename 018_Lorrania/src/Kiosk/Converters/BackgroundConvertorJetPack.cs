@@ -40,7 +40,7 @@ namespace Lorrania.Kiosk.Converters
 
 			if (index % 2 == 0)
 			{
-				return Colors.White;
+				return Brushes.White;
 			}
 			else
 			{
