@@ -271,7 +271,7 @@ namespace Lorrania.Kiosk.InventoryPages
                     {
                         List<Item> items = _itemManager.FindByCatalogCategoryId(
                             this.SearchCatalogCategory.Id,
-                            _normalIncludeArchive
+                            this.SearchIncludeArchive
                             );
 
                         if (items != null)
@@ -406,7 +406,7 @@ namespace Lorrania.Kiosk.InventoryPages
             if (selectionIndex == 0) selectionIndex = 1;
             else if (selectionIndex > 0) selectionIndex--;
 
-            if (selectionIndex < this.itemListListView.Items.Count)
+            if (selectionIndex >= 0 && selectionIndex < this.itemListListView.Items.Count)
             {
                 previousItem = this.itemListListView.Items.GetItemAt(selectionIndex) as Item;
             }
@@ -481,6 +481,7 @@ namespace Lorrania.Kiosk.InventoryPages
                 LoadMainListControlData(result);
 
                 IsProcessing = true;
+                searchValueTextBox.Text = advanceSearchValue;
                 itemListListView.SelectedIndex = -1;
                 IsProcessing = false;
             }
