@@ -405,7 +405,8 @@ namespace Lorrania.Kiosk.InventoryPages
                         }
 
                         bool allDivision = false;
-                        if ((this.UserContext.CurrentDivision.DivisionParameter.ShowAllItemsAcrossDivisions == null) ||
+                        if ((this.UserContext.CurrentDivision.DivisionParameter == null) ||
+                            (this.UserContext.CurrentDivision.DivisionParameter.ShowAllItemsAcrossDivisions == null) ||
                             (this.UserContext.CurrentDivision.DivisionParameter.ShowAllItemsAcrossDivisions.Value == true))
                         {
                             allDivision = true;
@@ -471,7 +472,7 @@ namespace Lorrania.Kiosk.InventoryPages
                 case Lorrania.Client.Search.SearchMode.Category:
                     if (this.SearchCatalogCategory != null)
                     {
-                        List<Lorrania.BusinessObjects.Item> result = this._itemManager.FindByCatalogCategoryId(this.SearchCatalogCategory.Id, this._normalIncludeArchive);
+                        List<Lorrania.BusinessObjects.Item> result = this._itemManager.FindByCatalogCategoryId(this.SearchCatalogCategory.Id, this.SearchIncludeArchive);
                         if (result != null)
                         {
                             res = new System.Collections.ObjectModel.ObservableCollection<Lorrania.BusinessObjects.Item>(result);
@@ -655,7 +656,7 @@ namespace Lorrania.Kiosk.InventoryPages
                 selectedIndex--;
             }
 
-            if (selectedIndex < this.itemListListView.Items.Count)
+            if (selectedIndex >= 0 && selectedIndex < this.itemListListView.Items.Count)
             {
                 item = this.itemListListView.Items.GetItemAt(selectedIndex) as Lorrania.BusinessObjects.Item;
             }
