@@ -100,7 +100,7 @@ namespace Lorrania.Kiosk
 
             if (("," + lastLogins).IndexOf("," + entry) < 0)
             {
-                lastLogins = lastLogins + entry;
+                lastLogins = entry + lastLogins;
             }
             else
             {
