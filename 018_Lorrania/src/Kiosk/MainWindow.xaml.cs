@@ -238,7 +238,7 @@ namespace Lorrania.Kiosk
             Menu navMenu = (Menu)GetTemplateChild("NavMenu");
             navMenu.IsEnabled = this.CanGoForward || this.CanGoBack;
 
-            if (page.GetType().Equals(typeof(MainPage)))
+            if (page != null && page.GetType().Equals(typeof(MainPage)))
             {
                 userLabel.Visibility = Visibility.Collapsed;
                 divisionCB.Visibility = Visibility.Collapsed;
@@ -258,7 +258,7 @@ namespace Lorrania.Kiosk
                 passwordButton.Visibility = Visibility.Visible;
             }
 
-            if (page.GetType().Equals(typeof(MenuPage)))
+            if (page != null && page.GetType().Equals(typeof(MenuPage)))
             {
                 divisionCB.IsEnabled = true;
                 passwordButton.IsEnabled = true;
