@@ -36,7 +36,7 @@ namespace Lorrania.Kiosk.UIManager
         public static void ShowClockInWorkOrderNestWindow()
         {
 
-            string title = Lorrania.Resources.LorraniaGUILanguage.GetGUIText("ClockOutWorkOrderNest", "Title");
+            string title = Lorrania.Resources.LorraniaGUILanguage.GetGUIText("ClockInWorkOrderNest", "Title");
             ClockInWorkOrderNest clockInWorkOrderNest = new ClockInWorkOrderNest();
             Lorrania.Client.UIManager.UIManager.ShowPage(MainNavigationService, title, clockInWorkOrderNest);
 
