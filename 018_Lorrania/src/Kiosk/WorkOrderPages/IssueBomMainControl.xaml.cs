@@ -311,11 +311,12 @@ namespace Lorrania.Kiosk.WorkOrderPages
 
 		private void ReleasesTreeView_Selected(object sender, RoutedEventArgs e)
 		{
-			_workOrderRelease = ((TreeViewItem)e.OriginalSource).Header as WorkOrderRelease;
-			if (_workOrderRelease == null)
+			var selectedRelease = ((TreeViewItem)e.OriginalSource).Header as WorkOrderRelease;
+			if (selectedRelease == null)
 			{
 				return;
 			}
+			_workOrderRelease = selectedRelease;
 
 			LoadBomTrackingDataGrid();
 			SetWorkOrderReleaseBinding();
@@ -387,7 +388,7 @@ namespace Lorrania.Kiosk.WorkOrderPages
 					woaCollection = woaCollection.Where(woa => woa.WorkOrderReleaseFK == _workOrderRelease.Id).ToList();
 				}
 
-				if (ShowIssuedCheckBox.IsChecked == false || ShowIssuedCheckBox.IsChecked == null)
+				if ((ShowIssuedCheckBox.IsChecked == false || ShowIssuedCheckBox.IsChecked == null) && _workOrderIssuingCollection != null)
 				{
 					// Remove already issued bill of material assembly records.
 					//   remove items from the end so that the index is still valid when removing
