@@ -117,7 +117,7 @@ namespace Lorrania.Kiosk.WorkOrderPages
 
             this.quantityTextBox.SetBinding(LorraniaQuantityTextBox.ValueProperty, "Quantity");
 
-            this.LoadItemInventoryLocationComboBoxData(this.WorkOrderIssuing.Item);
+            this.LoadItemInventoryLocationComboBoxData(this.WorkOrderIssuing.SubstituteItem ?? this.WorkOrderIssuing.Item);
             this.itemInventoryLocationComboBox.SetBinding(LorraniaMultiColumnComboBox.SelectedItemProperty, "ItemInventoryLocation");
             this.lotNumberTextBox.SetBinding(LorraniaTextBox.TextProperty, "LotNumber");
 
