@@ -395,12 +395,14 @@ namespace Lorrania.Kiosk.WorkOrderPages
 
         private void ReleasesTreeView_Selected(object sender, RoutedEventArgs e)
         {
-            _workOrderRelease = (e.OriginalSource as TreeViewItem).Header as WorkOrderRelease;
+            WorkOrderRelease selectedRelease = (e.OriginalSource as TreeViewItem).Header as WorkOrderRelease;
 
-            if (_workOrderRelease == null)
+            if (selectedRelease == null)
             {
                 return;
             }
+
+            _workOrderRelease = selectedRelease;
 
             LoadWorkOrderAssemblyControlsData();
         }
