@@ -30,6 +30,7 @@ namespace Lorrania.Kiosk.WorkOrderPages
             ManagerFactory.GetInstance().GetManager<IWorkOrderAssemblyManager>();
         private WorkOrderAssembly WorkOrderAssembly { get; set; }
         private WorkOrderCollection WorkOrderCollection { get; set; }
+        private bool? _wasActive;
 
         public WOClockOutWindow(WorkOrderCollection woCollection)
         {
@@ -43,6 +44,7 @@ namespace Lorrania.Kiosk.WorkOrderPages
             LoadHourTypes();
             SetBindings();
             LoadMachines();
+            _wasActive = this.WorkOrderCollection.IsActive;
             this.WorkOrderCollection.IsActive = false;
             try
             {
@@ -52,7 +54,7 @@ namespace Lorrania.Kiosk.WorkOrderPages
             catch
             {
                 UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("WOClockOutWindow", "ErrorNoWOAssemblyNumber"));
-                this.Close();
+                this.Loaded += (sender, e) => this.Close();
             }
             this.DataContext = WorkOrderCollection;
         }
@@ -140,13 +142,13 @@ namespace Lorrania.Kiosk.WorkOrderPages
 
         private void ClockOut(bool isComplete)
         {
-            WorkOrderCollection.SetTimeOff(DateTime.Now);
             if (!ValidateWorkOrderCollection())
             {
                 return;
             }
             try
             {
+                WorkOrderCollection.SetTimeOff(DateTime.Now);
                 this.WorkOrderCollection.IsActive = false;
                 this.WorkOrderCollection.Completed = isComplete;
                 _woCollectionManager.Save(WorkOrderCollection);
@@ -180,6 +182,7 @@ namespace Lorrania.Kiosk.WorkOrderPages
 
         private void CancelButton_Click(object sender, RoutedEventArgs e)
         {
+            this.WorkOrderCollection.IsActive = _wasActive;
             this.Close();
         }
     }
