@@ -67,8 +67,8 @@ namespace Lorrania.Kiosk.WorkOrderPages
         double _availableGridHeight;
         double _clockedInToGridHeight;
         /// <summary>
-        /// Same role for the recent and all work center expanders, but captured only after the work
-        /// center splitter is dragged; until then they keep their default of 0.
+        /// Same role for the recent and all work center expanders, captured on load and after each
+        /// work center splitter drag.
         /// </summary>
         double _wcAvailableGridHeight;
         double _wcClockedInToGridHeight;
@@ -120,6 +120,7 @@ namespace Lorrania.Kiosk.WorkOrderPages
             // Runs on Loaded, after layout, so ActualHeight gives the real expander heights that
             // later restores use.
             SetExpanderSize();
+            SetWorkCenterExpanderSize();
             LoadRunningDataGrid();
         }
 
@@ -589,8 +590,8 @@ namespace Lorrania.Kiosk.WorkOrderPages
         }
 
         /// <summary>
-        /// Only the splitter's DragCompleted calls this, so these heights exist only after the
-        /// first drag.
+        /// Called on load and from the splitter's DragCompleted, so a later expand restores the
+        /// layout the worker set.
         /// </summary>
         private void SetWorkCenterExpanderSize()
         {
@@ -656,11 +657,17 @@ namespace Lorrania.Kiosk.WorkOrderPages
                 // single choice; only picks from the full list are added to the history.
                 if (sender.Equals(MyWorkCenterListView))
                 {
-                    WorkCenterListView.SelectedItem = null;
+                    if (MyWorkCenterListView.SelectedItem != null)
+                    {
+                        WorkCenterListView.SelectedItem = null;
+                    }
                 }
                 else if (sender.Equals(WorkCenterListView))
                 {
-                    MyWorkCenterListView.SelectedItem = null;
+                    if (WorkCenterListView.SelectedItem != null)
+                    {
+                        MyWorkCenterListView.SelectedItem = null;
+                    }
                     AddWorkCenterToHistory(WorkCenterListView.SelectedItem as WorkCenter);
                 }
                 LoadDataGridsData();
