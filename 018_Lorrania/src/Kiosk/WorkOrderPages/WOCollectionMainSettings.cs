@@ -114,7 +114,13 @@ namespace Lorrania.Kiosk.WorkOrderPages
                     }
                 }
             }
-            catch { }
+            catch
+            {
+                if (this._xmlDocument != null && this._xmlDocument.DocumentElement == null)
+                {
+                    this._xmlDocument = null;
+                }
+            }
         }
         public void SaveSettings()
         {
@@ -202,11 +208,10 @@ namespace Lorrania.Kiosk.WorkOrderPages
 
                 this._xmlDocument.Save(SETTINGS_FULLPATH);
             }
-            catch
+            catch (System.Exception ex)
             {
-                // Any failure while building or saving deletes the settings file, so the next
-                // LoadSettings starts from defaults.
-                File.Delete(SETTINGS_FULLPATH);
+                // Any failure while building or saving is shown, and the settings file is kept.
+                UIManager.UIManager.ShowErrorMessageBox(ex.Message);
             }
         }
         #endregion
