@@ -169,7 +169,7 @@ namespace Lorrania.Kiosk.WorkOrderPages
         {
             IsProcessing = true;
 
-            _workOrderAssemblyCollection = null;
+            _workOrderAssemblyCollection = new ObservableCollection<WorkOrderAssembly>();
 
             if (WorkOrder != null && _woAssemblyManager != null)
             {
@@ -187,6 +187,7 @@ namespace Lorrania.Kiosk.WorkOrderPages
             IsProcessing = true;
 
             ReleasesTreeView.Items.Clear();
+            _workOrderRelease = null;
 
             if (WorkOrder.Router == null || WorkOrder.WorkOrderReleaseList == null || WorkOrder.WorkOrderReleaseList.Count == 0)
             {
@@ -530,6 +531,9 @@ namespace Lorrania.Kiosk.WorkOrderPages
 
         private void DocumentsButton_Click(object sender, RoutedEventArgs e)
         {
+            if (WorkOrder == null)
+                return;
+
             DocumentType documentType = Services.Cache.CachedData.DocumentTypeList.Where(documentType1 => documentType1.Code == "009").FirstOrDefault();
             
                 UIManager.UIManager.ShowKioskPickDocumentWindow(WorkOrder.Id.ToString(), documentType);
@@ -546,10 +550,13 @@ namespace Lorrania.Kiosk.WorkOrderPages
                 {
                     int current = WorkOrder.WorkOrderReleaseList.IndexOf(_workOrderRelease);
                     LoadWorkOrderReleaseData(WorkOrder);
-                    _workOrderRelease = WorkOrder.WorkOrderReleaseList[current];
+                    _workOrderRelease = (current >= 0 && current < WorkOrder.WorkOrderReleaseList.Count) ? WorkOrder.WorkOrderReleaseList[current] : null;
                 }               
             }
-            catch { }
+            catch (Exception ex)
+            {
+                Client.UIManager.UIManager.ShowWarningMessageBox(ex.Message);
+            }
         }
 
         #endregion
