@@ -267,7 +267,7 @@ namespace Lorrania.Kiosk.WorkOrders
             columnIndex++;
 
             LorraniaDataGridDecimalColumn estimatedHoursDataGridDecimalColumn = new LorraniaDataGridDecimalColumn();
-            estimatedHoursDataGridDecimalColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "ExtendedWeightShort"));
+            estimatedHoursDataGridDecimalColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "EstimatedHours"));
             estimatedHoursDataGridDecimalColumn.ColumnMode = ColumnMode.Query;
             estimatedHoursDataGridDecimalColumn.Binding = new System.Windows.Data.Binding("EstimatedHours");
             estimatedHoursDataGridDecimalColumn.Width = DataGridLength.Auto;
