@@ -261,7 +261,7 @@ namespace Lorrania.Kiosk.WorkOrders
 			columnIndex++;
 
 			var estimatedHoursColumn = new LorraniaDataGridDecimalColumn();
-			estimatedHoursColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "ExtendedWeightShort"));
+			estimatedHoursColumn.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "EstimatedHours"));
 			estimatedHoursColumn.ColumnMode = ColumnMode.Fill;
 			estimatedHoursColumn.Binding = new Binding("EstimatedHours");
 			estimatedHoursColumn.Width = DataGridLength.Auto;
