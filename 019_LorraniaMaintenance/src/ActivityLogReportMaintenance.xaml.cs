@@ -180,7 +180,10 @@ namespace Lorrania.Maintenance
         private void SetCriteria()
         {
             CorrectSearchData();
+            string filterName = _searchCriteria.FilterName;
             _searchCriteria.ResetAll();
+            _searchCriteria.FilterName = filterName;
+            _searchCriteria.PublicSearch = publicCheckBox.IsChecked.Value;
 
             if (userFromComboBox.ComboBox.SelectedItem != null)
             {
@@ -191,11 +194,15 @@ namespace Lorrania.Maintenance
             if (dateRangePicker.StartDate != null)
             {
                 _searchCriteria.DateRangeFrom = (DateTime)dateRangePicker.StartDate;
-                _searchCriteria.DateRangeTo = ((DateTime)dateRangePicker.EndDate).AddDays(1);
+                _searchCriteria.DateRangeTo = (DateTime)dateRangePicker.EndDate;
             }
 
 
             SetFilterForm();
+            if (_searchCriteria.DateRangeTo != DateTime.MaxValue)
+            {
+                _searchCriteria.DateRangeTo = _searchCriteria.DateRangeTo.AddDays(1);
+            }
         }
 
         protected override void SetFilterForm()
@@ -636,8 +643,8 @@ namespace Lorrania.Maintenance
             FilterCriteria.ReportType = _reportTypeManager.FindByCode("001001");
             FilterCriteria.User = UserContext.CurrentUser;
             FilterCriteria.PublicFlag = publicCheckBox.IsChecked.Value;
-            FilterCriteria.Criteria01 = _searchCriteria.UserFrom.Id.ToString();
-            FilterCriteria.Criteria02 = _searchCriteria.UserTo.Id.ToString();
+            FilterCriteria.Criteria01 = _searchCriteria.UserFrom == null ? null : _searchCriteria.UserFrom.Id.ToString();
+            FilterCriteria.Criteria02 = _searchCriteria.UserTo == null ? null : _searchCriteria.UserTo.Id.ToString();
             FilterCriteria.Criteria03 = _searchCriteria.DateRangeFrom.ToString();
             FilterCriteria.Criteria04 = _searchCriteria.DateRangeTo.ToString();
             FilterCriteria.Criteria05 = String.Empty;
