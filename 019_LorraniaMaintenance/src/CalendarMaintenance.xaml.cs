@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
@@ -532,65 +533,65 @@ namespace Lorrania.Maintenance
             FiscalCalendar.Period12Description = "December";
             FiscalCalendar.Period13Description = string.Empty;
             FiscalCalendar.Period1DateFrom = Convert.ToDateTime(
-                "01/01/" + date.Year.ToString());
+                "01/01/" + date.Year.ToString(), CultureInfo.InvariantCulture);
             FiscalCalendar.Period1DateTo = Convert.ToDateTime(
                 "01/" + DateTime.DaysInMonth(date.Year, 1).ToString()
-                + "/" + date.Year.ToString());
+                + "/" + date.Year.ToString(), CultureInfo.InvariantCulture);
             FiscalCalendar.Period2DateFrom = Convert.ToDateTime(
-                "02/01/" + date.Year.ToString());
+                "02/01/" + date.Year.ToString(), CultureInfo.InvariantCulture);
             FiscalCalendar.Period2DateTo = Convert.ToDateTime(
                 "02/" + DateTime.DaysInMonth(date.Year, 2).ToString()
-                + "/" + date.Year.ToString());
+                + "/" + date.Year.ToString(), CultureInfo.InvariantCulture);
             FiscalCalendar.Period3DateFrom = Convert.ToDateTime(
-                "03/01/" + date.Year.ToString());
+                "03/01/" + date.Year.ToString(), CultureInfo.InvariantCulture);
             FiscalCalendar.Period3DateTo = Convert.ToDateTime(
                 "03/" + DateTime.DaysInMonth(date.Year, 3).ToString()
-                + "/" + date.Year.ToString());
+                + "/" + date.Year.ToString(), CultureInfo.InvariantCulture);
             FiscalCalendar.Period4DateFrom = Convert.ToDateTime(
-                "04/01/" + date.Year.ToString());
+                "04/01/" + date.Year.ToString(), CultureInfo.InvariantCulture);
             FiscalCalendar.Period4DateTo = Convert.ToDateTime(
                 "04/" + DateTime.DaysInMonth(date.Year, 4).ToString()
-                + "/" + date.Year.ToString());
+                + "/" + date.Year.ToString(), CultureInfo.InvariantCulture);
             FiscalCalendar.Period5DateFrom = Convert.ToDateTime(
-                "05/01/" + date.Year.ToString());
+                "05/01/" + date.Year.ToString(), CultureInfo.InvariantCulture);
             FiscalCalendar.Period5DateTo = Convert.ToDateTime(
                 "05/" + DateTime.DaysInMonth(date.Year, 5).ToString()
-                + "/" + date.Year.ToString());
+                + "/" + date.Year.ToString(), CultureInfo.InvariantCulture);
             FiscalCalendar.Period6DateFrom = Convert.ToDateTime(
-                "06/01/" + date.Year.ToString());
+                "06/01/" + date.Year.ToString(), CultureInfo.InvariantCulture);
             FiscalCalendar.Period6DateTo = Convert.ToDateTime(
                 "06/" + DateTime.DaysInMonth(date.Year, 6).ToString()
-                + "/" + date.Year.ToString());
+                + "/" + date.Year.ToString(), CultureInfo.InvariantCulture);
             FiscalCalendar.Period7DateFrom = Convert.ToDateTime(
-                "07/01/" + date.Year.ToString());
+                "07/01/" + date.Year.ToString(), CultureInfo.InvariantCulture);
             FiscalCalendar.Period7DateTo = Convert.ToDateTime(
                 "07/" + DateTime.DaysInMonth(date.Year, 7).ToString()
-                + "/" + date.Year.ToString());
+                + "/" + date.Year.ToString(), CultureInfo.InvariantCulture);
             FiscalCalendar.Period8DateFrom = Convert.ToDateTime(
-                "08/01/" + date.Year.ToString());
+                "08/01/" + date.Year.ToString(), CultureInfo.InvariantCulture);
             FiscalCalendar.Period8DateTo = Convert.ToDateTime(
                 "08/" + DateTime.DaysInMonth(date.Year, 8).ToString()
-                + "/" + date.Year.ToString());
+                + "/" + date.Year.ToString(), CultureInfo.InvariantCulture);
             FiscalCalendar.Period9DateFrom = Convert.ToDateTime(
-                "09/01/" + date.Year.ToString());
+                "09/01/" + date.Year.ToString(), CultureInfo.InvariantCulture);
             FiscalCalendar.Period9DateTo = Convert.ToDateTime(
                 "09/" + DateTime.DaysInMonth(date.Year, 9).ToString()
-                + "/" + date.Year.ToString());
+                + "/" + date.Year.ToString(), CultureInfo.InvariantCulture);
             FiscalCalendar.Period10DateFrom = Convert.ToDateTime(
-                "10/01/" + date.Year.ToString());
+                "10/01/" + date.Year.ToString(), CultureInfo.InvariantCulture);
             FiscalCalendar.Period10DateTo = Convert.ToDateTime(
                 "10/" + DateTime.DaysInMonth(date.Year, 10).ToString()
-                + "/" + date.Year.ToString());
+                + "/" + date.Year.ToString(), CultureInfo.InvariantCulture);
             FiscalCalendar.Period11DateFrom = Convert.ToDateTime(
-                "11/01/" + date.Year.ToString());
+                "11/01/" + date.Year.ToString(), CultureInfo.InvariantCulture);
             FiscalCalendar.Period11DateTo = Convert.ToDateTime(
                 "11/" + DateTime.DaysInMonth(date.Year, 11).ToString()
-                + "/" + date.Year.ToString());
+                + "/" + date.Year.ToString(), CultureInfo.InvariantCulture);
             FiscalCalendar.Period12DateFrom = Convert.ToDateTime(
-                "12/01/" + date.Year.ToString());
+                "12/01/" + date.Year.ToString(), CultureInfo.InvariantCulture);
             FiscalCalendar.Period12DateTo = Convert.ToDateTime(
                 "12/" + DateTime.DaysInMonth(date.Year, 12).ToString()
-                + "/" + date.Year.ToString());
+                + "/" + date.Year.ToString(), CultureInfo.InvariantCulture);
             FiscalCalendar.Period13DateFrom = null;
             FiscalCalendar.Period13DateTo = null;
         }
