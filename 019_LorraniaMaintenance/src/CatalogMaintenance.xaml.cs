@@ -74,7 +74,7 @@ namespace Lorrania.Maintenance {
 
                 GenericUtil<Catalog>.LoadListViewCachedData(CachedData.CatalogList, MainListControl as LorraniaListView);
 
-                IsProcessing = true;
+                IsProcessing = false;
                 base.LoadMainListControlData();
             }
         }
