@@ -205,7 +205,7 @@ namespace Lorrania.Maintenance
                 {
                     CellMachine newCellMachine = new CellMachine();
                     newCellMachine.CopyIncludeChildrenFrom(cellMachine);
-                    result = cellMachine;
+                    result = newCellMachine;
                 }
                 else if (_cellMachineManager != null)
                 {
@@ -219,7 +219,7 @@ namespace Lorrania.Maintenance
         protected override void SetupControlsForOpenExist()
         {
             Machine currentMachine = CachedData.MachineFromCurrentDivisionList.Where(m => m.Id == CellMachine.MachineFK).FirstOrDefault();
-            workCenterComboBox.ComboBox.SelectedItem = currentMachine.WorkCenter;
+            workCenterComboBox.ComboBox.SelectedItem = currentMachine != null ? currentMachine.WorkCenter : null;
             base.SetupControlsForOpenExist();
         }
 

@@ -559,6 +559,10 @@ namespace Lorrania.Maintenance
                     IsProcessing = true;
 
                     Cell.CellMachineList.RemoveAt(cellMachinelistIndex);
+                    if (_cellMachine.IsNew)
+                    {
+                        Cell.CellMachines.Remove(_cellMachine);
+                    }
                     Cell.CellMachineList.Insert(cellMachinelistIndex, cellMachine);
 
                     machinesListView.SelectedItem = cellMachine;
