@@ -518,8 +518,8 @@ namespace Lorrania.Maintenance
 
             _cellMachine = machinesListView.SelectedItem as CellMachine;
 
-            editCellMachineButton.IsEnabled = true;
-            deleteCellMachineButton.IsEnabled = true;
+            editCellMachineButton.IsEnabled = _cellMachine != null;
+            deleteCellMachineButton.IsEnabled = _cellMachine != null;
         }
 
         private void MachinesListView_MouseDoubleClick(object sender, MouseButtonEventArgs e)
