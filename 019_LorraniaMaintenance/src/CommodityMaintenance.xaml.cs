@@ -226,7 +226,7 @@ namespace Lorrania.Maintenance
                     // Setup the buttons status
                     saveButton.IsEnabled = false;
                     resetButton.IsEnabled = false;
-                    updateButton.IsEnabled = true;
+                    updateButton.IsEnabled = MaintenancePermission.ModifyPrivilege ?? false;
                 }
                 else
                 {
@@ -270,7 +270,7 @@ namespace Lorrania.Maintenance
             }
 
             // Checking the description
-            if (descriptionTextBox.TextBox.Text == String.Empty)
+            if (descriptionTextBox.TextBox.Text.Trim() == String.Empty)
             {
                 // Blank description
                 Lorrania.Client.UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "DescriptionBlankValidationDialogMessage"));
