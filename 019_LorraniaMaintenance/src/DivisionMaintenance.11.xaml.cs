@@ -433,8 +433,8 @@ namespace Lorrania.Maintenance
                     {
                         extendedDigits = UserContext.CurrentDivision.DivisionParameter.ExtendedAmountDecimalDigits.Value;
                     }
-                    DefaultProperties.StandardCurrencyFormat = nfi.CurrencySymbol + "#" + nfi.CurrencyGroupSeparator + "##0"
-                        + nfi.CurrencyDecimalSeparator.PadRight(extendedDigits + 1, '0');                    
+                    DefaultProperties.StandardCurrencyFormat = nfi.CurrencySymbol + "#,##0"
+                        + ".".PadRight(extendedDigits + 1, '0');                    
                 }
 
             }
