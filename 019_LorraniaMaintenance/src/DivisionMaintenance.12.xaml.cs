@@ -52,11 +52,11 @@ namespace Lorrania.Maintenance
                     }
                     else
                     {
-                        _address = _addressManager.FindById(modifiedAddress.Id);
-                        Division.AddAddress(_address);
+                        modifiedAddress = _addressManager.FindById(modifiedAddress.Id);
+                        Division.AddAddress(modifiedAddress);
                     }
 
-                    addressesListView.SelectedItem = _address;
+                    addressesListView.SelectedItem = modifiedAddress;
                     _address = modifiedAddress;
 
                     IsProcessing = false;
