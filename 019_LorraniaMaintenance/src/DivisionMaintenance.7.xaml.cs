@@ -291,7 +291,7 @@ namespace Lorrania.Maintenance
                 }
                 if (_divisionParameter.UseMarkup == null)
                 {
-                    _divisionParameter.UseMarkup = true;
+                    _divisionParameter.UseMarkup = false;
                 }
                 if (_divisionParameter.UseMargin == null)
                 {
