@@ -216,41 +216,20 @@ namespace Lorrania.Maintenance
                 _divisionParameter.SundayHours = this.sundayTextBox.Value as decimal?;
 
                 {
-                    var mondayStart = System.Convert.ToDateTime(this.mondayStartTextBox.Value);
-                    if (mondayStart != null)
-                    {
-                        _divisionParameter.MondayStartTimeMinutes = (int?)mondayStart.TimeOfDay.TotalMinutes;
-                    }
-                    var tuesdayStart = System.Convert.ToDateTime(this.tuesdayStartTextBox.Value);
-                    if (tuesdayStart != null)
-                    {
-                        _divisionParameter.TuesdayStartTimeMinutes = (int?)tuesdayStart.TimeOfDay.TotalMinutes;
-                    }
-                    var wednesdayStart = System.Convert.ToDateTime(wednesdayStartTextBox.Value);
-                    if (wednesdayStart != null)
-                    {
-                        _divisionParameter.WednesdayStarTimeMinutes = (int?)wednesdayStart.TimeOfDay.TotalMinutes;
-                    }
-                    var thursdayStart = System.Convert.ToDateTime(thursdayStartTextBox.Value);
-                    if (thursdayStart != null)
-                    {
-                        _divisionParameter.ThursdayStartTimeMinutes = (int?)thursdayStart.TimeOfDay.TotalMinutes;
-                    }
-                    var fridayStart = System.Convert.ToDateTime(fridayStartTextBox.Value);
-                    if (fridayStart != null)
-                    {
-                        _divisionParameter.FridayStartTimeMinutes = (int?)fridayStart.TimeOfDay.TotalMinutes;
-                    }
-                    var saturdayStart = System.Convert.ToDateTime(saturdayStartTextBox.Value);
-                    if (saturdayStart != null)
-                    {
-                        _divisionParameter.SaturdayStartTimeMinutes = (int?)saturdayStart.TimeOfDay.TotalMinutes;
-                    }
-                    var sundayStart = System.Convert.ToDateTime(sundayStartTextBox.Value);
-                    if (sundayStart != null)
-                    {
-                        _divisionParameter.SundayStartTimeMinutes = (int?)sundayStart.TimeOfDay.TotalMinutes;
-                    }
+                    var mondayStart = this.mondayStartTextBox.Value == null ? (System.DateTime?)null : System.Convert.ToDateTime(this.mondayStartTextBox.Value);
+                    _divisionParameter.MondayStartTimeMinutes = mondayStart != null ? (int?)mondayStart.Value.TimeOfDay.TotalMinutes : null;
+                    var tuesdayStart = this.tuesdayStartTextBox.Value == null ? (System.DateTime?)null : System.Convert.ToDateTime(this.tuesdayStartTextBox.Value);
+                    _divisionParameter.TuesdayStartTimeMinutes = tuesdayStart != null ? (int?)tuesdayStart.Value.TimeOfDay.TotalMinutes : null;
+                    var wednesdayStart = wednesdayStartTextBox.Value == null ? (System.DateTime?)null : System.Convert.ToDateTime(wednesdayStartTextBox.Value);
+                    _divisionParameter.WednesdayStarTimeMinutes = wednesdayStart != null ? (int?)wednesdayStart.Value.TimeOfDay.TotalMinutes : null;
+                    var thursdayStart = thursdayStartTextBox.Value == null ? (System.DateTime?)null : System.Convert.ToDateTime(thursdayStartTextBox.Value);
+                    _divisionParameter.ThursdayStartTimeMinutes = thursdayStart != null ? (int?)thursdayStart.Value.TimeOfDay.TotalMinutes : null;
+                    var fridayStart = fridayStartTextBox.Value == null ? (System.DateTime?)null : System.Convert.ToDateTime(fridayStartTextBox.Value);
+                    _divisionParameter.FridayStartTimeMinutes = fridayStart != null ? (int?)fridayStart.Value.TimeOfDay.TotalMinutes : null;
+                    var saturdayStart = saturdayStartTextBox.Value == null ? (System.DateTime?)null : System.Convert.ToDateTime(saturdayStartTextBox.Value);
+                    _divisionParameter.SaturdayStartTimeMinutes = saturdayStart != null ? (int?)saturdayStart.Value.TimeOfDay.TotalMinutes : null;
+                    var sundayStart = sundayStartTextBox.Value == null ? (System.DateTime?)null : System.Convert.ToDateTime(sundayStartTextBox.Value);
+                    _divisionParameter.SundayStartTimeMinutes = sundayStart != null ? (int?)sundayStart.Value.TimeOfDay.TotalMinutes : null;
                 }
 
                 _divisionParameter.SmtpServer = smtpServerTextBox.Text;
