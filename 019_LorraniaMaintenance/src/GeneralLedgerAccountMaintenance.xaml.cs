@@ -344,6 +344,14 @@ namespace Lorrania.Maintenance
                         {
                             EndSaveData();
                         }
+                        else
+                        {
+                            return;
+                        }
+                    }
+                    else
+                    {
+                        return;
                     }
                 }
             }
@@ -434,7 +442,7 @@ namespace Lorrania.Maintenance
         {
             IsProcessing = true;
 
-            IsProcessing = true;
+            IsProcessing = false;
         }
 
         protected override void LoadControlsDataForOpenExist()
