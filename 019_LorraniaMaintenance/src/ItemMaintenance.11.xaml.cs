@@ -330,8 +330,8 @@ namespace Lorrania.Maintenance
 
         private void SearchInventoryTransactionsButton_Click(object sender, System.Windows.RoutedEventArgs e)
         {
-            DateTime startDate = inventoryTransactionsDateRangePicker.StartDate.Value.Date;
-            DateTime endDate = inventoryTransactionsDateRangePicker.EndDate.Value.Date;
+            DateTime startDate = inventoryTransactionsDateRangePicker.StartDate.GetValueOrDefault().Date;
+            DateTime endDate = inventoryTransactionsDateRangePicker.EndDate.GetValueOrDefault().Date;
 
             LoadInventoryTransactionDataGrid();
 
