@@ -816,7 +816,7 @@ namespace Lorrania.Maintenance
         private void SearchActivityButton_Click(object sender,RoutedEventArgs e)
         {
             DateTime startDate = activityDateRangePicker.StartDate.Value.Date;
-            DateTime endDate = activityDateRangePicker.EndDate.Value.Date.AddDays(1);
+            DateTime endDate = activityDateRangePicker.EndDate.Value.Date;
             if (endDate < startDate)
             {
                 activityDateRangePicker.StartDate = endDate;
@@ -865,7 +865,7 @@ namespace Lorrania.Maintenance
         private void SearchHistoryButton_Click(object sender,RoutedEventArgs e)
         {
             DateTime startDate = historyDateRangePicker.StartDate.Value.Date;
-            DateTime endDate = historyDateRangePicker.EndDate.Value.Date.AddDays(1);
+            DateTime endDate = historyDateRangePicker.EndDate.Value.Date;
             if (endDate < startDate)
             {
                 historyDateRangePicker.StartDate = endDate;
@@ -886,6 +886,14 @@ namespace Lorrania.Maintenance
             if (workOrderHistoryRadioButton.IsChecked == true)
             {
                 LoadWorkOrderHistoryDataGridData();
+            }
+            if (receivingRadioButton.IsChecked == true)
+            {
+                LoadReceivingDataGridData();
+            }
+            if (whereUsedRadioButton.IsChecked == true)
+            {
+                LoadWhereUsedDataGridData();
             }
             if (!_historyTabLoad)
             {
