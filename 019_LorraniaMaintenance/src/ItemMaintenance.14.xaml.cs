@@ -110,6 +110,7 @@ namespace Lorrania.Maintenance
 
             if (_routerManager == null)
             {
+                this.IsProcessing = false;
                 return;
             }
 
@@ -120,6 +121,7 @@ namespace Lorrania.Maintenance
 
             if (_routerWorkCenterManager == null)
             {
+                this.IsProcessing = false;
                 return;
             }
 
