@@ -155,6 +155,7 @@ namespace Lorrania.Maintenance
             }
             if (_routerManager == null)
             {
+                IsProcessing = false;
                 return;
             }
 
@@ -164,6 +165,7 @@ namespace Lorrania.Maintenance
             }
             if (_routerWorkCenterManager == null)
             {
+                IsProcessing = false;
                 return;
             }
 
@@ -277,14 +279,15 @@ namespace Lorrania.Maintenance
                     IsProcessing = true;
                     newQualityControl = _qualityControlManager.FindById(newQualityControl.Id);
                     ObservableCollection<QualityControl> qualityControls = qualityControlListView.ItemsSource as ObservableCollection<QualityControl>;
-                    qualityControls.RemoveAt(_index);
-                    if (_index == -1)
+                    int index = qualityControls.IndexOf(_qualityControl);
+                    if (index == -1)
                     {
                         qualityControls.Add(newQualityControl);
                     }
                     else
                     {
-                        qualityControls.Insert(_index, newQualityControl);
+                        qualityControls.RemoveAt(index);
+                        qualityControls.Insert(index, newQualityControl);
                     }
                     qualityControlListView.SelectedItem = newQualityControl;
                     _qualityControl = newQualityControl;
@@ -314,19 +317,23 @@ namespace Lorrania.Maintenance
                     }
 
                     ObservableCollection<QualityControl> qualityControls = qualityControlListView.ItemsSource as ObservableCollection<QualityControl>;
-                    qualityControls.RemoveAt(_index);
+                    int index = _index;
+                    qualityControls.RemoveAt(index);
                     if (qualityControlListView.Items.Count > 0)
                     {
-                        _index--;
+                        if (index > 0)
+                        {
+                            index--;
+                        }
                     }
                     else
                     {
-                        _index = -1;
+                        index = -1;
                     }
                     QualityControl newQualityControl = null;
-                    if (_index >= 0)
+                    if (index >= 0)
                     {
-                        newQualityControl = qualityControlListView.Items.GetItemAt(_index) as QualityControl;
+                        newQualityControl = qualityControlListView.Items.GetItemAt(index) as QualityControl;
                     }
                     qualityControlListView.SelectedItem = newQualityControl;
                     _qualityControl = newQualityControl;
