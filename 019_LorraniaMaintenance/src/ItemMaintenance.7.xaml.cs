@@ -108,7 +108,7 @@ namespace Lorrania.Maintenance
             if (partiesListView.Items.Count > 0)
             {
                 partiesListView.SelectedIndex = _partiesListViewIndex;
-                _itemVendor = partiesListView.Items.GetItemAt(0) as ItemVendor;
+                _itemVendor = partiesListView.SelectedItem as ItemVendor;
             }
             else
             {
@@ -419,7 +419,7 @@ namespace Lorrania.Maintenance
             }
 
             SetupPartyBreakOutDataGrid();
-            breakOutDataGrid.UpdateLayout();
+            partyBreakOutDataGrid.UpdateLayout();
             IsProcessing = false;
         }
 
