@@ -241,11 +241,13 @@ namespace Lorrania.Maintenance
 					Division currentDivision = UserContext.CurrentDivision;
 					if (currentDivision == null)
 					{
+						IsProcessing = false;
 						return false;
 					}
 					DivisionParameter currentDivisionParameter = currentDivision.DivisionParameter;
 					if (currentDivisionParameter == null)
 					{
+						IsProcessing = false;
 						return false;
 					}
 					bool saveLocationInfo = false;
