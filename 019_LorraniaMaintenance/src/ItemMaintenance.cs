@@ -187,7 +187,7 @@ namespace Lorrania.Maintenance
                 standardRadioButton.IsEnabled = MaintenancePermission.ModifyPrivilege ?? false;
                 materialRadioButton.IsEnabled = MaintenancePermission.ModifyPrivilege ?? false;
                 hardwareRadioButton.IsEnabled = MaintenancePermission.ModifyPrivilege ?? false;
-                if (Item.Inventoriable == true)
+                if (Item != null && Item.Inventoriable == true)
                 {
                     outsideProcessRadioButton.IsEnabled = false;
                 }
