@@ -91,7 +91,7 @@ namespace Lorrania.Maintenance
                     ItemSubstitution itemSubstituteCopy = new ItemSubstitution();
                     itemSubstituteCopy.CopyIncludeChildrenFrom(existItemSubstitution);
 
-                    data = existItemSubstitution;
+                    data = itemSubstituteCopy;
                 }
                 else if (this._itemSubstitutionManager != null)
                 {
