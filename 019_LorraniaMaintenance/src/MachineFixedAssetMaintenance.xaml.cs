@@ -222,11 +222,12 @@ namespace Lorrania.Maintenance
 	    {
 		    if( serviceStartDatePicker.Value != null && fullDepreciatedDatePicker.Value != null )
 		    {
-			    TimeSpan days = fullDepreciatedDatePicker.Value.Value.Subtract(serviceStartDatePicker.Value.Value);
-			    double totalDays = days.TotalDays;
+			    DateTime startDate = serviceStartDatePicker.Value.Value;
+			    DateTime endDate = fullDepreciatedDatePicker.Value.Value;
+			    int totalMonths = (endDate.Year - startDate.Year) * 12 + endDate.Month - startDate.Month;
     			
 			    IsProcessing = true;
-			    monthsOfDepreciationTextBox.Value = Convert.ToInt32(totalDays/30);
+			    monthsOfDepreciationTextBox.Value = totalMonths;
 			    CalculateMonthlyDepreciation();
 			    IsProcessing = false;
 			    ChangeEditStatus();
