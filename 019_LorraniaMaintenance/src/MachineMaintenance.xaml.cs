@@ -175,7 +175,7 @@ namespace Lorrania.Maintenance
             IsProcessing = true;
 
             ObservableCollection<User> users = new ObservableCollection<User>();
-            for (int row = 0; row < _workCenter.WorkCenterEmployeeList.Count; row++)
+            for (int row = 0; _workCenter != null && row < _workCenter.WorkCenterEmployeeList.Count; row++)
             {
                 users.Add(_workCenter.WorkCenterEmployeeList[row].User);
             }
@@ -730,7 +730,7 @@ namespace Lorrania.Maintenance
 
         private void FixedAssetListView_MouseDoubleClick(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
-            if (!_machinePermissions.FixedAsset.ModifyPrivilege.Value)
+            if (_machinePermissions.FixedAsset.ModifyPrivilege != true)
                 return;
 
             EditFixedAsset();
