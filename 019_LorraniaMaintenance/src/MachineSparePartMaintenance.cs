@@ -93,7 +93,7 @@ namespace Lorrania.Maintenance
                 {
                     SparePart copy = new SparePart();
                     copy.CopyIncludeChildrenFrom(sparePart);
-                    result = sparePart;
+                    result = copy;
                 }
                 else if (_sparePartManager != null)
                 {
