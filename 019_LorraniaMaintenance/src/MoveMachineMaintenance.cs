@@ -79,7 +79,7 @@ namespace Lorrania.Maintenance
                 {
                     Machine machienDataCopy = new Machine();
                     machienDataCopy.CopyIncludeChildrenFrom(machine);
-                    data = machine;
+                    data = machienDataCopy;
                 }
                 else
                 {
