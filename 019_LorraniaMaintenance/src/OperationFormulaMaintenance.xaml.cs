@@ -181,6 +181,7 @@ namespace Lorrania.Maintenance
             }
             else
             {
+                _picture = null;
                 formulaPictureImage.Source = null;
             }
         }
@@ -489,7 +490,7 @@ namespace Lorrania.Maintenance
         protected override void CorrectOpenData()
         {
             // Correct operationFormulaType
-            if (OperationFormula.OperationFormulaType != null)
+            if (OperationFormula.OperationFormulaType == null)
             {
                 int selectedIndex = -1;
                 if (operationFormulaTypeComboBox.ComboBox.Items.Count > 0)
@@ -834,7 +835,7 @@ namespace Lorrania.Maintenance
         /// </summary>
         void AddVariable()
         {
-            _operationFormulaVariable = new OperationFormulaVariable();
+            _operationFormulaVariable = variablesListView.SelectedItem as OperationFormulaVariable;
             OperationFormulaVariable resultVariable = UIManager.UIManager.ShowOperationFormulaVariableMaintenanceDialog(null, OperationFormula);
             if (resultVariable != null)
             {
