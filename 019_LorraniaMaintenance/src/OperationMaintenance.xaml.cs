@@ -514,6 +514,7 @@ namespace Lorrania.Maintenance
                 IsProcessing = false;
             }
 
+            CachedData.LoadOperationList();
             CachedData.LoadOperationFromCurrentDivisionList();
 
             return true;
