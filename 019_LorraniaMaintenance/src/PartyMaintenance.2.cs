@@ -228,7 +228,7 @@ namespace Lorrania.Maintenance
 
         private void AddCustomerGroup()
         {
-            PartyCustomerGroup partyCustomerGroup = UIManager.UIManager.ShowPartyCustomerGroupMaintenanceDialog(this._partyCustomerGroup);
+            PartyCustomerGroup partyCustomerGroup = UIManager.UIManager.ShowPartyCustomerGroupMaintenanceDialog(null);
             if (partyCustomerGroup != null)
             {
                 this.CorrectSavePartyCustomerGroupData(ref partyCustomerGroup);
