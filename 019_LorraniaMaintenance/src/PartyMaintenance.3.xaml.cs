@@ -380,9 +380,9 @@ namespace Lorrania.Maintenance
 
             IsProcessing = false;
 
-            if (Party.Customer.Value)
+            if (Party.Customer.GetValueOrDefault())
             {
-                _priority = Party.Priority.Value;
+                _priority = Party.Priority.GetValueOrDefault();
             }
 
             base.SetupControlsForOpenExist();
