@@ -73,6 +73,7 @@ namespace Lorrania.Maintenance
 
             if (Party == null)
             {
+                IsProcessing = false;
                 return;
             }
 
