@@ -53,7 +53,7 @@ namespace Lorrania.Maintenance
         /************************************************************/
         protected override void CorrectSaveData()
         {
-            if (Party.Customer.Value) 
+            if (Party.Customer == true) 
             {
                 if (!Party.Priority.HasValue) 
                 {
@@ -94,7 +94,7 @@ namespace Lorrania.Maintenance
         {
             if (!Party.Priority.HasValue)
             {
-                if (Party.Customer.HasValue) 
+                if (Party.Customer == true) 
                 {
                     Party.Priority = 500;
                 }
@@ -328,7 +328,7 @@ namespace Lorrania.Maintenance
                 else
                 {
                     editAddressButton.IsEnabled = (_addressMaintenancePermission.ModifyPrivilege == true);
-                    deleteAddressButton.IsEnabled = (_addressMaintenancePermission.ModifyPrivilege == true);
+                    deleteAddressButton.IsEnabled = (_addressMaintenancePermission.DeletePrivilege == true);
                 }            
 
                 // Salesperson controls' status
