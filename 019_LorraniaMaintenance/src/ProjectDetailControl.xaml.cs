@@ -699,6 +699,7 @@ namespace Lorrania.Maintenance
             }
             catch (Exception ex)
             {
+                System.Diagnostics.Trace.TraceError(ex.ToString());
                 return false;
             }
         }
@@ -712,6 +713,7 @@ namespace Lorrania.Maintenance
             }
             catch (Exception ex)
             {
+                System.Diagnostics.Trace.TraceError(ex.ToString());
                 return false;
             }
         }
