@@ -577,7 +577,7 @@ namespace Lorrania.Maintenance
 
         private void AddReportType()
         {
-            _reportType = new ReportType();
+            _reportType = reportTypesListView.SelectedItem as ReportType;
             ReportType temReportType = UIManager.UIManager.ShowReportTypeMaintenanceDialog();
 
             if (temReportType != null)
