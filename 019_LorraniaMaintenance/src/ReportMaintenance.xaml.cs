@@ -538,7 +538,7 @@ namespace Lorrania.Maintenance
             LorraniaReport report = new LorraniaReport();
             Client.Report.Report.LoadReportFromBinary(report, reportContent);
 
-            String defaultFileName = Report.Description.Replace(" ", "");
+            String defaultFileName = (Report.Description ?? String.Empty).Replace(" ", "");
             string filename = Util.SaveReportFileDialog(defaultFileName);
 
             if (filename.Length > 0)
