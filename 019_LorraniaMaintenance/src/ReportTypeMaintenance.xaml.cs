@@ -81,7 +81,7 @@ namespace Lorrania.Maintenance
                     // If it's new, create new object and copy values
                     ReportType tmpReportType = new ReportType();
                     tmpReportType.CopyIncludeChildrenFrom(existReportType);
-                    result = existReportType;
+                    result = tmpReportType;
                 }
                 else
                 {
