@@ -159,7 +159,7 @@ namespace Lorrania.Maintenance
                     dueMonthsTextBox.IsEnabled = false;
                     break;
                 default:
-                    dueMonthsTextBox.IsEnabled = MaintenancePermission.AddPrivilege.GetValueOrDefault();
+                    dueMonthsTextBox.IsEnabled = MaintenancePermission.ModifyPrivilege.GetValueOrDefault();
                     break;
             } 
         }
