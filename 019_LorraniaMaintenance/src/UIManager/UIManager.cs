@@ -480,7 +480,7 @@ namespace Lorrania.Maintenance.UIManager
         public static PartyBuyer ShowPartyBuyerMaintenanceDialog(PartyBuyer currentPartyBuyer)
         {
             PartyBuyer partyBuyer = null;
-            string partyBuyerMaintenanceTitle = LorraniaGUILanguage.GetGUIText("PartySalespersonMaintenance", "Title");
+            string partyBuyerMaintenanceTitle = LorraniaGUILanguage.GetGUIText("PartyBuyerMaintenance", "Title");
             PartyBuyerMaintenance partyBuyerMaintenance = new PartyBuyerMaintenance(currentPartyBuyer);
             UIManager.ShowDialog(partyBuyerMaintenanceTitle, partyBuyerMaintenance, 325, 165);
             if (partyBuyerMaintenance.DialogResult == DialogResult.OK)
