@@ -114,7 +114,7 @@ namespace Lorrania.Maintenance
 
                 GenericUtil<UnitOfMeasureSet>.LoadListViewCachedData(CachedData.UnitOfMeasureSetList, MainListControl as LorraniaListView);
 
-                IsProcessing = true;
+                IsProcessing = false;
 
                 base.LoadMainListControlData();
             }
