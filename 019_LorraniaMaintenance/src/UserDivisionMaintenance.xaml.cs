@@ -151,7 +151,7 @@ namespace Lorrania.Maintenance
 
                     tmp.CopyIncludeChildrenFrom(userDivision); 
 
-                    tmpData = userDivision;
+                    tmpData = tmp;
                 }
                 else
                 {
