@@ -171,7 +171,7 @@ namespace Lorrania.Maintenance
                     WorkCenterEmployee newInstance = new WorkCenterEmployee();
                     newInstance.CopyIncludeChildrenFrom(instance);
 
-                    returnedData = instance;
+                    returnedData = newInstance;
                 }
                 else
                 {
