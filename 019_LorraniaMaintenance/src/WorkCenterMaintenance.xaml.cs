@@ -789,6 +789,7 @@ namespace Lorrania.Maintenance
                 UIManager.UIManager.ShowErrorMessageBox(
                    LorraniaGUILanguage.GetGUIText("Common",
                                              "UnableSaveDataErrorDialogMessage", ex.ToString()));
+                return null;
             }
 
             CachedData.LoadMachineFromCurrentDivisionList();
