@@ -246,6 +246,7 @@ namespace Lorrania.Persistence.Accounting.DaoImpl
                                                 (billPaymentCheck1.BillPaymentCheckStatus.Code == currentBillPaymentCheckStatus.Code));
                         }
 
+                        if (criteria.DateRangeFrom != null && criteria.DateRangeTo != null)
                         switch (criteria.DateBy)
                         {
                             case AccountingDictionary.BillPaymentCheckSearchDateByEnum.CreateDate:
