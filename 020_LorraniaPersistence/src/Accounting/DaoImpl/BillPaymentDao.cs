@@ -190,6 +190,7 @@ namespace Lorrania.Persistence.Accounting.DaoImpl
                         }
                     }
 
+                    if (criteria.DateRangeFrom.HasValue == true && criteria.DateRangeTo.HasValue == true)
                     if (criteria.DateBy == AccountingDictionary.BillPaymentSearchDateByEnum.CreateDate)
                     {
                         resultQuery = resultQuery.Where(
@@ -210,11 +211,9 @@ namespace Lorrania.Persistence.Accounting.DaoImpl
                     }
                 }
 
-                resultQuery.OrderBy(
+                resultQuery = resultQuery.OrderBy(
                             billPayment1 => billPayment1.BillPaymentStatus.Description
-                        );
-
-                resultQuery.OrderByDescending(
+                        ).ThenByDescending(
                             billPayment1 => billPayment1.CreateDate
                         );
 
