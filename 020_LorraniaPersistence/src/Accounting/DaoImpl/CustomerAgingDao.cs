@@ -243,6 +243,8 @@ namespace Lorrania.Persistence.Accounting.DaoImpl
                         take = take * (i + 1);
                     else
                         take = take * count;
+                    if (take > through)
+                        take = through;
                     field += "ISNULL(SUM(CASE WHEN DueDate >= '" + startDate.AddDays(-take).ToString("yyyy-MM-dd") +
                         "' AND DueDate < '" + startDate.AddDays(-skip).ToString("yyyy-MM-dd") + "'" +
                         " THEN AmountDue ELSE 0 END), 0) AS [" + (skip + 1) + "-" + take + "]";
@@ -395,7 +397,7 @@ namespace Lorrania.Persistence.Accounting.DaoImpl
                         field += " ";
 
                     int skip = i * interval;
-                    int take = (i + 1) * interval;
+                    int take = Math.Min((i + 1) * interval, through);
                     field += "WHEN DueDate >= '" + startDate.AddDays(-take).ToString("yyyy-MM-dd") +
                         "' AND DueDate < '" + startDate.AddDays(-skip).ToString("yyyy-MM-dd") + "'" +
                         " THEN '" + (skip + 1) + "-" + take + "'";
@@ -425,7 +427,7 @@ namespace Lorrania.Persistence.Accounting.DaoImpl
                     where += "(CA.CustomerFK = " + (int)criteria.Id + ")";
                 }
 
-                if (criteria.Range != string.Empty && criteria.Range != "Total")
+                if (!string.IsNullOrEmpty(criteria.Range) && criteria.Range != "Total")
                 {
                     if (where.Length > 0)
                         where += " AND ";
