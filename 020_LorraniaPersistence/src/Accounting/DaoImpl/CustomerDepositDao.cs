@@ -116,10 +116,13 @@ namespace Lorrania.Persistence.Accounting.DaoImpl
                             }
                         }
 
-                        query = query.Where(customerDeposit1 =>
-                            customerDeposit1.CreateDate >= (DateTime)criteria.DateRangeFrom &&
-                            customerDeposit1.CreateDate <= (DateTime)criteria.DateRangeTo
-                        );
+                        if (criteria.DateRangeFrom != null && criteria.DateRangeTo != null)
+                        {
+                            query = query.Where(customerDeposit1 =>
+                                customerDeposit1.CreateDate >= (DateTime)criteria.DateRangeFrom &&
+                                customerDeposit1.CreateDate <= (DateTime)criteria.DateRangeTo
+                            );
+                        }
 
                         break;
                 }//end switch
