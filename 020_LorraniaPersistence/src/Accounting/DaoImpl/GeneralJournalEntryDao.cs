@@ -64,6 +64,10 @@ namespace Lorrania.Persistence.Accounting.DaoImpl
                             generalJournalEntry1 => generalJournalEntry1.CreateDate >= criteria.DateRangeFrom &&
                                                     generalJournalEntry1.CreateDate <= criteria.DateRangeTo);
                     }
+                    else
+                    {
+                        query = query.Where(generalJournalEntry1 => generalJournalEntry1.CreateDate >= criteria.DateRangeFrom);
+                    }
 
                 }
 
