@@ -224,6 +224,7 @@ namespace Lorrania.Persistence.Accounting.DaoImpl
                         end = end * (i + 1);
                     else
                         end = end * numberOfBuckets;
+                    if (end > through) end = through;
 
                     selectClause += "ISNULL(SUM(CASE WHEN DueDate >= '" + startDate.AddDays(-end).ToString("yyyy-MM-dd") + "' AND DueDate < '" +
                                                 startDate.AddDays(-start).ToString("yyyy-MM-dd") + "' THEN AmountDue ELSE 0 END), 0) AS [" +
@@ -306,7 +307,7 @@ namespace Lorrania.Persistence.Accounting.DaoImpl
                 {
                     if (selectClause.Length > 0) selectClause += " ";
                     int start = (i * interval);
-                    int end = (i+1) * interval;
+                    int end = Math.Min((i+1) * interval, through);
                     selectClause += "WHEN SA.DueDate >= '" + startDate.AddDays(-end).ToString("yyyy-MM-dd") + "' AND SA.DueDate < '" +
                                                 startDate.AddDays(-start).ToString("yyyy-MM-dd") + "' THEN '" +
                                                 (start + 1) + "-" + end + "'";
@@ -331,7 +332,7 @@ namespace Lorrania.Persistence.Accounting.DaoImpl
                 }
 
                 bool filterByRange = false;
-                if ((criteria.Range != String.Empty) && (criteria.Range != "Total"))
+                if (!String.IsNullOrEmpty(criteria.Range) && (criteria.Range != "Total"))
                 {
                     if (whereClause.Length > 0) whereClause += " AND ";
                     whereClause += "(" + selectClause + " = @Range)";
