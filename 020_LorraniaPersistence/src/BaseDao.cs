@@ -180,7 +180,11 @@ namespace Lorrania.Persistence {
                 } else {
                     if(e.IsChanged) {
                         table.Attach(e, true);
-                        dataContext.SubmitChanges(System.Data.Linq.ConflictMode.ContinueOnConflict);
+                        try {
+                            dataContext.SubmitChanges(System.Data.Linq.ConflictMode.ContinueOnConflict);
+                        } catch (System.Data.Linq.ChangeConflictException) {
+                            dataContext.ChangeConflicts.ResolveAll(RefreshMode.KeepCurrentValues);
+                        }
                     }
                 }
             } else {
