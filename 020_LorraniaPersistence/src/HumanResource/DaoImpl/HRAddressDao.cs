@@ -55,14 +55,14 @@ namespace Lorrania.Persistence.HumanResource.DaoImpl
                             address.IsCurrent = false;
                         }
                         dataContext.SubmitChanges();
-                        base.Save(e);
+                        strglId = base.Save(e);
                     }
                 }
 
                 else
                 {
                     //Just insert
-                    base.Save(e);
+                    strglId = base.Save(e);
                 }
 
                 trans.Complete();
