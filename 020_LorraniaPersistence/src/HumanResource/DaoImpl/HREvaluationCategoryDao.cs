@@ -67,7 +67,7 @@ namespace Lorrania.Persistence.HumanResource.DaoImpl
             }
             catch
             {
-                return null;
+                throw;
             }
         }
         #endregion
