@@ -53,7 +53,7 @@ namespace Lorrania.Persistence.HumanResource.DaoImpl
             }
             catch (Exception)
             {
-                return null;
+                throw;
             }
         }
         #endregion
