@@ -14,6 +14,8 @@ namespace Lorrania.Persistence.Invoices.DaoImpl
 {
     public class InvoiceLineDao : BaseDao<InvoiceLine>, IInvoiceLineDao
     {
+        private static readonly object LoadOptionsLock = new object();
+
         public InvoiceLineDao()
         {
             this.LoadOptions = this.SetupLoadOptions(null);
@@ -391,6 +393,7 @@ namespace Lorrania.Persistence.Invoices.DaoImpl
         {
             List<InvoiceLine> invoiceLines = null;
 
+            lock (LoadOptionsLock)
             if (FindByDatesAndItemIdCompiledQuery == null)
             {
                 /**
