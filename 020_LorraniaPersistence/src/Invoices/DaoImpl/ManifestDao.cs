@@ -148,7 +148,7 @@ namespace Lorrania.Persistence.Invoices.DaoImpl
                         break;
                     case MiscellaneousDictionary.ManifestSearchByEnum.PartNumber:
                     {
-                        var partNumber = criteria.SearchValue.ToString().Trim();
+                        var partNumber = Convert.ToString(criteria.SearchValue).Trim();
                         query =
                             query.Where(
                                 manifest1 => dataContext.ManifestLines.Where(
@@ -202,7 +202,7 @@ namespace Lorrania.Persistence.Invoices.DaoImpl
                 dataContext.ObjectTrackingEnabled = false;
                 dataContext.LoadOptions = LoadOptions;
                 oList =
-                    dataContext.Manifests.Where(manifest1 => manifest1.CreateDate >= createDate && manifest1.CreateDate <= createDate).Select(
+                    dataContext.Manifests.Where(manifest1 => manifest1.CreateDate >= createDate.Date && manifest1.CreateDate < createDate.Date.AddDays(1)).Select(
                         manifest => manifest).ToList();
             }
             return oList;
