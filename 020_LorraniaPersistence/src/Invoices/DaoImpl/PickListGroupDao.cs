@@ -65,21 +65,21 @@ namespace Lorrania.Persistence.Invoices.DaoImpl
                                     query = query
                                         .Join(dc.PickLists, plg => plg.PickListGroupPK, pl => pl.PickListGroupFK, (plg, pl) => new { plg = plg, pl = pl })
                                             .Where(h => h.pl.SalesOrder.SalesOrderNumber == searchInt)
-                                                .Select(h => h.plg);
+                                                .Select(h => h.plg).Distinct();
 
                                 break;
                             case PickListSearchCondition.WONumber:
                                 query = query
                                     .Join(dc.PickLists, plg => plg.PickListGroupPK, pl => pl.PickListGroupFK, (plg, pl) => new { plg = plg, pl = pl })
                                         .Where(h => h.pl.WorkOrder.WorkOrderNumber.ToLower() == searchByText.ToLower())
-                                            .Select(h => h.plg);
+                                            .Select(h => h.plg).Distinct();
 
                                 break;
                             case PickListSearchCondition.CustomerName:
                                 query = query
                                     .Join(dc.PickLists, plg => plg.PickListGroupPK, pl => pl.PickListGroupFK, (plg, pl) => new { plg = plg, pl = pl })
                                         .Where(h => h.pl.Party.Name.ToLower() == searchByText.ToLower())
-                                            .Select(h => h.plg);
+                                            .Select(h => h.plg).Distinct();
 
                                 break;
                             case PickListSearchCondition.PLNumber:
