@@ -78,12 +78,13 @@ namespace Lorrania.Persistence.Invoices.DaoImpl
             {
                 try
                 {
-                    var dc = new LorraniaDataContext();
+                    using (var dc = new LorraniaDataContext())
+                    {
+                        PickListItem pli = dc.PickListItems.Where(pl => pl.PickListItemPK == result[i].PickListItemPK).First();
 
-                    PickListItem pli = dc.PickListItems.Where(pl => pl.PickListItemPK == result[i].PickListItemPK).First();
-
-                    dc.PickListItems.DeleteOnSubmit(pli);
-                    dc.SubmitChanges();
+                        dc.PickListItems.DeleteOnSubmit(pli);
+                        dc.SubmitChanges();
+                    }
                 }
                 catch (Exception ex)
                 {
