@@ -30,6 +30,7 @@ namespace Lorrania.Persistence
 
         private LorraniaDataContext _dataContext;
 
+        [ThreadStatic]
         private static IDbConnection _connection;
 
         #endregion
@@ -50,7 +51,17 @@ namespace Lorrania.Persistence
 
                 if (_connection != null &&
                        _connection.State == ConnectionState.Closed)
-                    _connection.Open();
+                {
+                    try
+                    {
+                        _connection.Open();
+                    }
+                    catch
+                    {
+                        _transactionScope.Dispose();
+                        throw;
+                    }
+                }
             }
             else
             {
