@@ -51,7 +51,7 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
                     return result;
                 }
             }
-            catch (Exception ex) { }
+            catch (Exception) { throw; }
             return null;
         }
 
