@@ -71,10 +71,12 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
             {
                 try
                 {
-                    var context = new LorraniaDataContext();
-                    CellMachine cm = context.CellMachines.First(c => c.CellMachinePK == cellMachines[i].Id);
-                    cm.SequenceNumber = cellMachines[i].SequenceNumber;
-                    context.SubmitChanges();
+                    using (var context = new LorraniaDataContext())
+                    {
+                        CellMachine cm = context.CellMachines.First(c => c.CellMachinePK == cellMachines[i].Id);
+                        cm.SequenceNumber = cellMachines[i].SequenceNumber;
+                        context.SubmitChanges();
+                    }
                 }
                 catch (Exception e)
                 {
