@@ -52,6 +52,8 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
             .Select(dpv => dpv)
             .FirstOrDefault();
 
+            if (idct == null) dataContext.Dispose();
+
             return result;
         }
     }
