@@ -63,7 +63,7 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
             }
             catch 
             {
-                return null;
+                throw;
             }
         }
 
