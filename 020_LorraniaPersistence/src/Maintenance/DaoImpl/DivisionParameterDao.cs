@@ -206,10 +206,6 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
                 {
                     options.LoadWith<DivisionParameter>(divisionParameter1 => divisionParameter1.PriceType);
                 }
-                if (loadOptions.QuoteDefaultApprovalByLoadWidthDivisionParamter)
-                {
-                    options.LoadWith<DivisionParameter>(divisionParameter1 => divisionParameter1.User);
-                }
                 if (loadOptions.CalendarPeriodLoadWithDivisionParamter)
                 {
                     options.LoadWith<DivisionParameter>(divisionParameter1 => divisionParameter1.CalendarPeriod);
