@@ -92,7 +92,7 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
                                             dataContext.BillPaymentApplies.Where(billPaymentApply1 => billPaymentApply1.SupplierAgingFK != default(int?) &&
                                                                                          dataContext.SupplierAgings.Where(supplierAging1 => supplierAging1.SupplierFK == criteria.Supplier.Id)
                                                                                          .Select(supplierAging => supplierAging.SupplierAgingPK).Contains((int)billPaymentApply1.SupplierAgingFK))
-                                                 .Select(billPaymentApply => billPaymentApply.BillPaymentCheckFK).Contains(generalLedgerDetail1.BillPaymentApplyFK)));
+                                                 .Select(billPaymentApply => billPaymentApply.BillPaymentApplyPK).Contains((int)generalLedgerDetail1.BillPaymentApplyFK)));
                             break;
                 }
                 result = result.Where(generalLedgerDetail1 => generalLedgerDetail1.GeneralLedgerAccount != null &&
