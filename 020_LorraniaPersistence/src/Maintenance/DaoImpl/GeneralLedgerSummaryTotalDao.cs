@@ -211,6 +211,11 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
                         break;
                 }
 
+                if (strSqlColumns.Length == 0)
+                {
+                    return dtReturnTable;
+                }
+
                 string strSQLCmd = "SELECT GeneralLedgerAccount.GeneralLedgerAccountPK AS [GeneralLedgerAccountPK], " +
                                                 "GeneralLedgerAccount.SubAccountOfFK AS [SubAccountOfFK], " +
                                                 "GeneralLedgerAccountType.Code AS [AccountTypeCode], " +
