@@ -23,8 +23,8 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
 
                     if (divisionId != null)
                     {
-                        var idNss = dataContext.ItemDivisions.Where(item3 => item3.DivisionFK == divisionId).Select(item2 => item2.ItemFK).ToList<int?>();
-                        items = items.Where(item1 => idNss.Contains(item1.ItemPK));
+                        var idNss = dataContext.ItemDivisions.Where(item3 => item3.DivisionFK == divisionId).Select(item2 => item2.ItemFK);
+                        items = items.Where(item1 => idNss.Contains((int?)item1.ItemPK));
                     }
                     items = items.Where(item1 => item1.InactiveDate == default(DateTime?));
                     items = items.Where(item1 => item1.MPSItem == true);
