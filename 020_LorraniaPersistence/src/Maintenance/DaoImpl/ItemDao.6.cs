@@ -18,8 +18,8 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
             {
                 FindByIdAndStockSizeCompiledQuery = CompiledQuery.Compile((LorraniaDataContext dataContext1, string partNumber1, decimal? stockLength1, decimal? stockWidth1) => (from item1 in dataContext1.Items
                                                                                                                                                                                where item1.PartNumber == partNumber1 &&
-                                                                                                                                                                                     item1.StockLength == stockLength1 &&
-                                                                                                                                                                                     item1.StockWidth == stockWidth1
+                                                                                                                                                                                     (item1.StockLength == stockLength1 || (item1.StockLength == null && stockLength1 == null)) &&
+                                                                                                                                                                                     (item1.StockWidth == stockWidth1 || (item1.StockWidth == null && stockWidth1 == null))
                                                                                                                                                                                select item1));
 
             }
