@@ -77,7 +77,8 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
                                             )
                                             && partyBuyer1.PartyBuyerPK != partyBuyerId 
                                             && partyBuyer1.PartyFK == partyId)
-                                    .Select(partyBuyer => partyBuyer);
+                                    .Select(partyBuyer => partyBuyer)
+                                    .ToList();
 
                     for (int index = 0, count = partyBuyers.Count(); index < count; index++)
                     {
