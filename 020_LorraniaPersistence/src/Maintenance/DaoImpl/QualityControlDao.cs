@@ -362,7 +362,7 @@ dataContext1.QualityControls.Where(qualityControl1 => qualityControl1.WorkOrderF
 						.Where(salesOrderLine1 => salesOrderLine1.ItemFK == itemId && salesOrderLine1.SalesOrderLineStatusFK != 6);
 					if (excludeClosed) {
 						salesOrderLines = dataContext.SalesOrderLines
-							.Where(salesOrderLine1 => salesOrderLine1.ItemFK == itemId && salesOrderLine1.SalesOrderStatus.Code != "005");
+							.Where(salesOrderLine1 => salesOrderLine1.ItemFK == itemId && salesOrderLine1.SalesOrderLineStatusFK != 6 && salesOrderLine1.SalesOrderStatus.Code != "005");
 					}
 					addQCSearchQuery = salesOrderLines
 						.GroupJoin(
