@@ -595,6 +595,16 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
             return returnValue;
         }
 
+        private static IQueryable<RequestForQuote> OrderOrThenBy<TKey>(IQueryable<RequestForQuote> query, Expression<Func<RequestForQuote, TKey>> keySelector)
+        {
+            MethodCallExpression call = query.Expression as MethodCallExpression;
+            if (call != null && call.Method.DeclaringType == typeof(Queryable) && (call.Method.Name == "OrderBy" || call.Method.Name == "ThenBy"))
+            {
+                return ((IOrderedQueryable<RequestForQuote>)query).ThenBy(keySelector);
+            }
+            return query.OrderBy(keySelector);
+        }
+
         private void AddOrderBy(ref IQueryable<RequestForQuote> query, QuoteDictionary.RequestForQuoteReportSortByOptionsEnum sortByOption)
         {
             switch (sortByOption)
@@ -605,7 +615,7 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
                         var partyExpression = Expression.Property(parameter, "Party1");
                         var nameExpression = Expression.Property(partyExpression, "Name");
                         var lambda = Expression.Lambda<Func<RequestForQuote, string>>(nameExpression, parameter);
-                        query = query.OrderBy(lambda);
+                        query = OrderOrThenBy(query, lambda);
                         break;
                     }
                 case QuoteDictionary.RequestForQuoteReportSortByOptionsEnum.RequestForQuoteDate:
@@ -613,7 +623,7 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
                         var parameter = Expression.Parameter(typeof(RequestForQuote), "requestForQuote1");
                         var attributeSetExpression = Expression.Property(parameter, "CreateDate");
                         var lambda = Expression.Lambda<Func<RequestForQuote, DateTime?>>(attributeSetExpression, parameter);
-                        query = query.OrderBy(lambda);
+                        query = OrderOrThenBy(query, lambda);
                         break;
                     }
                 case QuoteDictionary.RequestForQuoteReportSortByOptionsEnum.DueDate:
@@ -621,7 +631,7 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
                         var parameter = Expression.Parameter(typeof(RequestForQuote), "requestForQuote1");
                         var attributeSetExpression = Expression.Property(parameter, "DueDate");
                         var lambda = Expression.Lambda<Func<RequestForQuote, DateTime?>>(attributeSetExpression, parameter);
-                        query = query.OrderBy(lambda);
+                        query = OrderOrThenBy(query, lambda);
                         break;
                     }
                 case QuoteDictionary.RequestForQuoteReportSortByOptionsEnum.InquiryDate:
@@ -629,7 +639,7 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
                         var parameter = Expression.Parameter(typeof(RequestForQuote), "requestForQuote1");
                         var attributeSetExpression = Expression.Property(parameter, "InquiryDate");
                         var lambda = Expression.Lambda<Func<RequestForQuote, DateTime?>>(attributeSetExpression, parameter);
-                        query = query.OrderBy(lambda);
+                        query = OrderOrThenBy(query, lambda);
                         break;
                     }
                 case QuoteDictionary.RequestForQuoteReportSortByOptionsEnum.CloseDate:
@@ -637,7 +647,7 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
                         var parameter = Expression.Parameter(typeof(RequestForQuote), "requestForQuote1");
                         var attributeSetExpression = Expression.Property(parameter, "CloseDate");
                         var lambda = Expression.Lambda<Func<RequestForQuote, DateTime?>>(attributeSetExpression, parameter);
-                        query = query.OrderBy(lambda);
+                        query = OrderOrThenBy(query, lambda);
                         break;
                     }
                 case QuoteDictionary.RequestForQuoteReportSortByOptionsEnum.FollowUpDate:
@@ -645,7 +655,7 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
                         var parameter = Expression.Parameter(typeof(RequestForQuote), "requestForQuote1");
                         var attributeSetExpression = Expression.Property(parameter, "FollowUpDate");
                         var lambda = Expression.Lambda<Func<RequestForQuote, DateTime?>>(attributeSetExpression, parameter);
-                        query = query.OrderBy(lambda);
+                        query = OrderOrThenBy(query, lambda);
                         break;
                     }
             }
