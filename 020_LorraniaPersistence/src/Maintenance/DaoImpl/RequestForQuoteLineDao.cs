@@ -25,6 +25,8 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
             set;
         }
 
+        private static readonly object FindByRequestForQuoteIdCompiledQueryLock = new object();
+
         #endregion
 
         public RequestForQuoteLineDao()
@@ -180,6 +182,7 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
         {
             List<RequestForQuoteLine> _returnList = null;
 
+            lock (FindByRequestForQuoteIdCompiledQueryLock)
             if (FindByRequestForQuoteIdCompiledQuery == null)
             {
                 RequestForQuoteLineDataLoadOptions _dataLoadOptions =
