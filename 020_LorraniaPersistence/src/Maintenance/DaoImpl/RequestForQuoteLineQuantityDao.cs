@@ -117,7 +117,7 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
                                                     select requestForQuoteLineQuantity1;
                 requestForQuoteLineQuantity = (from requestForQuoteLineQuantity1 in requestForQuoteLineQuantities
                                                select requestForQuoteLineQuantity1).OrderBy(requestForQuoteLineQuantity1 => requestForQuoteLineQuantity1.RequestForQuoteLineFK).
-                                                                                   OrderBy(requestForQuoteLineQuantity1 => requestForQuoteLineQuantity1.Quantity).ToList();
+                                                                                   ThenBy(requestForQuoteLineQuantity1 => requestForQuoteLineQuantity1.Quantity).ToList();
             }
 
             return requestForQuoteLineQuantity;
