@@ -93,6 +93,7 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
                     {
                         // Provide for exceptions.
                         var message = ex.Message;
+                        throw;
                     }
                 }
             }
