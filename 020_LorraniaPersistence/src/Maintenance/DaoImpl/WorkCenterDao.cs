@@ -66,10 +66,8 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
             }
             catch
             {
-                // ignored
+                throw;
             }
-
-            return null;
         }
 
         /// <summary>
@@ -96,10 +94,8 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
             }
             catch
             {
-                // ignored
+                throw;
             }
-
-            return null;
         }
 
         public List<WorkCenter> FindByDivision(int divisionID)
