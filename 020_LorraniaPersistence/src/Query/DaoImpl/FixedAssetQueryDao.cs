@@ -65,7 +65,7 @@ namespace Lorrania.Persistence.Query.DaoImpl
                 arrayOfWhereClause.Add(" ma.SiteFK = " + criteria.Site.Id);
             }
 
-            if (criteria.IncludeFullyDepreciatedAssets)
+            if (!criteria.IncludeFullyDepreciatedAssets)
             {
                 SqlParameter spFromDate = new SqlParameter("fullDepreciatedDate", DateTime.Today);
                 spFromDate.SqlDbType = SqlDbType.DateTime;
