@@ -72,7 +72,10 @@ namespace Lorrania.Persistence.Query.DaoImpl
 
             if (criteria.CustomerRangeFrom.Id > 0)
             {
-                joinClause += " LEFT JOIN  Party pa ON inv.CustomerFK = pa.PartyPK ";
+                if (joinClause == string.Empty)
+                {
+                    joinClause += " LEFT JOIN  Party pa ON inv.CustomerFK = pa.PartyPK ";
+                }
 
                 string nameFrom = criteria.CustomerRangeFrom.Name;
                 nameFrom = nameFrom.Replace("'", "''");
@@ -150,6 +153,11 @@ namespace Lorrania.Persistence.Query.DaoImpl
                 }
             }
             
+
+            if (sqlWheres.Count == 0)
+            {
+                sqlWhere = string.Empty;
+            }
 
             for (int i = 0; i < sqlWheres.Count; i++)
             {           
@@ -533,10 +541,10 @@ namespace Lorrania.Persistence.Query.DaoImpl
                             aliasName = weeklyDate;
                         }
                         weeklyDate = aliasName.AddDays(calValue.Value * 7);
-                        sqlSelect += ", SUM(CASE WHEN il.DueDate BETWEEN '";
+                        sqlSelect += ", SUM(CASE WHEN il.DueDate >= '";
                         sqlSelect += aliasName.ToString("yyyy-MM-dd");
-                        sqlSelect += "' AND '";
-                        sqlSelect += weeklyDate.AddDays(1).ToString("yyyy-MM-dd");
+                        sqlSelect += "' AND il.DueDate < '";
+                        sqlSelect += weeklyDate.ToString("yyyy-MM-dd");
                         sqlSelect += "' THEN CASE il.LotPrice WHEN 0 THEN (il.Quantity * il.Price) ELSE (il.Price * 1 ) END END) AS '" + aliasName.ToString("yyyy-MM-dd") + "'";
                         i++;
                     }
