@@ -107,11 +107,11 @@ namespace Lorrania.Persistence.Query.DaoImpl
                 if (criteria.CustomerRangeTo.Id > 0)
                 {
                     sqlParam.Add(new SqlParameter("@CustomerTo", criteria.CustomerRangeTo.Name ?? string.Empty));
-                    arrCriteria.Add(" pa.Name >=  @CustomerFrom AND pa.Name <=  @CustomerTo AND pa.Customer = 1 ");
+                    arrCriteria.Add(" pa.Name >=  @CustomerFrom AND pa.Name <=  @CustomerTo ");
                 }
                 else
                 {
-                    arrCriteria.Add(" pa.Name =  @CustomerFrom AND pa.Customer = 1 ");
+                    arrCriteria.Add(" pa.Name =  @CustomerFrom ");
                 }
 
                 //Check if supplier
@@ -267,6 +267,11 @@ namespace Lorrania.Persistence.Query.DaoImpl
             if (orderClause.Count == 0)
             {
                 orderByclause = string.Empty;
+            }
+
+            if (arrCriteria.Count == 0)
+            {
+                whereClause = string.Empty;
             }
 
             //Building full query
@@ -464,7 +469,7 @@ namespace Lorrania.Persistence.Query.DaoImpl
                 }
 
                 arrCriteria.Add(" iv.TransactionDate >= '" + criteria.DateRangeFrom.Date.ToString("yyyy-MM-dd") + "' ");
-                arrCriteria.Add(" iv.TransactionDate <= '" + criteria.DateRangeTo.Date.AddDays(1).ToString("yyyy-MM-dd") + "' ");
+                arrCriteria.Add(" iv.TransactionDate < '" + criteria.DateRangeTo.Date.AddDays(1).ToString("yyyy-MM-dd") + "' ");
 
                 //Converting criteria to string
                 for (int i = 0; i < arrCriteria.Count; i++)
