@@ -105,7 +105,7 @@ namespace Lorrania.Persistence.Query.DaoImpl
 			}
 
 			//the search SQL command
-			sqlSelect = sqlSelect1 + sqlFrom + sqlWhere + SetOrderBy(criteria);
+			sqlSelect = sqlSelect1 + sqlFrom + (sqlWhere == " WHERE " ? string.Empty : sqlWhere) + SetOrderBy(criteria);
 
 			//returns view selectecd
 			using(SqlConnection dbConnection = new SqlConnection(Config.GetDBConnectionString()))
@@ -455,7 +455,7 @@ namespace Lorrania.Persistence.Query.DaoImpl
 							if(counter == 0)
 							{
 								if(sqlWhere == " WHERE ")
-								{ typeOfHoursSelect += hoursTypeOptions[0] + " OR "; }
+								{ typeOfHoursSelect += "(" + hoursTypeOptions[0] + " OR "; }
 								else
 								{ typeOfHoursSelect += " AND (" + hoursTypeOptions[0] + " OR "; }
 							}
@@ -466,7 +466,7 @@ namespace Lorrania.Persistence.Query.DaoImpl
 									if(sqlWhere != " WHERE ")
 									{ typeOfHoursSelect += hoursTypeOptions[counter] + ")"; }
 									else
-									{ typeOfHoursSelect += hoursTypeOptions[counter]; }
+									{ typeOfHoursSelect += hoursTypeOptions[counter] + ")"; }
 								}
 								else
 								{ typeOfHoursSelect += hoursTypeOptions[counter] + " OR "; }
@@ -477,9 +477,12 @@ namespace Lorrania.Persistence.Query.DaoImpl
 			}
 
 			if(criteria.SearchByDepartment)
-			{ sqlWhere += typeOfHoursSelect + " AND dp.Name IS NOT NULL "; }
+			{ sqlWhere += typeOfHoursSelect + (sqlWhere + typeOfHoursSelect == " WHERE " ? " " : " AND ") + "dp.Name IS NOT NULL "; }
 			else
 			{ sqlWhere += typeOfHoursSelect; }
+
+			if(sqlWhere == " WHERE ")
+			{ sqlWhere = string.Empty; }
 
 			//the search SQL command also some options may be used
 			sqlSelect = sqlSelect1 + sqlFrom + sqlWhere + sqlGroupBy;
@@ -525,15 +528,15 @@ namespace Lorrania.Persistence.Query.DaoImpl
 					RangeTo = RangeFrom.AddDays(1);
 				}
 
-				newSQLSelect += ", SUM(CASE WHEN woc.DateStamp BETWEEN '" + RangeFrom.ToString("yyyy-MM-dd") + "' AND '" + RangeTo.ToString("yyyy-MM-dd");
+				newSQLSelect += ", SUM(CASE WHEN woc.DateStamp >= '" + RangeFrom.ToString("yyyy-MM-dd") + "' AND woc.DateStamp < '" + RangeTo.ToString("yyyy-MM-dd");
 				newSQLSelect += "' THEN woc.Hours  END) AS 'Hours'";
-				newSQLSelect += ", SUM(CASE WHEN woc.DateStamp BETWEEN '" + RangeFrom.ToString("yyyy-MM-dd") + "' AND '" + RangeTo.ToString("yyyy-MM-dd");
+				newSQLSelect += ", SUM(CASE WHEN woc.DateStamp >= '" + RangeFrom.ToString("yyyy-MM-dd") + "' AND woc.DateStamp < '" + RangeTo.ToString("yyyy-MM-dd");
 				newSQLSelect += "' THEN woc.EstimatedRunTime  END) AS 'EstRunTime'";
-				newSQLSelect += ", SUM(CASE WHEN woc.DateStamp BETWEEN '" + RangeFrom.ToString("yyyy-MM-dd") + "' AND '" + RangeTo.ToString("yyyy-MM-dd");
+				newSQLSelect += ", SUM(CASE WHEN woc.DateStamp >= '" + RangeFrom.ToString("yyyy-MM-dd") + "' AND woc.DateStamp < '" + RangeTo.ToString("yyyy-MM-dd");
 				newSQLSelect += "' THEN woc.EstimatedSetupTime  END) AS 'EstSetupTime'";
-				newSQLSelect += ", SUM(CASE WHEN woc.DateStamp BETWEEN '" + RangeFrom.ToString("yyyy-MM-dd") + "' AND '" + RangeTo.ToString("yyyy-MM-dd");
-				newSQLSelect += "' THEN (woc.Hours / (woc.EstimatedRunTime + woc.EstimatedSetupTime)) END) AS 'Pecentage'";
-				newSQLSelect += ", SUM(CASE WHEN woc.DateStamp BETWEEN '" + RangeFrom.ToString("yyyy-MM-dd") + "' AND '" + RangeTo.ToString("yyyy-MM-dd");
+				newSQLSelect += ", SUM(CASE WHEN woc.DateStamp >= '" + RangeFrom.ToString("yyyy-MM-dd") + "' AND woc.DateStamp < '" + RangeTo.ToString("yyyy-MM-dd");
+				newSQLSelect += "' THEN (woc.Hours / NULLIF(woc.EstimatedRunTime + woc.EstimatedSetupTime, 0)) END) AS 'Pecentage'";
+				newSQLSelect += ", SUM(CASE WHEN woc.DateStamp >= '" + RangeFrom.ToString("yyyy-MM-dd") + "' AND woc.DateStamp < '" + RangeTo.ToString("yyyy-MM-dd");
 				newSQLSelect += "' THEN 0 END) AS '" + RangeFrom.ToString("yyyy-MM-dd") + "'";
 			}
 
