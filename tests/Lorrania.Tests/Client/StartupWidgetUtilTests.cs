@@ -54,5 +54,12 @@ namespace Lorrania.Tests.Client
                 StartupWidgetUtil.RemoveSQLCondition("SELECT * FROM i WHERE i.Type = 1 AND i.Salesperson = @Salesperson", "@Salesperson"));
             Assert.Equal("SELECT * FROM i WHERE i.Type = 1", StartupWidgetUtil.RemoveSQLCondition("SELECT * FROM i WHERE i.Type = 1", "@Salesperson"));
         }
+
+        [Fact]
+        public void RemovingAConditionOnAColumnWithoutAliasDropsItAndItsAnd()
+        {
+            Assert.Equal("SELECT * FROM i WHERE Type = 1 ",
+                StartupWidgetUtil.RemoveSQLCondition("SELECT * FROM i WHERE Type = 1 AND Salesperson = #SalespersonId", "#SalespersonId"));
+        }
     }
 }
