@@ -184,7 +184,7 @@ namespace Lorrania.Client.CommonDialogs
 
     private void HelpButton_Click(object sender, RoutedEventArgs e)
     {
-        String path = Environment.CurrentDirectory + "\\First time Company Setup Help.pdf";
+        String path = Path.GetDirectoryName(System.Reflection.Assembly.GetEntryAssembly().Location) + "\\First time Company Setup Help.pdf";
         if (!File.Exists(path))
         {
             System.Windows.MessageBox.Show("Help file not found!", "Error", MessageBoxButton.OK, MessageBoxImage.Error);

@@ -286,7 +286,7 @@ namespace Lorrania.PreventiveMaintenance.UIManager
 
         public static void ShowTeamViewer()
         {
-            string tvFilePath = Environment.CurrentDirectory + "\\TeamViewerQS.exe";
+            string tvFilePath = Path.GetDirectoryName(System.Reflection.Assembly.GetEntryAssembly().Location) + "\\TeamViewerQS.exe";
 
             if (!File.Exists(tvFilePath))
             {
@@ -299,7 +299,7 @@ namespace Lorrania.PreventiveMaintenance.UIManager
 
         public static void ShowHelpFile()
         {
-            string helpFilePath = Environment.CurrentDirectory + "\\LORRANIA Maintenance Guide.pdf";
+            string helpFilePath = Path.GetDirectoryName(System.Reflection.Assembly.GetEntryAssembly().Location) + "\\LORRANIA Maintenance Guide.pdf";
 
             if (!File.Exists(helpFilePath))
             {

@@ -507,7 +507,7 @@ namespace Lorrania.Quoting.UIManager
 
         public static void ShowHelpFile()
         {
-            string fileName = Environment.CurrentDirectory + "\\LORRANIA Quote It Installation Guide.pdf";
+            string fileName = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetEntryAssembly().Location) + "\\LORRANIA Quote It Installation Guide.pdf";
             if (System.IO.File.Exists(fileName))
             {
                 System.Diagnostics.Process.Start(fileName);
