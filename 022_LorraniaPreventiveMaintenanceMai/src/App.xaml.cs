@@ -75,7 +75,7 @@ namespace Lorrania.PreventiveMaintenanceMain
 				System.Data.SqlClient.SqlException sqlEx = ex as System.Data.SqlClient.SqlException;
 				if (sqlEx.ErrorCode == -2146232060)
 				{
-					String exString = "";
+					String exString = ex.ToString();
 					if(ex.ToString().Length > 200)
 					{
 						exString = ex.ToString().Substring(0, 200) + "...";

@@ -81,7 +81,7 @@ namespace Lorrania.QuotingMain
                 SqlException sqlException = ex as SqlException;
                 if (sqlException.ErrorCode == -2146232060)
                 {
-                    string details = "";
+                    string details = ex.ToString();
                     if (ex.ToString().Length > 200)
                     {
                         details = ex.ToString().Substring(0, 200) + "...";
