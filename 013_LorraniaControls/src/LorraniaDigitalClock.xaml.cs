@@ -186,6 +186,7 @@ namespace Lorrania.Controls
                             catch { }
                         });
                     this.updateThread.Name = "Clock Thread";
+                    this.updateThread.IsBackground = true;
                     this.updateThread.Start();
                 }
             }
