@@ -555,7 +555,7 @@ namespace Lorrania.Client.Search
 				itemIndex--;
 			}
 
-			if (itemIndex < this.itemListListView.Items.Count)
+			if (itemIndex >= 0 && itemIndex < this.itemListListView.Items.Count)
 			{
 				item = this.itemListListView.Items.GetItemAt(itemIndex) as Item;
 			}
