@@ -727,6 +727,7 @@ namespace Lorrania.Client.Search
 				LoadMainListControlData(items);
 
 				IsProcessing = true;
+				this.searchValueTextBox.Text = searchValue;
 				this.itemListListView.SelectedIndex = -1;
 				IsProcessing = false;
 			}

@@ -571,6 +571,7 @@ namespace Lorrania.Client.Search
                 LoadMainListControlData(resultList);
 
                 this.IsProcessing = true;
+                searchValueTextBox.Text = searchValue;
                 routerListListView.SelectedIndex = -1;
                 this.IsProcessing = false;
             }

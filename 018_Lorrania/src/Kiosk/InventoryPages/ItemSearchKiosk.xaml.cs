@@ -873,6 +873,7 @@ namespace Lorrania.Kiosk.InventoryPages
 
                 this.LoadMainListControlData(items);
                 base.IsProcessing = true;
+                this.searchValueTextBox.Text = searchValue;
                 this.itemListListView.SelectedIndex = -1;
                 base.IsProcessing = false;
             }
