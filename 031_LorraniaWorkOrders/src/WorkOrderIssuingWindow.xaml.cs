@@ -137,7 +137,7 @@ namespace Lorrania.WorkOrders
 
 			workOrderAssemblyNumberTextBox.SetBinding(TextBox.TextProperty, "WorkOrderAssemblyNumber");
 
-			LoadItemInventoryLocationComboBoxData(WorkOrderIssuing.Item);
+			LoadItemInventoryLocationComboBoxData(WorkOrderIssuing.SubstituteItem ?? WorkOrderIssuing.Item);
 
 			itemInventoryLocationComboBox.SetBinding(Selector.SelectedItemProperty, "ItemInventoryLocation");
 			lotNumberTextBox.SetBinding(TextBox.TextProperty, "LotNumber");
