@@ -78,7 +78,13 @@ namespace Lorrania.Kiosk.Settings
 
                 }
             }
-            catch { }
+            catch
+            {
+                if (_xmlDocument != null && _xmlDocument.DocumentElement == null)
+                {
+                    _xmlDocument = null;
+                }
+            }
         }
 
         public void SaveSettings()
@@ -140,9 +146,9 @@ namespace Lorrania.Kiosk.Settings
                 }
                 _xmlDocument.Save(SETTINGS_FULLPATH);
 	        }
-	        catch 
+	        catch (System.Exception ex)
 	        {
-                File.Delete(SETTINGS_FULLPATH);
+                UIManager.UIManager.ShowErrorMessageBox(ex.Message);
 	        }
         }
     }
