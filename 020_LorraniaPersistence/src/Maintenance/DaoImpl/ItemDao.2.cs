@@ -40,7 +40,7 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
 					// --- Check the Permission
 					if (!includeAllDivisions)
 					{
-						query = query.Where(item1 => dataContext.ItemDivisions.Where(item3 => item3.DivisionFK == divisionId).Select(item2 => item2.ItemFK).ToList().Contains(item1.ItemPK));
+						query = query.Where(item1 => dataContext.ItemDivisions.Where(item3 => item3.DivisionFK == divisionId).Select(item2 => item2.ItemFK).Contains(item1.ItemPK));
 					}
 
 					// --- Choose Item Type Filter

@@ -378,7 +378,7 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
                             party3 =>
                             party3.DivisionFK ==
                             divisionId). Select(
-                                party2 => party2.PartyFK). ToList();
+                                party2 => party2.PartyFK);
 
                     queryParty = queryParty.Where(
                         party1 => partyIDQuery.Contains(party1.PartyPK));
