@@ -493,9 +493,9 @@ namespace Lorrania.Persistence.Query.DaoImpl
                 }
                 if (dt1 != DateTime.MinValue && dt2 != DateTime.MinValue)
                 {
-                    sqlSelect += ", SUM(CASE WHEN il.DueDate BETWEEN '";
+                    sqlSelect += ", SUM(CASE WHEN il.DueDate >= '";
                     sqlSelect += dt1.ToString("yyyy-MM-dd");
-                    sqlSelect += "' AND '";
+                    sqlSelect += "' AND il.DueDate < '";
                     sqlSelect += dt2.AddDays(1).ToString("yyyy-MM-dd");
                     sqlSelect += "' THEN CASE il.LotPrice WHEN 0 THEN (il.Quantity * il.Price) ELSE (il.Price * 1 ) END END) AS '" + aliasName + "'";
                     i++;
