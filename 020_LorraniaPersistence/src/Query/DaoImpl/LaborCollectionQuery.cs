@@ -580,15 +580,15 @@ namespace Lorrania.Persistence.Query.DaoImpl
 
 				if(RangeFrom != DateTime.MinValue && RangeTo != DateTime.MinValue && fielName != string.Empty)
 				{
-					newSQLSelect += ", SUM(CASE WHEN woc.DateStamp BETWEEN '" + RangeFrom.ToString("yyyy-MM-dd") + "' AND '" + RangeTo.AddDays(1).ToString("yyyy-MM-dd");
+					newSQLSelect += ", SUM(CASE WHEN woc.DateStamp >= '" + RangeFrom.ToString("yyyy-MM-dd") + "' AND woc.DateStamp < '" + RangeTo.AddDays(1).ToString("yyyy-MM-dd");
 					newSQLSelect += "' THEN woc.Hours  END) AS 'Hours'";
-					newSQLSelect += ", SUM(CASE WHEN woc.DateStamp BETWEEN '" + RangeFrom.ToString("yyyy-MM-dd") + "' AND '" + RangeTo.AddDays(1).ToString("yyyy-MM-dd");
+					newSQLSelect += ", SUM(CASE WHEN woc.DateStamp >= '" + RangeFrom.ToString("yyyy-MM-dd") + "' AND woc.DateStamp < '" + RangeTo.AddDays(1).ToString("yyyy-MM-dd");
 					newSQLSelect += "' THEN woc.EstimatedRunTime  END) AS 'EstRunTime'";
-					newSQLSelect += ", SUM(CASE WHEN woc.DateStamp BETWEEN '" + RangeFrom.ToString("yyyy-MM-dd") + "' AND '" + RangeTo.AddDays(1).ToString("yyyy-MM-dd");
+					newSQLSelect += ", SUM(CASE WHEN woc.DateStamp >= '" + RangeFrom.ToString("yyyy-MM-dd") + "' AND woc.DateStamp < '" + RangeTo.AddDays(1).ToString("yyyy-MM-dd");
 					newSQLSelect += "' THEN woc.EstimatedSetupTime  END) AS 'EstSetupTime'";
-					newSQLSelect += ", SUM(CASE WHEN woc.DateStamp BETWEEN '" + RangeFrom.ToString("yyyy-MM-dd") + "' AND '" + RangeTo.AddDays(1).ToString("yyyy-MM-dd");
-					newSQLSelect += "' THEN (woc.Hours / (woc.EstimatedRunTime + woc.EstimatedSetupTime)) END) AS 'Pecentage'";
-					newSQLSelect += ", SUM(CASE WHEN woc.DateStamp BETWEEN '" + RangeFrom.ToString("yyyy-MM-dd") + "' AND '" + RangeTo.AddDays(1).ToString("yyyy-MM-dd");
+					newSQLSelect += ", SUM(CASE WHEN woc.DateStamp >= '" + RangeFrom.ToString("yyyy-MM-dd") + "' AND woc.DateStamp < '" + RangeTo.AddDays(1).ToString("yyyy-MM-dd");
+					newSQLSelect += "' THEN (woc.Hours / NULLIF(woc.EstimatedRunTime + woc.EstimatedSetupTime, 0)) END) AS 'Pecentage'";
+					newSQLSelect += ", SUM(CASE WHEN woc.DateStamp >= '" + RangeFrom.ToString("yyyy-MM-dd") + "' AND woc.DateStamp < '" + RangeTo.AddDays(1).ToString("yyyy-MM-dd");
 					newSQLSelect += "' THEN 0 END) AS '" + fielName.Replace("'", "''") + "'";
 
 					counter++;
@@ -630,15 +630,15 @@ namespace Lorrania.Persistence.Query.DaoImpl
 								RangeTo = RangeFrom.AddDays(((int)objectValue.Value) * 7);
 							}
 
-							newSQLSelect += ", SUM(CASE WHEN woc.DateStamp BETWEEN '" + RangeFrom.ToString("yyyy-MM-dd") + "' AND '" + RangeTo.ToString("yyyy-MM-dd");
+							newSQLSelect += ", SUM(CASE WHEN woc.DateStamp >= '" + RangeFrom.ToString("yyyy-MM-dd") + "' AND woc.DateStamp < '" + RangeTo.ToString("yyyy-MM-dd");
 							newSQLSelect += "' THEN woc.Hours  END) AS 'Hours'";
-							newSQLSelect += ", SUM(CASE WHEN woc.DateStamp BETWEEN '" + RangeFrom.ToString("yyyy-MM-dd") + "' AND '" + RangeTo.ToString("yyyy-MM-dd");
+							newSQLSelect += ", SUM(CASE WHEN woc.DateStamp >= '" + RangeFrom.ToString("yyyy-MM-dd") + "' AND woc.DateStamp < '" + RangeTo.ToString("yyyy-MM-dd");
 							newSQLSelect += "' THEN woc.EstimatedRunTime  END) AS 'EstRunTime'";
-							newSQLSelect += ", SUM(CASE WHEN woc.DateStamp BETWEEN '" + RangeFrom.ToString("yyyy-MM-dd") + "' AND '" + RangeTo.ToString("yyyy-MM-dd");
+							newSQLSelect += ", SUM(CASE WHEN woc.DateStamp >= '" + RangeFrom.ToString("yyyy-MM-dd") + "' AND woc.DateStamp < '" + RangeTo.ToString("yyyy-MM-dd");
 							newSQLSelect += "' THEN woc.EstimatedSetupTime  END) AS 'EstSetupTime'";
-							newSQLSelect += ", SUM(CASE WHEN woc.DateStamp BETWEEN '" + RangeFrom.ToString("yyyy-MM-dd") + "' AND '" + RangeTo.ToString("yyyy-MM-dd");
-							newSQLSelect += "' THEN (woc.Hours / (woc.EstimatedRunTime + woc.EstimatedSetupTime)) END) AS 'Pecentage'";
-							newSQLSelect += ", SUM(CASE WHEN woc.DateStamp BETWEEN '" + RangeFrom.ToString("yyyy-MM-dd") + "' AND '" + RangeTo.ToString("yyyy-MM-dd");
+							newSQLSelect += ", SUM(CASE WHEN woc.DateStamp >= '" + RangeFrom.ToString("yyyy-MM-dd") + "' AND woc.DateStamp < '" + RangeTo.ToString("yyyy-MM-dd");
+							newSQLSelect += "' THEN (woc.Hours / NULLIF(woc.EstimatedRunTime + woc.EstimatedSetupTime, 0)) END) AS 'Pecentage'";
+							newSQLSelect += ", SUM(CASE WHEN woc.DateStamp >= '" + RangeFrom.ToString("yyyy-MM-dd") + "' AND woc.DateStamp < '" + RangeTo.ToString("yyyy-MM-dd");
 							newSQLSelect += "' THEN 0 END) AS 'From " + RangeFrom.ToString("yyyy-MM-dd") + " to " + RangeTo.ToString("yyyy-MM-dd") + "'";
 
 							counter++;
