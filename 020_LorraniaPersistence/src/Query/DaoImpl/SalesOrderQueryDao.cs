@@ -411,9 +411,9 @@ namespace Lorrania.Persistence.Query.DaoImpl
 
                 if (beginDate != DateTime.MinValue && endDate != DateTime.MinValue)
                 {
-                    sql += ", SUM(CASE WHEN lo.DueDate BETWEEN '";
+                    sql += ", SUM(CASE WHEN lo.DueDate >= '";
                     sql += beginDate.ToString("yyyy-MM-dd");
-                    sql += "' AND '";
+                    sql += "' AND lo.DueDate < '";
                     sql += endDate.AddDays(1).ToString("yyyy-MM-dd");
 
                     if (isBackLogged)
@@ -484,10 +484,10 @@ namespace Lorrania.Persistence.Query.DaoImpl
 
                             endDate = beginDate.AddDays(value.Value * 7);
 
-                            sql += ", SUM(CASE WHEN lo.DueDate BETWEEN '";
+                            sql += ", SUM(CASE WHEN lo.DueDate >= '";
 
                             sql += beginDate.ToString("yyyy-MM-dd");
-                            sql += "' AND '";
+                            sql += "' AND lo.DueDate < '";
                             sql += endDate.ToString("yyyy-MM-dd");
 
                             if (isBackLogged)
