@@ -4,6 +4,7 @@ using System.Collections.ObjectModel;
 using System.Data;
 using System.Data.Common;
 using System.Linq;
+using System.Reflection;
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.Enums;
 using Lorrania.Persistence;
@@ -270,6 +271,21 @@ namespace Lorrania.Tests.Persistence
                 criteria.ShowClosed = true;
                 Assert.DoesNotContain("<> '003'", Offline.Sql(dataContext, PurchaseOrderReceivingQueryDao.FindByCriteria(dataContext, criteria)));
             }
+        }
+    }
+
+    public class LaborEfficiencyQueryTests
+    {
+        [Fact]
+        public void DailyColumnsEndWhereTheNextDayStartsAndRowsWithoutEstimatesDoNotDivideByZero()
+        {
+            SearchCriteria criteria = new SearchCriteria { DateRangeTo = new DateTime(2024, 5, 6), PeriodLentgh = 2 };
+            string sql = (string)typeof(LaborCollectionQuery).GetMethod("SetSQLSelectByDaily", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(new LaborCollectionQuery(), new object[] { "SELECT wc.Description ", criteria });
+
+            Assert.Contains("woc.DateStamp >= '2024-05-06' AND woc.DateStamp < '2024-05-07' THEN woc.Hours ", sql);
+            Assert.Contains("woc.DateStamp >= '2024-05-07' AND woc.DateStamp < '2024-05-08' THEN woc.Hours ", sql);
+            Assert.Contains("THEN (woc.Hours / NULLIF(woc.EstimatedRunTime + woc.EstimatedSetupTime, 0)) END", sql);
         }
     }
 
