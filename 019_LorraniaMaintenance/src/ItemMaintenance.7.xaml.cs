@@ -495,7 +495,7 @@ namespace Lorrania.Maintenance
         {
             IsProcessing = true;
             inventoryTransactionDataGrid.ItemsSource = null;
-            if (Item != null)
+            if (Item != null && inventoryTransactionsDateRangePicker.StartDate.HasValue && inventoryTransactionsDateRangePicker.EndDate.HasValue)
             {
                 List<ItemInventoryTransaction> itemInventoryTransactions = _itemInventoryTransactionManager.FindByDatesAndItemId(Item.Id, inventoryTransactionsDateRangePicker.StartDate.Value.Date, inventoryTransactionsDateRangePicker.EndDate.Value.Date.AddDays(1));
                 if (itemInventoryTransactions != null)
