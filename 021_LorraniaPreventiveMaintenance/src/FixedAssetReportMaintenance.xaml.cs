@@ -406,7 +406,10 @@ namespace Lorrania.PreventiveMaintenance
         private void SetCriteria()
         {
             CorrectSearchData();
+            string filterName = _searchCriteria.FilterName;
             _searchCriteria.ResetAll();
+            _searchCriteria.FilterName = filterName;
+            _searchCriteria.PublicSearch = publicCheckBox.IsChecked.Value;
             if (datePicker != null)
             {
                 _searchCriteria.AsOfDate = datePicker.Value.Value;
