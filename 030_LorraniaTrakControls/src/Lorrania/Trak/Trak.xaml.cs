@@ -108,7 +108,7 @@ namespace Lorrania.Trak
                 {
                     numDigit = UIManager.CurrentUserContext.CurrentDivision.DivisionParameter.ExtendedAmountDecimalDigits.Value;
                 }
-                Lorrania.Controls.DefaultProperties.StandardCurrencyFormat = nfi.CurrencySymbol + "#" + nfi.CurrencyGroupSeparator + "##0" + nfi.CurrencyDecimalSeparator.PadRight(numDigit + 1, '0');
+                Lorrania.Controls.DefaultProperties.StandardCurrencyFormat = nfi.CurrencySymbol + "#,##0" + ".".PadRight(numDigit + 1, '0');
             }   
         }
 
