@@ -521,7 +521,7 @@ namespace Lorrania.PurchaseOrders
             else if (activityDateRangePicker.EndDate != null)
             {
                 DateTime startDate = activityDateRangePicker.StartDate.Value;
-                DateTime endDate = activityDateRangePicker.EndDate.Value.AddDays(1);
+                DateTime endDate = activityDateRangePicker.EndDate.Value;
 
                 if (endDate < startDate)
                 {

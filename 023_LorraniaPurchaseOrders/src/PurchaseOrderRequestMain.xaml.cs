@@ -539,7 +539,7 @@ namespace Lorrania.PurchaseOrders
                 if (activityDateRangePicker.EndDate != null)
                 {
                     DateTime leftDate = (DateTime)activityDateRangePicker.StartDate;
-                    DateTime rightDate = ((DateTime)activityDateRangePicker.EndDate).AddDays(1);
+                    DateTime rightDate = (DateTime)activityDateRangePicker.EndDate;
 
                     if (rightDate < leftDate)
                     {

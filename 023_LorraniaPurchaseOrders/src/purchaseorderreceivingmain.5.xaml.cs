@@ -820,7 +820,7 @@ namespace Lorrania.PurchaseOrders
                 if (activityDateRangePicker.EndDate != null)
                 {
                     DateTime fromDate = activityDateRangePicker.StartDate.Value;
-                    DateTime toDate = activityDateRangePicker.EndDate.Value.AddDays(1);
+                    DateTime toDate = activityDateRangePicker.EndDate.Value;
 
                     if (toDate < fromDate)
                     {

@@ -77,7 +77,7 @@ namespace Lorrania.SalesOrders
             else if (activityDateRangePicker.EndDate != null)
             {
                 DateTime start = (DateTime)activityDateRangePicker.StartDate;
-                DateTime end = ((DateTime)activityDateRangePicker.EndDate).AddDays(1);
+                DateTime end = (DateTime)activityDateRangePicker.EndDate;
 
                 if (end < start)
                 {

@@ -1919,7 +1919,7 @@ namespace Lorrania.WorkOrders
             }
 
             DateTime startDate = activityDateRangePicker.StartDate.Value.Date;
-            DateTime endDate = activityDateRangePicker.EndDate.Value.Date.AddDays(1);
+            DateTime endDate = activityDateRangePicker.EndDate.Value.Date;
 
             if (endDate < startDate)
             {

@@ -184,7 +184,7 @@ namespace Lorrania.WorkOrders
                 if (activityDateRangePicker.StartDate != null)
                 {
                     var startDate = (DateTime)activityDateRangePicker.StartDate;
-                    var endDate = ((DateTime)activityDateRangePicker.EndDate).AddDays(1);
+                    var endDate = (DateTime)activityDateRangePicker.EndDate;
 
                     if (endDate < startDate)
                     {
