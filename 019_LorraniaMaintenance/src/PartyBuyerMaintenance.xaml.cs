@@ -160,7 +160,7 @@ namespace Lorrania.Maintenance
                 {
                     PartyBuyer newPartyBuyer = new PartyBuyer();
                     newPartyBuyer.CopyIncludeChildrenFrom(partyBuyer);
-                    dbData = partyBuyer;
+                    dbData = newPartyBuyer;
                 }
                 else if (_partyBuyerManager != null) 
                 {

@@ -147,7 +147,7 @@ namespace Lorrania.Maintenance
                     PartyCustomerGroup tmpLocation = new PartyCustomerGroup();
                     tmpLocation.CopyIncludeChildrenFrom(dataToLoad);
 
-                    retLocation = dataToLoad;
+                    retLocation = tmpLocation;
                 }
                 else
                 {

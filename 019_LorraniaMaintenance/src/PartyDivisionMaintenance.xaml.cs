@@ -145,7 +145,7 @@ namespace Lorrania.Maintenance
                     PartyDivision tmpLocation = new PartyDivision();
                     tmpLocation.CopyIncludeChildrenFrom(dataToLoad);
 
-                    retLocation = dataToLoad;
+                    retLocation = tmpLocation;
                 }
                 else
                 {
