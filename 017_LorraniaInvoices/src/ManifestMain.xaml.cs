@@ -1347,8 +1347,8 @@ namespace Lorrania.Invoices
           if (_criteria.DateRangeTo < _criteria.DateRangeFrom)
           {
             var temp = _criteria.DateRangeTo;
-            _criteria.DateRangeTo = _criteria.DateRangeFrom;
-            _criteria.DateRangeFrom = temp;
+            _criteria.DateRangeTo = _criteria.DateRangeFrom.AddDays(1);
+            _criteria.DateRangeFrom = temp.AddDays(-1);
           }
         }
         break;
@@ -1371,8 +1371,8 @@ namespace Lorrania.Invoices
           if (_criteria.DateRangeTo < _criteria.DateRangeFrom)
           {
             var temp = _criteria.DateRangeTo;
-            _criteria.DateRangeTo = _criteria.DateRangeFrom;
-            _criteria.DateRangeFrom = temp;
+            _criteria.DateRangeTo = _criteria.DateRangeFrom.AddDays(1);
+            _criteria.DateRangeFrom = temp.AddDays(-1);
           }
         }
         break;
@@ -1705,7 +1705,11 @@ namespace Lorrania.Invoices
       {
         _activityLogsTabLoaded = false;
         ActivityLogTabItem_GotFocus(null, null);
+      }
 
+      // Refresh the Manifest Drop Location data
+      if (_dropLocationTabLoaded == true)
+      {
         _dropLocationTabLoaded = false;
         ManifestDropLocationInformationTabItem_GotFocus(null, null);
       }
