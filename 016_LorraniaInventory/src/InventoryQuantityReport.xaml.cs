@@ -498,11 +498,11 @@ namespace Lorrania.Inventory
 
 				if (Convert.ToInt32(FilterCriteria.Criteria14) > 0)
 				{
-					_searchCriteria.LocationRangeFrom = CachedData.LocationFromCurrentDivisionList.Where(l => l.Id == Convert.ToInt32(FilterCriteria.Criteria14)).FirstOrDefault();
+					_searchCriteria.LocationRangeFrom = CachedData.LocationList.Where(l => l.Id == Convert.ToInt32(FilterCriteria.Criteria14)).FirstOrDefault();
 				}
 				if (Convert.ToInt32(FilterCriteria.Criteria15) > 0)
 				{
-					_searchCriteria.LocationRangeTo = CachedData.LocationFromCurrentDivisionList.Where(l => l.Id == Convert.ToInt32(FilterCriteria.Criteria15)).FirstOrDefault();
+					_searchCriteria.LocationRangeTo = CachedData.LocationList.Where(l => l.Id == Convert.ToInt32(FilterCriteria.Criteria15)).FirstOrDefault();
 				}
 				if (Convert.ToInt32(FilterCriteria.Criteria16) > 0)
 				{

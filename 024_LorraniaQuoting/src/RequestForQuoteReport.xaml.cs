@@ -461,13 +461,13 @@ namespace Lorrania.Quoting
 
                     if (Convert.ToInt32(FilterCriteria.Criteria12) > 0)
                     {
-                        _searchCriteria.LocationRangeFrom = (from l in CachedData.LocationFromCurrentDivisionList
+                        _searchCriteria.LocationRangeFrom = (from l in CachedData.LocationList
                                                              where l.Id == Convert.ToInt32(FilterCriteria.Criteria12)
                                                              select l).FirstOrDefault();
                     }
                     if (Convert.ToInt32(FilterCriteria.Criteria13) > 0)
                     {
-                        _searchCriteria.LocationRangeTo = (from l in CachedData.LocationFromCurrentDivisionList
+                        _searchCriteria.LocationRangeTo = (from l in CachedData.LocationList
                                                            where l.Id == Convert.ToInt32(FilterCriteria.Criteria13)
                                                            select l).FirstOrDefault();
                     }
