@@ -626,7 +626,10 @@ namespace Lorrania.Maintenance
             if (dateRangePicker.StartDate != null)
             {
                 _searchCriteria.DateRangeFrom = dateRangePicker.StartDate.Value;
-                _searchCriteria.DateRangeTo = dateRangePicker.EndDate.Value;
+                if (dateRangePicker.EndDate != null)
+                {
+                    _searchCriteria.DateRangeTo = dateRangePicker.EndDate.Value;
+                }
             }
             _searchCriteria.PublicSearch = publicCheckBox.IsChecked.Value;
 
