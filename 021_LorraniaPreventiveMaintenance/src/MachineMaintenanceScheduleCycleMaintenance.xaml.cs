@@ -155,7 +155,7 @@ namespace Lorrania.PreventiveMaintenance
                 {
                     MachineMaintenanceSchedule newMachineMaintenanceScheduleData = new MachineMaintenanceSchedule();
                     newMachineMaintenanceScheduleData.CopyIncludeChildrenFrom(existMachineMaintenanceSchedule);
-                    result = existMachineMaintenanceSchedule;
+                    result = newMachineMaintenanceScheduleData;
                 }
                 else
                 {

@@ -659,7 +659,7 @@ namespace Lorrania.PreventiveMaintenance
 				{
 					MachineMaintenanceScheduleWorkOrder newMachineMaintenanceScheduleWorkOrder = new MachineMaintenanceScheduleWorkOrder();
 					newMachineMaintenanceScheduleWorkOrder.CopyIncludeChildrenFrom(machineMaintenanceScheduleWorkOrder);
-					exist = machineMaintenanceScheduleWorkOrder;
+					exist = newMachineMaintenanceScheduleWorkOrder;
 				}
 				else
 				{

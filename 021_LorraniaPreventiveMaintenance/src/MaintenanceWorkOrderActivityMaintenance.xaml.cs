@@ -120,7 +120,7 @@ namespace Lorrania.PreventiveMaintenance
                 {
                     MachineMaintenanceScheduleWorkOrderActivity newWorkOrderActivity = new MachineMaintenanceScheduleWorkOrderActivity();
                     newWorkOrderActivity.CopyIncludeChildrenFrom(workOrderActivity);
-                    editData = workOrderActivity;
+                    editData = newWorkOrderActivity;
                 }
                 else
                 {

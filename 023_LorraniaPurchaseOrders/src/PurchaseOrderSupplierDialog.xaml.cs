@@ -136,7 +136,7 @@ namespace Lorrania.PurchaseOrders
                 {
                     PurchaseOrderSupplier newPurchaseOrderSupplierData = new PurchaseOrderSupplier();
                     newPurchaseOrderSupplierData.CopyIncludeChildrenFrom(purchaseOrderSupplier);
-                    getData = purchaseOrderSupplier;
+                    getData = newPurchaseOrderSupplierData;
                 }
                 else
                 {

@@ -112,7 +112,7 @@ namespace Lorrania.Client.InventoryControls
                 {
                     ItemInventoryLocation newIil = new ItemInventoryLocation();
                     newIil.CopyIncludeChildrenFrom(iil);
-                    oldData = iil;
+                    oldData = newIil;
                 }
                 else if (_itemInventoryLocationManager != null)
                 {

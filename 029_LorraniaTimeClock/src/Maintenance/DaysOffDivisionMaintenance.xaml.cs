@@ -110,7 +110,7 @@ namespace Lorrania.TimeClock.Maintenance
                 {
                     var dayOffDivision = new DaysOffDivision();
                     dayOffDivision.CopyIncludeChildrenFrom(daysOffDivision);
-                    newData = daysOffDivision;
+                    newData = dayOffDivision;
                 }
                 else if (_daysOffDivisionManager != null)
                 {
