@@ -138,8 +138,8 @@ namespace Lorrania.Controls
         }
 
         /// <summary>
-        /// Returns true without writing anything when Value is the same object as at the start of
-        /// the edit.
+        /// Returns true without writing anything when Value equals the one at the start of the
+        /// edit.
         /// </summary>
         override protected bool CommitCellEdit(FrameworkElement editingElement)
         {
@@ -147,12 +147,12 @@ namespace Lorrania.Controls
             LorraniaCommonDecimalTextBox textBox = editingElement as LorraniaCommonDecimalTextBox;
             if ((null != textBox))
             {
+                // The box's UpdateValue runs before the comparison and the explicit UpdateSource
+                // on the Value binding.
+                textBox.UpdateValue();
                 object valueAfterEdit = textBox.Value;
-                if ((valueAfterEdit != _originalValue))
+                if (!object.Equals(valueAfterEdit, _originalValue))
                 {
-                    // The box's UpdateValue runs before the explicit UpdateSource on the Value
-                    // binding.
-                    textBox.UpdateValue();
                     BindingExpression binding =
                         textBox.GetBindingExpression(LorraniaDecimalTextBox.ValueProperty);
                     if ((binding != null))

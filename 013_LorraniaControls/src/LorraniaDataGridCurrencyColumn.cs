@@ -138,13 +138,12 @@ namespace Lorrania.Controls
             LorraniaCurrencyTextBox currencyTextBox = editingElement as LorraniaCurrencyTextBox;
             if (currencyTextBox != null)
             {
+                // Called before the comparison and UpdateSource so both use the Value as it stands
+                // after UpdateValue.
+                currencyTextBox.UpdateValue();
                 object newValue = currencyTextBox.Value;
-                if (newValue != _originalValue)
+                if (!object.Equals(newValue, _originalValue))
                 {
-                    // Called before UpdateSource so the source receives the Value as it stands
-                    // after UpdateValue.
-                    currencyTextBox.UpdateValue();
-
                     BindingExpression textBinding = currencyTextBox.GetBindingExpression(LorraniaDecimalTextBox.ValueProperty);
                     if (textBinding != null)
                     {

@@ -156,15 +156,15 @@ namespace Lorrania.Controls
 
             if (dateTextBox != null)
             {
+                // The value is refreshed before the comparison and pushed to the source before
+                // Validation.GetHasError is read, so errors from that write decide the result.
+                dateTextBox.UpdateValue();
                 object Value = dateTextBox.Value;
                 
-                // Reference comparison: the commit path is skipped only when Value is the very
-                // object captured at edit start, or both are null.
-                if (Value != _originalValue)
+                // The commit path is skipped only when Value equals the one captured at edit
+                // start, or both are null.
+                if (!object.Equals(Value, _originalValue))
                 {
-                    // The value is refreshed and pushed to the source before
-                    // Validation.GetHasError is read, so errors from that write decide the result.
-                    dateTextBox.UpdateValue();
                     BindingExpression dateBinding = dateTextBox.GetBindingExpression(LorraniaDateTimeTextBox.ValueProperty);
 
                     if (dateBinding != null)

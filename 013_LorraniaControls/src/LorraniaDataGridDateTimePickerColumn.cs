@@ -129,9 +129,9 @@ namespace Lorrania.Controls
             {
                 Object value = picker.Value;
 
-                // Object operands make this a reference comparison. Two nulls count as unchanged,
-                // and the commit succeeds without touching the source.
-                if (value != _originalValue)
+                // Equal values, or two nulls, count as unchanged, and the commit succeeds without
+                // touching the source.
+                if (!Object.Equals(value, _originalValue))
                 {
                     BindingExpression expression = picker.GetBindingExpression(LorraniaDateTimePicker.ValueProperty);
                     if (expression != null)

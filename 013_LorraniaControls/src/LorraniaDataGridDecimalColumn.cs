@@ -154,13 +154,11 @@ namespace Lorrania.Controls
             LorraniaDecimalTextBox tb = editingElement as LorraniaDecimalTextBox;
             if (tb != null)
             {
+                tb.UpdateValue();
                 object currentValue = tb.Value;
-                // A reference comparison on object: equal values held in different boxed instances
-                // still count as changed, and only the same instance or two nulls skip the update
-                // and return true.
-                if (currentValue != this._originalValue)
+                // Only an equal value or two nulls skip the update and return true.
+                if (!object.Equals(currentValue, this._originalValue))
                 {
-                    tb.UpdateValue();
                     BindingExpression bindingExpression = tb.GetBindingExpression(LorraniaDecimalTextBox.ValueProperty);
                     if (bindingExpression != null)
                     {

@@ -146,15 +146,14 @@ namespace Lorrania.Controls
             LorraniaPercentTextBox textBox = editingElement as LorraniaPercentTextBox;
             if ((null != textBox))
             {
+                // The box's UpdateValue runs first. The binding expression then explicitly
+                // writes Value to the source.
+                textBox.UpdateValue();
                 object valueAfterEdit = textBox.Value;
-                // This compares object references. The update path runs whenever Value holds a
-                // different object from the one recorded in PrepareCellForEdit; if it holds the
-                // same object, the commit succeeds without touching the source.
-                if ((valueAfterEdit != _originalValue))
+                // The update path runs whenever Value differs from the one recorded in
+                // PrepareCellForEdit; if it is equal, the commit succeeds without touching the source.
+                if (!object.Equals(valueAfterEdit, _originalValue))
                 {
-                    // The box's UpdateValue runs first. The binding expression then explicitly
-                    // writes Value to the source.
-                    textBox.UpdateValue();
                     BindingExpression binding =
                         textBox.GetBindingExpression(LorraniaDecimalTextBox.ValueProperty);
                     if ((binding != null))

@@ -179,16 +179,15 @@ namespace Lorrania.Controls
 
             if (quantityTextBox != null)
             {
+                // UpdateValue runs first, then UpdateSource, so any validation error raised
+                // while writing to the source is already set when GetHasError is read.
+                quantityTextBox.UpdateValue();
                 object Value = quantityTextBox.Value;
                 
-                // This compares object references. When Value still returns the instance captured
-                // at edit start, or both are null, the commit steps are skipped and the method
-                // returns true.
-                if (Value != _originalValue)
+                // When Value still equals the one captured at edit start, or both are null, the
+                // commit steps are skipped and the method returns true.
+                if (!object.Equals(Value, _originalValue))
                 {
-                    // UpdateValue runs first, then UpdateSource, so any validation error raised
-                    // while writing to the source is already set when GetHasError is read.
-                    quantityTextBox.UpdateValue();
                     BindingExpression quantityBinding = quantityTextBox.GetBindingExpression(LorraniaDecimalTextBox.ValueProperty);
 
                     if (quantityBinding != null)

@@ -151,13 +151,12 @@ namespace Lorrania.Controls
             LorraniaTimeTextBox tb = editingElement as LorraniaTimeTextBox;
             if (tb != null)
             {
+                tb.UpdateValue();
                 object currentValue = tb.Value;
-                // This compares object references, so only the same instance, or null on both
-                // sides, counts as unchanged. An unchanged cell commits with true and leaves the
-                // source untouched.
-                if (currentValue != this._originalValue)
+                // Only an equal value, or null on both sides, counts as unchanged. An unchanged
+                // cell commits with true and leaves the source untouched.
+                if (!object.Equals(currentValue, this._originalValue))
                 {
-                    tb.UpdateValue();
                     BindingExpression bindingExpression = tb.GetBindingExpression(LorraniaTimeTextBox.ValueProperty);
                     if (bindingExpression != null)
                     {
