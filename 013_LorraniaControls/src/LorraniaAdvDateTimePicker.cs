@@ -94,9 +94,10 @@ namespace Lorrania.Controls
             foreach (UIElement element in InternalChildren)
             {
                 element.Measure(availableSize);
-                // Each child is measured against the full available size, and size is overwritten
-                // on every pass, so the result is the desired size of the last child, imgError.
-                size = element.DesiredSize;
+                // Each child is measured against the full available size; the result is the sum of
+                // the children's widths and the tallest child's height.
+                size.Width += element.DesiredSize.Width;
+                size.Height = Math.Max(size.Height, element.DesiredSize.Height);
             }
             return size;
         }
@@ -139,9 +140,9 @@ namespace Lorrania.Controls
 
         void DateTimePicker_ValueChanged(object sender, RoutedPropertyChangedEventArgs<Object> e)
         {
-            // Re-raises the change as the base's ChangedEvent, with a null old value and the
-            // picker's current value as the new one.
-            RoutedPropertyChangedEventArgs<Object> args = new RoutedPropertyChangedEventArgs<Object>(null, DateTimePicker.Value, ChangedEvent);
+            // Re-raises the change as the base's ChangedEvent, with the picker's old value and its
+            // current value as the new one.
+            RoutedPropertyChangedEventArgs<Object> args = new RoutedPropertyChangedEventArgs<Object>(e.OldValue, DateTimePicker.Value, ChangedEvent);
             RaiseEvent(args);
         }
         #endregion

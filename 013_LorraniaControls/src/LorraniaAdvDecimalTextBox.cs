@@ -52,7 +52,7 @@ namespace Lorrania.Controls
         /// <summary>
         /// Sets the inner width to Width less the error image width and a 10-unit gap, e.g. 150 -
         /// 16 - 10 = 124; with Width unset (NaN) the result is NaN and the box sizes itself. The
-        /// size returned is whichever child was measured last.
+        /// size returned is the children's total width and their greatest height.
         /// </summary>
         protected override System.Windows.Size MeasureOverride(System.Windows.Size availableSize)
         {
@@ -61,7 +61,8 @@ namespace Lorrania.Controls
             foreach (UIElement child in this.InternalChildren)
             {
                 child.Measure(availableSize);
-                desiredSize = child.DesiredSize;
+                desiredSize.Width += child.DesiredSize.Width;
+                desiredSize.Height = Math.Max(desiredSize.Height, child.DesiredSize.Height);
             }
             // A new thread per measure pass only posts updateGUI back to the UI thread at
             // Background priority, so the hook runs after the current layout work instead of
