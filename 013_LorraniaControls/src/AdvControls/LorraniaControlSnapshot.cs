@@ -114,7 +114,7 @@ namespace Lorrania.Controls.AdvControls
                 }
 
                 snapshotCount++;
-                String value = snapshotArr[snapshotCount];
+                String value = (snapshotCount < snapshotArr.Length ? snapshotArr[snapshotCount] : null);
 
                 if (controlList.Current is LorraniaAdvComboBox)
                 {
