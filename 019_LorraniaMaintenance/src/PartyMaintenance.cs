@@ -136,6 +136,7 @@ namespace Lorrania.Maintenance
 
             if (Party == null)
             {
+                IsProcessing = false;
                 return;
             }
 
