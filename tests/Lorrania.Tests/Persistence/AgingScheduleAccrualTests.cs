@@ -25,6 +25,17 @@ namespace Lorrania.Tests.Persistence
         }
 
         [Fact]
+        public void LastAgingRangeEndsWhereOverThroughStartsAndNoRangeMeansEveryRow()
+        {
+            string sql = CustomerAgingDao.FindDetailSql(new CustomerAgingSearchCriteria { StartDate = new DateTime(2026, 3, 31), Interval = 30, Through = 75 });
+
+            // Through 75 days by 30: the last range is 61-75, so no row falls in it and in ">75" too.
+            Assert.Contains("WHEN DueDate >= '2026-01-15' AND DueDate < '2026-01-30' THEN '61-75'", sql);
+            Assert.Contains("WHEN DueDate < '2026-01-15' THEN '>75'", sql);
+            Assert.DoesNotContain("@Range", sql);
+        }
+
+        [Fact]
         public void MonthlyScheduleWorkOrderIsFoundByADatedSearch()
         {
             var schedule = new MachineMaintenanceSchedule
