@@ -177,7 +177,7 @@ namespace Lorrania.Persistence.Query.DaoImpl
                 }
                 else
                 {
-                    sFromClause += " LEFT OUTER JOIN (Select TOP 1 * FROM ItemCatalogCategory) as ic ON it.ItemPK = ic.ItemFK ";
+                    sFromClause += " OUTER APPLY (Select TOP 1 * FROM ItemCatalogCategory ict WHERE ict.ItemFK = it.ItemPK) as ic ";
                     sFromClause += " LEFT OUTER JOIN CatalogCategory cc ON ic.CatalogCategoryFK = cc.CatalogCategoryPK ";
                     sFromClause += " LEFT OUTER JOIN Catalog ca ON cc.CatalogFK = ca.CatalogPK  ";
                 }
@@ -210,7 +210,7 @@ namespace Lorrania.Persistence.Query.DaoImpl
                     }
                 }
 
-            sQLCommand = sSelectClause + sFromClause + sSQLWhere + SetOrderBy(criteria);
+            sQLCommand = sSelectClause + sFromClause + (lCondiciones01.Count > 0 ? sSQLWhere : string.Empty) + SetOrderBy(criteria);
             using (var objConexion = new SqlConnection(Config.GetDBConnectionString()))
             {
                 var objCommand = new SqlCommand(sQLCommand, objConexion);
