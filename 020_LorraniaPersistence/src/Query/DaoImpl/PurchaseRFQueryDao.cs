@@ -169,7 +169,7 @@ namespace Lorrania.Persistence.Query.DaoImpl
                 }
             }
 
-            sql = sqlSelect + sqlFrom + sqlWhere + SetOrderBy(criteria);
+            sql = sqlSelect + sqlFrom + (whereConditions.Count > 0 ? sqlWhere : string.Empty) + SetOrderBy(criteria);
 
             //fetch the data and store in a dataset, then return a datatable
             using (var cnn = new SqlConnection(Lorrania.BusinessObjects.Utilities.Config.GetDBConnectionString()))
