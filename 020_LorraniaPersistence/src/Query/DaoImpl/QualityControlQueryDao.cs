@@ -142,7 +142,7 @@ namespace Lorrania.Persistence.Query.DaoImpl
                 if(extraTable == string.Empty) {
                     extraTable += " LEFT JOIN WorkCenter wc ON qc.WorkCenterFK = wc.WorkCenterPK ";
                 }
-                tempWhereList.Add(" wc.DivisionFK = " + criteria.WorkCenter.Id);
+                tempWhereList.Add(" wc.WorkCenterPK = " + criteria.WorkCenter.Id);
                 var item = new WorkCenter();
                 string dbColumnNames = DaoUtil<WorkCenter>.RetrieveDatabaseColumnNames(item, "WorkCenter_", "wc");
                 string last2Char = dbColumnNames.Substring(dbColumnNames.Length - 2, 2);
@@ -211,6 +211,22 @@ namespace Lorrania.Persistence.Query.DaoImpl
 
             tempWhereList.Add(tempWhereAndCommand);
 
+            bool sortByWorkCenter = criteria.QCSortOptionsEnumOne == QCSortOptionsEnum.WorkCenter || criteria.QCSortOptionsEnumTwo == QCSortOptionsEnum.WorkCenter;
+            bool sortByDepartment = criteria.QCSortOptionsEnumOne == QCSortOptionsEnum.Department || criteria.QCSortOptionsEnumTwo == QCSortOptionsEnum.Department;
+            if ((sortByWorkCenter || sortByDepartment) && extraTable == string.Empty)
+            {
+                extraTable += " LEFT JOIN WorkCenter wc ON qc.WorkCenterFK = wc.WorkCenterPK ";
+            }
+            if (sortByWorkCenter && criteria.WorkCenter.Id <= 0)
+            {
+                selectCommand += ", wc.Description AS WorkCenter_Description ";
+            }
+            if (sortByDepartment && criteria.Department.Id <= 0)
+            {
+                extraTable += " LEFT JOIN Department dp ON wc.DepartmentFK = dp.DepartmentPK ";
+                selectCommand += ", dp.Name AS Department_Name ";
+            }
+
             fromCommand += extraTable;
 
             if (criteria.CorrectiveActionRequired)
@@ -263,6 +279,12 @@ namespace Lorrania.Persistence.Query.DaoImpl
                 tempWhereList.Add(" qc.QuantityReceived > 0");
             }
 
+
+            tempWhereList.RemoveAll(w => w == string.Empty);
+            if (tempWhereList.Count == 0)
+            {
+                whereCommand = string.Empty;
+            }
 
             for (int i = 0; i < tempWhereList.Count; i++)
             {
