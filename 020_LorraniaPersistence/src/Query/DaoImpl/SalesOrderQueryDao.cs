@@ -50,13 +50,19 @@ namespace Lorrania.Persistence.Query.DaoImpl
 
             if (criteria.Catalog.Id > 0 && criteria.CatalogCategory.Id > 0)
             {
-                sqlSelect += prodCatalog;
+                if (criteria.SummaryByLots)
+                {
+                    sqlSelect += prodCatalog;
+                }
                 sqlJoin += " LEFT JOIN ItemCatalogCategory ic ON it.ItemPK = ic.ItemFK LEFT JOIN CatalogCategory cc ON ic.CatalogCategoryFK = cc.CatalogCategoryPK LEFT JOIN Catalog ca ON cc.CatalogFK = ca.CatalogPK ";
                 condition.Add(" ca.CatalogPK = " + criteria.Catalog.Id + " AND  cc.CatalogCategoryPK  = " + criteria.CatalogCategory.Id + " ");
             }
             else if (criteria.Catalog.Id > 0)
             {
-                sqlSelect += prodCatalog;
+                if (criteria.SummaryByLots)
+                {
+                    sqlSelect += prodCatalog;
+                }
                 sqlJoin += " LEFT JOIN  ItemCatalogCategory ic ON it.ItemPK = ic.ItemFK LEFT JOIN CatalogCategory cc ON ic.CatalogCategoryFK = cc.CatalogCategoryPK LEFT JOIN Catalog ca ON cc.CatalogFK = ca.CatalogPK ";
                 condition.Add(" ca.CatalogPK = " + criteria.Catalog.Id + " ");
             }
@@ -113,6 +119,8 @@ namespace Lorrania.Persistence.Query.DaoImpl
             condition.Add(SetOrderLineStatusOptions(criteria));
             // OrderLotStatus
             condition.Add(SetOrderLotStatusOption(criteria));
+            // LineType
+            condition.Add(SetLineTypeStatusOptions(criteria));
 
             if (SetOrderLineStatusOptions(criteria) != string.Empty)
             {
@@ -297,7 +305,7 @@ namespace Lorrania.Persistence.Query.DaoImpl
 
 
             string sqlParty             = "pa.PartyPK AS Party_PartyPK, pa.Name AS Party_Name, ";
-            string sqlBuyer             = "pb.PartyPK AS Party_PartyPK, pb.Name AS Party_Name, ";
+            string sqlBuyer             = "pb.PartyPK AS Buyer_PartyPK, pb.Name AS Buyer_Name, ";
             string sqlOrderColumns      = DaoUtil<SalesOrder>.RetrieveDatabaseColumnNames(objSalesOrder, "Order_", "so");
             string sqlLineColumns       = DaoUtil<SalesOrderLine>.RetrieveDatabaseColumnNames(objSalesOrderLine, "Line_", "li");
             string sqlLotColumns        = DaoUtil<SalesOrderLineLot>.RetrieveDatabaseColumnNames(objSalesOrderLineLot, "Lot_", "lo");
