@@ -66,6 +66,11 @@ namespace Lorrania.Persistence.Query.DaoImpl
                 strFrom += " LEFT JOIN  Party pa ON wo.CustomerFK = pa.PartyPK ";        
             }
 
+            if (!criteria.SearchByCustomerGroup && !criteria.SearchByCustomerRange)
+            {
+                strFrom += " LEFT JOIN  Party pa ON wo.CustomerFK = pa.PartyPK ";
+            }
+
             if(criteria.CustomerGroup.Id > 0)
             {
                 queryCriteria.Add(" cg.CustomerGroupPK = " + criteria.CustomerGroup.Id);
@@ -175,6 +180,7 @@ namespace Lorrania.Persistence.Query.DaoImpl
             if(criteria.ItemClassRangeFrom.Id > 0)
             {
                 strFrom += " LEFT JOIN  ItemClass ia ON it.ItemClassFK = ia.ItemClassPK ";
+                strSql += ", ia.Name AS ItemClass_Name ";
                 parameters.Add(new SqlParameter("@ItemClassRangeFrom", criteria.ItemClassRangeFrom.Name ?? string.Empty));
                 if(criteria.ItemClassRangeTo.Id > 0)
                 {
@@ -453,7 +459,7 @@ namespace Lorrania.Persistence.Query.DaoImpl
                 strFrom += " LEFT OUTER JOIN ItemType ir ON ri.ItemTypeFK = ir.ItemTypePK ";
                 strSql += ", ISNULL(iy.ItemTypePK, ISNULL(ir.ItemTypePK, '')) As ItemType_ItemTypePK ";
                 strSql += ", ISNULL(iy.Description, ISNULL(ir.Description, '')) As ItemType_Description ";
-                queryCriteria.Add(" iy.ItemTypePK =  '" + criteria.ItemType.Id + "' OR ir.ItemTypePK =  '" + criteria.ItemType.Id + "' ");
+                queryCriteria.Add(" (iy.ItemTypePK =  '" + criteria.ItemType.Id + "' OR ir.ItemTypePK =  '" + criteria.ItemType.Id + "') ");
             }
 
             if (criteria.Catalog.Id > 0 && criteria.CatalogCategory.Id > 0)
@@ -585,7 +591,7 @@ namespace Lorrania.Persistence.Query.DaoImpl
             string itemColumns =                "it.ItemPK AS Item_ItemPK, \r\n                    it.PartNumber AS Item_PartNumber,  \r\n                    it.Revision AS Item_Revision, \r\n                    it.Description AS Item_Description, \r\n                    it.MaximumQuantityOnHand AS Item_MaximumQuantityOnHand, \r\n                    it.MinimumQuantityOrder AS Item_MinimumQuantityOrder, \r\n                    it.ReorderPoint AS Item_ReorderPoint, ";
             string itemInventoryColumns =       "iv.ItemInventoryPK AS ItemInventory_ItemInventoryPK, \r\n                    iv.QuantityOnHand AS ItemInventory_QuantityOnHand,  \r\n                    iv.QuantityDemand AS ItemInventory_QuantityDemand, \r\n                    iv.QuantityWorkInProcess AS ItemInventory_QuantityWorkInProcess, \r\n                    iv.QuantityPull AS ItemInventory_QuantityPull, \r\n                    iv.QuantityOrdered AS ItemInventory_QuantityOrdered, \r\n                    iv.StandardCost AS ItemInventory_StandardCost, \r\n                    iv.LastCost AS ItemInventory_LastCost, \r\n                    iv.AverageCost AS ItemInventory_AverageCost, ";
             string displayPartNumberColumn =    "ISNULL(rt1.PartNumber + ' ' + (ISNULL(LTRIM(CAST(ri.StockLength as varchar(20)))+ISNULL(' X ' + LTRIM(CAST(ri.StockWidth as varchar(20))), ''),ISNULL(LTRIM(CAST(ri.StockWidth as varchar(20))) ,''))), \r\n\t\t\t\t " +
-                                                "ISNULL(it.PartNumber  + ' ' + ISNULL(LTRIM(CAST(it.StockLength as varchar(20)))+ISNULL(' X ' + LTRIM(CAST(it.StockWidth as varchar(20))), ''),ISNULL(LTRIM(CAST(ri.StockWidth as varchar(20))) ,'')), ''))  As DisplayPartNumber";
+                                                "ISNULL(it.PartNumber  + ' ' + ISNULL(LTRIM(CAST(it.StockLength as varchar(20)))+ISNULL(' X ' + LTRIM(CAST(it.StockWidth as varchar(20))), ''),ISNULL(LTRIM(CAST(it.StockWidth as varchar(20))) ,'')), ''))  As DisplayPartNumber";
             string displayDescriptioColumn =    ", ISNULL(ri.Description, ISNULL(it.Description, '')) As DisplayDescription ";
 
 
@@ -907,7 +913,7 @@ namespace Lorrania.Persistence.Query.DaoImpl
                     orderByClause = "pa.Name";
                     break;
                 case WorkOrderWorkCenterSortOptionsEnum.PartNumber:
-                    orderByClause = "wo.WorkOrderPK";
+                    orderByClause = "it.PartNumber";
                     break;
                 case WorkOrderWorkCenterSortOptionsEnum.DueDate:
                     orderByClause = "wr.DueDate";
@@ -1206,7 +1212,7 @@ namespace Lorrania.Persistence.Query.DaoImpl
             switch (enumSortOptions)
             {
                 case ProSchedulingSortOptionsEnum.DebtDays:
-                    orderByClause = " ";
+                    orderByClause = "CONVERT(int, wo.EstimatedCompletionDate) - CONVERT(int, wo.DueDate)";
                     break;
                 case ProSchedulingSortOptionsEnum.DueDate:
                     orderByClause = "wo.DueDate";
