@@ -66,6 +66,11 @@ namespace Lorrania.Persistence.QueryParameters
             SearchByCustomerRange = false;
             SearchByCustomerGroup = false;
             Supplier = false;
+            InventoryOptionsDictionaryEnum = null;
+            InventorySortOptionsEnumOne = default(ItemDictionary.InventorySortOptionsEnum);
+            InventorySortOptionsEnumTwo = default(ItemDictionary.InventorySortOptionsEnum);
+            InventorySortOptionsEnumThree = default(ItemDictionary.InventorySortOptionsEnum);
+            InventorySortOptionsEnumFour = default(ItemDictionary.InventorySortOptionsEnum);
 
         }
     }
