@@ -858,6 +858,7 @@ namespace Lorrania.Persistence.QueryParameters
             OverEstimateRangeTo = 0;
             PeriodLentgh = 0;
             DateOptions = string.Empty;
+            InvoiveStatus = string.Empty;
             InventoryOptions = string.Empty;
             ItemRangeFrom = string.Empty;
             ItemRangeTo = string.Empty;
@@ -890,7 +891,9 @@ namespace Lorrania.Persistence.QueryParameters
             IncludeFullyDepreciatedAssets = false;
             IncludeProductionHold = false;
             IncludeRMAs = false;
+            Inspect = false;
             Maintenance = false;
+            Miscellaneous = false;
             Monthly = false;
             OpenDMR = false;
             QCStatusALL = false;
@@ -917,7 +920,11 @@ namespace Lorrania.Persistence.QueryParameters
             SummaryByInvioce = false;
             SummaryByLots = false;
             SummaryByPart = false;
+            Setup = false;
             Supplier = false;
+            Staging = false;
+            TearDown = false;
+            Transit = false;
             Weekly = false;
         }
     }
