@@ -48,6 +48,10 @@ namespace Lorrania.Persistence.QueryParameters
            this.DateRangeTo = DateTime.MaxValue;
            this.CellNumber = 0;
            this.Material = string.Empty;
+           this.DoNotShowWOAlreadyAssignedToNest = false;
+           this.ReportFilterCriteriaPK = 0;
+           this.FilterName = string.Empty;
+           this.PublicSearch = false;
          
         }
     }
