@@ -37,6 +37,7 @@ namespace Lorrania.Persistence.SalesOrders.DaoImpl
         /// Load-Options... Cached alongside compiled-query
         /// </summary>
         public static DataLoadOptions FindForCustomerSummaryCompiledQueryLoadOptions { get; set; }
+        private static readonly object findForCustomerSummaryInitLock = new object();
         /// <summary>
         /// Find Sales Orders by specified Customer Party ID, leaving out Sales Orders with status code "002"
         /// </summary>
@@ -47,6 +48,7 @@ namespace Lorrania.Persistence.SalesOrders.DaoImpl
             List<SalesOrder> returnValue = null;
 
             // Cache to load for this
+            lock (findForCustomerSummaryInitLock)
             if (FindForCustomerSummaryCompiledQuery == null)
             {
                 var loadOption = new SalesOrderDataLoadOption();
