@@ -407,12 +407,12 @@ namespace Lorrania.Persistence.SalesOrders.DaoImpl
 
                     openAmount = (from salesOrderLine in dc.SalesOrderLines
                                   where salesOrderLine.SalesOrderFK == salesOrderId 
-                                  select salesOrderLine).Sum(salesOrderLine=>salesOrderLine.OpenAmount).Value;
+                                  select salesOrderLine).Sum(salesOrderLine=>salesOrderLine.OpenAmount).GetValueOrDefault();
 
                 }
-                catch
+                catch (Exception exception)
                 {
-                    return openAmount;
+                    this.HandleException("FindOpenAmount()", exception);
                 }
             }
             return openAmount;
