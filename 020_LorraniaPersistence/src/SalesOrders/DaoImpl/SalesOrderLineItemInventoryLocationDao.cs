@@ -144,11 +144,11 @@ namespace Lorrania.Persistence.SalesOrders.DaoImpl
                 context.LoadOptions = LoadOptions;
                 try
                 {
-                    result = context.SalesOrderLineItemInventoryLocations.Where(salesOrderLineItemInventoryLocation => (salesOrderLineItemInventoryLocation.ItemFK == itemId) && (salesOrderLineItemInventoryLocation.SalesOrderStatusFK != status.Id)).Select(salesOrderLineItemInventoryLocation => salesOrderLineItemInventoryLocation).Sum(salesOrderLine => salesOrderLine.Quantity).Value;
+                    result = context.SalesOrderLineItemInventoryLocations.Where(salesOrderLineItemInventoryLocation => (salesOrderLineItemInventoryLocation.ItemFK == itemId) && (salesOrderLineItemInventoryLocation.SalesOrderStatusFK != status.Id)).Select(salesOrderLineItemInventoryLocation => salesOrderLineItemInventoryLocation).Sum(salesOrderLine => salesOrderLine.Quantity) ?? (decimal)0;
                 }
                 catch
                 {
-                    return result;
+                    throw;
                 }
             }
             finally
