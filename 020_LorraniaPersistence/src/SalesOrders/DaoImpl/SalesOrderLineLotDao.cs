@@ -73,10 +73,13 @@ namespace Lorrania.Persistence.SalesOrders.DaoImpl
 
         public static DataLoadOptions FindBySaleOrderIdLoadOptions { get; set; }
 
+        private static readonly object FindBySalesOrderIdLock = new object();
+
         public List<SalesOrderLineLot> FindBySalesOrderId(int id, bool includeClosed)
         {
             List<SalesOrderLineLot> salesOrderLineLots = null;
 
+            lock (FindBySalesOrderIdLock)
             if (FindBySalesOrderIdIncludeClosedCompiledQuery == null)
             {                
                 FindBySalesOrderIdIncludeClosedCompiledQuery = CompiledQuery.Compile(
