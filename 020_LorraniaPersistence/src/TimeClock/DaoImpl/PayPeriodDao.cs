@@ -139,6 +139,7 @@ namespace Lorrania.Persistence.TimeClock.DaoImpl
             catch (Exception ex)
             {
                 sMsg = ex.Message;
+                MessageBox.Show("PayPeriodDao.CreateNewPayPeriod: " + sMsg, "Database Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
 
@@ -185,6 +186,7 @@ namespace Lorrania.Persistence.TimeClock.DaoImpl
             catch (Exception ex)
             {
                 sMsg = ex.Message;
+                MessageBox.Show("PayPeriodDao.AddNewTimeCards: " + sMsg, "Database Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
 
@@ -255,8 +257,9 @@ namespace Lorrania.Persistence.TimeClock.DaoImpl
 
                 return true;
             }
-            catch 
+            catch (Exception ex)
             {
+                MessageBox.Show("PayPeriodDao.PostPayPeriod: " + ex.Message, "Database Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
             return false;
@@ -280,7 +283,7 @@ namespace Lorrania.Persistence.TimeClock.DaoImpl
                             }
                         }
 
-                        if (payperiod.TimeCards.Count != 0)
+                        if (payPeriod.TimeCards.Count != 0)
                         {
                             throw new InvalidOperationException();
                         }
