@@ -240,7 +240,8 @@ namespace Lorrania.Persistence.TimeClock.DaoImpl
                                      tc.UserFK == newTimeCard.UserFK
                                      && (tc.PayrollCycleFK == newTimeCard.PayrollCycleFK)
                                      && (((tc.StartDate >= newTimeCard.StartDate && tc.StartDate <= newTimeCard.EndDate)
-                                     || (tc.EndDate >= newTimeCard.StartDate && tc.EndDate <= newTimeCard.EndDate)))
+                                     || (tc.EndDate >= newTimeCard.StartDate && tc.EndDate <= newTimeCard.EndDate)
+                                     || (tc.StartDate <= newTimeCard.StartDate && tc.EndDate >= newTimeCard.EndDate)))
                                  select tc).Distinct();
 
                     List<TimeCard> timecards = tcqry.ToList();
@@ -482,6 +483,8 @@ namespace Lorrania.Persistence.TimeClock.DaoImpl
                 else
                 {
                     endDate = new DateTime(forDate.Year, forDate.Month, endDay);
+                    if (forDate.Day > endDay)
+                        endDate = endDate.AddMonths(1);
                     startDate = endDate.AddMonths(-1);
                     endDate = endDate.AddSeconds(-1);
                 }
@@ -547,8 +550,7 @@ namespace Lorrania.Persistence.TimeClock.DaoImpl
 
                         foreach (UserAccrual tempUA in useraccruals)
                             if (tempUA.TimeClockAccrualFK == eta.TimeClockAccrualFK)
-                                if(user.HiredDate != null && now >= ((DateTime)user.HiredDate).Date.AddDays(daysForInit))
-                                    ua = tempUA;
+                                ua = tempUA;
 
                         if (ua == null)
                         {
@@ -661,6 +663,8 @@ namespace Lorrania.Persistence.TimeClock.DaoImpl
                         if (entry.TimeClockEntryType.TimeClockAccrual != null)
                         {
                             UserAccrual ua = dc.UserAccruals.Where(ua_ => ua_.UserFK == timecard.UserFK && ua_.TimeClockAccrualFK == entry.TimeClockEntryType.TimeClockAccrualFK).SingleOrDefault();
+                            if (ua == null)
+                                ua = dc.GetChangeSet().Inserts.OfType<UserAccrual>().Where(ua_ => ua_.UserFK == timecard.UserFK && ua_.TimeClockAccrualFK == entry.TimeClockEntryType.TimeClockAccrualFK).FirstOrDefault();
                             if (ua == null)
                             {
                                 ua = new UserAccrual();
@@ -1104,10 +1108,14 @@ namespace Lorrania.Persistence.TimeClock.DaoImpl
         {
             try
             {
-                FigureDailyHours(timeCardID);
-                FigureWeeklyHours(timeCardID);
-                FigureWorkTotals(timeCardID);
-                FigureTotals(timeCardID);
+                if (!FigureDailyHours(timeCardID))
+                    return false;
+                if (!FigureWeeklyHours(timeCardID))
+                    return false;
+                if (!FigureWorkTotals(timeCardID))
+                    return false;
+                if (!FigureTotals(timeCardID))
+                    return false;
 
                 return true;
             }
@@ -1150,7 +1158,8 @@ namespace Lorrania.Persistence.TimeClock.DaoImpl
                             }
 
                     FigureUserAccrual(timeCardID, numberOfWorkDays, totalHours);
-                    FiguareUserAccrualUsage(timeCardID);
+                    if (!FiguareUserAccrualUsage(timeCardID))
+                        return false;
 
                     List<TimeClockEntry> temp_teList =
                         dc.TimeClockEntries.Where(te => te.TimeCardFK == timeCardID).ToList();
