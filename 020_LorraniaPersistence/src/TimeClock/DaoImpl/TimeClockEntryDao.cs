@@ -114,6 +114,10 @@ namespace Lorrania.Persistence.TimeClock.DaoImpl
         {
             EmployeeClockInState clockInState = EmployeeClockInState.In;
             TimeClockEntry timeClockEntry = GetRecentRegularHoursEntryByUserId(id);
+            if (timeClockEntry == null)
+            {
+                return EmployeeClockInState.Out;
+            }
             if ((timeClockEntry.ClockOut == null) && 
                     (timeClockEntry.LunchOut != null) &&
                      (timeClockEntry.LunchIn == null))
