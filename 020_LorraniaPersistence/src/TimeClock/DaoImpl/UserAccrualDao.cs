@@ -62,6 +62,7 @@ namespace Lorrania.Persistence.TimeClock.DaoImpl
             }
             catch
             {
+                throw;
             }
             return userAccrual;
         }
@@ -101,6 +102,7 @@ namespace Lorrania.Persistence.TimeClock.DaoImpl
             }
             catch
             {
+                throw;
             }
             return null;
         }
