@@ -72,10 +72,13 @@ namespace Lorrania.Persistence.WorkOrders.DaoImpl
             {
                 for (int i = 0; i < forecasts.Count; i++)
                 {
-                    LorraniaDataContext dataContext = new LorraniaDataContext();
-                    ItemMPSForecast forecast = dataContext.ItemMPSForecasts.Where(imf => imf.ItemFK == forecasts[i].ItemFK).First();
-                    dataContext.ItemMPSForecasts.DeleteOnSubmit(forecast);
-                    dataContext.SubmitChanges();
+                    using (LorraniaDataContext dataContext = new LorraniaDataContext())
+                    {
+                        ItemMPSForecast target = forecasts[i];
+                        ItemMPSForecast forecast = dataContext.ItemMPSForecasts.Where(imf => imf.ItemFK == target.ItemFK && imf.ItemMPSTypeFK == target.ItemMPSTypeFK && imf.Date == target.Date).First();
+                        dataContext.ItemMPSForecasts.DeleteOnSubmit(forecast);
+                        dataContext.SubmitChanges();
+                    }
                 }
                 return null;
             }
