@@ -164,7 +164,7 @@ namespace Lorrania.Persistence.WorkOrders.DaoImpl
             }
             else if (mrpMainSearchCriteria.DisplayPlannedItemsOnly)
             {
-                query = query.Where((q => q.SalesOrderLineLot == null || q.SalesOrderLineLot.SalesOrderLineLotStatusFK == (int)ForecastLotStatusEnum.FORECAST_LOT));
+                query = query.Where((q => q.SalesOrderLineLot == null || q.SalesOrderLineLot.SalesOrderLineLotStatusFK == (int)ForecastLotStatusEnum.SUGGESTED_ORDER_LINE_LOT));
             }
             else if (mrpMainSearchCriteria.IncludeForecast && !mrpMainSearchCriteria.DisplayPlannedOrders)
             {
