@@ -418,7 +418,7 @@ namespace Lorrania.Persistence.WorkOrders.DaoImpl
 			List<RouterWorkCenter> rwlist = (compiledQueryGetRouterWorkCenterAndParents(db, (int)rwc1.RouterFK)).ToList();
 			if (rwlist.Count > 0)
 			{
-				for (int i = 0; i < rwlist.Count; i++)
+				for (int i = 0, n = rwlist.Count; i < n; i++)
 				{
 					RouterWorkCenter rwc2 = rwlist[i];
 					rwlist.AddRange(GetParent(db, rwc2));
