@@ -131,7 +131,7 @@ namespace Lorrania.Persistence.WorkOrders.DaoImpl
         /// Deletes schedule resources and schedule details related to schedules.
         /// </summary>
         /// <param name="e"></param>
-        /// <returns>Returns an empty string.</returns>
+        /// <returns>Returns an empty string, or the message from a failed schedule detail delete.</returns>
         public override String Delete(Schedule e)
         {
             IScheduleResourceDao scheduleResourceDao = DaoFactory.GetInstance().GetDao<IScheduleResourceDao>();
@@ -148,7 +148,11 @@ namespace Lorrania.Persistence.WorkOrders.DaoImpl
                     }
                     foreach (ScheduleDetail scheduleDetail in schedule.ScheduleDetails)
                     {
-                        scheduleDetailDao.Delete(scheduleDetail);
+                        String detailResult = scheduleDetailDao.Delete(scheduleDetail);
+                        if (!String.IsNullOrEmpty(detailResult))
+                        {
+                            return detailResult;
+                        }
                     }
                     dataContext.Schedules.DeleteOnSubmit(schedule);
                     dataContext.SubmitChanges();
