@@ -82,7 +82,7 @@ namespace Lorrania.Persistence.WorkOrders.DaoImpl
                     return items;
                 }
             }
-            catch { }
+            catch { throw; }
 
             #endregion
 
@@ -128,7 +128,7 @@ namespace Lorrania.Persistence.WorkOrders.DaoImpl
                     return items;
                 }
             }
-            catch { }
+            catch { throw; }
 
             #endregion
 
@@ -143,7 +143,11 @@ namespace Lorrania.Persistence.WorkOrders.DaoImpl
             {
                 foreach (var sd in deleteList)
                 {
-                    this.Delete(sd);
+                    string deleteError = this.Delete(sd);
+                    if (!string.IsNullOrEmpty(deleteError))
+                    {
+                        throw new Exception(deleteError);
+                    }
                 }
 
 
@@ -273,6 +277,11 @@ namespace Lorrania.Persistence.WorkOrders.DaoImpl
                             predecessorItemFinishTime = startingAt.Value;
                         }
 
+                        if (predecessorItemFinishTime < startingAt.Value)
+                        {
+                            predecessorItemFinishTime = startingAt.Value;
+                        }
+
                         TimeSpan? difference = itemStartTime - predecessorItemFinishTime;
 
                         if (difference.HasValue && difference.Value.TotalMilliseconds > 0 && difference >= timeSpan)
@@ -280,14 +289,17 @@ namespace Lorrania.Persistence.WorkOrders.DaoImpl
                             return predecessorItemFinishTime;
                         }
 
-                        startTime = itemFinishedTime;
+                        if (itemFinishedTime > startTime)
+                        {
+                            startTime = itemFinishedTime;
+                        }
                     }
 
                     return startTime;
 
                 }
             }
-            catch { };
+            catch { if (!startingAt.HasValue) throw; };
 
             #endregion
 
