@@ -73,8 +73,8 @@ namespace Lorrania.Persistence.WorkOrders.DaoImpl
                 }
             catch (Exception)
             {
-                //I m ignoring the exception, because when I delete a record, most of the times I tried to fetch a deletd
-                //record.
+                //The exception is passed on to the caller.
+                throw;
             }
 
             return null;
@@ -95,8 +95,8 @@ namespace Lorrania.Persistence.WorkOrders.DaoImpl
             }
             catch (Exception)
             {
-                //I m ignoring the exception, because when I delete a record, most of the times I tried to fetch a deletd
-                //record.
+                //The exception is passed on to the caller.
+                throw;
             }
 
             return null;
