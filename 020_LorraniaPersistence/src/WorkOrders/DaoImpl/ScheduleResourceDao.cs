@@ -51,7 +51,7 @@ namespace Lorrania.Persistence.WorkOrders.DaoImpl
                     return scheduleResources;
                 }
             }
-            catch { }
+            catch { throw; }
             return null;
         }
 
@@ -68,7 +68,7 @@ namespace Lorrania.Persistence.WorkOrders.DaoImpl
                     return query.OrderBy(sr => sr.Description).ToList();
                 }
             }
-            catch{}
+            catch{ throw; }
             return null;
         }
 
