@@ -59,7 +59,7 @@ namespace Lorrania.Persistence.WorkOrders.DaoImpl
             }
             catch
             {
-                return null;
+                throw;
             }
         }
         
