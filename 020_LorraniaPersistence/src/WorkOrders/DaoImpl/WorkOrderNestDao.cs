@@ -69,6 +69,7 @@ namespace Lorrania.Persistence.WorkOrders.DaoImpl
             List<Lorrania.BusinessObjects.WorkOrderNest> retVal = null;
 
             if (criteria.Search == WorkOrderNestSearchTypeEnum.DueDate &&
+                criteria.WorkOrderNestStatus != null &&
                 criteria.WorkOrderNestStatus.Code == "001" && criteria.DateRangeFrom != null &&
                 criteria.DateRangeFrom.Value.Date==DateTime.Today.Date.AddMonths(-1) &&
                 criteria.DateRangeTo != null &&  criteria.DateRangeTo.Value.Date==DateTime.Today.Date)
@@ -82,7 +83,7 @@ namespace Lorrania.Persistence.WorkOrders.DaoImpl
                                               workOrderNest1.DueDate <= DateTime.Today.AddDays(1).AddMilliseconds(-1) &&
                                               workOrderNest1.WorkOrderNestStatusFK == id1).
                             Select(
-                                workOrderNest => workOrderNest).Take(count1).
+                                workOrderNest => workOrderNest).OrderBy(workOrderNest1 => workOrderNest1.WorkOrderNestNumber).Take(count1).
                             OrderBy(workOrderNest1 => workOrderNest1.WorkOrderNestNumber));
 
                 using (var dataContext = new LorraniaDataContext {ObjectTrackingEnabled = false, LoadOptions = LoadOptions})
