@@ -91,6 +91,7 @@ namespace Lorrania.Persistence.WorkOrders.DaoImpl {
                 FindNotClockInByWorkOrderNestIdCompiledQuery = CompiledQuery.Compile(
                     (LorraniaDataContext dataContext1, int? id1) => dataContext1.WorkOrderPrograms
                         .Where(workOrderProgram1 =>
+                            workOrderProgram1.WorkOrderNestFK == id1 &&
                             !dataContext1.WorkOrderCollections
                                 .Where(workOrderCollection1 =>
                                     workOrderCollection1.WorkOrderNestNumber == id1 && workOrderCollection1.IsActive == true)
