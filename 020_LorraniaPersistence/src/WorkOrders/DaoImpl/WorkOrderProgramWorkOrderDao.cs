@@ -148,12 +148,14 @@ namespace Lorrania.Persistence.WorkOrders.DaoImpl
             {
                 try
                 {
-                    dataContext = new LorraniaDataContext();
-                    workOrderProgramWorkOrder = (from w in dataContext.WorkOrderProgramWorkOrders
-                                                 where w.WorkOrderProgramWorkOrderPK == result[i].Id
-                                                 select w).First();
-                    dataContext.WorkOrderProgramWorkOrders.DeleteOnSubmit(workOrderProgramWorkOrder);
-                    dataContext.SubmitChanges();
+                    using (dataContext = new LorraniaDataContext())
+                    {
+                        workOrderProgramWorkOrder = (from w in dataContext.WorkOrderProgramWorkOrders
+                                                     where w.WorkOrderProgramWorkOrderPK == result[i].Id
+                                                     select w).First();
+                        dataContext.WorkOrderProgramWorkOrders.DeleteOnSubmit(workOrderProgramWorkOrder);
+                        dataContext.SubmitChanges();
+                    }
                 }
                 catch (Exception ex)
                 {
