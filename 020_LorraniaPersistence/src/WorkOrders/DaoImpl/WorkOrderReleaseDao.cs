@@ -399,12 +399,14 @@ namespace Lorrania.Persistence.WorkOrders.DaoImpl
             {
                 try
                 {
-                    LorraniaDataContext db = new LorraniaDataContext();
-                    var rrr = (from ra in db.WorkOrderReleases
-                               where (ra.WorkOrderReleasePK == releases[i].WorkOrderReleasePK)
-                               select ra).First();
-                    db.WorkOrderReleases.DeleteOnSubmit(rrr);
-                    db.SubmitChanges();
+                    using (LorraniaDataContext db = new LorraniaDataContext())
+                    {
+                        var rrr = (from ra in db.WorkOrderReleases
+                                   where (ra.WorkOrderReleasePK == releases[i].WorkOrderReleasePK)
+                                   select ra).First();
+                        db.WorkOrderReleases.DeleteOnSubmit(rrr);
+                        db.SubmitChanges();
+                    }
                 }
                 catch (Exception) { }
             }
@@ -660,7 +662,7 @@ namespace Lorrania.Persistence.WorkOrders.DaoImpl
             from += " LEFT OUTER JOIN Item worItem ON wor.ItemFK = worItem.ItemPK ";
             from += " LEFT OUTER JOIN Item mItem ON wor.MaterialItemFK = mItem.ItemPK ";
             from += " LEFT OUTER JOIN Item hItem ON wor.HardwareItemFK = hItem.ItemPK ";
-            from += " LEFT OUTER JOIN Item oItem ON wor.OutsideProcessItemFK = oItem.ItemPK ";
+            from += " LEFT OUTER JOIN Item oItem ON wor.OutsideProcessingItemFK = oItem.ItemPK ";
 
             // Build where
 
