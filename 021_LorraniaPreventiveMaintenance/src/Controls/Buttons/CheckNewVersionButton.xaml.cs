@@ -40,9 +40,10 @@ namespace Lorrania.PreventiveMaintenance.Controls.Buttons
 
             try
             {
-                WebClient client = new WebClient();
-                Stream stream = client.OpenRead("http://updates.vendor.example/maintenance/version.php");
-                StreamReader reader = new StreamReader(stream);
+                using (WebClient client = new WebClient())
+                using (Stream stream = client.OpenRead("http://updates.vendor.example/maintenance/version.php"))
+                using (StreamReader reader = new StreamReader(stream))
+                {
                 if (reader.Peek() >= 0)
                 {
                     String str = reader.ReadLine();
@@ -60,6 +61,7 @@ namespace Lorrania.PreventiveMaintenance.Controls.Buttons
                     {
                         MessageBox.Show("You are using the latest version!", "Message", MessageBoxButton.OK, MessageBoxImage.Information);
                     }
+                }
                 }
             }
             catch (Exception exc)
