@@ -274,6 +274,9 @@ namespace Lorrania.PreventiveMaintenance
             int generatedWorkOrderCount = 0;
             int extendedCycleDate = 0;
 
+            if (startFromDatePicker.Value == null)
+                return estimation ? 0 : -1;
+
             DateTime startFrom = (DateTime)startFromDatePicker.Value;
             if (startFrom.Date <= DateTime.Today.Date)
                 startFrom = DateTime.Today.Date.AddDays(1);
@@ -325,6 +328,8 @@ namespace Lorrania.PreventiveMaintenance
                         int weeks = 0;
                         if (meterWeeklyConsuming > 0)
                             weeks = cycleRepeats / meterWeeklyConsuming;
+                        else if (isGenerateWorkOrderInRange)
+                            return estimation ? 0 : -1;
 
                         startFrom = startFrom.AddDays(7 * weeks);
                         double remainingHours = (double)cycleRepeats % meterWeeklyConsuming / meterWeeklyConsuming;
@@ -351,7 +356,7 @@ namespace Lorrania.PreventiveMaintenance
                                 extendedCycleDate++;
                                 count++;
                                 if (count > 365)
-                                    return 0;
+                                    return estimation ? 0 : -1;
                             }
                         }
                         else if (machine != null)
@@ -362,14 +367,14 @@ namespace Lorrania.PreventiveMaintenance
                                 extendedCycleDate++;
                                 count++;
                                 if (count > 365)
-                                    return 0;
+                                    return estimation ? 0 : -1;
                             }
                         }
                     }
                 }
                 else
                 {
-                    return 0;
+                    return estimation ? 0 : -1;
                 }
                 
                 if (!estimation)
