@@ -428,9 +428,9 @@ namespace Lorrania.PreventiveMaintenance
                 dueBy = MachineMaintenanceSchedule.CycleDueBy.ToString();
             }
             string dueByType = string.Empty;
-            if (MachineMaintenanceSchedule.CycleEstimateDownTimeType != null)
+            if (MachineMaintenanceSchedule.CycleDueByType != null)
             {
-                dueByType = MachineMaintenanceSchedule.CycleEstimateDownTimeType.Description;
+                dueByType = MachineMaintenanceSchedule.CycleDueByType.Description;
             }
             this.cycleTypeDescription2Label.Content = "Repeat every " + repeats + " " + repeatType + " at " + startAt + " for " + dueBy + " " + dueByType;
         }
