@@ -659,7 +659,7 @@ namespace Lorrania.PreventiveMaintenance
 
 					tempMachineMaintenanceScheduleRequest.CopyIncludeChildrenFrom(machineMaintenanceScheduleRequest);
 
-					returnBusinessEntity = machineMaintenanceScheduleRequest;
+					returnBusinessEntity = tempMachineMaintenanceScheduleRequest;
 				}
 				else
 				{
@@ -756,7 +756,7 @@ namespace Lorrania.PreventiveMaintenance
 
 			if (machineMaintenanceScheduleRequest != null)
 			{
-				machineMaintenanceScheduleRequestsList.Add(MachineMaintenanceScheduleRequest);
+				machineMaintenanceScheduleRequestsList.Add(machineMaintenanceScheduleRequest);
 			}
 
 			return machineMaintenanceScheduleRequestsList;
