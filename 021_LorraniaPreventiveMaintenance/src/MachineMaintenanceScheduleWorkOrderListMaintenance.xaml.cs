@@ -299,6 +299,7 @@ namespace Lorrania.PreventiveMaintenance
         {
             var department = departmentComboBox.ComboBox.SelectedItem as Department;
             LoadEmployeeComboBoxData(department);
+            _employee = employeeComboBox.ComboBox.SelectedItem as User;
         }
 
         /// <summary>
@@ -1045,7 +1046,10 @@ namespace Lorrania.PreventiveMaintenance
                     {
                         return false;
                     }
-                    if (newMachineMaintenanceScheduleWorkOrder.Machine.Site != null && !newMachineMaintenanceScheduleWorkOrder.Machine.Site.Equals(_site))
+                }
+                if (_site != null)
+                {
+                    if (newMachineMaintenanceScheduleWorkOrder.Machine == null || !_site.Equals(newMachineMaintenanceScheduleWorkOrder.Machine.Site))
                     {
                         return false;
                     }
@@ -1145,7 +1149,7 @@ namespace Lorrania.PreventiveMaintenance
             {
                 MachineMaintenanceScheduleWorkOrder machineMaintenanceScheduleWorkOrderAfter = returnData as MachineMaintenanceScheduleWorkOrder;
                 app = new Appointment();
-                app.Subject = machineMaintenanceScheduleWorkOrderAfter.Description;
+                app.Subject = machineMaintenanceScheduleWorkOrderAfter.Machine != null ? machineMaintenanceScheduleWorkOrderAfter.Machine.MachineDescription : machineMaintenanceScheduleWorkOrderAfter.Description;
 
                 if (machineMaintenanceScheduleWorkOrderAfter.ProjectedStartDate != null)
                 {
