@@ -172,14 +172,14 @@ namespace Lorrania.PreventiveMaintenance
             // returns null.
             if (pmPlan != null)
             {
-                // A new or changed reading is returned as the same instance, which keeps unsaved
+                // A new or changed reading is returned as a copy, which keeps unsaved
                 // edits; an unchanged one is reloaded from the manager by Id, so the dialog shows
                 // the stored values.
                 if (pmPlan.IsNew || pmPlan.IsChanged)
                 {
                     MachineUsageReading copiedData = new MachineUsageReading();
                     copiedData.CopyIncludeChildrenFrom(pmPlan);
-                    data = pmPlan;                    
+                    data = copiedData;
                 }
                 else if (_machineUsageReadingManager != null)
                 {
