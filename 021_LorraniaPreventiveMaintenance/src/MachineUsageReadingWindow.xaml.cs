@@ -276,6 +276,13 @@ namespace Lorrania.PreventiveMaintenance
             {
                 LoadMachineUsageListView();
             }
+            else
+            {
+                // Clear DataSource
+                machineUsageListView.ItemsSource = null;
+                _machineUsageReading = null;
+                this.SetMainButtonsStatus();
+            }
         }
 
         /// <summary>
@@ -369,7 +376,8 @@ namespace Lorrania.PreventiveMaintenance
             int itemCount = machineUsageListView.Items.Count;
             if (itemCount == 0)
             {
-                addMachineUsageButton.IsEnabled = _machine == null ? false : true;
+                addMachineUsageButton.IsEnabled = _machine != null &&
+                    (this.MaintenancePermission.AddPrivilege != null && this.MaintenancePermission.AddPrivilege.Value);
                 editMachineUsageButton.IsEnabled = false;
                 deleteMachineUsageButton.IsEnabled = false;
             }
