@@ -139,7 +139,7 @@ namespace Lorrania.PreventiveMaintenance
                 {
                     MachineMaintenanceRequiredItem newData = new MachineMaintenanceRequiredItem();
                     newData.CopyIncludeChildrenFrom(currentData);
-                    data = currentData;
+                    data = newData;
                 }
                 else
                 {
@@ -182,7 +182,7 @@ namespace Lorrania.PreventiveMaintenance
 
         protected override void CorrectSaveData()
         {
-            if (actualQuantityTextBox.Value != null && unitPriceTextBox.Value != null)
+            if (_showActualQuantity && actualQuantityTextBox.Value != null && unitPriceTextBox.Value != null)
             {
                 extendedPriceTextBox.Value = Convert.ToDecimal(actualQuantityTextBox.Value) *
                     Convert.ToDecimal(unitPriceTextBox.Value);
