@@ -77,7 +77,9 @@ namespace Lorrania.PreventiveMaintenance.WorkFlow
                 {
                     if (machineMaintenanceCycleType != null && intCycleEstimateDownTime > -1)
                     {
-                        machine.AvailableIn = machineMaintenanceCycleType.GetDueByDateTime(DateTime.Now, intCycleEstimateDownTime);
+                        machine.AvailableIn = (currentMachineMaintenanceScheduleWorkOrderStatusCode == "005" || currentMachineMaintenanceScheduleWorkOrderStatusCode == "006")
+                            ? DateTime.Now
+                            : machineMaintenanceCycleType.GetDueByDateTime(DateTime.Now, intCycleEstimateDownTime);
                         switch (currentMachineMaintenanceScheduleWorkOrderStatusCode)
                         {
                             case "003":
