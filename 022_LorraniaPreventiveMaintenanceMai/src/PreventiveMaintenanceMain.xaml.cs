@@ -44,6 +44,8 @@ namespace Lorrania.PreventiveMaintenanceMain
             LoadUserContext(null, true);
 
             LorraniaUserContext currentUserContext = UIManager.CurrentUserContext;
+            if (currentUserContext == null)
+                return;
 
             Version currentAssemblyVersion = Assembly.GetExecutingAssembly().GetName().Version;
 
