@@ -73,6 +73,8 @@ namespace Lorrania.PurchaseOrders
                     popupNotifyCommentCheckBox.IsEnabled = MaintenancePermission.AddPrivilege == true;
                     notifyCommentTextBox.IsEnabled = MaintenancePermission.AddPrivilege == true;
                     freightChargeTextBox.IsEnabled = MaintenancePermission.AddPrivilege == true;
+                    commentTextBoxEditButton.IsEnabled = MaintenancePermission.AddPrivilege == true;
+                    notifyCommentTextBoxEditButton.IsEnabled = MaintenancePermission.AddPrivilege == true;
                 }
                 else
                 {
