@@ -694,7 +694,7 @@ namespace Lorrania.PurchaseOrders
                 }
 
                 if (this.searchPostDateRangePicker.EndDate != null) {
-                    this._criteria.PostDateRangeTo = (DateTime)this.searchPostDateRangePicker.EndDate;
+                    this._criteria.PostDateRangeTo = ((DateTime)this.searchPostDateRangePicker.EndDate).AddDays(1);
                 }
 
                 if (this._criteria.PostDateRangeTo < this._criteria.PostDateRangeFrom) {
