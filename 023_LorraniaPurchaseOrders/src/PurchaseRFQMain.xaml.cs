@@ -450,11 +450,11 @@ namespace Lorrania.PurchaseOrders
                 {
                     editButton.IsEnabled = this.MaintenancePermission.ModifyPrivilege == true;
 
-                    saveButton.IsEnabled = false;
+                    saveButton.IsEnabled = IsEdit && this.MaintenancePermission.ModifyPrivilege == true;
 
                     deleteButton.IsEnabled = false;
 
-                    submitButton.IsEnabled = false;
+                    submitButton.IsEnabled = IsEdit && this.MaintenancePermission.ModifyPrivilege == true;
 
                     addSupplierButton.IsEnabled = false;
 
@@ -1631,8 +1631,6 @@ namespace Lorrania.PurchaseOrders
                 DateTime dtsearhDateRangeFrom = (DateTime)activityDateRangePicker.StartDate;
 
                 DateTime dtsearhDateRangeTo = (DateTime)activityDateRangePicker.EndDate;
-
-                dtsearhDateRangeTo = dtsearhDateRangeTo.AddDays(1);
 
                 if (dtsearhDateRangeTo < dtsearhDateRangeFrom)
                 {
