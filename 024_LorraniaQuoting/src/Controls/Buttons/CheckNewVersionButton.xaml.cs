@@ -26,10 +26,11 @@ namespace Lorrania.Quoting.Controls.Buttons
         {
             try
             {
-                WebClient webClient = new WebClient();
-                Stream strm = webClient.OpenRead("http://updates.example/quoteit/version.php");
+                using (WebClient webClient = new WebClient())
+                using (Stream strm = webClient.OpenRead("http://updates.example/quoteit/version.php"))
 
-                StreamReader sr = new StreamReader(strm);
+                using (StreamReader sr = new StreamReader(strm))
+                {
                 // Peek returns -1 on an empty response, so the handler then ends silently with no
                 // message at all.
                 if (sr.Peek() >= 0)
@@ -56,6 +57,7 @@ namespace Lorrania.Quoting.Controls.Buttons
                         MessageBox.Show("You are using the latest version!", "Message", MessageBoxButton.OK, 
                             MessageBoxImage.Asterisk);
                     }
+                }
                 }
 
             }
