@@ -138,7 +138,7 @@ namespace Lorrania.Quoting
             LoadOperationDataGrid();
             LoadBomDataGrid();
 
-            base.LoadControlsDataForCreateNew();
+            base.LoadControlsDataForOpenExist();
         }
 
         private void LoadOperationDataGrid()
