@@ -247,7 +247,8 @@ namespace Lorrania.Quoting
             {
                 bool quoteMarkupMaterialPercentageShow = false;
 
-                if (UserContext.CurrentDivision.DivisionParameter.DoNotShowMarkupsOnIndividualBOMItems != null)
+                if (UserContext.CurrentDivision.DivisionParameter != null &&
+                    UserContext.CurrentDivision.DivisionParameter.DoNotShowMarkupsOnIndividualBOMItems != null)
                 {
                     bool? doNotShowMarkupsOnIndividualBOMItems = UserContext.CurrentDivision.DivisionParameter.DoNotShowMarkupsOnIndividualBOMItems;
 
