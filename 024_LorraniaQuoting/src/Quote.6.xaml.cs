@@ -80,6 +80,7 @@ namespace Lorrania.Quoting
             catch (Exception ex)
             {
                 LorraniaClientUIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", ex.ToString()));
+                return;
             }
 
             // Open Item if new Item
@@ -298,8 +299,9 @@ namespace Lorrania.Quoting
                     if (ret)
                         OpenExistChildQuote(_childQuote);
                 }
-                catch
+                catch (Exception ex)
                 {
+                    LorraniaClientUIManager.UIManager.ShowErrorMessageBox(ex.Message);
                 }
             }
         }
