@@ -269,7 +269,7 @@ namespace Lorrania.Quoting
             binding.Mode = BindingMode.OneWay;
             piecePriceColumn.Binding = binding;
             piecePriceColumn.Width = DataGridLength.Auto;
-            this.billOfMaterialListDataGrid.Columns.Insert(index, piecePriceColumn);
+            this.billOfMaterialListDataGrid.Columns.Insert(index++, piecePriceColumn);
 
             LorraniaDataGridQuantityColumn quantityRequiredColumn = new LorraniaDataGridQuantityColumn();
             quantityRequiredColumn.Header =
