@@ -623,7 +623,7 @@ namespace Lorrania.Quoting
 		
 		void SearchVendor()
 		{
-			var item = _masterQuote.Item;
+			var item = QuoteAssembly.Item;
 			if (item == null)
 			{
 				return;
