@@ -284,9 +284,9 @@ namespace Lorrania.Quoting
 
         private void PartLengthTextBox_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.Key == Key.Return || e.Key == Key.Enter || e.Key == Key.Tab)
+            if ((e.Key == Key.Return || e.Key == Key.Enter || e.Key == Key.Tab) && _addQuoteAssembly != null)
             {
-                this._addQuoteAssembly.QuantityRequired = (decimal)quantityTextBox.Value;
+                this._addQuoteAssembly.QuantityRequired = (decimal?)quantityTextBox.Value;
 
                 //NOTE: to avoid error "Nullable object must have a value" 
                 if (partLengthTextBox.Value != null)
