@@ -727,7 +727,7 @@ namespace Lorrania.Quoting
                     }
 
                     // Get value for special variables
-                    if (operationFormulaVariable.OperationFormulaVariableType != null && operationFormulaVariable.OperationFormulaVariableType.Code != null)
+                    if (_currentQuoteItem != null && operationFormulaVariable.OperationFormulaVariableType != null && operationFormulaVariable.OperationFormulaVariableType.Code != null)
                     {
                         string operationFormulaVariableCode = operationFormulaVariable.OperationFormulaVariableType.Code;
                         decimal? value = 0;
@@ -2196,11 +2196,11 @@ namespace Lorrania.Quoting
                 conCurrentMachinesDataGrid.SelectedItem = conCurrentMachinesDataGrid.CurrentItem;
             }
 
+            IsProcessing = false;
+
             // Recalculate all
             RecalculateSetupInformation();
             RecalculateRunInformation();
-
-            IsProcessing = false;
 
             ChangeEditStatus();
 
@@ -2224,6 +2224,12 @@ namespace Lorrania.Quoting
             IsProcessing = true;
 
             machineListView.ItemsSource = null;
+
+            if (QuoteAssembly == null)
+            {
+                IsProcessing = false;
+                return;
+            }
 
             if (QuoteAssembly.QuoteAssemblyMachineList == null)
             {
