@@ -232,7 +232,7 @@ namespace Lorrania.Quoting
                 case 1:
                     if (line1QuantityTextBox.Value != null)
                     {
-                        line1DeliveryTextBox.Value = 1;
+                        line1DeliveryTextBox.Value = line1DeliveryTextBox.Value ?? 1m;
                     }
                     else
                     {
@@ -243,7 +243,7 @@ namespace Lorrania.Quoting
                 case 2:
                     if (line2QuantityTextBox.Value != null)
                     {
-                        line2DeliveryTextBox.Value = 1;
+                        line2DeliveryTextBox.Value = line2DeliveryTextBox.Value ?? 1m;
                     }
                     else
                     {
@@ -254,7 +254,7 @@ namespace Lorrania.Quoting
                 case 3:
                     if (line3QuantityTextBox.Value != null)
                     {
-                        line3DeliveryTextBox.Value = 1;
+                        line3DeliveryTextBox.Value = line3DeliveryTextBox.Value ?? 1m;
                     }
                     else
                     {
@@ -265,7 +265,7 @@ namespace Lorrania.Quoting
                 case 4:
                     if (line4QuantityTextBox.Value != null)
                     {
-                        line4DeliveryTextBox.Value = 1;
+                        line4DeliveryTextBox.Value = line4DeliveryTextBox.Value ?? 1m;
                     }
                     else
                     {
@@ -276,7 +276,7 @@ namespace Lorrania.Quoting
                 case 5:
                     if (line5QuantityTextBox.Value != null)
                     {
-                        line5DeliveryTextBox.Value = 1;
+                        line5DeliveryTextBox.Value = line5DeliveryTextBox.Value ?? 1m;
                     }
                     else
                     {
@@ -287,7 +287,7 @@ namespace Lorrania.Quoting
                 case 6:
                     if (line6QuantityTextBox.Value != null)
                     {
-                        line6DeliveryTextBox.Value = 1;
+                        line6DeliveryTextBox.Value = line6DeliveryTextBox.Value ?? 1m;
                     }
                     else
                     {
@@ -298,7 +298,7 @@ namespace Lorrania.Quoting
                 case 7:
                     if (line7QuantityTextBox.Value != null)
                     {
-                        line7DeliveryTextBox.Value = 1;
+                        line7DeliveryTextBox.Value = line7DeliveryTextBox.Value ?? 1m;
                     }
                     else
                     {
@@ -309,7 +309,7 @@ namespace Lorrania.Quoting
                 case 8:
                     if (line8QuantityTextBox.Value != null)
                     {
-                        line8DeliveryTextBox.Value = 1;
+                        line8DeliveryTextBox.Value = line8DeliveryTextBox.Value ?? 1m;
                     }
                     else
                     {
@@ -320,7 +320,7 @@ namespace Lorrania.Quoting
                 case 9:
                     if (line9QuantityTextBox.Value != null)
                     {
-                        line9DeliveryTextBox.Value = 1;
+                        line9DeliveryTextBox.Value = line9DeliveryTextBox.Value ?? 1m;
                     }
                     else
                     {
@@ -331,7 +331,7 @@ namespace Lorrania.Quoting
                 case 10:
                     if (line10QuantityTextBox.Value != null)
                     {
-                        line10DeliveryTextBox.Value = 1;
+                        line10DeliveryTextBox.Value = line10DeliveryTextBox.Value ?? 1m;
                     }
                     else
                     {
