@@ -369,13 +369,23 @@ namespace Lorrania.Quoting {
 
             if (RequestForQuoteLineQuantity.PriceType.Code == "002") {
                 //Editable Price
-                if ((sender.GetType() == typeof(LorraniaCurrencyTextBox)) && (RequestForQuoteLineQuantity.Cost != 0)) {
+                bool useMarkup = (UserContext.CurrentDivision.DivisionParameter != null) && (UserContext.CurrentDivision.DivisionParameter.UseMarkup == true);
+
+                if ((sender.GetType() == typeof(LorraniaCurrencyTextBox)) && useMarkup && (RequestForQuoteLineQuantity.Cost != 0)) {
                     RequestForQuoteLineQuantity.MarkupPercentage = ((RequestForQuoteLineQuantity.Price - RequestForQuoteLineQuantity.Cost) / RequestForQuoteLineQuantity.Cost) * (decimal)100;
+                }
+                else if ((sender.GetType() == typeof(LorraniaCurrencyTextBox)) && !useMarkup && (RequestForQuoteLineQuantity.Price != 0)) {
+                    RequestForQuoteLineQuantity.MarkupPercentage = ((RequestForQuoteLineQuantity.Price - RequestForQuoteLineQuantity.Cost) / RequestForQuoteLineQuantity.Price) * (decimal)100;
                 }
 
                 if (sender.GetType() == typeof(LorraniaPercentTextBox)) {
                     //markupPercentage
-                    RequestForQuoteLineQuantity.Price = RequestForQuoteLineQuantity.Cost + ((RequestForQuoteLineQuantity.MarkupPercentage / (decimal)100) * RequestForQuoteLineQuantity.Cost);
+                    if (useMarkup) {
+                        RequestForQuoteLineQuantity.Price = RequestForQuoteLineQuantity.Cost + ((RequestForQuoteLineQuantity.MarkupPercentage / (decimal)100) * RequestForQuoteLineQuantity.Cost);
+                    }
+                    else if (RequestForQuoteLineQuantity.MarkupPercentage != 100) {
+                        RequestForQuoteLineQuantity.Price = RequestForQuoteLineQuantity.Cost / ((decimal)1 - (RequestForQuoteLineQuantity.MarkupPercentage / (decimal)100));
+                    }
                 }
             }
             else {
