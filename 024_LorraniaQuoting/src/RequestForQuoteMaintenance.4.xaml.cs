@@ -44,6 +44,10 @@ namespace Lorrania.Quoting
                     draftRequestForQuoteButton.IsEnabled = false;
 
                     createSalesOrderButton.IsEnabled = false;
+
+                    addLineByItemButton.IsEnabled = false;
+                    addLineByQuoteButton.IsEnabled = false;
+                    approveLineButton.IsEnabled = false;
                 }
                 else
                 {
@@ -123,6 +127,12 @@ namespace Lorrania.Quoting
                             openQuoteButton.IsEnabled = (_requestForQuoteLine.Quote != null);
                             updateQuantitiesFromQuoteButton.IsEnabled = (_requestForQuoteLine.Quote != null);
                         }
+                    }
+                    else
+                    {
+                        addLineByItemButton.IsEnabled = false;
+                        addLineByQuoteButton.IsEnabled = false;
+                        approveLineButton.IsEnabled = false;
                     }
                 }
             }
