@@ -770,7 +770,7 @@ namespace Lorrania.Quoting
                     {
                         Lorrania.Client.UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("RequestForQuoteMaintenance", "NoQuoteOnLineItem"));
                     }
-                    else if (rfqLine.QuoteCompleted.HasValue)
+                    else
                     {
                         Lorrania.Client.UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("RequestForQuoteMaintenance", "ApproveLineItemFailQuoteCompleted"));
                     }
@@ -806,7 +806,7 @@ namespace Lorrania.Quoting
 
                 requestForQuoteLine.QuoteApproved = true;
                 requestForQuoteLine.IsChanged = true;
-                if (!SaveRequestForQuoteLineData(ref requestForQuoteLine))
+                if (!RequestForQuote.IsNew && !SaveRequestForQuoteLineData(ref requestForQuoteLine))
                 {
                     return;
                 }
