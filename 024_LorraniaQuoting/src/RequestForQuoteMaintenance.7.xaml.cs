@@ -53,8 +53,9 @@ namespace Lorrania.Quoting
                     }
                     transaction.Complete();
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    Lorrania.Client.UIManager.UIManager.ShowErrorMessageBox(ex.ToString());
                 }
             }
 
@@ -207,6 +208,8 @@ namespace Lorrania.Quoting
             {
                 project = _projectManager.FindById(project.ProjectPK);
                 RequestForQuote.Project = project;
+                RequestForQuote.IsChanged = true;
+                ChangeEditStatus();
             }
         }
         #endregion
@@ -350,15 +353,18 @@ namespace Lorrania.Quoting
         {
             if (CopyQuantityFromQuote(quote))
             {
-                RequestForQuoteLine copiedRequestForQuoteLine = _requestForQuoteLineManager.FindById(_requestForQuoteLine.Id);
+                if (_requestForQuoteLine.IsNew == false)
+                {
+                    RequestForQuoteLine copiedRequestForQuoteLine = _requestForQuoteLineManager.FindById(_requestForQuoteLine.Id);
 
-                IsProcessing = true;
-                RequestForQuote.ReplaceRequestForQuoteLine(_requestForQuoteLine, copiedRequestForQuoteLine);
+                    IsProcessing = true;
+                    RequestForQuote.ReplaceRequestForQuoteLine(_requestForQuoteLine, copiedRequestForQuoteLine);
 
-                this.requestForQuoteLinesDataGrid.SelectedItem = copiedRequestForQuoteLine;
-                _requestForQuoteLine = copiedRequestForQuoteLine;
+                    this.requestForQuoteLinesDataGrid.SelectedItem = copiedRequestForQuoteLine;
+                    _requestForQuoteLine = copiedRequestForQuoteLine;
 
-                IsProcessing = false;
+                    IsProcessing = false;
+                }
 
                 if (RequestForQuote.IsNew)
                 {
