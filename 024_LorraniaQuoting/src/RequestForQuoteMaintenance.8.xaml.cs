@@ -545,7 +545,7 @@ namespace Lorrania.Quoting {
 			set {
 				initialRequestForQuoteData = value.GeneratedCopy();
 				requestForQuoteData = value;
-				requestForQuoteListViewModel.ListObject = requestForQuoteListObject;
+				RequestForQuoteListViewModel.ListObject = RequestForQuoteListObject;
 				requestForQuoteInformationGrid.DataContext = requestForQuoteData;
 				lineItemsInformationGrid.DataContext = requestForQuoteData;
 				summaryGrid.DataContext = requestForQuoteData;
@@ -633,7 +633,9 @@ namespace Lorrania.Quoting {
 		void RequestForQuoteRefreshFields() {
 			List<CustomerOrProspect> customerOrProspectList = Service.Cache.GetList<CustomerOrProspect>();
 			customerTextBox.ItemsSource = customerOrProspectList;
-			followUpDateDatePicker.SelectedDate = DateTime.Now.ToDateTime().Date.AddDays(14);
+			if (requestForQuoteData.IsNew) {
+				followUpDateDatePicker.SelectedDate = DateTime.Now.ToDateTime().Date.AddDays(14);
+			}
 			foreach (var statusComboBoxItem in searchRequestForQuoteStatusComboBox.Items) {
 				RequestForQuoteSearchComboBoxItem searchRequestForQuoteStatusComboBoxItem
 					= statusComboBoxItem as RequestForQuoteSearchComboBoxItem;
@@ -723,7 +725,7 @@ namespace Lorrania.Quoting {
 			if (sender is LorraniaTextBox) {
 				LorraniaTextBox senderTextBox = sender as LorraniaTextBox;
 				requestForQuote = senderTextBox.DataContext as RequestForQuote;
-				if (decimalValueComparer.Equals(requestForQuoteData.DecimalValue, senderTextBox.GetDecimalValue())) {
+				if (!decimalValueComparer.Equals(requestForQuoteData.DecimalValue, senderTextBox.GetDecimalValue())) {
 					if (SetValue<decimal?>(requestForQuoteData, senderTextBox.Tag as string, senderTextBox.GetDecimalValue)) {
 						requestForQuoteData.RecordChanged = true;
 					}
@@ -733,7 +735,7 @@ namespace Lorrania.Quoting {
 			if (sender is LorraniaAdvTextBox) {
 				LorraniaAdvTextBox senderAdvTextBox = sender as LorraniaAdvTextBox;
 				requestForQuote = senderAdvTextBox.DataContext as RequestForQuote;
-				if (dateTimeFullComparer.Equals(requestForQuoteData.DateTime, senderAdvTextBox.GetDateTime())) {
+				if (!dateTimeFullComparer.Equals(requestForQuoteData.DateTime, senderAdvTextBox.GetDateTime())) {
 					if (SetValue<DateTime?>(requestForQuoteData, senderAdvTextBox.Tag as string, senderAdvTextBox.GetDateTime)) {
 						requestForQuoteData.RecordChanged = true;
 					}
@@ -803,7 +805,7 @@ namespace Lorrania.Quoting {
 			customerOrProspectLookUp.Title = "Select Customer";
 			customerOrProspectLookUp.Owner = this.OwningParent;
 			bool? result = customerOrProspectLookUp.ShowDialog();
-			if (result != null) {
+			if (result == true) {
 				customerTextBox.ItemsSource = customerOrProspectLookUp.SelectedCustomerOrProspectList;
 				if (customerOrProspectLookUp.SelectedCustomerOrProspectList == null ||
 					customerOrProspectLookUp.SelectedCustomerOrProspectList.Count == 0) {
@@ -839,7 +841,12 @@ namespace Lorrania.Quoting {
 		}
 
 		private void ShowCustomerSummaryButton_Click(Object sender, RoutedEventArgs e) {
-			OwningParent.RightContent = new CustomerSummaryView((customerTextBox.SelectedItem as CustomerOrProspectSelectionValue).Key);
+			CustomerOrProspectSelectionValue selectedCustomer = customerTextBox.SelectedItem as CustomerOrProspectSelectionValue;
+			if (selectedCustomer == null) {
+				ShowErrorWindow("Customer Not Set.");
+				return;
+			}
+			OwningParent.RightContent = new CustomerSummaryView(selectedCustomer.Key);
 			OwningParent.FocusRightContent();
 		}
 
@@ -994,8 +1001,9 @@ namespace Lorrania.Quoting {
 					}
 					buyerTextBox.ItemsSource = buyerList;
 					if (isSelectedBuyer) {
-						buyerTextBox.SelectedItem = buyerList[0];
-						requestForQuoteData.BuyerKey = buyerList[0].Key;
+						BuyerSelectionValue matchingBuyer = buyerList.FirstOrDefault(b => selectedBuyer != null && b.Key == selectedBuyer.Key) ?? buyerList[0];
+						buyerTextBox.SelectedItem = matchingBuyer;
+						requestForQuoteData.BuyerKey = matchingBuyer.Key;
 						buyerTextBox.Text = string.Empty;
 						requestForQuoteData.RecordChanged = true;
 					} else {
@@ -1086,7 +1094,7 @@ namespace Lorrania.Quoting {
 				servicesPool.Service.BusinessRuleManager.AddFailedBusinessRuleMessage(
 						"Statuses not valid for add line by "
 						+ "RequestForQuote: "
-						+ "RequestForQuote status:" + ((RequestForQuote)DataContext).RequestForQuoteStatus
+						+ "RequestForQuote status:" + (requestForQuote == null ? string.Empty : requestForQuote.RequestForQuoteStatus.ToString())
 					);
 				Service.ShowCannotPerformTaskWindow(servicesPool.Service.BusinessRuleManager.FailedBusinessRuleMessage, this.OwningParent);
 			}
@@ -1105,9 +1113,9 @@ namespace Lorrania.Quoting {
 							"  Approve All Lines?  " + servicesPool.Service.BusinessRuleManager.FailedBusinessRuleMessage,
 						"Information.", MessageBoxButton.YesNoCancel, MessageBoxImage.Question);
 				if (messageBoxResult == MessageBoxResult.Yes) {
-					requestForQuoteLinesDataGrid.ClearSelection();
-					requestForQuoteLinesDataGrid.ApproveLines();
 					requestForQuoteLinesDataGrid.SelectAll();
+					requestForQuoteLinesDataGrid.ApproveLines();
+					requestForQuoteLinesDataGrid.ClearSelection();
 				}
 			} else {
 				servicesPool.Service.BusinessRuleManager.AddFailedBusinessRuleMessage(
