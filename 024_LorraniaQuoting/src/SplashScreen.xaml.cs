@@ -40,7 +40,7 @@ namespace Lorrania.Quoting
         /// </summary>
         public override void Initialize()
         {
-            this.versionLabel.Content = LorraniaGUILanguage.GetGUIText("Common", "Version") + ": " + 2011.1018;
+            this.versionLabel.Content = LorraniaGUILanguage.GetGUIText("Common", "Version") + ": " + 2011.1018.ToString(System.Globalization.CultureInfo.InvariantCulture);
             this.customerLabel.Content = LorraniaGUILanguage.GetGUIText("Common", "LicenseCustomer") + ": " + this._customerName;
             Fade();  // fades this window in.
 
