@@ -258,10 +258,10 @@ namespace Lorrania.Quoting.UIManager
             QuoteAssembly returnData = null;
             string text = LorraniaGUILanguage.GetGUIText("QuoteBillOfMaterialDetail", "Title");
 
-            if (currentItem != null)
+            if (currentItem != null && currentItem.ItemType != null)
             {
                 ItemType currentItemType = CachedData.ItemTypeList.Where(it => it.Code == currentItem.ItemType.Code).FirstOrDefault();
-                switch (currentItemType.Code)
+                switch (currentItemType != null ? currentItemType.Code : null)
                 {
                     case "003":
                     case "006":
