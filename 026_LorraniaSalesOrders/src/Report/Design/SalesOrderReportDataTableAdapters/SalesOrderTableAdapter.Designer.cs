@@ -432,8 +432,8 @@ namespace Lorrania.SalesOrders.Report.Design.SalesOrderReportDataTableAdapters {
                 "il.ItemFK \r\n\t\tLEFT OUTER JOIN Location lc ON il.LocationFK = lc.LocationPK  \r\n" +
                 "\t\tLEFT OUTER JOIN SalesOrderLineLotStatus ls ON lo.SalesOrderLineLotStatusFK = ls.S" +
                 "alesOrderLineLotStatusPK  \r\n\t\tLEFT OUTER JOIN SalesOrderStatus ss ON so.SalesOrderS" +
-                "tatusFK = ss.SalesOrderStatusPK AND li.SalesOrderLineStatusFK = ss.SalesOrderStatu" +
-                "sPK  \r\n\t\tLEFT OUTER JOIN SalesOrderLineItemType lt ON li.SalesOrderLineItemTypeFK " +
+                "tatusFK = ss.SalesOrderStatusPK" +
+                "  \r\n\t\tLEFT OUTER JOIN SalesOrderLineItemType lt ON li.SalesOrderLineItemTypeFK " +
                 "= lt.SalesOrderLineItemTypePK  \r\n\t\tLEFT OUTER JOIN Party pb ON so.BuyerFK = pb.Pa" +
                 "rtyPK  \r\n\t\tLEFT OUTER JOIN WorkOrderJob wj ON li.SalesOrderLinePK = wj.SalesOrderLi" +
                 "neFK AND lo.SalesOrderLineLotPK = wj.SalesOrderLineLotFK  \r\n\t\tLEFT OUTER JOIN Wo" +
