@@ -84,7 +84,7 @@ namespace Lorrania.SalesOrders
                     _activityLogs.Add(LogActivity.CreatedBasicLog("009", SalesOrder.DiscountPercentage.Value.ToString(), _oldDiscount.ToString(), commentsTextBox.Text));
                 }
                 else
-                    SalesOrder.DiscountPercentage = Convert.ToDecimal(discountTextBox.Text);
+                    SalesOrder.DiscountPercentage = _oldDiscount;
             }
 
             CloseWindow();
