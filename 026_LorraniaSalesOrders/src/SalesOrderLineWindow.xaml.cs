@@ -1726,6 +1726,11 @@ namespace Lorrania.SalesOrders
                     Lorrania.Client.UIManager.UIManager.ShowInformationMessageBox(LorraniaGUILanguage.GetGUIText("SalesOrderLineWindow", "KitSucesfullyExplodedDialogMessage"));
                     OpenExist(this.SalesOrderLine);
                 }
+                else
+                {
+                    // Not saved, so the line is not exploded
+                    this.SalesOrderLine.Exploded = false;
+                }
             }
         }
 
@@ -2215,16 +2220,16 @@ namespace Lorrania.SalesOrders
                 return;
             }
             List<ActivityLog> activityLogs = new List<ActivityLog>();
+            // Get the current lot count
+            int salesOrderLineLotCount = this.SalesOrderLine.SalesOrderLineLotList.Count;
             // Open the sales order lot window
             SalesOrderLine salesOrderLine 
-                = Lorrania.SalesOrders.UIManager.UIManager.ShowSalesOrderLotWindow(this.SalesOrderLine, ref _activityLogs);
+                = Lorrania.SalesOrders.UIManager.UIManager.ShowSalesOrderLotWindow(this.SalesOrderLine, ref activityLogs);
             if (salesOrderLine != null)
             {
                 List<SalesOrderLineLot> addedSalesOrderLineLots 
                     = this.SalesOrderLine.SalesOrderLineLotList.Where((SalesOrderLineLot salesOrderLineLot1) 
                                                                                                 => {return salesOrderLineLot1.IsNew; }).ToList();
-                // Get the current lot count
-                int salesOrderLineLotCount = addedSalesOrderLineLots.Count();
                 // If we are editing an existing sales order (but not exploded kit detail data), we reload the order
                 if (this.SalesOrderLine.IsNew == false)
                 {
