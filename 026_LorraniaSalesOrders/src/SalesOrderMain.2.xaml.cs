@@ -128,6 +128,7 @@ namespace Lorrania.SalesOrders
                     correspondenceTypeComboBox.IsEnabled = false;
                     correspondenceTextBox.IsEnabled = false;
                     ediOrderCheckBox.IsEnabled = false;
+                    expediterIntegerUpDown.IsEnabled = false;
                     lorraniaExchangeCheckBox.IsEnabled = false;
                     shippingNotesTextBox.IsEnabled = false;
                     manufacturingNotesTextBox.IsEnabled = false;
@@ -210,7 +211,7 @@ namespace Lorrania.SalesOrders
                 else
                 {
 
-                    resetButton.IsEnabled = false;
+                    saveButton.IsEnabled = false;
                 }
 
                 resetButton.IsEnabled = true;
@@ -280,6 +281,11 @@ namespace Lorrania.SalesOrders
                 {
                     data = _salesOrderManager.FindById(salesOrder.Id);
                 }
+            }
+
+            if (data == null)
+            {
+                return data;
             }
 
             string salesOrderNo = ((SalesOrder)data).Id.ToString();
