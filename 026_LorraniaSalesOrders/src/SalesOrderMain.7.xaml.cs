@@ -97,7 +97,7 @@ namespace Lorrania.SalesOrders
         private void SearchDateRangePicker_StartDateChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
         {
             DateTime date;
-            if (DateTime.TryParse(e.NewValue.ToString(), out date))
+            if (DateTime.TryParse(Convert.ToString(e.NewValue), out date))
             {
                 _viewModel.SalesOrderSearch.OrderDateFrom = date;
             }
@@ -106,7 +106,7 @@ namespace Lorrania.SalesOrders
         private void SearchDateRangePicker_EndDateChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
         {
             DateTime date;
-            if (DateTime.TryParse(e.NewValue.ToString(), out date))
+            if (DateTime.TryParse(Convert.ToString(e.NewValue), out date))
             {
                 _viewModel.SalesOrderSearch.OrderDateUpTo = date;
             }
