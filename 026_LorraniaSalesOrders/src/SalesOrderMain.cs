@@ -543,7 +543,10 @@ namespace Lorrania.SalesOrders
 
                     if (salespersonsListView.Items.Count > 0)
                     {
-                        _index--;
+                        if (_index > 0)
+                        {
+                            _index--;
+                        }
                     }
                     else
                     {
