@@ -134,7 +134,7 @@ namespace Lorrania.SalesOrders
 
 		/// <summary>
 		/// Returns the data object to work with.
-		/// For new data, the given object is returned.
+		/// For new data, a copy of the given object is returned.
 		/// For existing data, the object is reloaded from the service.
 		/// </summary>
 		/// <param name="existData"></param>
@@ -152,7 +152,7 @@ namespace Lorrania.SalesOrders
 					var newEditData = new SalesOrderSalesperson();
 					newEditData.CopyIncludeChildrenFrom(currentData);
 					
-					result = currentData;
+					result = newEditData;
 				}
 				else
 				{
