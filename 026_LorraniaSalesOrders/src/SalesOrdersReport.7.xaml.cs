@@ -183,7 +183,10 @@ namespace Lorrania.SalesOrders
                     }
 
                     _columnHeaders = null;
-                    dataTable.TableName = "ReportDataTable";
+                    if (dataTable != null)
+                    {
+                        dataTable.TableName = "ReportDataTable";
+                    }
                     return dataTable;
 
                 case "046003":
