@@ -131,13 +131,19 @@ namespace Lorrania.Services.Cache
 			// Without a manager the method returns before the list is touched, so the old contents
 			// stay in place.
 			if (manager == null)
+			{
+				IsLoading = false;
 				return;
+			}
 
             // The cached table manager is checked before any data is read, so a missing one stops
             // the load before the list changes.
             ICachedTableManager CachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
             if (CachedTableManager == null)
+            {
+                IsLoading = false;
                 return;
+            }
 
 			var thelist = manager.FindAll();
 			// The field is passed by ref so the helper can assign the field itself as well as work
