@@ -16,11 +16,13 @@ namespace Lorrania.Services.Cache {
 			IsLoading = true;
 			var documentTypeManager = ManagerFactory.GetInstance().GetManager<IDocumentTypeManager>();
 			if (documentTypeManager == null) {
+				IsLoading = false;
 				return;
 			}
 
 			var cachedTableMgr = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
 			if (cachedTableMgr == null) {
+				IsLoading = false;
 				return;
 			}
 
@@ -75,11 +77,13 @@ namespace Lorrania.Services.Cache {
 			IsLoading = true;
 			var employmentTypeManager = ManagerFactory.GetInstance().GetManager<IEmploymentTypeManager>();
 			if (employmentTypeManager == null) {
+				IsLoading = false;
 				return;
 			}
 
 			var cachedTableMgr = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
 			if (cachedTableMgr == null) {
+				IsLoading = false;
 				return;
 			}
 
@@ -133,11 +137,13 @@ namespace Lorrania.Services.Cache {
 			IsLoading = true;
 			var failureTypeManager = ManagerFactory.GetInstance().GetManager<IFailureTypeManager>();
 			if (failureTypeManager == null) {
+				IsLoading = false;
 				return;
 			}
 
 			var cachedTableMgr = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
 			if (cachedTableMgr == null) {
+				IsLoading = false;
 				return;
 			}
 
@@ -191,11 +197,13 @@ namespace Lorrania.Services.Cache {
 			IsLoading = true;
 			var freightCodeManager = ManagerFactory.GetInstance().GetManager<IFreightCodeManager>();
 			if (freightCodeManager == null) {
+				IsLoading = false;
 				return;
 			}
 
 			var cachedTableMgr = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
 			if (cachedTableMgr == null) {
+				IsLoading = false;
 				return;
 			}
 
@@ -249,11 +257,13 @@ namespace Lorrania.Services.Cache {
 			IsLoading = true;
 			var fiscalCalendarManager = ManagerFactory.GetInstance().GetManager<IFiscalCalendarManager>();
 			if (fiscalCalendarManager == null) {
+				IsLoading = false;
 				return;
 			}
 
 			var cachedTableMgr = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
 			if (cachedTableMgr == null) {
+				IsLoading = false;
 				return;
 			}
 
@@ -307,11 +317,13 @@ namespace Lorrania.Services.Cache {
 			IsLoading = true;
 			var generalJournalEntryStatusManager = ManagerFactory.GetInstance().GetManager<IGeneralJournalEntryStatusManager>();
 			if (generalJournalEntryStatusManager == null) {
+				IsLoading = false;
 				return;
 			}
 
 			var cachedTableMgr = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
 			if (cachedTableMgr == null) {
+				IsLoading = false;
 				return;
 			}
 
@@ -365,11 +377,13 @@ namespace Lorrania.Services.Cache {
 			IsLoading = true;
 			var generalLedgerAccountTypeManager = ManagerFactory.GetInstance().GetManager<IGeneralLedgerAccountTypeManager>();
 			if (generalLedgerAccountTypeManager == null) {
+				IsLoading = false;
 				return;
 			}
 
 			var cachedTableMgr = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
 			if (cachedTableMgr == null) {
+				IsLoading = false;
 				return;
 			}
 
@@ -423,11 +437,13 @@ namespace Lorrania.Services.Cache {
 			IsLoading = true;
 			var itemInventoryTransactionTypeManager = ManagerFactory.GetInstance().GetManager<IItemInventoryTransactionTypeManager>();
 			if (itemInventoryTransactionTypeManager == null) {
+				IsLoading = false;
 				return;
 			}
 
 			var cachedTableMgr = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
 			if (cachedTableMgr == null) {
+				IsLoading = false;
 				return;
 			}
 
@@ -481,11 +497,13 @@ namespace Lorrania.Services.Cache {
 			IsLoading = true;
 			var invoiceStatusManager = ManagerFactory.GetInstance().GetManager<IInvoiceStatusManager>();
 			if (invoiceStatusManager == null) {
+				IsLoading = false;
 				return;
 			}
 
 			var cachedTableMgr = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
 			if (cachedTableMgr == null) {
+				IsLoading = false;
 				return;
 			}
 
@@ -539,11 +557,13 @@ namespace Lorrania.Services.Cache {
 			IsLoading = true;
 			var invoiceLineItemTypeManager = ManagerFactory.GetInstance().GetManager<IInvoiceLineItemTypeManager>();
 			if (invoiceLineItemTypeManager == null) {
+				IsLoading = false;
 				return;
 			}
 
 			var cachedTableMgr = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
 			if (cachedTableMgr == null) {
+				IsLoading = false;
 				return;
 			}
 
