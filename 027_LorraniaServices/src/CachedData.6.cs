@@ -20,6 +20,8 @@ namespace Lorrania.Services.Cache
         public static void LoadMachineMaintenanceScheduleTypeList() 
         {
             IsLoading = true;
+            try
+            {
             var MachineMaintenanceScheduleTypeManager = ManagerFactory.GetInstance().GetManager<IMachineMaintenanceScheduleTypeManager>();
             if (MachineMaintenanceScheduleTypeManager == null) return;
             var CachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
@@ -40,7 +42,11 @@ namespace Lorrania.Services.Cache
                     }
                 }
             }
-            IsLoading = false;
+            }
+            finally
+            {
+                IsLoading = false;
+            }
         }
 
 
