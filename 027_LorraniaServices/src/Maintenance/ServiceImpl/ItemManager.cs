@@ -190,7 +190,7 @@ namespace Lorrania.Services.Maintenance.ServiceImpl
                         iItemDivisionManager.Save(iDivision);
 
                         //Create a default Item Inventory Location for the Item
-                        Location loc = item.iDivision.DivisionParameter.Location;
+                        Location loc = item.iDivision.DivisionParameter != null ? item.iDivision.DivisionParameter.Location : null;
                         ItemInventoryLocation iLoc = new ItemInventoryLocation();
                         iLoc.Comment = "DEFAULT LOCATION";
                         iLoc.Container = "NONE";
