@@ -18,7 +18,7 @@ namespace Lorrania.Services
         {
             if (obj1.Text == null || obj1.Text.Length == 0)
             {
-                return 0;
+                return (obj2.Text == null || obj2.Text.Length == 0) ? 0 : -1;
             }
             return obj1.Text.CompareTo(obj2.Text);
         }
