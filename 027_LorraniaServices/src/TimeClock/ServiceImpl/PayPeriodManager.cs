@@ -76,9 +76,9 @@ namespace Lorrania.Services.TimeClock.ServiceImpl
                     return true;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                
+                System.Diagnostics.Trace.TraceError("PostPayPeriod failed: {0}", ex);
                 return false;
             }
         }
