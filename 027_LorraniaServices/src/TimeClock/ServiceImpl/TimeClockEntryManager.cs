@@ -100,6 +100,9 @@ namespace Lorrania.Services.TimeClock.ServiceImpl
             DateTime serverDate = dm.GetServerDate();
 
 
+            if (user != null && user.Shift == null)
+                return TimeClockDictionary.TimeClockEntryError.UserHasNoShift;
+
             TimeClockDictionary.TimeClockEntryError timeClockEntryError = AllowEmployeeClockIn(user, serverDate);
 
             if (timeClockEntryError != TimeClockDictionary.TimeClockEntryError.None)
