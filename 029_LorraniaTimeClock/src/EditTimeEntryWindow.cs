@@ -414,6 +414,7 @@ namespace Lorrania.TimeClock
 
         protected override bool SaveData()
         {
+            string originalManagerComment = TimeClockEntry.ManagerReviewComment;
             if (managerReportTextBox.Text != "")
             {
                 DateTime _now = Util.GetServerDate();
@@ -426,7 +427,7 @@ namespace Lorrania.TimeClock
             TimeClockEntry.ManuallySetLunch = (bool)manualLunchCheckBox.IsChecked;
             if (TimeClockEntry.ManuallySetLunch)
             {
-                decimal lunchHours = (decimal)txtLunchLength.Value;
+                decimal lunchHours = Convert.ToDecimal(txtLunchLength.Value);
                 if (lunchHours <= 0)
                     TimeClockEntry.LunchHours = 0;
                 else
@@ -444,6 +445,7 @@ namespace Lorrania.TimeClock
                 }
                 catch (Exception ex)
                 {
+                    TimeClockEntry.ManagerReviewComment = originalManagerComment;
                     UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", new string[] { ex.ToString() }));
                     IsProcessing = false;
                     return false;
