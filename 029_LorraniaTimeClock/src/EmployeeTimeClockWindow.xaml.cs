@@ -167,6 +167,7 @@ namespace Lorrania.TimeClock
             ObservableCollection<ClockInRibbonListObject> entryListObjects = new ObservableCollection<ClockInRibbonListObject>();
             if(recentRegularEntry == null)
             {
+                clockInButton.IsEnabled = User != null;
                 clockOutButton.IsEnabled = false;
                 lunchInButton.IsEnabled = false;
                 lunchOutButton.IsEnabled = false;
@@ -217,6 +218,7 @@ namespace Lorrania.TimeClock
                     clockOut.ClockInTime = recentRegularEntry.ClockOut.Value;
                     entryListObjects.Add(clockOut);
                     clockOutButton.IsEnabled = false;
+                    lunchOutButton.IsEnabled = false;
                     clockInButton.IsEnabled = true;
                 }
             }
