@@ -92,7 +92,10 @@ namespace Lorrania.TimeClock
             userTimeDataGrid.ItemsSource = null;
 
             if (_defaultEntryType == null)
+            {
+                IsProcessing = false;
                 return;
+            }
 
             List<TimeClockEntry> userTimeEntryList = _timeClockEntryManager.GetTimeClockEntries(
                 _defaultEntryType, User, searchDateRangePicker.StartDate.Value.Date, searchDateRangePicker.EndDate.Value.Date.AddDays(1));
