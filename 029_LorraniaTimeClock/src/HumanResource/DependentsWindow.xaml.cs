@@ -217,7 +217,7 @@ namespace Lorrania.TimeClock.HumanResource
             if (cboRelationship.ComboBox.SelectedItem == null)
             {
                 UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("HRDependentWindow", "MissingRelationShipError"));
-                txtDependentName.Focus();
+                cboRelationship.ComboBox.Focus();
                 return false;
             }
 
