@@ -35,7 +35,7 @@ namespace Lorrania.TimeClock.HumanResource
             txtPhone.TextBox.Text = item.Address;
             txtState.TextBox.Text = item.Address;
             txtZipCode.TextBox.Text = item.Address;
-            txtRelationship.TextBox.Text = item.UserCodeItem.Code;
+            txtRelationship.TextBox.Text = item.UserCodeItem != null ? item.UserCodeItem.Code : string.Empty;
         }
 
         #endregion
