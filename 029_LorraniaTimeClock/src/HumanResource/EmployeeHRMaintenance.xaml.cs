@@ -256,7 +256,7 @@ namespace Lorrania.TimeClock.HumanResource
 
             shownUsers = new ObservableCollection<User>();
 
-            foreach (var user in list.OrderByDescending(user1 => user1.FirstName).ToList())
+            foreach (var user in list.OrderBy(user1 => user1.FirstName).ToList())
             {
                 shownUsers.Add(user);
             }
@@ -1224,6 +1224,10 @@ namespace Lorrania.TimeClock.HumanResource
 
         private void DocumentButton_Click(object sender, RoutedEventArgs e)
         {
+            if (SelectedEmployee == null)
+            {
+                return;
+            }
             DocumentType documentType = CachedData.DocumentTypeList.Where(documentType1 => documentType1.Code == "016").FirstOrDefault();
             GUIUIManager.ShowPickDocumentWindow(SelectedEmployee.Id.ToString(), documentType);
             LoadDocumentAmount();
