@@ -75,7 +75,7 @@ namespace Lorrania.TimeClock.HumanResource
 
                 base.LoadMainListControlData();
             }
-            IsProcessing = true;
+            IsProcessing = false;
         }
 
         protected override void SetupMainListControl()
@@ -136,7 +136,8 @@ namespace Lorrania.TimeClock.HumanResource
 
         private void RemoveItem()
         {
-            DeleteData();
+            if (SelectedItem.IsNew == false && DeleteData() == false)
+                return;
             UserCodeCategory.DeleteUserCodeItem(SelectedItem);
             SelectedItem = null;
             SetBinding();
@@ -335,8 +336,11 @@ namespace Lorrania.TimeClock.HumanResource
                 IsProcessing = true;
                 try
                 {
-                    if (SelectedItem != null)
-                        _userCodeItemManager.Save(SelectedItem);
+                    foreach (UserCodeItem item in UserCodeCategory.UserCodeItemList)
+                    {
+                        item.IsChanged = true;
+                        _userCodeItemManager.Save(item);
+                    }
                     
                     IsEdit = false;
                 }
@@ -452,7 +456,10 @@ namespace Lorrania.TimeClock.HumanResource
             IsProcessing = true;
 
             if (CheckValidItemCode() == false)
+            {
+                IsProcessing = false;
                 return;
+            }
 
             SelectedItem = (UserCodeItem)itemListView.SelectedItem;
 
