@@ -211,7 +211,7 @@ namespace Lorrania.TimeClock.HumanResource
             if (!HRObject.IssuedDate.HasValue)
             {
                 Lorrania.Client.UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("HRWarningWindow", "MissingIssuedDateError"));
-                cboWarningType.Focus();
+                datepickerIsseued.Focus();
                 return false;
             }
             return true;
