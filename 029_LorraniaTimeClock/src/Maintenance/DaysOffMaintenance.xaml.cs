@@ -251,6 +251,15 @@ namespace Lorrania.TimeClock.Maintenance
                 return false;
             }
 
+            // Check date blank.
+            if (!this.dateDatePicker.Value.HasValue)
+            {
+                Lorrania.Client.UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common",
+                    "DateBlankValidationDialogMessage"));
+                this.dateDatePicker.Focus();
+                return false;
+            }
+
             // Check is off day.
             if (DaysOff.IsOffDay(this.dateDatePicker.Value.Value) && this.IsNew)
             {
