@@ -607,6 +607,7 @@ namespace Lorrania.TimeClock.Maintenance
             }
 
             this.EmploymentType.EmploymentTypeAccrualList.Add(this._employmentTypeAccrual);
+            this._accrualListViewIndex = this.EmploymentType.EmploymentTypeAccrualList.Count - 1;
 
             LoadControlsDataForOpenExist();
             SetupControlsForOpenExist();
@@ -629,6 +630,7 @@ namespace Lorrania.TimeClock.Maintenance
 
                 this._employmentTypeAccrual = null;
                 this._oldEmploymentTypeAccrual = null;
+                this._accrualListViewIndex = -1;
 
                 IsEdit = false;
 
