@@ -221,7 +221,7 @@ namespace Lorrania.TimeClock.Maintenance
 
         private void GenerateDateRange()
         {
-            if (_payrollCycle.UserDefined == true)
+            if (_payrollCycle != null && _payrollCycle.UserDefined == true)
                 return;
             DateTime? date = datepickerSelectionDate.Value;
             if (!date.HasValue)
@@ -282,6 +282,8 @@ namespace Lorrania.TimeClock.Maintenance
 
         private void ValidateUsers()
         {
+            if (_payrollCycle == null)
+                return;
             DateTime? StartDate, EndDate;
             if ( _payrollCycle.UserDefined == true )
             {
