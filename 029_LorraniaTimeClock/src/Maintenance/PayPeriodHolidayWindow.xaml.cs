@@ -199,7 +199,7 @@ namespace Lorrania.TimeClock.Maintenance
 
 		private void SetMainButtonsStatus()
 		{
-			saveButton.IsEnabled = true;
+			saveButton.IsEnabled = _maintenancePermission.AccessPrivilege == true;
 		}
 
 		#endregion
@@ -292,8 +292,10 @@ namespace Lorrania.TimeClock.Maintenance
 			
 		private void CloseWindow()
 		{
-			AskToClose();		
-			this.Visibility = Visibility.Hidden;
+			if (AskToClose() == false)
+				return;
+			if (this.IsVisible)
+				this.Visibility = Visibility.Hidden;
 		}
 				
 		private void CloseButton_Click(object sender, RoutedEventArgs e)
@@ -303,7 +305,7 @@ namespace Lorrania.TimeClock.Maintenance
 		public bool AskToClose()
 		{
 			bool allowsToClose = true;
-			if (_isEdit == true)
+			if (_isEdit == true && _maintenancePermission.AccessPrivilege == true)
 			{
 				if (ConfirmSave() == true)
 				{
