@@ -385,6 +385,7 @@ namespace Lorrania.TimeClock.Maintenance
 
             if (PayPeriod == null)
             {
+                IsProcessing = false;
                 return;
             }
 
@@ -760,7 +761,7 @@ namespace Lorrania.TimeClock.Maintenance
 
             overridePostCheckBox.IsChecked = checkBoxChecked;
 
-            if (PayPeriod.Posted.Value && checkBoxChecked == false) //do not print buttons if post period is true.
+            if (PayPeriod.Posted == true && checkBoxChecked == false) //do not print buttons if post period is true.
             {
                 employeeTimeEntryDataGrid.ShowButtons(false, false, false);
             }
@@ -1023,8 +1024,16 @@ namespace Lorrania.TimeClock.Maintenance
                 return;
             }
 
-            ObservableCollection<TimeClockEntry> data = employeeTimeEntryDataGrid.ItemsSource as ObservableCollection<TimeClockEntry>;
-            TimeClockEntry clockInClockOut = data.Where(c => c.ClockIn == null || c.ClockOut == null).FirstOrDefault();
+            TimeClockEntry clockInClockOut = null;
+            foreach (TimeCard card in _timeCardManager.FindByPayPeriod(payperiod.Id) ?? new List<TimeCard>())
+            {
+                List<TimeClockEntry> data = _timeClockEntryManager.FindByTimeCard(card.Id) ?? new List<TimeClockEntry>();
+                clockInClockOut = data.Where(c => c.ClockIn == null || c.ClockOut == null).FirstOrDefault();
+                if (clockInClockOut != null)
+                {
+                    break;
+                }
+            }
             if (clockInClockOut != null)
             {
                 Lorrania.Client.UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("TimeCardMaintenance", "OpenClockInOrOut"));
