@@ -230,14 +230,8 @@ namespace Lorrania.TimeClock.Maintenance
         protected override void LoadSecurityPermissions()
         {
             //Load permissions
-            this._timeEntryPermissions = new SecurityGroupModulePermission
-            {
-                AccessPrivilege = true,
-                AddPrivilege = true,
-                ModifyPrivilege = true,
-                DeletePrivilege = true
-            };
-            
+            this._timeEntryPermissions = Lorrania.Client.Security.Security.GetPermission(UserContext.CurrentUser, UserContext.CurrentDivision, "409", "409002");
+
             base.LoadSecurityPermissions();
         }
 
@@ -447,9 +441,9 @@ namespace Lorrania.TimeClock.Maintenance
                 colIndex++;
             }
 
-            if (_timeEntryPermissions.AccessPrivilege != false)
+            if (_timeEntryPermissions.AccessPrivilege == true)
             {
-                userTimeDataGrid.ShowButtons(false, _timeEntryPermissions.ModifyPrivilege.Value, _timeEntryPermissions.DeletePrivilege.Value);
+                userTimeDataGrid.ShowButtons(false, _timeEntryPermissions.ModifyPrivilege == true, _timeEntryPermissions.DeletePrivilege == true);
             }
             
             userTimeDataGrid.LoadUserPreferences();
