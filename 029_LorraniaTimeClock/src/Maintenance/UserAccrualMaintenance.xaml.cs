@@ -140,6 +140,7 @@ namespace Lorrania.TimeClock.Maintenance
                 if (departmentComboBox.ComboBox.SelectedItem != null)
                 {
                     Department department = (Department)departmentComboBox.ComboBox.SelectedItem;
+                    predicate = predicate.And(user => user.DepartmentFK == department.DepartmentPK);
                 }
 
                 if (shiftComobBox.ComboBox.SelectedItem != null)
