@@ -300,22 +300,22 @@ namespace Lorrania.TimeClock.TimeClockUtil
                     timeEntry.ClockIn = timeEntry.ClockIn.Value.Date;
                     timeEntry.ClockIn = timeEntry.ClockIn.Value.Add(shiftClockIn.Value);
                 }
-                TimeSpan? shiftLunchOut = ShiftLunchOutTime(timeEntry.Shift, timeEntry.LunchOut);
+                TimeSpan? shiftLunchOut = ShiftLunchOutTime(timeEntry.Shift, timeEntry.ClockIn ?? timeEntry.LunchOut);
                 if (timeEntry.LunchOut != null && shiftLunchOut != null)
                 {
-                    timeEntry.LunchOut = timeEntry.LunchOut.Value.Date;
+                    timeEntry.LunchOut = (timeEntry.ClockIn ?? timeEntry.LunchOut).Value.Date;
                     timeEntry.LunchOut = timeEntry.LunchOut.Value.Add(shiftLunchOut.Value);
                 }
-                TimeSpan? shiftLunchIn = ShiftLunchInTime(timeEntry.Shift, timeEntry.LunchIn);
+                TimeSpan? shiftLunchIn = ShiftLunchInTime(timeEntry.Shift, timeEntry.ClockIn ?? timeEntry.LunchIn);
                 if (timeEntry.LunchIn != null && shiftLunchIn != null)
                 {
-                    timeEntry.LunchIn = timeEntry.LunchIn.Value.Date;
+                    timeEntry.LunchIn = (timeEntry.ClockIn ?? timeEntry.LunchIn).Value.Date;
                     timeEntry.LunchIn = timeEntry.LunchIn.Value.Add(shiftLunchIn.Value);
                 }
-                TimeSpan? shiftClockOut = ShiftClockOutTime(timeEntry.Shift, timeEntry.ClockOut);
+                TimeSpan? shiftClockOut = ShiftClockOutTime(timeEntry.Shift, timeEntry.ClockIn ?? timeEntry.ClockOut);
                 if (timeEntry.ClockOut != null && shiftClockOut != null)
                 {
-                    timeEntry.ClockOut = timeEntry.ClockOut.Value.Date;
+                    timeEntry.ClockOut = (timeEntry.ClockIn ?? timeEntry.ClockOut).Value.Date;
                     timeEntry.ClockOut = timeEntry.ClockOut.Value.Add(shiftClockOut.Value);
                 }
                 if (timeEntry.LunchOut != null && shiftClockIn != null && shiftLunchOut != null)
