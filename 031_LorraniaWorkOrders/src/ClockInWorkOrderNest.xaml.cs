@@ -271,9 +271,9 @@ namespace Lorrania.WorkOrders {
 			workOrderProgramsDataGrid.Columns.Insert(columnDisplayIndex, quantityIssuedColumn);
 			columnDisplayIndex += 1;
 
-			//Extended Weight
+			//Estimated Hours
 			var estimatedHoursColumn = new LorraniaDataGridDecimalColumn {
-				Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "ExtendedWeightShort")),
+				Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "EstimatedHoursShort")),
 				ColumnMode = Lorrania.Controls.ColumnMode.Fixed,
 				Binding = new Binding("EstimatedHours"),
 				Width = DataGridLength.Auto
@@ -413,7 +413,7 @@ namespace Lorrania.WorkOrders {
 
 				//Piece Number: Pegar no Work Order Release caso exista
 				WorkOrderRelease workOrderRelease = null;
-				if (currentWorkOrderAssembly.WorkOrderReleaseFK != null) workOrderRelease = _workOrderReleaseManager.FindById((int) currentWorkOrderAssembly.WorkOrderReleaseFK);
+				if (currentWorkOrderAssembly != null && currentWorkOrderAssembly.WorkOrderReleaseFK != null) workOrderRelease = _workOrderReleaseManager.FindById((int) currentWorkOrderAssembly.WorkOrderReleaseFK);
 
 
 				//Helper
