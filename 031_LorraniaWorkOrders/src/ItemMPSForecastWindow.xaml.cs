@@ -194,6 +194,10 @@ namespace Lorrania.WorkOrders
                 ItemMPSForecast = _itemMPSForecastManager.FindById(ItemMPSForecast.Id);
                 if (isNewData)
                 {
+                    if (itemMPSForecastCollection == null)
+                    {
+                        itemMPSForecastCollection = new ObservableCollection<ItemMPSForecast>();
+                    }
                      itemMPSForecastCollection.Add(ItemMPSForecast);
                     List<ItemMPSForecast> list = new List<ItemMPSForecast>(itemMPSForecastCollection);
                      list = list.OrderBy(o => o.Date).ToList();
@@ -295,6 +299,11 @@ namespace Lorrania.WorkOrders
         private void DeleteAllButton_Click(object sender, System.Windows.RoutedEventArgs e)
         {
             ObservableCollection<ItemMPSForecast> itemMPSForecastCollection = itemForcastComboBox.ItemsSource as ObservableCollection<ItemMPSForecast>;
+
+            if (itemMPSForecastCollection == null)
+            {
+                return;
+            }
 
             var error = _itemMPSForecastManager.DeleteMultipeItemMPSForecast(itemMPSForecastCollection.ToList());
             if (error != null)
