@@ -25,7 +25,7 @@ namespace Lorrania.WorkOrders
 
             var mpsQuantity = _mpsDataByPeriod.Where(mps => mps.Type == "MPS Quantity").FirstOrDefault();
 
-            for (int i = 0; i < 26; i++)
+            for (int i = 0; i <= 26; i++)
             {
                 switch (i)
                 {
@@ -316,7 +316,7 @@ namespace Lorrania.WorkOrders
             var salesOrderQty = Convert.ToDecimal(prop.GetValue(salesOrder, null));
             atp = mpsQty - salesOrderQty;
 
-            for (int x = i + 1; x < 26; x++)
+            for (int x = i + 1; x <= 26; x++)
             {
                 periodName = x.ToString();
                 if (periodName.Length < 2)
@@ -369,7 +369,7 @@ namespace Lorrania.WorkOrders
 
             _mpsDataByPeriod.Remove(masterProductionOrder);
 
-            for (int i = 0; i < 26; i++)
+            for (int i = 0; i <= 26; i++)
             {
                 switch (i)
                 {
