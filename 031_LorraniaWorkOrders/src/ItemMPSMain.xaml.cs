@@ -248,6 +248,7 @@ namespace Lorrania.WorkOrders
             {
                 customerComboBox.Visibility = Visibility.Hidden;
                 searchValueTextBox.Visibility = Visibility.Visible;
+                searchAtComboBox.IsEnabled = true;
                 advanceSearchButton.IsEnabled = true;
                 categorySearchButton.IsEnabled = true;
 
@@ -271,7 +272,7 @@ namespace Lorrania.WorkOrders
         {
             if (IsProcessing) return;
 
-            _searchAt = (int)searchAtComboBox.ComboBox.SelectedValue;
+            _searchAt = (searchAtComboBox.ComboBox.SelectedValue != null) ? (int)searchAtComboBox.ComboBox.SelectedValue : -1;
             Search();
         }
 
