@@ -360,7 +360,7 @@ namespace Lorrania.WorkOrders
                     if (Convert.ToInt32(FilterCriteria.Criteria03) > 0)
                     {
                         _laborCollectionReportSearchCriteria.Department =
-                            CachedData.DepartmentFromCurrentDivisionList.Where(
+                            CachedData.DepartmentList.Where(
                                 d => d.Id == Convert.ToInt32(FilterCriteria.Criteria03)).FirstOrDefault();
                     }
                     if (Convert.ToInt32(FilterCriteria.Criteria04) > 0)
@@ -397,13 +397,17 @@ namespace Lorrania.WorkOrders
                     if (Convert.ToInt32(FilterCriteria.Criteria13) > 0)
                     {
                         _laborCollectionReportSearchCriteria.Employee =
-                            CachedData.UserFromCurrentDivisionList.Where(
+                            CachedData.UserList.Where(
                                 u => u.Id == Convert.ToInt32(FilterCriteria.Criteria13)).FirstOrDefault();
                     }
                     if (Convert.ToInt32(FilterCriteria.Criteria14) > 0)
                     {
+                        if (_workCenterCollection == null)
+                        {
+                            LoadWorkCenterCollection();
+                        }
                         _laborCollectionReportSearchCriteria.WorkCenter =
-                            CachedData.WorkCenterFromCurrentDivisionList.Where(
+                            _workCenterCollection.Where(
                                 wc => wc.Id == Convert.ToInt32(FilterCriteria.Criteria14)).FirstOrDefault();
                     }
 
@@ -564,10 +568,10 @@ namespace Lorrania.WorkOrders
             if (dateRangePicker.StartDate != null)
             {
                 _laborCollectionReportSearchCriteria.DateRangeFrom = dateRangePicker.StartDate.Value;
-                if (dateRangePicker.EndDate != null)
-                {
-                    _laborCollectionReportSearchCriteria.DateRangeTo = dateRangePicker.EndDate.Value;
-                }
+            }
+            if (dateRangePicker.EndDate != null)
+            {
+                _laborCollectionReportSearchCriteria.DateRangeTo = dateRangePicker.EndDate.Value;
             }
             if (departmentComboBox.SelectedIndex > -1)
             {
@@ -1091,10 +1095,10 @@ namespace Lorrania.WorkOrders
             }
             if (selectedIndexList.Count < 3)
             {
-                for (int i = 0; i < 2; i++)
+                for (int i = 0; i < 3; i++)
                 {
                     selectedIndexList.Add(0);
-                    if (selectedIndexList.Count == 2)
+                    if (selectedIndexList.Count == 3)
                     {
                         break;
                     }
