@@ -716,7 +716,7 @@ namespace Lorrania.WorkOrders
         }
 
         private void SetHeaderInformation() {
-            this.publicCheckBox.IsChecked = this.FilterCriteria.PublicFlag.HasValue ? this.FilterCriteria.PublicFlag.Value : false;
+            this.FilterCriteria.PublicFlag = this.publicCheckBox.IsChecked.HasValue ? this.publicCheckBox.IsChecked.Value : false;
             this.FilterName = this._criteria.FilterName;
         }
 
@@ -775,6 +775,10 @@ namespace Lorrania.WorkOrders
             this._criteria.SingleLot = this.singleLotTextBox.Text;
             this._criteria.SinglePONumberBool = this.singlePONumberRadioButton.IsChecked.Value;
             this._criteria.SinglePONumber = this.singlePONumberTextBox.Text;
+
+            if (this.dateOptionsComboBox.ComboBox.SelectedValue != null) {
+                this._criteria.MRPDateOptionsEnum = (Lorrania.BusinessObjects.Enums.WorkOrderDictionary.MRPDateOptionsEnum)Enum.Parse(typeof(Lorrania.BusinessObjects.Enums.WorkOrderDictionary.MRPDateOptionsEnum), this.dateOptionsComboBox.ComboBox.SelectedValue.ToString());
+            }
         }
         
         protected override ReportFilterCriteria SetFilterCriteria() {
