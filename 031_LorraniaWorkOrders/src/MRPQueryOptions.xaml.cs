@@ -310,7 +310,8 @@ namespace Lorrania.WorkOrders
                 detail.PartDueDate = pDueDate;
                 detail.PartStartDate = CalculateDate.GetPastDate(pDueDate, leadDays, UserContext);
                 detail.ItemFK = woRelease.ItemFK;
-                detail.PartNumber = woRelease.Router1.PartNumber;
+                if (woRelease.Router1 != null)
+                    detail.PartNumber = woRelease.Router1.PartNumber;
                 detail.RouterFK = woRelease.RouterFK;
                 detail.QuantityShipped = woRelease.QuantityShipped;
                 detail.QuantityFab = woRelease.QuantityToFabricate;
@@ -418,7 +419,7 @@ namespace Lorrania.WorkOrders
                         if (rwc.QuantityRequired != null)
                             quantity = rwc.QuantityRequired.Value;
 
-                        var sDate = CalculateDate.GetPastDate(detail.PartStartDate.Value, 2, UserContext);
+                        var sDate = CalculateDate.GetPastDate(detail.PartStartDate ?? DateTime.Today, 2, UserContext);
 
                         var leadDays = 1;
                         if (rwc.Router.ProductDays != null)
@@ -694,7 +695,7 @@ namespace Lorrania.WorkOrders
 
             if (rwc.Item != null)
             {
-                item = _itemManager.FindById(rwc.ItemRouter.ItemFK.Value);
+                item = _itemManager.FindById(rwc.Item.Id);
             }
             if (rwc.ItemRouter != null)
             {
