@@ -217,7 +217,6 @@ namespace Lorrania.WorkOrders
                                 Lorrania.Client.Report.Report.LoadReportFromBinary(lorraniaReport, reportDivision.ReportContent);
                                 lorraniaReport.DataSource = data;
                                 SetReportParameters(lorraniaReport);
-                                action = Lorrania.Client.Report.Report.ReportAction.Preview;
                                 string screenReportPath = string.Empty;
                                 int pageCount = 0;
                                 Lorrania.Client.Report.Report.ProcessReport(lorraniaReport, reportDivision.Description, output, action, true, out screenReportPath, out pageCount);
@@ -312,7 +311,7 @@ namespace Lorrania.WorkOrders
             mpsData.Revision = item.Revision;
             MPSDataByPeriod mpsQ = mpsDataByPeriod.Where(mps => mps.Type == "MPS Quantity").FirstOrDefault();
 
-            for (int i = 0; i < 26; i++)
+            for (int i = 0; i <= 26; i++)
             {
                 switch (i)
                 {
@@ -558,7 +557,7 @@ namespace Lorrania.WorkOrders
 
             ATP = firstOne - secondOne;
 
-            for (int j = i + 1; j < 26; j++)
+            for (int j = i + 1; j <= 26; j++)
             {
                 Num = j.ToString();
                 if (Num.Length < 2)
@@ -612,7 +611,7 @@ namespace Lorrania.WorkOrders
 
            
 
-            for (int i = 0; i < 26; i++)
+            for (int i = 0; i <= 26; i++)
             {
                 switch (i)
                 {
