@@ -386,6 +386,7 @@ namespace Lorrania.WorkOrders
 
             try
             {
+                _oldWorkOrderReleaseList = null;
                 var workOrderReleaseList = WorkOrder.WorkOrderReleaseList.ToList();
                 DeletePullWorkOrderAssembly(workOrderReleaseList);
                 using (LorraniaTransaction tran = new LorraniaTransaction())
@@ -410,6 +411,8 @@ namespace Lorrania.WorkOrders
 
                     tran.Complete();
                 }
+                WorkOrder.WorkOrderReleaseList = new ObservableCollection<WorkOrderRelease>(workOrderReleaseList);
+                _oldWorkOrderReleaseList = null;
                 _workOrderManager.ReleaseWorkOrder(WorkOrder.Id);
             }
             catch (Exception ex)
