@@ -147,7 +147,10 @@ namespace Lorrania.WorkOrders
         {
             //Load the Router data
             routerNumberTextBox.SetBinding(TextBox.TextProperty, "Router.RouterNumber");
-            partNumberTextBox.Text = _childRouter.Item.PartNumberExtend;
+            if (_childRouter != null && _childRouter.Item != null)
+            {
+                partNumberTextBox.Text = _childRouter.Item.PartNumberExtend;
+            }
             revisionTextBox.SetBinding(TextBox.TextProperty, "Router.Revision");
             descriptionTextBox.SetBinding(TextBox.TextProperty, "Router.Item.Description");
             drawingNumberTextBox.SetBinding(TextBox.TextProperty, "Router.Item.DrawingNumber");
