@@ -394,7 +394,7 @@ namespace Lorrania.WorkOrders
       LoadMachineListViewData();
       LoadConCurrentMachinesDataGridData();
 
-      this.IsProcessing = true;
+      this.IsProcessing = false;
     }
 
     protected override void SetupControlsForOpenExist()
