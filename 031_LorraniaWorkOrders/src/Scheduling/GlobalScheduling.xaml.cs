@@ -295,8 +295,8 @@ namespace Lorrania.WorkOrders.Scheduling
                     }
                     this._searchCriteria.DoNotShowThoseSayingDoNotSchedule = Convert.ToBoolean(FilterCriteria.Criteria06);
                     this._searchCriteria.DoNotShowThoseWithFixedSchedules = Convert.ToBoolean(FilterCriteria.Criteria07);
-                    this._searchCriteria.DueDateRangeFrom = Convert.ToDateTime(FilterCriteria.Criteria08);
-                    this._searchCriteria.DueDateRangeTo = Convert.ToDateTime(FilterCriteria.Criteria09);
+                    this._searchCriteria.DueDateRangeFrom = string.IsNullOrEmpty(FilterCriteria.Criteria08) ? (DateTime?)null : Convert.ToDateTime(FilterCriteria.Criteria08);
+                    this._searchCriteria.DueDateRangeTo = string.IsNullOrEmpty(FilterCriteria.Criteria09) ? (DateTime?)null : Convert.ToDateTime(FilterCriteria.Criteria09);
                     this._searchCriteria.ExactMatch = Convert.ToBoolean(FilterCriteria.Criteria10);
                     if (Convert.ToInt32(FilterCriteria.Criteria11) > 0)
                     {
@@ -308,8 +308,8 @@ namespace Lorrania.WorkOrders.Scheduling
                     }
                     this._searchCriteria.ItemRangeFrom = FilterCriteria.Criteria13;
                     this._searchCriteria.ItemRangeTo = FilterCriteria.Criteria14;
-                    this._searchCriteria.ProductionDateRangeFrom = Convert.ToDateTime(FilterCriteria.Criteria15);
-                    this._searchCriteria.ProductionDateRangeTo = Convert.ToDateTime(FilterCriteria.Criteria16);
+                    this._searchCriteria.ProductionDateRangeFrom = string.IsNullOrEmpty(FilterCriteria.Criteria15) ? (DateTime?)null : Convert.ToDateTime(FilterCriteria.Criteria15);
+                    this._searchCriteria.ProductionDateRangeTo = string.IsNullOrEmpty(FilterCriteria.Criteria16) ? (DateTime?)null : Convert.ToDateTime(FilterCriteria.Criteria16);
                     this._searchCriteria.SearchByCustomerGroup = Convert.ToBoolean(FilterCriteria.Criteria17);
                     this._searchCriteria.SearchByCustomerRange = Convert.ToBoolean(FilterCriteria.Criteria18);
                     this._searchCriteria.ProSchedulingSortOptionsOneEnum = (MiscellaneousDictionary.ProSchedulingSortOptionsEnum)Enum.Parse(typeof(MiscellaneousDictionary.ProSchedulingSortOptionsEnum), FilterCriteria.Criteria19);
