@@ -201,9 +201,10 @@ namespace Lorrania.WorkOrders.Scheduling
                     {
                         _scheduleManager.Delete(_selectedSchedule);
                         _selectedSchedule = null;
-                        LoadScheduleListView();
-
                         CachedData.LoadScheduleList();
+
+                        LoadScheduleListView();
+                        LoadScheduleResourceListView();
                     }
                     catch
                     {
