@@ -143,8 +143,16 @@ namespace Lorrania.WorkOrders.Scheduling.WhiteBoardControls
         {
             get
             {
-                // Read directly, with no catch around it as the other getters have.
-                return WorkOrderAssembly.TotalEstimatedHours;
+                // Read with the same catch around it as the other getters have.
+                try
+                {
+                    return WorkOrderAssembly.TotalEstimatedHours;
+                }
+                catch
+                {
+                }
+
+                return null;
             }
         }
 
