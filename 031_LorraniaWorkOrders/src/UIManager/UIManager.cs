@@ -1043,7 +1043,7 @@ namespace Lorrania.WorkOrders.UIManager
             WorkOrderAssembly returnData = null;
 
             string wrapperTitle = LorraniaGUILanguage.GetGUIText("WorkOrderBillOfMaterialDetailWindow", "Title");
-            if(item != null)
+            if(item != null && item.ItemType != null)
             {
                 WorkOrderAssemblyMaterialBOMWindow woMaterialBomDetailWindow;
                 WorkOrderAssemblyOutsideProcessingBOMWindow woOutsideProcessingBomWindow;
