@@ -100,6 +100,13 @@ namespace Lorrania.WorkOrders
                 return false;
             }
 
+            if (quantityToIssueTextBox.Value == null)
+            {
+                UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("Common", "QuantityBlankValidationDialogMessage"));
+                quantityToIssueTextBox.Focus();
+                return false;
+            }
+
             if (quantityToTransferTextBox.Value == null)
             {
                 UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("WOIssuingSaveWithRemnantWindow", "NoQuantityToTransfer"));
@@ -248,7 +255,7 @@ namespace Lorrania.WorkOrders
 
         private void SetQtyToTransferValued_Changed(object sender, RoutedPropertyChangedEventArgs<object> e)
         {
-            if (enterSheetsToDepleteTextBox.Value == null)
+            if (enterSheetsToDepleteTextBox.Value == null || quantityToIssueTextBox.Value == null)
                 return;
             decimal lessQuantityToIssue = (decimal) enterSheetsToDepleteTextBox.Value - (decimal)quantityToIssueTextBox.Value;
             quantityToTransferTextBox.Value = lessQuantityToIssue;
