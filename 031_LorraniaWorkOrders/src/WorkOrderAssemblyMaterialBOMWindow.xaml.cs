@@ -201,7 +201,7 @@ namespace Lorrania.WorkOrders
 
                 if (WorkOrderAssembly.MainItem.Party != null)
                 {
-                    WorkOrderAssembly.Party = _partyManager.FindById(_item.Party.Id);
+                    WorkOrderAssembly.Party = _partyManager.FindById(WorkOrderAssembly.MainItem.Party.Id);
                 }
             }
 
@@ -217,7 +217,10 @@ namespace Lorrania.WorkOrders
             WorkOrderAssembly.SetStatusToPullFromInventory = false;
             WorkOrderAssembly.StopSequence = false;
             WorkOrderAssembly.UseExactMaterialCalculation = false;
-            WorkOrderAssembly.WorkOrderReleaseFK = _workOrderRelease.Id;
+            if (_workOrderRelease != null)
+            {
+                WorkOrderAssembly.WorkOrderReleaseFK = _workOrderRelease.Id;
+            }
 
             if (_workOrderRelease != null && _workOrderRelease.ChildRouter != null)
             {
@@ -233,9 +236,9 @@ namespace Lorrania.WorkOrders
             
             // unit of measure set
             if (UserContext.CurrentDivision != null && UserContext.CurrentDivision.DivisionParameter != null
-                && WorkOrderAssembly.MainItem.ItemType != null)
+                && WorkOrderAssembly.MainItem != null && WorkOrderAssembly.MainItem.ItemType != null)
             {
-                switch (_item.ItemType.Code) // Hardware
+                switch (WorkOrderAssembly.MainItem.ItemType.Code) // Hardware
                 {
                     case "003":
                         if (UserContext.CurrentDivision.DivisionParameter.HardwareUnitOfMeasureSetFK != null)
@@ -546,12 +549,12 @@ namespace Lorrania.WorkOrders
             }
 
             // if no record, create empty collection
-            if (WorkOrderAssembly.MainItem.ItemSubstitutionList == null)
+            if (WorkOrderAssembly.MainItem != null && WorkOrderAssembly.MainItem.ItemSubstitutionList == null)
             {
                 WorkOrderAssembly.MainItem.ItemSubstitutionList = new ObservableCollection<ItemSubstitution>();
             }
 
-            substitutesListView.ItemsSource = WorkOrderAssembly.MainItem.ItemSubstitutionList;
+            substitutesListView.ItemsSource = WorkOrderAssembly.MainItem != null ? WorkOrderAssembly.MainItem.ItemSubstitutionList : new ObservableCollection<ItemSubstitution>();
 
             detailsInformationTabItem.Focus();
 
