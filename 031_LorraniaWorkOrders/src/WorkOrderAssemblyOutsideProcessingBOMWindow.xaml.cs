@@ -177,10 +177,10 @@ namespace Lorrania.WorkOrders
             WorkOrderAssembly.QuantityProduced = 0;
             WorkOrderAssembly.QuantityScrapped = 0;
             WorkOrderAssembly.StopSequence = false;
-            WorkOrderAssembly.WorkOrderReleaseFK = _workOrderRelease.Id;
-
             if (_workOrderRelease != null)
             {
+                WorkOrderAssembly.WorkOrderReleaseFK = _workOrderRelease.Id;
+
                 if (_workOrderRelease.ChildRouter != null)
                 {
                     WorkOrderAssembly.CurrentRouter = _routerManager.FindById(_workOrderRelease.ChildRouter.Id);
@@ -197,9 +197,9 @@ namespace Lorrania.WorkOrders
 
             WorkOrderAssembly.UnattendedOperation = false;
 
-            if (UserContext.CurrentDivision != null && UserContext.CurrentDivision.DivisionParameter != null && WorkOrderAssembly.MainItem.ItemType != null)
+            if (UserContext.CurrentDivision != null && UserContext.CurrentDivision.DivisionParameter != null && WorkOrderAssembly.MainItem != null && WorkOrderAssembly.MainItem.ItemType != null)
             {
-                switch (_item.ItemType.Code)
+                switch (WorkOrderAssembly.MainItem.ItemType.Code)
                 {
                     case "003":
                         {
@@ -422,12 +422,12 @@ namespace Lorrania.WorkOrders
                 }
             }
 
-            if (WorkOrderAssembly.MainItem.ItemSubstitutionList == null)
+            if (WorkOrderAssembly.MainItem != null && WorkOrderAssembly.MainItem.ItemSubstitutionList == null)
             {
                 WorkOrderAssembly.MainItem.ItemSubstitutionList = new ObservableCollection<ItemSubstitution>();
             }
 
-            substitutesListView.ItemsSource = WorkOrderAssembly.MainItem.ItemSubstitutionList;
+            substitutesListView.ItemsSource = WorkOrderAssembly.MainItem != null ? WorkOrderAssembly.MainItem.ItemSubstitutionList : null;
 
             detailsInformationTabItem.Focus();
 
