@@ -182,6 +182,8 @@ namespace Lorrania.WorkOrders
             this.operationComboBox.ComboBox.SelectedIndex = index;
 
             SetOperationInformation(this.operationComboBox.ComboBox.SelectedItem as Operation);
+
+            IsProcessing = false;
         }
 
         private void SetupWorkCenterInformation(WorkCenter workCenter)
