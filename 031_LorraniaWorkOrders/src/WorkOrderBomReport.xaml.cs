@@ -372,10 +372,18 @@ namespace Lorrania.WorkOrders
 			{
 				catalogComboBox.ComboBox.SelectedItem = _searchCriteria.Catalog;
 			}
+			else
+			{
+				catalogComboBox.ComboBox.SelectedItem = null;
+			}
 
 			if (_searchCriteria.CatalogCategory.Id > 0)
 			{
 				catalogCategoriesComboBox.ComboBox.SelectedItem = _searchCriteria.CatalogCategory;
+			}
+			else
+			{
+				catalogCategoriesComboBox.ComboBox.SelectedItem = null;
 			}
 
 			cellNumberIntegerUpDown.Value = _searchCriteria.CellNumber;
@@ -383,6 +391,10 @@ namespace Lorrania.WorkOrders
 			if (_searchCriteria.CustomerRangeFrom.Id > 0)
 			{
 				vendorComboBox.ComboBox.SelectedItem = _searchCriteria.CustomerRangeFrom;
+			}
+			else
+			{
+				vendorComboBox.ComboBox.SelectedItem = null;
 			}
 
 			if (_searchCriteria.DateRangeFrom != DateTime.MinValue)
@@ -582,11 +594,11 @@ namespace Lorrania.WorkOrders
 			if (dateRangePicker.StartDate != null)
 			{
 				_searchCriteria.DateRangeFrom = (DateTime)dateRangePicker.StartDate;
+			}
 
-				if (dateRangePicker.EndDate != null)
-				{
-					_searchCriteria.DateRangeTo = ((DateTime)dateRangePicker.EndDate).AddDays(1);
-				}
+			if (dateRangePicker.EndDate != null)
+			{
+				_searchCriteria.DateRangeTo = ((DateTime)dateRangePicker.EndDate).AddDays(1);
 			}
 
 			_searchCriteria.WorkOrderBOMDateOptionsEnum = (WorkOrderBOMDateOptionsEnum)dateOptionsComboBox.ComboBox.SelectedValue;
@@ -613,6 +625,11 @@ namespace Lorrania.WorkOrders
 			_searchCriteria.WorkOrderBOMSortOptionsOneEnum = (WorkOrderBOMSortOptionsEnum)sortByComboBox1.ComboBox.SelectedValue;
 			_searchCriteria.WorkOrderBOMSortOptionsTwoEnum = (WorkOrderBOMSortOptionsEnum)sortByComboBox2.ComboBox.SelectedValue;
 			_searchCriteria.WorkOrderBOMSortOptionsThreeEnum = (WorkOrderBOMSortOptionsEnum)sortByComboBox3.ComboBox.SelectedValue;
+
+			if (vendorComboBox.ComboBox.SelectedIndex > -1)
+			{
+				_searchCriteria.CustomerRangeFrom = vendorComboBox.ComboBox.SelectedItem as Party;
+			}
 
 			return _searchCriteria;
 		}
