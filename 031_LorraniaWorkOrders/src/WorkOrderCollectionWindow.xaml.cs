@@ -110,7 +110,7 @@ namespace Lorrania.WorkOrders
 
             routerComboBox.ItemsSource = null;
 
-            if (_workOrder != null && _workOrder.WorkOrderReleaseList != null)
+            if (_workOrder != null && _workOrder.WorkOrderReleaseList != null && _workOrderAssemblyCollection != null)
             {
                 var workOrderReleaseCollection = (from workOrderRelease1 in _workOrder.WorkOrderReleaseList
                                                   group workOrderRelease1 by workOrderRelease1.Router1.RouterNumber into workOrderRelease1
