@@ -301,13 +301,13 @@ namespace Lorrania.WorkOrders
 					}
 					else
 					{
-						itemInventoryLocationLabel.IsEnabled = true;
-						itemInventoryLocationComboBox.IsEnabled = true;
-						itemGroupBox.IsEnabled = true;
+						itemInventoryLocationLabel.IsEnabled = false;
+						itemInventoryLocationComboBox.IsEnabled = false;
+						itemGroupBox.IsEnabled = false;
 					}
 				}
 
-				var isNew = true;
+				var isNew = false;
 				var isDropEnabled = true;
 
 				if (WorkOrderIssuing.IsNew)
