@@ -389,7 +389,7 @@ namespace Lorrania.WorkOrders
 
             i++;
             disassociatedBillOfMaterialDataGrid.Columns.Insert(i,
-                    new LorraniaDataGridTimeColumn
+                    new LorraniaDataGridTextColumn
                     {
                         Header =
                             new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "Comments")),
