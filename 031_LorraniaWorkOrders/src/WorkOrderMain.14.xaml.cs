@@ -180,7 +180,8 @@ namespace Lorrania.WorkOrders
                 IsProcessing = false;
                 return;
             }
-            UpdateAndSaveSequenceNumbers(workOrderAssemblyCollection);
+            UpdateAndSaveSequenceNumbers(new ObservableCollection<WorkOrderAssembly>(
+                workOrderAssemblyCollection.Where(w => w != workOrderAssembly)));
             LoadLaborData(_workOrderRelease);
             LoadLaborDataGrid();
             IsProcessing = true;
