@@ -453,7 +453,7 @@ namespace Lorrania.WorkOrders {
             WorkOrderAssembly workOrderAssembly = this.laborDataGrid.SelectedItem as WorkOrderAssembly;
             WorkOrderCollection workOrderCollection = this.disassociatedLaborDataGrid.SelectedItem as WorkOrderCollection;
             if (workOrderCollection == null) {
-                workOrderCollection = laborDetailDataGrid.CurrentItem as WorkOrderCollection;
+                workOrderCollection = disassociatedLaborDataGrid.CurrentItem as WorkOrderCollection;
                 if (workOrderCollection == null) {
                     return;
                 }
