@@ -181,7 +181,7 @@ namespace Lorrania.WorkOrders
             }
             else
             {
-                if (activityDateRangePicker.StartDate != null)
+                if (activityDateRangePicker.StartDate != null && activityDateRangePicker.EndDate != null)
                 {
                     var startDate = (DateTime)activityDateRangePicker.StartDate;
                     var endDate = (DateTime)activityDateRangePicker.EndDate;
@@ -316,7 +316,7 @@ namespace Lorrania.WorkOrders
 
             IsProcessing = true;
             ordersLineShippedListView.ItemsSource = null;
-            var workOrderCompletions = _workOrderCompletionManager.FindByWorkOrder(WorkOrder.Id);
+            var workOrderCompletions = WorkOrder != null ? _workOrderCompletionManager.FindByWorkOrder(WorkOrder.Id) : null;
             if (workOrderCompletions != null)
             {
                 ordersLineShippedListView.ItemsSource = new ObservableCollection<WorkOrderCompletion>(workOrderCompletions);
@@ -389,7 +389,7 @@ namespace Lorrania.WorkOrders
                 }
                 qualityControlListView.ItemsSource = WorkOrder.QualityControlList;
             }
-            if (WorkOrder.QualityControlList.Count > 0)
+            if (WorkOrder != null && WorkOrder.QualityControlList.Count > 0)
             {
                 qualityControlListView.SelectedIndex = 0;
                 _qualityControl = qualityControlListView.SelectedItem as QualityControl;
