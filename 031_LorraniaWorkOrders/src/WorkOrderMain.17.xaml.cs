@@ -54,7 +54,7 @@ namespace Lorrania.WorkOrders
                     }
                     else
                     {
-                        if (qualityControls.Count - 1 > _index)
+                        if (_index > qualityControls.Count - 1)
                             _index = qualityControls.Count - 1;
                         qualityControlListView.SelectedIndex = _index;
                     }
