@@ -85,7 +85,7 @@ namespace Lorrania.WorkOrders
                                     .ToList();
 
                                 workOrderAssembly.WorkOrderMiscellaneousAssemblyList
-                                    = _workOrderAssemblyCollection.Where(workOrderAssembly1 => workOrderAssembly1.WorkOrderReleaseFK == workOrderRelease.Id && workOrderAssembly1.WorkCenter == null && workOrderAssembly1.SequenceNumber == workOrderAssembly.SequenceNumber && workOrderAssembly1.ItemRouterFK == null && workOrderAssembly1.MainItem.ItemType.Code == "005")
+                                    = _workOrderAssemblyCollection.Where(workOrderAssembly1 => workOrderAssembly1.WorkOrderReleaseFK == workOrderRelease.Id && workOrderAssembly1.WorkCenter == null && workOrderAssembly1.SequenceNumber == workOrderAssembly.SequenceNumber && workOrderAssembly1.ItemRouterFK == null && workOrderAssembly1.MainItem.ItemType.Code == "004")
                                     .ToList();
 
                                 workOrderAssembly.WorkOrderAttchedAssemblyList
@@ -139,7 +139,7 @@ namespace Lorrania.WorkOrders
                                     .ToList();
 
                                 workOrderAssembly.WorkOrderMiscellaneousAssemblyList
-                                    = _workOrderAssemblyCollection.Where(workOrderAssembly1 => workOrderAssembly1.WorkOrderReleaseFK == _workOrderRelease.Id && workOrderAssembly1.WorkCenterFK == null && workOrderAssembly1.ItemFK != null && workOrderAssembly1.SequenceNumber == workOrderAssembly.SequenceNumber && workOrderAssembly1.MainItem.ItemType.Code == "005")
+                                    = _workOrderAssemblyCollection.Where(workOrderAssembly1 => workOrderAssembly1.WorkOrderReleaseFK == _workOrderRelease.Id && workOrderAssembly1.WorkCenterFK == null && workOrderAssembly1.ItemFK != null && workOrderAssembly1.SequenceNumber == workOrderAssembly.SequenceNumber && workOrderAssembly1.MainItem.ItemType.Code == "004")
                                     .ToList();
 
                                 workOrderAssembly.WorkOrderAttchedAssemblyList
