@@ -44,7 +44,7 @@ namespace Lorrania.WorkOrders
                     if (reportType.Code == "049001" || reportType.Code == "049005")
                     {
                         if (reportOutput == ReportOutput.Print &&
-                            reportAction == ReportAction.Preview)
+                            reportAction == ReportAction.Print)
                         {
                             //Print Associated Documents
                             bool keepDocumentOnFile = true;
