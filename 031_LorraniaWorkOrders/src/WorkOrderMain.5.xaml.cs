@@ -200,6 +200,7 @@ namespace Lorrania.WorkOrders
                 if (workOrders == null)
                 {
                     workOrders = new ObservableCollection<WorkOrder>();
+                    workOrderListView.ItemsSource = workOrders;
                 }
 
                 int count = workOrderList.Count;
@@ -244,6 +245,11 @@ namespace Lorrania.WorkOrders
                 }
 
                 newWorkOrder = workOrder;
+            }
+
+            if (newWorkOrder == null)
+            {
+                return null;
             }
 
             if (WorkOrder == null || WorkOrder.Id != newWorkOrder.Id)
