@@ -24,7 +24,7 @@ namespace Lorrania.WorkOrders
             LoadWorkOrderAssemblyControlsData();
 
             Router childRouter = _workOrderRelease.ChildRouter;
-            if (childRouter != null) { routerCommentsTextBox.Text = childRouter.Comment; }
+            routerCommentsTextBox.Text = childRouter != null ? childRouter.Comment : string.Empty;
         }
 
         private void TrackingTabItem_GotFocus(object sender, RoutedEventArgs e)
