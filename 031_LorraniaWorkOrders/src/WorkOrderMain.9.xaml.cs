@@ -237,6 +237,7 @@ namespace Lorrania.WorkOrders
 			if (_workOrderCollectionCollection != null)
 			{
 				ObservableCollection<WorkOrderAssembly> observableCollection = laborDataGrid.ItemsSource as ObservableCollection<WorkOrderAssembly>;
+				if (observableCollection != null)
 				{
 					int collectionCount = observableCollection.Count;
 					for (int i = 0; i < collectionCount; i++)
