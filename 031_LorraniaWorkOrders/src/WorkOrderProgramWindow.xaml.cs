@@ -385,8 +385,8 @@ namespace Lorrania.WorkOrders
             repeatQtyTextBox.SetBinding(LorraniaIntegerTextBox.ValueProperty, "RepeatQty");
             sheetNameTextBox.SetBinding(TextBox.TextProperty, "SheetName");
             taskNameTextBox.SetBinding(TextBox.TextProperty, "TaskName");
-            stockWidthTextBox.SetBinding(LorraniaDecimalTextBox.ValueProperty, "Item.StockLength");
-            stockLengthTextBox.SetBinding(LorraniaDecimalTextBox.ValueProperty, "Item.StockWidth");
+            stockWidthTextBox.SetBinding(LorraniaDecimalTextBox.ValueProperty, "Item.StockWidth");
+            stockLengthTextBox.SetBinding(LorraniaDecimalTextBox.ValueProperty, "Item.StockLength");
             workOrderNestStatusComboBox.ComboBox.SetBinding(ComboBox.SelectedItemProperty, "WorkOrderNestStatus");
         }
 
