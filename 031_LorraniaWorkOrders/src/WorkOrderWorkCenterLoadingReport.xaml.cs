@@ -472,11 +472,11 @@ namespace Lorrania.WorkOrders
             if (dateRangePicker.StartDate != null)
             {
                 _searchCriteria.DateRangeFrom = dateRangePicker.StartDate.Value;
+            }
 
-                if (dateRangePicker.EndDate != null)
-                {
-                    _searchCriteria.DateRangeTo = dateRangePicker.EndDate.Value;
-                }
+            if (dateRangePicker.EndDate != null)
+            {
+                _searchCriteria.DateRangeTo = dateRangePicker.EndDate.Value;
             }
 
             _searchCriteria.WorkOrderWorkCenterStatusEnum = (WorkOrderDictionary.WorkOrderWorkCenterStatusEnum)statusComboBox.ComboBox.SelectedValue;
@@ -981,11 +981,11 @@ namespace Lorrania.WorkOrders
 
             if (indexList.Count < 3)
             {
-                for (int i = 0; i < 2; i++)
+                for (int i = 0; i < 3; i++)
                 {
                     indexList.Add(0);
 
-                    if (indexList.Count == 2)
+                    if (indexList.Count == 3)
                     {
                         break;
                     }
@@ -1172,6 +1172,11 @@ namespace Lorrania.WorkOrders
 
         private void WorkCenterListView_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            if (workCenterListView.SelectedIndex == -1)
+            {
+                return;
+            }
+
             Search();
         }
 
