@@ -23,7 +23,7 @@ namespace MelnoDex
             }
             catch (Exception)
             {
-                return DateTime.MinValue;
+                throw;
             }
 			
 		}
