@@ -15,13 +15,17 @@ namespace PriveVik
 		public static string GenerateKey()
 		{
 			DESCryptoServiceProvider desCrypto =(DESCryptoServiceProvider)DES.Create(); 
-			return ASCIIEncoding.ASCII.GetString(desCrypto.Key);
+			byte[] key = desCrypto.Key;
+			for (int i = 0; i < key.Length; i++)
+				key[i] &= 0x7F;
+			return ASCIIEncoding.ASCII.GetString(key);
 		}
 
 		public static void EncryptFile(string sInputFilename, string sOutputFilename, string sKey)
 		{
-			FileStream fsInput = new FileStream(sInputFilename, FileMode.Open, FileAccess.Read);
-			FileStream fsEncrypted = new FileStream(sOutputFilename, FileMode.Create, FileAccess.Write);
+			using (FileStream fsInput = new FileStream(sInputFilename, FileMode.Open, FileAccess.Read))
+			using (FileStream fsEncrypted = new FileStream(sOutputFilename, FileMode.Create, FileAccess.Write))
+			{
 
 			DESCryptoServiceProvider DES = new DESCryptoServiceProvider();
 			DES.Key = ASCIIEncoding.ASCII.GetBytes(sKey);
@@ -34,6 +38,7 @@ namespace PriveVik
 			cryptostream.Close();
 			fsInput.Close();
 			fsEncrypted.Close();
+			}
 		}
 
 		public static void DecryptFile(string sInputFilename, string sOutputFilename, string sKey)
@@ -53,6 +58,9 @@ namespace PriveVik
             catch(Exception ex)
             {
                 fsDecrypted.Write("");
+                fsDecrypted.Close();
+                fsread.Close();
+                throw;
             }
 			fsDecrypted.Flush();
 			fsDecrypted.Close();
