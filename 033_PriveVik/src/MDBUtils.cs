@@ -18,7 +18,8 @@ namespace PriveVik
 			ret = ret.Replace("Initial Catalog =", " ");
 			int pos = ret.IndexOf(';');
 			pos = ret.IndexOf(';', pos + 1);
-			ret = ret.Substring(0, pos);
+			if (pos >= 0)
+				ret = ret.Substring(0, pos);
 			return ret;
 		}
 
@@ -30,7 +31,8 @@ namespace PriveVik
 			{
 				DataSet ds = new DataSet();
 				string cmd = @"SELECT * FROM sys.databases WHERE [name]='master'";
-				OleDbConnection oleConn = new OleDbConnection(oleConnString);
+				using (OleDbConnection oleConn = new OleDbConnection(oleConnString))
+				{
 				oleConn.Open();
 
 				using (OleDbDataAdapter da = new OleDbDataAdapter(cmd, oleConnString))
@@ -45,6 +47,7 @@ namespace PriveVik
 				if (!(n > 0))
 					return false;
 				return true;
+				}
 			}
 			catch (Exception)
 			{
