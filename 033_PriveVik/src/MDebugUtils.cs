@@ -37,6 +37,11 @@ namespace PriveVik
 			if (latestId < 0)
 				return;
 			StopWatch(latestId, strStopwatch[latestId] + " (End)");
+			if (latestId + 1 >= stopwatch.Length)
+			{
+				latestId = -1;
+				return;
+			}
 			latestId++;
 			StartWatch(latestId, title);
 		}
