@@ -987,6 +987,11 @@ namespace Lorrania.Persistence.Query.DaoImpl
                 strFrom += " LEFT JOIN  Party pa ON wo.CustomerFK = pa.PartyPK ";
             }
 
+            if (!criteria.SearchByCustomerGroup && !criteria.SearchByCustomerRange)
+            {
+                strFrom += " LEFT JOIN  Party pa ON wo.CustomerFK = pa.PartyPK ";
+            }
+
             if (criteria.CustomerGroup.Id > 0)
             {
                 queryCriteria.Add(" cg.CustomerGroupPK = " + criteria.CustomerGroup.Id);
