@@ -40,6 +40,15 @@ namespace Lorrania.Tests.Services
         }
 
         [Fact]
+        public void MonthlyCycleCardHoldsADateAfterTheCycleDay()
+        {
+            PayrollCycle cycle = new PayrollCycle { Monthly = true, FirstMonthDay = 15 };
+            TimeCard timeCard = new TimeCardManager().GetMonthlyDateRange(cycle, new DateTime(2024, 2, 20));
+            Assert.Equal(new DateTime(2024, 2, 15), timeCard.StartDate);
+            Assert.Equal(new DateTime(2024, 3, 14, 23, 59, 59), timeCard.EndDate);
+        }
+
+        [Fact]
         public void WeeklyCycleWithoutStartDateFails()
         {
             Assert.Throws<InvalidOperationException>(() => new TimeCardManager().GetWeeklyDateRange(new PayrollCycle { WeekIntervals = 1 }, DateTime.Today));
