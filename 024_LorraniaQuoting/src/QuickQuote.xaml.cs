@@ -883,7 +883,7 @@ namespace Lorrania.Quoting
                 {
                     case 1:
                         if (line1QuantityTextBox.Value != null)
-                            line1DeliveryTextBox.Value = 1;
+                            line1DeliveryTextBox.Value = line1DeliveryTextBox.Value ?? 1m;
                         else
                             line1DeliveryTextBox.Value = null;
 
@@ -892,7 +892,7 @@ namespace Lorrania.Quoting
 
                     case 2:
                         if (line2QuantityTextBox.Value != null)
-                            line2DeliveryTextBox.Value = 1;
+                            line2DeliveryTextBox.Value = line2DeliveryTextBox.Value ?? 1m;
                         else
                             line2DeliveryTextBox.Value = null;
 
@@ -901,7 +901,7 @@ namespace Lorrania.Quoting
 
                     case 3:
                         if (line3QuantityTextBox.Value != null)
-                            line3DeliveryTextBox.Value = 1;
+                            line3DeliveryTextBox.Value = line3DeliveryTextBox.Value ?? 1m;
                         else
                             line3DeliveryTextBox.Value = null;
 
@@ -910,7 +910,7 @@ namespace Lorrania.Quoting
 
                     case 4:
                         if (line4QuantityTextBox.Value != null)
-                            line4DeliveryTextBox.Value = 1;
+                            line4DeliveryTextBox.Value = line4DeliveryTextBox.Value ?? 1m;
                         else
                             line4DeliveryTextBox.Value = null;
 
@@ -919,7 +919,7 @@ namespace Lorrania.Quoting
 
                     case 5:
                         if (line5QuantityTextBox.Value != null)
-                            line5DeliveryTextBox.Value = 1;
+                            line5DeliveryTextBox.Value = line5DeliveryTextBox.Value ?? 1m;
                         else
                             line5DeliveryTextBox.Value = null;
 

@@ -530,7 +530,7 @@ namespace Lorrania.Quoting
                 case 1:
                     if (quantityTextBox.Value != null)
                     {
-                        line1DeliveryTextBox.Value = 1;
+                        line1DeliveryTextBox.Value = line1DeliveryTextBox.Value ?? 1m;
                     }
                     else
                     {
@@ -541,7 +541,7 @@ namespace Lorrania.Quoting
                 case 2:
                     if (quantityTextBox.Value != null)
                     {
-                        line2DeliveryTextBox.Value = 1;
+                        line2DeliveryTextBox.Value = line2DeliveryTextBox.Value ?? 1m;
                     }
                     else
                     {
@@ -552,7 +552,7 @@ namespace Lorrania.Quoting
                 case 3:
                     if (quantityTextBox.Value != null)
                     {
-                        line3DeliveryTextBox.Value = 1;
+                        line3DeliveryTextBox.Value = line3DeliveryTextBox.Value ?? 1m;
                     }
                     else
                     {
@@ -563,7 +563,7 @@ namespace Lorrania.Quoting
                 case 4:
                     if (quantityTextBox.Value != null)
                     {
-                        line4DeliveryTextBox.Value = 1;
+                        line4DeliveryTextBox.Value = line4DeliveryTextBox.Value ?? 1m;
                     }
                     else
                     {
@@ -574,7 +574,7 @@ namespace Lorrania.Quoting
                 case 5:
                     if (quantityTextBox.Value != null)
                     {
-                        line5DeliveryTextBox.Value = 1;
+                        line5DeliveryTextBox.Value = line5DeliveryTextBox.Value ?? 1m;
                     }
                     else
                     {
@@ -585,7 +585,7 @@ namespace Lorrania.Quoting
                 case 6:
                     if (quantityTextBox.Value != null)
                     {
-                        line6DeliveryTextBox.Value = 1;
+                        line6DeliveryTextBox.Value = line6DeliveryTextBox.Value ?? 1m;
                     }
                     else
                     {
@@ -596,7 +596,7 @@ namespace Lorrania.Quoting
                 case 7:
                     if (quantityTextBox.Value != null)
                     {
-                        line7DeliveryTextBox.Value = 1;
+                        line7DeliveryTextBox.Value = line7DeliveryTextBox.Value ?? 1m;
                     }
                     else
                     {
@@ -607,7 +607,7 @@ namespace Lorrania.Quoting
                 case 8:
                     if (quantityTextBox.Value != null)
                     {
-                        line8DeliveryTextBox.Value = 1;
+                        line8DeliveryTextBox.Value = line8DeliveryTextBox.Value ?? 1m;
                     }
                     else
                     {
@@ -618,7 +618,7 @@ namespace Lorrania.Quoting
                 case 9:
                     if (quantityTextBox.Value != null)
                     {
-                        line9DeliveryTextBox.Value = 1;
+                        line9DeliveryTextBox.Value = line9DeliveryTextBox.Value ?? 1m;
                     }
                     else
                     {
@@ -629,7 +629,7 @@ namespace Lorrania.Quoting
                 case 10:
                     if (quantityTextBox.Value != null)
                     {
-                        line10DeliveryTextBox.Value = 1;
+                        line10DeliveryTextBox.Value = line10DeliveryTextBox.Value ?? 1m;
                     }
                     else
                     {
