@@ -79,7 +79,8 @@ namespace Lorrania.QuotingMain
             if (ZalteVex.DEBUG == false && ex.GetType() == typeof(SqlException))
             {
                 SqlException sqlException = ex as SqlException;
-                if (sqlException.ErrorCode == -2146232060)
+                if (sqlException.Number == -1 || sqlException.Number == 2 || sqlException.Number == 40 || sqlException.Number == 53 ||
+                    sqlException.Number == 4060 || sqlException.Number == 10060 || sqlException.Number == 10061 || sqlException.Number == 18456)
                 {
                     string details = ex.ToString();
                     if (ex.ToString().Length > 200)
