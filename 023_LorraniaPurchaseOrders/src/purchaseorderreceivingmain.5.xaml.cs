@@ -534,7 +534,10 @@ namespace Lorrania.PurchaseOrders
             Address _address = Lorrania.Client.UIManager.UIManager.ShowAddressMaintenanceDialog(address);
             if (_address != null)
             {
-                SaveAddressData(ref _address);
+                if (!SaveAddressData(ref _address))
+                {
+                    _address = null;
+                }
             }
 
             return _address;
@@ -711,7 +714,7 @@ namespace Lorrania.PurchaseOrders
                     }
                     else
                     {
-                        if (_qualityControlCollection.Count - 1 > _index)
+                        if (_qualityControlCollection.Count - 1 < _index)
                         {
                             _index = _qualityControlCollection.Count - 1;
                         }
@@ -753,7 +756,10 @@ namespace Lorrania.PurchaseOrders
 
                     if (qualityControlListView.Items.Count > 0)
                     {
-                        _index--;
+                        if (_index > 0)
+                        {
+                            _index--;
+                        }
                     }
                     else
                     {
