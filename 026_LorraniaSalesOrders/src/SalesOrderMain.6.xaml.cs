@@ -251,7 +251,7 @@ namespace Lorrania.SalesOrders
             }
             else
             {
-                salesOrderLinesDataGrid.ShowButtons(false, false, false);
+                activityLogsDataGrid.ShowButtons(false, false, false);
             }
 
             activityLogsDataGrid.LoadUserPreferences();
@@ -411,7 +411,7 @@ namespace Lorrania.SalesOrders
                     }
                     else
                     {
-                        if (list.Count - 1 > _index)
+                        if (list.Count - 1 < _index)
                         {
                             _index = list.Count - 1;
                         }
@@ -453,7 +453,10 @@ namespace Lorrania.SalesOrders
 
                 if (qualityControlListView.Items.Count > 0)
                 {
-                    _index--;
+                    if (_index > 0)
+                    {
+                        _index--;
+                    }
                 }
                 else 
                 {
@@ -965,6 +968,11 @@ namespace Lorrania.SalesOrders
                 if (save)
                 {
                     LoadSalesOrderLineDataGridData();
+                }
+                else
+                {
+                    // Not saved, so the lines are not exploded
+                    _explodedLines.ForEach(explodedLine => explodedLine.Exploded = false);
                 }
             }
         }
