@@ -246,7 +246,7 @@ namespace Lorrania.SalesOrders
             this.LoadAddressDetailData(this.billToComboBox, this.billToTextBox);
             this.LoadAddressDetailData(this.shipToComboBox, this.shipToTextBox);
 
-            this.ItemIncludeAllDivisions = UserContext.CurrentDivision.DivisionParameter.ShowAllItemsAcrossDivisions == null || UserContext.CurrentDivision.DivisionParameter.ShowAllItemsAcrossDivisions == true;
+            this.ItemIncludeAllDivisions = UserContext.CurrentDivision.DivisionParameter != null && UserContext.CurrentDivision.DivisionParameter.ShowAllItemsAcrossDivisions == true;
         }
 
         private void SetAddressesBinding()
@@ -1138,6 +1138,7 @@ namespace Lorrania.SalesOrders
                     {
                         this.IsProcessing = true;
                         this._item = this._itemManager.FindById(itemPartNumberResult.Id);
+                        this.LoadItemDetail();
                         this.searchPartNumberTextBox.Text = itemPartNumberResult.PartNumber;
                         this.revisionTextBox.Text = itemPartNumberResult.Revision;
                         this.IsProcessing = false;
