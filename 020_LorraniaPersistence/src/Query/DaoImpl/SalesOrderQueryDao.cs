@@ -528,7 +528,7 @@ namespace Lorrania.Persistence.Query.DaoImpl
                    }    
 
                    sqlJoin += " LEFT OUTER JOIN SalesOrderLineLotStatus ls ON lo.SalesOrderLineLotStatusFK = ls.SalesOrderLineLotStatusPK ";
-                   sqlJoin += " LEFT OUTER JOIN SalesOrderStatus ss ON so.SalesOrderStatusFK = ss.SalesOrderStatusPK AND li.SalesOrderLineStatusFK = ss.SalesOrderStatusPK ";
+                   sqlJoin += " LEFT OUTER JOIN SalesOrderStatus ss ON so.SalesOrderStatusFK = ss.SalesOrderStatusPK ";
                    sqlJoin += " LEFT OUTER JOIN SalesOrderLineItemType lt ON li.SalesOrderLineItemTypeFK = lt.SalesOrderLineItemTypePK ";
                    sqlJoin += " LEFT OUTER JOIN Party pb ON so.BuyerFK = pb.PartyPK ";
                    sqlJoin += " LEFT OUTER JOIN WorkOrderJob wj ON li.SalesOrderLinePK = wj.SalesOrderLineFK AND lo.SalesOrderLineLotPK = wj.SalesOrderLineLotFK ";
