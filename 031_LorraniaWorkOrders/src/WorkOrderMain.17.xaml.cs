@@ -88,7 +88,10 @@ namespace Lorrania.WorkOrders
                 qualityControls.RemoveAt(_index);
 
                 if (qualityControlListView.Items.Count > 0)
-                    _index--;
+                {
+                    if (_index > 0)
+                        _index--;
+                }
                 else
                     _index = -1;
 
