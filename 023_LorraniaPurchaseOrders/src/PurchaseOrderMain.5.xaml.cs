@@ -669,7 +669,10 @@ namespace Lorrania.PurchaseOrders
       if (outputAddress != null)
       {
         CorrectSaveAddressData(ref outputAddress);
-        SaveAddressData(ref outputAddress);
+        if (!SaveAddressData(ref outputAddress))
+        {
+          outputAddress = null;
+        }
       }
 
       return outputAddress;

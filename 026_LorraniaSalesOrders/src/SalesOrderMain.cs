@@ -283,7 +283,10 @@ namespace Lorrania.SalesOrders
             if (editedAddress != null)
             {
                 CorrectSaveAddressData(ref editedAddress);
-                SaveAddressData(ref editedAddress);
+                if (!SaveAddressData(ref editedAddress))
+                {
+                    editedAddress = null;
+                }
             }
             return editedAddress;
         }

@@ -954,7 +954,10 @@ namespace Lorrania.SalesOrders
             {
                 this.CorrectSaveAddressData(ref resultAddress);
 
-                this.SaveAddressData(ref resultAddress);
+                if (!this.SaveAddressData(ref resultAddress))
+                {
+                    resultAddress = null;
+                }
             }
             return resultAddress;
         }

@@ -1124,7 +1124,10 @@ namespace Lorrania.Client.CreateWindows
             if (address1 != null)
             {
                 this.CorrectSaveAddressData(ref address1);
-                this.SaveAddressData(ref address1);
+                if (!this.SaveAddressData(ref address1))
+                {
+                    address1 = null;
+                }
             }
 
             return address1;

@@ -914,7 +914,10 @@ namespace Lorrania.Invoices.PickListControls
 
             if (resultAddress != null)
             {
-                SaveAddressData(ref resultAddress);
+                if (!SaveAddressData(ref resultAddress))
+                {
+                    resultAddress = null;
+                }
             }
 
             return resultAddress;
