@@ -728,10 +728,10 @@ namespace Lorrania.WorkOrders
             if (dateRangePicker.StartDate != null)
             {
                 _searchCriteria.DateRangeFrom = (DateTime)dateRangePicker.StartDate;
-                if (dateRangePicker.EndDate != null)
-                {
-                    _searchCriteria.DateRangeTo = (DateTime)dateRangePicker.EndDate;
-                }
+            }
+            if (dateRangePicker.EndDate != null)
+            {
+                _searchCriteria.DateRangeTo = (DateTime)dateRangePicker.EndDate;
             }
 
             if (itemClassRangeFromComboBox.ComboBox.SelectedIndex > -1)
