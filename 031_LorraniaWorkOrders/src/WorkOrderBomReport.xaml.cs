@@ -1199,10 +1199,10 @@ namespace Lorrania.WorkOrders
 
 			if (tempList.Count < 3)
 			{
-				for (int i = 0; i < 2; i++)
+				for (int i = 0; i < 3; i++)
 				{
 					tempList.Add(0);
-					if (tempList.Count == 2) break;
+					if (tempList.Count == 3) break;
 				}
 
 				for (int i = 0; i < tempList.Count; i++)
