@@ -314,6 +314,7 @@ namespace Lorrania.WorkOrders
         protected override void SetFilterForm() {
             this.searchDateRangePicker.StartDate = this._criteria.FromDate;
             this.searchDateRangePicker.EndDate = this._criteria.ToDate;
+            this.dateOptionsComboBox.ComboBox.SelectedValue = this._criteria.MRPDateOptionsEnum;
             this.displayForecastItemsOnlyCheckBox.IsChecked = this._criteria.DisplayForecastItemsOnly;
             this.displayPlannedItemsOnlyCheckBox.IsChecked = this._criteria.DisplayPlannedItemsOnly;
             this.displayPullOnlyCheckBox.IsChecked = this._criteria.DisplayPullOnly;
