@@ -386,7 +386,7 @@ namespace Lorrania.Client.Search
                 return;
             }
 
-            this.SearchAt = (int)searchAtComboBox.ComboBox.SelectedValue;
+            this.SearchAt = (searchAtComboBox.ComboBox.SelectedValue != null) ? (int)searchAtComboBox.ComboBox.SelectedValue : 0;
             Search();
         }
 
