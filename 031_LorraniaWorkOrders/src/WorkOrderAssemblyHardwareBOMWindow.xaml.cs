@@ -188,7 +188,7 @@ namespace Lorrania.WorkOrders
                 WorkOrderAssembly.PartNumber = _item.PartNumber;
                 WorkOrderAssembly.WorkOrderAssemblyBOMStatus = CachedData.WorkOrderAssemblyBOMStatusList.Where(woabosl => woabosl.Code == "001").FirstOrDefault();
 
-                if (WorkOrderAssembly.MainItem.Party != null) WorkOrderAssembly.Party = _partyManager.FindById(_item.Party.Id);
+                if (WorkOrderAssembly.MainItem.Party != null) WorkOrderAssembly.Party = _partyManager.FindById(WorkOrderAssembly.MainItem.Party.Id);
             }
 
             WorkOrderAssembly.CertificationsRequired = false;
@@ -200,16 +200,16 @@ namespace Lorrania.WorkOrders
             WorkOrderAssembly.QuantityProduced = 0;
             WorkOrderAssembly.QuantityScrapped = 0;
             WorkOrderAssembly.StopSequence = false;
-            WorkOrderAssembly.WorkOrderReleaseFK = _workOrderRelease.Id;
+            if (_workOrderRelease != null) WorkOrderAssembly.WorkOrderReleaseFK = _workOrderRelease.Id;
 
             if (_workOrderRelease != null && _workOrderRelease.ChildRouter != null) WorkOrderAssembly.CurrentRouter = _routerManager.FindById(_workOrderRelease.ChildRouter.Id);
-            if (_workOrder.Router != null && _workOrderRelease.ParentRouter != null) WorkOrderAssembly.ParentRouter = _routerManager.FindById(_workOrderRelease.ParentRouter.Id);
+            if (_workOrder.Router != null && _workOrderRelease != null && _workOrderRelease.ParentRouter != null) WorkOrderAssembly.ParentRouter = _routerManager.FindById(_workOrderRelease.ParentRouter.Id);
 
             WorkOrderAssembly.UnattendedOperation = false;
 
             if (UserContext.CurrentDivision != null  &&  UserContext.CurrentDivision.DivisionParameter!= null  &&  WorkOrderAssembly.MainItem.ItemType != null)
             {
-                switch (_item.ItemType.Code)
+                switch (WorkOrderAssembly.MainItem.ItemType.Code)
                 {
                     //Hardware
                     case "003":

@@ -165,7 +165,7 @@ namespace Lorrania.WorkOrders
 
                 if (WorkOrderAssembly.MainItem.Party != null)
                 {
-                    WorkOrderAssembly.Party = _partyManager.FindById(_item.Party.Id);
+                    WorkOrderAssembly.Party = _partyManager.FindById(WorkOrderAssembly.MainItem.Party.Id);
                 }
             }
 
