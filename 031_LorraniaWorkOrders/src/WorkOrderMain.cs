@@ -178,7 +178,7 @@ namespace Lorrania.WorkOrders
             {
                 ObservableCollection<WorkOrderAssembly> bomGridDataSource = bomTrackingDataGrid.ItemsSource as ObservableCollection<WorkOrderAssembly>;
 
-                int bomGridDataSourceCount = bomGridDataSource.Count;
+                int bomGridDataSourceCount = bomGridDataSource != null ? bomGridDataSource.Count : 0;
                 for (int inner = 0; inner < bomGridDataSourceCount; inner++)
                 {
                     WorkOrderAssembly currentWorkOrderAssembly = bomGridDataSource[inner];
