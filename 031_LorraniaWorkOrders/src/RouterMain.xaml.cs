@@ -295,7 +295,7 @@ namespace Lorrania.WorkOrders
                     LoadWorkCenterListView(_masterRouter);
                     LoadBomListView(_masterRouter);
                     CreateRouterViewLog();
-                    if (_editRouter == null || existValue.Id != _editRouter.Id)
+                    if (_editRouter == null || _masterRouter.Id != _editRouter.Id)
                     {
                         _editRouter = new Router();
                         _editRouter.CopyFrom(_masterRouter);
@@ -1119,6 +1119,7 @@ namespace Lorrania.WorkOrders
             catch (Exception exception)
             {
                 UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", exception.ToString()));
+                return;
             }
 
             if (!copedItem.Equals(_masterRouter.Item))
@@ -1231,7 +1232,7 @@ namespace Lorrania.WorkOrders
 
             for (int i = 0; i < logs.Count; i++)
             {
-                logs[i].RouterFK = _masterRouter.Id;
+                logs[i].RouterFK = soLineID ?? _masterRouter.Id;
             }
             try
             {
@@ -1261,7 +1262,10 @@ namespace Lorrania.WorkOrders
                 }
             }
 
-            SaveData();
+            if (!SaveData())
+            {
+                return;
+            }
 
             OpenExistParentRouter(_masterRouter, false);
         }
@@ -1316,6 +1320,7 @@ namespace Lorrania.WorkOrders
                 CreateLineActivityLogs(_activityLogs, null);
             }
 
+            _defaultRouterChanged = false;
             IsEdit = false;
             return true;
         }
@@ -1448,7 +1453,10 @@ namespace Lorrania.WorkOrders
                         return false;
                     }
 
-                    SaveData();
+                    if (!SaveData())
+                    {
+                        return false;
+                    }
                 }
             }
 
@@ -1926,10 +1934,7 @@ namespace Lorrania.WorkOrders
                 activityDateRangePicker.StartDate = endDate;
                 activityDateRangePicker.EndDate   = startDate;
             }
-            if (_activityLogLoad)
-            {
-                LoadActivityLogDataGridData();
-            }
+            LoadActivityLogDataGridData();
 
             if (!_activityLogLoad)
             {
@@ -2292,11 +2297,12 @@ namespace Lorrania.WorkOrders
                 catch (Exception exception)
                 {
                     UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", exception.ToString()));
+                    return;
                 }
 
                 if (logs.Count > 0)
                 {
-                    CreateLineActivityLogs(logs, null);
+                    CreateLineActivityLogs(logs, _editRouter.Id);
                 }
 
                 _editRouter = _routerManager.FindById(_editRouter.Id);
