@@ -422,13 +422,14 @@ namespace Lorrania.WorkOrders
                         var sDate = CalculateDate.GetPastDate(detail.PartStartDate ?? DateTime.Today, 2, UserContext);
 
                         var leadDays = 1;
-                        if (rwc.Router.ProductDays != null)
+                        if (rwc.Router != null && rwc.Router.ProductDays != null)
                             leadDays = rwc.Router.ProductDays.Value;
 
                         var cDate = CalculateDate.GetPastDate(sDate, leadDays, UserContext);
 
                         CreateMRPDetailFromRouter(detail, rwc, quantity, sDate, cDate, detail.PartNumber);
 
+                        if (rwc.ItemRouterFK == null) continue;
                         var rChildren = _routerWorkCenterManager.FindByRouterId(rwc.ItemRouterFK.Value, FindByRouterTypeId.MRP);
 
                         if (rChildren.Count > 0)
@@ -464,7 +465,7 @@ namespace Lorrania.WorkOrders
                 var startDate = CalculateDate.GetPastDate(parentStartDate, 2, UserContext);
 
                 var leadDays = 1;
-                if (rwc.Router.ProductDays != null)
+                if (rwc.Router != null && rwc.Router.ProductDays != null)
                 {
                     leadDays = rwc.Router.ProductDays.Value;
                 }
@@ -474,6 +475,7 @@ namespace Lorrania.WorkOrders
                 CreateMRPDetailFromRouter(detail, rwc, new_qty, startDate, completionDate, parentPartNumber);
 
                 //Recursively get more mrp child details.
+                if (rwc.ItemRouterFK == null) continue;
                 var rChildren = _routerWorkCenterManager.FindByRouterId(rwc.ItemRouterFK.Value, FindByRouterTypeId.MRP);
 
                 if (rChildren.Count > 0)
