@@ -50,7 +50,7 @@ namespace Lorrania.Quoting
             markupPercentageLaborColumn.Width = System.Windows.Controls.DataGridLength.Auto;
             quoteQuantitiesDataGrid.Columns.Insert(columnIndex, markupPercentageLaborColumn); columnIndex++;
             LorraniaDataGridPercentColumn markupPercentageColumn = new LorraniaDataGridPercentColumn();
-            if (UserContext.CurrentDivision.DivisionParameter.UseMarkup == true) markupPercentageColumn.Header = new LorraniaDataGridColumnHeader(Lorrania.Resources.LorraniaGUILanguage.GetGUIText("Common", "MarkupPercentage"));
+            if (UserContext.CurrentDivision.DivisionParameter != null && UserContext.CurrentDivision.DivisionParameter.UseMarkup == true) markupPercentageColumn.Header = new LorraniaDataGridColumnHeader(Lorrania.Resources.LorraniaGUILanguage.GetGUIText("Common", "MarkupPercentage"));
             else markupPercentageColumn.Header = new LorraniaDataGridColumnHeader(Lorrania.Resources.LorraniaGUILanguage.GetGUIText("Common", "MarginPercentage"));
             markupPercentageColumn.ColumnMode = ColumnMode.ViewOnly;
             markupPercentageColumn.Binding = new System.Windows.Data.Binding("MarkupPercentage");

@@ -98,7 +98,7 @@ namespace Lorrania.Quoting
 
             columnIndex++;
             LorraniaDataGridPercentColumn markupPercentageField = new LorraniaDataGridPercentColumn { Width = DataGridLength.Auto, Binding = new Binding("MarkupPercentage"), ColumnMode = ColumnMode.Constant };
-            if (UserContext.CurrentDivision.DivisionParameter.UseMarkup ?? false) { markupPercentageField.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "MarkupPercentage")); }
+            if (UserContext.CurrentDivision.DivisionParameter != null && (UserContext.CurrentDivision.DivisionParameter.UseMarkup ?? false)) { markupPercentageField.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "MarkupPercentage")); }
             else { markupPercentageField.Header = new LorraniaDataGridColumnHeader(LorraniaGUILanguage.GetGUIText("Common", "MarginPercentage")); }
 
             quoteQuantitiesDataGrid.Columns.Insert(columnIndex, markupPercentageField);
