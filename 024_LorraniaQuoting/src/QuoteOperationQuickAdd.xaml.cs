@@ -487,7 +487,7 @@ namespace Lorrania.Quoting
 						quoteAssemblyFormulaVariable.VariableValue = 0;
 					}
 
-					if(operationFormulaVariable.OperationFormulaVariableType != null && operationFormulaVariable.OperationFormulaVariableType.Code != null) 
+					if(_masterQuote.Item != null && operationFormulaVariable.OperationFormulaVariableType != null && operationFormulaVariable.OperationFormulaVariableType.Code != null) 
 					{
 						string code = operationFormulaVariable.OperationFormulaVariableType.Code;
 						if(code.Equals("005")) 
