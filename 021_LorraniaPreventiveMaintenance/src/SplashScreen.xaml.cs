@@ -25,7 +25,7 @@ namespace Lorrania.PreventiveMaintenance
 
         public override void Initialize()
         {
-            this.versionLabel.Content = Lorrania.Resources.LorraniaGUILanguage.GetGUIText("Common", "Version") + ": " + 2011.1018;
+            this.versionLabel.Content = Lorrania.Resources.LorraniaGUILanguage.GetGUIText("Common", "Version") + ": " + 2011.1018.ToString(System.Globalization.CultureInfo.InvariantCulture);
 
             // Set Customer Info
             this.customerLabel.Content = Lorrania.Resources.LorraniaGUILanguage.GetGUIText("Common", "LicenseCustomer") + ": " + Lorrania.Client.Util.LicenseMaintenance.LIC_CUSTOMER;
