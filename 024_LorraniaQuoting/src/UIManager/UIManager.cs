@@ -327,7 +327,7 @@ namespace Lorrania.Quoting.UIManager
                         if (selectItem.ItemType != null)
                         {
                             ItemType currentItemType = CachedData.ItemTypeList.Where(itemType1 => itemType1.Code == selectItem.ItemType.Code).FirstOrDefault();
-                            switch (currentItemType.Code)
+                            switch (currentItemType != null ? currentItemType.Code : null)
                             {
                                 case "003":
                                 case "006":
