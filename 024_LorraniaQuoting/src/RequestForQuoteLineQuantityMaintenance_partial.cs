@@ -417,9 +417,13 @@ namespace Lorrania.Quoting {
                     var sourceTextBox = sender as LorraniaCurrencyTextBox;
 
                     if (sourceTextBox != null) {
-                        if ((sourceTextBox.Name == "priceTextBox") && (RequestForQuoteLineQuantity.Cost != 0)) {
+                        bool useMarkup = (UserContext.CurrentDivision.DivisionParameter != null) && (UserContext.CurrentDivision.DivisionParameter.UseMarkup == true);
+                        if ((sourceTextBox.Name == "priceTextBox") && useMarkup && (RequestForQuoteLineQuantity.Cost != 0)) {
                             //price
                             RequestForQuoteLineQuantity.MarkupPercentage = ((RequestForQuoteLineQuantity.Price - RequestForQuoteLineQuantity.Cost) / RequestForQuoteLineQuantity.Cost) * (decimal)100;
+                        }
+                        else if ((sourceTextBox.Name == "priceTextBox") && !useMarkup && (RequestForQuoteLineQuantity.Price != 0)) {
+                            RequestForQuoteLineQuantity.MarkupPercentage = ((RequestForQuoteLineQuantity.Price - RequestForQuoteLineQuantity.Cost) / RequestForQuoteLineQuantity.Price) * (decimal)100;
                         }
                     }
                 }
