@@ -418,7 +418,7 @@ namespace Lorrania.TimeClock.HumanResource
             if (selectedCountry != null && selectedCountry.Code == "US" && this.stateComboBox.ComboBox.SelectedItem == null)
             {
                 UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("AddressHistoryScreen", "NoStateDialogMessage"));
-                this.address1TextBox.Focus();
+                this.stateComboBox.ComboBox.Focus();
 
                 return false;
             }
@@ -426,7 +426,7 @@ namespace Lorrania.TimeClock.HumanResource
             if (selectedCountry != null && selectedCountry.Code == "US" && this.zipCodeTextBox.Text == string.Empty)
             {
                 UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("AddressHistoryScreen", "NoZipCodeDialogMessage"));
-                this.cityTextBox.Focus();
+                this.zipCodeTextBox.Focus();
 
                 return false;
             }
@@ -437,7 +437,7 @@ namespace Lorrania.TimeClock.HumanResource
                 if (this.HRObject.FromDate > this.HRObject.ToDate)
                 {
                     UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("AddressHistoryScreen", "InvalidDateRange"));
-                    this.cityTextBox.Focus();
+                    this.fromDatePicker.Focus();
 
                     return false;
                 }

@@ -364,7 +364,7 @@ namespace Lorrania.TimeClock.HumanResource
 			if (currentCountry != null && currentCountry.Code == "US" && stateComboBox.ComboBox.SelectedItem == null)
 			{
 				UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("AddressHistoryScreen", "NoStateDialogMessage"));
-				address1TextBox.Focus();
+				stateComboBox.ComboBox.Focus();
 
 				return false;
 			}
@@ -372,7 +372,7 @@ namespace Lorrania.TimeClock.HumanResource
 			if (currentCountry != null && currentCountry.Code == "US" &&  zipCodeTextBox.Text == string.Empty)
 			{
 				UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("AddressHistoryScreen", "NoZipCodeDialogMessage"));
-				cityTextBox.Focus();
+				zipCodeTextBox.Focus();
 
 				return false;
 			}
@@ -384,7 +384,7 @@ namespace Lorrania.TimeClock.HumanResource
 					if (HRObject.FromDate > HRObject.ToDate)
 					{
 						UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("AddressHistoryScreen", "InvalidDateRange"));
-						cityTextBox.Focus();
+						fromDatePicker.Focus();
 
 						return false;
 					}

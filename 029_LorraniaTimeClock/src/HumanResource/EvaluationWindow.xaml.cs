@@ -284,7 +284,7 @@ namespace Lorrania.TimeClock.HumanResource
             if (HRObject.SubmitDate == null)
             {
                 UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText("HREvaluationWindow", "MissingSubmitDateError"));
-                this.cboEvaluationType.Focus();
+                this.datepickerDate.Focus();
                 return false;
             }
 
