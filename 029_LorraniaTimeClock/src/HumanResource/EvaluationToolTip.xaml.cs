@@ -30,7 +30,7 @@ namespace Lorrania.TimeClock.HumanResource
             HREvaluation evaluate = BusinessObject as HREvaluation;
             txtEmployeeComment.Text = evaluate.EmployeeComment;
             this.txtEvaluationType.Text = evaluate.HREvaluationType.Name;
-            this.txtEvaluator.Text = evaluate.EvaluatorUser.FullName;
+            this.txtEvaluator.Text = evaluate.EvaluatorUser != null ? evaluate.EvaluatorUser.FullName : string.Empty;
             this.txtEvaluatorComment.Text = evaluate.EvaluatorComment;
             this.txtEvaluatorName.Text = evaluate.EvaluatedBy;
             this.datepickerDate.DatePicker.Value = evaluate.SubmitDate;

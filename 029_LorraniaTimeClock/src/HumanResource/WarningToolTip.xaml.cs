@@ -26,7 +26,7 @@ namespace Lorrania.TimeClock.HumanResource
             this.gridLeft.DataContext = this.BusinessObject;
 
             HRWarning hr = this.BusinessObject as HRWarning;
-            this.txtIssuedBy.Text = hr.User1.FullName;
+            this.txtIssuedBy.Text = hr.User1 != null ? hr.User1.FullName : string.Empty;
             this.txtWarningType.Text = hr.WarningType.Code;
             this.txtActionTaken.SetBinding(LorraniaTextBox.TextProperty, "ActionTaken");
             this.txtEmployeeComment.SetBinding(LorraniaTextBox.TextProperty, "EmployeeComments");
