@@ -90,7 +90,7 @@ namespace Lorrania.WorkOrders
         {
             startDatePicker.Value = DateTime.Today;
             LoadItemGridData();
-            base.LoadControlsDataForOpenExist();
+            base.LoadControlsDataForCreateNew();
         }
         private void LoadItemGridData()
         {
