@@ -286,8 +286,9 @@ namespace Lorrania.Maintenance
                     OpenExist(Item);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                Client.UIManager.UIManager.ShowErrorMessageBox(ex.Message);
             }
         }
 

@@ -2324,9 +2324,9 @@ namespace Lorrania.WorkOrders
                         OpenExistChildRouter(_childRouter);
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
-
+                    UIManager.UIManager.ShowErrorMessageBox(ex.Message);
                 }
                 
             }
