@@ -192,10 +192,12 @@ namespace Lorrania.Tests.PreventiveMaintenance
         [Fact]
         public void DoneEndsTheWorkOrderFreesTheMachineAndCompletesTheRequest()
         {
+            DateTime before = DateTime.Now;
             Assert.True(MachineMaintenanceScheduleWorkOrderWorkFlow.SetWorkOrderStatus(_workOrder, "005"));
 
             Assert.NotNull(_workOrder.EndDateTime);
             Assert.Equal("001", _machine.MachineStatus.Code);
+            Assert.InRange(_machine.AvailableIn.Value, before, DateTime.Now);
             Assert.Equal("005", _request.MachineMaintenanceScheduleRequestStatus.Code);
         }
 

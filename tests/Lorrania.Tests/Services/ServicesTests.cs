@@ -64,5 +64,13 @@ namespace Lorrania.Tests.Services
             ManagerUtil<Site>.ListToObsCollection(ref sites, new List<Site> { new Site { Text = "Plant C" }, new Site { Text = "Plant A" }, new Site { Text = "Plant B" } });
             Assert.Equal(new[] { "Plant A", "Plant B", "Plant C" }, sites.Select(site1 => site1.Text));
         }
+
+        [Fact]
+        public void EntitiesWithoutTextComeFirst()
+        {
+            ObservableCollection<Site> sites = null;
+            ManagerUtil<Site>.ListToObsCollection(ref sites, new List<Site> { new Site { Text = "Plant B" }, new Site { Text = "Plant A" }, new Site { Text = "" }, new Site { Text = "Plant C" } });
+            Assert.Equal(new[] { "", "Plant A", "Plant B", "Plant C" }, sites.Select(site1 => site1.Text));
+        }
     }
 }

@@ -89,6 +89,22 @@ namespace Lorrania.Tests.TimeClock
         }
 
         [Fact]
+        public void ApplyingANightShiftAgainKeepsThePunchesOnTheNextDay()
+        {
+            Shift shift = new Shift { MondayStartTime = "22:00", MondayLunchOutTime = "02:00", MondayLunchInTime = "02:30", MondayEndTime = "06:00",
+                TuesdayStartTime = "08:00", TuesdayLunchOutTime = "12:00", TuesdayLunchInTime = "12:30", TuesdayEndTime = "16:00" };
+            TimeClockEntry entry = Entry(0, 0, 0, 0);
+            entry.Shift = shift;
+
+            TimeEntryUtil.SetDefaultShiftTime(entry);
+            TimeEntryUtil.SetDefaultShiftTime(entry);
+
+            Assert.Equal(Monday.AddHours(22), entry.ClockIn);
+            Assert.Equal(Monday.AddDays(1).AddHours(2), entry.LunchOut);
+            Assert.Equal(Monday.AddDays(1).AddHours(6), entry.ClockOut);
+        }
+
+        [Fact]
         public void ShiftWithoutTimesForTheDayLeavesTheEntry()
         {
             TimeClockEntry entry = Entry(9, 12, 12.5, 17);
