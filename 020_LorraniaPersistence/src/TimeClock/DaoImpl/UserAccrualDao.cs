@@ -104,7 +104,6 @@ namespace Lorrania.Persistence.TimeClock.DaoImpl
             {
                 throw;
             }
-            return null;
         }
 
         public bool CalculateTotals(UserAccrual userAccrual)

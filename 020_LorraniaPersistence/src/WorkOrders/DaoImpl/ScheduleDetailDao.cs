@@ -85,8 +85,6 @@ namespace Lorrania.Persistence.WorkOrders.DaoImpl
             catch { throw; }
 
             #endregion
-
-            return null;
         }
 
         public List<ScheduleDetail> FindByCellID(int scheduleID, int cellID)
@@ -131,8 +129,6 @@ namespace Lorrania.Persistence.WorkOrders.DaoImpl
             catch { throw; }
 
             #endregion
-
-            return null;
         }
 
 

@@ -76,8 +76,6 @@ namespace Lorrania.Persistence.WorkOrders.DaoImpl
                 //The exception is passed on to the caller.
                 throw;
             }
-
-            return null;
         }
 
         public List<ScheduleDetailPredecessor> FindSuccessorById(int predecessorID)
@@ -98,8 +96,6 @@ namespace Lorrania.Persistence.WorkOrders.DaoImpl
                 //The exception is passed on to the caller.
                 throw;
             }
-
-            return null;
         }
         #endregion Methods
     }

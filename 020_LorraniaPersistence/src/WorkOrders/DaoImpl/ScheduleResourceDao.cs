@@ -52,7 +52,6 @@ namespace Lorrania.Persistence.WorkOrders.DaoImpl
                 }
             }
             catch { throw; }
-            return null;
         }
 
 
@@ -69,7 +68,6 @@ namespace Lorrania.Persistence.WorkOrders.DaoImpl
                 }
             }
             catch{ throw; }
-            return null;
         }
 
         public override string Delete(ScheduleResource e)
