@@ -79,8 +79,7 @@ namespace Lorrania.QuotingMain
             if (ZalteVex.DEBUG == false && ex.GetType() == typeof(SqlException))
             {
                 SqlException sqlException = ex as SqlException;
-                if (sqlException.Number == -1 || sqlException.Number == 2 || sqlException.Number == 40 || sqlException.Number == 53 ||
-                    sqlException.Number == 4060 || sqlException.Number == 10060 || sqlException.Number == 10061 || sqlException.Number == 18456)
+                if (Lorrania.Client.Util.Util.IsConnectionError(sqlException))
                 {
                     string details = ex.ToString();
                     if (ex.ToString().Length > 200)

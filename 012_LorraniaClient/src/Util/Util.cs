@@ -33,6 +33,17 @@ namespace Lorrania.Client.Util
         }
 
         /// <summary>
+        /// True for the SQL errors of a server that cannot be reached or a login that is refused, for
+        /// which a program's start offers the database connection set-up.
+        /// </summary>
+        public static bool IsConnectionError(System.Data.SqlClient.SqlException sqlException)
+        {
+            int number = sqlException.Number;
+            return number == -1 || number == 2 || number == 40 || number == 53 ||
+                number == 4060 || number == 10060 || number == 10061 || number == 18456;
+        }
+
+        /// <summary>
         /// The picture held in binary (as stored in Picture.Photo), or null when there is none.
         /// </summary>
         public static ImageSource GetImageFromBinary(Binary binary)

@@ -89,8 +89,7 @@ namespace Lorrania.Kiosk
             {
                 System.Data.SqlClient.SqlException sqlEx = ex as System.Data.SqlClient.SqlException;
 
-                if (sqlEx.Number == -1 || sqlEx.Number == 2 || sqlEx.Number == 40 || sqlEx.Number == 53 ||
-                    sqlEx.Number == 4060 || sqlEx.Number == 10060 || sqlEx.Number == 10061 || sqlEx.Number == 18456)
+                if (Lorrania.Client.Util.Util.IsConnectionError(sqlEx))
                 {
                     string exceptionMessage = ex.ToString();
                     if (ex.ToString().Length > 200)

@@ -96,8 +96,7 @@ namespace Lorrania.Trak
             {
                 SqlException sqlEx = ex as SqlException;
 
-                if (sqlEx.Number == -1 || sqlEx.Number == 2 || sqlEx.Number == 40 || sqlEx.Number == 53 ||
-                    sqlEx.Number == 4060 || sqlEx.Number == 10060 || sqlEx.Number == 10061 || sqlEx.Number == 18456) // for database connectivity error
+                if (Lorrania.Client.Util.Util.IsConnectionError(sqlEx)) // for database connectivity error
                 {
                     string exString = ex.ToString();
                     if (ex.ToString().Length > 200)
