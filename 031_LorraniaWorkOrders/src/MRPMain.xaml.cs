@@ -717,7 +717,6 @@ namespace Lorrania.WorkOrders
         }
 
         private void SetHeaderInformation() {
-            this.FilterCriteria.PublicFlag = this.publicCheckBox.IsChecked.HasValue ? this.publicCheckBox.IsChecked.Value : false;
             this.FilterName = this._criteria.FilterName;
         }
 
