@@ -59,7 +59,7 @@ namespace PriveVik
 		{
 			if(strCityStateZip==null || strCityStateZip.Trim().Length==0)
 				return null;
-			if(strCityStateZip.ToUpper().IndexOf("BOX ") > 0)
+			if(strCityStateZip.ToUpper().IndexOf("BOX ") >= 0)
 				return null;
 			string cityStateZip = strCityStateZip.Trim();
 			if(cityStateZip.Length == 0)
