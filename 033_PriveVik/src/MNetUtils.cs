@@ -76,10 +76,12 @@ namespace PriveVik
 			{
 				try
 				{
-					var tcpClient = new System.Net.Sockets.TcpClient(ss[r.Next(0, ss.Length)], 13);
-					var streamReader = new System.IO.StreamReader(tcpClient.GetStream());
+					using (var tcpClient = new System.Net.Sockets.TcpClient(ss[r.Next(0, ss.Length)], 13))
+					using (var streamReader = new System.IO.StreamReader(tcpClient.GetStream()))
+					{
                     strDateTime = streamReader.ReadToEnd();
                     streamReader.Close();
+					}
 
                     if (strDateTime.Length > 47 && strDateTime.Substring(38, 9).Equals("UTC(NIST)"))
                     {
