@@ -39,6 +39,7 @@ namespace PriveVik
 				}
 				catch (Exception e)
 				{
+					continue;
 				}
 				alResult.Add(r);
 			}
