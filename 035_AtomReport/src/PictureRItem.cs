@@ -79,6 +79,8 @@ namespace Atom.Report
 				fe = new Rectangle()
 				{
 					Fill = Brushes.Red,
+					Width = Rect.Width,
+					Height = Rect.Height,
 					Margin = new Thickness(S.LeftMargin, S.TopMargin, S.RightMargin, S.BottomMargin),
 				};
 			}
