@@ -32,6 +32,9 @@ namespace Atom.Report
             It = this;
 
             RowDefinitions.Add(new RowDefinition() { Height = GridLength.Auto });
+            ColumnDefinitions.Add(new ColumnDefinition() { Width = GridLength.Auto });
+            ColumnDefinitions.Add(new ColumnDefinition() { Width = GridLength.Auto });
+            ColumnDefinitions.Add(new ColumnDefinition());
             AddTitle();
 
             // Keys are the ECommonField values stored on items. The values are the labels shown in
