@@ -128,7 +128,7 @@ namespace Atom.Report
             // first.
             bool WillChange = panel!=null && prop!=EProp.TLtoBR && 
                         (RPropMetadata.Get(prop).Type==typeof(string) ? 
-                            !string.IsNullOrEmpty(Props[prop].ToString()) : Props[prop]!=null
+                            !string.IsNullOrEmpty(Convert.ToString(Props[prop])) : Props[prop]!=null
                         ) && Props[prop].Equals(value)==false;
             
             if(WillChange) panel.mUndoStack.Watch(this);
