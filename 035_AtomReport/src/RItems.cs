@@ -119,10 +119,10 @@ namespace Atom.Report
                 RenderStack.Add(new RenderItem { Item = item });
 
                 // Flowing items are placed by their parent and are not positioned here.
-                if (item.CanFlow) continue;
+                if (item.CanFlow) { RenderStack.RemoveLast(); continue; }
 
                 CurrentItemToPrevItemYDist = i == 0 ? item.Rect.Top - subRepRectTop : item.Rect.Top - items[i - 1].Rect.Bottom;
-                if (!iSubReportItem && !ReferenceEquals(item.Callback, Report.Callback)) continue;
+                if (!iSubReportItem && !ReferenceEquals(item.Callback, Report.Callback)) { RenderStack.RemoveLast(); continue; }
 
                 YOffsetInCurrentSection += CurrentItemToPrevItemYDist;
                 // The space needed for a variable-height item is unknown before rendering, so only
@@ -136,6 +136,7 @@ namespace Atom.Report
                     // adding a page.
                     if (nPages == TotalPageCount)  //we don't need to add new blank pages for now.
                     {
+                        RenderStack.RemoveLast();
                         return;
                     }
                     AddPage();
@@ -154,7 +155,10 @@ namespace Atom.Report
                         while (!riteIdea)
                         {
                             if (nPages == TotalPageCount) //we don't need to add new blank pages for now.
+                            {
+                                RenderStack.RemoveLast();
                                 return;
+                            }
                             AddPage();
                             riteIdea = item.RenderVisuals(this);
                         }
@@ -220,6 +224,7 @@ namespace Atom.Report
                 {
                     xOffset = item.FlowXPos = iFltOffsetX;
                     YOffsetInCurrentSection += maxItemHeight;
+                    maxItemHeight = 0;
                 }
                 #endregion
 
@@ -238,6 +243,7 @@ namespace Atom.Report
                     xOffset = iFltOffsetX;
                     YOffsetInCurrentSection += Math.Max(renderedVisual.Height + renderedVisual.Margin.Bottom,
                                                         maxItemHeight);
+                    maxItemHeight = 0;
                 }
                 else maxItemHeight = Math.Max(renderedVisual.Height + renderedVisual.Margin.Bottom,
                                               maxItemHeight);
