@@ -74,7 +74,9 @@ namespace Atom.Report
         {
             tout = null;
 
-            Type i = t.GetInterface("IList`1");
+            Type i = (t.IsInterface && t.IsGenericType && t.GetGenericTypeDefinition() == typeof(IList<>))
+                ? t
+                : t.GetInterface("IList`1");
 
             if (i != null)
             {
@@ -105,10 +107,17 @@ namespace Atom.Report
         public object Datum
         {
             // Pushes the matching member value down to every child, so all tables follow the new
-            // datum. A null value throws here.
+            // datum. A null value is passed down to every child as null.
             set
             {
                 mDatum = value;
+
+                if (mDatum == null)
+                {
+                    foreach (var a in mSubs)
+                        a.Datum = null;
+                    return;
+                }
 
                 Type t = mDatum.GetType();
                 PropertyInfo q;
