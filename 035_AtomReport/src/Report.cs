@@ -169,9 +169,9 @@ namespace Atom.Report
                         double itemTop = ySectionPos + Canvas.GetTop(item.Visual);
                         double itemLeft = Canvas.GetLeft(item.Visual);
 
-                        // Items in a section that starts past the page height are skipped, so the
+                        // Items that extend past the page height are skipped, so the
                         // thumbnail stays within one page.
-                        if (ySectionPos + item.Rect.Height > Height) continue;
+                        if (itemTop + item.Rect.Height > Height) continue;
 
                         // A clone is placed on the thumbnail because a WPF element can have only
                         // one visual parent, and the original is still on the design canvas.
