@@ -76,7 +76,11 @@ namespace Atom.Report
             if (result == MessageBoxResult.Cancel)
                 return false;
             if (result == MessageBoxResult.Yes)
+            {
+                ti.IsSelected = true;
+                Router.SetFocus(panel);
                 Router.IssueCmd("r:Save");
+            }
             return true;
         }
         [CmdSink("r:Close")]
