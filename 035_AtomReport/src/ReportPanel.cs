@@ -32,9 +32,9 @@ namespace Atom.Report
          public object Convert(object value, Type targetType, object parameter,
                                CultureInfo culture)
          {
-            if (value == null) return 1;
+            if (value == null) return 1.0;
 
-            return (bool)value ? 1 : 0;
+            return (bool)value ? 1.0 : 0.0;
          }
 
          public object ConvertBack(object value, Type targetType, object parameter,
@@ -85,6 +85,18 @@ namespace Atom.Report
                   s.PropertyChanged -= SectionPropertyChanged;
                }
                Report.PropertyChanged -= ReportPropertyChanged;
+            }
+            else
+            {
+               foreach (var s in Report.Sections)
+               {
+                  s.CollectionChanged -= SectionItemsChanged;
+                  s.PropertyChanged -= SectionPropertyChanged;
+                  s.CollectionChanged += SectionItemsChanged;
+                  s.PropertyChanged += SectionPropertyChanged;
+               }
+               Report.PropertyChanged -= ReportPropertyChanged;
+               Report.PropertyChanged += ReportPropertyChanged;
             }
          };
 
@@ -211,10 +223,10 @@ namespace Atom.Report
       void MakeSection(Section sect)
       {
          // fundamentals ...
+         // Only this section's lines are taken out of the list, so lines of other sections keep
+         // following the zoom thickness.
+         ThinBordered.RemoveAll(sh => sect.Canvas.Children.Contains(sh));
          sect.Canvas.Children.Clear();
-         // This clears the whole list, including lines of other sections, so after a grid size
-         // change only the last section's lines follow the zoom thickness.
-         ThinBordered.Clear();
 
          var r = new Rectangle { Fill = Brushes.White, Width = Report.CanvasWidth, Height = sect.Height };
          sect.Canvas.Children.Add(r);
@@ -251,8 +263,9 @@ namespace Atom.Report
          {
             a.ResetVisual();
             sect.Canvas.Children.Add(a.Visual);
-            // The handler is added on every call, so repeated rebuilds of the same section
-            // subscribe an item more than once.
+            // The handler is removed before it is added, so repeated rebuilds of the same section
+            // subscribe an item only once.
+            a.PropertyChanged -= RItemChanged;
             a.PropertyChanged += RItemChanged;
          }
          );
