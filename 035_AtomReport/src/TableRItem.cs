@@ -448,9 +448,12 @@ namespace Atom.Report
       if( Report.DesignMode )
         return; // we can't have height 0 in Design mode
 
+      dynamic self = this;
       canv.Children.Add(
                          new Line
                            {
+                             StrokeThickness = self.StrokeThickness,
+                             Stroke = self.Stroke,
                              X1 = 0,
                              X2 = 0,
                              Y1 = y1,
