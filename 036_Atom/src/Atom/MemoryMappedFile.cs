@@ -19,9 +19,9 @@ namespace Atom
         // Clear memory
         private unsafe void ReleaseNative()
         {
-            if (mpData != null) NativeMethods.UnmapViewOfFile(mpData);
-            if (mhMapping != null) NativeMethods.CloseHandle(mhMapping);
-            if (new IntPtr(mhFile) != InvalidHandleValue) NativeMethods.CloseHandle(mhFile);
+            if (mpData != null) { NativeMethods.UnmapViewOfFile(mpData); mpData = null; }
+            if (mhMapping != null) { NativeMethods.CloseHandle(mhMapping); mhMapping = null; }
+            if (new IntPtr(mhFile) != InvalidHandleValue) { NativeMethods.CloseHandle(mhFile); mhFile = InvalidHandleValue.ToPointer(); }
         }
 
         // Return the memory mapped files size
