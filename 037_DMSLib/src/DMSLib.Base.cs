@@ -176,7 +176,7 @@ namespace DMSLib
                     }
                 }
             }
-            catch { }
+            catch { throw; }
 
             return dt;
         }
