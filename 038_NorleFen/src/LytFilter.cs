@@ -26,7 +26,7 @@ namespace NorleFen
 		{
 			ProfileField.TableChanged+=delegate(int event_code,string table)
 			{
-				miReloadMap=DMSUtil.ProfileChanged(P.Layout,table);
+				if (DMSUtil.ProfileChanged(P.Layout,table)) miReloadMap=true;
 			};
 		}
 
@@ -94,10 +94,9 @@ namespace NorleFen
 					uint thId=stream.ReadUInt();
 
 					LegoDecode ld=new LegoDecode(stream);
-					Bitmap bmp=new Bitmap(ld);
-					
 					MemoryStream ms=new MemoryStream();
-					bmp.Save(ms,ImageFormat.Png);
+					using (Bitmap bmp=new Bitmap(ld))
+						bmp.Save(ms,ImageFormat.Png);
 					ms.Position=0;
 
 					data.TNFormat=ThumbnailFormat.PNG;
