@@ -114,10 +114,9 @@ namespace NorleFen
 						throw new System.IO.IOException("Invalid 3DModel thumbnail");
 
 					LegoDecode ld=new LegoDecode(stream);
-					Bitmap bmp=new Bitmap(ld);
-					
 					MemoryStream ms=new MemoryStream();
-					bmp.Save(ms,ImageFormat.Png);
+					using (Bitmap bmp=new Bitmap(ld))
+						bmp.Save(ms,ImageFormat.Png);
 					ms.Position=0;
 
 					data.TNFormat=ThumbnailFormat.PNG;
