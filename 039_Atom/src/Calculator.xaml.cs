@@ -41,7 +41,8 @@ namespace Atom
         }
         private bool ApplyOperator()
         {
-            double operand = Convert.ToDouble(mTxtPrompt.Text);
+            double operand;
+            double.TryParse(mTxtPrompt.Text, out operand);
             switch (mchOperator)
             {
                 case '=': mfOldValue = operand; break;
