@@ -93,7 +93,7 @@ namespace Atom
 
         private bool FindTarget(string tag, out Tuple<object, MethodInfo> mptr, FuncType ftype)
         {
-            if (mAnonymous.TryGetValue(tag, out mptr))
+            if (ftype == FuncType.Handler && mAnonymous.TryGetValue(tag, out mptr))
                 return true;
 
             // Walk down focus chain
@@ -200,10 +200,10 @@ namespace Atom
         {
             MenuItem mi;
             if (mMenuItems.TryGetValue(tag, out mi))
-                mi.IsChecked = true;
+                mi.IsChecked = iCheck;
             ButtonBase bb;
             if (mToolbarItems.TryGetValue(tag, out bb) && bb is ToggleButton)
-                ((ToggleButton)bb).IsChecked = true;
+                ((ToggleButton)bb).IsChecked = iCheck;
             foreach (var radiogrp in mRadioGroups.Values)
             {
                 if (radiogrp.Contains(tag))
