@@ -158,6 +158,7 @@ namespace Atom
 
         protected override void OnPropertyChanged(DependencyPropertyChangedEventArgs e)
         {
+            base.OnPropertyChanged(e);
             if (e.Property == Control.FontFamilyProperty ||
                 e.Property == Control.FontSizeProperty ||
                 e.Property == Control.FontWeightProperty)
@@ -201,7 +202,7 @@ namespace Atom
                 if (mnCaretVisible < CARET_TICK && i == mLines.Count - 1)
                 {
                     // Find the intersection of the caret position with the text
-                    int col = mnCaretPos / mcColumns;
+                    int col = Math.Min(mnCaretPos / mcColumns, nWraps - 1);
                     int row = mnCaretPos - col * mcColumns;
                     // Find the screen positions
                     double yCaret = ActualHeight - myCell * (nWraps - col);
