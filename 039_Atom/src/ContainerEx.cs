@@ -251,7 +251,7 @@ namespace Atom
                 if (mPrecColDef != null)
                     mPrecColDef.Width = mGridCellSizes[mKey][0];
                 if (mPrecRowDef != null)
-                    mPrecRowDef.Height = mGridCellSizes[mKey][0];
+                    mPrecRowDef.Height = mGridCellSizes[mKey][mPrecColDef != null ? 1 : 0];
             }
 
             gs.DragCompleted += new System.Windows.Controls.Primitives.DragCompletedEventHandler(mGridSplitter_DragCompleted);
@@ -265,9 +265,9 @@ namespace Atom
             List<GridLength> cells = mGridCellSizes[mKey];
             cells.Clear();
             if (mPrecColDef != null)
-                cells.Add(new GridLength(mPrecColDef.Width.Value, GridUnitType.Pixel));
+                cells.Add(new GridLength(mPrecColDef.ActualWidth, GridUnitType.Pixel));
             if (mPrecRowDef != null)
-                cells.Add(new GridLength(mPrecRowDef.Height.Value, GridUnitType.Pixel));
+                cells.Add(new GridLength(mPrecRowDef.ActualHeight, GridUnitType.Pixel));
         }
     }
 
