@@ -75,7 +75,8 @@ namespace Atom
         {
             base.OnDetach(element);
             element.ReleaseMouseCapture();
-            this.DragAction(DragCancelled ? DragState.DragCancel : DragState.DragEnd, Mouse.GetPosition(element));
+            if (DragInProgress) this.DragAction(DragCancelled ? DragState.DragCancel : DragState.DragEnd, Mouse.GetPosition(element));
+            DragInProgress = false;
         }
     }
 }
