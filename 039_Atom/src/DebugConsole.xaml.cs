@@ -28,7 +28,13 @@ namespace Atom
         Title = "Debug messages: " + win.Title;
       }
 
-      Closed += (a, b) => DConsole = null;
+      Closed += (a, b) =>
+      {
+        DConsole = null;
+        if (Application.Current != null)
+          foreach (Window w in Application.Current.Windows)
+            w.Closed -= MainWindow_Closed;
+      };
       new WindowSizeMemo("Atom.DebugConsole", this);
     }
 
@@ -63,7 +69,7 @@ namespace Atom
 
       // New messages go to index 0. Removing the last item drops the oldest, and since each call
       // adds one and removes at most one, the list stays at 1000 items or fewer.
-      DConsole.mMessages.Insert(0, string.Format(msg, args));
+      DConsole.mMessages.Insert(0, args.Length == 0 ? msg : string.Format(msg, args));
 
       // Remove excess
       int count = DConsole.mMessages.Count;
