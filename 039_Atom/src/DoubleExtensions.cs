@@ -30,9 +30,10 @@ namespace Atom
             double fInMM = f * fToMM[(int)sourceUnit];
             double fInTargetUnits = fInMM / fToMM[(int)targetUnit];
             string finalString = RemoveUnnecessaryDigits(fInTargetUnits).ToString();
-            if (iEnsureDecimal && !finalString.Contains("."))
+            string decimalSeparator = System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator;
+            if (iEnsureDecimal && !finalString.Contains(decimalSeparator))
             {
-                finalString += ".0";
+                finalString += decimalSeparator + "0";
             }
             
             if (iUnitSuffix)
@@ -123,7 +124,7 @@ namespace Atom
 
         public static double RemoveUnnecessaryDigits(this double f)
         {
-            int logf = (int)Math.Log10(f);
+            int logf = (int)Math.Log10(Math.Abs(f));
             logf = logf - 3;
             if (Math.Abs(logf) >= 15)//numbers too small will cause exception.
                 logf = 1;

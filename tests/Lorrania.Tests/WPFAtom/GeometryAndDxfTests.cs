@@ -81,6 +81,7 @@ namespace Lorrania.Tests.WPFAtom
             Assert.Equal("1.0in", 25.4.ToString(teUnitType.tIN, true, true));
             Assert.Equal("2.54", 1.0.ToString(teUnitType.tIN, teUnitType.tCM, false));
             Assert.Equal("0.333", (1 / 3.0).ToString(teUnitType.tMM, teUnitType.tMM, false));
+            Assert.Equal(-0.000004, (-0.000004).RemoveUnnecessaryDigits(), 9);
         }
 
         [Fact]
