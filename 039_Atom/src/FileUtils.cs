@@ -22,7 +22,7 @@ namespace Atom
         private static string SaveAsFilenameHint;
         public static void SetSaveAsFilenameHint(string suggestedFilename, string desiredExtension)
         {
-            if (suggestedFilename.Contains('.'))
+            if (!suggestedFilename.Contains('.'))
                 suggestedFilename += desiredExtension;
             SaveAsFilenameHint = suggestedFilename;
         }
