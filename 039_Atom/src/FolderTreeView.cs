@@ -112,7 +112,7 @@ namespace Atom
     /// </summary>
     public bool ShowAllFolders
     {
-      get { return (Items[0] as TreeViewItem).Tag.ToString() == "Desktop"; }
+      get { return Items.Count > 0 && (Items[0] as TreeViewItem) != null && (Items[0] as TreeViewItem).Tag as string == "Desktop"; }
       set
       {
 
@@ -132,6 +132,8 @@ namespace Atom
       }
     }
  
+    private RoutedEventHandler mBringIntoViewOnLoad;
+
     /// <summary>
     /// Assumes the Desktop root built by ShowAllFolders, whose first two children are My Documents
     /// and My Computer, in the order OnFolderExpanded adds them.
@@ -154,11 +156,11 @@ namespace Atom
 
         // The Desktop path is checked before My Documents. A match strips that folder and its
         // separator, leaving only the relative segments to walk.
-        if (value.Contains(root))
-          final = value.Substring(root.Length + 1);
-        else if (value.Contains(mydocs))
+        if (value == root || value.StartsWith(root + "\\"))
+          final = value.Substring(Math.Min(root.Length + 1, value.Length));
+        else if (value == mydocs || value.StartsWith(mydocs + "\\"))
         {
-          final = value.Substring(mydocs.Length + 1);
+          final = value.Substring(Math.Min(mydocs.Length + 1, value.Length));
           start = item.Items[0] as TreeViewItem;
         }
         else
@@ -187,9 +189,13 @@ namespace Atom
 
         // Highlight
         start.IsSelected = true;
-        // Scrolling into view is hooked to Loaded, so it happens when the control loads rather
-        // than inside this setter.
-        Loaded += (a, b) => start.BringIntoView();
+        // Scrolling into view is hooked to Loaded, so it happens whenever the control loads; only
+        // the latest selection stays hooked, and a control that is already loaded scrolls at once.
+        Loaded -= mBringIntoViewOnLoad;
+        mBringIntoViewOnLoad = (a, b) => start.BringIntoView();
+        Loaded += mBringIntoViewOnLoad;
+        if (IsLoaded)
+          start.BringIntoView();
       }
     }
 
