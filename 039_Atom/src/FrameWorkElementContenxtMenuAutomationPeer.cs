@@ -44,6 +44,8 @@ namespace Atom
                     e.RoutedEvent = FrameworkElement.ContextMenuOpeningEvent;
                     e.Source = mElement;
                     mElement.RaiseEvent(e);
+                    if (e.Handled)
+                        return;
                     mElement.ContextMenu.PlacementTarget = mElement;
                     mElement.ContextMenu.IsOpen = true;
                 }
