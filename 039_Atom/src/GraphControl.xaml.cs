@@ -265,8 +265,8 @@ namespace Atom
                     HighlightEllipse(ellipse);
                     EditedPline = ellipse.Tag as Polyline;
 
-                    EditingPointX = ellipse.ToolTip.ToString().Split('=', ',')[1];
-                    EditingPointY = ellipse.ToolTip.ToString().Split('=', ',')[3];
+                    EditingPointX = ellipse.ToolTip.ToString().Split(new[] { " = ", ", " }, StringSplitOptions.None)[1];
+                    EditingPointY = ellipse.ToolTip.ToString().Split(new[] { " = ", ", " }, StringSplitOptions.None)[3];
 
                     mwp.Tag = ellipse;
 
@@ -305,7 +305,7 @@ namespace Atom
                             if (e2.Key == Key.Return || e2.Key == Key.Return)
                             {
                                 string sTolltip = ell2.ToolTip.ToString();
-                                string[] vals = sTolltip.Split('=', ',');
+                                string[] vals = sTolltip.Split(new[] { " = ", ", " }, StringSplitOptions.None);
                                 double xcord = Convert.ToDouble(vals[1]);
                                 double ycord = Convert.ToDouble(vals[3]);
 
@@ -354,7 +354,12 @@ namespace Atom
                     {
                         SetEditPanelPosition(fLeft);
                     }
-                    else mwp.Loaded += (o4, e4) => { SetEditPanelPosition(fLeft); };
+                    else
+                    {
+                        RoutedEventHandler onLoaded = null;
+                        onLoaded = (o4, e4) => { mwp.Loaded -= onLoaded; SetEditPanelPosition(fLeft); };
+                        mwp.Loaded += onLoaded;
+                    }
                     mCanvas.Children.Add(mwp);
                 };
 
@@ -466,12 +471,13 @@ namespace Atom
         public void SetPlinePoints(Polyline pline, PointCollection pts)
         {
             var ells = mCanvas.Children.OfType<Ellipse>().Where(x => x.Tag == pline);
+            bool hadMarks = ells.Any();
             for (int i = ells.Count() - 1; i >= 0; i--) mCanvas.Children.Remove(ells.ElementAt(i));
 
             Polyline pl = pline as Polyline;
             pl.Points = TransformPoints(pts);
 
-            MarkPoints(pl, pts);
+            if (hadMarks) MarkPoints(pl, pts);
         }
 
         public void SetPolygonPoints(Polygon polygon, PointCollection pts)
