@@ -29,6 +29,7 @@ namespace Atom
         {
             Debug.Assert(!IsAttached);
             Transform = transform;
+            _InverseOf = null;
             if (Transform != null) Transform.Changed += TransformChangedHandler;
             OnAttach(Element = element);
         }
@@ -41,6 +42,7 @@ namespace Atom
         }
         private void TransformChangedHandler(object sender, EventArgs e)
         {
+            _InverseOf = null;
             this.OnTransformChange();
         }
         public void AttachActionWidget(IWidget widget)
@@ -90,7 +92,7 @@ namespace Atom
         public Point ToModel(Point ptScreen) { return Inverse.Transform(ptScreen); }
         /// <param name="ptModel">Point in model coordinates</param>
         /// <returns>Screen coordinates</returns>
-        public Point ToScreen(Point ptModel) { return Transform.Transform(ptModel); }
+        public Point ToScreen(Point ptModel) { if (Transform == null) return ptModel; return Transform.Transform(ptModel); }
 
         public double ToModel(double length)
         {
@@ -108,6 +110,7 @@ namespace Atom
         }
 
         private Matrix _Inverse;
+        private MatrixTransform _InverseOf;
         /// <summary>
         /// Returns inverse of transform; removes a bit of redundancy
         /// </summary>
@@ -116,15 +119,11 @@ namespace Atom
             get
             {
                 if (this.Transform == null) return Matrix.Identity;
-                if (_Inverse.IsIdentity)
+                if (_InverseOf != Transform)
                 {
                     _Inverse = Transform.Matrix;
                     _Inverse.Invert();
-                    Transform.Changed += (a, b) =>
-                    {
-                        _Inverse = Transform.Matrix;
-                        _Inverse.Invert();
-                    };
+                    _InverseOf = Transform;
                 }
                 return _Inverse;
             }
