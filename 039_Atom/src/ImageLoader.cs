@@ -28,7 +28,7 @@ namespace Atom
             {
                 if (value[0] == null)
                     return null;
-                image.Source = new BitmapImage(new Uri(string.Format("pack://application:,,/{0}", value[0])));
+                image.Source = new BitmapImage(new Uri(string.Format("pack://application:,,,/{0}", value[0])));
             }
 
             if (!enabled)
