@@ -45,7 +45,7 @@ namespace Atom
             {
                 result.X = (B1*C2 - B2*C1) / denom;
                 result.Y = (A2*C1 - A1*C2) / denom;
-                if (InfiniteLine)
+                if (!InfiniteLine)
                 {
                     r1 = new Rectang(p1.X, p2.X, p1.Y, p2.Y);
                     if (r1.Contains(result))

@@ -49,6 +49,7 @@ namespace Lorrania.Tests.WPFAtom
         {
             Point p = LineOperation.GetIntersection(new Point(0, 0), new Point(10, 10), new Point(0, 10), new Point(10, 0), false);
             Assert.True(p.IsEqualTo(new Point(5, 5)));
+            Assert.False(LineOperation.GetIntersection(new Point(0, 0), new Point(1, 1), new Point(10, 0), new Point(9, 1), false).IsValid());
 
             Assert.False(LineOperation.GetIntersection(new Point(0, 0), new Point(10, 0), new Point(0, 1), new Point(10, 1), false).IsValid());
 
