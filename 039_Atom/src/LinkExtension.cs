@@ -115,7 +115,7 @@ namespace Atom
             {
                 if (elem.DataContext == null)
                     return;
-                sRivet.SetVar("tmp", DoMap(elem.GetValue(mTargetProp),1,0));
+                Evaluator.SetVar("tmp", DoMap(elem.GetValue(mTargetProp),1,0));
                 sRivet.Eval(Path + "=tmp", elem.DataContext);
             }
             catch (Exception)
