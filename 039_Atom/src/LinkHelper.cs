@@ -15,6 +15,8 @@ namespace Atom
         public LinkHelper(FrameworkElement elem, LinkExtension link, DependencyProperty dp)
         {
             mElem = elem;
+            elem.Loaded += OnLoaded;
+            elem.Unloaded += OnUnloaded;
             // Source listening is skipped for OneWayToSource and target listening for OneWay. The
             // DataContext subscription is moved to the new object whenever the DataContext
             // changes.
@@ -27,10 +29,37 @@ namespace Atom
 
             if (link.Mode != BindingMode.OneWay)
             {
-                DependencyPropertyDescriptor dpd = DependencyPropertyDescriptor.FromProperty(dp, elem.GetType());
-                dpd?.AddValueChanged(elem, OnTargetChanged);
+                mDpd = DependencyPropertyDescriptor.FromProperty(dp, elem.GetType());
+                mDpd?.AddValueChanged(elem, OnTargetChanged);
             }
             mLink = link;
+        }
+
+        void OnUnloaded(object sender, RoutedEventArgs e)
+        {
+            mUnloaded = true;
+            if (mElem.DataContext is INotifyPropertyChanged inpc)
+                inpc.PropertyChanged -= OnPropertyChanged;
+            mDpd?.RemoveValueChanged(mElem, OnTargetChanged);
+        }
+
+        void OnLoaded(object sender, RoutedEventArgs e)
+        {
+            if (!mUnloaded)
+                return;
+            mUnloaded = false;
+            mDpd?.AddValueChanged(mElem, OnTargetChanged);
+            if (mLink.Mode != BindingMode.OneWayToSource)
+            {
+                if (mElem.DataContext is INotifyPropertyChanged inpc)
+                    inpc.PropertyChanged += OnPropertyChanged;
+                try
+                {
+                    miUpdatingTarget = true;
+                    mLink.Update(mElem);
+                }
+                finally { miUpdatingTarget = false; }
+            }
         }
 
         void OnTargetChanged(object sender, EventArgs e)
@@ -55,8 +84,9 @@ namespace Atom
             try
             {
                 miUpdatingTarget = true;
-                // Only changes whose property name occurs in the link's Path refresh the target.
-                if (mLink.Path.Contains(e.PropertyName))
+                // Only changes whose property name occurs in the link's Path, or that name no property (all changed),
+                // refresh the target.
+                if (string.IsNullOrEmpty(e.PropertyName) || mLink.Path.Contains(e.PropertyName))
                     mLink.Update(mElem);
             }
             finally { miUpdatingTarget = false; }
@@ -70,7 +100,7 @@ namespace Atom
                 if (e.OldValue is INotifyPropertyChanged inpc)
                     inpc.PropertyChanged -= OnPropertyChanged;
                 inpc = e.NewValue as INotifyPropertyChanged;
-                if (inpc != null)
+                if (inpc != null && !mUnloaded)
                     inpc.PropertyChanged += OnPropertyChanged;
 
                 mLink.Update(mElem);
@@ -80,6 +110,8 @@ namespace Atom
 
         bool miUpdatingTarget; bool miUpdatingSource;
         bool miTargetValueSet;
+        bool mUnloaded;
+        DependencyPropertyDescriptor mDpd;
         FrameworkElement mElem;
         LinkExtension mLink;
     }
