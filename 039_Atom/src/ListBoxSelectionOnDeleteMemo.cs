@@ -20,14 +20,16 @@ namespace Atom
                 this.mnPreviousCount = this.mOwner.Items.Count;
                 this.mOwner.SelectionChanged += new SelectionChangedEventHandler(mOwner_SelectionChanged);
                 this.mOwner.Unloaded += (x, y) => { this.mOwner.SelectionChanged -= new SelectionChangedEventHandler(mOwner_SelectionChanged); };
+                this.mOwner.Loaded += (x, y) => { this.mOwner.SelectionChanged -= new SelectionChangedEventHandler(mOwner_SelectionChanged); this.mOwner.SelectionChanged += new SelectionChangedEventHandler(mOwner_SelectionChanged); };
             }
         }
 
         void mOwner_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             if (mnSelectionIdx == mOwner.SelectedIndex) return;
-            if (mOwner.Items.Count == mnPreviousCount)
+            if (mOwner.Items.Count == mnPreviousCount || mOwner.SelectedIndex >= 0)
             {
+                mnPreviousCount = mOwner.Items.Count;
                 mnSelectionIdx = mOwner.SelectedIndex;
             }
             else
