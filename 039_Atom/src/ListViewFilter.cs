@@ -371,7 +371,7 @@ namespace Atom
             var popup = LogicalTreeUtils.FindLogicalParent<Popup>(lv);
             if (popup == null)
                 return;
-            var newFilters = lv.SelectedItems.Cast<KeyValuePair<string, string>>().Select(x => x.Key).ToArray();
+            var newFilters = lv.SelectedItems.Cast<KeyValuePair<string, string>>().Select(x => x.Value).ToArray();
             // This code runs on the current header, which has the current filter.
             // We have to get the right sort column to which this filter applies and then
             // raise the filter event with that sort column.
@@ -438,8 +438,9 @@ namespace Atom
                         if (strSortColumn == null)
                             continue;
                         mCurFilters.Remove(strSortColumn);
-                        var theListView = (ListView)header.Template.FindName("mFilterList", header);
-                        theListView.SelectedIndex = -1;
+                        var theListView = header.Template.FindName("mFilterList", header) as ListView;
+                        if (theListView != null)
+                            theListView.SelectedIndex = -1;
                     }
                 }
                 mCurFilters = value;
