@@ -128,7 +128,12 @@ namespace Atom
         private void Regenerate()
         {
             if (Text == null)
+            {
+                mRoot = null;
+                InvalidateMeasure();
+                InvalidateVisual();
                 return;
+            }
 
             string s = Text.Trim();
 
@@ -155,7 +160,7 @@ namespace Atom
                             op.Precedence += base_prec;
 
                             // reduce
-                            while (operators.Count > 0 && op.Precedence <= operators.Peek().Precedence)
+                            while (op.Operands != 1 && operators.Count > 0 && (op.Precedence < operators.Peek().Precedence || (op.Precedence == operators.Peek().Precedence && op.Name != "^")))
                                 ApplyOperator(operators.Pop(), operands);
 
                             operators.Push(op);
