@@ -49,7 +49,8 @@ namespace Atom
 
                 // Operands of div or sqrt are never parenthesized.
                 if (mOperText != "/" && mOperText != "sqrt")
-                    if (operand.mnPrecedence < mnPrecedence)
+                    if (operand.mnPrecedence < mnPrecedence
+                        || (i == 0 && (mOperText == "-" || mOperText == "+-") && operand.mnPrecedence == mnPrecedence))
                         operand.Parenthesize();
 
                 Leaf.Insert(0, operand);
