@@ -31,7 +31,7 @@ namespace Atom
         [SuppressMessage("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode", Justification = "This property is from an interface, xCB thinks the interface implementation is unused.")]
         public ExpandCollapseState ExpandCollapseState
         {
-            get { return mPanel.Menu.IsOpen ? ExpandCollapseState.Expanded : ExpandCollapseState.Collapsed; }
+            get { return mPanel.Menu == null ? ExpandCollapseState.LeafNode : (mPanel.Menu.IsOpen ? ExpandCollapseState.Expanded : ExpandCollapseState.Collapsed); }
         }
 
         /// <summary>
@@ -60,7 +60,7 @@ namespace Atom
         /// </returns>
         public override object GetPattern(PatternInterface patternInterface)
         {
-            if (patternInterface == PatternInterface.ExpandCollapse)
+            if (patternInterface == PatternInterface.ExpandCollapse && mPanel.Menu != null)
             {
                 return this;
             }
