@@ -109,6 +109,7 @@ namespace Atom
                     mfScaleY = mfScaleX = 1.0f;
                 }
                 mPageStackCtl.HorizontalAlignment = System.Windows.HorizontalAlignment.Center;
+                mPageStackCtl.Orientation = System.Windows.Controls.Orientation.Vertical;
                 args.Handled = true;
             }
 
@@ -118,11 +119,12 @@ namespace Atom
                 {
                     Border border = child as Border;
                     double dwidth = mScrollViewer.ViewportWidth - (border.ActualWidth + border.Margin.Left + border.Margin.Right);
-                    double scale = 1.0 + dwidth / mScrollViewer.ViewportWidth;
+                    double scale = 1.0 + dwidth / border.ActualWidth;
                     border.LayoutTransform = new ScaleTransform(scale, scale);
                     mfScaleY = mfScaleX = scale;
                 }
                 mPageStackCtl.HorizontalAlignment = System.Windows.HorizontalAlignment.Center;
+                mPageStackCtl.Orientation = System.Windows.Controls.Orientation.Vertical;
                 args.Handled = true;
             }
 
@@ -137,6 +139,7 @@ namespace Atom
                     mfScaleY = mfScaleX = scale;
                 }
                 mPageStackCtl.HorizontalAlignment = System.Windows.HorizontalAlignment.Center;
+                mPageStackCtl.Orientation = System.Windows.Controls.Orientation.Vertical;
                 args.Handled = true;
             }
 
