@@ -56,9 +56,9 @@ namespace Atom
             }
             set
             {
-                if( mSources.Count > 0 )
+                if( mSourceType != null )
                 {
-                    if( mSources[ 0 ].GetType() != value.GetType() ) mData.Clear();
+                    if( mSourceType != value.GetType() ) mData.Clear();
                 }
                 mSources.Clear();
                 mSources.Add( value );
@@ -168,7 +168,7 @@ namespace Atom
 
         public void SetSelected( PropertyData data )
         {
-            mList.SelectedIndex = mData.IndexOf( data );
+            mList.SelectedIndex = mListColView.IndexOf( data );
         }
 
         public void Enable( string propertyPath, bool iEnable )
@@ -257,6 +257,9 @@ namespace Atom
                 mPropInfo = GetPropInfo( strPropPath, mPropEditor.SourceType );
                 InIt( propEditor, strPropPath );
                 mDataTemplate = template;
+                mConverter = new MultiValueConverter( TypeDescriptor.GetConverter( PropertyType ) ) { IsActiveConversion = false };
+                UpdateUI();
+                UpdateBinding();
             }
 
             public PropertyData( PropEditor propEditor, string strPropPath, string strDisplay, Templates template, object converter, ValidationRule[] rules )
@@ -558,6 +561,7 @@ namespace Atom
                 foreach( string str in pathArray )
                 {
                     pi = currentType.GetProperty( str );
+                    if( pi == null ) break;
                     currentType = pi.PropertyType;
                 }
                 return pi;
@@ -692,7 +696,7 @@ namespace Atom
                         if( mConverter.CanConvertTo( targetType ) )
                             return mConverter.ConvertTo( obj, targetType );
 
-                        if( targetType == typeof( object ) || targetType == obj.GetType() )
+                        if( targetType == typeof( object ) || obj == null || targetType == obj.GetType() )
                             return obj;
                     }
                     catch( Exception ) { }
