@@ -53,6 +53,12 @@ namespace Atom
 				else
 					textblock.Text = value;
 			}
+			else
+			{
+				var textblock = (TextBlock)sender;
+				textblock.Text = null;
+				textblock.Inlines.Clear();
+			}
 		}
 	}
 }
