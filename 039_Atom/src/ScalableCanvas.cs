@@ -517,9 +517,9 @@ namespace Atom
                 if (!double.IsNaN(t.Top))
                 {
                     t.Left /= ScalingX;
-                    t.Top /= ScalingX;
+                    t.Top /= ScalingY;
                     t.Right /= ScalingX;
-                    t.Bottom /= ScalingX;
+                    t.Bottom /= ScalingY;
                     ctl.BorderThickness = t;
                 }
             }
@@ -530,9 +530,9 @@ namespace Atom
                 if (!double.IsNaN(t.Top))
                 {
                     t.Left /= ScalingX;
-                    t.Top /= ScalingX;
+                    t.Top /= ScalingY;
                     t.Right /= ScalingX;
-                    t.Bottom /= ScalingX;
+                    t.Bottom /= ScalingY;
                     border.BorderThickness = t;
                 }
             }
