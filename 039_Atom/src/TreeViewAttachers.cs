@@ -47,13 +47,20 @@ namespace Atom
 					{
 						var ItemContainerGenerator = (ItemContainerGenerator)sender3;
 						if (ItemContainerGenerator.Status == System.Windows.Controls.Primitives.GeneratorStatus.ContainersGenerated)
+						{
+							ItemContainerGenerator.StatusChanged -= statusChangedHanlder;
 							DoBringIntoView(tvi);
+						}
 					};
 					tvi.ItemContainerGenerator.StatusChanged -= statusChangedHanlder;
 					tvi.ItemContainerGenerator.StatusChanged += statusChangedHanlder;
 				}
 			};
-			TreeView.AddHandler(TreeViewItem.ExpandedEvent, expandHandler);
+			if (eh == null)
+				eh = expandHandler;
+			TreeView.RemoveHandler(TreeViewItem.ExpandedEvent, eh);
+			if ((bool)e.NewValue)
+				TreeView.AddHandler(TreeViewItem.ExpandedEvent, eh);
 		}
 	}
 }
