@@ -131,18 +131,23 @@ namespace Atom
                     Interval = TimeSpan.FromSeconds(duration)
                 };
 
+            RoutedEventHandler lostFocus = null;
             timer.Tick +=
                 (a, s) =>
                 {
                     tip.IsOpen = false;
                     timer.Stop();
+                    target.LostFocus -= lostFocus;
                 };
 
-            target.LostFocus +=
+            lostFocus =
                 (a,s) =>
                 {
                     tip.IsOpen = false;
+                    timer.Stop();
+                    target.LostFocus -= lostFocus;
                 };
+            target.LostFocus += lostFocus;
 
             target.BringIntoViewEx();   // make sure visible
             target.Focus();
