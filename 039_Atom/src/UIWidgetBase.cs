@@ -24,8 +24,9 @@ namespace Atom
             if (DebounceMouse)
             {
                 this.DebounceStartPoint = Mouse.GetPosition(element);
-                this.DebounceTimer = new Timer(250) { AutoReset = false };
-                this.DebounceTimer.Elapsed += (a, b) => { if (DebounceTimer != null) { DebounceTimer = null; element.Dispatcher.BeginInvoke(new Action(()=>OnBeginDrag(DebounceStartPoint))); } };
+                Timer timer = new Timer(250) { AutoReset = false };
+                this.DebounceTimer = timer;
+                this.DebounceTimer.Elapsed += (a, b) => { element.Dispatcher.BeginInvoke(new Action(() => { if (DebounceTimer == timer) { DebounceTimer = null; OnBeginDrag(DebounceStartPoint); } })); };
                 this.DebounceTimer.Enabled = true;
             }
             element.MouseDown += OnMouseDown;
@@ -37,6 +38,7 @@ namespace Atom
         protected override void OnDetach(FrameworkElement element)
         {
             base.OnDetach(element);
+            if (DebounceTimer != null) { DebounceTimer.Stop(); DebounceTimer = null; }
             element.MouseDown -= OnMouseDown;
             element.MouseMove -= OnMouseMove;
             element.MouseUp -= OnMouseUp;
