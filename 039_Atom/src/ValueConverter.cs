@@ -136,7 +136,7 @@ namespace Atom
         public bool AutoSelectBetweenMMINCH
         {
             get { return miAutoSelectBestLength; }
-            set { miAutoSelectBestLength = false; }
+            set { miAutoSelectBestLength = value; }
         }
         private bool miAutoSelectBestLength;
     }
