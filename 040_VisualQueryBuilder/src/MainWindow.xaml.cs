@@ -181,22 +181,24 @@ namespace VisualQueryBuilder
         {
             Try("Cannot export the rows to Excel.", () =>
             {
-                var excel = new ExcelHelper();
-                var sheet = excel.Activate_Excel();
-                for (int column = 0; column < _currentData.Columns.Count; column++)
+                using (var excel = new ExcelHelper())
                 {
-                    if (_currentData.Columns[column].DataType == typeof(string))
+                    var sheet = excel.Activate_Excel();
+                    for (int column = 0; column < _currentData.Columns.Count; column++)
                     {
-                        excel.FormatColumnText(sheet, column + 1);
+                        if (_currentData.Columns[column].DataType == typeof(string))
+                        {
+                            excel.FormatColumnText(sheet, column + 1);
+                        }
+                        excel.AddItemToSpreadsheet(1, column + 1, sheet, _currentData.Columns[column].ColumnName);
+                        for (int row = 0; row < _currentData.Rows.Count; row++)
+                        {
+                            excel.AddItemToSpreadsheet(row + 2, column + 1, sheet, _currentData.Rows[row][column].ToString());
+                        }
+                        excel.AutoFitColumn(sheet, column + 1);
                     }
-                    excel.AddItemToSpreadsheet(1, column + 1, sheet, _currentData.Columns[column].ColumnName);
-                    for (int row = 0; row < _currentData.Rows.Count; row++)
-                    {
-                        excel.AddItemToSpreadsheet(row + 2, column + 1, sheet, _currentData.Rows[row][column].ToString());
-                    }
-                    excel.AutoFitColumn(sheet, column + 1);
+                    excel.BoldRow(1, sheet);
                 }
-                excel.BoldRow(1, sheet);
             });
         }
 

@@ -13,7 +13,7 @@ namespace VisualQueryBuilder.Components
     /// <summary>
     /// Wrapper for Excel Application
     /// </summary>
-    public class ExcelHelper
+    public class ExcelHelper : IDisposable
     {
         private Application _excel = null;
         private CultureInfo oldCI;
@@ -33,7 +33,7 @@ namespace VisualQueryBuilder.Components
 
         }
 
-        ~ExcelHelper()
+        public void Dispose()
         {
             //set back to original
             Thread.CurrentThread.CurrentCulture = oldCI;
