@@ -75,7 +75,7 @@ namespace VisualQueryBuilder.Entities
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return Id.GetHashCode();
         }
 
         public static bool operator ==(EntityAlias left, EntityAlias right)
