@@ -98,10 +98,13 @@ namespace VisualQueryBuilder.Managers
 
             try
             {
-                var conn = new OdbcConnection(ConnectionModel.DSN.ToString());
-                conn.Open();
+                DataTable schema;
+                using (var conn = new OdbcConnection(ConnectionModel.DSN.ToString()))
+                {
+                    conn.Open();
 
-                var schema = conn.GetSchema(OdbcMetaDataCollectionNames.Tables);
+                    schema = conn.GetSchema(OdbcMetaDataCollectionNames.Tables);
+                }
 
                 foreach (DataRow row in schema.Rows)
                 {
@@ -189,10 +192,13 @@ namespace VisualQueryBuilder.Managers
 
             try
             {
-                var conn = new OdbcConnection(ConnectionModel.DSN.ToString());
-                conn.Open();
+                DataTable schema;
+                using (var conn = new OdbcConnection(ConnectionModel.DSN.ToString()))
+                {
+                    conn.Open();
 
-                var schema = conn.GetSchema(OdbcMetaDataCollectionNames.Columns);
+                    schema = conn.GetSchema(OdbcMetaDataCollectionNames.Columns);
+                }
                 var nullable = false;
 
                 foreach (DataRow row in schema.Rows)
