@@ -40,7 +40,7 @@ namespace VisualQueryBuilder.Managers
 					var oldRelations = _relation.ToList();
 					oldRelations.ForEach(r =>
 												{
-													if (_tables.IndexOf(r.Source.Table) == -1 && _tables.IndexOf(r.Destination.Table) == -1)
+													if (_tables.IndexOf(r.Source.Table) == -1 || _tables.IndexOf(r.Destination.Table) == -1)
 														_relation.Remove(r);
 												});
 				} 
