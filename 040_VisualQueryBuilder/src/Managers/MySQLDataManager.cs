@@ -37,7 +37,9 @@ namespace VisualQueryBuilder.Managers
         private const string SELECT_COLUMNS = "SELECT C.TABLE_NAME AS TABLENAME, C.COLUMN_NAME AS 'COLUMN', C.DATA_TYPE AS TYPE,\r\n" + 
                                         "                                                CASE WHEN C.IS_NULLABLE = 'YES' THEN TRUE ELSE FALSE END AS 'ISNULLABLE',\r\n" + 
                                         "                                                CASE WHEN C.COLUMN_KEY = 'PRI' THEN TRUE ELSE FALSE END AS 'ISPRIMARYKEY',\r\n" + 
-                                        "                                                CASE WHEN C.COLUMN_KEY = 'MUL' THEN TRUE ELSE FALSE END AS 'ISFOREIGNKEY'\r\n" +
+                                        "                                                CASE WHEN EXISTS (SELECT 1 FROM information_schema.KEY_COLUMN_USAGE K WHERE K.TABLE_SCHEMA = C.TABLE_SCHEMA\r\n" +
+                                        "                                                AND K.TABLE_NAME = C.TABLE_NAME AND K.COLUMN_NAME = C.COLUMN_NAME AND K.REFERENCED_TABLE_NAME IS NOT NULL)\r\n" +
+                                        "                                                THEN TRUE ELSE FALSE END AS 'ISFOREIGNKEY'\r\n" +
                                         "                                                FROM information_schema.`COLUMNS` C\r\n" +
                                         "                                                WHERE C.TABLE_SCHEMA = ?";
         #endregion
@@ -101,7 +103,7 @@ namespace VisualQueryBuilder.Managers
             }
             catch (Exception)
             {
-                return null;
+                throw;
             }
         }
 
@@ -145,26 +147,30 @@ namespace VisualQueryBuilder.Managers
                 return tables;
             }
 
-            var execcommand = new OdbcCommand (SELECT_TABLES, Connection as OdbcConnection);
-            execcommand.Parameters.AddWithValue("@schema", MainWindow.Connection.InitialCatalog ?? string.Empty);
-            execcommand.ExecuteNonQuery();
-
-            var command = new OdbcCommand(SELECT_TABLES, Connection as OdbcConnection);
-            command.Parameters.AddWithValue("@schema", MainWindow.Connection.InitialCatalog ?? string.Empty);
-
-            using(var reader = command.ExecuteReader())
+            using (var execcommand = new OdbcCommand (SELECT_TABLES, Connection as OdbcConnection))
             {
-                while(reader.Read())
+                execcommand.Parameters.AddWithValue("@schema", MainWindow.Connection.InitialCatalog ?? string.Empty);
+                execcommand.ExecuteNonQuery();
+            }
+
+            using (var command = new OdbcCommand(SELECT_TABLES, Connection as OdbcConnection))
+            {
+                command.Parameters.AddWithValue("@schema", MainWindow.Connection.InitialCatalog ?? string.Empty);
+
+                using(var reader = command.ExecuteReader())
                 {
-                    var table = new TableEntity 
-                    { 
-                        TableCatalog = reader["TABLE_CATALOG"].ToString().ToUpper(), 
-                        Name = reader["TABLE_NAME"].ToString().ToUpper(), 
-                        TableSchema = reader ["TABLE_SCHEMA"].ToString().ToUpper(), 
-                        TableType = reader ["TABLE_TYPE"].ToString().ToUpper(), 
-                        DataBase = dataBase
-                    };
-                    tables.Add(table);
+                    while(reader.Read())
+                    {
+                        var table = new TableEntity 
+                        { 
+                            TableCatalog = reader["TABLE_CATALOG"].ToString().ToUpper(), 
+                            Name = reader["TABLE_NAME"].ToString().ToUpper(), 
+                            TableSchema = reader ["TABLE_SCHEMA"].ToString().ToUpper(), 
+                            TableType = reader ["TABLE_TYPE"].ToString().ToUpper(), 
+                            DataBase = dataBase
+                        };
+                        tables.Add(table);
+                    }
                 }
             }
 
