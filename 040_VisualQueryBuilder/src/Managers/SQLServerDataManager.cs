@@ -61,7 +61,7 @@ namespace VisualQueryBuilder.Managers
         /// a foreign key, comes back once per constraint. Rows sort with key columns first, then by
         /// column name, and FillDataBaseWithColumns merges the repeats.
         /// </summary>
-        private const string SELECT_COLUMNS = @"SELECT T.TABLE_NAME AS [TableName], C.COLUMN_NAME AS [Column], C.DATA_TYPE AS [Type],
+        private const string SELECT_COLUMNS = @"SELECT T.TABLE_NAME AS [TableName], T.TABLE_SCHEMA AS [TableSchema], C.COLUMN_NAME AS [Column], C.DATA_TYPE AS [Type],
 		                                         CASE 
 		                                          WHEN C.IS_NULLABLE = 'YES' THEN 1
                                                   ELSE 0
@@ -76,7 +76,7 @@ namespace VisualQueryBuilder.Managers
                                                   FROM   sys.objects WHERE  TYPE = 'F') THEN 1
                                                   ELSE 0
                                                  END AS IsForeignKey
-                                                FROM INFORMATION_SCHEMA.TABLES T JOIN INFORMATION_SCHEMA.COLUMNS C ON T.TABLE_NAME = C.TABLE_NAME
+                                                FROM INFORMATION_SCHEMA.TABLES T JOIN INFORMATION_SCHEMA.COLUMNS C ON T.TABLE_NAME = C.TABLE_NAME AND T.TABLE_SCHEMA = C.TABLE_SCHEMA AND T.TABLE_CATALOG = C.TABLE_CATALOG
                                                 LEFT JOIN INFORMATION_SCHEMA.KEY_COLUMN_USAGE U
                                                      ON C.TABLE_CATALOG = U.TABLE_CATALOG
                                                        AND C.TABLE_SCHEMA = U.TABLE_SCHEMA
@@ -282,10 +282,11 @@ namespace VisualQueryBuilder.Managers
                     while (reader.Read())
                     {
                         var tableName = reader["TableName"].ToString();
+                        var tableSchema = reader["TableSchema"].ToString();
                         // First throws when a column's table is missing from dataBase.Tables, and
                         // the catch below then ends the whole pass.
                         var table =
-                            dataBase.Tables.Where(t => t.Name == tableName).First();
+                            dataBase.Tables.Where(t => t.Name == tableName && t.TableSchema == tableSchema).First();
                         var column = new ColumnEntity
                         {
                             Name = reader["Column"].ToString(),
