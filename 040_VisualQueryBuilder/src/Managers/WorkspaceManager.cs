@@ -23,10 +23,12 @@ namespace VisualQueryBuilder.Managers
             Int16 i = Convert.ToInt16(((TextBlock)((Application.Current.MainWindow as MainWindow).tabControl.SelectedItem as Wpf.Controls.TabItem).Header).Text.Replace("Query Designer", "").Trim());
 
             Workspace w;
-            Stream openFileStream = File.Open(filename, FileMode.Open);
-            System.Runtime.Serialization.Formatters.Binary.BinaryFormatter deserializer = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-            w = (Workspace)deserializer.Deserialize(openFileStream);
-            openFileStream.Close();
+            using (Stream openFileStream = File.Open(filename, FileMode.Open))
+            {
+                System.Runtime.Serialization.Formatters.Binary.BinaryFormatter deserializer = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                w = (Workspace)deserializer.Deserialize(openFileStream);
+                openFileStream.Close();
+            }
             MainWindow._dc[i] = w.Designer;
 
             (Application.Current.MainWindow as MainWindow).queryText.Text = w.SQL;
