@@ -249,6 +249,10 @@ namespace VisualQueryBuilder.Model
 
 			foreach (var keyvalue in keyvalues)
 			{
+				if (keyvalue.Length < 2)
+				{
+					continue;
+				}
 				// Key matching is exact and case-sensitive; any other key, such as Port, goes into
 				// SpecificParameters and is re-emitted by GetConnectionString, and a later
 				// duplicate key overwrites an earlier one.
@@ -346,7 +350,8 @@ namespace VisualQueryBuilder.Model
 			// change the result.
 			foreach (var key in SpecificParameters.Keys)
 			{
-				if (connectionModel.SpecificParameters[key] != SpecificParameters[key])
+				if (!connectionModel.SpecificParameters.ContainsKey(key)
+				    || connectionModel.SpecificParameters[key] != SpecificParameters[key])
 				{
 					return 1;
 				}
