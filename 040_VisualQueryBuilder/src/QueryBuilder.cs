@@ -94,7 +94,8 @@ namespace VisualQueryBuilder
                         format = "{0} = {1}";
 
                         // Surrounding single quotes are stripped so the value is quoted exactly
-                        // once below.
+                        // once below; a plain value has its quotes doubled (O'Brien gives 'O''Brien'),
+                        // a quoted one is kept as typed.
                         if (clauseValue.Substring(0, 1) == "\'")
                         {
                             clauseValue = clauseValue.Substring(1);
@@ -111,7 +112,7 @@ namespace VisualQueryBuilder
                         var isNum = double.TryParse(fieldRecord.ClauseValue, out val);
                         if (!isNum)
                         {
-                            clauseValue = "'" + clauseValue + "'";
+                            clauseValue = "'" + (clauseValue == fieldRecord.ClauseValue ? clauseValue.Replace("'", "''") : clauseValue) + "'";
                         }
                         else
                         {
@@ -142,7 +143,7 @@ namespace VisualQueryBuilder
                         {
                             clauseValue = clauseValue.Substring(1);
                         }
-                        if (clauseValue.Substring(clauseValue.Count() - 1) == "\'")
+                        if (clauseValue.Length > 0 && clauseValue.Substring(clauseValue.Count() - 1) == "\'")
                         {
                             clauseValue = clauseValue.Substring(0, clauseValue.Count() - 1);
                         }
@@ -232,8 +233,8 @@ namespace VisualQueryBuilder
         /// <summary>
         /// Root is the source table of the first relation, or the first table when there are no
         /// relations; callers must pass at least one table, since First throws on an empty
-        /// sequence. Example: tables A, B and C with one relation from A.Id to B.AId give "A, C"
-        /// followed by "\n TYPE JOIN B ON B.AId = A.Id ".
+        /// sequence. Example: tables A, B and C with one relation from A.Id to B.AId give "A"
+        /// followed by "\n TYPE JOIN B ON B.AId = A.Id " and then ", C".
         /// </summary>
         private static string BuildFromClause(IEnumerable<Relation> relations, IEnumerable<TableEntity> tables)
         {
@@ -250,7 +251,7 @@ namespace VisualQueryBuilder
             var externalTables = new List<TableEntity>();
             var addToExternalTables = true;
             // Tables are compared by Name; any table that no relation reached is appended after
-            // the root, separated by a comma.
+            // the joins, separated by a comma, followed by the joins reached from it.
             foreach (var t in tables)
             {
                 foreach (var jt in joinedTables)
@@ -263,7 +264,12 @@ namespace VisualQueryBuilder
             }
             if (externalTables.Count() > 0)
             {
-                externalTables.ToList().ForEach(t => from = from + ", " + t.FullName);
+                foreach (var t in externalTables)
+                {
+                    if (joinedTables.Any(jt => jt.Name == t.Name)) { continue; }
+                    joinedTables.Add(t);
+                    joinedClause = joinedClause + ", " + t.FullName + JoinTable(t, relations, joinedTables);
+                }
             }
 
             return from + joinedClause;

@@ -280,19 +280,20 @@ namespace VisualQueryBuilder.SqlQueryParser
 
         private static void ParseFromClause(ParseTreeNode node, DataSourcesManager mgr, DataBaseEntity database)
         {
-            // The builder writes tables that no join reaches after the first, separated by commas.
+            // The builder writes each table that no join reaches after the joins before it, separated
+            // by a comma and followed by its own joins.
             foreach (var fromElements in node.ChildNodes[1].ChildNodes)
             {
-                var table = GetTable(fromElements.ChildNodes, database);
+                var table = GetTable(fromElements.ChildNodes[0].ChildNodes, database);
                 if (table != null && !mgr.Tables.Contains(table))
                 {
                     mgr.Tables.Add(table);
                 }
             }
 
-            if (node.ChildNodes.Count > 2)
+            if (node.ChildNodes.Count > 1)
             {
-                foreach (var join in node.ChildNodes[2].ChildNodes)
+                foreach (var join in node.ChildNodes[1].ChildNodes.SelectMany(t => t.ChildNodes[1].ChildNodes))
                 {
                     var parentIdParts = join.ChildNodes[4].ChildNodes;
 

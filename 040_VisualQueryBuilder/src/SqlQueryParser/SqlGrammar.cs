@@ -6,8 +6,8 @@
  *    empty;
  *  - a column item holds its source (an aggregate, or a reference wrapping an Id, followed by
  *    "." and "*" for all of a table's columns) and, only when given, its alias; an aggregate holds its function, DISTINCT and its argument Id;
- *  - FROM holds the keyword, the list of tables and the joins, each join being
- *    kind, JOIN, table, ON, Id, =, Id;
+ *  - FROM holds the keyword and the list of tables, each table an Id followed by its joins, each
+ *    join being kind, JOIN, table, ON, Id, =, Id;
  *  - GROUP BY holds GROUP, BY and the Id list;
  *  - a comparison in WHERE or HAVING is a binExpr of an Id, a binOp and a value token.
  * An Id is a dotted name whose parts are plain, [bracketed] or "quoted" identifiers.
@@ -44,6 +44,7 @@ namespace VisualQueryBuilder.SqlQueryParser
             var intoClauseOpt = new NonTerminal("intoClauseOpt");
             var fromClauseOpt = new NonTerminal("fromClauseOpt");
             var tableList = new NonTerminal("tableList");
+            var tableItem = new NonTerminal("tableItem");
             var joinChainOpt = new NonTerminal("joinChainOpt");
             var join = new NonTerminal("join");
             var joinKindOpt = new NonTerminal("joinKindOpt");
@@ -80,8 +81,9 @@ namespace VisualQueryBuilder.SqlQueryParser
             distinctOpt.Rule = Empty | "DISTINCT";
             aggregateArg.Rule = id;
             intoClauseOpt.Rule = Empty | "INTO" + id;
-            fromClauseOpt.Rule = Empty | "FROM" + tableList + joinChainOpt;
-            tableList.Rule = MakePlusRule(tableList, comma, id);
+            fromClauseOpt.Rule = Empty | "FROM" + tableList;
+            tableList.Rule = MakePlusRule(tableList, comma, tableItem);
+            tableItem.Rule = id + joinChainOpt;
             joinChainOpt.Rule = MakeStarRule(joinChainOpt, join);
             join.Rule = joinKindOpt + "JOIN" + id + "ON" + id + "=" + id;
             joinKindOpt.Rule = Empty | "INNER" | "LEFT" | "RIGHT" | "FULL";

@@ -32,7 +32,7 @@ namespace Lorrania.Tests.VisualQueryBuilder
             };
 
             Assert.Equal(" SELECT\n  dbo.Customers.Name AS \"Customer\",\n  SUM(dbo.Orders.Total),\n  dbo.Notes.*" +
-                         "\n FROM  dbo.Orders, dbo.Notes\n LEFT JOIN dbo.Customers ON dbo.Customers.Id = dbo.Orders.CustomerId " +
+                         "\n FROM  dbo.Orders\n LEFT JOIN dbo.Customers ON dbo.Customers.Id = dbo.Orders.CustomerId , dbo.Notes" +
                          "\n WHERE dbo.Orders.Status = 'open'\n GROUP BY dbo.Customers.Name\n HAVING dbo.Orders.Total > 100" +
                          "\n ORDER BY dbo.Customers.Name ASC, SUM(dbo.Orders.Total) DESC",
                 QueryBuilder.BuildQuery(mgr, records, true));
@@ -47,6 +47,9 @@ namespace Lorrania.Tests.VisualQueryBuilder
         [InlineData("like 'a%'", "\n WHERE T.x like 'a%'")]
         [InlineData("5", "\n WHERE T.x = 5")]
         [InlineData("q", "\n WHERE T.x = 'q'")]
+        [InlineData("O'Brien", "\n WHERE T.x = 'O''Brien'")]
+        [InlineData("'O''Brien'", "\n WHERE T.x = 'O''Brien'")]
+        [InlineData("'", "\n WHERE T.x = ''")]
         [InlineData("\b", "")]
         public void QuotesWhereValuesThatAreNeitherNumbersNorConditions(string value, string where)
         {
@@ -89,7 +92,7 @@ namespace Lorrania.Tests.VisualQueryBuilder
 
             var sql = QueryBuilder.BuildQuery(mgr, new BuilderFieldRecord[0], false);
 
-            Assert.EndsWith("\n FROM  A, D\n INNER JOIN B ON B.aid = A.id \n RIGHT JOIN C ON C.bid = B.id ", sql);
+            Assert.EndsWith("\n FROM  A\n INNER JOIN B ON B.aid = A.id \n RIGHT JOIN C ON C.bid = B.id , D", sql);
         }
 
         [Fact]

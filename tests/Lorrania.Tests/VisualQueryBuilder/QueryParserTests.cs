@@ -96,6 +96,30 @@ namespace Lorrania.Tests.VisualQueryBuilder
         }
 
         [Fact]
+        public void JoinsTablesTheRootDoesNotReachAfterItsJoinsAndReadsThemBack()
+        {
+            var notes = SampleModel.Table("dbo", "Notes", "Id");
+            var memos = SampleModel.Table("dbo", "Memos", "NoteId");
+            var database = new DataBaseEntity { Name = "Trak", Tables = new List<TableEntity> { _customers, _orders, notes, memos } };
+            var mgr = new DataSourcesManager();
+            foreach (var table in new[] { _orders, _customers, notes, memos })
+            {
+                mgr.Tables.Add(table);
+            }
+            mgr.Relations.Add(new Relation(_orders.Column("CustomerId"), _customers.Column("Id")));
+            mgr.Relations.Add(new Relation(notes.Column("Id"), memos.Column("NoteId")));
+            var sql = QueryBuilder.BuildQuery(mgr, new BuilderFieldRecord[0], false);
+
+            Assert.EndsWith("\n FROM  dbo.Orders\n INNER JOIN dbo.Customers ON dbo.Customers.Id = dbo.Orders.CustomerId , dbo.Notes" +
+                            "\n INNER JOIN dbo.Memos ON dbo.Memos.NoteId = dbo.Notes.Id ", sql);
+            var parsed = new DataSourcesManager();
+            QueryParser.ParseSql(sql, ConnectionType.SqlServer, parsed, database);
+            Assert.Equal(new[] { _orders, notes, _customers, memos }, parsed.Tables);
+            Assert.Equal(new[] { "dbo.Customers.Id=dbo.Orders.CustomerId", "dbo.Memos.NoteId=dbo.Notes.Id" },
+                parsed.Relations.Select(r => r.Source.Table.FullName + "." + r.Source.Name + "=" + r.Destination.Table.FullName + "." + r.Destination.Name));
+        }
+
+        [Fact]
         public void ReadsRestrictionQuotedNamesAndGroupOnlyFields()
         {
             var mgr = new DataSourcesManager();
