@@ -26,7 +26,7 @@ namespace NorleFen
 		{
 			ProfileField.TableChanged+=delegate(int event_code,string table)
 			{
-				miReloadMap=DMSUtil.ProfileChanged(P.MCAMModel,table);
+				if (DMSUtil.ProfileChanged(P.MCAMModel,table)) miReloadMap=true;
 			};
 		}
 

@@ -48,7 +48,7 @@ namespace NorleFen
 		{
 			ProfileField.TableChanged+=delegate(int event_code,string table)
 			{
-				miReloadMap=DMSUtil.ProfileChanged(P.MCAMPart,table)|| DMSUtil.ProfileChanged(P.TooledPart,table);
+				if (DMSUtil.ProfileChanged(P.MCAMPart,table)|| DMSUtil.ProfileChanged(P.TooledPart,table)) miReloadMap=true;
 			};
 		}
 
