@@ -706,7 +706,7 @@ namespace Atom
                 {
                     try
                     {
-                        if( targetType == typeof( object ) || targetType == obj.GetType() )
+                        if( targetType == typeof( object ) || obj == null || targetType == obj.GetType() )
                             return obj;
 
                         return mVConverter.Convert( obj, targetType, parameter, culture );
