@@ -243,6 +243,15 @@ namespace Atom
             set
             {
                 mfScale = value;
+                // A power used as an exponent (a^b^c) has no text of its own: its operands shrink with it.
+                if (mOperText == "^")
+                {
+                    Leaf[0].Scale = value;
+                    Leaf[1].Scale = value * 0.5 * 1.25;
+                    Width = Leaf[0].Width + Leaf[1].Width;
+                    Height = Leaf[0].Height;
+                    return;
+                }
 
                 mFT = new FormattedText(mFT.Text, System.Globalization.CultureInfo.CurrentCulture, FlowDirection.LeftToRight, mOwner.TypeFace,
                         FontSize, mOwner.Foreground);
