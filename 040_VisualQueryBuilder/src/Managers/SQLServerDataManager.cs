@@ -157,9 +157,7 @@ namespace VisualQueryBuilder.Managers
             }
             catch (Exception)
             {
-                // Any failure yields null, while a server with no databases yields an empty list,
-                // so callers can tell the two apart.
-                return null;
+                throw;
             }
         }
 
