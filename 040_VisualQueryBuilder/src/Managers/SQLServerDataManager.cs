@@ -44,7 +44,9 @@ namespace VisualQueryBuilder.Managers
         /// </summary>
         private const string CONSTRAINTS_LIST = @"SELECT 
                                                 object_name(rkeyid) Parent_Table,
+                                                object_schema_name(rkeyid) Parent_Schema,
                                                 object_name(fkeyid) Child_Table,
+                                                object_schema_name(fkeyid) Child_Schema,
                                                 object_name(constid) FKey_Name,
                                                 c1.name FKey_Col,
                                                 c2.name Ref_KeyCol
@@ -362,7 +364,7 @@ namespace VisualQueryBuilder.Managers
 
                         foreach (TableEntity t in dataBase.Tables)
                         {
-                            if (t.Name == parentTableName)
+                            if (t.Name == parentTableName && t.TableSchema == reader["Parent_Schema"].ToString())
                             {
                                 parentTable = t;
                                 break;
@@ -384,7 +386,7 @@ namespace VisualQueryBuilder.Managers
 
                         foreach (TableEntity t in dataBase.Tables)
                         {
-                            if (t.Name == cTableName)
+                            if (t.Name == cTableName && t.TableSchema == reader["Child_Schema"].ToString())
                             {
                                 childTable = t;
                                 break;
