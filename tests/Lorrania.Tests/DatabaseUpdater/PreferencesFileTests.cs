@@ -7,6 +7,10 @@ using Xunit;
 
 namespace Lorrania.Tests.DatabaseUpdater
 {
+    // The test points the shared Config at a named instance for a moment, so it runs alone: a test
+    // beside it that opens a connection would look that instance up on the network.
+    [CollectionDefinition("Shared preferences", DisableParallelization = true)]
+    [Collection("Shared preferences")]
     public class PreferencesFileTests
     {
         [Fact]
