@@ -248,28 +248,13 @@ namespace VisualQueryBuilder
             var joinedClause = JoinTable(rootTable, relations, joinedTables);
 
             //Add tables which are not mentioned in relationships. External relationship with Local Table
-            var externalTables = new List<TableEntity>();
-            var addToExternalTables = true;
             // Tables are compared by Name; any table that no relation reached is appended after
             // the joins, separated by a comma, followed by the joins reached from it.
             foreach (var t in tables)
             {
-                foreach (var jt in joinedTables)
-                {
-                    if (t.Name == jt.Name) { addToExternalTables = false; }
-                }
-                if (addToExternalTables) { externalTables.Add(t); }
-                // Reset so that the next table is tested from scratch.
-                addToExternalTables = true;
-            }
-            if (externalTables.Count() > 0)
-            {
-                foreach (var t in externalTables)
-                {
-                    if (joinedTables.Any(jt => jt.Name == t.Name)) { continue; }
-                    joinedTables.Add(t);
-                    joinedClause = joinedClause + ", " + t.FullName + JoinTable(t, relations, joinedTables);
-                }
+                if (joinedTables.Any(jt => jt.Name == t.Name)) { continue; }
+                joinedTables.Add(t);
+                joinedClause = joinedClause + ", " + t.FullName + JoinTable(t, relations, joinedTables);
             }
 
             return from + joinedClause;
