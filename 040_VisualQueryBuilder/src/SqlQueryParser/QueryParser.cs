@@ -291,33 +291,30 @@ namespace VisualQueryBuilder.SqlQueryParser
                 }
             }
 
-            if (node.ChildNodes.Count > 1)
+            foreach (var join in node.ChildNodes[1].ChildNodes.SelectMany(t => t.ChildNodes[1].ChildNodes))
             {
-                foreach (var join in node.ChildNodes[1].ChildNodes.SelectMany(t => t.ChildNodes[1].ChildNodes))
+                var parentIdParts = join.ChildNodes[4].ChildNodes;
+
+                var parentTable = GetTable(parentIdParts.Take(parentIdParts.Count - 1), database);
+
+                var childIdParts = join.ChildNodes[6].ChildNodes;
+
+                var childTable = GetTable(childIdParts.Take(childIdParts.Count - 1), database);
+
+                var parentTableColumn = GetTableColumn(parentIdParts.Last().Token.ValueString, parentTable);
+                var childTableColumn = GetTableColumn(childIdParts.Last().Token.ValueString, childTable);
+
+                var relation = new Relation(parentTableColumn, childTableColumn);
+
+                if (parentTable != null && !mgr.Tables.Contains(parentTable))
                 {
-                    var parentIdParts = join.ChildNodes[4].ChildNodes;
-
-                    var parentTable = GetTable(parentIdParts.Take(parentIdParts.Count - 1), database);
-
-                    var childIdParts = join.ChildNodes[6].ChildNodes;
-
-                    var childTable = GetTable(childIdParts.Take(childIdParts.Count - 1), database);
-
-                    var parentTableColumn = GetTableColumn(parentIdParts.Last().Token.ValueString, parentTable);
-                    var childTableColumn = GetTableColumn(childIdParts.Last().Token.ValueString, childTable);
-
-                    var relation = new Relation(parentTableColumn, childTableColumn);
-
-                    if (parentTable != null && !mgr.Tables.Contains(parentTable))
-                    {
-                        mgr.Tables.Add(parentTable);
-                    }
-                    if (childTable != null && !mgr.Tables.Contains(childTable))
-                    {
-                        mgr.Tables.Add(childTable);
-                    }
-                    mgr.Relations.Add(relation);
+                    mgr.Tables.Add(parentTable);
                 }
+                if (childTable != null && !mgr.Tables.Contains(childTable))
+                {
+                    mgr.Tables.Add(childTable);
+                }
+                mgr.Relations.Add(relation);
             }
         }
 
