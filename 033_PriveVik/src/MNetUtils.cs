@@ -80,7 +80,6 @@ namespace PriveVik
 					using (var streamReader = new System.IO.StreamReader(tcpClient.GetStream()))
 					{
                     strDateTime = streamReader.ReadToEnd();
-                    streamReader.Close();
 					}
 
                     if (strDateTime.Length > 47 && strDateTime.Substring(38, 9).Equals("UTC(NIST)"))

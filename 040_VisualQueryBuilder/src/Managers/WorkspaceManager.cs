@@ -27,7 +27,6 @@ namespace VisualQueryBuilder.Managers
             {
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter deserializer = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
                 w = (Workspace)deserializer.Deserialize(openFileStream);
-                openFileStream.Close();
             }
             MainWindow._dc[i] = w.Designer;
 
