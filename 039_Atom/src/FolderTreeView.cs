@@ -112,7 +112,7 @@ namespace Atom
     /// </summary>
     public bool ShowAllFolders
     {
-      get { return Items.Count > 0 && (Items[0] as TreeViewItem) != null && (Items[0] as TreeViewItem).Tag as string == "Desktop"; }
+      get { return Items.Count > 0 && (Items[0] as TreeViewItem)?.Tag as string == "Desktop"; }
       set
       {
 
