@@ -366,7 +366,7 @@ namespace ExpressionEvaluator
                 case teOperator.eInch:
                 case teOperator.eCM:
                 case teOperator.eM:
-                    V = (double)Operands[0] * Fact[FactS[eOp - teOperator.eMM]] / Fact[(int)mDefaultUnit];
+                    V = Operands[0] * Fact[FactS[eOp - teOperator.eMM]] / Fact[(int)mDefaultUnit];
                     break;
 
             }

@@ -398,7 +398,7 @@ namespace Atom {
           break;
 
         case TypeKind.Array:
-          td.mnRank = (int) mStm.ReadUShort();
+          td.mnRank = mStm.ReadUShort();
           td.mElemType = GetTypeDesc(mStm.ReadUShort(), null);
           break;
 
@@ -751,7 +751,7 @@ namespace Atom {
             var arr = (System.Array) obj;
             for (int i=0; i < arr.Rank; ++i)
               mStm.Write(arr.GetLength(i));
-            int n = (int) arr.GetElemCount();
+            int n = arr.GetElemCount();
             var tmp = new int[arr.Rank];
             for (int i=0; i < n; ++i) {
               arr.GetSplitIndices(i, tmp);

@@ -132,7 +132,7 @@ namespace Atom
 				case 7: return BitConverter.GetBytes((Int64)  obj);
 				case 8: return BitConverter.GetBytes((UInt64) obj);
 				case 9: return BitConverter.GetBytes((Char)   obj);
-				case 10:return BitConverter.GetBytes((Int16)(SByte)obj);
+				case 10:return BitConverter.GetBytes((SByte)obj);
 				case 11:return new byte[]{(Byte)obj};
 			}
 			throw new ArgumentException();

@@ -215,7 +215,7 @@ namespace Atom
 
 			BinaryWriter bw = new BinaryWriter(mStream);
 			bw.Write(0x06054b50);
-			bw.Write((Int32)0);
+			bw.Write(0);
 			Int32 n = LocalFileHeaders.Count;
 			bw.Write((UInt16)n);
 			mStream.Write((UInt16)n);
