@@ -208,7 +208,7 @@ namespace DMSLib
         public static bool ApplyTransition(int    idDoc,
                                            short  idTrans)
         {
-            return ApplyTransition(idDoc, idTrans, (short)0);
+            return ApplyTransition(idDoc, idTrans, 0);
         }
 
         public static bool ApplyTransition(int    idDoc, 
@@ -366,7 +366,7 @@ namespace DMSLib
             }
             // checkin with comment from back rev.
             doc.Revision = revno = (short)(revno - 1);
-            Checkin(idDoc, rv.Comments, docfile, (short) IDAnyState, (short) -1, iSuppressMarkDirty );
+            Checkin(idDoc, rv.Comments, docfile, (short) IDAnyState, -1, iSuppressMarkDirty );
             if (! string.IsNullOrEmpty(docfile))
                 Atom.DeleteFileService.DeleteFile(docfile);
             return true;
@@ -599,7 +599,7 @@ namespace DMSLib
                 {
                     Folder f = Folder.ByParentID(0);
                     if (f == null)
-                        f = new Folder(0, (int)SystemUserID, "/");
+                        f = new Folder(0, SystemUserID, "/");
                     midRootFolder = f.ID;
                 }
                 return midRootFolder;
@@ -745,8 +745,8 @@ namespace DMSLib
                     fname = fname.Replace(" To ", " to ");
                 }
                 State stFallback = DMS.States[x.Attr("fallback")];
-                new State(nID, x.Attr("name"), fname, x.Attr("desc"), stFallback != null ? stFallback.ID : 0, 
-                          (int)0, enterevent, leaveevent);
+                new State(nID, x.Attr("name"), fname, x.Attr("desc"), stFallback != null ? stFallback.ID : 0,
+                          0, enterevent, leaveevent);
             }
             var trans = doc.Root.Elements("Transition");
             if ( schema > 0 ) trans = trans.Where(x => ((int?)x.Attribute("schema")) == schema).ToList();

@@ -240,7 +240,7 @@ namespace DMSLib
                 result = assumedMissing ? ByParentAndName(parentid, part) : null;
                 if (result == null)
                 {
-                    result = new Folder(parentid, (int)DMS.UserID, part);
+                    result = new Folder(parentid, DMS.UserID, part);
                     assumedMissing = false;
                 }
                 parentid = result.ID;
