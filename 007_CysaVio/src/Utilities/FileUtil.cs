@@ -136,7 +136,7 @@ namespace CysaVio.Utilities
                     // start of buffer, at least 1 byte each, with one PerformStep per chunk. For
                     // example, count 250 gives step 2 and 125 chunks, and count 50 gives step 1
                     // and 50 chunks.
-                    int step = (int)count / 100;
+                    int step = count / 100;
                     if (step == 0)
                     {
                         step = 1;
@@ -208,7 +208,7 @@ namespace CysaVio.Utilities
                         progressBar.Value = 0;
                         progressBar.Style = ProgressBarStyle.Continuous;
                     });
-                    int step = (int)count / 100;
+                    int step = count / 100;
                     if (step == 0)
                     {
                         step = 1;
