@@ -67,7 +67,7 @@ namespace NorleFen
                  LoadFrom(dr);
                 _loaded = true;
                 return true;
-        } public BendMachine(string name, int mcamid=0, double runningcost=0, bool active=true) : base(name, (int)P.BendMachine, (int)A.Bending, mcamid, runningcost, active)
+        } public BendMachine(string name, int mcamid=0, double runningcost=0, bool active=true) : base(name, P.BendMachine, A.Bending, mcamid, runningcost, active)
         {
             
             DMS.Exec("INSERT INTO BendMachines (ID) VALUES ('{0}')", _ID);

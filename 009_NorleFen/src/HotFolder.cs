@@ -24,7 +24,7 @@ namespace NorleFen
 		/// <param name="name">HotFolder name</param>
 		/// <param name="comments">HotFolder comments</param>
 		public HotFolder(string name, string comments)
-			: this(DMS.RootFolderID, (int)DMS.UserID, name, comments)
+			: this(DMS.RootFolderID, DMS.UserID, name, comments)
 		{
 		}
 

@@ -74,7 +74,7 @@ namespace NorleFen
         public Machine(
             String name, Int32 tech, Double xmax, Double ymax, Int32 mcamid = 0, Double runningcost = 0, Boolean active = true, 
             Double thkmax = 10D, Double thkmin = 0, Int32? reporttemplate = null, String camprop = "", Int32? defaultturret = null)
-            : base(name, (Int32)P.Machine, (Int32)A.Cutting, mcamid, runningcost, active) {
+            : base(name, P.Machine, A.Cutting, mcamid, runningcost, active) {
                 _Tech = (Int16)tech; _XMax = (Single)xmax; _YMax = (Single)ymax; _ThkMax = (Single)thkmax; _ThkMin = (Single)thkmin; _ReportTemplate = reporttemplate; _CAMProp = camprop; _DefaultTurret = defaultturret;
                 DMS.Exec("INSERT INTO Machines (ID,Tech,XMax,YMax,ThkMax,ThkMin,ReportTemplate,CAMProp,DefaultTurret) VALUES ('{0}','{1}','{2}','{3}','{4}','{5}',{6},'{7}',{8})",
                     _ID, _Tech, _XMax, _YMax, _ThkMax, _ThkMin, SqlNullable(_ReportTemplate), EscapeSql(_CAMProp), SqlNullable(_DefaultTurret));

@@ -111,7 +111,7 @@ namespace NorleFen {
             // Extra fields are written for both found and newly created materials, in the row
             // keyed by the material's ID.
             if (mMat != null && ExtraFields.Count > 0) {
-                mProfile.WriteData((int)mMat.ID, ExtraFields.Keys, ExtraFields.Values);
+                mProfile.WriteData(mMat.ID, ExtraFields.Keys, ExtraFields.Values);
             }
             return mMat;
         }

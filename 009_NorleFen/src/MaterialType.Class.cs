@@ -126,7 +126,7 @@ namespace NorleFen
 			DMS.FireEvent(SIDTableEvent, "1,{0}", _MCAMID);
 			lock (all) {
 				if (MaterialType.all.Count > 0) MaterialType.all.Add(this);
-				if (MaterialType.byid.Count > 0) MaterialType.byid.Add((int)_MCAMID, this);
+				if (MaterialType.byid.Count > 0) MaterialType.byid.Add(_MCAMID, this);
 				if (MaterialType.byname.Count > 0) MaterialType.byname.Add(_MCAMName, this);
 			}
 		}
@@ -279,7 +279,7 @@ namespace NorleFen
 							mx.LoadFrom(dr);
 							mx._loaded = true;
 							all.Add(mx);
-							byid.Add((int)mx._MCAMID, mx);
+							byid.Add(mx._MCAMID, mx);
 							byname.Add(mx._MCAMName, mx);
 						}
 						dt.Dispose();

@@ -126,7 +126,7 @@ namespace NorleFen
                     idDoc = DMS.ImportRawFile(idFolder, rep.Filename);
                 }
                 // Update thumbnail
-                DMS.InsertThumbnail(idDoc, (short)1, rep.GetThumbnail(150, 200));
+                DMS.InsertThumbnail(idDoc, 1, rep.GetThumbnail(150, 200));
             }
             return idDoc;
         }

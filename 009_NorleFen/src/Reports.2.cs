@@ -437,7 +437,7 @@ namespace NorleFen
 				// A null selection resets every level to all materials and all sheets.
 				if (value == null)
 				{
-					mMaterials = (IList)Material.All;
+					mMaterials = Material.All;
 					mAvailableSheets = Sheet.All;
 					base.Datum = Material.All;
 					if (!miSubreport)
@@ -473,7 +473,7 @@ namespace NorleFen
 						mMaterials = list;
 						// When the list is Material.All itself (a reference comparison), the full
 						// sheet list is reused without filtering.
-						mAvailableSheets = sda = list == (IList)Material.All ? Sheet.All : mMaterials.OfType<Material>().SelectMany(x => Sheet.All.Where(s => s.MaterialID == x.ID)).ToList();
+						mAvailableSheets = sda = list == Material.All ? Sheet.All : mMaterials.OfType<Material>().SelectMany(x => Sheet.All.Where(s => s.MaterialID == x.ID)).ToList();
 					}
 					else if(list[0] is Sheet)
 					{

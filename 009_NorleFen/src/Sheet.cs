@@ -221,7 +221,7 @@ namespace NorleFen
 					}
 					else
 					{
-						sMacData[key] = new MacSheetData((int)ID, (int)machineid, str, (int)MacDataType.Sheet);
+						sMacData[key] = new MacSheetData(ID, machineid, str, (int)MacDataType.Sheet);
 					}
 				}
 
@@ -669,7 +669,7 @@ namespace NorleFen
 							val.LoadFrom(drow);
 							val._loaded = true;
 							all.Add(val);
-							byid.Add((int)val._ID,val);
+							byid.Add(val._ID, val);
 						}
 						dt.Dispose();
 						// The timestamp lets ByAttributes detect that its attribute lookup is out

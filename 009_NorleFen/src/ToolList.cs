@@ -78,7 +78,7 @@ namespace NorleFen
 
             if(count>0)
             {
-                Tools = GetForMachine2((short)wc.ID);
+                Tools = GetForMachine2(wc.ID);
                 return true;
             }
             return false;

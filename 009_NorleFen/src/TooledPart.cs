@@ -89,7 +89,7 @@ namespace NorleFen
 
 					ToolingResource _ToolingResource = ToolingResource.Ensure(_Name, _Description, _Type);
 
-					new UsedResource(idDoc, (int)_ToolingResource.ID, _Quantity, _Tonnage, _Life);
+					new UsedResource(idDoc, _ToolingResource.ID, _Quantity, _Tonnage, _Life);
 				}
 			}
 		}

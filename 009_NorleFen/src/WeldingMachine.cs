@@ -41,7 +41,7 @@ namespace NorleFen
         }
 
 		public WeldingMachine(string name, int mcamid=0, double runningcost=0, bool active=true)
-			: base(name, (int)P.WeldingMachine, (int)A.Welding, mcamid, runningcost, active)
+			: base(name, P.WeldingMachine, A.Welding, mcamid, runningcost, active)
 		{
 			DMS.Exec("INSERT INTO WeldingMachines (ID) VALUES ('{0}')", _ID);
 
