@@ -475,7 +475,7 @@ namespace Lorrania.Accounting
                 else
                 {
                     searchDateRangePicker.StartDate = _criteria.DateRangeFrom;
-                    searchDateRangePicker.EndDate = _criteria.DateRangeTo != null ? _criteria.DateRangeTo.Value.AddDays(-1) : (System.Nullable<DateTime>)null;
+                    searchDateRangePicker.EndDate = _criteria.DateRangeTo != null ? _criteria.DateRangeTo.Value.AddDays(-1) : null;
                 }
 
                 this.IsProcessing = false;

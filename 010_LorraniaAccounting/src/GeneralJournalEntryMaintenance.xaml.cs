@@ -717,10 +717,10 @@ namespace Lorrania.Accounting
 		{
 			for (int i = 0; i < logs.Count; i++)
 			{
-				logs[i].GeneralJournalEntryFK = (int?)GeneralJournalEntry.Id;
+				logs[i].GeneralJournalEntryFK = GeneralJournalEntry.Id;
 				if (generalJournalEntryApply != null)
 				{
-					logs[i].GeneralJournalEntryLineFK = (int?)generalJournalEntryApply.Id;
+					logs[i].GeneralJournalEntryLineFK = generalJournalEntryApply.Id;
 				}
 			}
 			try

@@ -18,7 +18,7 @@ namespace Lorrania.Accounting.UIManager
         #region ShowBillPaymentMaintenanceWindow
         public static void ShowBillPaymentMaintenanceWindow()
         {
-            ShowBillPaymentMaintenanceWindow((BillPayment)null);
+            ShowBillPaymentMaintenanceWindow(null);
         }
         #endregion
 
@@ -114,7 +114,7 @@ namespace Lorrania.Accounting.UIManager
         #region ShowCustomerPaymentMaintenanceWindow
         public static void ShowCustomerPaymentMaintenanceWindow()
         {
-            ShowCustomerPaymentMaintenanceWindow((CustomerPayment)null);
+            ShowCustomerPaymentMaintenanceWindow(null);
         }
         #endregion
 
@@ -186,7 +186,7 @@ namespace Lorrania.Accounting.UIManager
         #region ShowCustomerDepositMaintenanceWindow
         public static void ShowCustomerDepositMaintenanceWindow()
         {
-            ShowCustomerDepositMaintenanceWindow((CustomerDeposit)null);
+            ShowCustomerDepositMaintenanceWindow(null);
         }
         #endregion
 
@@ -224,7 +224,7 @@ namespace Lorrania.Accounting.UIManager
         #region ShowGeneralJournalEntryMaintenanceWindow
         public static void ShowGeneralJournalEntryMaintenanceWindow()
         {
-            ShowGeneralJournalEntryMaintenanceWindow((GeneralJournalEntry)null);
+            ShowGeneralJournalEntryMaintenanceWindow(null);
         }
         #endregion
 
