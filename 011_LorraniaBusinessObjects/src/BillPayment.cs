@@ -451,7 +451,7 @@ namespace Lorrania.BusinessObjects
 				BillPaymentStatus previousValue = this._BillPaymentStatus.Entity;
 				// The second test makes even a first assignment of null go through, which marks
 				// the reference as assigned so a deferred load will not replace it later.
-				if ((((object)previousValue != (object)value) || (this._BillPaymentStatus.HasLoadedOrAssignedValue == false)))
+				if (((previousValue != value) || (this._BillPaymentStatus.HasLoadedOrAssignedValue == false)))
 				{
 					this.SendPropertyChanging();
 					if ((previousValue != null))
@@ -494,7 +494,7 @@ namespace Lorrania.BusinessObjects
 			set
 			{
 				Division previousValue = this._Division.Entity;
-				if ((((object)previousValue != (object)value) || (this._Division.HasLoadedOrAssignedValue == false)))
+				if (((previousValue != value) || (this._Division.HasLoadedOrAssignedValue == false)))
 				{
 					this.SendPropertyChanging();
 					if ((previousValue != null))
@@ -531,7 +531,7 @@ namespace Lorrania.BusinessObjects
 			set
 			{
 				GeneralLedgerAccount previousValue = this._GeneralLedgerAccount.Entity;
-				if ((((object)previousValue != (object)value) || (this._GeneralLedgerAccount.HasLoadedOrAssignedValue == false)))
+				if (((previousValue != value) || (this._GeneralLedgerAccount.HasLoadedOrAssignedValue == false)))
 				{
 					this.SendPropertyChanging();
 					if ((previousValue != null))
@@ -568,7 +568,7 @@ namespace Lorrania.BusinessObjects
 			set
 			{
 				PaymentMethod previousValue = this._PaymentMethod.Entity;
-				if ((((object)previousValue != (object)value) || (this._PaymentMethod.HasLoadedOrAssignedValue == false)))
+				if (((previousValue != value) || (this._PaymentMethod.HasLoadedOrAssignedValue == false)))
 				{
 					this.SendPropertyChanging();
 					if ((previousValue != null))

@@ -35,7 +35,7 @@ namespace Lorrania.BusinessObjects
 		/// </summary>
 		public override int Id
 		{
-			get { return (int)this.CatalogTypePK; }
+			get { return CatalogTypePK; }
 			set { this.CatalogTypePK = value; }
 		}
 		#endregion

@@ -7,9 +7,9 @@ namespace Lorrania.BusinessObjects.Resources
     /// </summary>
     public enum ConditionAt
     {
-        Description = (int)Enums.SearchDictionary.SearchAtEnumBasic.All,
-        Item = (int)Enums.SearchDictionary.SearchAtEnumBasic.End,
-        Vendor = (int)Enums.SearchDictionary.SearchAtEnumBasic.None + 1
+        Description = Enums.SearchDictionary.SearchAtEnumBasic.All,
+        Item = Enums.SearchDictionary.SearchAtEnumBasic.End,
+        Vendor = Enums.SearchDictionary.SearchAtEnumBasic.None + 1
     }
 
     /// <summary>

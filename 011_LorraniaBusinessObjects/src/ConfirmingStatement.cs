@@ -36,7 +36,7 @@ namespace Lorrania.BusinessObjects
 		#region Base Framework requirements - overriden
 		public override int Id
 		{
-			get { return (int)this.ConfirmingStatementPK; }
+			get { return ConfirmingStatementPK; }
 			set { this.ConfirmingStatementPK = value; }
 		}
 		#endregion

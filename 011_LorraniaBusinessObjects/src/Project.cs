@@ -2460,7 +2460,7 @@ namespace Lorrania.BusinessObjects
                 // nullable arithmetic returns null. A null actual with a non-zero estimate also
                 // yields null.
                 return ProjectPriceEstimate == 0 ?
-                    (decimal?)0 :
+                    0 :
                     ProjectPriceActual / ProjectPriceEstimate;
             }
             // The empty setter discards any assigned value; the getter always recomputes from the
@@ -2477,7 +2477,7 @@ namespace Lorrania.BusinessObjects
             get
             {
                 return ProjectReimbursableCostsEstimate == 0 ?
-                    (decimal?)0 :
+                    0 :
                     ProjectReimbursableCostsActual / ProjectReimbursableCostsEstimate;
             }
             set { }
@@ -2492,7 +2492,7 @@ namespace Lorrania.BusinessObjects
             get
             {
                 return LaborCostEstimate == 0 ?
-                    (decimal?)0 :
+                    0 :
                     LaborCostActual / LaborCostEstimate;
             }
             set { }
@@ -2507,7 +2507,7 @@ namespace Lorrania.BusinessObjects
             get
             {
                 return OtherNonLaborCostEstimate == 0 ?
-                    (decimal?)0 :
+                    0 :
                     OtherNonLaborCostActual / OtherNonLaborCostEstimate;
             }
             set { }
@@ -2521,7 +2521,7 @@ namespace Lorrania.BusinessObjects
             get
             {
                 return OtherReimbursableCostEstimate == 0 ?
-                    (decimal?)0 :
+                    0 :
                     OtherReimbursableCostActual / OtherReimbursableCostEstimate;
             }
             set { }
@@ -2561,7 +2561,7 @@ namespace Lorrania.BusinessObjects
             get
             {
                 return ProjectTotalProceedsEstimated == 0 ?
-                    (decimal?)0 :
+                    0 :
                     ProjectTotalProceedsActual / ProjectTotalProceedsEstimated;
             }
             set { }
@@ -2597,7 +2597,7 @@ namespace Lorrania.BusinessObjects
             get
             {
                 return TotalOtherCostsEstimated == 0 ?
-                    (decimal?)0 :
+                    0 :
                     TotalOtherCostsActual / TotalOtherCostsEstimated;
             }
             set { }
@@ -2632,7 +2632,7 @@ namespace Lorrania.BusinessObjects
             get
             {
                 return TotalProjectCostsEstimated == 0 ?
-                    (decimal?)0 :
+                    0 :
                     TotalProjectCostsActual / TotalProjectCostsEstimated;
             }
             set { }
@@ -2667,7 +2667,7 @@ namespace Lorrania.BusinessObjects
             get
             {
                 return NetProjectCostsEstimated == 0 ?
-                    (decimal?)0 :
+                    0 :
                     NetProjectCostsActual / NetProjectCostsEstimated;
             }
             set { }
@@ -2708,7 +2708,7 @@ namespace Lorrania.BusinessObjects
             get
             {
                 return NetProceedsEstimated == 0 ?
-                    (decimal?)0 :
+                    0 :
                     NetProceedsActual / NetProceedsEstimated;
             }
             set { }

@@ -525,7 +525,7 @@ namespace Lorrania.BusinessObjects
 
                                     decimal itemPrice = FindMatchingPrice(requiredQuantity / itemQuantityPerInverse);
 
-                                    lineAmount = (decimal)Math.Ceiling(requiredQuantity / itemQuantityPerInverse) * itemPrice * itemUnitOfMeasureRate;
+                                    lineAmount = Math.Ceiling(requiredQuantity / itemQuantityPerInverse) * itemPrice * itemUnitOfMeasureRate;
                                 }
                             }
                             else
@@ -586,7 +586,7 @@ namespace Lorrania.BusinessObjects
 
                                     decimal itemPrice = FindMatchingPrice(requiredQuantity / itemQuantityPerInverse);
 
-                                    lineAmount = (decimal)Math.Ceiling(requiredQuantity / itemQuantityPerInverse) * itemPrice * itemUnitOfMeasureRate;
+                                    lineAmount = Math.Ceiling(requiredQuantity / itemQuantityPerInverse) * itemPrice * itemUnitOfMeasureRate;
                                 }
                             }
                             else
@@ -647,7 +647,7 @@ namespace Lorrania.BusinessObjects
 
                                     decimal itemPrice = FindMatchingPrice(requiredQuantity / itemQuantityPerInverse);
 
-                                    lineAmount = (decimal)Math.Ceiling(requiredQuantity / itemQuantityPerInverse) * itemPrice * itemUnitOfMeasureRate;
+                                    lineAmount = Math.Ceiling(requiredQuantity / itemQuantityPerInverse) * itemPrice * itemUnitOfMeasureRate;
                                 }
                             }
                             else

@@ -60,7 +60,7 @@ namespace Lorrania.BusinessObjects
         private ObservableCollection<ReportType> _deletedReportTypeList = new ObservableCollection<ReportType>();
         public ObservableCollection<ReportType> DeletedReportTypeList
         {
-            get{return _deletedReportTypeList as ObservableCollection<ReportType>;}
+            get{return _deletedReportTypeList;}
         }
 
         /// <summary>

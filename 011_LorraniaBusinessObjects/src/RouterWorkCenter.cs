@@ -2710,13 +2710,13 @@ namespace Lorrania.BusinessObjects
                     {
                         // Stock 48 x 96 (4608) and blank 10 x 20 give 4*4 = 16 blanks, or 3200 of
                         // 4608 used: 100 - 69.44 ≈ 30.56.
-                        result = 100 - (100 * ((blankLength * blankWidth * (int)(((int)(stockWidth / blankWidth)) * (int)(stockLength / blankLength)))) / (stockLength * stockWidth));
+                        result = 100 - (100 * ((blankLength * blankWidth * (((int)(stockWidth / blankWidth)) * (int)(stockLength / blankLength)))) / (stockLength * stockWidth));
                     }
                     else if (this.AgainstGrain != null && this.AgainstGrain == true)
                     {
                         // Rotated orientation; with the same sizes, 9*2 = 18 blanks use 3600 of
                         // 4608, leaving about 21.88.
-                        result = 100 - (100 * ((blankLength * blankWidth * (int)(((int)(stockLength / blankWidth)) * (int)(stockWidth / blankLength)))) / (stockLength * stockWidth));
+                        result = 100 - (100 * ((blankLength * blankWidth * (((int)(stockLength / blankWidth)) * (int)(stockWidth / blankLength)))) / (stockLength * stockWidth));
                     }
                     else
                     {

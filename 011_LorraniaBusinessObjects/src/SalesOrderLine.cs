@@ -3258,7 +3258,7 @@ namespace Lorrania.BusinessObjects
 		{
       // Compares the item's ItemTypeFK with the Assembly member of ItemType cast to int. Item is
       // read without a null test, so a line with no item throws NullReferenceException here.
-      get { return this.Item.ItemTypeFK == (int)ItemType.Assembly; }
+      get { return this.Item.ItemTypeFK == ItemType.Assembly; }
 		}
 
     /// <summary>

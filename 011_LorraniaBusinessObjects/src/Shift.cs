@@ -2533,7 +2533,7 @@ namespace Lorrania.BusinessObjects
         // Proceeds when the object changes by reference, and also when nothing has been loaded or
         // assigned yet. Assigning null to a fresh Shift therefore still records the reference as
         // assigned.
-        if ((object)previousValue != (object)value || !this._Division.HasLoadedOrAssignedValue)
+        if (previousValue != value || !this._Division.HasLoadedOrAssignedValue)
         {
           this.SendPropertyChanging();
           if (previousValue != null)

@@ -3524,7 +3524,7 @@ using Lorrania.BusinessObjects.Enums;
                     // Example: stock 50 x 100, no safety stock, blank 12 x 30, PartsPerBlank 1.
                     // (int)(50/12)=4 and (int)(100/30)=3 give 12 pieces. With PartsPerBlank 1.5
                     // the result is 18, and the outer cast drops any fraction that remains.
-                    result = (int)((decimal)((int)((stockWidth - safetyStockWidth) / blankWidth) * (int)((stockLength - safetyStockLength) / blankLength)) * partsPerBlank);
+                    result = (int)((int)((stockWidth - safetyStockWidth) / blankWidth) * (int)((stockLength - safetyStockLength) / blankLength) * partsPerBlank);
                 }
                 else if (this.AgainstGrain == true)
                 {
@@ -3532,7 +3532,7 @@ using Lorrania.BusinessObjects.Enums;
                     // width and stock width by blank length. The same 50 x 100 stock with a 12 x
                     // 30 blank gives (int)(100/12)=8 and (int)(50/30)=1, so 8 pieces instead of
                     // 12.
-                    result = (int)((decimal)((int)((stockLength - safetyStockLength) / blankWidth) * (int)((stockWidth - safetyStockWidth) / blankLength)) * partsPerBlank);
+                    result = (int)((int)((stockLength - safetyStockLength) / blankWidth) * (int)((stockWidth - safetyStockWidth) / blankLength) * partsPerBlank);
                 }
                 else
                 {
@@ -3547,7 +3547,7 @@ using Lorrania.BusinessObjects.Enums;
                 // PartsPerBlank 2 gives (int)(90/30)=3, times 2, which is 6.
                 if (blankLength > 0)
                 {
-                    result = (int)((decimal)(int)((stockLength - safetyStockLength) / blankLength) * partsPerBlank);
+                    result = (int)((int)((stockLength - safetyStockLength) / blankLength) * partsPerBlank);
                 }
                 else
                 {
@@ -3788,13 +3788,13 @@ using Lorrania.BusinessObjects.Enums;
                         // CalculateStockPieces, without safety stock. Stock 50 x 100 with blank 12
                         // x 30 fits 4 x 3 = 12 blanks of 360 each. They cover 4320 of 5000, or
                         // 86.4 percent, giving 13.6.
-                        result = 100 - 100 * (blankLength * blankWidth * (decimal)((int)(stockWidth / blankWidth) * (int)(stockLength / blankLength))) / (stockLength * stockWidth);
+                        result = 100 - 100 * (blankLength * blankWidth * ((int)(stockWidth / blankWidth) * (int)(stockLength / blankLength))) / (stockLength * stockWidth);
                     }
                     else if (this.AgainstGrain == true)
                     {
                         // With turned blanks the same sizes fit 8 x 1 = 8 blanks, covering 2880 of
                         // 5000, which gives 42.4.
-                        result = 100 - 100 * (blankLength * blankWidth * (decimal)((int)(stockLength / blankWidth) * (int)(stockWidth / blankLength))) / (stockLength * stockWidth);
+                        result = 100 - 100 * (blankLength * blankWidth * ((int)(stockLength / blankWidth) * (int)(stockWidth / blankLength))) / (stockLength * stockWidth);
                     }
                     else
                     {
@@ -3808,7 +3808,7 @@ using Lorrania.BusinessObjects.Enums;
                     {
                         // Length only: stock 100 with blank 30 fits 3 blanks covering 90, so the
                         // result is 10.
-                        result = 100 - 100 * (blankLength * (decimal)(int)(stockLength / blankLength) / stockLength);
+                        result = 100 - 100 * (blankLength * (int)(stockLength / blankLength) / stockLength);
                     }
                     else
                     {
