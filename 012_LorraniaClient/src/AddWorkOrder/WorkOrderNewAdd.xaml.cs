@@ -1726,7 +1726,7 @@ namespace Lorrania.Client.AddWorkOrder
 
             if (createWOWithOutJobNumberCheckBox.IsChecked == false)
             {
-                WorkOrder.CustomerOnDockDate = (DateTime?)(customerOnDockDateTextBox.Value);
+                WorkOrder.CustomerOnDockDate = customerOnDockDateTextBox.Value;
             }
             else
             {

@@ -127,7 +127,7 @@ namespace Lorrania.Client.Calendar
 
                 if (JobNumberQuerys.Count > 0)
                 {
-                    SalesOrder salesOrder = (SalesOrder)this._salesOrderManager.FindById(Convert.ToInt32(JobNumberQuerys[0].SalesOrderId));
+                    SalesOrder salesOrder = this._salesOrderManager.FindById(Convert.ToInt32(JobNumberQuerys[0].SalesOrderId));
                     if (salesOrder != null)
                     {
                         ViewSelected(salesOrder);

@@ -364,7 +364,7 @@ namespace Lorrania.Client.Controls
             iCount = advanceSearchableComboBoxList.Count;
             for (int z = 0; z < iCount; z++)
             {
-                LorraniaComboBox advanceSearchableCombo = ((LorraniaAdvComboBox)advanceSearchableComboBoxList[z]).ComboBox;
+                LorraniaComboBox advanceSearchableCombo = advanceSearchableComboBoxList[z].ComboBox;
                 BindingOperations.ClearBinding(advanceSearchableCombo, ComboBox.SelectedItemProperty);
             }
 

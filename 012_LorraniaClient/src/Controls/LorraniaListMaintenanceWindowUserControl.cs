@@ -435,7 +435,7 @@ namespace Lorrania.Client.Controls
                 this.RemoveData(WorkingData);
 
                 //Reselect data
-                this.SelectMainListControlItem((BusinessEntityBase)null);
+                this.SelectMainListControlItem(null);
                 this.WorkingData = null;
             }
 

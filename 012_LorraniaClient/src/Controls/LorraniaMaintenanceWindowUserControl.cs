@@ -461,13 +461,13 @@ namespace Lorrania.Client.Controls
 		{
 			IsProcessing = true;
 
-			// Clear DataContext
-			((System.Windows.FrameworkElement)this).DataContext = null;
+            // Clear DataContext
+            this.DataContext = null;
 
 			// Set DataContext
 			if (WorkingData != null)
 			{
-				((System.Windows.FrameworkElement)this).DataContext = WorkingData;
+                this.DataContext = WorkingData;
 			}
 
 			// Set bindings
@@ -802,7 +802,7 @@ namespace Lorrania.Client.Controls
 			LorraniaComboBox c;
 			for (int i = 0; i < comboBoxCount; i++)
 			{
-				c = ((LorraniaAdvComboBox)advComboBoxs[i]).ComboBox;
+				c = advComboBoxs[i].ComboBox;
 				BindingOperations.ClearBinding(c, Selector.SelectedItemProperty);
 			}
 
@@ -810,7 +810,7 @@ namespace Lorrania.Client.Controls
 			comboBoxCount = advComboBoxs1.Count;
 			for (int i = 0; i < comboBoxCount; i++)
 			{
-				LorraniaComboBox c1 = ((LorraniaAdvComboBox)advComboBoxs1[i]).ComboBox;
+				LorraniaComboBox c1 = advComboBoxs1[i].ComboBox;
 				BindingOperations.ClearBinding(c1, Selector.SelectedItemProperty);
 			}
 

@@ -254,7 +254,7 @@ namespace Lorrania.Client.CustomerSummary
         Party party = workingData as Party;
         if (party != null)
         {
-          getParty = (Party)_partyManager.FindById(party.Id);
+          getParty = _partyManager.FindById(party.Id);
         }
       }
 

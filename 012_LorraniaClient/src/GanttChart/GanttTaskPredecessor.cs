@@ -70,7 +70,7 @@ namespace Lorrania.Client.GanttChart
         {
             get
             {
-                return TimeSpan.FromMinutes((double)this.LagMinutes);
+                return TimeSpan.FromMinutes(LagMinutes);
             }
             set
             {

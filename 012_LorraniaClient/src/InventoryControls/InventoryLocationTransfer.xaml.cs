@@ -321,7 +321,7 @@ namespace Lorrania.Client.InventoryControls
 
         private bool CheckForSameLocations()
         {
-            if ((object)_fromItemInventoryLocation == (object)_toItemInventoryLocation)
+            if (_fromItemInventoryLocation == _toItemInventoryLocation)
             {
                 UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("InventoryLocationTransfer", "SameLocationErrorDialogMessage"));
                 return false;

@@ -960,7 +960,7 @@ namespace Lorrania.Client.QualityControls
 
         private DataTable GetCurrentDataTable(ReportDivision reportDivision)
         {
-            LorraniaDataGrid grid = GetSelectedLorraniaDataGrid() as LorraniaDataGrid;
+            LorraniaDataGrid grid = GetSelectedLorraniaDataGrid();
             if (grid == null)
             {
                 return null;

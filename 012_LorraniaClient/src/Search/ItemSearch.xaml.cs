@@ -25,7 +25,7 @@ namespace Lorrania.Client.Search
 		// number (the item search's first key), part numbers that start with the text.
 		public enum SearchTypeEnum { ByPartNumberOnly = 0 }
 		public enum SearchByEnum { PartNumberAndDescription = 0 }
-		public enum SearchAtEnum { StartOfText = (int)Lorrania.BusinessObjects.Enums.SearchDictionary.SearchAtEnumBasic.Beginning }
+		public enum SearchAtEnum { StartOfText = BusinessObjects.Enums.SearchDictionary.SearchAtEnumBasic.Beginning }
 
 		public static readonly RoutedEvent ReturnItemEvent = EventManager.RegisterRoutedEvent("ReturnItemEvent", RoutingStrategy.Bubble, typeof(RoutedEventHandler), typeof(ItemSearch));
 		public static readonly RoutedEvent ItemMouseDoubleClickEvent = EventManager.RegisterRoutedEvent("ItemMouseDoubleClick", RoutingStrategy.Bubble, typeof(RoutedEventHandler), typeof(ItemSearch));

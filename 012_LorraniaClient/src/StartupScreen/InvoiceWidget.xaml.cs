@@ -61,11 +61,11 @@ namespace Lorrania.Client.StartupScreen
 
                     if (name.ToUpper().Equals("#GAUGEMINVALUE"))
                     {
-                        gauge.MinValue = (double)int.Parse(xNode["Value"].InnerText.Trim());
+                        gauge.MinValue = int.Parse(xNode["Value"].InnerText.Trim());
                     } 
                     else if (name.ToUpper().Equals("#GAUGEMAXVALUE"))
                     {
-                        gauge.MaxValue = (double)int.Parse(xNode["Value"].InnerText.Trim());
+                        gauge.MaxValue = int.Parse(xNode["Value"].InnerText.Trim());
                     } 
                     else if (name.ToUpper().Equals("#DATERANGE"))
                     {

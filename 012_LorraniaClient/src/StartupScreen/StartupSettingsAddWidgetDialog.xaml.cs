@@ -104,7 +104,7 @@ namespace Lorrania.Client.StartupScreen
             {
                 if (UserStartupWidget.StartupWidget.IsGaugeWidget != null)
                 {
-                    return (bool)UserStartupWidget.StartupWidget.IsGaugeWidget;
+                    return UserStartupWidget.StartupWidget.IsGaugeWidget;
                 }
             }
             return false;

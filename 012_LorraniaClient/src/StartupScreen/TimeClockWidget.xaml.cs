@@ -27,10 +27,10 @@ namespace Lorrania.Client.StartupScreen
         {
             InitializeComponent();
 
-            _pictureManager = ManagerFactory.GetInstance().GetManager<IPictureManager>() as IPictureManager;
-            _userManager = ManagerFactory.GetInstance().GetManager<IUserManager>() as IUserManager;
-            _timeCardManager = ManagerFactory.GetInstance().GetManager<ITimeCardManager>() as ITimeCardManager;
-            _timeClockEntryManager = ManagerFactory.GetInstance().GetManager<ITimeClockEntryManager>() as ITimeClockEntryManager;
+            _pictureManager = ManagerFactory.GetInstance().GetManager<IPictureManager>();
+            _userManager = ManagerFactory.GetInstance().GetManager<IUserManager>();
+            _timeCardManager = ManagerFactory.GetInstance().GetManager<ITimeCardManager>();
+            _timeClockEntryManager = ManagerFactory.GetInstance().GetManager<ITimeClockEntryManager>();
         }
 
         private void timeClockWidget_Loaded(object sender, RoutedEventArgs e)

@@ -107,7 +107,7 @@ namespace Lorrania.Client.Util
 
         public static User GetUser(int userId)
         {
-            User user = (User)userManager.FindById(userId);
+            User user = userManager.FindById(userId);
             return user;
         }
 

@@ -307,7 +307,7 @@ namespace Lorrania.Client.Util
                 return;
 
             InventoryParameter ip = new InventoryParameter(workOrderCompletion.Item.Id, (int)workOrderCompletion.ItemInventoryLocationFK, "009", (decimal)workOrderCompletion.Quantity, (decimal)workOrderCompletion.Cost, false, workOrderId);
-            ip.SaveItemInventoryTransaction((User)workOrderCompletion.User);
+            ip.SaveItemInventoryTransaction(workOrderCompletion.User);
 
             workOrderCompletion.WorkOrder = woManager.FindById(workOrderId);
             woCompleteManager.Save(workOrderCompletion);
@@ -557,7 +557,7 @@ namespace Lorrania.Client.Util
                                     quantityFab = quantityFab < 0 ? 0 : quantityFab;
                                     if (quantityFab != 0)
                                     {
-                                        workOrderRelease.QuantityToFabricate = (decimal)quantityFab;
+                                        workOrderRelease.QuantityToFabricate = quantityFab;
 
                                         workOrderRelease.QuantityHardware = quantityFab;
                                         workOrderRelease.QuantityMaterial = quantityFab;
@@ -579,7 +579,7 @@ namespace Lorrania.Client.Util
                                 quantityFab = quantityFab < 0 ? 0 : quantityFab;
                                 if (quantityFab != 0)
                                 {
-                                    workOrderRelease.QuantityToFabricate = (decimal)quantityFab;
+                                    workOrderRelease.QuantityToFabricate = quantityFab;
                                     workOrderRelease.QuantityHardware = quantityFab;
                                     workOrderRelease.QuantityMaterial = quantityFab;
                                     workOrderRelease.QuantityOutsideProcessing = quantityFab;
@@ -905,7 +905,7 @@ namespace Lorrania.Client.Util
             workorder.WorkOrderStatus = workOrderStatus;
             workorder.ClosedDate = DateTime.Now;
             workorder.IsChanged = true;
-            ActivityLog activityLog = Client.Log.LogActivity.CreatedBasicLog((int)currentUserID,
+            ActivityLog activityLog = Client.Log.LogActivity.CreatedBasicLog(currentUserID,
                 "029",
                 workOrderStatus.Description, 
                 oldStatus.Description, 
@@ -938,7 +938,7 @@ namespace Lorrania.Client.Util
             workorder.WorkOrderStatus = workOrderStatus;
             workorder.IsChanged = true;
 
-            ActivityLog activityLog = Client.Log.LogActivity.CreatedBasicLog((int)currentUserID,
+            ActivityLog activityLog = Client.Log.LogActivity.CreatedBasicLog(currentUserID,
                 "029",
                 workOrderStatus.Description,
                 oldStatus.Description,
@@ -970,7 +970,7 @@ namespace Lorrania.Client.Util
             workorder.WorkOrderStatus = workOrderStatus;
             workorder.IsChanged = true;
 
-            ActivityLog activityLog = Client.Log.LogActivity.CreatedBasicLog((int)currentUserID,
+            ActivityLog activityLog = Client.Log.LogActivity.CreatedBasicLog(currentUserID,
                 "029",
                 workOrderStatus.Description,
                 oldStatus.Description,
@@ -987,8 +987,8 @@ namespace Lorrania.Client.Util
             if (manager == null)
                 return;
 
-            manager.UnreleaseWorkOrder((int)workorder.Id);
-            ActivityLog activityLog = Client.Log.LogActivity.CreatedBasicLog((int)currentUserID,
+            manager.UnreleaseWorkOrder(workorder.Id);
+            ActivityLog activityLog = Client.Log.LogActivity.CreatedBasicLog(currentUserID,
                 "042",
                 String.Empty,
                 String.Empty,
