@@ -32,7 +32,7 @@ namespace Lorrania.Controls
         /// </summary>
         public object ObjectData
         {
-            get { return (object)GetValue(objectDataProperty); }
+            get { return GetValue(objectDataProperty); }
             set { SetValue(objectDataProperty, value); }
         }
 

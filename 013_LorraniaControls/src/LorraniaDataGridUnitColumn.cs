@@ -66,7 +66,7 @@ namespace Lorrania.Controls
         {
             // A new empty style is built on each call when no EditingElementStyle is set, so these
             // fallback styles are never shared between cells.
-            Style style = (Style)EditingElementStyle;
+            Style style = EditingElementStyle;
             if (style == null)
             {
                 style = new Style(typeof(LorraniaUnitTextBox));
@@ -114,7 +114,7 @@ namespace Lorrania.Controls
 
         private Style GetElementStyle()
         {
-            Style style = (Style)ElementStyle;
+            Style style = ElementStyle;
             if (style == null)
             {
                 style = new Style(typeof(LorraniaUnitTextBox));

@@ -33,7 +33,7 @@ namespace Lorrania.Controls
         public static readonly DependencyProperty DropDownMenuProperty =
             DependencyProperty.Register("DropDownMenu", typeof(LorraniaContextMenu),
             typeof(LorraniaImageDropDownButton),
-            new FrameworkPropertyMetadata((LorraniaContextMenu)null,
+            new FrameworkPropertyMetadata(null,
                         FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, OnDropDownMenuChanged));
 
         private static void OnDropDownMenuChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
