@@ -779,7 +779,7 @@ namespace Lorrania.ImportExport.Interface
             invoiceQueryRq.ORInvoiceQuery.InvoiceFilter.ORRefNumberFilter.RefNumberFilter.MatchCriterion.SetAsString("StartsWith");
             responseMsgSet = sessionManager.DoRequests(requestMsgSet);
 
-            responseMsg = (IResponse)(responseMsgSet.ResponseList.GetAt(0));
+            responseMsg = responseMsgSet.ResponseList.GetAt(0);
             IInvoiceRetList pInvoiceRetList = (IInvoiceRetList)responseMsg.Detail;
 
             // Only the presence of a returned list is tested; its contents and the status code are
@@ -832,7 +832,7 @@ namespace Lorrania.ImportExport.Interface
                 customerQueryRq.ORCustomerListQuery.CustomerListFilter.ORNameFilter.NameRangeFilter.ToName.SetValue(party.Name.Trim());
                 responseMsgSet = sessionManager.DoRequests(requestMsgSet);
 
-                responseMsg = (IResponse)(responseMsgSet.ResponseList.GetAt(0));
+                responseMsg = responseMsgSet.ResponseList.GetAt(0);
                 ICustomerRetList pCustomerRetList = (ICustomerRetList)responseMsg.Detail;
                 // A missing or empty result list means no such customer, and AddCustomer is called
                 // with both addresses.
@@ -849,7 +849,7 @@ namespace Lorrania.ImportExport.Interface
                 vendorQueryRq.ORVendorListQuery.VendorListFilter.ORNameFilter.NameRangeFilter.ToName.SetValue(party.Name.Trim());
                 responseMsgSet = sessionManager.DoRequests(requestMsgSet);
 
-                responseMsg = (IResponse)(responseMsgSet.ResponseList.GetAt(0));
+                responseMsg = responseMsgSet.ResponseList.GetAt(0);
                 IVendorRetList pSupplierRetList = (IVendorRetList)responseMsg.Detail;
                 // The vendor path follows the same rule: no exact name match leads to AddSupplier
                 // with the billing address.
@@ -1579,7 +1579,7 @@ namespace Lorrania.ImportExport.Interface
             invoiceQueryRq.ORBillQuery.BillFilter.ORRefNumberFilter.RefNumberFilter.MatchCriterion.SetAsString("StartsWith");
             responseMsgSet = sessionManager.DoRequests(requestMsgSet);
 
-            responseMsg = (IResponse)(responseMsgSet.ResponseList.GetAt(0));
+            responseMsg = responseMsgSet.ResponseList.GetAt(0);
             IBillRetList pBillRetList = (IBillRetList)responseMsg.Detail;
 
             if (pBillRetList != null)
