@@ -778,7 +778,7 @@ namespace Lorrania.Inventory
 
         for (int i = 0; i < DockWindows.Count; i++)
         {
-          if (((LorraniaDockWindow)DockWindows[i]).IsSelected)
+          if (DockWindows[i].IsSelected)
           {
             dockWindowIndex = i;
             break;

@@ -622,7 +622,7 @@ namespace Lorrania.Inventory
                         if (item.QuantityOnHand != null)
                             quantityOnHand = (decimal)item.QuantityOnHand;
 
-                        if (actualQuantity > (decimal)0)
+                        if (actualQuantity > 0)
                         {
                             transactionCost = actualQuantity - quantityOnHand;
                         }
