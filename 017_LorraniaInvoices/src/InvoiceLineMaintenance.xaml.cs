@@ -84,12 +84,12 @@ namespace Lorrania.Invoices
 
     public override void Initialize()
     {
-      _invoiceLineManager = (IInvoiceLineManager)ManagerFactory.GetInstance().GetManager<IInvoiceLineManager>();
-      _invoiceManager = (IInvoiceManager)ManagerFactory.GetInstance().GetManager<IInvoiceManager>();
-      _itemInventoryLocationManager = (IItemInventoryLocationManager)ManagerFactory.GetInstance().GetManager<IItemInventoryLocationManager>();
-      _itemSerialNumberManager = (IItemSerialNumberManager)ManagerFactory.GetInstance().GetManager<IItemSerialNumberManager>();
-      _itemManager = (IItemManager)ManagerFactory.GetInstance().GetManager<IItemManager>();
-      _kitManager = (IKitManager)ManagerFactory.GetInstance().GetManager<IKitManager>();
+      _invoiceLineManager = ManagerFactory.GetInstance().GetManager<IInvoiceLineManager>();
+      _invoiceManager = ManagerFactory.GetInstance().GetManager<IInvoiceManager>();
+      _itemInventoryLocationManager = ManagerFactory.GetInstance().GetManager<IItemInventoryLocationManager>();
+      _itemSerialNumberManager = ManagerFactory.GetInstance().GetManager<IItemSerialNumberManager>();
+      _itemManager = ManagerFactory.GetInstance().GetManager<IItemManager>();
+      _kitManager = ManagerFactory.GetInstance().GetManager<IKitManager>();
 
       base.Initialize();
     }
@@ -350,7 +350,7 @@ namespace Lorrania.Invoices
       if (_mode == FileMode.Edit)
       {
         this.resetButton.IsEnabled = base.IsEdit;
-        this.addItemSerialNumberButton.IsEnabled = InvoiceLine.Quantity != (Decimal)InvoiceLine.ItemSerialNumberList.Count || !InvoiceLine.Quantity.HasValue;
+        this.addItemSerialNumberButton.IsEnabled = InvoiceLine.Quantity != InvoiceLine.ItemSerialNumberList.Count || !InvoiceLine.Quantity.HasValue;
         this.deleteItemSerialNumberButton.IsEnabled = InvoiceLine.ItemSerialNumberList.Count > 0;
         this.editItemSerialNumberutton.IsEnabled = InvoiceLine.ItemSerialNumberList.Count > 0;
       }
@@ -370,7 +370,7 @@ namespace Lorrania.Invoices
 
       if (invoiceLine != null && !invoiceLine.IsNew && _invoiceLineManager != null)
       {
-        InvoiceLine invoiceFullLine = (InvoiceLine)_invoiceLineManager.FindById(invoiceLine.Id);
+        InvoiceLine invoiceFullLine = _invoiceLineManager.FindById(invoiceLine.Id);
 
         if (invoiceFullLine != null)
         {
@@ -554,12 +554,12 @@ namespace Lorrania.Invoices
       }
       else
       {
-        _item = null as Item;
+        _item = null;
       }
 
       if (_item != null)
       {
-        _item = (Item)_itemManager.FindById(this.InvoiceLine.Item.Id);
+        _item = _itemManager.FindById(this.InvoiceLine.Item.Id);
       }
     }
 
@@ -618,7 +618,7 @@ namespace Lorrania.Invoices
       }
       else
       {
-        _itemSerialNumber = null as ItemSerialNumber;
+        _itemSerialNumber = null;
       }
 
       this.SetMainButtonsStatus();
@@ -733,7 +733,7 @@ namespace Lorrania.Invoices
     private void ChangeKitComponents()
     {
       KitInformation kitInformation = new KitInformation();
-      kitInformation.Item = (Item)_itemManager.FindById(this.InvoiceLine.Item.Id);
+      kitInformation.Item = _itemManager.FindById(this.InvoiceLine.Item.Id);
 
       InvoiceLine invoiceLine = new InvoiceLine();
       invoiceLine.CopyIncludeChildrenFrom(this.InvoiceLine);
@@ -760,7 +760,7 @@ namespace Lorrania.Invoices
           if (kit.IsChanged)
           {
             _kitManager.Save(kit);
-            kit = (Kit)_kitManager.FindById(kit.Id);
+            kit = _kitManager.FindById(kit.Id);
             outKitInformation.KitItems.RemoveAt(i);
             outKitInformation.KitItems.Insert(i, kit);
           }
@@ -921,12 +921,12 @@ namespace Lorrania.Invoices
 
       if (outItemSerialNumberList != null)
       {
-        Invoice invoice = null as Invoice;
-        Party party = null as Party;
+        Invoice invoice = null;
+        Party party = null;
 
         if (InvoiceLine.InvoiceFK != null)
         {
-          invoice = (Invoice)_invoiceManager.FindById(InvoiceLine.InvoiceFK.Value);
+          invoice = _invoiceManager.FindById(InvoiceLine.InvoiceFK.Value);
 
           if (invoice != null)
           {
@@ -994,7 +994,7 @@ namespace Lorrania.Invoices
 
       if (itemSerialNumber.InvoiceLine == null)
       {
-        itemSerialNumber.InvoiceLine = (InvoiceLine)_invoiceLineManager.FindById(this.InvoiceLine.Id);
+        itemSerialNumber.InvoiceLine = _invoiceLineManager.FindById(this.InvoiceLine.Id);
         itemSerialNumber.InvoiceNumber = _invoice.InvoiceNumber.ToString();
       }
 
@@ -1010,7 +1010,7 @@ namespace Lorrania.Invoices
         try
         {
           _itemSerialNumberManager.Save(itemSerialNumber);
-          itemSerialNumber = (ItemSerialNumber)_itemSerialNumberManager.FindById(itemSerialNumber.Id);
+          itemSerialNumber = _itemSerialNumberManager.FindById(itemSerialNumber.Id);
         }
         catch (Exception ex)
         {
@@ -1073,7 +1073,7 @@ namespace Lorrania.Invoices
         {
           Int32 index = this.itemSerialNumberListView.Items.IndexOf(_itemSerialNumber);
           
-          _itemSerialNumber.InvoiceLine = null as InvoiceLine;
+          _itemSerialNumber.InvoiceLine = null;
           _itemSerialNumber.InvoiceNumber = String.Empty;
           _itemSerialNumber.IsChanged = true;
 
@@ -1098,7 +1098,7 @@ namespace Lorrania.Invoices
             index = -1;
           }
 
-          ItemSerialNumber itemSerialNumber = null as ItemSerialNumber;
+          ItemSerialNumber itemSerialNumber = null;
 
           if (index >= 0)
           {

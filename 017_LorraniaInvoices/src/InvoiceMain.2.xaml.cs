@@ -500,7 +500,7 @@ namespace Lorrania.Invoices
             LorraniaTabItem selectTabItem = itemInformationTabControl.SelectedItem as LorraniaTabItem;
             if (selectTabItem != null)
             {
-                switch (((FrameworkElement)selectTabItem).Name)
+                switch (selectTabItem.Name)
                 {
                     case "activityLogTabItem":
                         _activityLogsTabLoaded = false;

@@ -2187,7 +2187,7 @@ namespace Lorrania.Invoices
             {
                 if (selectedInvoiceQuery.QuantityToShip == null)
                 {
-                    string contentControl = ((ContentControl)lorraniaDataGridColumnHeader).Content.ToString();
+                    string contentControl = lorraniaDataGridColumnHeader.Content.ToString();
 
                     if (contentControl == LorraniaGUILanguage.GetGUIText("InvoiceNewAdd", "ShipOutColumnHeader"))
                     {
@@ -2320,7 +2320,7 @@ namespace Lorrania.Invoices
                     int? invoiceQueryItemId = invoiceQuery.ItemId;
                     if (invoiceQueryItemId != null)
                     {
-                        if (((int?)invoiceQueryItemId == itemId) && (invoiceQueryItemId != null))
+                        if ((invoiceQueryItemId == itemId) && (invoiceQueryItemId != null))
                         {
                             invoiceQuery.QuantityOnHand = originalShipped;
                             invoiceQuery.QuantityBackordered = newQuantityBackordered;
@@ -2339,7 +2339,7 @@ namespace Lorrania.Invoices
                     if (invoiceQuery.ItemId != null)
                     {
                         int? invoiceQueryItemId = invoiceQuery.ItemId;
-                        if (((int?)invoiceQueryItemId == itemId) && (invoiceQueryItemId != null))
+                        if ((invoiceQueryItemId == itemId) && (invoiceQueryItemId != null))
                         {
                             invoiceQuery.QuantityOnHand = originalShipped;
                         }
