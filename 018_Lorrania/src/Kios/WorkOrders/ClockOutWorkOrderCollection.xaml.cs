@@ -39,7 +39,7 @@ namespace Lorrania.Kios.WorkOrders
 
         public ClockOutWorkOrderCollection(WorkOrderCollection workOrderCollection)
         {
-            this.EditData = workOrderCollection as WorkOrderCollection;
+            this.EditData = workOrderCollection;
 
             this.InitializeComponent();
         }

@@ -235,7 +235,7 @@ namespace Lorrania.Kios.WorkOrders
           _picture.IsChanged = true;
           _pictureManager.Save(_picture);
           _picture = _pictureManager.FindById(_picture.Id);
-          Item.PictureFK = (int?)_picture.Id;
+          Item.PictureFK = _picture.Id;
         }
 
         _itemManager.Save(Item);
@@ -286,8 +286,8 @@ namespace Lorrania.Kios.WorkOrders
           {
             Item.CadFile = fileTextBox.Text;
             Item.CadSpecifications = cadData.Value.AnalayzedOutput;
-            Item.PartLength = (decimal?)cadData.Value.Length;
-            Item.PartWidth = (decimal?)cadData.Value.Width;
+            Item.PartLength = cadData.Value.Length;
+            Item.PartWidth = cadData.Value.Width;
             manufacturingDetails.Text = cadData.Value.AnalayzedOutput;
 
             ReturnData = Item;

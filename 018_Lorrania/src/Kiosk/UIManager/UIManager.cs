@@ -59,7 +59,7 @@ namespace Lorrania.Kiosk.UIManager
             ClockInWorkOrderProgram clockInWorkOrder = new ClockInWorkOrderProgram(workOrderNest, workOrderProgram);
             Lorrania.Client.UIManager.UIManager.ShowResizeDialog(title, clockInWorkOrder, 600, 300);
 
-            return ((Lorrania.Controls.LorraniaWindowUserControl)clockInWorkOrder).DialogResult == System.Windows.Forms.DialogResult.OK;
+            return clockInWorkOrder.DialogResult == System.Windows.Forms.DialogResult.OK;
         }
 
         public static bool ShowClockOutWorkOrderProgramWindow(WorkOrderProgram workOrderProgram)
@@ -69,7 +69,7 @@ namespace Lorrania.Kiosk.UIManager
             ClockOutWorkOrderProgram clockOutWorkOrderProgram = new ClockOutWorkOrderProgram(workOrderProgram);
             Lorrania.Client.UIManager.UIManager.ShowResizeDialog(title, clockOutWorkOrderProgram, 950, 600);
 
-            return ((Lorrania.Controls.LorraniaWindowUserControl)clockOutWorkOrderProgram).DialogResult == System.Windows.Forms.DialogResult.OK;
+            return clockOutWorkOrderProgram.DialogResult == System.Windows.Forms.DialogResult.OK;
         }
 
         public static WorkOrderCollection ShowClockOutWorkOrderCollectionWindow(WorkOrderCollection workOrderCollection)
@@ -105,7 +105,7 @@ namespace Lorrania.Kiosk.UIManager
 
             Lorrania.Client.UIManager.UIManager.ShowDialog(title, woCIWindow, 1000, 620);
 
-            return ((Lorrania.Controls.LorraniaWindowUserControl)woCIWindow).DialogResult == System.Windows.Forms.DialogResult.OK;
+            return woCIWindow.DialogResult == System.Windows.Forms.DialogResult.OK;
         }
 
         public static bool ShowQuickWorkOrderClockInWindow()
