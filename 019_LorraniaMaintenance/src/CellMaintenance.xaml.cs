@@ -137,20 +137,20 @@ namespace Lorrania.Maintenance
                 employeesTabItem.Visibility = Visibility.Collapsed;
                 machineInformationTabItem.Visibility      = Visibility.Collapsed;
 
-                nameTextBox.IsEnabled = (bool)(MaintenancePermission.AddPrivilege == true);
-                descriptionTextBox.IsEnabled = (bool)(MaintenancePermission.AddPrivilege == true);
-                activeCheckBox.IsEnabled = (bool)(MaintenancePermission.AddPrivilege == true);
-                commentTextBox.IsEnabled = (bool)(MaintenancePermission.AddPrivilege == true);
+                nameTextBox.IsEnabled = MaintenancePermission.AddPrivilege == true;
+                descriptionTextBox.IsEnabled = MaintenancePermission.AddPrivilege == true;
+                activeCheckBox.IsEnabled = MaintenancePermission.AddPrivilege == true;
+                commentTextBox.IsEnabled = MaintenancePermission.AddPrivilege == true;
             }
             else
             {
                 employeesTabItem.Visibility = Visibility.Visible;
                 machineInformationTabItem.Visibility      = Visibility.Visible;
 
-                nameTextBox.IsEnabled = (bool)(MaintenancePermission.ModifyPrivilege == true);
-                descriptionTextBox.IsEnabled = (bool)(MaintenancePermission.ModifyPrivilege == true);
-                activeCheckBox.IsEnabled = (bool)(MaintenancePermission.ModifyPrivilege == true);
-                commentTextBox.IsEnabled = (bool)(MaintenancePermission.ModifyPrivilege == true);
+                nameTextBox.IsEnabled = MaintenancePermission.ModifyPrivilege == true;
+                descriptionTextBox.IsEnabled = MaintenancePermission.ModifyPrivilege == true;
+                activeCheckBox.IsEnabled = MaintenancePermission.ModifyPrivilege == true;
+                commentTextBox.IsEnabled = MaintenancePermission.ModifyPrivilege == true;
             }
         }
 
@@ -166,15 +166,15 @@ namespace Lorrania.Maintenance
                 }
                 else
                 {
-                    saveButton.IsEnabled  = (bool)(MaintenancePermission.AddPrivilege == true);
-                    resetButton.IsEnabled = (bool)(MaintenancePermission.AddPrivilege == true);
+                    saveButton.IsEnabled  = MaintenancePermission.AddPrivilege == true;
+                    resetButton.IsEnabled = MaintenancePermission.AddPrivilege == true;
                 }
 
                 deleteButton.IsEnabled = false;
             }
             else
             {
-                newButton.IsEnabled = (bool)(MaintenancePermission.AddPrivilege == true);
+                newButton.IsEnabled = MaintenancePermission.AddPrivilege == true;
 
                 if (IsEdit == false)
                 {
@@ -183,14 +183,14 @@ namespace Lorrania.Maintenance
                 }
                 else
                 {
-                    saveButton.IsEnabled  = (bool)(MaintenancePermission.ModifyPrivilege == true);
-                    resetButton.IsEnabled = (bool)(MaintenancePermission.ModifyPrivilege == true);
+                    saveButton.IsEnabled  = MaintenancePermission.ModifyPrivilege == true;
+                    resetButton.IsEnabled = MaintenancePermission.ModifyPrivilege == true;
                 }
 
                 editCellMachineButton.IsEnabled = false;
                 deleteCellMachineButton.IsEnabled = false;
 
-                deleteButton.IsEnabled = (bool)(MaintenancePermission.DeletePrivilege == true);
+                deleteButton.IsEnabled = MaintenancePermission.DeletePrivilege == true;
             }
         }
 

@@ -25,7 +25,7 @@ namespace Lorrania.Maintenance
 		private CompanyBenefit CompanyBenefit
 		{
 			get { return WorkingData as CompanyBenefit; }
-			set { WorkingData = value as BusinessEntityBase; }
+			set { WorkingData = value; }
 		}
 
 		/// <summary>

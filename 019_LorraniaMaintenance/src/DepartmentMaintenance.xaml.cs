@@ -410,7 +410,7 @@ namespace Lorrania.Maintenance
                 }
             }
 
-            return report as LorraniaReport;
+            return report;
         }
 
         protected override object LoadReportData()

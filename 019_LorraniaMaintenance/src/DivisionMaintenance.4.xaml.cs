@@ -34,7 +34,7 @@ namespace Lorrania.Maintenance
                 }
                 if (_divisionParameter.CostDecimalDigits != null)
                 {
-                    costDecimalDigitsComboBox.SelectedIndex = (int)_divisionParameter.CostDecimalDigits;
+                    costDecimalDigitsComboBox.SelectedIndex = _divisionParameter.CostDecimalDigits;
                 }
                 else
                 {
@@ -42,7 +42,7 @@ namespace Lorrania.Maintenance
                 }
                 if (_divisionParameter.SellPriceDecimalDigits != null)
                 {
-                    sellPriceDecimalDigitsComboBox.SelectedIndex = (int)_divisionParameter.SellPriceDecimalDigits;
+                    sellPriceDecimalDigitsComboBox.SelectedIndex = _divisionParameter.SellPriceDecimalDigits;
                 }
                 else
                 {
@@ -50,7 +50,7 @@ namespace Lorrania.Maintenance
                 }
                 if (_divisionParameter.QuantityDecimalDigits != null)
                 {
-                    quantityDecimalDigitsComboBox.SelectedIndex = (int)_divisionParameter.QuantityDecimalDigits;
+                    quantityDecimalDigitsComboBox.SelectedIndex = _divisionParameter.QuantityDecimalDigits;
                 }
                 else
                 {
@@ -58,7 +58,7 @@ namespace Lorrania.Maintenance
                 }
                 if (_divisionParameter.InventoryQuantityDecimalDigits != null)
                 {
-                    inventoryQuantityDecimalDigitsComboBox.SelectedIndex = (int)_divisionParameter.InventoryQuantityDecimalDigits;
+                    inventoryQuantityDecimalDigitsComboBox.SelectedIndex = _divisionParameter.InventoryQuantityDecimalDigits;
                 }
                 else
                 {
@@ -66,7 +66,7 @@ namespace Lorrania.Maintenance
                 }
                 if (_divisionParameter.PurchaseQuantityDecimalDigits != null)
                 {
-                    purchaseOrderQuantityDecimalDigitsComboBox.SelectedIndex = (int)_divisionParameter.PurchaseQuantityDecimalDigits;
+                    purchaseOrderQuantityDecimalDigitsComboBox.SelectedIndex = _divisionParameter.PurchaseQuantityDecimalDigits;
                 }
                 else
                 {

@@ -63,7 +63,7 @@ namespace Lorrania.Maintenance
             {
                 IsProcessing = true;
 
-                GenericUtil<FailureType>.LoadListViewCachedData(CachedData.FailureTypeList, (ListView)(MainListControl as LorraniaListView));
+                GenericUtil<FailureType>.LoadListViewCachedData(CachedData.FailureTypeList, MainListControl as LorraniaListView);
 
                 IsProcessing = false;
                 base.LoadMainListControlData();

@@ -95,7 +95,7 @@ namespace Lorrania.Maintenance
 
 
                         decimal p = ((decimal)breakOut.Price);
-                        p = p + (decimal)commodityPri * (1 + (decimal)commodityPer / 100M);
+                        p = p + commodityPri * (1 + commodityPer / 100M);
                         if (header.Content.ToString() == LorraniaGUILanguage.GetGUIText("Common", "BaseCost"))
                         {
                             if (breakOut.MarkupPercentage != null)
@@ -440,7 +440,7 @@ namespace Lorrania.Maintenance
         private void AddCategory()
         {
             #region operation
-            ItemCatalogCategory newItemCatalogCategory = Lorrania.Client.UIManager.UIManager.ShowItemCatalogCategoryMaintenanceDialog((ItemCatalogCategory)null);
+            ItemCatalogCategory newItemCatalogCategory = Lorrania.Client.UIManager.UIManager.ShowItemCatalogCategoryMaintenanceDialog(null);
             if (newItemCatalogCategory != null)
             {
                 CorrectSaveItemCatalogCategoryData(ref newItemCatalogCategory);

@@ -24,28 +24,28 @@ namespace Lorrania.Maintenance {
                     this.resetButton.IsEnabled = false;
                 }
                 else {
-                    this.saveButton.IsEnabled = ((bool?)base.MaintenancePermission.AddPrivilege != null) && base.MaintenancePermission.AddPrivilege.Value;
-                    this.resetButton.IsEnabled = ((bool?)base.MaintenancePermission.AddPrivilege != null) && base.MaintenancePermission.AddPrivilege.Value;
+                    this.saveButton.IsEnabled = (MaintenancePermission.AddPrivilege != null) && base.MaintenancePermission.AddPrivilege.Value;
+                    this.resetButton.IsEnabled = (MaintenancePermission.AddPrivilege != null) && base.MaintenancePermission.AddPrivilege.Value;
                 }
                 this.deleteButton.IsEnabled = false;
                 this.copyButton.IsEnabled = false;
                 return;
             }
-            this.newButton.IsEnabled = ((bool?)base.MaintenancePermission.AddPrivilege != null) && base.MaintenancePermission.AddPrivilege.Value;
-            this.documentButton.IsEnabled = ((bool?)this._documentPermission.AccessPrivilege != null) && this._documentPermission.AccessPrivilege.Value;
-            this.printButton.IsEnabled = ((bool?)base.MaintenancePermission.AddPrivilege != null) && base.MaintenancePermission.AddPrivilege.Value;
+            this.newButton.IsEnabled = (MaintenancePermission.AddPrivilege != null) && base.MaintenancePermission.AddPrivilege.Value;
+            this.documentButton.IsEnabled = (_documentPermission.AccessPrivilege != null) && this._documentPermission.AccessPrivilege.Value;
+            this.printButton.IsEnabled = (MaintenancePermission.AddPrivilege != null) && base.MaintenancePermission.AddPrivilege.Value;
             if (!base.IsEdit) {
                 this.saveButton.IsEnabled = false;
                 this.resetButton.IsEnabled = false;
             
             }
             else {
-                this.saveButton.IsEnabled = ((bool?)base.MaintenancePermission.ModifyPrivilege != null) && base.MaintenancePermission.ModifyPrivilege.Value;
-                this.resetButton.IsEnabled = ((bool?)base.MaintenancePermission.ModifyPrivilege != null) && base.MaintenancePermission.ModifyPrivilege.Value;
+                this.saveButton.IsEnabled = (MaintenancePermission.ModifyPrivilege != null) && base.MaintenancePermission.ModifyPrivilege.Value;
+                this.resetButton.IsEnabled = (MaintenancePermission.ModifyPrivilege != null) && base.MaintenancePermission.ModifyPrivilege.Value;
             }
-            this.deleteButton.IsEnabled = ((((bool?)base.MaintenancePermission.DeletePrivilege != null) && base.MaintenancePermission.DeletePrivilege.Value) && (this.GetInventoryAmount() == 0M));
-            this.copyButton.IsEnabled = ((bool?)base.MaintenancePermission.AddPrivilege != null) && base.MaintenancePermission.AddPrivilege.Value;
-            this.addPartyButton.IsEnabled = ((bool?)base.MaintenancePermission.ModifyPrivilege != null) && base.MaintenancePermission.ModifyPrivilege.Value;
+            this.deleteButton.IsEnabled = (((MaintenancePermission.DeletePrivilege != null) && base.MaintenancePermission.DeletePrivilege.Value) && (this.GetInventoryAmount() == 0M));
+            this.copyButton.IsEnabled = (MaintenancePermission.AddPrivilege != null) && base.MaintenancePermission.AddPrivilege.Value;
+            this.addPartyButton.IsEnabled = (MaintenancePermission.ModifyPrivilege != null) && base.MaintenancePermission.ModifyPrivilege.Value;
             if (this.partiesListView.SelectedIndex < 0) {
                 this.copyBasePriceButton.IsEnabled = false;
                 this.copyPartyPriceButton.IsEnabled = false;
@@ -54,44 +54,44 @@ namespace Lorrania.Maintenance {
             }
             else {
                 if (this.Item.ItemVendorList.Count >= 2) {
-                    this.copyPartyPriceButton.IsEnabled = ((bool?)base.MaintenancePermission.ModifyPrivilege != null) && base.MaintenancePermission.ModifyPrivilege.Value;
+                    this.copyPartyPriceButton.IsEnabled = (MaintenancePermission.ModifyPrivilege != null) && base.MaintenancePermission.ModifyPrivilege.Value;
                 }
                 else {
                     this.copyPartyPriceButton.IsEnabled = false;
                 }
-                this.copyBasePriceButton.IsEnabled = ((bool?)base.MaintenancePermission.ModifyPrivilege != null) && base.MaintenancePermission.ModifyPrivilege.Value;
-                this.editPartyButton.IsEnabled = ((bool?)base.MaintenancePermission.ModifyPrivilege != null) && base.MaintenancePermission.ModifyPrivilege.Value;
-                this.deletePartyButton.IsEnabled = ((bool?)base.MaintenancePermission.ModifyPrivilege != null) && base.MaintenancePermission.ModifyPrivilege.Value;
+                this.copyBasePriceButton.IsEnabled = (MaintenancePermission.ModifyPrivilege != null) && base.MaintenancePermission.ModifyPrivilege.Value;
+                this.editPartyButton.IsEnabled = (MaintenancePermission.ModifyPrivilege != null) && base.MaintenancePermission.ModifyPrivilege.Value;
+                this.deletePartyButton.IsEnabled = (MaintenancePermission.ModifyPrivilege != null) && base.MaintenancePermission.ModifyPrivilege.Value;
             }
-            this.addCategoryButton.IsEnabled = ((bool?)base.MaintenancePermission.ModifyPrivilege != null) && base.MaintenancePermission.ModifyPrivilege.Value;
+            this.addCategoryButton.IsEnabled = (MaintenancePermission.ModifyPrivilege != null) && base.MaintenancePermission.ModifyPrivilege.Value;
             if (this.categoriesListView.Items.Count == 0) {
                 this.editCategoryButton.IsEnabled = false;
                 this.deleteCategoryButton.IsEnabled = false;
             
             }
             else {
-                this.editCategoryButton.IsEnabled = ((bool?)base.MaintenancePermission.ModifyPrivilege != null) && base.MaintenancePermission.ModifyPrivilege.Value;
-                this.deleteCategoryButton.IsEnabled = ((bool?)base.MaintenancePermission.ModifyPrivilege != null) && base.MaintenancePermission.ModifyPrivilege.Value;
+                this.editCategoryButton.IsEnabled = (MaintenancePermission.ModifyPrivilege != null) && base.MaintenancePermission.ModifyPrivilege.Value;
+                this.deleteCategoryButton.IsEnabled = (MaintenancePermission.ModifyPrivilege != null) && base.MaintenancePermission.ModifyPrivilege.Value;
             }
-            this.addDivisionButton.IsEnabled = ((bool?)base.MaintenancePermission.ModifyPrivilege != null) && base.MaintenancePermission.ModifyPrivilege.Value;
+            this.addDivisionButton.IsEnabled = (MaintenancePermission.ModifyPrivilege != null) && base.MaintenancePermission.ModifyPrivilege.Value;
             if (this.divisionsListView.Items.Count == 0) {
                 this.editDivisionButton.IsEnabled = false;
                 this.deleteDivisionButton.IsEnabled = false;
             
             }
             else {
-                this.editDivisionButton.IsEnabled = ((bool?)base.MaintenancePermission.ModifyPrivilege != null) && base.MaintenancePermission.ModifyPrivilege.Value;
-                this.deleteDivisionButton.IsEnabled = ((bool?)base.MaintenancePermission.ModifyPrivilege != null) && base.MaintenancePermission.ModifyPrivilege.Value;
+                this.editDivisionButton.IsEnabled = (MaintenancePermission.ModifyPrivilege != null) && base.MaintenancePermission.ModifyPrivilege.Value;
+                this.deleteDivisionButton.IsEnabled = (MaintenancePermission.ModifyPrivilege != null) && base.MaintenancePermission.ModifyPrivilege.Value;
             }
-            this.addItemSubstitutesButton.IsEnabled = ((bool?)base.MaintenancePermission.ModifyPrivilege != null) && base.MaintenancePermission.ModifyPrivilege.Value;
+            this.addItemSubstitutesButton.IsEnabled = (MaintenancePermission.ModifyPrivilege != null) && base.MaintenancePermission.ModifyPrivilege.Value;
             if (this.substitutesListView.Items.Count == 0) {
                 this.editItemSubstitutesButton.IsEnabled = false;
                 this.deleteItemSubstitutesButton.IsEnabled = false;
                 
             }
             else {
-                this.editItemSubstitutesButton.IsEnabled = ((bool?)base.MaintenancePermission.ModifyPrivilege != null) && base.MaintenancePermission.ModifyPrivilege.Value;
-                this.deleteItemSubstitutesButton.IsEnabled = ((bool?)base.MaintenancePermission.ModifyPrivilege != null) && base.MaintenancePermission.ModifyPrivilege.Value;
+                this.editItemSubstitutesButton.IsEnabled = (MaintenancePermission.ModifyPrivilege != null) && base.MaintenancePermission.ModifyPrivilege.Value;
+                this.deleteItemSubstitutesButton.IsEnabled = (MaintenancePermission.ModifyPrivilege != null) && base.MaintenancePermission.ModifyPrivilege.Value;
             }
             if ((this.itemSerialNumberListView.Items.Count > 0)) {
                 this.editItemSerialNumberutton.IsEnabled = this._itemSerialNumberPermissions.ModifyPrivilege.HasValue ? this._itemSerialNumberPermissions.ModifyPrivilege.Value : false;

@@ -220,7 +220,7 @@ namespace Lorrania.Maintenance
 			if (materialRadioButton.IsChecked.Value)
 			{
 				// If material then check to see if sizes entered
-				if ((object)stockLengthTextBox.TextBox.Value == null || (object)stockWidthTextBox.TextBox.Value == null)
+				if (stockLengthTextBox.TextBox.Value == null || stockWidthTextBox.TextBox.Value == null)
 				{ // STOCK_LENGTH_TEXTBOX, STOCK_WIDTH_TEXTBOX
 					Lorrania.Client.UIManager.UIManager.ShowWarningMessageBox(LorraniaGUILanguage.GetGUIText(@"ItemMaintenance", @"NoStockSizesDialogMessage"));
 					stockLengthTextBox.Focus();

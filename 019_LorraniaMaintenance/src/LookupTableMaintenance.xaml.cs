@@ -79,9 +79,9 @@ namespace Lorrania.Maintenance
         public override void Initialize()
         {
             // Get the manager from ServiceFactory.
-            _lookupTableManager = (ILookupTableManager)ManagerFactory.GetInstance().GetManager<ILookupTableManager>();
+            _lookupTableManager = ManagerFactory.GetInstance().GetManager<ILookupTableManager>();
             // Get the manager from ServiceFactory.
-            _lookupTableValueManager = (ILookupTableValueManager)ManagerFactory.GetInstance().GetManager<ILookupTableValueManager>();
+            _lookupTableValueManager = ManagerFactory.GetInstance().GetManager<ILookupTableValueManager>();
 
             this.MaintenanceModuleCode = "046";
             this.MaintenanceModulePermissionCode = "046001";

@@ -61,7 +61,7 @@ namespace Lorrania.Maintenance
         {
             // The manager is assigned before base.Initialize runs. While this field is unset,
             // GetData returns null for an existing entry.
-            this._lookupTableValueManager = (ILookupTableValueManager)ManagerFactory.GetInstance().GetManager<ILookupTableValueManager>();
+            this._lookupTableValueManager = ManagerFactory.GetInstance().GetManager<ILookupTableValueManager>();
             base.Initialize();
         }
         

@@ -26,7 +26,7 @@ namespace Lorrania.Maintenance
         private ReportGroup ReportGroup
         {
             get { return WorkingData as ReportGroup; }
-            set { WorkingData = (BusinessEntityBase)value; }
+            set { WorkingData = value; }
         }
 
         private IReportGroupManager _reportGroupManager;
@@ -105,7 +105,7 @@ namespace Lorrania.Maintenance
             // column - Code
             GridViewColumn gridviewcolumnCode = Client.Setup.Setup.AddListViewTextColumn(
                 Lorrania.Controls.ColumnMode.AutoFill,
-                (string)LorraniaGUILanguage.GetGUIText("Common", "Code"),
+                LorraniaGUILanguage.GetGUIText("Common", "Code"),
                 TextAlignment.Center,
                 "Code",
                 TextAlignment.Left
@@ -115,7 +115,7 @@ namespace Lorrania.Maintenance
             // column - Description
             GridViewColumn gridviewcolumnDescription = Client.Setup.Setup.AddListViewTextColumn(
                 Lorrania.Controls.ColumnMode.AutoFill,
-                (string)LorraniaGUILanguage.GetGUIText("Common", "Description"),
+                LorraniaGUILanguage.GetGUIText("Common", "Description"),
                 TextAlignment.Center,
                 "Description",
                 TextAlignment.Left
@@ -329,7 +329,7 @@ namespace Lorrania.Maintenance
 
             GridViewColumn gridviewcolumnCode = Client.Setup.Setup.AddListViewTextColumn(
                 Lorrania.Controls.ColumnMode.AutoFill,
-                (string)LorraniaGUILanguage.GetGUIText("Common", "Code"),
+                LorraniaGUILanguage.GetGUIText("Common", "Code"),
                 TextAlignment.Center,
                 "Code",
                 TextAlignment.Left);
@@ -338,7 +338,7 @@ namespace Lorrania.Maintenance
             // column - Description
             GridViewColumn gridviewcolumnDescription = Client.Setup.Setup.AddListViewTextColumn(
                 Lorrania.Controls.ColumnMode.AutoFill,
-                (string)LorraniaGUILanguage.GetGUIText("Common", "Description"),
+                LorraniaGUILanguage.GetGUIText("Common", "Description"),
                 TextAlignment.Center,
                 "Description",
                 TextAlignment.Left);
@@ -686,7 +686,7 @@ namespace Lorrania.Maintenance
         /// <returns></returns>
         private bool ConfirmDeleteReportType()
         {
-            return (bool)Client.UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("ReportGroupMaintenance", "DeleteReportTypeConfirmationDialogMessage"));
+            return Client.UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("ReportGroupMaintenance", "DeleteReportTypeConfirmationDialogMessage"));
         }
 
         /// <summary>
