@@ -151,7 +151,7 @@ namespace Lorrania.Persistence.Invoices.DaoImpl
                     IQueryable<Invoice> results = dataContext.Invoices;
 
                     results = results.Where(invoice1 => invoice1.DivisionFK ==
-                              (Int32?)criteria.Division.Id);
+                              criteria.Division.Id);
 
                     switch (criteria.InvoiceSearchByEnum)
                     {

@@ -572,19 +572,19 @@ namespace Lorrania.Persistence.Invoices.DaoImpl
                 switch (criteria.InvoiceStatusTypeEnum)
                 {
                     case InvoiceDictionary.InvoiceStatusTypeEnum.Posted:
-                        query = query.Where(invoiceLine1 => invoiceLine1.Invoice.PostDate != (DateTime?)null);
+                        query = query.Where(invoiceLine1 => invoiceLine1.Invoice.PostDate != null);
 
                         break;
                     case InvoiceDictionary.InvoiceStatusTypeEnum.Pending:
-                        query = query.Where(invoiceLine1 => invoiceLine1.Invoice.ConfirmedDate == (DateTime?)null);
+                        query = query.Where(invoiceLine1 => invoiceLine1.Invoice.ConfirmedDate == null);
 
                         break;
                     case InvoiceDictionary.InvoiceStatusTypeEnum.Voided:
-                        query = query.Where(invoiceLine1 => invoiceLine1.Invoice.PostDate == (DateTime?)null);
+                        query = query.Where(invoiceLine1 => invoiceLine1.Invoice.PostDate == null);
 
                         break;
                     case InvoiceDictionary.InvoiceStatusTypeEnum.Shipped:
-                        query = query.Where(invoiceLine1 => invoiceLine1.Invoice.ConfirmedDate != (DateTime?)null);
+                        query = query.Where(invoiceLine1 => invoiceLine1.Invoice.ConfirmedDate != null);
 
                         break;
                 }

@@ -86,7 +86,7 @@ namespace Lorrania.Persistence.Invoices.DaoImpl
         CompiledQuery.Compile((LorraniaDataContext dataContext2, int soNumber2) =>
             from pickList in
                 (from pickList1 in dataContext2.PickLists
-                 where pickList1.SalesOrderFK == (int?)soNumber2
+                 where pickList1.SalesOrderFK == soNumber2
                  select pickList1)
             select pickList);
 

@@ -45,7 +45,7 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl {
                                                 where ((from invoiceLine1 in lorraniaDataContext.InvoiceLines
                                                         where invoiceLine1.InvoiceFK == id
                                                         select invoiceLine1.JobNumber)).Distinct().Contains(workOrderJob1.SalesOrderLine.JobNumber)
-                                                select workOrderJob1.WorkOrderFK)).Distinct().Contains((int?)((int)workOrderIssuing1.WorkOrderNumber))
+                                                select workOrderJob1.WorkOrderFK)).Distinct().Contains((int)workOrderIssuing1.WorkOrderNumber)
                                         select workOrderIssuing1.ItemFK)).Distinct().Contains(document1.ItemFK) && document1.Active == true && document1.PrintWithPackingSlip == true && document1.URL != null
                                 select document1).AsEnumerable().Select((Document document) => {
                                     return document;
@@ -80,7 +80,7 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl {
                                                 where ((from invoiceLine1 in lorraniaDataContext.InvoiceLines
                                                         where invoiceLine1.InvoiceFK == id
                                                         select invoiceLine1.JobNumber)).Distinct().Contains(workOrderJob1.SalesOrderLine.JobNumber)
-                                                select workOrderJob1.WorkOrderFK)).Distinct().Contains((int?)((int)workOrderIssuing1.WorkOrderNumber))
+                                                select workOrderJob1.WorkOrderFK)).Distinct().Contains((int)workOrderIssuing1.WorkOrderNumber)
                                         select workOrderIssuing1.ItemFK)).Distinct().Contains(document1.ItemFK) && document1.Active == true
                                 select document1).AsEnumerable().Select((Document document) => {
                                     return document;
@@ -115,7 +115,7 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl {
                                                 where ((from invoiceLine1 in lorraniaDataContext.InvoiceLines
                                                         where invoiceLine1.InvoiceFK == id
                                                         select invoiceLine1.JobNumber)).Distinct().Contains(workOrderJob1.SalesOrderLine.JobNumber)
-                                                select workOrderJob1.WorkOrderFK)).Distinct().Contains((int?)((int)workOrderIssuing1.WorkOrderNumber))
+                                                select workOrderJob1.WorkOrderFK)).Distinct().Contains((int)workOrderIssuing1.WorkOrderNumber)
                                         select workOrderIssuing1.ItemFK)).Distinct().Contains(document1.ItemFK) && ((document1.Active == null) || document1.Active == false) && document1.PrintWithPackingSlip == true && document1.URL != null
                                 select document1).AsEnumerable().Select((Document document) => {
                                     return document;
@@ -150,7 +150,7 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl {
                                                 where ((from invoiceLine1 in lorraniaDataContext.InvoiceLines
                                                         where invoiceLine1.InvoiceFK == id
                                                         select invoiceLine1.JobNumber)).Distinct().Contains(workOrderJob1.SalesOrderLine.JobNumber)
-                                                select workOrderJob1.WorkOrderFK)).Distinct().Contains((int?)((int)workOrderIssuing1.WorkOrderNumber))
+                                                select workOrderJob1.WorkOrderFK)).Distinct().Contains((int)workOrderIssuing1.WorkOrderNumber)
                                         select workOrderIssuing1.ItemFK)).Distinct().Contains(document1.ItemFK) && ((document1.Active == null) || document1.Active == false)
                                 select document1).AsEnumerable().Select((Document document) => {
                                     return document;

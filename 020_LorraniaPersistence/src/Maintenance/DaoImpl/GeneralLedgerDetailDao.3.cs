@@ -41,11 +41,11 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
                         if (currentPaymentMethod != null && currentPaymentMethod.Id > 0)
                         {
                             result = result.Where(generalLedgerDetail1 => generalLedgerDetail1.BillPaymentApplyFK != default(int?) &&
-                                                            dataContext.BillPayments.Where(billPayment1 => billPayment1.PaymentMethodFK == (int)currentPaymentMethod.Id &&
+                                                            dataContext.BillPayments.Where(billPayment1 => billPayment1.PaymentMethodFK == currentPaymentMethod.Id &&
                                                                                                              dataContext.BillPaymentApplies.Where(billPaymentApply1 => billPaymentApply1.SupplierAgingFK != default(int?) &&
                                                                                                                 dataContext.SupplierAgings.Where(supplierAging1 => supplierAging1.SupplierFK == criteria.Supplier.Id)
                                                                                                                 .Select(supplierAging => supplierAging.SupplierAgingPK).Contains((int)billPaymentApply1.SupplierAgingFK))
-                                                                                                             .Select(billPaymentApply => billPaymentApply.BillPaymentFK).Contains((int?)billPayment1.BillPaymentPK))
+                                                                                                             .Select(billPaymentApply => billPaymentApply.BillPaymentFK).Contains(billPayment1.BillPaymentPK))
                                                                 .Select(billPayment => billPayment.BillPaymentPK).Contains((int)generalLedgerDetail1.BillPaymentFK));
                         }
                         else
@@ -55,7 +55,7 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
                                                  dataContext.BillPaymentApplies.Where(billPaymentApply1 => billPaymentApply1.SupplierAgingFK != default(int?) &&
                                                                                          dataContext.SupplierAgings.Where(supplierAging1 => supplierAging1.SupplierFK == criteria.Supplier.Id)
                                                                                          .Select(supplierAging => supplierAging.SupplierAgingPK).Contains((int)billPaymentApply1.SupplierAgingFK))
-                                                 .Select(billPaymentApply => billPaymentApply.BillPaymentFK).Contains((int?)billPayment1.BillPaymentPK))
+                                                 .Select(billPaymentApply => billPaymentApply.BillPaymentFK).Contains(billPayment1.BillPaymentPK))
                                          .Select(billPayment => billPayment.BillPaymentPK).Contains((int)generalLedgerDetail1.BillPaymentFK));
                         }
 
@@ -66,11 +66,11 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
                         if (currentGeneralLedgerAccount != null && currentGeneralLedgerAccount.Id > 0)
                         {
                             result = result.Where(generalLedgerDetail1 => generalLedgerDetail1.BillPaymentApplyFK != default(int?) &&
-                                                            dataContext.BillPaymentChecks.Where(billPaymentCheck1 => billPaymentCheck1.PayFromAccountFK == (int)currentGeneralLedgerAccount.Id &&
+                                                            dataContext.BillPaymentChecks.Where(billPaymentCheck1 => billPaymentCheck1.PayFromAccountFK == currentGeneralLedgerAccount.Id &&
                                                                                                                  dataContext.BillPaymentApplies.Where(billPaymentApply1 => billPaymentApply1.SupplierAgingFK != default(int?) &&
                                                                                                                         dataContext.SupplierAgings.Where(supplierAging1 => supplierAging1.SupplierFK == criteria.Supplier.Id)
                                                                                                                         .Select(supplierAging => supplierAging.SupplierAgingPK).Contains((int)billPaymentApply1.SupplierAgingFK))
-                                                                                                                 .Select(billPaymentApply => billPaymentApply.BillPaymentCheckFK).Contains((int?)billPaymentCheck1.BillPaymentCheckPK))
+                                                                                                                 .Select(billPaymentApply => billPaymentApply.BillPaymentCheckFK).Contains(billPaymentCheck1.BillPaymentCheckPK))
                                                                 .Select(billPaymentCheck => billPaymentCheck.BillPaymentCheckPK).Contains((int)generalLedgerDetail1.BillPaymentCheckFK));
                         }
                         else
@@ -80,7 +80,7 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
                                                  dataContext.BillPaymentApplies.Where(billPaymentApply1 => billPaymentApply1.SupplierAgingFK != default(int?) &&
                                                                                          dataContext.SupplierAgings.Where(supplierAging1 => supplierAging1.SupplierFK == criteria.Supplier.Id)
                                                                                          .Select(supplierAging => supplierAging.SupplierAgingPK).Contains((int)billPaymentApply1.SupplierAgingFK))
-                                                 .Select(billPaymentApply => billPaymentApply.BillPaymentCheckFK).Contains((int?)billPaymentCheck1.BillPaymentCheckPK))
+                                                 .Select(billPaymentApply => billPaymentApply.BillPaymentCheckFK).Contains(billPaymentCheck1.BillPaymentCheckPK))
                                          .Select(billPaymentCheck => billPaymentCheck.BillPaymentCheckPK).Contains((int)generalLedgerDetail1.BillPaymentCheckFK));
                         }
                         break;

@@ -24,7 +24,7 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
                     if (divisionId != null)
                     {
                         var idNss = dataContext.ItemDivisions.Where(item3 => item3.DivisionFK == divisionId).Select(item2 => item2.ItemFK);
-                        items = items.Where(item1 => idNss.Contains((int?)item1.ItemPK));
+                        items = items.Where(item1 => idNss.Contains(item1.ItemPK));
                     }
                     items = items.Where(item1 => item1.InactiveDate == default(DateTime?));
                     items = items.Where(item1 => item1.MPSItem == true);
@@ -47,10 +47,10 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
                                         items = items.Where(item1 => item1.Description.EndsWith(conditionValue));
                                         break;
                                     case 2:
-                                        items = items.Where(item1 => item1.VendorPartNumber.EndsWith(conditionValue) || dataContext.ItemVendors.Where(item3 => item3.VendorPartNumber.EndsWith(conditionValue)).Select(item2 => item2.ItemFK).Distinct().Contains((int?)item1.ItemPK));
+                                        items = items.Where(item1 => item1.VendorPartNumber.EndsWith(conditionValue) || dataContext.ItemVendors.Where(item3 => item3.VendorPartNumber.EndsWith(conditionValue)).Select(item2 => item2.ItemFK).Distinct().Contains(item1.ItemPK));
                                         break;
                                     case 3:
-                                        items = items.Where(item1 => item1.SerialNumber.EndsWith(conditionValue) || dataContext.ItemVendors.Where(item3 => item3.SerialNumber.EndsWith(conditionValue)).Select(item2 => item2.ItemFK).Distinct().Contains((int?)item1.ItemPK));
+                                        items = items.Where(item1 => item1.SerialNumber.EndsWith(conditionValue) || dataContext.ItemVendors.Where(item3 => item3.SerialNumber.EndsWith(conditionValue)).Select(item2 => item2.ItemFK).Distinct().Contains(item1.ItemPK));
                                         break;
                                     case 4:
                                         items = items.Where(item1 => item1.ItemNumber.Code.EndsWith(conditionValue));
@@ -70,10 +70,10 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
                                         items = items.Where(item1 => item1.Description.Contains(conditionValue));
                                         break;
                                     case 2:
-                                        items = items.Where(item1 => item1.VendorPartNumber.Contains(conditionValue) || dataContext.ItemVendors.Where(item3 => item3.VendorPartNumber.Contains(conditionValue)).Select(item2 => item2.ItemFK).Distinct().Contains((int?)item1.ItemPK));
+                                        items = items.Where(item1 => item1.VendorPartNumber.Contains(conditionValue) || dataContext.ItemVendors.Where(item3 => item3.VendorPartNumber.Contains(conditionValue)).Select(item2 => item2.ItemFK).Distinct().Contains(item1.ItemPK));
                                         break;
                                     case 3:
-                                        items = items.Where(item1 => item1.SerialNumber.Contains(conditionValue) || dataContext.ItemVendors.Where(item3 => item3.SerialNumber.Contains(conditionValue)).Select(item2 => item2.ItemFK).Distinct().Contains((int?)item1.ItemPK));
+                                        items = items.Where(item1 => item1.SerialNumber.Contains(conditionValue) || dataContext.ItemVendors.Where(item3 => item3.SerialNumber.Contains(conditionValue)).Select(item2 => item2.ItemFK).Distinct().Contains(item1.ItemPK));
                                         break;
                                     case 4:
                                         items = items.Where(item1 => item1.ItemNumber.Code.Contains(conditionValue));
@@ -99,10 +99,10 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
                                         items = items.Where(item1 => item1.Description.StartsWith(conditionValue));
                                         break;
                                     case 2:
-                                        items = items.Where(item1 => item1.VendorPartNumber.StartsWith(conditionValue) || dataContext.ItemVendors.Where(item3 => item3.VendorPartNumber.StartsWith(conditionValue)).Select(item2 => item2.ItemFK).Distinct().Contains((int?)item1.ItemPK));
+                                        items = items.Where(item1 => item1.VendorPartNumber.StartsWith(conditionValue) || dataContext.ItemVendors.Where(item3 => item3.VendorPartNumber.StartsWith(conditionValue)).Select(item2 => item2.ItemFK).Distinct().Contains(item1.ItemPK));
                                         break;
                                     case 3:
-                                        items = items.Where(item1 => item1.SerialNumber.StartsWith(conditionValue) || dataContext.ItemVendors.Where(item3 => item3.SerialNumber.StartsWith(conditionValue)).Select(item2 => item2.ItemFK).Distinct().Contains((int?)item1.ItemPK));
+                                        items = items.Where(item1 => item1.SerialNumber.StartsWith(conditionValue) || dataContext.ItemVendors.Where(item3 => item3.SerialNumber.StartsWith(conditionValue)).Select(item2 => item2.ItemFK).Distinct().Contains(item1.ItemPK));
                                         break;
                                     case 4:
                                         items = items.Where(item1 => item1.ItemNumber.Code.StartsWith(conditionValue));

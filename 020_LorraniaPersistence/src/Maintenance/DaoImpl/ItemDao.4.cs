@@ -36,7 +36,7 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
                                   .Where(item => (item.InactiveDate == null) && (dataContext.ItemCatalogCategories.Where(itemCatalogCategory => itemCatalogCategory.CatalogCategoryFK == catalogCategoryId)
                                                                                                                   .Select(itemCatalogCategory => itemCatalogCategory.ItemFK)
                                                                                                                   .Distinct()
-                                                                                                                  .Contains((int?)item.ItemPK)))
+                                                                                                                  .Contains(item.ItemPK)))
                                   .Select(item => item));
                 }
 
@@ -58,7 +58,7 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
                                   .Where(item => dataContext.ItemCatalogCategories.Where(itemCatalogCategory => itemCatalogCategory.CatalogCategoryFK == catalogCategoryId)
                                                                                   .Select(itemCatalogCategory => itemCatalogCategory.ItemFK)
                                                                                   .Distinct()
-                                                                                  .Contains((int?)item.ItemPK))
+                                                                                  .Contains(item.ItemPK))
                                                                                   .Select(item => item));
                 }
 

@@ -87,7 +87,7 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
                             && dataContext1.ItemDivisions
                                 .Where(itemDivision => itemDivision.DivisionFK == id1)
                                 .Select(itemDivision => itemDivision.ItemFK).Distinct()
-                                .Contains((int?)item1.ItemPK)
+                                .Contains(item1.ItemPK)
                         select item1
                     );
                 }

@@ -12,7 +12,7 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
         #region Compiled Queries
         private static Func<LorraniaDataContext, int, IQueryable<ItemInventory>> compiledQueryFindByItemId =
             CompiledQuery.Compile((LorraniaDataContext dataContext2, Int32 itemId2) => from itemInventory in dataContext2.ItemInventories
-                                                                                      where (int?)itemInventory.ItemInventoryPK ==
+                                                                                      where itemInventory.ItemInventoryPK ==
                                         dataContext2.Items.Where(item => item.ItemPK == itemId2)
                                         .Select(item => item.ItemInventoryFK)
                                         .FirstOrDefault()

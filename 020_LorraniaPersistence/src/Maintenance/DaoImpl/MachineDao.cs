@@ -84,7 +84,7 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
             {
                 MachineDao.FindByWorkCenterIdCompiledQuery = CompiledQuery.Compile((LorraniaDataContext dataContext1, int? id1) =>
                             from machine1 in dataContext1.Machines
-                            where (int?)machine1.WorkCenterFK == id1
+                            where machine1.WorkCenterFK == id1
                             select machine1
                             into machine
                             orderby machine.MachineDescription

@@ -137,14 +137,14 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
                 if (workCenter != null)
                     query = query.Where(machineMaintenanceScheduleRequest1 => machineMaintenanceScheduleRequest1.Machine.WorkCenterFK == workCenter.Id);
                 else
-                    query = query.Where(machineMaintenanceScheduleRequest1 => machineMaintenanceScheduleRequest1.DivisionFK == (int?)division.Id);                    
+                    query = query.Where(machineMaintenanceScheduleRequest1 => machineMaintenanceScheduleRequest1.DivisionFK == division.Id);                    
 
                 if (machine != null)
-                    query = query.Where(machineMaintenanceScheduleRequest1 => machineMaintenanceScheduleRequest1.MachineFK == (int?)machine.Id);
+                    query = query.Where(machineMaintenanceScheduleRequest1 => machineMaintenanceScheduleRequest1.MachineFK == machine.Id);
                 if (requester != null)
-                    query = query.Where(machineMaintenanceScheduleRequest1 => machineMaintenanceScheduleRequest1.CreatorFK == (int?)requester.Id);
+                    query = query.Where(machineMaintenanceScheduleRequest1 => machineMaintenanceScheduleRequest1.CreatorFK == requester.Id);
                 if (machineMaintenanceScheduleRequestStatus != null)
-                    query = query.Where(machineMaintenanceScheduleRequest1 => machineMaintenanceScheduleRequest1.MachineMaintenanceScheduleRequestStatusFK == (int?)machineMaintenanceScheduleRequestStatus.Id);
+                    query = query.Where(machineMaintenanceScheduleRequest1 => machineMaintenanceScheduleRequest1.MachineMaintenanceScheduleRequestStatusFK == machineMaintenanceScheduleRequestStatus.Id);
                 if(fromDate!=null && toDate!=null)
                     query = query.Where(machineMaintenanceScheduleRequest1 => machineMaintenanceScheduleRequest1.CreateDateTime >= fromDate && machineMaintenanceScheduleRequest1.CreateDateTime <= toDate);
 

@@ -334,22 +334,22 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
             if (workCenter != null)
                 query = query.Where(workOrder1 => workOrder1.Machine.WorkCenterFK == (int?)workCenter.Id);
             else if (division != null)
-                query = query.Where(workOrder1 => workOrder1.Machine.DivisionFK == (int?)division.Id);
+                query = query.Where(workOrder1 => workOrder1.Machine.DivisionFK == division.Id);
             if (machine != null)
-                query = query.Where(workOrder1 => workOrder1.MachineFK == (int?)machine.Id);
+                query = query.Where(workOrder1 => workOrder1.MachineFK == machine.Id);
             if (machineMaintenanceSchedule != null)
-                query = query.Where(workOrder1 => workOrder1.MachineMaintenanceScheduleFK == (int?)machineMaintenanceSchedule.Id);
+                query = query.Where(workOrder1 => workOrder1.MachineMaintenanceScheduleFK == machineMaintenanceSchedule.Id);
             if (site != null)
-                query = query.Where(workOrder1 => workOrder1.Machine.SiteFK == (int?)site.Id);
+                query = query.Where(workOrder1 => workOrder1.Machine.SiteFK == site.Id);
             if (employee != null)
-                query = query.Where(workOrder1 => workOrder1.InternalWorkerFK == (int?)employee.Id);
+                query = query.Where(workOrder1 => workOrder1.InternalWorkerFK == employee.Id);
             if (statusList != null && statusList.Count > 0)
             {
                 List<int?> statusIds = statusList.Select(status1 => (int?)status1.Id).ToList();
                 query = query.Where(workOrder1 => statusIds.Contains(workOrder1.MachineMaintenanceScheduleWorkOrderStatusFK));
             }
             if (machineMaintenancePriority != null)
-                query = query.Where(workOrder1 => workOrder1.MachineMaintenancePriorityFK == (int?)machineMaintenancePriority.Id);
+                query = query.Where(workOrder1 => workOrder1.MachineMaintenancePriorityFK == machineMaintenancePriority.Id);
             if (fromDate != null)
                 query = query.Where(workOrder1 => workOrder1.DueDateTime >= fromDate);
             if (toDate != null)

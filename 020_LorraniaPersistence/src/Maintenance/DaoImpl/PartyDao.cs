@@ -173,7 +173,7 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
                                                      dataContext.PartyBuyers
                                                  // The party specified
                                                  where partyBuyer1.PartyFK ==
-                                                       (int?)parentParty.Id
+                                                       parentParty.Id
                                                  select partyBuyer1.BuyerFK).Distinct().Contains(party1.PartyPK)
                                           select party1);
                         }
@@ -194,7 +194,7 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
                                                      dataContext.PartySalespersons
                                                  // The party specified
                                                  where partySalesperson.PartyFK ==
-                                                       (int?)parentParty.Id
+                                                       parentParty.Id
                                                  select partySalesperson.SalespersonFK).Distinct().Contains(party1.PartyPK)
                                           select party1);
                         }
@@ -355,7 +355,7 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
                 {
                     int count = (from itemVendor in dataContext.ItemVendors
                                  where itemVendor.ItemFK ==
-                                       (int?)parentItem.Id
+                                       parentItem.Id
                                  select itemVendor).Count();
 
                     if (count > 0)
@@ -365,7 +365,7 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
                         queryParty = (from party1 in queryParty
                                       where (from itemVendor in dataContext.ItemVendors
                                              where itemVendor.ItemFK ==
-                                                   (int?)parentItem.Id
+                                                   parentItem.Id
                                              select itemVendor.PartyFK). Distinct().Contains(party1.PartyPK)
                                       select party1);
                     }

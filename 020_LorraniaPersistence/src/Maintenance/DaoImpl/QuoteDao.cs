@@ -132,7 +132,7 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
                     if (parentItem != null)
                     {
                         query = from quote1 in query
-                                where ((quote1.ItemFK) == ((int?)(parentItem.Id)))
+                                where ((quote1.ItemFK) == parentItem.Id)
                                 select quote1;
                     }
 
@@ -271,7 +271,7 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
         private static Func<LorraniaDataContext, int,IQueryable<Quote>> compiledQueryFindLastByItemId = CompiledQuery.Compile(
             (LorraniaDataContext dataContext2, int id2) => (
                 from quote1 in dataContext2.Quotes
-                where ((quote1.ItemFK) == ((int?)(id2)))
+                where ((quote1.ItemFK) == id2)
                 orderby quote1.QuotePK descending
                 select quote1)
                 .Select(quote2 => quote2)
@@ -280,7 +280,7 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
         private static Func<LorraniaDataContext, int, IQueryable<Quote>> compiledQueryFindByItemId = CompiledQuery.Compile(
             (LorraniaDataContext dataContext, int id) => (
                 from quote1 in dataContext.Quotes
-                where ((quote1.ItemFK) == ((int?)(id)))
+                where ((quote1.ItemFK) == id)
                 select quote1)
                 .Select(quote => quote));
 

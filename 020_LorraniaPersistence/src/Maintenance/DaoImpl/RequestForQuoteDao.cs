@@ -371,7 +371,7 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
                                          select itemCatalogCategory1.ItemFK).Distinct()
                                         .Contains(requestForQuoteLine1.ItemFK)
                                     select requestForQuoteLine1.RequestForQuoteFK).Distinct()
-                                .Contains((int?)requestForQuote1.RequestForQuotePK)
+                                .Contains(requestForQuote1.RequestForQuotePK)
                             select requestForQuote1;
                 }
 
@@ -507,7 +507,7 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
                                          select itemCatalogCategory1.ItemFK).Distinct()
                                         .Contains(requestForQuoteLine1.ItemFK)
                                     select requestForQuoteLine1.RequestForQuoteFK).Distinct()
-                                .Contains((int?)requestForQuote1.RequestForQuotePK)
+                                .Contains(requestForQuote1.RequestForQuotePK)
                             select requestForQuote1;
                 }
 

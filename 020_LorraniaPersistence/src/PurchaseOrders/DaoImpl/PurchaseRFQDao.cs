@@ -154,7 +154,7 @@ namespace Lorrania.Persistence.PurchaseOrders.DaoImpl
                                         purchaseRFQs1.Where(
                                             purchaseRFQ1 => (dataContext.PurchaseRFQLines
                                             .Where(purchaseRFQLine1 => purchaseRFQLine1.Item.PartNumber.EndsWith(partNumber))
-                                            .Select(purchaseRFQLine => (int?)purchaseRFQLine.PurchaseRFQFK)
+                                            .Select(purchaseRFQLine => purchaseRFQLine.PurchaseRFQFK)
                                             .Distinct()).Contains(purchaseRFQ1.PurchaseRFQPK));
                                     break;
 
@@ -163,7 +163,7 @@ namespace Lorrania.Persistence.PurchaseOrders.DaoImpl
                                         purchaseRFQs1.Where(
                                             purchaseRFQ1 => (dataContext.PurchaseRFQLines
                                             .Where(purchaseRFQLine1 => purchaseRFQLine1.Item.PartNumber == partNumber)
-                                            .Select(purchaseRFQLine => (int?)purchaseRFQLine.PurchaseRFQFK)
+                                            .Select(purchaseRFQLine => purchaseRFQLine.PurchaseRFQFK)
                                             .Distinct()).Contains(purchaseRFQ1.PurchaseRFQPK));
                                     break;
 
@@ -172,7 +172,7 @@ namespace Lorrania.Persistence.PurchaseOrders.DaoImpl
                                         purchaseRFQs1.Where(
                                         purchaseRFQ1 => (dataContext.PurchaseRFQLines
                                                         .Where(purchaseRFQLine1 => purchaseRFQLine1.Item.PartNumber.StartsWith(partNumber))
-                                                        .Select(purchaseRFQLine => (int?) purchaseRFQLine.PurchaseRFQFK)
+                                                        .Select(purchaseRFQLine => purchaseRFQLine.PurchaseRFQFK)
                                                         .Distinct()).Contains(purchaseRFQ1.PurchaseRFQPK));
                                     break;
                             }

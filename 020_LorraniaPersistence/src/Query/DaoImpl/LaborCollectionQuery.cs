@@ -622,12 +622,12 @@ namespace Lorrania.Persistence.Query.DaoImpl
 							{
 								string strFrom = criteria.DateRangeTo.ToShortDateString() + " 00:00:00.000";
 								RangeFrom = Convert.ToDateTime(strFrom);
-								RangeTo = RangeFrom.AddDays(((int)objectValue.Value) * 7);
+								RangeTo = RangeFrom.AddDays(objectValue.Value * 7);
 							}
 							else
 							{
 								RangeFrom = RangeTo;
-								RangeTo = RangeFrom.AddDays(((int)objectValue.Value) * 7);
+								RangeTo = RangeFrom.AddDays(objectValue.Value * 7);
 							}
 
 							newSQLSelect += ", SUM(CASE WHEN woc.DateStamp >= '" + RangeFrom.ToString("yyyy-MM-dd") + "' AND woc.DateStamp < '" + RangeTo.ToString("yyyy-MM-dd");

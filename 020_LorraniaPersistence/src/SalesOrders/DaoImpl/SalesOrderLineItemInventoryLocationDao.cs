@@ -136,7 +136,7 @@ namespace Lorrania.Persistence.SalesOrders.DaoImpl
 
         public decimal FindReservedQuantity(int itemId, SalesOrderStatus status)
         {
-            decimal result = (decimal)0;
+            decimal result = 0;
             var context = new LorraniaDataContext();
             try
             {
@@ -144,7 +144,7 @@ namespace Lorrania.Persistence.SalesOrders.DaoImpl
                 context.LoadOptions = LoadOptions;
                 try
                 {
-                    result = context.SalesOrderLineItemInventoryLocations.Where(salesOrderLineItemInventoryLocation => (salesOrderLineItemInventoryLocation.ItemFK == itemId) && (salesOrderLineItemInventoryLocation.SalesOrderStatusFK != status.Id)).Select(salesOrderLineItemInventoryLocation => salesOrderLineItemInventoryLocation).Sum(salesOrderLine => salesOrderLine.Quantity) ?? (decimal)0;
+                    result = context.SalesOrderLineItemInventoryLocations.Where(salesOrderLineItemInventoryLocation => (salesOrderLineItemInventoryLocation.ItemFK == itemId) && (salesOrderLineItemInventoryLocation.SalesOrderStatusFK != status.Id)).Select(salesOrderLineItemInventoryLocation => salesOrderLineItemInventoryLocation).Sum(salesOrderLine => salesOrderLine.Quantity) ?? 0;
                 }
                 catch
                 {

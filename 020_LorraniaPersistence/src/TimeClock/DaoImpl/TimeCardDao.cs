@@ -337,7 +337,7 @@ namespace Lorrania.Persistence.TimeClock.DaoImpl
                 if (date.Day < payrollCycle.ForthMonthDay.Value)
                     return ValidateMonthEndDay(payrollCycle.ForthMonthDay.Value, date);
 
-            return ValidateMonthEndDay((int)payrollCycle.FirstMonthDay.Value, date);
+            return ValidateMonthEndDay(payrollCycle.FirstMonthDay.Value, date);
         }
 
         /// <summary>
@@ -771,7 +771,7 @@ namespace Lorrania.Persistence.TimeClock.DaoImpl
                     }
 
                     foreach (TimeCardTotal tct in t_tcards)
-                        tct.TotalHours = decimal.Round(((decimal)tct.TotalHours), 2);
+                        tct.TotalHours = decimal.Round(tct.TotalHours, 2);
 
                     dc.SubmitChanges();
                     transaction.Complete();
@@ -923,14 +923,14 @@ namespace Lorrania.Persistence.TimeClock.DaoImpl
 
                     if (shift.WeeklyOT1Enabled)
                         if (shift.WeeklyOT2Enabled)
-                            otFinalOT1 = (decimal)shift.WeeklyOT2 - (decimal)shift.WeeklyOT1;
+                            otFinalOT1 = shift.WeeklyOT2 - shift.WeeklyOT1;
                         else if (shift.WeeklyOT3Enabled && shift.WeeklyOT3 != null)
-                            otFinalOT1 = (decimal)shift.WeeklyOT3 - (decimal)shift.WeeklyOT1;
+                            otFinalOT1 = (decimal)shift.WeeklyOT3 - shift.WeeklyOT1;
 
                     otFinalOT2 = (shift.WeeklyOT2Enabled) ? 999999 : 0;
                     if (shift.WeeklyOT2Enabled)
                         if (shift.WeeklyOT3Enabled && shift.WeeklyOT3 != null)
-                            otFinalOT2 = (decimal)shift.WeeklyOT3 - (decimal)shift.WeeklyOT2;
+                            otFinalOT2 = (decimal)shift.WeeklyOT3 - shift.WeeklyOT2;
 
 
                     foreach (TimeClockEntry te in t_teList)
@@ -994,7 +994,7 @@ namespace Lorrania.Persistence.TimeClock.DaoImpl
                                     // Check if Over Hours are present
                                     if (shift.WeeklyOT1Enabled && regHours >= shift.WeeklyOT1 && shift.WeeklyOT1 != null && shift.WeeklyOT1 > 0)
                                     {
-                                        decimal tempOT = regHours - (decimal)shift.WeeklyOT1;
+                                        decimal tempOT = regHours - shift.WeeklyOT1;
                                         tempOT = Math.Min(tempOT, (decimal)te.RegularHours);
                                         if ((calcOt1 > 0) && (tempOT > 0))
                                         {
@@ -1278,7 +1278,7 @@ namespace Lorrania.Persistence.TimeClock.DaoImpl
                                 string shiftInT = "";
                                 string ClockIn = "";
 
-                                List<TimeClockEntry> tces = ((List<TimeClockEntry>)tc.TimeClockEntries.Where(te => te.ClockIn.Value.Date == currentDate).OrderBy(te => te.ClockIn).ToList<TimeClockEntry>());
+                                List<TimeClockEntry> tces = tc.TimeClockEntries.Where(te => te.ClockIn.Value.Date == currentDate).OrderBy(te => te.ClockIn).ToList<TimeClockEntry>();
 
                                 if(tces == null || tces.Count <= 0)
                                 {

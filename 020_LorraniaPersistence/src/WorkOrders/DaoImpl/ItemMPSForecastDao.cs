@@ -195,7 +195,7 @@ namespace Lorrania.Persistence.WorkOrders.DaoImpl
                     int? numberOfWeeksInPeriod = property.GetValue(calendar, null) as int?;
                     if (numberOfWeeksInPeriod.HasValue)
                     {
-                        tempEndDate = tempStartDate.AddDays((double)(numberOfWeeksInPeriod.Value * 7));
+                        tempEndDate = tempStartDate.AddDays(numberOfWeeksInPeriod.Value * 7);
                         sqlSelect += ", SUM(CASE WHEN ifm.Date BETWEEN '";
                         sqlSelect += tempStartDate.ToString("yyyy-MM-dd");
                         sqlSelect += "' AND '";

@@ -382,7 +382,7 @@ namespace Lorrania.Persistence.WorkOrders.DaoImpl
                     IQueryable<Router> routerQuery = dataContext.Routers;
 
                     if (parentItem != null)
-                        routerQuery = routerQuery.Where(router1 => router1.ItemFK == (int?)parentItem.Id);
+                        routerQuery = routerQuery.Where(router1 => router1.ItemFK == parentItem.Id);
 
                     switch (conditionAt)
                     {

@@ -83,7 +83,7 @@ namespace Lorrania.Persistence.WorkOrders.DaoImpl
                         break;
                 }
 
-                query = query.Where(workOrderAssembly1 =>  workOrderAssembly1.WorkOrder.ReleasedDate != (DateTime?)null );
+                query = query.Where(workOrderAssembly1 =>  workOrderAssembly1.WorkOrder.ReleasedDate != null);
 
                 //Show WorkOrder released or closed
                 if (criteria.WorkOrderStatus.Code != "001")

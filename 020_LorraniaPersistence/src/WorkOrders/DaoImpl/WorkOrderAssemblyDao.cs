@@ -28,7 +28,7 @@ namespace Lorrania.Persistence.WorkOrders.DaoImpl
         /// </summary>
         public override void CompileFunction(string functionName)
         {
-            string compiledFunctionName = CompiledFunctionNameList.Where(functionName1 => functionName1 == functionName).FirstOrDefault() as string;
+            string compiledFunctionName = CompiledFunctionNameList.Where(functionName1 => functionName1 == functionName).FirstOrDefault();
             if (compiledFunctionName == null)
             {
                 if (functionName == "FindByWorkOrderId")
@@ -208,7 +208,7 @@ namespace Lorrania.Persistence.WorkOrders.DaoImpl
                     
                 FindLaborByIdFastQueryCompiledQuery = global::System.Data.Linq.CompiledQuery.Compile(
                     (LorraniaDataContext dataContext1, int? id1) =>
-                        dataContext1.WorkOrderAssemblies.Where(workOrderAssembly1 => (int?)(workOrderAssembly1.WorkOrderAssemblyPK) == id1).Select(workOrderAssembly => workOrderAssembly));
+                        dataContext1.WorkOrderAssemblies.Where(workOrderAssembly1 => workOrderAssembly1.WorkOrderAssemblyPK == id1).Select(workOrderAssembly => workOrderAssembly));
             }
 
             using (LorraniaDataContext lorraniaDataContext = new LorraniaDataContext())
@@ -253,7 +253,7 @@ namespace Lorrania.Persistence.WorkOrders.DaoImpl
 
                 FindByWorkOrderIdCompiledQuery = global::System.Data.Linq.CompiledQuery.Compile(
                     (LorraniaDataContext dataContext1, int? id1) =>
-                        dataContext1.WorkOrderAssemblies.Where(workOrderAssembly1 => (int?)(workOrderAssembly1.WorkOrderFK) == id1).Select(workOrderAssembly => workOrderAssembly));
+                        dataContext1.WorkOrderAssemblies.Where(workOrderAssembly1 => workOrderAssembly1.WorkOrderFK == id1).Select(workOrderAssembly => workOrderAssembly));
             }
 
             using (LorraniaDataContext lorraniaDataContext = new LorraniaDataContext())

@@ -55,7 +55,7 @@ namespace Lorrania.Persistence.WorkOrders.DaoImpl
         {
             return Query((dataContext, collections) => collections.Where(workOrderCollection1 => workOrderCollection1.WorkOrderNumber == workOrderId
                 && dataContext.WorkOrderAssemblies.Any(workOrderAssembly1 => workOrderAssembly1.WorkOrderReleaseFK == workOrderReleaseId
-                    && (int?)workOrderAssembly1.WorkOrderAssemblyPK == workOrderCollection1.WorkOrderAssemblyNumber)).ToList());
+                    && workOrderAssembly1.WorkOrderAssemblyPK == workOrderCollection1.WorkOrderAssemblyNumber)).ToList());
         }
 
         public int CountClockInByUserId(int id)

@@ -98,7 +98,7 @@ namespace Lorrania.Persistence.WorkOrders.DaoImpl {
                                 .Select(workOrderCollection =>
                                     workOrderCollection.WorkOrderProgramNumber)
                                         .Distinct()
-                                        .Contains((int?)workOrderProgram1.WorkOrderProgramPK))
+                                        .Contains(workOrderProgram1.WorkOrderProgramPK))
                         .Select(workOrderProgram => workOrderProgram)
                 );
             }
@@ -122,7 +122,7 @@ namespace Lorrania.Persistence.WorkOrders.DaoImpl {
                                 .Select(workOrderCollection =>
                                     workOrderCollection.WorkOrderProgramNumber)
                                         .Distinct()
-                                        .Contains((int?)workOrderProgram1.WorkOrderProgramPK))
+                                        .Contains(workOrderProgram1.WorkOrderProgramPK))
                         .Select(workOrderProgram => workOrderProgram)
                 );
             }
