@@ -182,16 +182,16 @@ namespace Lorrania.PreventiveMaintenance
 				if (this.IsNew == true)
 				{
 					// New privilege.
-					this.codeTextBox.IsEnabled = (this.MaintenancePermission.AddPrivilege == (Boolean?)true) ? true : false;
-					this.descriptionTextBox.IsEnabled = (this.MaintenancePermission.AddPrivilege == (Boolean?)true) ? true : false;
-					this.notesTextBox.IsEnabled = (this.MaintenancePermission.AddPrivilege == (Boolean?)true) ? true : false;
+					this.codeTextBox.IsEnabled = (this.MaintenancePermission.AddPrivilege == true) ? true : false;
+					this.descriptionTextBox.IsEnabled = (this.MaintenancePermission.AddPrivilege == true) ? true : false;
+					this.notesTextBox.IsEnabled = (this.MaintenancePermission.AddPrivilege == true) ? true : false;
 				}
 				else
 				{
 					// Open/Modify privilege.
-					this.codeTextBox.IsEnabled = (this.MaintenancePermission.ModifyPrivilege == (Boolean?)true) ? true : false;
-					this.descriptionTextBox.IsEnabled = (this.MaintenancePermission.ModifyPrivilege == (Boolean?)true) ? true : false;
-					this.notesTextBox.IsEnabled = (this.MaintenancePermission.ModifyPrivilege == (Boolean?)true) ? true : false;
+					this.codeTextBox.IsEnabled = (this.MaintenancePermission.ModifyPrivilege == true) ? true : false;
+					this.descriptionTextBox.IsEnabled = (this.MaintenancePermission.ModifyPrivilege == true) ? true : false;
+					this.notesTextBox.IsEnabled = (this.MaintenancePermission.ModifyPrivilege == true) ? true : false;
 				}
 			}
 		}
@@ -213,8 +213,8 @@ namespace Lorrania.PreventiveMaintenance
 				}
 				else /// if (IsNew == true and IsEdit == true), means user has typed - so you can save or reset.
 				{
-					this.saveButton.IsEnabled = (this.MaintenancePermission.AddPrivilege == (Boolean?)true) ? true : false;
-					this.resetButton.IsEnabled = (this.MaintenancePermission.AddPrivilege == (Boolean?)true) ? true : false;
+					this.saveButton.IsEnabled = (this.MaintenancePermission.AddPrivilege == true) ? true : false;
+					this.resetButton.IsEnabled = (this.MaintenancePermission.AddPrivilege == true) ? true : false;
 				}
 
 				/// if (IsNew == true), means delete button always disabled (because data not saved yet)
@@ -222,7 +222,7 @@ namespace Lorrania.PreventiveMaintenance
 			}
 			else /// if (IsNew == false), means open a record.
 			{
-				this.newButton.IsEnabled = (this.MaintenancePermission.AddPrivilege == (Boolean?)true) ? true : false;
+				this.newButton.IsEnabled = (this.MaintenancePermission.AddPrivilege == true) ? true : false;
 
 				/// if (IsNew == false and IsEdit == false), means just open a record - so you can't save or reset.
 				if (this.IsEdit == false)
@@ -232,12 +232,12 @@ namespace Lorrania.PreventiveMaintenance
 				}
 				else /// if (IsNew == false and IsEdit == true), means user has typed - so you can save or reset.
 				{
-					this.saveButton.IsEnabled = (this.MaintenancePermission.ModifyPrivilege == (Boolean?)true) ? true : false;
-					this.resetButton.IsEnabled = (this.MaintenancePermission.ModifyPrivilege == (Boolean?)true) ? true : false;
+					this.saveButton.IsEnabled = (this.MaintenancePermission.ModifyPrivilege == true) ? true : false;
+					this.resetButton.IsEnabled = (this.MaintenancePermission.ModifyPrivilege == true) ? true : false;
 				}
 
 				/// if (IsNew == false), means user have an unsaved or saved record is opened the, the delete button always enabled.
-				this.deleteButton.IsEnabled = (this.MaintenancePermission.DeletePrivilege == (Boolean?)true) ? true : false;
+				this.deleteButton.IsEnabled = (this.MaintenancePermission.DeletePrivilege == true) ? true : false;
 			}
 		}
 

@@ -22,7 +22,7 @@ namespace Lorrania.PreventiveMaintenance.UIManager
         {
             string windowTitle = LorraniaGUILanguage.GetGUIText("SiteMaintenance", "Title");
             SiteMaintenance obj = new SiteMaintenance();
-            ShowDockWindow(windowTitle, (LorraniaUserControl)obj);
+            ShowDockWindow(windowTitle, obj);
         }
         #endregion
 
@@ -32,7 +32,7 @@ namespace Lorrania.PreventiveMaintenance.UIManager
         {
             string windowTitle = LorraniaGUILanguage.GetGUIText("ReminderTypeMaintenance", "Title");
             ReminderTypeMaintenance obj = new ReminderTypeMaintenance();
-            ShowDockWindow(windowTitle, (LorraniaUserControl)obj);
+            ShowDockWindow(windowTitle, obj);
         }
         #endregion
 
@@ -42,7 +42,7 @@ namespace Lorrania.PreventiveMaintenance.UIManager
         {
             string windowTitle = LorraniaGUILanguage.GetGUIText("MachineTypeMaintenance", "Title");
             MachineTypeMaintenance obj = new MachineTypeMaintenance();
-            ShowDockWindow(windowTitle, (LorraniaUserControl)obj);
+            ShowDockWindow(windowTitle, obj);
         }
         #endregion
      
@@ -52,14 +52,14 @@ namespace Lorrania.PreventiveMaintenance.UIManager
         {
             string windowTitle = LorraniaGUILanguage.GetGUIText("FixedAssetMaintenance", "Title");
             FixedAssetMaintenance obj = new FixedAssetMaintenance();
-            ShowDockWindow(windowTitle, (LorraniaUserControl)obj);
+            ShowDockWindow(windowTitle, obj);
         }
 
         public static void ShowFixedAssetReportButtonWindow()
         {
             string windowTitle = LorraniaGUILanguage.GetGUIText("FixedAssetReportMaintenance", "Title");
             FixedAssetReportMaintenance obj = new FixedAssetReportMaintenance();
-            ShowDockWindow(windowTitle, (LorraniaUserControl)obj);
+            ShowDockWindow(windowTitle, obj);
         }
         #endregion
 
@@ -69,7 +69,7 @@ namespace Lorrania.PreventiveMaintenance.UIManager
         {
             string windowTitle = LorraniaGUILanguage.GetGUIText("MachineCategoryMaintenance", "Title");
             MachineCategoryMaintenance obj = new MachineCategoryMaintenance();
-            ShowDockWindow(windowTitle, (LorraniaUserControl)obj);
+            ShowDockWindow(windowTitle, obj);
         } 
         #endregion
 
@@ -79,7 +79,7 @@ namespace Lorrania.PreventiveMaintenance.UIManager
         {
             string windowTitle = LorraniaGUILanguage.GetGUIText("MachineMaintenanceScheduleTypeMaintenance", "Title");
             MachineMaintenanceScheduleTypeMaintenance obj = new MachineMaintenanceScheduleTypeMaintenance();
-            ShowDockWindow(windowTitle, (LorraniaUserControl)obj);
+            ShowDockWindow(windowTitle, obj);
         }
 
         #endregion
@@ -95,7 +95,7 @@ namespace Lorrania.PreventiveMaintenance.UIManager
         {
             string windowTitle = LorraniaGUILanguage.GetGUIText("MachineMaintenanceScheduleMaintenance", "Title");
             MachineMaintenanceScheduleMaintenance obj = new MachineMaintenanceScheduleMaintenance(machineMaintenanceSchedule);
-            ShowDockWindow(windowTitle, (LorraniaUserControl)obj);
+            ShowDockWindow(windowTitle, obj);
         }
 
         #endregion
@@ -108,7 +108,7 @@ namespace Lorrania.PreventiveMaintenance.UIManager
             string title = LorraniaGUILanguage.GetGUIText("MachineMaintenanceRequiredItem", "Title");
             MaintenanceRequiredItemMaintenance obj = new MaintenanceRequiredItemMaintenance(currentMachineMaintenanceRequiredItem, showActualQuantity);
 
-            ShowDialog(title, (LorraniaUserControl)obj, 430, 370);
+            ShowDialog(title, obj, 430, 370);
             if (obj.DialogResult == System.Windows.Forms.DialogResult.OK)
             {
                 returnItem = obj.ReturnData as MachineMaintenanceRequiredItem;
@@ -125,7 +125,7 @@ namespace Lorrania.PreventiveMaintenance.UIManager
             string title = LorraniaGUILanguage.GetGUIText("MaintenanceWorkOrderActivityMaintenance", "Title");
             MaintenanceWorkOrderActivityMaintenance obj = new MaintenanceWorkOrderActivityMaintenance(machineMaintenanceScheduleWorkOrderActivity);
 
-            ShowDialog(title, (LorraniaUserControl)obj, 430, 275);
+            ShowDialog(title, obj, 430, 275);
             if (obj.DialogResult == System.Windows.Forms.DialogResult.OK)
             {
                 returnItem = obj.ReturnData as MachineMaintenanceScheduleWorkOrderActivity;
@@ -141,7 +141,7 @@ namespace Lorrania.PreventiveMaintenance.UIManager
             MachineMaintenanceScheduleWorkOrder returnItem = null;
             string title = LorraniaGUILanguage.GetGUIText("MachineMaintenanceScheduleWorkOrderMaintenance", "Title");
             MachineMaintenanceScheduleWorkOrderMaintenance obj = new MachineMaintenanceScheduleWorkOrderMaintenance(currentMachineMaintenanceScheduleWorkOrder);
-            ShowDialog(title, (LorraniaUserControl)obj, 800, 660);
+            ShowDialog(title, obj, 800, 660);
             if (obj.DialogResult == System.Windows.Forms.DialogResult.OK)
             {
                 returnItem = obj.ReturnData as MachineMaintenanceScheduleWorkOrder;
@@ -155,7 +155,7 @@ namespace Lorrania.PreventiveMaintenance.UIManager
             string title = LorraniaGUILanguage.GetGUIText("MachineMaintenanceScheduleWorkOrderMaintenance", "Title");
             MachineMaintenanceScheduleWorkOrderMaintenance obj = new MachineMaintenanceScheduleWorkOrderMaintenance(currentMachineMaintenanceScheduleWorkOrder, currentMachineMaintenanceSchedule);
 
-            ShowDialog(title, (LorraniaUserControl)obj, 800, 660);
+            ShowDialog(title, obj, 800, 660);
             if (obj.DialogResult == System.Windows.Forms.DialogResult.OK)
             {
                 returnItem = obj.ReturnData as MachineMaintenanceScheduleWorkOrder;
@@ -171,7 +171,7 @@ namespace Lorrania.PreventiveMaintenance.UIManager
             MachineMaintenanceSchedule returnItem = null;
             string title = LorraniaGUILanguage.GetGUIText("GenerateMachineMaintenanceWorkOrder", "Title");
             GenerateMachineMaintenanceWorkOrder obj = new GenerateMachineMaintenanceWorkOrder(currentMachineMaintenanceSchedule);
-            ShowDialog(title, (LorraniaUserControl)obj, 635, 310);
+            ShowDialog(title, obj, 635, 310);
             if (obj.DialogResult == System.Windows.Forms.DialogResult.OK)
             {
                 returnItem = obj.ReturnData as MachineMaintenanceSchedule;
@@ -187,7 +187,7 @@ namespace Lorrania.PreventiveMaintenance.UIManager
             MachineMaintenanceSchedule returnItem = null;
             string title = LorraniaGUILanguage.GetGUIText("MachineMaintenanceScheduleCycleMaintenance", "Title");
             MachineMaintenanceScheduleCycleMaintenance obj = new MachineMaintenanceScheduleCycleMaintenance(currentMachineMaintenanceSchedule);
-            ShowDialog(title, (LorraniaUserControl)obj, 370, 230);
+            ShowDialog(title, obj, 370, 230);
             if (obj.DialogResult == System.Windows.Forms.DialogResult.OK)
             {
                 returnItem = obj.ReturnData as MachineMaintenanceSchedule;
@@ -207,7 +207,7 @@ namespace Lorrania.PreventiveMaintenance.UIManager
         {
             string windowTitle = LorraniaGUILanguage.GetGUIText("MachineMaintenanceScheduleRequestListMaintenance", "Title");
             MachineMaintenanceScheduleRequestListMaintenance obj = new MachineMaintenanceScheduleRequestListMaintenance(machineMaintenanceScheduleRequest);
-            ShowDockWindow(windowTitle, (LorraniaUserControl)obj);
+            ShowDockWindow(windowTitle, obj);
         }
         #endregion
 
@@ -218,7 +218,7 @@ namespace Lorrania.PreventiveMaintenance.UIManager
             MachineMaintenanceScheduleRequest returnItem = null;
             string title = LorraniaGUILanguage.GetGUIText("MachineMaintenanceScheduleRequestMaintenance", "Title");
             MachineMaintenanceScheduleRequestMaintenance obj = new MachineMaintenanceScheduleRequestMaintenance(currentMachineMaintenanceScheduleRequest, machine);
-            ShowDialog(title, (LorraniaUserControl)obj, 840, 485);
+            ShowDialog(title, obj, 840, 485);
             if (obj.DialogResult == System.Windows.Forms.DialogResult.OK)
             {
                 returnItem = obj.ReturnData as MachineMaintenanceScheduleRequest;
@@ -238,7 +238,7 @@ namespace Lorrania.PreventiveMaintenance.UIManager
         {
             string windowTitle = LorraniaGUILanguage.GetGUIText("Common", "MachineWorkOrders");
             MachineMaintenanceScheduleWorkOrderListMaintenance obj = new MachineMaintenanceScheduleWorkOrderListMaintenance(machineMaintenanceScheduleWorkOrder);
-            ShowDockWindow(windowTitle, (LorraniaUserControl)obj);
+            ShowDockWindow(windowTitle, obj);
         }
 
         #endregion
@@ -248,7 +248,7 @@ namespace Lorrania.PreventiveMaintenance.UIManager
         {
             string windowTitle = LorraniaGUILanguage.GetGUIText("MachineUsageReadingWindow", "Title");
             MachineUsageReadingWindow obj = new MachineUsageReadingWindow();
-            ShowDockWindow(windowTitle, (LorraniaUserControl)obj);
+            ShowDockWindow(windowTitle, obj);
         }
 
         public static MachineUsageReading ShowMachineUsageReadingMaintenanceDialog(MachineUsageReading currentMachineUsageReading, Machine machine)
@@ -256,7 +256,7 @@ namespace Lorrania.PreventiveMaintenance.UIManager
             MachineUsageReading returnItem = null;
             string title = LorraniaGUILanguage.GetGUIText("MachineUsageReadingWindow", "Title");
             MachineUsageReadingMaintenanceDialog obj = new MachineUsageReadingMaintenanceDialog(currentMachineUsageReading, machine);
-            ShowDialog(title, (LorraniaUserControl)obj, 330, 365);
+            ShowDialog(title, obj, 330, 365);
             if (obj.DialogResult == System.Windows.Forms.DialogResult.OK)
             {
                 returnItem = obj.ReturnData as MachineUsageReading;
@@ -271,7 +271,7 @@ namespace Lorrania.PreventiveMaintenance.UIManager
         {
             string windowTitle = LorraniaGUILanguage.GetGUIText("Application", "PreventiveMaintenanceTitle");
             HomeScreen obj = new HomeScreen();
-            ShowDockWindow(windowTitle, (LorraniaUserControl)obj);
+            ShowDockWindow(windowTitle, obj);
         }
         #endregion
 
@@ -281,7 +281,7 @@ namespace Lorrania.PreventiveMaintenance.UIManager
         {
             string title = "";
             SplashScreen obj = new SplashScreen(autoClose);
-            ShowDialog(title, (LorraniaUserControl)obj, 320, 200, System.Windows.ResizeMode.NoResize);
+            ShowDialog(title, obj, 320, 200, System.Windows.ResizeMode.NoResize);
         }
 
         public static void ShowTeamViewer()
@@ -314,7 +314,7 @@ namespace Lorrania.PreventiveMaintenance.UIManager
         {
             string windowTitle = LorraniaGUILanguage.GetGUIText("License", "LicenseMaintenanceTitle");
             LicenseMaintenancePopup obj = new LicenseMaintenancePopup();
-            ShowDialog(windowTitle, (LorraniaUserControl)obj, 480, 480, System.Windows.ResizeMode.NoResize);
+            ShowDialog(windowTitle, obj, 480, 480, System.Windows.ResizeMode.NoResize);
 
         }
 
