@@ -131,7 +131,7 @@ namespace Lorrania.PreventiveMaintenanceMain
             // and on logout, before the company setup popup appears.
             Config.CONNECTION_STRING_LOADED = false;
             Config.CURRENT_CONNECTION_STRING = Config.GetDBConnectionString();
-            System.Windows.Forms.DialogResult resultDialog = UIManager.ShowCompanyInfoSetupPopup((Int32)ProjectType.MAINTENANCE, true);
+            System.Windows.Forms.DialogResult resultDialog = UIManager.ShowCompanyInfoSetupPopup(ProjectType.MAINTENANCE, true);
             if (resultDialog == System.Windows.Forms.DialogResult.Cancel)
             {
                 ShutdownApp();
@@ -148,7 +148,7 @@ namespace Lorrania.PreventiveMaintenanceMain
                     UIManager.ShowAboutDialog(true, 2011.1018.ToString(), LicenseMaintenance.LIC_CUSTOMER);
                 }
 
-                userContext = UIManager.ShowLogonDialog((Int32)ProjectType.MAINTENANCE);
+                userContext = UIManager.ShowLogonDialog(ProjectType.MAINTENANCE);
 
                 if (userContext == null)
                 {
@@ -167,7 +167,7 @@ namespace Lorrania.PreventiveMaintenanceMain
                 userContext = new LorraniaUserContext();
                 userContext.CurrentUser = user;
                 userContext.CurrentDivision = divisionFromDB;
-                userContext.Project = (Int32)ProjectType.MAINTENANCE;
+                userContext.Project = ProjectType.MAINTENANCE;
 
                 UIManager.CurrentUserContext = userContext;
                 CachedData.CurrentUserContext = userContext;
