@@ -85,7 +85,7 @@ namespace Lorrania.PurchaseOrders
         PurchaseOrder PurchaseOrder
         {
             get { return WorkingData as PurchaseOrder; }
-            set { WorkingData = (BusinessEntityBase)value; }
+            set { WorkingData = value; }
         }
 
         #endregion Properties

@@ -89,11 +89,11 @@ namespace Lorrania.PurchaseOrders
 
         public override void Initialize()
         {
-            _itemManager = (IItemManager)ManagerFactory.GetInstance().GetManager<IItemManager>();
-            _itemInventoryLocationManager = (IItemInventoryLocationManager)ManagerFactory.GetInstance().GetManager<IItemInventoryLocationManager>();
-            _purchaseOrderLineManager = (IPurchaseOrderLineManager)ManagerFactory.GetInstance().GetManager<IPurchaseOrderLineManager>();
-            _purchaseOrderReceivingLineManager = (IPurchaseOrderReceivingLineManager)ManagerFactory.GetInstance().GetManager<IPurchaseOrderReceivingLineManager>();
-            _purchaseOrderReceivingLineRequirementManager = (IPurchaseOrderReceivingLineRequirementManager)ManagerFactory.GetInstance().GetManager<IPurchaseOrderReceivingLineRequirementManager>();
+            _itemManager = ManagerFactory.GetInstance().GetManager<IItemManager>();
+            _itemInventoryLocationManager = ManagerFactory.GetInstance().GetManager<IItemInventoryLocationManager>();
+            _purchaseOrderLineManager = ManagerFactory.GetInstance().GetManager<IPurchaseOrderLineManager>();
+            _purchaseOrderReceivingLineManager = ManagerFactory.GetInstance().GetManager<IPurchaseOrderReceivingLineManager>();
+            _purchaseOrderReceivingLineRequirementManager = ManagerFactory.GetInstance().GetManager<IPurchaseOrderReceivingLineRequirementManager>();
 
             base.Initialize();
         }
@@ -674,7 +674,7 @@ namespace Lorrania.PurchaseOrders
             {
                 if (this.PurchaseOrderReceivingLine.Item.ItemInventory == null)
                 {
-                    IItemInventoryManager itemInventoryManager = (IItemInventoryManager)ManagerFactory.GetInstance().GetManager<IItemInventoryManager>();
+                    IItemInventoryManager itemInventoryManager = ManagerFactory.GetInstance().GetManager<IItemInventoryManager>();
                     if (itemInventoryManager != null)
                     {
                         this.PurchaseOrderReceivingLine.Item.ItemInventory = itemInventoryManager.FindById((int)this.PurchaseOrderReceivingLine.Item.ItemInventoryFK);

@@ -418,7 +418,7 @@ namespace Lorrania.PurchaseOrders
                                 decimal purchaseUnitOfMeasureValue = 0;
                                 if(purchaseOrderReceivingLine.UnitOfMeasureSet != null)
                                 {
-                                    purchaseUnitOfMeasureValue = (decimal)purchaseOrderReceivingLine.UnitOfMeasureSet.PurchaseUnitOfMeasureValue;
+                                    purchaseUnitOfMeasureValue = purchaseOrderReceivingLine.UnitOfMeasureSet.PurchaseUnitOfMeasureValue;
 
                                 }
                                 if(purchaseUnitOfMeasureValue == 0 || purchaseOrderReceivingLine.UnitOfMeasureSet.PurchaseUnitOfMeasureOverride.Value)

@@ -108,7 +108,7 @@ namespace Lorrania.PurchaseOrders
 
         public PurchaseOrderReceivingMain(PurchaseOrderReceiving purchaseOrderReceiving)
         {
-            base.EditData = (PurchaseOrderReceiving)purchaseOrderReceiving;
+            base.EditData = purchaseOrderReceiving;
 
             InitializeComponent();
             AttachEventHandlers();

@@ -625,13 +625,13 @@ namespace Lorrania.PurchaseOrders
                 if (found != -1)
                 {
                     DockWindows.RemoveAt(found);
-                    DockWindows.Insert(found, (LorraniaDockWindow)DockWindow);
+                    DockWindows.Insert(found, DockWindow);
                 }
                 else if (DockWindows.Count > 0)
                 {
                     found = DockWindows.Count - 1;
                     DockWindows.RemoveAt(found);
-                    DockWindows.Insert(found, (LorraniaDockWindow)DockWindow);
+                    DockWindows.Insert(found, DockWindow);
                 }
                 else
                     DockWindows.Add(DockWindow);
@@ -714,7 +714,7 @@ namespace Lorrania.PurchaseOrders
             {
                 _purchaseOrderSearchCriteria.ItemRangeFrom = searchPartNumberFromTextBox.Text.Trim();
                 _purchaseOrderSearchCriteria.ItemRangeTo = searchPartNumberToTextBox.Text.Trim();
-                _purchaseOrderSearchCriteria.ExactMatch = (bool)exactMatchCheckBox.IsChecked.Value;
+                _purchaseOrderSearchCriteria.ExactMatch = exactMatchCheckBox.IsChecked.Value;
             }
 
             if (catalogComboBox.ComboBox.SelectedIndex > -1)
@@ -731,11 +731,11 @@ namespace Lorrania.PurchaseOrders
                 _purchaseOrderSearchCriteria.Division = divisionComboBox.ComboBox.SelectedItem as Division;
             }
 
-            _purchaseOrderSearchCriteria.NotPosted = (bool)notPostedCheckBox.IsChecked.Value;
-            _purchaseOrderSearchCriteria.Posted = (bool)postedCheckBox.IsChecked.Value;
-            _purchaseOrderSearchCriteria.ApprovedReceivers = (bool)approvedCheckBox.IsChecked.Value;
-            _purchaseOrderSearchCriteria.ExportedReceivers = (bool)exportedCheckBox.IsChecked.Value;
-            _purchaseOrderSearchCriteria.PaidInFull = (bool)paidInFullCheckBox.IsChecked.Value;
+            _purchaseOrderSearchCriteria.NotPosted = notPostedCheckBox.IsChecked.Value;
+            _purchaseOrderSearchCriteria.Posted = postedCheckBox.IsChecked.Value;
+            _purchaseOrderSearchCriteria.ApprovedReceivers = approvedCheckBox.IsChecked.Value;
+            _purchaseOrderSearchCriteria.ExportedReceivers = exportedCheckBox.IsChecked.Value;
+            _purchaseOrderSearchCriteria.PaidInFull = paidInFullCheckBox.IsChecked.Value;
 
             if (sortByComboBox1.ComboBox.SelectedIndex > -1)
             {
@@ -1393,7 +1393,7 @@ namespace Lorrania.PurchaseOrders
             else if (supplierRangeToComboBox.ComboBox.SelectedIndex < supplierRangeFromComboBox.ComboBox.SelectedIndex)
             {
                 //If the From is alphabetically higher than the To, switch 'em!
-                int temp = (int)supplierRangeToComboBox.ComboBox.SelectedIndex;
+                int temp = supplierRangeToComboBox.ComboBox.SelectedIndex;
                 supplierRangeToComboBox.ComboBox.SelectedIndex = supplierRangeFromComboBox.ComboBox.SelectedIndex;
                 supplierRangeFromComboBox.ComboBox.SelectedIndex = temp;
             }
