@@ -315,7 +315,7 @@ namespace Lorrania.Quoting
             if (documentList == null)
                 return 0;
 
-            return (decimal)documentList.Count;
+            return documentList.Count;
         }
 
         private void LoadDocumentAmount()

@@ -48,7 +48,7 @@ namespace Lorrania.Quoting
             }
             set
             {
-                this.WorkingData = value as BusinessEntityBase;
+                this.WorkingData = value;
             }
         }
 
@@ -74,7 +74,7 @@ namespace Lorrania.Quoting
         {
             _masterQuote = masterQuote;
             _parentQuoteAssembly = currentQuoteAssembly.ParentQuoteAssembly;
-            this.EditData = currentQuoteAssembly as BusinessEntityBase;
+            this.EditData = currentQuoteAssembly;
 
             InitializeComponent();
         }
@@ -255,8 +255,8 @@ namespace Lorrania.Quoting
                 }
 
                 //Copy Length and Width
-                QuoteAssembly.StockLength = QuoteAssembly.ItemQuote.Item != null ? QuoteAssembly.ItemQuote.Item.StockLength : (decimal?)0;
-                QuoteAssembly.StockWidth = QuoteAssembly.ItemQuote.Item != null ? QuoteAssembly.ItemQuote.Item.StockWidth : (decimal?)0;
+                QuoteAssembly.StockLength = QuoteAssembly.ItemQuote.Item != null ? QuoteAssembly.ItemQuote.Item.StockLength : 0;
+                QuoteAssembly.StockWidth = QuoteAssembly.ItemQuote.Item != null ? QuoteAssembly.ItemQuote.Item.StockWidth : 0;
             }
 
 

@@ -345,7 +345,7 @@ namespace Lorrania.Quoting
 
             if (UserContext.CurrentDivision.DivisionParameter != null)
             {
-                setupChargeInclusive = ((bool)(UserContext.CurrentDivision.DivisionParameter.SetupChargeInclusiveOfMinimum == true));
+                setupChargeInclusive = UserContext.CurrentDivision.DivisionParameter.SetupChargeInclusiveOfMinimum == true;
             }
 
             quoteAssembly.StockPieces = quoteAssembly.CalculateStockPieces();

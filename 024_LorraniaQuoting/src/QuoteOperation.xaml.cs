@@ -1748,7 +1748,7 @@ namespace Lorrania.Quoting
                 UIElement dataGridElement = uiElement.InputHitTest(position) as UIElement;
                 if (dataGridElement != null)
                 {
-                    DataGridRow dataGridRow = GetNearestContainer(dataGridElement) as DataGridRow;
+                    DataGridRow dataGridRow = GetNearestContainer(dataGridElement);
                     if (dataGridRow != null)
                     {
                         _sourceQuoteAssembly = dataGridRow.Item as QuoteAssembly;
@@ -1791,7 +1791,7 @@ namespace Lorrania.Quoting
             UIElement element = operationChosenListDataGrid.InputHitTest(position) as UIElement;
             if (element != null)
             {
-                DataGridRow dataGridRow = GetNearestContainer(element) as DataGridRow;
+                DataGridRow dataGridRow = GetNearestContainer(element);
                 if (dataGridRow != null)
                 {
                     _targetQuoteAssembly = dataGridRow.Item as QuoteAssembly;

@@ -67,9 +67,9 @@ namespace Lorrania.Quoting
 		{			
 			IsProcessing = true;
 			
-			GenericUtil<Operation>.LoadComboBoxCachedData(CachedData.OperationList, ((LorraniaAdvComboBox)operationComboBox).ComboBox);
-			((LorraniaAdvComboBox)operationComboBox).ComboBox.Items.SortDescriptions.Add(new System.ComponentModel.SortDescription("Name", System.ComponentModel.ListSortDirection.Ascending));
-			((LorraniaAdvComboBox)operationComboBox).DisplayMemberPath = "Name";
+			GenericUtil<Operation>.LoadComboBoxCachedData(CachedData.OperationList, operationComboBox.ComboBox);
+            operationComboBox.ComboBox.Items.SortDescriptions.Add(new System.ComponentModel.SortDescription("Name", System.ComponentModel.ListSortDirection.Ascending));
+            operationComboBox.DisplayMemberPath = "Name";
 
 			IsProcessing = false;
 		}
@@ -87,7 +87,7 @@ namespace Lorrania.Quoting
 		/// </summary>
 		protected override void SetupControlsForCreateNew()
 		{
-			((LorraniaAdvComboBox)operationComboBox).Focus();
+            operationComboBox.Focus();
 			base.SetupControlsForCreateNew();
 		}
 
@@ -231,7 +231,7 @@ namespace Lorrania.Quoting
 		{
 			if (e.Key == Key.Enter || e.Key == Key.Return || e.Key == Key.Tab)
 			{	
-				if(((LorraniaAdvComboBox)operationComboBox).ComboBox.SelectedItem != null)
+				if(operationComboBox.ComboBox.SelectedItem != null)
 				{
 					setUpTimeTextBox.Focus();
 				}
@@ -247,7 +247,7 @@ namespace Lorrania.Quoting
 		/// </summary>
 		protected override void CreateData()
 		{
-			Operation operation = ((LorraniaAdvComboBox)operationComboBox).ComboBox.SelectedItem as Operation;
+			Operation operation = operationComboBox.ComboBox.SelectedItem as Operation;
 			IsProcessing = true;
 			_addQuoteAssembly = new QuoteAssembly();
 			_addQuoteAssembly.Operation = operation;
@@ -580,7 +580,7 @@ namespace Lorrania.Quoting
 				}
 				
 				ResetData();
-				((LorraniaAdvComboBox)operationComboBox).Focus();
+                operationComboBox.Focus();
 			}
 		}
 		
@@ -589,7 +589,7 @@ namespace Lorrania.Quoting
 		/// </summary>
 		protected override void ResetData()
 		{
-			((LorraniaAdvComboBox)operationComboBox).ComboBox.SelectedItem = null;
+            operationComboBox.ComboBox.SelectedItem = null;
 			setUpTimeTextBox.Value = null;
 			setupCostTextBox.Value = null;
 			setupPriceTextBox.Value = null;

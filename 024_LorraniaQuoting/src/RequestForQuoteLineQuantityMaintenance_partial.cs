@@ -372,19 +372,19 @@ namespace Lorrania.Quoting {
                 bool useMarkup = (UserContext.CurrentDivision.DivisionParameter != null) && (UserContext.CurrentDivision.DivisionParameter.UseMarkup == true);
 
                 if ((sender.GetType() == typeof(LorraniaCurrencyTextBox)) && useMarkup && (RequestForQuoteLineQuantity.Cost != 0)) {
-                    RequestForQuoteLineQuantity.MarkupPercentage = ((RequestForQuoteLineQuantity.Price - RequestForQuoteLineQuantity.Cost) / RequestForQuoteLineQuantity.Cost) * (decimal)100;
+                    RequestForQuoteLineQuantity.MarkupPercentage = ((RequestForQuoteLineQuantity.Price - RequestForQuoteLineQuantity.Cost) / RequestForQuoteLineQuantity.Cost) * 100;
                 }
                 else if ((sender.GetType() == typeof(LorraniaCurrencyTextBox)) && !useMarkup && (RequestForQuoteLineQuantity.Price != 0)) {
-                    RequestForQuoteLineQuantity.MarkupPercentage = ((RequestForQuoteLineQuantity.Price - RequestForQuoteLineQuantity.Cost) / RequestForQuoteLineQuantity.Price) * (decimal)100;
+                    RequestForQuoteLineQuantity.MarkupPercentage = ((RequestForQuoteLineQuantity.Price - RequestForQuoteLineQuantity.Cost) / RequestForQuoteLineQuantity.Price) * 100;
                 }
 
                 if (sender.GetType() == typeof(LorraniaPercentTextBox)) {
                     //markupPercentage
                     if (useMarkup) {
-                        RequestForQuoteLineQuantity.Price = RequestForQuoteLineQuantity.Cost + ((RequestForQuoteLineQuantity.MarkupPercentage / (decimal)100) * RequestForQuoteLineQuantity.Cost);
+                        RequestForQuoteLineQuantity.Price = RequestForQuoteLineQuantity.Cost + ((RequestForQuoteLineQuantity.MarkupPercentage / 100) * RequestForQuoteLineQuantity.Cost);
                     }
                     else if (RequestForQuoteLineQuantity.MarkupPercentage != 100) {
-                        RequestForQuoteLineQuantity.Price = RequestForQuoteLineQuantity.Cost / ((decimal)1 - (RequestForQuoteLineQuantity.MarkupPercentage / (decimal)100));
+                        RequestForQuoteLineQuantity.Price = RequestForQuoteLineQuantity.Cost / (1 - (RequestForQuoteLineQuantity.MarkupPercentage / 100));
                     }
                 }
             }
@@ -420,10 +420,10 @@ namespace Lorrania.Quoting {
                         bool useMarkup = (UserContext.CurrentDivision.DivisionParameter != null) && (UserContext.CurrentDivision.DivisionParameter.UseMarkup == true);
                         if ((sourceTextBox.Name == "priceTextBox") && useMarkup && (RequestForQuoteLineQuantity.Cost != 0)) {
                             //price
-                            RequestForQuoteLineQuantity.MarkupPercentage = ((RequestForQuoteLineQuantity.Price - RequestForQuoteLineQuantity.Cost) / RequestForQuoteLineQuantity.Cost) * (decimal)100;
+                            RequestForQuoteLineQuantity.MarkupPercentage = ((RequestForQuoteLineQuantity.Price - RequestForQuoteLineQuantity.Cost) / RequestForQuoteLineQuantity.Cost) * 100;
                         }
                         else if ((sourceTextBox.Name == "priceTextBox") && !useMarkup && (RequestForQuoteLineQuantity.Price != 0)) {
-                            RequestForQuoteLineQuantity.MarkupPercentage = ((RequestForQuoteLineQuantity.Price - RequestForQuoteLineQuantity.Cost) / RequestForQuoteLineQuantity.Price) * (decimal)100;
+                            RequestForQuoteLineQuantity.MarkupPercentage = ((RequestForQuoteLineQuantity.Price - RequestForQuoteLineQuantity.Cost) / RequestForQuoteLineQuantity.Price) * 100;
                         }
                     }
                 }
