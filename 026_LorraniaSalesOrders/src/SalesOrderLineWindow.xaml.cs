@@ -1439,7 +1439,7 @@ namespace Lorrania.SalesOrders
                 // Original price
                 if (this.SalesOrderLine.Price.HasValue)
                 {
-                    _originalPrice = (decimal)this.SalesOrderLine.Price.Value;
+                    _originalPrice = SalesOrderLine.Price.Value;
                 }
                 else
                 {

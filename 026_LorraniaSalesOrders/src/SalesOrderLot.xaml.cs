@@ -899,7 +899,7 @@ namespace Lorrania.SalesOrders
                                 sellPrice = (decimal)this.SalesOrderLine.MSRP;
                             }
 
-                            this.SalesOrderLine.Price = (decimal)(sellPrice * (1 - (discountPercentage / 100)));
+                            this.SalesOrderLine.Price = sellPrice * (1 - (discountPercentage / 100));
                             this.priceTextBox.Value = selectedBreakOut.SellPrice;
                         }
                         else

@@ -137,23 +137,23 @@ namespace Lorrania.SalesOrders
         {
             GridView gridView1 = new GridView();
             gridView1.AllowsColumnReorder = true;
-            (gridView1 as GridView).Columns.Clear();
+            gridView1.Columns.Clear();
 
             int loc1 = 0;
             GridViewColumn gridViewColumn1 = Setup.AddListViewTextColumn(ColumnMode.OnlyAddMode, LorraniaGUILanguage.GetGUIText("Common", "SalesOrder"), TextAlignment.Center, "Id", TextAlignment.Left, null, double.NaN);
-            (gridView1 as GridView).Columns.Insert(loc1, gridViewColumn1);
+            gridView1.Columns.Insert(loc1, gridViewColumn1);
             loc1++;
 
             gridViewColumn1 = Setup.AddListViewTextColumn(ColumnMode.OnlyAddMode, LorraniaGUILanguage.GetGUIText("Common", "Customer"), TextAlignment.Center, "Party1.Name", TextAlignment.Left, null, double.NaN);
-            (gridView1 as GridView).Columns.Insert(loc1, gridViewColumn1);
+            gridView1.Columns.Insert(loc1, gridViewColumn1);
             loc1++;
 
             gridViewColumn1 = Setup.AddListViewTextColumn(ColumnMode.OnlyAddMode, LorraniaGUILanguage.GetGUIText("Common", "PurchaseOrder"), TextAlignment.Center, "PurchaseOrderNumber", TextAlignment.Left, null, double.NaN);
-            (gridView1 as GridView).Columns.Insert(loc1, gridViewColumn1);
+            gridView1.Columns.Insert(loc1, gridViewColumn1);
             loc1++;
 
             gridViewColumn1 = Setup.AddListViewTextColumn(ColumnMode.OnlyAddMode, LorraniaGUILanguage.GetGUIText("Common", "Status"), TextAlignment.Center, "SalesOrderStatus.Description", TextAlignment.Left, null, double.NaN);
-            (gridView1 as GridView).Columns.Insert(loc1, gridViewColumn1);
+            gridView1.Columns.Insert(loc1, gridViewColumn1);
             loc1++;
 
             salesOrderListView.View = gridView1;

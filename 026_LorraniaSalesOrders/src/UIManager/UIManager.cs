@@ -147,7 +147,7 @@ namespace Lorrania.SalesOrders.UIManager
             for (int index = 0; index < RightTopDockWindowGroup.Items.Count; index++)
             {
                 LorraniaDockWindow moduleNameWindow = RightTopDockWindowGroup.Items[index] as LorraniaDockWindow;
-                RecentView window = ((DockWindow)moduleNameWindow).Content as RecentView;
+                RecentView window = moduleNameWindow.Content as RecentView;
 
                 if (window.ControlTitle == title)
                 {
