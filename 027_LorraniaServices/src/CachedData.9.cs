@@ -48,11 +48,11 @@ namespace Lorrania.Services.Cache {
         public static void LoadUserList() {
             IsLoading = true;
 
-            IUserManager userManager = ManagerFactory.GetInstance().GetManager<IUserManager>() as IUserManager;
+            IUserManager userManager = ManagerFactory.GetInstance().GetManager<IUserManager>();
             if (userManager == null) {
                 return;
             }
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>() as ICachedTableManager;
+            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
             if (cachedTableManager == null) {
                 return;
             }
@@ -108,11 +108,11 @@ namespace Lorrania.Services.Cache {
         public static void LoadPartyList() {
             IsLoading = true;
 
-            IPartyManager partyManager = ManagerFactory.GetInstance().GetManager<IPartyManager>() as IPartyManager;
+            IPartyManager partyManager = ManagerFactory.GetInstance().GetManager<IPartyManager>();
             if (partyManager == null) {
                 return;
             }
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>() as ICachedTableManager;
+            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
             if (cachedTableManager == null) {
                 return;
             }
@@ -168,11 +168,11 @@ namespace Lorrania.Services.Cache {
         public static void LoadPartyActiveList() {
             IsLoading = true;
 
-            IPartyManager partyManager = ManagerFactory.GetInstance().GetManager<IPartyManager>() as IPartyManager;
+            IPartyManager partyManager = ManagerFactory.GetInstance().GetManager<IPartyManager>();
             if (partyManager == null) {
                 return;
             }
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>() as ICachedTableManager;
+            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
             if (cachedTableManager == null) {
                 return;
             }
@@ -228,11 +228,11 @@ namespace Lorrania.Services.Cache {
         public static void LoadSiteList() {
             IsLoading = true;
 
-            ISiteManager siteManager = ManagerFactory.GetInstance().GetManager<ISiteManager>() as ISiteManager;
+            ISiteManager siteManager = ManagerFactory.GetInstance().GetManager<ISiteManager>();
             if (siteManager == null) {
                 return;
             }
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>() as ICachedTableManager;
+            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
             if (cachedTableManager == null) {
                 return;
             }
@@ -288,11 +288,11 @@ namespace Lorrania.Services.Cache {
         public static void LoadWorkCenterList() {
             IsLoading = true;
 
-            IWorkCenterManager workCenterManager = ManagerFactory.GetInstance().GetManager<IWorkCenterManager>() as IWorkCenterManager;
+            IWorkCenterManager workCenterManager = ManagerFactory.GetInstance().GetManager<IWorkCenterManager>();
             if (workCenterManager == null) {
                 return;
             }
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>() as ICachedTableManager;
+            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
             if (cachedTableManager == null) {
                 return;
             }
@@ -348,11 +348,11 @@ namespace Lorrania.Services.Cache {
         public static void LoadCellFromCurrentDivisionList() {
             IsLoading = true;
 
-            ICellManager cellManager = ManagerFactory.GetInstance().GetManager<ICellManager>() as ICellManager;
+            ICellManager cellManager = ManagerFactory.GetInstance().GetManager<ICellManager>();
             if (cellManager == null) {
                 return;
             }
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>() as ICachedTableManager;
+            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
             if (cachedTableManager == null) {
                 return;
             }
@@ -409,11 +409,11 @@ namespace Lorrania.Services.Cache {
         public static void LoadDaysOffFromCurrentDivisionList() {
             IsLoading = true;
 
-            IDaysOffManager daysOffManager = ManagerFactory.GetInstance().GetManager<IDaysOffManager>() as IDaysOffManager;
+            IDaysOffManager daysOffManager = ManagerFactory.GetInstance().GetManager<IDaysOffManager>();
             if (daysOffManager == null) {
                 return;
             }
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>() as ICachedTableManager;
+            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
             if (cachedTableManager == null) {
                 return;
             }
@@ -469,11 +469,11 @@ namespace Lorrania.Services.Cache {
         public static void LoadDepartmentFromCurrentDivisionList() {
             IsLoading = true;
 
-            IDepartmentManager departmentManager = ManagerFactory.GetInstance().GetManager<IDepartmentManager>() as IDepartmentManager;
+            IDepartmentManager departmentManager = ManagerFactory.GetInstance().GetManager<IDepartmentManager>();
             if (departmentManager == null) {
                 return;
             }
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>() as ICachedTableManager;
+            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
             if (cachedTableManager == null) {
                 return;
             }
@@ -529,11 +529,11 @@ namespace Lorrania.Services.Cache {
         public static void LoadGeneralLedgerAccountFromCurrentDivisionList() {
             IsLoading = true;
 
-            IGeneralLedgerAccountManager generalLedgerAccountManager = ManagerFactory.GetInstance().GetManager<IGeneralLedgerAccountManager>() as IGeneralLedgerAccountManager;
+            IGeneralLedgerAccountManager generalLedgerAccountManager = ManagerFactory.GetInstance().GetManager<IGeneralLedgerAccountManager>();
             if (generalLedgerAccountManager == null) {
                 return;
             }
-            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>() as ICachedTableManager;
+            ICachedTableManager cachedTableManager = ManagerFactory.GetInstance().GetManager<ICachedTableManager>();
             if (cachedTableManager == null) {
                 return;
             }

@@ -9,7 +9,7 @@ namespace Lorrania.Services.Accounting.ServiceImpl
     {
         public BillPaymentApplyCreditManager()
         {
-            this.Dao = (IBillPaymentApplyCreditDao)DaoFactory.GetInstance().GetDao<IBillPaymentApplyCreditDao>();
+            this.Dao = DaoFactory.GetInstance().GetDao<IBillPaymentApplyCreditDao>();
         }
 
         public List<BillPaymentApplyCredit> FindByBillPaymentId(int id)

@@ -10,7 +10,7 @@ namespace Lorrania.Services.Accounting.ServiceImpl
     {
         public BillPaymentCheckManager()
         {
-            this.Dao = (IBillPaymentCheckDao)DaoFactory.GetInstance().GetDao<IBillPaymentCheckDao>();
+            this.Dao = DaoFactory.GetInstance().GetDao<IBillPaymentCheckDao>();
         }
 
         public List<BillPaymentCheck> FindByBillPaymentId(int id)

@@ -10,7 +10,7 @@ namespace Lorrania.Services.Accounting.ServiceImpl
 
         public CustomerPaymentApplyManager()
         {
-            this.Dao = (ICustomerPaymentApplyDao)DaoFactory.GetInstance().GetDao<ICustomerPaymentApplyDao>();
+            this.Dao = DaoFactory.GetInstance().GetDao<ICustomerPaymentApplyDao>();
         }
 
         public List<CustomerPaymentApply> FindByCustomerPaymentId(int id)

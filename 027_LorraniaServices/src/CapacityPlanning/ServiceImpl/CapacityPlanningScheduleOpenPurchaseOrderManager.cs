@@ -20,7 +20,7 @@ namespace Lorrania.Services.CapacityPlanning.ServiceImpl
         public DataLoadOptions SetupLoadOptions(CapacityPlanningScheduleOpenPurchaseOrderDataLoadOptions loadOptions)
         {
             ICapacityPlanningScheduleOpenPurchaseOrderDao dao = (ICapacityPlanningScheduleOpenPurchaseOrderDao)Dao;
-            return dao.SetupLoadOptions((BaseDataLoadOptions<CapacityPlanningScheduleOpenPurchaseOrder>)loadOptions);
+            return dao.SetupLoadOptions(loadOptions);
         }
     }
 }

@@ -11,7 +11,7 @@ namespace Lorrania.Services.HumanResource.ServiceImpl
     {
         public HRAdditionalInfoManager()
         {
-            this.Dao = (IHRAdditionalInfoDao)DaoFactory.GetInstance().GetDao<IHRAdditionalInfoDao>();
+            this.Dao = DaoFactory.GetInstance().GetDao<IHRAdditionalInfoDao>();
         }
 
 

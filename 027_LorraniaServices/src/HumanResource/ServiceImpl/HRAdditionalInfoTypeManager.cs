@@ -11,7 +11,7 @@ namespace Lorrania.Services.HumanResource.ServiceImpl
     {
         public HRAdditionalInfoTypeManager()
         {
-            this.Dao = (IHRAdditionalInfoTypeDao)DaoFactory.GetInstance().GetDao<IHRAdditionalInfoTypeDao>();
+            this.Dao = DaoFactory.GetInstance().GetDao<IHRAdditionalInfoTypeDao>();
         }
 
         public DataLoadOptions SetupLoadOptions(HRAdditionalInfoTypeDataLoadOptions loadOptions)

@@ -21,7 +21,7 @@ namespace Lorrania.Services.HumanResource.ServiceImpl
         public DataLoadOptions SetupLoadOptions(HREmergencyInfoDataLoadOptions loadOptions)
         {
             IHREmergencyInfoDao dao = (IHREmergencyInfoDao)Dao;
-            return dao.SetupLoadOptions((BaseDataLoadOptions<HREmergencyInfo>)loadOptions);
+            return dao.SetupLoadOptions(loadOptions);
         }
     }
 }

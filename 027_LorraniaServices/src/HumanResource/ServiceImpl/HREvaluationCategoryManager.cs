@@ -12,7 +12,7 @@ namespace Lorrania.Services.HumanResource.ServiceImpl
     {
         public HREvaluationCategoryManager()
         {
-            this.Dao = (IHREvaluationCategoryDao)DaoFactory.GetInstance().GetDao<IHREvaluationCategoryDao>();
+            this.Dao = DaoFactory.GetInstance().GetDao<IHREvaluationCategoryDao>();
         }
 
         public DataLoadOptions SetupLoadOptions(HREvaluationCategoryDLO loadOptions)

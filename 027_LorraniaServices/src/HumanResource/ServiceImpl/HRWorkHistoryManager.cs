@@ -21,7 +21,7 @@ namespace Lorrania.Services.HumanResource.ServiceImpl
         public DataLoadOptions SetupLoadOptions(HRWorkHistoryDataLoadOptions loadOptions)
         {
             IHRWorkHistoryDao dao = (IHRWorkHistoryDao)Dao;
-            return dao.SetupLoadOptions((BaseDataLoadOptions<HRWorkHistory>)loadOptions);
+            return dao.SetupLoadOptions(loadOptions);
         }
     }
 }

@@ -10,7 +10,7 @@ namespace Lorrania.Services.Invoices.ServiceImpl
     {
         public InvoiceManager()
         {
-            this.Dao = (IInvoiceDao)DaoFactory.GetInstance().GetDao<IInvoiceDao>();
+            this.Dao = DaoFactory.GetInstance().GetDao<IInvoiceDao>();
         }
 
         public List<Invoice> FindByCriteria(InvoiceMainSearchCriteria criteria)

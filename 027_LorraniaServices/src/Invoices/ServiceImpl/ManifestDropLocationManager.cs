@@ -10,7 +10,7 @@ namespace Lorrania.Services.Invoices.ServiceImpl
     {
         public ManifestDropLocationManager()
         {
-            this.Dao = (IManifestDropLocationDao)DaoFactory.GetInstance().GetDao<IManifestDropLocationDao>();
+            this.Dao = DaoFactory.GetInstance().GetDao<IManifestDropLocationDao>();
         }
 
         public List<ManifestDropLocation> FindByManifestId(int manifestId)

@@ -11,7 +11,7 @@ namespace Lorrania.Services.Maintenance.ServiceImpl
     {
         public DivisionManager()
         {
-            this.Dao = (IDivisionDao)DaoFactory.GetInstance().GetDao<IDivisionDao>();
+            this.Dao = DaoFactory.GetInstance().GetDao<IDivisionDao>();
         }
 
         public List<Division> FindAll2()

@@ -11,7 +11,7 @@ namespace Lorrania.Services.Maintenance.ServiceImpl
     {
         public FailureTypeManager()
         {
-            this.Dao = (IFailureTypeDao)DaoFactory.GetInstance().GetDao<IFailureTypeDao>();
+            this.Dao = DaoFactory.GetInstance().GetDao<IFailureTypeDao>();
         }
 
         public System.Data.Linq.DataLoadOptions SetupLoadOptions(FailureTypeDataLoadOptions loadOptions)

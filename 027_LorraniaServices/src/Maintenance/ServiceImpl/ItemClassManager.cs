@@ -11,7 +11,7 @@ namespace Lorrania.Services.Maintenance.ServiceImpl
     {
         public ItemClassManager()
         {
-            this.Dao = (IItemClassDao)DaoFactory.GetInstance().GetDao<IItemClassDao>();
+            this.Dao = DaoFactory.GetInstance().GetDao<IItemClassDao>();
         }
 
         public System.Data.Linq.DataLoadOptions SetupLoadOptions(ItemClassDataLoadOptions loadOptions)

@@ -10,7 +10,7 @@ namespace Lorrania.Services.Maintenance.ServiceImpl
     {
         public ItemInventoryLocationManager()
         {
-            this.Dao = (IItemInventoryLocationDao)DaoFactory.GetInstance().GetDao<IItemInventoryLocationDao>();
+            this.Dao = DaoFactory.GetInstance().GetDao<IItemInventoryLocationDao>();
         }
 
         public List<ItemInventoryLocation> FindByItemId(int id)

@@ -20,7 +20,7 @@ namespace Lorrania.Services.Maintenance.ServiceImpl
         public DataLoadOptions SetupLoadOptions(ItemNumberDataLoadOptions loadOptions)
         {
             IItemNumberDao dao = (IItemNumberDao)Dao;
-            return dao.SetupLoadOptions((BaseDataLoadOptions<ItemNumber>)loadOptions);
+            return dao.SetupLoadOptions(loadOptions);
         }
     }
 }

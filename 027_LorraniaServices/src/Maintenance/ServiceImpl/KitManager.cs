@@ -21,7 +21,7 @@ namespace Lorrania.Services.Maintenance.ServiceImpl
         {
             //Set Dao
             this._dao = (KitDao)DaoFactory.GetInstance().GetDao<Lorrania.Persistence.Maintenance.Dao.IKitDao>();
-            this._baseDao = (KitDao)this._dao;
+            this._baseDao = _dao;
         }
         #endregion
 

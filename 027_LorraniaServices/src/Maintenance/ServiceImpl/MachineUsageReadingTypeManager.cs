@@ -9,7 +9,7 @@ namespace Lorrania.Services.Maintenance.ServiceImpl
     {
         public MachineUsageReadingTypeManager()
         {
-            this.Dao = (IMachineUsageReadingTypeDao)DaoFactory.GetInstance().GetDao<IMachineUsageReadingTypeDao>();
+            this.Dao = DaoFactory.GetInstance().GetDao<IMachineUsageReadingTypeDao>();
         }
 
     }

@@ -10,7 +10,7 @@ namespace Lorrania.Services.Maintenance.ServiceImpl
     {
         public OperationFormulaVariableManager()
         {
-            this.Dao = (IOperationFormulaVariableDao)DaoFactory.GetInstance().GetDao<IOperationFormulaVariableDao>();
+            this.Dao = DaoFactory.GetInstance().GetDao<IOperationFormulaVariableDao>();
         }
 
         public List<OperationFormulaVariable> FindByFormulaId(int formulaId)

@@ -10,7 +10,7 @@ namespace Lorrania.Services.Maintenance.ServiceImpl
     {
         public PartySalespersonManager()
         {
-            this.Dao = (IPartySalespersonDao)DaoFactory.GetInstance().GetDao<IPartySalespersonDao>();
+            this.Dao = DaoFactory.GetInstance().GetDao<IPartySalespersonDao>();
         }
 
         public List<PartySalesperson> FindByPartyId(int id)

@@ -9,7 +9,7 @@ namespace Lorrania.Services.Maintenance.ServiceImpl
     {
         public SalesTaxRoundingTypeManager()
         {
-            this.Dao = (ISalesTaxRoundingTypeDao) DaoFactory.GetInstance().GetDao<ISalesTaxRoundingTypeDao>();
+            this.Dao = DaoFactory.GetInstance().GetDao<ISalesTaxRoundingTypeDao>();
         }
     }
 }

@@ -22,7 +22,7 @@ namespace Lorrania.Services.Maintenance.ServiceImpl
         public DataLoadOptions SetupLoadOptions(TrackingCommentDataLoadOptions loadOptions)
         {
             ITrackingCommentDao dao = (ITrackingCommentDao)Dao;
-            return dao.SetupLoadOptions((BaseDataLoadOptions<TrackingComment>)loadOptions);
+            return dao.SetupLoadOptions(loadOptions);
         }
     }
 }

@@ -22,7 +22,7 @@ namespace Lorrania.Services.Maintenance.ServiceImpl
         public DataLoadOptions SetupLoadOptions(UnitOfMeasureSetDataLoadOptions loadOptions)
         {
             IUnitOfMeasureSetDao dao = (IUnitOfMeasureSetDao)Dao;
-            return dao.SetupLoadOptions((BaseDataLoadOptions<UnitOfMeasureSet>)loadOptions);
+            return dao.SetupLoadOptions(loadOptions);
         }
     }
 }

@@ -21,7 +21,7 @@ namespace Lorrania.Services.Maintenance.ServiceImpl
         public DataLoadOptions SetupLoadOptions(WorkCenterDataLoadOptions loadOptions)
         {
             IWorkCenterDao dao = (IWorkCenterDao)Dao;
-            return dao.SetupLoadOptions((BaseDataLoadOptions<WorkCenter>)loadOptions);
+            return dao.SetupLoadOptions(loadOptions);
         }
 
         public List<WorkCenter> FindByDepartment(int departmentID)

@@ -11,7 +11,7 @@ namespace Lorrania.Services.PurchaseOrders.ServiceImpl
     {
         public PurchaseOrderReceivingLineStatusManager()
         {
-            this.Dao = (IPurchaseOrderReceivingLineStatusDao)DaoFactory.GetInstance().GetDao<IPurchaseOrderReceivingLineStatusDao>();
+            this.Dao = DaoFactory.GetInstance().GetDao<IPurchaseOrderReceivingLineStatusDao>();
         }
     }
 }

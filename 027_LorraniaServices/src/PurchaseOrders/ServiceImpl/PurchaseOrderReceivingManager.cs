@@ -10,7 +10,7 @@ namespace Lorrania.Services.PurchaseOrders.ServiceImpl
     {
         public PurchaseOrderReceivingManager()
         {
-            this.Dao = (IPurchaseOrderReceivingDao)DaoFactory.GetInstance().GetDao<IPurchaseOrderReceivingDao>();
+            this.Dao = DaoFactory.GetInstance().GetDao<IPurchaseOrderReceivingDao>();
         }
 
         public List<PurchaseOrderReceiving> FindByCriteria(PurchaseOrderReceivingMainSearchCriteria criteria)

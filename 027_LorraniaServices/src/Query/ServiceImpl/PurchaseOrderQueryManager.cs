@@ -11,7 +11,7 @@ namespace Lorrania.Services.Query.ServiceImpl
     {
         public PurchaseOrderQueryManager()
         {
-            this.Dao = (IPurchaseOrderQueryDao)DaoFactory.GetInstance().GetDao<IPurchaseOrderQueryDao>();
+            this.Dao = DaoFactory.GetInstance().GetDao<IPurchaseOrderQueryDao>();
         }
 
         public DataTable FindByCondition(PurchaseOrderSearchCriteria criteria)

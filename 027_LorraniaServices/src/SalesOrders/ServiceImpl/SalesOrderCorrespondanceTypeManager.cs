@@ -9,7 +9,7 @@ namespace Lorrania.Services.SalesOrders.ServiceImpl
     {
         public SalesOrderCorrespondanceTypeManager()
         {
-            this.Dao = (ISalesOrderCorrespondanceTypeDao)DaoFactory.GetInstance().GetDao<ISalesOrderCorrespondanceTypeDao>();
+            this.Dao = DaoFactory.GetInstance().GetDao<ISalesOrderCorrespondanceTypeDao>();
         }
     }
 }

@@ -11,7 +11,7 @@ namespace Lorrania.Services.SalesOrders.ServiceImpl
     {
         public SalesOrderSalespersonManager()
         {
-            this.Dao = (ISalesOrderSalespersonDao)DaoFactory.GetInstance().GetDao<ISalesOrderSalespersonDao>();
+            this.Dao = DaoFactory.GetInstance().GetDao<ISalesOrderSalespersonDao>();
         }
 
         public SalesOrderSalesperson FindBySalesPersonId(int salesPersonID)

@@ -10,7 +10,7 @@ namespace Lorrania.Services.TimeClock.ServiceImpl
     {
         public DaysOffDivisionManager()
         {
-            this.Dao = (IDaysOffDivisionDao)DaoFactory.GetInstance().GetDao<IDaysOffDivisionDao>();
+            this.Dao = DaoFactory.GetInstance().GetDao<IDaysOffDivisionDao>();
         }
 
         public List<DaysOffDivision> FindByDaysOffId(int id)

@@ -12,7 +12,7 @@ namespace Lorrania.Services.TimeClock.ServiceImpl
     {
         public EmploymentTypeAccrualManager()
         {
-            this.Dao = (IEmploymentTypeAccrualDao)DaoFactory.GetInstance().GetDao<IEmploymentTypeAccrualDao>();
+            this.Dao = DaoFactory.GetInstance().GetDao<IEmploymentTypeAccrualDao>();
         }
 
         public DataLoadOptions SetupLoadOptions(EmploymentTypeAccrualDataLoadOptions loadOptions)

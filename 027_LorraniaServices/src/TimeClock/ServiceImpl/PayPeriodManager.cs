@@ -28,7 +28,7 @@ namespace Lorrania.Services.TimeClock.ServiceImpl
         public DataLoadOptions SetupLoadOptions(PayPeriodDataLoadOptions loadOptions)
         {
             IPayPeriodDao dao = (IPayPeriodDao)Dao;
-            return dao.SetupLoadOptions((BaseDataLoadOptions<PayPeriod>)loadOptions);
+            return dao.SetupLoadOptions(loadOptions);
         }
 
         #region Business Methods With Filters

@@ -12,7 +12,7 @@ namespace Lorrania.Services.WorkOrders.ServiceImpl
     {
         public WorkOrderProgramWorkOrderManager()
         {
-            this.Dao = (IWorkOrderProgramWorkOrderDao)DaoFactory.GetInstance().GetDao<IWorkOrderProgramWorkOrderDao>();
+            this.Dao = DaoFactory.GetInstance().GetDao<IWorkOrderProgramWorkOrderDao>();
         }
 
         public List<WorkOrderProgramWorkOrder> FindByWorkOrderProgramId(int workOrderProgramId)
