@@ -134,7 +134,7 @@ namespace Lorrania.TimeClock
 
             //Set default value for new data
             TimeClockEntry.User = _timeCard.User;
-            TimeClockEntry.TimeCard = (TimeCard)_timeCardManager.FindById(_timeCard.Id);
+            TimeClockEntry.TimeCard = _timeCardManager.FindById(_timeCard.Id);
 
             TimeClockEntry.Shift = CachedData.ShiftList.Where(s => s.Id == _timeCard.User.ShiftFK).FirstOrDefault();
             
@@ -326,8 +326,8 @@ namespace Lorrania.TimeClock
         protected override void LoadData()
         {
             IsProcessing = true;
-            _timeCard = (TimeCard)_timeCardManager.FindById(TimeClockEntry.TimeCardFK.Value);
-            _payPeriod = (PayPeriod)_payperiodManager.FindById(_timeCard.PayPeriod.Id);
+            _timeCard = _timeCardManager.FindById(TimeClockEntry.TimeCardFK.Value);
+            _payPeriod = _payperiodManager.FindById(_timeCard.PayPeriod.Id);
             base.LoadData();
             IsProcessing = false;
         }

@@ -54,21 +54,21 @@ namespace Lorrania.TimeClock
         private void LoadDepartmentComboBox()
         {
             this.IsProcessing = true;
-            LoadControlDataUtil.DepartmentComboBox((ComboBox)this.departmentComboBox.ComboBox);
+            LoadControlDataUtil.DepartmentComboBox(departmentComboBox.ComboBox);
             this.IsProcessing = false;
         }
 
         private void LoadPayrollCycleComboBox()
         {
             this.IsProcessing = true;
-            LoadControlDataUtil.PayrollCycleComboBox((ComboBox)this.payrollCycleComboBox.ComboBox);
+            LoadControlDataUtil.PayrollCycleComboBox(payrollCycleComboBox.ComboBox);
             this.IsProcessing = false;
         }
 
         private void LoadShiftComboBox()
         {
             this.IsProcessing = true;
-            LoadControlDataUtil.ShiftComboBox((ComboBox)this.shiftComboBox.ComboBox);
+            LoadControlDataUtil.ShiftComboBox(shiftComboBox.ComboBox);
             this.IsProcessing = false;
         }
 

@@ -191,7 +191,7 @@ namespace Lorrania.TimeClock.HumanResource
             HRAward award = existData as HRAward;
             if ((award != null) && (_hrAwardManager != null))
             {
-                result = this._hrAwardManager.FindById(award.Id) as HRAward;
+                result = this._hrAwardManager.FindById(award.Id);
             }
 
             return result;

@@ -114,8 +114,8 @@ namespace Lorrania.TimeClock.HumanResource
             IsProcessing = true;
             GenericUtil<Department>.LoadComboBoxCachedData(CachedData.DepartmentFromCurrentDivisionList,
                                                                                departmentComboBox.ComboBox);
-            (departmentComboBox as LorraniaAdvComboBox).DisplayMemberPath = "Name";
-            (departmentComboBox as LorraniaAdvComboBox).ComboBox.Items.SortDescriptions.Add(new SortDescription("Name", ListSortDirection.Ascending));
+            departmentComboBox.DisplayMemberPath = "Name";
+            departmentComboBox.ComboBox.Items.SortDescriptions.Add(new SortDescription("Name", ListSortDirection.Ascending));
             IsProcessing = false;
         }
 
@@ -124,8 +124,8 @@ namespace Lorrania.TimeClock.HumanResource
             IsProcessing = true;
             GenericUtil<Shift>.LoadComboBoxCachedData(CachedData.ShiftList,
                                                       shiftComboBox.ComboBox);
-            (shiftComboBox as LorraniaAdvComboBox).DisplayMemberPath = "Name";
-            (shiftComboBox as LorraniaAdvComboBox).ComboBox.Items.SortDescriptions.Add(new SortDescription("Name", ListSortDirection.Ascending));
+            shiftComboBox.DisplayMemberPath = "Name";
+            shiftComboBox.ComboBox.Items.SortDescriptions.Add(new SortDescription("Name", ListSortDirection.Ascending));
             IsProcessing = false;
         }
 
@@ -335,7 +335,7 @@ namespace Lorrania.TimeClock.HumanResource
 
         private void SetupToolTip()
         {
-            Style baseStyle = (Style)mainGrid.Resources["ToolTipListViewItem"] as Style;
+            Style baseStyle = (Style)mainGrid.Resources["ToolTipListViewItem"];
             Style childStyle = new Style();
 
             foreach (SetterBase setter in baseStyle.Setters)
@@ -1244,7 +1244,7 @@ namespace Lorrania.TimeClock.HumanResource
             {
                 return new decimal(0);
             }
-            return (decimal)DocumentList.Count;
+            return DocumentList.Count;
         }
 
         private void LoadDocumentAmount()

@@ -24,7 +24,7 @@ namespace Lorrania.TimeClock.HumanResource
     public partial class EvaluationTypeMaintenance : LorraniaMaintenanceWindowUserControl
     {
         #region Properties
-        IHREvaluationCategoryManager _HREvaluationCategoryManager = (IHREvaluationCategoryManager)ManagerFactory.GetInstance().GetManager<IHREvaluationCategoryManager>();
+        IHREvaluationCategoryManager _HREvaluationCategoryManager = ManagerFactory.GetInstance().GetManager<IHREvaluationCategoryManager>();
              
         /// <summary>
         /// HREvaluationCategory being handled in mantenance
@@ -41,7 +41,7 @@ namespace Lorrania.TimeClock.HumanResource
             }
         }
 
-        private IHREvaluationTypeManager _HREvalutionTypeManager = (IHREvaluationTypeManager)ManagerFactory.GetInstance().GetManager<IHREvaluationTypeManager>();
+        private IHREvaluationTypeManager _HREvalutionTypeManager = ManagerFactory.GetInstance().GetManager<IHREvaluationTypeManager>();
         private HREvaluationType EvaluationType { get; set; }
 
         private bool IsEvaluationTypeDataChanged = false;

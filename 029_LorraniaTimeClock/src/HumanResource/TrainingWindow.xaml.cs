@@ -40,7 +40,7 @@ namespace Lorrania.TimeClock.HumanResource
         public int Window_Width = 600;
         public int Window_Height = 430;
 
-        private IHRTrainingManager _HRTrainingManager = (IHRTrainingManager)ManagerFactory.GetInstance().GetManager<IHRTrainingManager>();
+        private IHRTrainingManager _HRTrainingManager = ManagerFactory.GetInstance().GetManager<IHRTrainingManager>();
         private IUserManager _UserManager = ManagerFactory.GetInstance().GetManager<IUserManager>();
         private User _User;
 

@@ -113,7 +113,7 @@ namespace Lorrania.TimeClock.Maintenance
         protected override void LoadMainListControlData()
         {
             IsProcessing = true;
-            userListView.ItemsSource = (ObservableCollection<User>)null;
+            userListView.ItemsSource = null;
 
             ObservableCollection<User> users = new ObservableCollection<User>();
 

@@ -43,7 +43,7 @@ namespace Lorrania.TimeClock.Maintenance
         private UserAccrualLog UserAccrualLog
         {
             get { return WorkingData as UserAccrualLog; }
-            set { WorkingData = value as BusinessEntityBase; }
+            set { WorkingData = value; }
         }
 
         /// <summary>
