@@ -44,8 +44,8 @@ namespace Lorrania.Trak.Controls.Ribbons.RibbonBars
             }
 
             for (int i = 0; i < buttonList.Length; i++) {
-                int row = (int)(i % numOfRows);
-                int column = (int)(i / numOfRows);
+                int row = i % numOfRows;
+                int column = i / numOfRows;
                 buttonList[i].SetValue(Grid.RowProperty, row);
                 buttonList[i].SetValue(Grid.ColumnProperty, column);
                 gridButtons.Children.Add(buttonList[i]);
