@@ -181,7 +181,7 @@ namespace Lorrania.WorkOrders
             List<RouterSaveComments> comment = new List<RouterSaveComments>();
             // remove router and set up to save new router
             if (_originalRouter != null)
-               comment = RouterUtil.DeleteRouter((int)Router.Id, base.UserContext, (bool)keepWorkCenterCommentsOnReplaceCheckBoxCheckBox.IsChecked);
+               comment = RouterUtil.DeleteRouter(Router.Id, base.UserContext, (bool)keepWorkCenterCommentsOnReplaceCheckBoxCheckBox.IsChecked);
             
             if (comment == null)
                 return false;

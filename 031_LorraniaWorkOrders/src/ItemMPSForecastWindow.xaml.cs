@@ -29,7 +29,7 @@ namespace Lorrania.WorkOrders
         private ItemMPSForecast ItemMPSForecast 
         {
             get { return WorkingData as ItemMPSForecast; }
-            set { WorkingData = (BusinessEntityBase)value; }
+            set { WorkingData = value; }
         }
 
         private string _itemMPSTypeCode = string.Empty;

@@ -39,7 +39,7 @@ namespace Lorrania.WorkOrders
 				colPeriod1.Width = DataGridLength.Auto;
 				mpsDataGrid.Columns.Insert(iCountColumn, colPeriod1);
 				
-				currentDate = currentDate.AddDays((double)((int)period.Period1 * 7));
+				currentDate = currentDate.AddDays((int)period.Period1 * 7);
 				iCountColumn++;
 			}
 			if (period.Period2 != null)
@@ -51,7 +51,7 @@ namespace Lorrania.WorkOrders
 				colPeriod2.Width = DataGridLength.Auto;
 				mpsDataGrid.Columns.Insert(iCountColumn, colPeriod2);
 				
-				currentDate = currentDate.AddDays((double)((int)period.Period2 * 7));
+				currentDate = currentDate.AddDays((int)period.Period2 * 7);
 				iCountColumn++;
 			}
 			if (period.Period3 != null)
@@ -63,7 +63,7 @@ namespace Lorrania.WorkOrders
 				colPeriod3.Width = DataGridLength.Auto;
 				mpsDataGrid.Columns.Insert(iCountColumn, colPeriod3);
 				
-				currentDate = currentDate.AddDays((double)((int)period.Period3 * 7));
+				currentDate = currentDate.AddDays((int)period.Period3 * 7);
 				iCountColumn++;
 			}
 			if (period.Period4 != null)
@@ -75,7 +75,7 @@ namespace Lorrania.WorkOrders
 				colPeriod4.Width = DataGridLength.Auto;
 				mpsDataGrid.Columns.Insert(iCountColumn, colPeriod4);
 				
-				currentDate = currentDate.AddDays((double)((int)period.Period4 * 7));
+				currentDate = currentDate.AddDays((int)period.Period4 * 7);
 				iCountColumn++;
 			}
 			if (period.Period5 != null)
@@ -87,7 +87,7 @@ namespace Lorrania.WorkOrders
 				colPeriod5.Width = DataGridLength.Auto;
 				mpsDataGrid.Columns.Insert(iCountColumn, colPeriod5);
 				
-				currentDate = currentDate.AddDays((double)((int)period.Period5 * 7));
+				currentDate = currentDate.AddDays((int)period.Period5 * 7);
 				iCountColumn++;
 			}
 			if (period.Period6 != null)
@@ -99,7 +99,7 @@ namespace Lorrania.WorkOrders
 				colPeriod6.Width = DataGridLength.Auto;
 				mpsDataGrid.Columns.Insert(iCountColumn, colPeriod6);
 
-				currentDate = currentDate.AddDays((double)((int)period.Period6 * 7));
+				currentDate = currentDate.AddDays((int)period.Period6 * 7);
                 iCountColumn++;
             }
 			if (period.Period7 != null)
@@ -111,7 +111,7 @@ namespace Lorrania.WorkOrders
 				colPeriod7.Width = DataGridLength.Auto;
 				mpsDataGrid.Columns.Insert(iCountColumn, colPeriod7);
 				
-				currentDate = currentDate.AddDays((double)((int)period.Period7 * 7));
+				currentDate = currentDate.AddDays((int)period.Period7 * 7);
 				iCountColumn++;
 			}
 			if (period.Period8 != null)
@@ -123,7 +123,7 @@ namespace Lorrania.WorkOrders
 				colPeriod8.Width = DataGridLength.Auto;
 				mpsDataGrid.Columns.Insert(iCountColumn, colPeriod8);
 				
-				currentDate = currentDate.AddDays((double)((int)period.Period8 * 7));
+				currentDate = currentDate.AddDays((int)period.Period8 * 7);
 				iCountColumn++;
 			}
 			if (period.Period9 != null)
@@ -135,7 +135,7 @@ namespace Lorrania.WorkOrders
 				colPeriod9.Width = DataGridLength.Auto;
 				mpsDataGrid.Columns.Insert(iCountColumn, colPeriod9);
 				
-				currentDate = currentDate.AddDays((double)((int)period.Period9 * 7));
+				currentDate = currentDate.AddDays((int)period.Period9 * 7);
 				iCountColumn++;
 			}
 			if (period.Period10 != null)
@@ -147,7 +147,7 @@ namespace Lorrania.WorkOrders
 				colPeriod10.Width = DataGridLength.Auto;
 				mpsDataGrid.Columns.Insert(iCountColumn, colPeriod10);
 				
-				currentDate = currentDate.AddDays((double)((int)period.Period10 * 7));
+				currentDate = currentDate.AddDays((int)period.Period10 * 7);
 				iCountColumn++;
 			}
 			if (period.Period11 != null)
@@ -159,7 +159,7 @@ namespace Lorrania.WorkOrders
 				colPeriod11.Width = DataGridLength.Auto;
 				mpsDataGrid.Columns.Insert(iCountColumn, colPeriod11);
 				
-				currentDate = currentDate.AddDays((double)((int)period.Period11 * 7));
+				currentDate = currentDate.AddDays((int)period.Period11 * 7);
 				iCountColumn++;
 			}
 			if (period.Period12 != null)
@@ -171,7 +171,7 @@ namespace Lorrania.WorkOrders
 				colPeriod12.Width = DataGridLength.Auto;
 				mpsDataGrid.Columns.Insert(iCountColumn, colPeriod12);
 				
-				currentDate = currentDate.AddDays((double)((int)period.Period12 * 7));
+				currentDate = currentDate.AddDays((int)period.Period12 * 7);
 				iCountColumn++;
 			}
 			if (period.Period13 != null)
@@ -183,7 +183,7 @@ namespace Lorrania.WorkOrders
 				colPeriod13.Width = DataGridLength.Auto;
 				mpsDataGrid.Columns.Insert(iCountColumn, colPeriod13);
 				
-				currentDate = currentDate.AddDays((double)((int)period.Period13 * 7));
+				currentDate = currentDate.AddDays((int)period.Period13 * 7);
 				iCountColumn++;
 			}
 			if (period.Period14 != null)
@@ -195,7 +195,7 @@ namespace Lorrania.WorkOrders
 				colPeriod14.Width = DataGridLength.Auto;
 				mpsDataGrid.Columns.Insert(iCountColumn, colPeriod14);
 				
-				currentDate = currentDate.AddDays((double)((int)period.Period14 * 7));
+				currentDate = currentDate.AddDays(period.Period14 * 7);
 				iCountColumn++;
 			}
 			if (period.Period15 != null)
@@ -207,7 +207,7 @@ namespace Lorrania.WorkOrders
 				colPeriod15.Width = DataGridLength.Auto;
 				mpsDataGrid.Columns.Insert(iCountColumn, colPeriod15);
 				
-				currentDate = currentDate.AddDays((double)((int)period.Period15 * 7));
+				currentDate = currentDate.AddDays(period.Period15 * 7);
 				iCountColumn++;
 			}
 			if (period.Period16 != null)
@@ -219,7 +219,7 @@ namespace Lorrania.WorkOrders
 				colPeriod16.Width = DataGridLength.Auto;
 				mpsDataGrid.Columns.Insert(iCountColumn, colPeriod16);
 				
-				currentDate = currentDate.AddDays((double)((int)period.Period16 * 7));
+				currentDate = currentDate.AddDays(period.Period16 * 7);
 				iCountColumn++;
 			}
 			if (period.Period17 != null)
@@ -231,7 +231,7 @@ namespace Lorrania.WorkOrders
 				colPeriod17.Width = DataGridLength.Auto;
 				mpsDataGrid.Columns.Insert(iCountColumn, colPeriod17);
 				
-				currentDate = currentDate.AddDays((double)((int)period.Period17 * 7));
+				currentDate = currentDate.AddDays(period.Period17 * 7);
 				iCountColumn++;
 			}
 			if (period.Period18 != null)
@@ -243,7 +243,7 @@ namespace Lorrania.WorkOrders
 				colPeriod18.Width = DataGridLength.Auto;
 				mpsDataGrid.Columns.Insert(iCountColumn, colPeriod18);
 				
-				currentDate = currentDate.AddDays((double)((int)period.Period18 * 7));
+				currentDate = currentDate.AddDays(period.Period18 * 7);
 				iCountColumn++;
 			}
 			if (period.Period19 != null)
@@ -255,7 +255,7 @@ namespace Lorrania.WorkOrders
 				colPeriod19.Width = DataGridLength.Auto;
 				mpsDataGrid.Columns.Insert(iCountColumn, colPeriod19);
 				
-				currentDate = currentDate.AddDays((double)((int)period.Period19 * 7));
+				currentDate = currentDate.AddDays(period.Period19 * 7);
 				iCountColumn++;
 			}
 			if (period.Period20 != null)
@@ -267,7 +267,7 @@ namespace Lorrania.WorkOrders
 				colPeriod20.Width = DataGridLength.Auto;
 				mpsDataGrid.Columns.Insert(iCountColumn, colPeriod20);
 				
-				currentDate = currentDate.AddDays((double)((int)period.Period20 * 7));
+				currentDate = currentDate.AddDays(period.Period20 * 7);
 				iCountColumn++;
 			}
 			if (period.Period21 != null)
@@ -279,7 +279,7 @@ namespace Lorrania.WorkOrders
 				colPeriod21.Width = DataGridLength.Auto;
 				mpsDataGrid.Columns.Insert(iCountColumn, colPeriod21);
 				
-				currentDate = currentDate.AddDays((double)((int)period.Period21 * 7));
+				currentDate = currentDate.AddDays(period.Period21 * 7);
 				iCountColumn++;
 			}
 			if (period.Period22 != null)
@@ -291,7 +291,7 @@ namespace Lorrania.WorkOrders
 				colPeriod22.Width = DataGridLength.Auto;
 				mpsDataGrid.Columns.Insert(iCountColumn, colPeriod22);
 				
-				currentDate = currentDate.AddDays((double)((int)period.Period22 * 7));
+				currentDate = currentDate.AddDays(period.Period22 * 7);
 				iCountColumn++;
 			}
 			if (period.Period23 != null)
@@ -303,7 +303,7 @@ namespace Lorrania.WorkOrders
 				colPeriod23.Width = DataGridLength.Auto;
 				mpsDataGrid.Columns.Insert(iCountColumn, colPeriod23);
 				
-				currentDate = currentDate.AddDays((double)((int)period.Period23 * 7));
+				currentDate = currentDate.AddDays(period.Period23 * 7);
 				iCountColumn++;
 			}
 			if (period.Period24 != null)
@@ -315,7 +315,7 @@ namespace Lorrania.WorkOrders
 				colPeriod24.Width = DataGridLength.Auto;
 				mpsDataGrid.Columns.Insert(iCountColumn, colPeriod24);
 				
-				currentDate = currentDate.AddDays((double)((int)period.Period24 * 7));
+				currentDate = currentDate.AddDays(period.Period24 * 7);
 				iCountColumn++;
 			}
 			if (period.Period25 != null)
@@ -327,7 +327,7 @@ namespace Lorrania.WorkOrders
 				colPeriod25.Width = DataGridLength.Auto;
 				mpsDataGrid.Columns.Insert(iCountColumn, colPeriod25);
 				
-				currentDate = currentDate.AddDays((double)((int)period.Period25 * 7));
+				currentDate = currentDate.AddDays(period.Period25 * 7);
 				iCountColumn++;
 			}
 			if (period.Period26 != null)
@@ -339,7 +339,7 @@ namespace Lorrania.WorkOrders
 				colPeriod26.Width = DataGridLength.Auto;
 				mpsDataGrid.Columns.Insert(iCountColumn, colPeriod26);
 				
-				currentDate = currentDate.AddDays((double)((int)period.Period26 * 7));
+				currentDate = currentDate.AddDays(period.Period26 * 7);
 				iCountColumn++;
 			}
 

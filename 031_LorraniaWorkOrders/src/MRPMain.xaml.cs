@@ -647,11 +647,11 @@ namespace Lorrania.WorkOrders
             if (report.Name == "SOInvProductionReqReport") {
                 Parameter parameter = report.Parameters["StartDate"];
                 DateTime? startDate = this.searchDateRangePicker.StartDate.Value;
-                parameter.Value = (object)this.searchDateRangePicker.StartDate.Value.ToShortDateString();
+                parameter.Value = this.searchDateRangePicker.StartDate.Value.ToShortDateString();
 
                 parameter = report.Parameters["EndDate"];
                 DateTime? endDate = this.searchDateRangePicker.EndDate.Value;
-                parameter.Value = (object)this.searchDateRangePicker.EndDate.Value.ToShortDateString();
+                parameter.Value = this.searchDateRangePicker.EndDate.Value.ToShortDateString();
             }
         }
 

@@ -293,7 +293,7 @@ namespace Lorrania.WorkOrders
 
         protected override bool ConfirmSave()
         {
-            return (bool)UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("Common", "SaveConfirmationDialogMessage"));
+            return UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("Common", "SaveConfirmationDialogMessage"));
         }
 
         protected override bool ValidateSaveData()

@@ -961,7 +961,7 @@ namespace Lorrania.WorkOrders
             _masterRouter.Division                      = UserContext.CurrentDivision;
             _masterRouter.EngineeringChange             = false;
             _masterRouter.LastChangedDateStamp          = DateTime.Now;
-            _masterRouter.RouterType                    = (byte)0;
+            _masterRouter.RouterType                    = 0;
             _masterRouter.RouterStatus                  = CachedData.RouterStatusList.Where(rs => rs.Code == "002").FirstOrDefault();
             _masterRouter.User1                         = UserContext.CurrentUser;
             

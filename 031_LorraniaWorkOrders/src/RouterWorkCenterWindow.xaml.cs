@@ -138,7 +138,7 @@ namespace Lorrania.WorkOrders
 
       if (_routerWorkCenterManager != null)
       {
-        List<RouterWorkCenter> fullList = _routerWorkCenterManager.FindByRouterId((int)_router.Id, FindByRouterTypeId.ByRouting);
+        List<RouterWorkCenter> fullList = _routerWorkCenterManager.FindByRouterId(_router.Id, FindByRouterTypeId.ByRouting);
 
         if (fullList != null)
         {
@@ -611,7 +611,7 @@ namespace Lorrania.WorkOrders
 
     protected override void EndSaveData()
     {
-      this.RouterWorkCenterList = _routerWorkCenterManager.FindByRouterId((int)_router.Id, FindByRouterTypeId.ByRouting);
+      this.RouterWorkCenterList = _routerWorkCenterManager.FindByRouterId(_router.Id, FindByRouterTypeId.ByRouting);
     }
 
     protected override void ResetData()
@@ -813,7 +813,7 @@ namespace Lorrania.WorkOrders
       }
       else if ((existData as RouterWorkCenter) != null && _routerWorkCenterManager != null)
       {
-        workingData = _routerWorkCenterManager.FindById(((RouterWorkCenter)existData).Id) as RouterWorkCenter;
+        workingData = _routerWorkCenterManager.FindById(((RouterWorkCenter)existData).Id);
       }
 
       return workingData;
@@ -892,7 +892,7 @@ namespace Lorrania.WorkOrders
       if (workCenter != null)
       {
         // valores que dependen de WorkCenter
-        this.RouterWorkCenter.LagTime = workCenter.LagTime == null ? null : (decimal?)workCenter.LagTime;
+        this.RouterWorkCenter.LagTime = workCenter.LagTime == null ? null : workCenter.LagTime;
         RouterWorkCenter.MinutesPerPart = workCenter.MinutesPerPart != null
           ? workCenter.MinutesPerPart
           : 0;
@@ -1256,7 +1256,7 @@ namespace Lorrania.WorkOrders
           this.RouterWorkCenter.RouterWorkCenterMachineList.Count == 0)
       {
         List<RouterWorkCenterMachine> machineList = 
-          _routerWorkCenterMachineManager.FindByRouterWorkCenterId((int)this.RouterWorkCenter.Id);
+          _routerWorkCenterMachineManager.FindByRouterWorkCenterId(RouterWorkCenter.Id);
      
         if (machineList != null)
         {

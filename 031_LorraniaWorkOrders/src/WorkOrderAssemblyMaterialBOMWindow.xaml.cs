@@ -755,7 +755,7 @@ namespace Lorrania.WorkOrders
             {
                 WorkOrderAssembly.BlankWidth = width;
                 WorkOrderAssembly.BlankLength = length;
-                WorkOrderAssembly.PartsPerBlank = (decimal?)partPerBlank;
+                WorkOrderAssembly.PartsPerBlank = partPerBlank;
 
                 ChangeEditStatus();
             }

@@ -334,7 +334,7 @@ namespace Lorrania.WorkOrders
 				
 				_searchCriteria.DateRangeFrom = Convert.ToDateTime(base.FilterCriteria.Criteria06);
 				_searchCriteria.DateRangeTo = Convert.ToDateTime(base.FilterCriteria.Criteria07);
-				_searchCriteria.WorkOrderBOMDateOptionsEnum = (WorkOrderBOMDateOptionsEnum)Enum.Parse(typeof(WorkOrderBOMDateOptionsEnum), (string)base.FilterCriteria.Criteria08);
+				_searchCriteria.WorkOrderBOMDateOptionsEnum = (WorkOrderBOMDateOptionsEnum)Enum.Parse(typeof(WorkOrderBOMDateOptionsEnum), FilterCriteria.Criteria08);
 
 				if(Convert.ToInt32(base.FilterCriteria.Criteria09) > 0)
 					_searchCriteria.Division = CachedData.DivisionList.Where(w => w.Id == Convert.ToInt32(base.FilterCriteria.Criteria09)).FirstOrDefault();
@@ -347,10 +347,10 @@ namespace Lorrania.WorkOrders
 				if(Convert.ToInt32(base.FilterCriteria.Criteria12) > 0)
 					_searchCriteria.ItemType = CachedData.ItemTypeList.Where(w => w.Id == Convert.ToInt32(base.FilterCriteria.Criteria12)).FirstOrDefault();
 				
-				_searchCriteria.WO4WorkOrderReportReleasedOptionsEnum = (WorkOrderReleasedOptionsEnum)Enum.Parse(typeof(WorkOrderReleasedOptionsEnum), (string)base.FilterCriteria.Criteria13);
-				_searchCriteria.WorkOrderBOMSortOptionsOneEnum = (WorkOrderBOMSortOptionsEnum)Enum.Parse(typeof(WorkOrderBOMSortOptionsEnum), (string)base.FilterCriteria.Criteria14);
-				_searchCriteria.WorkOrderBOMSortOptionsTwoEnum = (WorkOrderBOMSortOptionsEnum)Enum.Parse(typeof(WorkOrderBOMSortOptionsEnum), (string)base.FilterCriteria.Criteria15);
-				_searchCriteria.WorkOrderBOMSortOptionsThreeEnum = (WorkOrderBOMSortOptionsEnum)Enum.Parse(typeof(WorkOrderBOMSortOptionsEnum), (string)base.FilterCriteria.Criteria16);
+				_searchCriteria.WO4WorkOrderReportReleasedOptionsEnum = (WorkOrderReleasedOptionsEnum)Enum.Parse(typeof(WorkOrderReleasedOptionsEnum), FilterCriteria.Criteria13);
+				_searchCriteria.WorkOrderBOMSortOptionsOneEnum = (WorkOrderBOMSortOptionsEnum)Enum.Parse(typeof(WorkOrderBOMSortOptionsEnum), FilterCriteria.Criteria14);
+				_searchCriteria.WorkOrderBOMSortOptionsTwoEnum = (WorkOrderBOMSortOptionsEnum)Enum.Parse(typeof(WorkOrderBOMSortOptionsEnum), FilterCriteria.Criteria15);
+				_searchCriteria.WorkOrderBOMSortOptionsThreeEnum = (WorkOrderBOMSortOptionsEnum)Enum.Parse(typeof(WorkOrderBOMSortOptionsEnum), FilterCriteria.Criteria16);
 
 				SetFilterForm();
 			}

@@ -41,7 +41,7 @@ namespace Lorrania.WorkOrders.Scheduling.WhiteBoardControls {
                 do {
                     priorHandler = this._departmentListViewItemSelected;
                     newHandler = ((DepartmentListViewItemSelectedDelegate)(System.Delegate.Combine(priorHandler, value)));
-                } while ((object)(System.Threading.Interlocked.CompareExchange(ref this._departmentListViewItemSelected, newHandler, priorHandler)) != (object)(priorHandler));
+                } while (System.Threading.Interlocked.CompareExchange(ref this._departmentListViewItemSelected, newHandler, priorHandler) != (object)(priorHandler));
             }
             remove {
                 DepartmentListViewItemSelectedDelegate priorHandler;
@@ -49,7 +49,7 @@ namespace Lorrania.WorkOrders.Scheduling.WhiteBoardControls {
                 do {
                     priorHandler = this._departmentListViewItemSelected;
                     newHandler = ((DepartmentListViewItemSelectedDelegate)(System.Delegate.Remove(priorHandler, value)));
-                } while ((object)(System.Threading.Interlocked.CompareExchange(ref this._departmentListViewItemSelected, newHandler, priorHandler)) != (object)(priorHandler));
+                } while (System.Threading.Interlocked.CompareExchange(ref this._departmentListViewItemSelected, newHandler, priorHandler) != (object)(priorHandler));
             }
         }
         

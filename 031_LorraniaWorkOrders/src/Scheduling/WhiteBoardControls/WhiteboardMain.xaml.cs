@@ -592,7 +592,7 @@ namespace Lorrania.WorkOrders.Scheduling.WhiteBoardControls
                 if (task.GetType().Equals(typeof(ScheduleGanttTask)))
                 {
                     ScheduleGanttTask schedTask = task as ScheduleGanttTask;
-                    scheduleDetailList.Add((ScheduleDetail)schedTask.ScheduleDetail);
+                    scheduleDetailList.Add(schedTask.ScheduleDetail);
                 }
             }
 
