@@ -234,7 +234,7 @@ namespace Atom.Report
                             // Integers are limited to 1–100. The spin value is converted back to
                             // int before it is stored.
                             var sc = new SpinControl() { Min = 1, Max = 100, IsLength = false, Step = 1, Value = Converter.Convert<int>(item.Get(meta.Prop)), HorizontalAlignment = HorizontalAlignment.Stretch };
-                            sc.ValueChanged += (a, b) => { var tag = (Tuple<RItem, EProp>)sc.Tag; tag.Item1.Set(tag.Item2, (int)Converter.Convert<int>( sc.Value)); };
+                            sc.ValueChanged += (a, b) => { var tag = (Tuple<RItem, EProp>)sc.Tag; tag.Item1.Set(tag.Item2, Converter.Convert<int>(sc.Value)); };
                             control = sc;
                         }
                         break;

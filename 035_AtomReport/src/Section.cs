@@ -85,7 +85,7 @@ namespace Atom.Report
 		  else
 			coll.ForEach(x => Items.Remove(x));
 		  r.mUndoStack.Commit(string.Empty, (x) => {
-			PropertyGrid.It.Inspect((RItem)null);
+			PropertyGrid.It.Inspect(null);
 			// On undo or redo, item visuals (those tagged with an RItem) are removed and rebuilt
 			// from Items; other children of the canvas are kept.
 			for (int i = Canvas.Children.Count - 1; i >= 0; i--)

@@ -38,7 +38,7 @@ namespace Atom.Report
             mnCol = nCol;
 
             // Record coordinates
-            var cols = (List<ColumnInfo>)mTable.ColumnSet;
+            var cols = mTable.ColumnSet;
             // Column widths are scaled to the canvas width, e.g. widths 1,1,2 on a 200-wide canvas
             // give borders 0,50,100,200.
             double totalwidth = cols.Sum(a => a.Width), factor = canvas.Width / totalwidth;
@@ -89,7 +89,7 @@ namespace Atom.Report
                     mCanvas.Children.Remove(mLine);
                     if (state == DragState.DragEnd)
                     {
-                        var cols = (List<ColumnInfo>)mTable.ColumnSet;
+                        var cols = mTable.ColumnSet;
                         // Widths are written back in canvas units; the total equals the canvas
                         // width, not the old total.
                         for (int i = 0; i < cols.Count; i++)

@@ -437,7 +437,7 @@ namespace Atom.Report
       int column = GetDividerHit( canvas );
       if( column != -1 )
       {
-        ((IWidget) new TableColumnDragger( (TableRItem) canvas.Tag, canvas, column )).Attach( canvas );
+                new TableColumnDragger((TableRItem)canvas.Tag, canvas, column).Attach( canvas );
         e.Handled = true;
       }
     }
