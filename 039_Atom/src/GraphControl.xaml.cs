@@ -474,7 +474,7 @@ namespace Atom
             bool hadMarks = ells.Any();
             for (int i = ells.Count() - 1; i >= 0; i--) mCanvas.Children.Remove(ells.ElementAt(i));
 
-            Polyline pl = pline as Polyline;
+            Polyline pl = pline;
             pl.Points = TransformPoints(pts);
 
             if (hadMarks) MarkPoints(pl, pts);
