@@ -160,8 +160,8 @@ namespace VisualQueryBuilder.SqlQueryParser
 
         private static bool FieldRecordEqual(BuilderFieldRecord rec, string str)
         {
-            var recparts = ((IEnumerable<string>)str.Split('.')).Reverse();
-            var otherparts = ((IEnumerable<string>)rec.FieldName.Split('.')).Reverse();
+            var recparts = str.Split('.').Reverse();
+            var otherparts = rec.FieldName.Split('.').Reverse();
             while (recparts.Count() > 0 && otherparts.Count() > 0)
             {
                 if (recparts.First().ToUpper() != otherparts.First().ToUpper())
