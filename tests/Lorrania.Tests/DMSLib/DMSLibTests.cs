@@ -53,7 +53,7 @@ namespace Lorrania.Tests.DMSLib
             row.Extra = 2.5;
             Assert.Equal(2.5, bags[0].Get<double>("extra"));
             Assert.Contains("Extra", bags[0].GetDynamicMemberNames());
-            Assert.Throws<Microsoft.CSharp.RuntimeBinder.RuntimeBinderException>(() => (object)row.Nothing);
+            Assert.Throws<Microsoft.CSharp.RuntimeBinder.RuntimeBinderException>(() => row.Nothing);
         }
 
         [Fact]
