@@ -1,20 +1,22 @@
 using System.Windows;
-using Lorrania.BusinessObjects.Enums;
-using Lorrania.Controls;
 using Lorrania.Invoices.UIManager;
+
 
 namespace Lorrania.Invoices.Controls.Buttons
 {
-    public partial class InvoiceWindowButton : LorraniaUserControl
+    /// <summary>
+    /// Логика взаимодействия для ManifestWindowButton.xaml
+    /// </summary>
+    public partial class ManifestWindowButton
     {
-        public InvoiceWindowButton()
+        public ManifestWindowButton()
         {
             InitializeComponent();
         }
 
-        private void InvoiceWindowButtonDropDown_Click(object sender, RoutedEventArgs e)
+        private void ManifestWindowButtonDropDown_Click(object sender, RoutedEventArgs e)
         {
-            UIManager.UIManager.ShowInvoiceWindow(InvoiceMode.Normal);
+            UIManager.UIManager.ShowManifestWindow();
         }
     }
 }
