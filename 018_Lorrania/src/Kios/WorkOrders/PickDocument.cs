@@ -1,293 +1,89 @@
+using System;
 using System.Collections.Generic;
-using Lorrania.BusinessObjects;
-using Lorrania.Client.UIManager;
-using Lorrania.Resources;
-using MelnoDex;
-
+using System.Text;
 
 namespace Lorrania.Kios.WorkOrders
 {
     public class PickDocument
     {
+        public Lorrania.BusinessObjects.DocumentType DocumentType { get; set; }
+        public Lorrania.BusinessObjects.Item Item { get; set; }
+        public string LotNumber { get; set; }
+        public string FileLocation { get; set; }
+        public string Comments { get; set; }
+        public string Revision { get; set; }
+        public bool? Active { get; set; }
+        public bool? PrintWithWorkOrder { get; set; }
+        public bool? PrintWithPackingSlip { get; set; }
+        public string ApprovedBy { get; set; }
+        public DateTime? ApprovalDate { get; set; }
+        public DateTime? CreateDate { get; set; }
 
-        public Document Document
+        public bool IsLorraniaFile { get; set; }
+        public bool IsDocument { get; set; }
+        public MelnoDex.LorraniaFile LorraniaFile { get; set; }
+        public Lorrania.BusinessObjects.Document Document { get; set; }
+
+        public static PickDocument Convert(Lorrania.BusinessObjects.Document document)
         {
-            get;
-            set;
+            PickDocument doc = new PickDocument();
+            doc.Document = document;
+            doc.IsDocument = true;
+            doc.DocumentType = document.DocumentType;
+            doc.Item = document.Item;
+            doc.LotNumber = document.LotNumber;
+            doc.FileLocation = document.URL;
+            doc.Comments = document.Comments;
+            doc.Revision = document.Revision;
+            doc.Active = document.Active;
+            doc.PrintWithWorkOrder = document.PrintWithWorkOrder;
+            doc.PrintWithPackingSlip = document.PrintWithPackingSlip;
+            if (document.ApprovedBy != null)
+                doc.ApprovedBy = document.ApprovedBy.FullName;
+            doc.ApprovalDate = document.ApprovalDate;
+            doc.CreateDate = document.CreateDate;
+
+            return doc;
         }
 
-        public LorraniaFile LorraniaFile
+        public static PickDocument Convert(MelnoDex.LorraniaFile lorraniaFile)
         {
-            get;
-            set;
+            PickDocument doc = new PickDocument();
+            doc.LorraniaFile = lorraniaFile;
+            doc.IsLorraniaFile = true;
+            doc.FileLocation = "LORRANIA Dashboard: " + lorraniaFile.Name;
+            doc.Comments = lorraniaFile.Comment;
+            if (lorraniaFile.LorraniaVersion != null && lorraniaFile.LorraniaVersion.VersionNumber != null)
+                doc.Revision = lorraniaFile.LorraniaVersion.VersionNumber.ToString();
+            doc.Active = null;
+            doc.PrintWithWorkOrder = null;
+            doc.PrintWithPackingSlip = null;
+            doc.CreateDate = lorraniaFile.CreatedTime;
+
+            return doc;
+
         }
 
-        public PickDocument()
-        { }
-
-        public PickDocument(Document document)
+        public static void ToList(List<PickDocument> pickDocumentList, List<Lorrania.BusinessObjects.Document> documentList)
         {
-            Document = document;
-            
-        }
-
-        public PickDocument(LorraniaFile lorraniaFile)
-        {
-            LorraniaFile = lorraniaFile;
-        }
-
-        public static void ToList(List<PickDocument> list, List<Document> docs)
-        {
-            if (docs != null)
+            if (documentList != null)
             {
-                foreach (Document d in docs)
+                foreach (Lorrania.BusinessObjects.Document item in documentList)
                 {
-                    list.Add(new PickDocument(d));
+                    pickDocumentList.Add(PickDocument.Convert(item));
                 }
             }
         }
 
-        public static void ToList(List<PickDocument> list, List<LorraniaFile> files)
+        public static void ToList(List<PickDocument> pickDocumentList, List<MelnoDex.LorraniaFile> lorraniaFileList)
         {
-            if (files != null)
+            if (lorraniaFileList != null)
             {
-                foreach (LorraniaFile f in files)
+                foreach (MelnoDex.LorraniaFile item in lorraniaFileList)
                 {
-                    list.Add(new PickDocument(f));
+                    pickDocumentList.Add(PickDocument.Convert(item));
                 }
             }
         }
-
-        public string DocumentType
-        {
-            get
-            {
-                if (Document != null)
-                {
-                    return Document.DocumentType.Description;
-                }
-                else
-                {
-                    return LorraniaGUILanguage.GetGUIText("PickDocument", "LorraniaDashboardFileDescription");
-                }
-            }
-        }
-
-        public string FileLocation
-        {
-            get
-            {
-                if (Document != null)
-                {
-                    return Document.URL;
-                }
-                else
-                {
-                    return LorraniaFile.RelativePath;
-                }
-            }
-        }
-
-        public string Comments
-        {
-            get
-            {
-                if (Document != null)
-                {
-                    return Document.Comments;
-                }
-                else
-                {
-                    return LorraniaFile.Comments;
-                }
-            }
-        }
-
-        public string Revision
-        {
-            get
-            {
-                if (Document != null)
-                {
-                    return Document.Revision;
-                }
-                else
-                {
-                    return LorraniaFile.Version;
-                }
-            }
-        }
-
-        public bool Active
-        {
-            get
-            {
-                if (Document != null)
-                {
-                    return Document.Active;
-                }
-                else
-                {
-                    return true;
-                }
-            }
-        }
-
-        public bool PrintWithWorkOrder
-        {
-            get
-            {
-                if (Document != null)
-                {
-                    return Document.PrintWithWorkOrder;
-                }
-                else
-                {
-                    return false;
-                }
-            }
-        }
-
-        public bool PrintWithPackingSlip
-        {
-            get
-            {
-                if (Document != null)
-                {
-                    return Document.PrintWithPackingSlip;
-                }
-                else
-                {
-                    return false;
-                }
-            }
-            
-        }
-
-       
-        public string ApprovedBy
-        {
-            get
-            {
-                if (Document != null)
-                {
-                    return Document.ApprovedBy;
-                }
-                else
-                {
-                    return LorraniaFile.ApprovedBy;
-                }
-            }
-           
-        }
-
-        public string ApprovedDate
-        {
-            get
-            {
-                if (Document != null)
-                {
-                    return Document.ApprovalDate.ToShortDateString();
-                }
-                else
-                {
-                    return LorraniaFile.ApprovalDate.ToShortDateString();
-                }
-            }
-           
-        }
-
-        public string CreateDate
-        {
-            get
-            {
-                if (Document != null)
-                {
-                    return Document.AuditData.TransactionDateTime.ToShortDateString();
-                }
-                else
-                {
-                    return LorraniaFile.CreationDate.ToShortDateString();
-                }
-            }
-        }
-
-        public string LotNumber
-        {
-            get
-            {
-                if (Document != null)
-                {
-                    if (Document.SupplierLot != null)
-                    {
-                        return Document.SupplierLot.LotNumber;
-                    }
-                    else
-                    {
-                        return string.Empty;
-                    }
-                    
-                }
-                else
-                {
-                    return string.Empty;
-                }
-            }
-        }
-
-        public string PartNumber
-        {
-            get
-            {
-                if (Document != null)
-                {
-                    if (Document.Item != null)
-                    {
-                        return Document.Item.PartNumber;
-                    }
-                    else
-                    {
-                        return string.Empty;
-                    }
-
-                }
-                else
-                {
-                    return LorraniaFile.Item.PartNumber;
-                }
-            }
-        }
-
-        public bool IsLorraniaFile
-        {
-            get
-            {
-                if (LorraniaFile == null)
-                {
-                    return false;
-                }
-                else
-                {
-                    return true;
-                }
-            }
-        }
-
-        public bool IsDocument
-        {
-            get
-            {
-                if (Document == null)
-                {
-                    return false;
-                }
-                else
-                {
-                    return true;
-                }
-            }
-        }
-
-      
     }
 }
