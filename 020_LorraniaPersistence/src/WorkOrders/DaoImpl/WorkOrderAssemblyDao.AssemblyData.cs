@@ -10,7 +10,7 @@ namespace Lorrania.Persistence.WorkOrders.DaoImpl
 {
     /// <summary>
     /// The flattened assembly rows (WorkOrderAssemblyData) for the scheduling screens and the kiosk
-    /// labor collection, read with the select and join strings of WorkOrderAssemblyDao.2, and the
+    /// labor collection, read with the select and join strings of WorkOrderAssemblyDao.LaborAndBillOfMaterial, and the
     /// sequence update of the work order screen.
     /// </summary>
     public partial class WorkOrderAssemblyDao
