@@ -1,6 +1,6 @@
 namespace Lorrania.PurchaseOrders.Report.Design
 {
-    /// <summary>Plain layout of the request for quote of a purchase order to its suppliers (PurchaseOrder.xaml.cs).</summary>
+    /// <summary>Plain layout of the request for quote of a purchase order to its suppliers (PurchaseOrderMain.OpenSaveAndReport.xaml.cs).</summary>
     public class EmailRFQReport : Lorrania.Controls.LorraniaReportLayout
     {
         public EmailRFQReport() : base("REQUEST FOR QUOTE")

@@ -1,6 +1,6 @@
 namespace Lorrania.PurchaseOrders.Report.Design
 {
-    /// <summary>Plain layout of a purchase order (PurchaseOrder.xaml.cs prints a list of one PurchaseOrder after CreateReportData).</summary>
+    /// <summary>Plain layout of a purchase order (PurchaseOrderMain.OpenSaveAndReport.xaml.cs prints a list of one PurchaseOrder after CreateReportData).</summary>
     public class HomeCurrencyBlanketPurchaseOrderReport : Lorrania.Controls.LorraniaReportLayout
     {
         public HomeCurrencyBlanketPurchaseOrderReport() : base("BLANKET PURCHASE ORDER")
