@@ -17,7 +17,7 @@ using Lorrania.Services.Maintenance.Service;
 namespace Lorrania.Quoting
 {
     /// <summary>
-    /// The quote window's handlers that Quote.7 wires (item and quote search, add and delete of a
+    /// The quote window's handlers that Quote.LayoutBuilder wires (item and quote search, add and delete of a
     /// quote, customer and salesperson, the quote tree) and the edit, recalculate and save steps the
     /// other pieces call.
     /// </summary>

@@ -532,7 +532,8 @@ namespace Lorrania.Quoting {
 		#endregion
 
 // A second data and handler layer over a view model and types that exist nowhere (RequestForQuoteListViewModel,
-// PickUpTicket, CustomerOrProspect, Service.Cache); each handler it repeats is built from .5-.7.
+// PickUpTicket, CustomerOrProspect, Service.Cache); each handler it repeats is built from the
+// OpenSaveAndReport, StatusAndLines and ProjectAndQuoteTab pieces.
 #if FOREIGN_VIEW_MODEL_LAYER
 		#region Data Access
 
