@@ -23,7 +23,6 @@ using Lorrania.Services.Accounting.Service;
 using Lorrania.Persistence.AccountingParameters;
 using Lorrania.Maintenance.UIManager;
 using Lorrania.Resources;
-using System.Windows.Data;
 using SupplierCenterShowTypeEnum = Lorrania.BusinessObjects.Enums.AccountingDictionary.SupplierCenterShowTypeEnum;
 
 namespace Lorrania.Accounting

@@ -20,9 +20,6 @@ using Lorrania.Resources;
 using Lorrania.Services;
 using Lorrania.Services.Maintenance.Service;
 using Lorrania.Services.PurchaseOrders.Service;
-using Lorrania.Client.Controls;
-using Lorrania.Client.Util;
-using Lorrania.Services.Maintenance.Service;
 using Lorrania.Services.WorkOrders.Service;
 
 namespace Lorrania.Client.CreateWindows

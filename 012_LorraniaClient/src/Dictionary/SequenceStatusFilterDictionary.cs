@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Windows;
-using System.Collections.Generic;
 
 using Lorrania.Resources;
 using Lorrania.BusinessObjects.Enums;
