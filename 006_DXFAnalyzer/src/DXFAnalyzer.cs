@@ -262,8 +262,9 @@ namespace DXFAnalyzer
 							Id = Value;
 						break;
 					case "70":
-						// Closed comes from the low bit of group 70.
-						Closed = ((Convert.ToInt32(Value) & 0x1) == 0x1);
+						// Closed comes from the low bit of the header's group 70; vertex flags are ignored.
+						if (PtNumber == 0)
+							Closed = ((Convert.ToInt32(Value) & 0x1) == 0x1);
 						break;
 					case "10":
 						PtX = Convert.ToDouble(Value);

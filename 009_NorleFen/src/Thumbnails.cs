@@ -284,7 +284,7 @@ namespace NorleFen
 							if(typ>=2 && typ<=4)
 							{
 								v0 = ReadPOINT(stm);
-								if( pass!=1 ) sig.AppendFormat(" {0} {1}", typ, Math.Round(v0.X,4), Math.Round(v0.Y,4));
+								if( pass!=1 ) sig.AppendFormat(" {0} {1}", Math.Round(v0.X,4), Math.Round(v0.Y,4));
 							}
 						}
 	            		firstring = false;

@@ -300,8 +300,8 @@ namespace NorleFen {
 				req.UseBinary = true;
 				req.KeepAlive = false;
 				using (var f = File.OpenRead(strCodeFile)) {
+					req.ContentLength = f.Length;
 					using (var stream = req.GetRequestStream()) {
-						req.ContentLength = f.Length;
 						f.CopyTo(stream);
 					}
 				}

@@ -1349,15 +1349,9 @@ public class WorkOrderTotal : BusinessEntityBase, global::System.ComponentModel.
                 actual = (decimal) this.HardwareCosts;
             }
             decimal estimated = new decimal(0);
-            // Unlike the other Variance properties, the estimate is read only when the actual
-            // hardware cost is non-zero. With actual 0 or null and an estimate of 300 the result
-            // is 0, not -300. Actual 100 with the same estimate gives -200.
-            if (actual != new decimal(0))
+            if (this.HardwareCostsEstimated != null)
             {
-                if (this.HardwareCostsEstimated != null)
-                {
-                    estimated = (decimal) this.HardwareCostsEstimated;
-                }
+                estimated = (decimal) this.HardwareCostsEstimated;
             }
             return (actual - estimated);
         }
@@ -1474,8 +1468,7 @@ public class WorkOrderTotal : BusinessEntityBase, global::System.ComponentModel.
         get
         {
             // Adds material, hardware, outside processing and product costs, each null taken as
-            // zero. For example, 1000 + 250 + null + 400 gives 1650. Hardware is always included
-            // here, even where VarianceHardwareCosts would skip its estimate.
+            // zero. For example, 1000 + 250 + null + 400 gives 1650.
             decimal materialCosts = new decimal(0);
             if (this.MaterialCosts != null)
             {

@@ -215,20 +215,20 @@ namespace Lorrania.BusinessObjects
 				
 		public MachineMaintenanceCycleType CycleRepeatType
         {
-            get { return MachineMaintenanceCycleType2; }
-            set { MachineMaintenanceCycleType2 = value; }
+            get { return MachineMaintenanceCycleType1; }
+            set { MachineMaintenanceCycleType1 = value; }
         }
 				
 		public MachineMaintenanceCycleType CycleDueByType
         {
-            get { return MachineMaintenanceCycleType; }
-            set { MachineMaintenanceCycleType = value; }
+            get { return MachineMaintenanceCycleType2; }
+            set { MachineMaintenanceCycleType2 = value; }
         }
 				
 		public MachineMaintenanceCycleType CycleEstimateDownTimeType
         {
-            get { return MachineMaintenanceCycleType1; }
-            set { MachineMaintenanceCycleType1 = value; }
+            get { return MachineMaintenanceCycleType; }
+            set { MachineMaintenanceCycleType = value; }
         }
 				
 		/// <summary>

@@ -1866,7 +1866,7 @@ namespace Lorrania.BusinessObjects
             this.InternalWorker= machineMaintenanceScheduleRequest.InternalWorker;
             this.LastRunDateTime= machineMaintenanceScheduleRequest.LastRunDateTime;
             this.Machine= machineMaintenanceScheduleRequest.Machine;
-            this.MachineMaintenanceCycleType= machineMaintenanceScheduleRequest.MachineMaintenanceCycleType;
+            this.MachineMaintenanceCycleType= machineMaintenanceScheduleRequest.CycleDueByType;
             this.MachineMaintenancePriority= machineMaintenanceScheduleRequest.MachineMaintenancePriority;
             this.MachineMaintenanceReminder= machineMaintenanceScheduleRequest.MachineMaintenanceReminder;
             this.MachineMaintenanceScheduleWorkOrderStatusFK=1;

@@ -48,8 +48,8 @@ namespace Lorrania.Controls
             TabControl tc = this.Parent as TabControl;
             if (tc != null)
             {
-                tc.Items.Remove(this);
                 this.RaiseEvent(new RoutedEventArgs(LorraniaCloseableTabItem.ClosedTabEvent, this));
+                tc.Items.Remove(this);
             }
         }
     }

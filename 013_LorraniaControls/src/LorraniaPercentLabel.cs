@@ -19,20 +19,24 @@ namespace Lorrania.Controls
             if (_isProcessing) return;
 
             _isProcessing = true;
-
-            string valueContent = newContent == null ? string.Empty : newContent.ToString();
-            if (valueContent != string.Empty)
+            try
             {
-                decimal val = Convert.ToDecimal(valueContent);
-                if (val > 1.0009m) val = val / 100;
-                Content = val.ToString("P");
+                string valueContent = newContent == null ? string.Empty : newContent.ToString();
+                if (valueContent != string.Empty)
+                {
+                    decimal val = Convert.ToDecimal(valueContent);
+                    if (val > 1.0009m) val = val / 100;
+                    Content = val.ToString("P");
+                }
+                else
+                {
+                    Content = string.Empty;
+                }
             }
-            else
+            finally
             {
-                Content = string.Empty;
+                _isProcessing = false;
             }
-
-            _isProcessing = false;
         }
     }
 }

@@ -1684,6 +1684,10 @@ namespace Lorrania.Invoices
 
             DataView dataView = dataGrid.ItemsSource as DataView;
 
+            // The summary by customer shows a list, which the invoice report does not print.
+            if (dataView == null)
+                return null;
+
             DataTable dataTable = dataView.Table;
 
             dataTable.TableName = "ReportDataTable";

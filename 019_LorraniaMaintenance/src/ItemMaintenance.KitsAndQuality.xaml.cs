@@ -561,7 +561,7 @@ namespace Lorrania.Maintenance
         private void CorrectSaveItemKitData(ref ItemKit itemKit)
         {
             IsProcessing = true;
-            if (itemKit.Item == null)
+            if (itemKit.Kit == null)
             {
                 itemKit.Kit = _itemManager.FindById(Item.Id);
             }

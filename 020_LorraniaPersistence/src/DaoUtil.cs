@@ -11,7 +11,7 @@ namespace Lorrania.Persistence
 {
     public class DaoUtil<T> where T : BusinessEntityBase
     {
-        public static void ReassignObjectByCode(LorraniaDataContext dataContext, T obj, Table<T> table, String code)
+        public static void ReassignObjectByCode(LorraniaDataContext dataContext, ref T obj, Table<T> table, String code)
         {
             if (obj != null)
             {

@@ -11,10 +11,13 @@ namespace Lorrania.BusinessObjects.ImportExport
         {
         }
 
+        public String Name { get; set; }
+        public String Reference { get; set; }
+
         public static String[] Headers = new String[]
         {
             "Name","Name","200",
-            "Reference","TaxCodeReference","200"
+            "Reference","Reference","200"
         };
 
     }

@@ -138,8 +138,7 @@ namespace Lorrania.Client.Calendar
             if (e.Appointment.Subject != null && e.Appointment.Subject != String.Empty)
             {
                 Match m = Regex.Match(e.Appointment.Subject, @"((\d+)[\s])+");
-                int workOrderId;
-                WorkOrder wo = int.TryParse(m.Groups[1].Value, out workOrderId) ? _workOrderManager.FindById(workOrderId) : null;
+                WorkOrder wo = m.Success ? _workOrderManager.FindByWorkOrderNumber(m.Groups[2].Value) : null;
                 if (wo != null)
                 {
                     // Handling ViewSelected EventHandler object and load selected business entity

@@ -141,8 +141,7 @@ namespace Lorrania.Client.Calendar
             if (e.Appointment.Subject != null && e.Appointment.Subject != String.Empty)
             {
                 Match m = Regex.Match(e.Appointment.Subject, @"((\d+)[\s])+");
-                int workOrderId;
-                WorkOrder workOrder = int.TryParse(m.Groups[1].Value, out workOrderId) ? _workOrderManager.FindById(workOrderId) : null;
+                WorkOrder workOrder = m.Success ? _workOrderManager.FindByWorkOrderNumber(m.Groups[2].Value) : null;
 
                 if (workOrder != null)
                 {

@@ -129,7 +129,7 @@ namespace Lorrania.Client.Calendar
             {
                 System.Text.RegularExpressions.Match match = System.Text.RegularExpressions.Regex.Match(e.Appointment.Subject, @"((\d+)[\s])+");
 
-                WorkOrder workOrder = match.Success ? _workOrderManager.FindById(Convert.ToInt32(match.Groups[1].Value)) : null;
+                WorkOrder workOrder = match.Success ? _workOrderManager.FindByWorkOrderNumber(match.Groups[2].Value) : null;
                 if (workOrder != null)
                 {
                     ViewSelected(workOrder);

@@ -1170,9 +1170,9 @@ namespace Lorrania.Client.CreateWindows
 
                 if (itemPartNumber.Length > 0)
                 {
-                    Lorrania.BusinessObjects.Item item = _itemManager.FindByPartNumber(itemPartNumber);
+                    _item = _itemManager.FindByPartNumber(itemPartNumber);
 
-                    if (item == null)
+                    if (_item == null)
                     {
                         this.SearchItem();
                     }

@@ -274,9 +274,13 @@ namespace Lorrania.Client.Documents {
             //////
             this.documentsDataGrid.Name = "PickDocuments";
             this.documentsDataGrid.ShowButtons(this.MaintenancePermission.AccessPrivilege.GetValueOrDefault(), this.MaintenancePermission.ModifyPrivilege.GetValueOrDefault(), this.MaintenancePermission.DeletePrivilege.GetValueOrDefault());
+            this.documentsDataGrid.Add -= new RoutedEventHandler(this.DocumentsDataGrid_Add);
             this.documentsDataGrid.Add += new RoutedEventHandler(this.DocumentsDataGrid_Add);
+            this.documentsDataGrid.CellEditEnding -= new EventHandler<DataGridCellEditEndingEventArgs>(this.SelectLinesDataGrid_CellEditEnding);
             this.documentsDataGrid.CellEditEnding += new EventHandler<DataGridCellEditEndingEventArgs>(this.SelectLinesDataGrid_CellEditEnding);
+            this.documentsDataGrid.Delete -= new RoutedEventHandler(this.DocumentsDataGrid_Delete);
             this.documentsDataGrid.Delete += new RoutedEventHandler(this.DocumentsDataGrid_Delete);
+            this.documentsDataGrid.Edit -= new RoutedEventHandler(this.DocumentsDataGrid_Edit);
             this.documentsDataGrid.Edit += new RoutedEventHandler(this.DocumentsDataGrid_Edit);
 
             this.documentsDataGrid.LoadUserPreferences();

@@ -398,12 +398,12 @@ namespace Lorrania.Client.Search
 						if (_advanceIncludeAllDivisions)
 						{
 							items = _itemManager.FindByCondition(_advanceSearchType, _advanceSearchBy, _advanceSearchAt, searchString, _advanceIncludeArchive,
-																 false, null, maximumResult);
+																 true, null, maximumResult);
 						}
 						else
 						{
 							items = _itemManager.FindByCondition(_advanceSearchType, _advanceSearchBy, _advanceSearchAt, searchString, _advanceIncludeArchive,
-																 true, UserContext.CurrentDivision.Id, maximumResult);
+																 false, UserContext.CurrentDivision.Id, maximumResult);
 						}
 						if (items != null)
 						{

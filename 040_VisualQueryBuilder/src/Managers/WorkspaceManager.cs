@@ -4,6 +4,8 @@ using System.Windows;
 using System.Windows.Controls;
 
 using VisualQueryBuilder.DesignerItems;
+using VisualQueryBuilder.Entities;
+using VisualQueryBuilder.Enums;
 
 namespace VisualQueryBuilder.Managers
 {
@@ -26,6 +28,7 @@ namespace VisualQueryBuilder.Managers
             using (Stream openFileStream = File.Open(filename, FileMode.Open))
             {
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter deserializer = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                deserializer.Binder = new WorkspaceBinder();
                 w = (Workspace)deserializer.Deserialize(openFileStream);
             }
             MainWindow._dc[i] = w.Designer;
@@ -34,5 +37,23 @@ namespace VisualQueryBuilder.Managers
 
         }
 
+        /// <summary>
+        /// Lets a workspace file bring back only the types that SerializeObject writes into it.
+        /// </summary>
+        private sealed class WorkspaceBinder : System.Runtime.Serialization.SerializationBinder
+        {
+            private static readonly Type[] WrittenTypes = { typeof(Workspace), typeof(DesignerCanvas), typeof(BuilderFieldRecord), typeof(ClauseType), typeof(OrderByEnumeration), typeof(string), typeof(double) };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName);
+                Type element = type;
+                while (element != null && element.IsArray)
+                    element = element.GetElementType();
+                if (element == null || Array.IndexOf(WrittenTypes, element) < 0)
+                    throw new System.Runtime.Serialization.SerializationException("Not a workspace type: " + typeName);
+                return type;
+            }
+        }
     }
 }

@@ -84,7 +84,7 @@ namespace Lorrania.Tests.DXFAnalyzer
         {
             var sb = new System.Text.StringBuilder(Pairs(0, "POLYLINE", 5, handle, 10, 0, 20, 0, 70, 1));
             for (int i = 0; i < xy.Length; i += 2)
-                sb.Append(Pairs(0, "VERTEX", 10, xy[i], 20, xy[i + 1]));
+                sb.Append(Pairs(0, "VERTEX", 10, xy[i], 20, xy[i + 1], 70, 0));
             return sb.Append(Pairs(0, "SEQEND")).ToString();
         }
 

@@ -29,7 +29,10 @@ namespace Lorrania.Tests.NorleFen
             return mem.ToArray();
         }
 
-        /// <summary>The "Vectors" stream of a part file: rings of (type, x, y) vertices per pass.</summary>
+        /// <summary>
+        /// The "Vectors" stream of a part file: rings of (type, x, y) vertices per pass; an arc's
+        /// vertex (types 2 to 4) carries its second point's x, y after them.
+        /// </summary>
         static string PartFile(int[][] rings, bool compressed)
         {
             var body = new MemoryStream();
@@ -40,10 +43,14 @@ namespace Lorrania.Tests.NorleFen
                 if (pass == 0)
                     foreach (var ring in rings)
                     {
-                        body.Write((short)(ring.Length / 3));
-                        for (int i = 0; i < ring.Length; i += 3)
+                        var vertices = new List<int[]>();
+                        for (int i = 0; i < ring.Length; i += vertices[vertices.Count - 1].Length)
+                            vertices.Add(ring.Skip(i).Take(ring[i] >= 2 && ring[i] <= 4 ? 5 : 3).ToArray());
+                        body.Write((short)vertices.Count);
+                        foreach (int[] v in vertices)
                         {
-                            body.Write((short)ring[i]); body.Write(ring[i + 1]); body.Write(ring[i + 2]);
+                            body.Write((short)v[0]);
+                            foreach (int n in v.Skip(1)) body.Write(n);
                         }
                     }
                 body.Write((short)0);
@@ -80,6 +87,11 @@ namespace Lorrania.Tests.NorleFen
             Assert.Matches("^[0-9a-f]{32}$", plain);
             Assert.Equal(plain, packed);
             Assert.NotEqual(plain, MEntUtil.ComputePartHash(PartFile(other, true)));
+
+            // Two arcs alike but for their second point's y.
+            int[][] arc = { new[] { 1, 0, 0, 2, 100, 0, 50, 50, 1, 0, 100 } };
+            int[][] otherArc = { new[] { 1, 0, 0, 2, 100, 0, 50, 60, 1, 0, 100 } };
+            Assert.NotEqual(MEntUtil.ComputePartHash(PartFile(arc, false)), MEntUtil.ComputePartHash(PartFile(otherArc, false)));
         }
 
         [Fact]

@@ -227,6 +227,8 @@ namespace Lorrania.Tests.PreventiveMaintenance
         public void ApprovingARequestRaisesANewWorkOrderWithItsRequiredItems()
         {
             _requiredItems.On["FindByMachineMaintenanceScheduleRequestId"] = a => new List<MachineMaintenanceRequiredItem> { new MachineMaintenanceRequiredItem { Name = "Belt", MachineMaintenanceScheduleRequest = _request } };
+            _request.CycleRepeatType = new MachineMaintenanceCycleType { MachineMaintenanceCycleTypePK = 3 };
+            _request.CycleDueByType = new MachineMaintenanceCycleType { MachineMaintenanceCycleTypePK = 4 };
 
             Assert.True(MachineMaintenanceScheduleRequestWorkFlow.SetRequestStatus(_request, "002"));
 
@@ -235,6 +237,10 @@ namespace Lorrania.Tests.PreventiveMaintenance
             Assert.Same(workOrder, _request.MachineMaintenanceScheduleWorkOrder);
             Assert.Equal("001", workOrder.MachineMaintenanceScheduleWorkOrderStatus.Code);
             Assert.Equal(new DateTime(2011, 5, 2, 1, 0, 0), workOrder.DueDateTime);
+            Assert.Equal(3, _request.CycleRepeatTypeFK);
+            Assert.Equal(4, _request.CycleDueByTypeFK);
+            Assert.Equal(3, workOrder.CycleRepeatTypeFK);
+            Assert.Equal(4, workOrder.CycleDueByTypeFK);
             MachineMaintenanceRequiredItem item = Assert.Single(workOrder.MachineMaintenanceRequiredItemList);
             Assert.Equal("Belt", item.Name);
             Assert.Null(item.MachineMaintenanceScheduleRequest);

@@ -113,10 +113,11 @@ namespace Lorrania.Tests.WorkOrders
         [Fact]
         public void VarianceIsActualLessEstimateWithMissingFiguresAsZero()
         {
-            WorkOrderTotal total = new WorkOrderTotal { TotalActualHours = 42.5m, TotalEstimatedHours = 40, DirectLabor = 800, DirectLaborEstimated = 1000, EmployeeOverheadEstimated = 300 };
+            WorkOrderTotal total = new WorkOrderTotal { TotalActualHours = 42.5m, TotalEstimatedHours = 40, DirectLabor = 800, DirectLaborEstimated = 1000, EmployeeOverheadEstimated = 300, HardwareCostsEstimated = 300 };
             Assert.Equal(2.5m, total.VarianceHours);
             Assert.Equal(-200m, total.VarianceDirectLabor);
             Assert.Equal(-300m, total.VarianceEmployeeOverHead);
+            Assert.Equal(-300m, total.VarianceHardwareCosts);
         }
 
         [Fact]

@@ -299,9 +299,13 @@ namespace Lorrania.Kios.WorkOrders
             this.documentsDataGrid.ShowButtons(MaintenancePermission.AccessPrivilege.GetValueOrDefault() && MaintenancePermission.AccessPrivilege.HasValue,
                                                MaintenancePermission.ModifyPrivilege.GetValueOrDefault() && MaintenancePermission.ModifyPrivilege.HasValue,
                                                MaintenancePermission.DeletePrivilege.GetValueOrDefault() && MaintenancePermission.DeletePrivilege.HasValue);
+            this.documentsDataGrid.Add -= new RoutedEventHandler(DocumentsDataGrid_Add);
             this.documentsDataGrid.Add += new RoutedEventHandler(DocumentsDataGrid_Add);
+            this.documentsDataGrid.CellEditEnding -= new EventHandler<System.Windows.Controls.DataGridCellEditEndingEventArgs>(SelectLinesDataGrid_CellEditEnding);
             this.documentsDataGrid.CellEditEnding += new EventHandler<System.Windows.Controls.DataGridCellEditEndingEventArgs>(SelectLinesDataGrid_CellEditEnding);
+            this.documentsDataGrid.Delete -= new RoutedEventHandler(DocumentsDataGrid_Delete);
             this.documentsDataGrid.Delete += new RoutedEventHandler(DocumentsDataGrid_Delete);
+            this.documentsDataGrid.Edit -= new RoutedEventHandler(DocumentsDataGrid_Edit);
             this.documentsDataGrid.Edit += new RoutedEventHandler(DocumentsDataGrid_Edit);
             this.documentsDataGrid.LoadUserPreferences();
         }

@@ -243,7 +243,7 @@ namespace Lorrania.Kiosk.InventoryPages
                                 _advanceSearchAt,
                                 searchValue,
                                 _advanceIncludeArchive,
-                                false,
+                                true,
                                 null,
                                 maxResults);
                         }
@@ -255,7 +255,7 @@ namespace Lorrania.Kiosk.InventoryPages
                                 _advanceSearchAt,
                                 searchValue,
                                 _advanceIncludeArchive,
-                                true,
+                                false,
                                 this.UserContext.CurrentDivision.Id,
                                 maxResults);
                         }

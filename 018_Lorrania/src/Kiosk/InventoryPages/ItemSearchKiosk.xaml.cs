@@ -445,7 +445,7 @@ namespace Lorrania.Kiosk.InventoryPages
                                                                             this._advanceSearchAt,
                                                                             searchValue,
                                                                             this._advanceIncludeArchive,
-                                                                            false,
+                                                                            true,
                                                                             null,
                                                                             maximumHit);
                         }
@@ -456,7 +456,7 @@ namespace Lorrania.Kiosk.InventoryPages
                                                                             this._advanceSearchAt,
                                                                             searchValue,
                                                                             this._advanceIncludeArchive,
-                                                                            true,
+                                                                            false,
                                                                             this.UserContext.CurrentDivision.Id,
                                                                             maximumHit);
                         }
