@@ -446,7 +446,7 @@ namespace Lorrania.Accounting
 			}
 			if (searchDateRangePicker.EndDate != null)
 			{
-				_criteria.DateRangeTo = new DateTime?(searchDateRangePicker.EndDate.Value);
+				_criteria.DateRangeTo = new DateTime?(searchDateRangePicker.EndDate.Value.AddDays(1));
 			}
 			if ((_criteria.DateRangeTo.HasValue && _criteria.DateRangeFrom.HasValue) && _criteria.DateRangeTo < _criteria.DateRangeFrom)
 			{

@@ -571,7 +571,7 @@ namespace Lorrania.Invoices
       {
         #region Item Maintenance
        
-        this.searchPartNumberTextBox.Text = _item.PartNumber;
+        this.searchPartNumberTextBox.Text = _item != null ? _item.PartNumber : string.Empty;
 
         if (this.InvoiceLine.Item != null)
         {

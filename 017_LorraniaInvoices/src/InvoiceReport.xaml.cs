@@ -579,7 +579,7 @@ namespace Lorrania.Invoices
                 dateRangePicker.StartDate = null;
 
             if (_searchCriteria.DateRangeTo != DateTime.MinValue)
-                dateRangePicker.EndDate = _searchCriteria.DateRangeTo;
+                dateRangePicker.EndDate = _searchCriteria.DateRangeTo.AddDays(-1);
             else
                 dateRangePicker.EndDate = null;
 

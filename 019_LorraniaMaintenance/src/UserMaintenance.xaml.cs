@@ -38,6 +38,7 @@ namespace Lorrania.Maintenance {
         private IUserDivisionManager _userDivisionManager;
 
         private Picture _picture;
+        private Picture _clearedPicture;
         private SecurityGroupModulePermission _changePasswordPermission;
 
         private SecurityGroupModulePermission _changeSSNPermision;
@@ -293,6 +294,7 @@ namespace Lorrania.Maintenance {
             this.spouseSSNTextBox.SetBinding(TextBox.TextProperty, "SpouseSSN");
 
             // for id photo
+            this._clearedPicture = null;
             if(this.User != null && this.User.PictureFK != null) {
                 this._picture = this._pictureManager.FindById(this.User.PictureFK.Value);
                 if(this._picture != null) {
@@ -602,6 +604,11 @@ namespace Lorrania.Maintenance {
                     // Save User
                     this._userManager.Save(this.User);
 
+                    // Delete the cleared picture once the saved user no longer refers to it
+                    if(this._clearedPicture != null) {
+                        this._pictureManager.Delete(this._clearedPicture);
+                    }
+
                     this.IsEdit = false;
                 } catch(Exception e) {
                     Lorrania.Client.UIManager.UIManager.ShowErrorMessageBox(LorraniaGUILanguage.GetGUIText("Common", "UnableSaveDataErrorDialogMessage", e.ToString()));
@@ -707,7 +714,7 @@ namespace Lorrania.Maintenance {
 
             if(Lorrania.Client.UIManager.UIManager.ShowConfirmationMessageBox(LorraniaGUILanguage.GetGUIText("Common", "RemovePictureConfirmationDialogMessage"))) {
                 if(!this._picture.IsNew) {
-                    this._pictureManager.Delete(this._picture);
+                    this._clearedPicture = this._picture;
                 }
 
                 this._picture = null;

@@ -1063,7 +1063,7 @@ namespace Lorrania.PreventiveMaintenance
                 }
                 if (_machineMaintenanceSchedule != null)
                 {
-                    if (!newMachineMaintenanceScheduleWorkOrder.Machine.Equals(_machineMaintenanceSchedule))
+                    if (!_machineMaintenanceSchedule.Equals(newMachineMaintenanceScheduleWorkOrder.MachineMaintenanceSchedule))
                     {
                         return false;
                     }

@@ -434,7 +434,7 @@ namespace Lorrania.PurchaseOrders
             if (_purchaseOrderSearchCriteria.DateRangeFrom != DateTime.MinValue)
             {
                 dateRangePicker.StartDate = _purchaseOrderSearchCriteria.DateRangeFrom;
-                dateRangePicker.EndDate = _purchaseOrderSearchCriteria.DateRangeTo;
+                dateRangePicker.EndDate = _purchaseOrderSearchCriteria.DateRangeTo.AddDays(-1);
             }
             else
             {

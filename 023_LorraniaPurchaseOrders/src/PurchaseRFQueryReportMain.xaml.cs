@@ -380,7 +380,7 @@ namespace Lorrania.PurchaseOrders
             if (_purchaseRFQuerySearchCriteria.DateRangeFrom != DateTime.MinValue)
             {
                 dateRangePicker.StartDate = _purchaseRFQuerySearchCriteria.DateRangeFrom;
-                dateRangePicker.EndDate = _purchaseRFQuerySearchCriteria.DateRangeTo;
+                dateRangePicker.EndDate = _purchaseRFQuerySearchCriteria.DateRangeTo.AddDays(-1);
             }
             else
             {

@@ -177,6 +177,7 @@ namespace Lorrania.Quoting
         private void CopyFromItem(Item item)
         {
             this.RequestForQuoteLine.Item = (item != null) ? _itemManager.FindById(item.Id) : null;
+            _item = this.RequestForQuoteLine.Item;
 
             if (item != null)
             {

@@ -528,6 +528,9 @@ namespace Lorrania.Quoting
                 this.catalogCategoriesComboBox.ComboBox.SelectedItem = null;
             }
 
+            customerGroupRadioButton.IsChecked = _searchCriteria.SearchByCustomerGroup;
+            customerRangeRadioButton.IsChecked = _searchCriteria.SearchByCustomerRange;
+
             if (_searchCriteria.CustomerGroup.Id != 0)
             {
                 this.customerGroupComboBox.ComboBox.SelectedItem = _searchCriteria.CustomerGroup;
@@ -620,10 +623,6 @@ namespace Lorrania.Quoting
             {
                 this.statusComboBox.ComboBox.SelectedItem = null;
             }
-
-
-            customerGroupRadioButton.IsChecked = _searchCriteria.SearchByCustomerGroup;
-            customerRangeRadioButton.IsChecked = _searchCriteria.SearchByCustomerRange;
 
             this.sortByComboBox1.ComboBox.SelectedValue = _searchCriteria.RequestForQuoteReportSortByOptionsEnumOne;
             this.sortByComboBox2.ComboBox.SelectedValue = _searchCriteria.RequestForQuoteReportSortByOptionsEnumTwo;

@@ -73,6 +73,9 @@ namespace Lorrania.SalesOrders
         itemClassRangeToComboBox.ComboBox.SelectedItem = null;
       }
 
+      customerGroupRadioButton.IsChecked = _searchCriteria.SearchByCustomerGroup;
+      customerRangeRadioButton.IsChecked = _searchCriteria.SearchByCustomerRange;
+
       if (_searchCriteria.CustomerGroup.Id != 0)
       {
         customerGroupComboBox.ComboBox.SelectedItem = (_searchCriteria.CustomerGroup);
@@ -104,7 +107,7 @@ namespace Lorrania.SalesOrders
       if (_searchCriteria.DateRangeFrom != DateTime.MinValue)
       {
         dateRangePicker.StartDate = _searchCriteria.DateRangeFrom;
-        dateRangePicker.EndDate = _searchCriteria.DateRangeTo;
+        dateRangePicker.EndDate = _searchCriteria.DateRangeTo.AddDays(-1);
       }
       else
       {
@@ -294,8 +297,6 @@ namespace Lorrania.SalesOrders
 
       orderReleaseStatusComboBox.ComboBox.SelectedValue = _searchCriteria.WorkOrderReleasedOptionsEnum;
       poStatusComboBox.ComboBox.SelectedValue = _searchCriteria.POStatusOptionsEnum;
-      customerGroupRadioButton.IsChecked = _searchCriteria.SearchByCustomerGroup;
-      customerRangeRadioButton.IsChecked = _searchCriteria.SearchByCustomerRange;
       sortByComboBox1.ComboBox.SelectedValue = _searchCriteria.SalesOrderSortOptionsEnumOne;
       sortByComboBox2.ComboBox.SelectedValue = _searchCriteria.SalesOrderSortOptionsEnumTwo;
       sortByComboBox3.ComboBox.SelectedValue = _searchCriteria.SalesOrderSortOptionsEnumThree;

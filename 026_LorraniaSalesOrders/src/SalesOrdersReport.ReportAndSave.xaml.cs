@@ -89,7 +89,7 @@ namespace Lorrania.SalesOrders
                                             _salesOrderManager = ManagerFactory.GetInstance().GetManager<ISalesOrderManager>();
                                         }
 
-                                        int index = dr.Table.Columns["Line_JobNumber"].Ordinal;
+                                        int index = dr.Table.Columns["Line_SalesOrderLinePK"].Ordinal;
                                         int salesOrderLineID = Convert.ToInt32(dr[index]);
 
                                         SalesOrderLine salesOrderLine = _salesOrderLineManager.FindById(salesOrderLineID);

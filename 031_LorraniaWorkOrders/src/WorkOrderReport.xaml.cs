@@ -396,6 +396,9 @@ namespace Lorrania.WorkOrders
                 divisionComboBox.ComboBox.SelectedItem = _searchCriteria.Division;
             }
 
+            this.customerGroupRadioButton.IsChecked = _searchCriteria.SearchByCustomerGroup;
+            this.customerRangeRadioButton.IsChecked = _searchCriteria.SearchByCustomerRange;
+
             if (_searchCriteria.CustomerGroup.Id != 0)
             {
                 customerGroupComboBox.ComboBox.SelectedItem = _searchCriteria.CustomerGroup;
@@ -420,9 +423,6 @@ namespace Lorrania.WorkOrders
             {
                 customerRangeToComboBox.ComboBox.SelectedItem = null;
             }
-
-            this.customerGroupRadioButton.IsChecked = _searchCriteria.SearchByCustomerGroup;
-            this.customerRangeRadioButton.IsChecked = _searchCriteria.SearchByCustomerRange;
 
             if (_searchCriteria.ItemClassRangeFrom.Id != 0)
             {

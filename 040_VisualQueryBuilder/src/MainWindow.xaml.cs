@@ -117,7 +117,7 @@ namespace VisualQueryBuilder
             {
                 return;
             }
-            // MySQL reads its tables from the schema the connection names.
+            // The connection string names the chosen database from here on.
             Connection.InitialCatalog = name;
             var manager = _dataManager;
             progress.Visibility = Visibility.Visible;

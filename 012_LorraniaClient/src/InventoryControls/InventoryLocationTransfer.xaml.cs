@@ -10,6 +10,7 @@ using Lorrania.Client.Controls;
 using Lorrania.Client.UIManager;
 using Lorrania.Client.Util;
 using Lorrania.Controls;
+using Lorrania.Persistence;
 using Lorrania.Resources;
 using Lorrania.Services;
 using Lorrania.Services.Maintenance.Service;
@@ -241,8 +242,13 @@ namespace Lorrania.Client.InventoryControls
                     ip2.Item = Item;
                     ip2.ItemInventoryTransaction = ip2.CreateItemInventoryTransferTransaction(_fromItemInventoryLocation, _toItemInventoryLocation, locationQty);
 
-                    ip.SaveItemInventoryTransaction();
-                    ip2.SaveItemInventoryTransaction();
+                    using (LorraniaTransaction te = new LorraniaTransaction())
+                    {
+                        ip.SaveItemInventoryTransaction();
+                        ip2.SaveItemInventoryTransaction();
+
+                        te.Complete();
+                    }
 
                     IsEdit = false;
                 }

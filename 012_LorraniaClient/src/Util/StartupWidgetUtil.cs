@@ -111,9 +111,15 @@ namespace Lorrania.Client.Util
                 strToDate = new DateTime(now.Year + 1, 12, 31).ToShortDateString();
             }
 
-            result = result.Replace("#FromDate", strFromDate);
-            result = result.Replace("#ToDate", strToDate);
+            result = result.Replace("#FromDate", ToSqlDate(strFromDate));
+            result = result.Replace("#ToDate", ToSqlDate(strToDate));
             return result;
+        }
+
+        private static string ToSqlDate(string strDate)
+        {
+            DateTime date;
+            return DateTime.TryParse(strDate, out date) ? date.ToString("yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture) : strDate;
         }
 
         private static bool IsRangeType(string strDateRangeType, WidgetDateRangeType rangeType)

@@ -30,11 +30,11 @@ namespace Lorrania.TimeClock.HumanResource
             HREmergencyInfo item = this.BusinessObject as HREmergencyInfo;
 
             txtAddress.TextBox.Text = item.Address;
-            txtCity.TextBox.Text = item.Address;
-            txtName.TextBox.Text = item.Address;
-            txtPhone.TextBox.Text = item.Address;
-            txtState.TextBox.Text = item.Address;
-            txtZipCode.TextBox.Text = item.Address;
+            txtCity.TextBox.Text = item.City;
+            txtName.TextBox.Text = item.Name;
+            txtPhone.TextBox.Text = item.Phone;
+            txtState.TextBox.Text = item.State;
+            txtZipCode.TextBox.Text = item.ZipCode;
             txtRelationship.TextBox.Text = item.UserCodeItem != null ? item.UserCodeItem.Code : string.Empty;
         }
 

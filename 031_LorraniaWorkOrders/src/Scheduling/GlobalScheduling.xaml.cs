@@ -329,6 +329,8 @@ namespace Lorrania.WorkOrders.Scheduling
         /// </summary>
         protected override void SetFilterForm()
         {
+            customerGroupRadioButton.IsChecked = _searchCriteria.SearchByCustomerGroup;
+            customerRangeRadioButton.IsChecked = _searchCriteria.SearchByCustomerRange;
             if (_searchCriteria.CustomerGroup.Id != 0)
             {
                 customerGroupComboBox.ComboBox.SelectedItem = _searchCriteria.CustomerGroup;
@@ -353,8 +355,6 @@ namespace Lorrania.WorkOrders.Scheduling
             {
                 customerRangeToComboBox.ComboBox.SelectedItem = null;
             }
-            customerGroupRadioButton.IsChecked = _searchCriteria.SearchByCustomerGroup;
-            customerRangeRadioButton.IsChecked = _searchCriteria.SearchByCustomerRange;
             cellNumberIntegerUpDown.Value = _searchCriteria.CellNumber;
             searchPartNumberFromTextBox.Text = _searchCriteria.ItemRangeFrom;
             searchPartNumberToTextBox.Text = _searchCriteria.ItemRangeTo;

@@ -114,7 +114,7 @@ namespace VisualQueryBuilder.Managers
                 throw new ArgumentException("Database name is empty");
             }
 
-            var dataBase = new DataBaseEntity { Name = dataBaseName.ToUpper() };            
+            var dataBase = new DataBaseEntity { Name = dataBaseName };            
             dataBase.Tables = GetTables(dataBase).OrderBy(x => x.Name).ToList();
 
             FillDataBaseWithColumns(dataBase);
@@ -149,13 +149,13 @@ namespace VisualQueryBuilder.Managers
 
             using (var execcommand = new OdbcCommand (SELECT_TABLES, Connection as OdbcConnection))
             {
-                execcommand.Parameters.AddWithValue("@schema", MainWindow.Connection.InitialCatalog ?? string.Empty);
+                execcommand.Parameters.AddWithValue("@schema", dataBase.Name);
                 execcommand.ExecuteNonQuery();
             }
 
             using (var command = new OdbcCommand(SELECT_TABLES, Connection as OdbcConnection))
             {
-                command.Parameters.AddWithValue("@schema", MainWindow.Connection.InitialCatalog ?? string.Empty);
+                command.Parameters.AddWithValue("@schema", dataBase.Name);
 
                 using(var reader = command.ExecuteReader())
                 {
@@ -197,7 +197,7 @@ namespace VisualQueryBuilder.Managers
             }
 
             var command = new OdbcCommand(SELECT_COLUMNS, Connection as OdbcConnection);
-            command.Parameters.AddWithValue("@schema", MainWindow.Connection.InitialCatalog ?? string.Empty);
+            command.Parameters.AddWithValue("@schema", dataBase.Name);
 
             using (var reader = command.ExecuteReader())
             {
@@ -272,7 +272,7 @@ namespace VisualQueryBuilder.Managers
             }
 
             var command = new OdbcCommand(CONSTRAINTS_LIST, Connection as OdbcConnection);
-            command.Parameters.AddWithValue("@schema", MainWindow.Connection.InitialCatalog ?? string.Empty);
+            command.Parameters.AddWithValue("@schema", dataBase.Name);
 
             using(var reader = command.ExecuteReader())
             {

@@ -41,7 +41,7 @@ namespace VisualQueryBuilder.Managers
         /// </summary>
         const string SELECT_COLUMNS = @"SELECT DISTINCT T.TABLE_NAME, CL.COLUMN_NAME, CL.DATA_LENGTH, CL.DATA_TYPE,
                                                     CASE 
-                                                       WHEN CL.NULLABLE = 'YES' THEN 1
+                                                       WHEN CL.NULLABLE = 'Y' THEN 1
                                                        ELSE 0
                                                      END AS ""IsNullable"",
                                                     CASE
@@ -65,7 +65,7 @@ namespace VisualQueryBuilder.Managers
                                                     UNION
                                                     SELECT DISTINCT T.VIEW_NAME as TABLE_NAME, CL.COLUMN_NAME, CL.DATA_LENGTH, CL.DATA_TYPE,
                                                     CASE 
-                                                       WHEN CL.NULLABLE = 'YES' THEN 1
+                                                       WHEN CL.NULLABLE = 'Y' THEN 1
                                                        ELSE 0
                                                      END AS ""IsNullable"",
                                                     CASE

@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using System.Threading;
 using Lorrania.Client.Util;
 using Xunit;
 
@@ -10,7 +12,7 @@ namespace Lorrania.Tests.Client
         {
             string from = "", to = "";
             string sql = StartupWidgetUtil.ReplaceFromToDateTime("WHERE d BETWEEN '#FromDate' AND '#ToDate'", rangeType, ref from, ref to);
-            Assert.Equal("WHERE d BETWEEN '" + from + "' AND '" + to + "'", sql);
+            Assert.Equal("WHERE d BETWEEN '" + DateTime.Parse(from).ToString("yyyyMMdd") + "' AND '" + DateTime.Parse(to).ToString("yyyyMMdd") + "'", sql);
             return new[] { from, to };
         }
 
@@ -43,8 +45,26 @@ namespace Lorrania.Tests.Client
         public void AnUnknownRangeLeavesTheDatesAsGiven()
         {
             string from = "1/1/2000", to = "1/2/2000";
-            Assert.Equal("#FromDate", StartupWidgetUtil.ReplaceFromToDateTime("#FromDate", "USERDEFINED", ref from, ref to).Replace("1/1/2000", "#FromDate"));
+            Assert.Equal("20000101", StartupWidgetUtil.ReplaceFromToDateTime("#FromDate", "USERDEFINED", ref from, ref to));
             Assert.Equal("1/2/2000", to);
+        }
+
+        [Fact]
+        public void DatesGoIntoTheSqlInOneFormWhateverTheCulture()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-GB");
+            try
+            {
+                string from = "31/01/2024", to = "29/02/2024";
+                Assert.Equal("d BETWEEN '20240131' AND '20240229'",
+                    StartupWidgetUtil.ReplaceFromToDateTime("d BETWEEN '#FromDate' AND '#ToDate'", "USERDEFINED", ref from, ref to));
+                Assert.Equal("'" + DateTime.Today.Year + "0101'", StartupWidgetUtil.ReplaceFromToDateTime("'#FromDate'", "THISYEAR", ref from, ref to));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]

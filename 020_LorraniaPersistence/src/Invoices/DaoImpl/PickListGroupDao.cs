@@ -143,6 +143,10 @@ namespace Lorrania.Persistence.Invoices.DaoImpl
                     {
                         int? nextNumber = dc.ExecuteQuery<int?>("SELECT MAX(PickListGroupNumber) FROM PickListGroup;").FirstOrDefault();
                         e.PickListGroupNumber = (nextNumber.HasValue) ? nextNumber.Value + 1 : 0;
+
+                        string result = base.Save(e);
+                        transaction.Complete();
+                        return result;
                     }
                 }
             }

@@ -264,6 +264,8 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
 
             if (DivisionDao.FindDefaultDivisionByUserIdCompiledQuery == null)
             { 
+                DivisionDao.FindDefaultDivisionByUserId2 = this.SetupLoadOptions(null);
+
                 DivisionDao.FindDefaultDivisionByUserIdCompiledQuery = CompiledQuery.Compile
                 (
                     (LorraniaDataContext dataContext1, int? id1) =>

@@ -189,11 +189,11 @@ namespace Lorrania.Persistence.Maintenance.DaoImpl
                 }
                 if (startDue.HasValue)
                 {
-                    projectQuery = projectQuery.Where(p => p.BidCreatedDate >= startDue);
+                    projectQuery = projectQuery.Where(p => p.ProjectBidOpeningDate >= startDue);
                 }
                 if (endDue.HasValue)
                 {
-                    projectQuery = projectQuery.Where(p => p.BidCreatedDate <= endDue);
+                    projectQuery = projectQuery.Where(p => p.ProjectBidOpeningDate <= endDue);
                 }
                 projectList = projectQuery.ToList();
             }

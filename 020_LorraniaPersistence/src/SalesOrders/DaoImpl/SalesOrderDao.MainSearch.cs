@@ -33,7 +33,7 @@ namespace Lorrania.Persistence.SalesOrders.DaoImpl
                                 dataContext.ObjectTrackingEnabled = false;
                                 dataContext.LoadOptions = LoadOptions;
 
-                                result = compiledQueryFindByCriteria(dataContext, criteria.SalesOrderStatus.Id, criteria.Count).OrderBy(salesOrder1 => salesOrder1.SalesOrderNumber).ToList();
+                                result = compiledQueryFindByCriteria(dataContext, criteria.SalesOrderStatus.Id, criteria.Count, criteria.Division.Id).OrderBy(salesOrder1 => salesOrder1.SalesOrderNumber).ToList();
                             }
 
                             return result;

@@ -10,14 +10,15 @@ namespace Lorrania.Persistence.SalesOrders.DaoImpl
 {
     public partial class SalesOrderDao : BaseDao<SalesOrder>, ISalesOrderDao
     {
-		public static Func<LorraniaDataContext, int, int, IQueryable<SalesOrder>> compiledQueryFindByCriteria = CompiledQuery.Compile((LorraniaDataContext context, int salesOrderStatusId, int count) =>
+		public Func<LorraniaDataContext, int, int, int, IQueryable<SalesOrder>> compiledQueryFindByCriteria = CompiledQuery.Compile((LorraniaDataContext context, int salesOrderStatusId, int count, int divisionId) =>
 			(from salesOrder in context.SalesOrders
 			where salesOrder.SalesOrderStatusFK == salesOrderStatusId
+			where salesOrder.DivisionFK == divisionId
 			where salesOrder.SalesOrderLines.Any(salesOrderLine => salesOrderLine.SalesOrderLineLots.Any(salesOrderLineLot =>
 				salesOrderLineLot.DueDate >= DateTime.Today.AddMonths(-1) && salesOrderLineLot.DueDate <= DateTime.Today))
 			select salesOrder).Take(count));
 		
-		private static readonly Func<LorraniaDataContext, int, IQueryable<SalesOrder>> compiledQueryFindByProject = CompiledQuery.Compile((LorraniaDataContext context, int projectId) =>
+		private readonly Func<LorraniaDataContext, int, IQueryable<SalesOrder>> compiledQueryFindByProject = CompiledQuery.Compile((LorraniaDataContext context, int projectId) =>
             from salesOrder in context.SalesOrders
             where salesOrder.ProjectFK == projectId
             select salesOrder);
