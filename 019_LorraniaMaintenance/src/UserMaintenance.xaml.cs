@@ -607,6 +607,7 @@ namespace Lorrania.Maintenance {
                     // Delete the cleared picture once the saved user no longer refers to it
                     if(this._clearedPicture != null) {
                         this._pictureManager.Delete(this._clearedPicture);
+                        this._clearedPicture = null;
                     }
 
                     this.IsEdit = false;
