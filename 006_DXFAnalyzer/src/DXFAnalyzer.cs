@@ -10,6 +10,7 @@
  */
 using System;
 using System.Collections;
+using System.Globalization;
 using System.IO;
 using System.Xml;
 
@@ -196,25 +197,25 @@ namespace DXFAnalyzer
 				switch (Code)
 				{
 					case "10":
-						PtX = Convert.ToDouble(Value);
+						PtX = Convert.ToDouble(Value, CultureInfo.InvariantCulture);
 						XMin = Math.Min(XMin, PtX);
 						XMax = Math.Max(XMax, PtX);
 						MinMaxInitialized = true;
 						break;
 					case "11":
-						PtXEnd = Convert.ToDouble(Value);
+						PtXEnd = Convert.ToDouble(Value, CultureInfo.InvariantCulture);
 						XMin = Math.Min(XMin, PtXEnd);
 						XMax = Math.Max(XMax, PtXEnd);
 						MinMaxInitialized = true;
 						break;
 					case "20":
-						PtY = Convert.ToDouble(Value);
+						PtY = Convert.ToDouble(Value, CultureInfo.InvariantCulture);
 						YMin = Math.Min(YMin, PtY);
 						YMax = Math.Max(YMax, PtY);
 						MinMaxInitialized = true;
 						break;
 					case "21":
-						PtYEnd = Convert.ToDouble(Value);
+						PtYEnd = Convert.ToDouble(Value, CultureInfo.InvariantCulture);
 						YMin = Math.Min(YMin, PtYEnd);
 						YMax = Math.Max(YMax, PtYEnd);
 						MinMaxInitialized = true;
@@ -267,10 +268,10 @@ namespace DXFAnalyzer
 							Closed = ((Convert.ToInt32(Value) & 0x1) == 0x1);
 						break;
 					case "10":
-						PtX = Convert.ToDouble(Value);
+						PtX = Convert.ToDouble(Value, CultureInfo.InvariantCulture);
 						break;
 					case "20":
-						PtY = Convert.ToDouble(Value);
+						PtY = Convert.ToDouble(Value, CultureInfo.InvariantCulture);
 						// The header's own 10/20 pair (its elevation point, often 0,0) neither
 						// widens the bounds nor joins the vertex list.
 						if (PtNumber > 0)
@@ -360,13 +361,13 @@ namespace DXFAnalyzer
 						Closed = ((Convert.ToInt32(Value) & 0x1) == 0x1);
 						break;
 					case "10":
-						PtX = Convert.ToDouble(Value);
+						PtX = Convert.ToDouble(Value, CultureInfo.InvariantCulture);
 						XMin = Math.Min(XMin, PtX);
 						XMax = Math.Max(XMax, PtX);
 						MinMaxInitialized = true;
 						break;
 					case "20":
-						PtY = Convert.ToDouble(Value);
+						PtY = Convert.ToDouble(Value, CultureInfo.InvariantCulture);
 						YMin = Math.Min(YMin, PtY);
 						YMax = Math.Max(YMax, PtY);
 						MinMaxInitialized = true;
@@ -426,13 +427,13 @@ namespace DXFAnalyzer
 				switch (Code)
 				{
 					case "10":
-						Xc = Convert.ToDouble(Value);
+						Xc = Convert.ToDouble(Value, CultureInfo.InvariantCulture);
 						break;
 					case "20":
-						Yc = Convert.ToDouble(Value);
+						Yc = Convert.ToDouble(Value, CultureInfo.InvariantCulture);
 						break;
 					case "40":
-						Radius = Convert.ToDouble(Value);
+						Radius = Convert.ToDouble(Value, CultureInfo.InvariantCulture);
 						break;
 					default:
 						break;
@@ -491,19 +492,19 @@ namespace DXFAnalyzer
 				switch (Code)
 				{
 					case "10":
-						Xc = Convert.ToDouble(Value);
+						Xc = Convert.ToDouble(Value, CultureInfo.InvariantCulture);
 						break;
 					case "20":
-						Yc = Convert.ToDouble(Value);
+						Yc = Convert.ToDouble(Value, CultureInfo.InvariantCulture);
 						break;
 					case "40":
-						Radius = Convert.ToDouble(Value);
+						Radius = Convert.ToDouble(Value, CultureInfo.InvariantCulture);
 						break;
 					case "50":
-						StartAngle = Convert.ToDouble(Value);
+						StartAngle = Convert.ToDouble(Value, CultureInfo.InvariantCulture);
 						break;
 					case "51":
-						EndAngle = Convert.ToDouble(Value);
+						EndAngle = Convert.ToDouble(Value, CultureInfo.InvariantCulture);
 						break;
 					default:
 						break;

@@ -477,11 +477,11 @@ namespace Lorrania.Inventory
 				}
 				if (Convert.ToInt32(FilterCriteria.Criteria06) > 0)
 				{
-					_searchCriteria.CustomerRangeFrom = CachedData.PartyFromCurrentDivisionList.Where(p => p.Id == Convert.ToInt32(FilterCriteria.Criteria06)).FirstOrDefault();
+					_searchCriteria.CustomerRangeFrom = CachedData.PartyList.Where(p => p.Id == Convert.ToInt32(FilterCriteria.Criteria06)).FirstOrDefault();
 				}
 				if (Convert.ToInt32(FilterCriteria.Criteria07) > 0)
 				{
-					_searchCriteria.CustomerRangeTo = CachedData.PartyFromCurrentDivisionList.Where(p => p.Id == Convert.ToInt32(FilterCriteria.Criteria07)).FirstOrDefault();
+					_searchCriteria.CustomerRangeTo = CachedData.PartyList.Where(p => p.Id == Convert.ToInt32(FilterCriteria.Criteria07)).FirstOrDefault();
 				}
 				if (Convert.ToInt32(FilterCriteria.Criteria08) > 0)
 				{

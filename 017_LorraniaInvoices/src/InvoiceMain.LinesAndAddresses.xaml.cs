@@ -174,10 +174,10 @@ namespace Lorrania.Invoices
                      new List<ActivityLog>();
 
             #region Before Edit ...
-            Int32 oldQuantity = 0;
+            Decimal oldQuantity = 0;
             if (this._invoiceLine.Quantity != null)
             {
-                oldQuantity = (Int32)this._invoiceLine.Quantity.Value;
+                oldQuantity = this._invoiceLine.Quantity.Value;
             }
             FileMode mode = this._mode;
             if (this.Invoice != null &&
@@ -244,7 +244,7 @@ namespace Lorrania.Invoices
 
         private Boolean SaveInvoiceLineData(
             ref InvoiceLine invoiceLine,
-            Int32 oldQuantity)
+            Decimal oldQuantity)
         {
             if (invoiceLine != null &&
                 _invoiceLineManager != null &&

@@ -452,9 +452,9 @@ namespace Lorrania.Invoices
                     if (Convert.ToInt32(FilterCriteria.Criteria07) > 0)
                         _searchCriteria.CustomerGroup = CachedData.CustomerGroupList.Where(icl => icl.Id == Convert.ToInt32(FilterCriteria.Criteria07)).FirstOrDefault();
                     if (Convert.ToInt32(FilterCriteria.Criteria08) > 0)
-                        _searchCriteria.CustomerRangeFrom = CachedData.PartyFromCurrentDivisionList.Where(icl => icl.Id == Convert.ToInt32(FilterCriteria.Criteria08)).FirstOrDefault();
+                        _searchCriteria.CustomerRangeFrom = CachedData.PartyList.Where(icl => icl.Id == Convert.ToInt32(FilterCriteria.Criteria08)).FirstOrDefault();
                     if (Convert.ToInt32(FilterCriteria.Criteria09) > 0)
-                        _searchCriteria.CustomerRangeTo = CachedData.PartyFromCurrentDivisionList.Where(icl => icl.Id == Convert.ToInt32(FilterCriteria.Criteria09)).FirstOrDefault();
+                        _searchCriteria.CustomerRangeTo = CachedData.PartyList.Where(icl => icl.Id == Convert.ToInt32(FilterCriteria.Criteria09)).FirstOrDefault();
                     _searchCriteria.ExactMatch = Convert.ToBoolean(FilterCriteria.Criteria10);
                     _searchCriteria.InvoiceDateRangeOptionsEnum = (InvoiceDateRangeOptionsEnum)Enum.Parse(typeof(InvoiceDateRangeOptionsEnum), FilterCriteria.Criteria11);
                     _searchCriteria.DateRangeFrom = Convert.ToDateTime(FilterCriteria.Criteria12);

@@ -104,6 +104,8 @@ namespace Lorrania.Maintenance
                 var item = permissionListListView.Items[i] as SecurityGroupModulePermission;
                 var listViewItem = permissionListListView.ItemContainerGenerator.ContainerFromItem(item) as ListViewItem;
                 var controlList = LorraniaControlUtil.FindVisualChilds<ContentPresenter>(listViewItem);
+                if (controlList.Count < 5)
+                    continue;
                 var checkBox1 = VisualTreeHelper.GetChild(controlList[2], 0) as LorraniaCheckBox;
                 var checkBox2 = VisualTreeHelper.GetChild(controlList[3], 0) as LorraniaCheckBox;
                 var checkBox3 = VisualTreeHelper.GetChild(controlList[4], 0) as LorraniaCheckBox;

@@ -922,7 +922,7 @@ namespace Lorrania.PreventiveMaintenance
 
                 if (machineMaintenanceScheduleRequest != null && _machineMaintenanceScheduleRequestStatusManager != null)
                 {
-                    switch (machineMaintenanceScheduleWorkOrder.Code)
+                    switch (machineMaintenanceScheduleWorkOrder.MachineMaintenanceScheduleWorkOrderStatus.Code)
                     {
                         case "001":
                             machineMaintenanceScheduleRequest.MachineMaintenanceScheduleRequestStatus = _machineMaintenanceScheduleRequestStatusManager.FindByCode("004");

@@ -946,7 +946,7 @@ namespace Lorrania.PreventiveMaintenance
 
 					if (_machineMaintenanceScheduleRequestStatusManager != null)
 					{
-						switch (machineMaintenanceScheduleWorkOrder.Code)
+						switch (machineMaintenanceScheduleWorkOrder.MachineMaintenanceScheduleWorkOrderStatus.Code)
 						{
 							case "001":
 								{

@@ -426,13 +426,13 @@ namespace Lorrania.Quoting
                     }
                     if (Convert.ToInt32(FilterCriteria.Criteria04) > 0)
                     {
-                        _searchCriteria.CustomerRangeFrom = (from p in CachedData.PartyFromCurrentDivisionList
+                        _searchCriteria.CustomerRangeFrom = (from p in CachedData.PartyList
                                                              where p.Id == Convert.ToInt32(FilterCriteria.Criteria04)
                                                              select p).FirstOrDefault();
                     }
                     if (Convert.ToInt32(FilterCriteria.Criteria05) > 0)
                     {
-                        _searchCriteria.CustomerRangeTo = (from p in CachedData.PartyFromCurrentDivisionList
+                        _searchCriteria.CustomerRangeTo = (from p in CachedData.PartyList
                                                            where p.Id == Convert.ToInt32(FilterCriteria.Criteria05)
                                                            select p).FirstOrDefault();
                     }

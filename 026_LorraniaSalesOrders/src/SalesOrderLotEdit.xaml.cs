@@ -337,7 +337,7 @@ namespace Lorrania.SalesOrders
             _workOrderJobs = _workOrderJobManager.FindBySalesOrderLineLotId(SalesOrderLineLot.Id);
             if (_workOrderJobs != null && _workOrderJobs.Count > 0)
             {
-                workOrderLabel1.Content = _workOrderJobs[0].SalesOrderLineLotFK.ToString();
+                workOrderLabel1.Content = _workOrderJobs[0].WorkOrderFK.ToString();
             }
             base.SetupControlsForOpenExist();
         }

@@ -48,8 +48,8 @@ namespace Lorrania.SalesOrders
                     if (Convert.ToInt32(this.FilterCriteria.Criteria09) > 0) _searchCriteria.ItemClassRangeFrom = CachedData.ItemClassList.Where(i => i.Id == Convert.ToInt32(this.FilterCriteria.Criteria09)).FirstOrDefault<ItemClass>();
                     if (Convert.ToInt32(this.FilterCriteria.Criteria10) > 0) _searchCriteria.ItemClassRangeTo = CachedData.ItemClassList.Where(i => i.Id == Convert.ToInt32(this.FilterCriteria.Criteria10)).FirstOrDefault<ItemClass>();
                     if (Convert.ToInt32(this.FilterCriteria.Criteria11) > 0) _searchCriteria.CustomerGroup = CachedData.CustomerGroupList.Where(c => c.Id == Convert.ToInt32(this.FilterCriteria.Criteria11)).FirstOrDefault<CustomerGroup>();
-                    if (Convert.ToInt32(this.FilterCriteria.Criteria12) > 0) _searchCriteria.CustomerRangeFrom = CachedData.PartyFromCurrentDivisionList.Where(p => p.Id == Convert.ToInt32(this.FilterCriteria.Criteria12)).FirstOrDefault<Party>();
-                    if (Convert.ToInt32(this.FilterCriteria.Criteria13) > 0) _searchCriteria.CustomerRangeTo = CachedData.PartyFromCurrentDivisionList.Where(p => p.Id == Convert.ToInt32(this.FilterCriteria.Criteria13)).FirstOrDefault<Party>();
+                    if (Convert.ToInt32(this.FilterCriteria.Criteria12) > 0) _searchCriteria.CustomerRangeFrom = CachedData.PartyList.Where(p => p.Id == Convert.ToInt32(this.FilterCriteria.Criteria12)).FirstOrDefault<Party>();
+                    if (Convert.ToInt32(this.FilterCriteria.Criteria13) > 0) _searchCriteria.CustomerRangeTo = CachedData.PartyList.Where(p => p.Id == Convert.ToInt32(this.FilterCriteria.Criteria13)).FirstOrDefault<Party>();
                     _searchCriteria.SalesOrderDateRangeOptionsEnum = (BusinessObjects.Enums.SalesOrderDictionary.SalesOrderDateRangeOptionsEnum)Enum.Parse(typeof(BusinessObjects.Enums.SalesOrderDictionary.SalesOrderDateRangeOptionsEnum), this.FilterCriteria.Criteria14);
                     _searchCriteria.DateRangeFrom = Convert.ToDateTime(this.FilterCriteria.Criteria15);
                     _searchCriteria.DateRangeTo = Convert.ToDateTime(this.FilterCriteria.Criteria16);

@@ -379,9 +379,9 @@ namespace Lorrania.WorkOrders
                 var itemSubstitutionList = _itemSubstitutionManager.GetSubstitutesForItem(WorkOrderAssembly.MainItem.Id);
                 if (itemSubstitutionList != null) WorkOrderAssembly.MainItem.ItemSubstitutionList = new ObservableCollection<ItemSubstitution>(itemSubstitutionList);
                 
+                if (WorkOrderAssembly.MainItem.ItemSubstitutionList == null) WorkOrderAssembly.MainItem.ItemSubstitutionList = new ObservableCollection<ItemSubstitution>();
+                substitutesListView.ItemsSource = WorkOrderAssembly.MainItem.ItemSubstitutionList;
             }
-            if (WorkOrderAssembly.MainItem.ItemSubstitutionList == null) WorkOrderAssembly.MainItem.ItemSubstitutionList = new ObservableCollection<ItemSubstitution>();
-            substitutesListView.ItemsSource = WorkOrderAssembly.MainItem.ItemSubstitutionList;
 
             detailsInformationTabItem.Focus();
             SetupSubstituteListView();

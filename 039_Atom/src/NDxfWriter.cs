@@ -47,7 +47,7 @@ namespace Atom
 
 		public void DefineLineType(string LineTypeName, string LinePattern, double PatternLength)
 		{
-			var patts = LinePattern.Split(new char[] { '|' });
+			var patts = LinePattern.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
 			var defineLineType = string.Format("0|LTYPE|2|{0}|70|64|3|{0}|72|65|73|{1}|40|{2}", LineTypeName, patts.Count(), PatternLength);
 			foreach(var p in patts)
 				defineLineType += string.Format("|49|{0}", p);

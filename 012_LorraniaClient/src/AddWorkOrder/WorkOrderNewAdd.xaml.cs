@@ -1670,7 +1670,7 @@ namespace Lorrania.Client.AddWorkOrder
 
                 if (jobQ.RouterId != null)
                 {
-                    WorkOrder.Router = _routerManager.FindLastByItemId(jobQ.RouterId.Value);
+                    WorkOrder.Router = _routerManager.FindById(jobQ.RouterId.Value);
                 }
             }
 
@@ -2028,7 +2028,7 @@ namespace Lorrania.Client.AddWorkOrder
                         }
                         else
                         {
-                            workOrder.Router = _routerManager.FindDefaultByItemId(jobQ0.RouterId.Value);
+                            workOrder.Router = _routerManager.FindById(jobQ0.RouterId.Value);
                         }
 
                         AddWorkOrderUtil temp = _addWorkOrderUtil.Where(a => a.ItemId == workOrder.Item.Id).FirstOrDefault();

@@ -420,6 +420,7 @@ namespace Lorrania.Client.Util
             if (updateRouter == null)
             {
                 masterRouter = CreateNewRouter(routerUtilClass, quote, item);
+                masterRouter.EngineeringChange = routerUtilClass.EngineeringChanage;
             }
             else
             {

@@ -699,7 +699,7 @@ namespace Lorrania.Invoices.PickListControls
                 case PickListStatus.Complete:
 
                     PickList.Status++;
-                    PickList.CompletedDate = Client.Util.Util.GetServerDate();
+                    PickList.PostedDate = Client.Util.Util.GetServerDate();
 
                     break;
 

@@ -240,7 +240,7 @@ namespace Lorrania.TimeClock.Maintenance
 
         protected override void EndSaveData()
         {
-            CachedData.LoadShiftList();
+            CachedData.LoadBulletinMessageList();
 
             base.EndSaveData();
         }
@@ -270,7 +270,7 @@ namespace Lorrania.TimeClock.Maintenance
 
         protected override void EndDeleteData()
         {
-            CachedData.LoadShiftList();
+            CachedData.LoadBulletinMessageList();
 
             base.EndDeleteData();
         }

@@ -173,7 +173,7 @@ namespace VisualQueryBuilder.Managers
         public override List<string> GetDataBaseNames()
         {
             List<string> listOfDataBases = new List<string>();
-            OleDbCommand cmd = new OleDbCommand("SELECT * FROM INFORMATION_SCHEMA", Connection as OleDbConnection);
+            OleDbCommand cmd = new OleDbCommand("SELECT USER AS NAME FROM DUAL", Connection as OleDbConnection);
             using (OleDbDataReader reader = cmd.ExecuteReader())
             {
                 while (reader.Read())
@@ -249,7 +249,7 @@ namespace VisualQueryBuilder.Managers
 
                 foreach (DataRow column in tableColumns.Rows)
                 {
-                    string tableName = column["TABLE_NAME"].ToString();
+                    string tableName = column["TABLE_NAME"].ToString().ToUpper();
                     // First throws when no table has this name; the catch below then shows the
                     // error and the remaining rows are not read.
                     TableEntity table = dataBase.Tables.Where(t => t.Name == tableName).First();

@@ -95,5 +95,22 @@ namespace Lorrania.Tests.DXFAnalyzer
             doc.LoadXml(new global::DXFAnalyzer.DXFAnalyzer().Analyse(Pairs(0, "EOF")));
             Assert.Equal("Unknown", doc.DocumentElement.GetAttribute("Width"));
         }
+
+        [Fact]
+        public void ReadsDotDecimalsWhateverTheCulture()
+        {
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                var doc = new XmlDocument();
+                doc.LoadXml(new global::DXFAnalyzer.DXFAnalyzer().Analyse(Pairs(0, "LINE", 10, "0.5", 20, "0", 11, "100.5", 21, "2") + Pairs(0, "EOF")));
+                Assert.Equal("100", doc.DocumentElement.GetAttribute("Width"));
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
     }
 }

@@ -130,6 +130,7 @@ namespace Lorrania.Tests.WPFAtom
             Assert.True(IndexOf(dxf, "$LIMMIN", "10", "10", "20", "20") > 0);
             // Default line types and layer "0" are written when none were defined.
             Assert.True(IndexOf(dxf, "LTYPE", "2", "DASHDOT", "70", "64", "3", "DASHDOT", "72", "65", "73", "4", "40", "2") > 0);
+            Assert.True(IndexOf(dxf, "LTYPE", "2", "CONTINUOUS", "70", "64", "3", "CONTINUOUS", "72", "65", "73", "0", "40", "0", "0", "LTYPE") > 0);
             Assert.True(IndexOf(dxf, "LAYER", "70", "0", "2", "0", "62", "18", "6", "CONTINUOUS") > 0);
             Assert.True(IndexOf(dxf, "LINE", "8", "0", "10", "10", "20", "20", "11", "110", "21", "70") > 0);
             // A closed polyline repeats its first vertex before SEQEND.

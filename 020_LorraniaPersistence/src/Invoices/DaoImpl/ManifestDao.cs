@@ -258,7 +258,7 @@ namespace Lorrania.Persistence.Invoices.DaoImpl
                 dataContext.ObjectTrackingEnabled = false;
                 dataContext.LoadOptions = LoadOptions;
                 oList =
-                    dataContext.Manifests.Where(manifest1 => manifest1.CreateDate >= shipDate && manifest1.CreateDate <= shipDate).Select(
+                    dataContext.Manifests.Where(manifest1 => manifest1.ShipDate >= shipDate.Date && manifest1.ShipDate < shipDate.Date.AddDays(1)).Select(
                         manifest => manifest).ToList();
             }
             return oList;

@@ -402,17 +402,17 @@ namespace Lorrania.WorkOrders.Scheduling.CellControls
                     if (cm.Machine.WorkCenterFK == woa.WorkOrderAssembly_WorkCenterFK)
                     {
                         tempMachine = cm.Machine;
-                        start = j;
+                        start = j + 1;
+                        break;
                     }
                 }
                 //Create new schedule detail and Attach WOR to Cell
                 ScheduleDetail sd = WhiteBoardUtil.CreateScheduleDetail(tempMachine, woa, _schedule);
-                sd.WorkOrderReleaseFK = worData.WorkOrderRelease_WorkOrderReleasePK;
                 //Health Check if no machien was available exit
                 if (sd == null)
                     return;
-                else
-                    woSchDetails.Add(sd);
+                sd.WorkOrderReleaseFK = worData.WorkOrderRelease_WorkOrderReleasePK;
+                woSchDetails.Add(sd);
             }
 
             foreach (ScheduleDetail scheduleDetail in woSchDetails)
