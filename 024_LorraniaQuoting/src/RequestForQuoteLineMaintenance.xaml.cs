@@ -1287,24 +1287,26 @@ namespace Lorrania.Quoting
                 #region Update other data when Cost value is changed
                 LorraniaDataGridBoundColumn dataGridColumn = e.OriginalSource as LorraniaDataGridBoundColumn;
                 LorraniaDataGridColumnHeader dataGridColumnHeader = dataGridColumn.Header as LorraniaDataGridColumnHeader;
+                bool useMarkup = base.UserContext.CurrentDivision.DivisionParameter.UseMarkup == true;
 
                 #region Update related others cell value when Price value is changed
                 if (requestForQuoteLineQuantity.Price != null && requestForQuoteLineQuantity.Price > 0)
                 {
-                    if (dataGridColumnHeader.Content.ToString() == LorraniaGUILanguage.GetGUIText("Common", "MarginPercentage"))
+                    if (dataGridColumnHeader.Content.ToString() == LorraniaGUILanguage.GetGUIText("Common", "MarkupPercentage") ||
+                        dataGridColumnHeader.Content.ToString() == LorraniaGUILanguage.GetGUIText("Common", "MarginPercentage"))
                     {
-                        requestForQuoteLineQuantity.Price = requestForQuoteLineQuantity.Cost + (((requestForQuoteLineQuantity.MarkupPercentage / 100) * requestForQuoteLineQuantity.Cost));
+                        requestForQuoteLineQuantity.CalculatePrice(useMarkup);
                     }
 
                     if (dataGridColumnHeader.Content.ToString() == LorraniaGUILanguage.GetGUIText("Common", "Price"))
                     {
-                        requestForQuoteLineQuantity.MarkupPercentage = ((requestForQuoteLineQuantity.Price - requestForQuoteLineQuantity.Cost) / requestForQuoteLineQuantity.Cost) * 100;
+                        requestForQuoteLineQuantity.MarkupPercentage = ((requestForQuoteLineQuantity.Price - requestForQuoteLineQuantity.Cost) / (useMarkup ? requestForQuoteLineQuantity.Cost : requestForQuoteLineQuantity.Price)) * 100;
                         requestForQuoteLineQuantity.ExtendedPrice = (requestForQuoteLineQuantity.Price * requestForQuoteLineQuantity.Quantity);
                     }
 
                     if (dataGridColumnHeader.Content.ToString() == LorraniaGUILanguage.GetGUIText("Common", "Cost"))
                     {
-                        requestForQuoteLineQuantity.MarkupPercentage = ((requestForQuoteLineQuantity.Price - requestForQuoteLineQuantity.Cost) / requestForQuoteLineQuantity.Cost) * 100;
+                        requestForQuoteLineQuantity.MarkupPercentage = ((requestForQuoteLineQuantity.Price - requestForQuoteLineQuantity.Cost) / (useMarkup ? requestForQuoteLineQuantity.Cost : requestForQuoteLineQuantity.Price)) * 100;
                     }
                 }
                 #endregion Update related others cell value when Price value is changed

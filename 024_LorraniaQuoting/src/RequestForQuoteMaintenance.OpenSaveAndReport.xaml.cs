@@ -388,6 +388,7 @@ namespace Lorrania.Quoting
             {
                totalFreight = RequestForQuote.FreightAmount.Value;
             }      
+            decimal totalWeight = RequestForQuote.RequestForQuoteLineList.Sum(line => line.ExtendedWeight);
 
             // Get all the RFQ line quantity information
             requestForQuoteLineQuantities = _requestForQuoteLineQuantityManager.FindByRequestForQuoteId(RequestForQuote.Id);
@@ -398,9 +399,9 @@ namespace Lorrania.Quoting
                RequestForQuoteLine currentRequestForQuoteLine = RequestForQuote.RequestForQuoteLineList[i];
 
                decimal freightCost = 0;
-               if (currentRequestForQuoteLine.Weight != 0)
+               if (totalWeight != 0)
                {
-                  freightCost = totalFreight / currentRequestForQuoteLine.Weight;
+                  freightCost = totalFreight * currentRequestForQuoteLine.ExtendedWeight / totalWeight;
                }
 
                currentRequestForQuoteLine.FreightCost = freightCost;

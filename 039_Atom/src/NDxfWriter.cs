@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows;
@@ -18,15 +19,15 @@ namespace Atom
 		public NDxfWriter(StreamWriter stm, Rectang drawingBound)
 		{
 			Stm = stm;
-			Stm.WriteLine(("0|SECTION|2|HEADER"+
+			Stm.WriteLine(string.Format(CultureInfo.InvariantCulture, ("0|SECTION|2|HEADER"+
 				"|9|$ACADVER|1|AC1009"
 				+ "|9|$EXTMAX|10|{0}|20|{1}"
 				+ "|9|$EXTMIN|10|{2}|20|{3}")
-				.Replace("|", "\r\n"), drawingBound.Right, drawingBound.Top, drawingBound.Left, drawingBound.Bottom );
-			Stm.WriteLine(("9|$LIMMAX|10|{0}|20|{1}"
+				.Replace("|", "\r\n"), drawingBound.Right, drawingBound.Top, drawingBound.Left, drawingBound.Bottom));
+			Stm.WriteLine(string.Format(CultureInfo.InvariantCulture, ("9|$LIMMAX|10|{0}|20|{1}"
 				+ "|9|$LIMMIN|10|{2}|20|{3}"
 				+ "|0|ENDSEC")
-				.Replace("|", "\r\n"), drawingBound.Right, drawingBound.Top, drawingBound.Left, drawingBound.Bottom);
+				.Replace("|", "\r\n"), drawingBound.Right, drawingBound.Top, drawingBound.Left, drawingBound.Bottom));
 		}
 
 		public void Dispose()
@@ -48,7 +49,7 @@ namespace Atom
 		public void DefineLineType(string LineTypeName, string LinePattern, double PatternLength)
 		{
 			var patts = LinePattern.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
-			var defineLineType = string.Format("0|LTYPE|2|{0}|70|64|3|{0}|72|65|73|{1}|40|{2}", LineTypeName, patts.Count(), PatternLength);
+			var defineLineType = string.Format(CultureInfo.InvariantCulture, "0|LTYPE|2|{0}|70|64|3|{0}|72|65|73|{1}|40|{2}", LineTypeName, patts.Count(), PatternLength);
 			foreach(var p in patts)
 				defineLineType += string.Format("|49|{0}", p);
 
@@ -94,9 +95,9 @@ namespace Atom
 
 		public void Line(Point pt, Point pt2)
 		{
-			Stm.WriteLine(("0|LINE|8|{4}|10|{0}|20|{1}|11|{2}|21|{3}").Replace("|", "\r\n"),
+			Stm.WriteLine(string.Format(CultureInfo.InvariantCulture, ("0|LINE|8|{4}|10|{0}|20|{1}|11|{2}|21|{3}").Replace("|", "\r\n"),
 				pt.X, pt.Y, pt2.X, pt2.Y, CurrentLayerName
-			);
+			));
 		}
 
 		public void Polyline(IEnumerable<Point> points, bool iClosed)
@@ -122,13 +123,13 @@ namespace Atom
 
 		public void Vertex(Point pt)
 		{
-			Stm.WriteLine(("0|VERTEX|8|{2}|10|{0}|20|{1}").Replace("|", "\r\n"), pt.X, pt.Y, CurrentLayerName);
+			Stm.WriteLine(string.Format(CultureInfo.InvariantCulture, ("0|VERTEX|8|{2}|10|{0}|20|{1}").Replace("|", "\r\n"), pt.X, pt.Y, CurrentLayerName));
 		}
 
 		public void Vertex(Point pt, double bulge)
 		{
-			Stm.WriteLine(("0|VERTEX|8|{2}|10|{0}|20|{1}|42|{3}").Replace("|", "\r\n"),
-				pt.X, pt.Y, CurrentLayerName, bulge);
+			Stm.WriteLine(string.Format(CultureInfo.InvariantCulture, ("0|VERTEX|8|{2}|10|{0}|20|{1}|42|{3}").Replace("|", "\r\n"),
+				pt.X, pt.Y, CurrentLayerName, bulge));
 		}
 
 		private void DefineDefaultLineTypes()

@@ -242,6 +242,7 @@ namespace Atom
             get { return mfScale; }
             set
             {
+                double ratio = value / mfScale;
                 mfScale = value;
                 // A power used as an exponent (a^b^c) has no text of its own: its operands shrink with it.
                 if (mOperText == "^")
@@ -255,6 +256,15 @@ namespace Atom
 
                 mFT = new FormattedText(mFT.Text, System.Globalization.CultureInfo.CurrentCulture, FlowDirection.LeftToRight, mOwner.TypeFace,
                         FontSize, mOwner.Foreground);
+                if (Leaf != null)
+                {
+                    // Any other operator used as an exponent shrinks with its operands and keeps its parentheses.
+                    foreach (Node leaf in Leaf)
+                        leaf.Scale = leaf.mfScale * ratio;
+                    Width *= ratio;
+                    Height *= ratio;
+                    return;
+                }
                 Width = mFT.Width;
                 Height = mFT.Height;
             }

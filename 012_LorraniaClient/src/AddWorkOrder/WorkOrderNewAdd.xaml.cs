@@ -1141,7 +1141,7 @@ namespace Lorrania.Client.AddWorkOrder
                 }
 
                 int salesOrderNumber = (int)inTextBox.Value;
-                List<SalesOrderLine> salesOrderLine = _salesOrderLineManager.FindBySalesOrderId(salesOrderNumber);
+                List<SalesOrderLine> salesOrderLine = _salesOrderLineManager.FindBySalesOrderNumber(salesOrderNumber);
 
                 if (salesOrderLine != null && salesOrderLine.Count > 0)
                 {

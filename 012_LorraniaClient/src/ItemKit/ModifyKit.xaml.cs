@@ -9,6 +9,7 @@ using System.Windows.Data;
 using Lorrania.BusinessObjects;
 using Lorrania.BusinessObjects.Enums;
 using Lorrania.Controls;
+using Lorrania.Persistence;
 using Lorrania.Services;
 using Lorrania.Services.Cache;
 using Lorrania.Services.Maintenance.Service;
@@ -595,15 +596,20 @@ namespace Lorrania.Client.ItemKit
 
             try
             {
-                if (KitInformation.KitItems != null)
+                using (LorraniaTransaction te = new LorraniaTransaction())
                 {
-                    _kitManager.DeleteMultipleKits(KitInformation.KitItems.ToList());
-                }
+                    if (KitInformation.KitItems != null)
+                    {
+                        _kitManager.DeleteMultipleKits(KitInformation.KitItems.ToList());
+                    }
 
-                for (var iCount = 0; iCount < kitList.Count; iCount++)
-                {
-                    var kit = kitList[iCount];
-                    _kitManager.Save(kit);
+                    for (var iCount = 0; iCount < kitList.Count; iCount++)
+                    {
+                        var kit = kitList[iCount];
+                        _kitManager.Save(kit);
+                    }
+
+                    te.Complete();
                 }
             }
             catch (Exception oException)

@@ -144,20 +144,31 @@ namespace Lorrania.Tests.WPFAtom
         [Fact]
         public void UsesDefinedLayersAndLineTypes()
         {
-            string[] lines = Write(new Rectang(0, 1, 1, 0), w =>
+            // Decimals are written with a dot whatever the culture.
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            string[] lines;
+            try
             {
-                w.DefineLineType("HIDDEN", "0.5|-0.25", 0.75);
-                w.DefineLayer("Cut", NDxfWriter.LineType.DASH, 0x101);
-                w.PrepareForEntityOutput();
-                w.SetWorkingLayer("Cut");
-                w.Vertex(new Point(1, 2), 0.5);
-            });
+                lines = Write(new Rectang(0, 1, 1, 0), w =>
+                {
+                    w.DefineLineType("HIDDEN", "0.5|-0.25", 0.75);
+                    w.DefineLayer("Cut", NDxfWriter.LineType.DASH, 0x101);
+                    w.PrepareForEntityOutput();
+                    w.SetWorkingLayer("Cut");
+                    w.Vertex(new Point(1.5, 2), 0.5);
+                });
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
 
             Assert.True(IndexOf(lines, "LTYPE", "2", "HIDDEN", "70", "64", "3", "HIDDEN", "72", "65", "73", "2", "40", "0.75", "49", "0.5", "49", "-0.25") > 0);
             Assert.Equal(-1, IndexOf(lines, "2", "DASHDOT"));
             Assert.True(IndexOf(lines, "LAYER", "70", "0", "2", "Cut", "62", "1", "6", "DASH") > 0);
             Assert.Equal(-1, IndexOf(lines, "2", "0", "62"));
-            Assert.True(IndexOf(lines, "VERTEX", "8", "Cut", "10", "1", "20", "2", "42", "0.5") > 0);
+            Assert.True(IndexOf(lines, "VERTEX", "8", "Cut", "10", "1.5", "20", "2", "42", "0.5") > 0);
         }
     }
 }

@@ -7,6 +7,7 @@ namespace Lorrania.Persistence.SalesOrders.Dao
     public interface ISalesOrderLineDao : IBaseDao<SalesOrderLine>
     {
         List<SalesOrderLine> FindBySalesOrderId(int id);
+        List<SalesOrderLine> FindBySalesOrderNumber(int salesOrderNumber);
         SalesOrderLine FindByJobNumber(int jobNumber);
         List<SalesOrderLine> FindByDatesAndItemId(int itemId, DateTime fromDate, DateTime toDate);
         List<SalesOrderLine> FindForPickList(int salesOrderNumber);

@@ -268,6 +268,35 @@ namespace Lorrania.Persistence.SalesOrders.DaoImpl
             return searchResults;
         }
 
+        /// <summary>
+        /// Finds and returns a list of <see cref="SalesOrderLine"/> of the sales order with the given number.
+        /// </summary>
+        public List<SalesOrderLine> FindBySalesOrderNumber(int salesOrderNumber)
+        {
+            List<SalesOrderLine> searchResults = null;
+
+            using (var dc = new LorraniaDataContext())
+            {
+                try
+                {
+                    dc.ObjectTrackingEnabled = false;
+                    dc.LoadOptions = LoadOptions;
+
+                    searchResults = (from salesOrderLine in dc.SalesOrderLines
+                                     where salesOrderLine.SalesOrder.SalesOrderNumber == salesOrderNumber &&
+                                           salesOrderLine.SalesOrderStatus.Code != "006"
+                                     orderby salesOrderLine.SalesOrderLinePK
+                                     orderby salesOrderLine.LineReferenceNumber
+                                     select salesOrderLine).ToList();
+                }
+                catch (Exception exception)
+                {
+                    this.HandleException("FindBySalesOrderNumber()", exception);
+                }
+            }
+            return searchResults;
+        }
+
 
         public static Func<LorraniaDataContext, int?, SalesOrderLine> FindByJobNumberCompiledQuery { get; set; }
         /// <summary>

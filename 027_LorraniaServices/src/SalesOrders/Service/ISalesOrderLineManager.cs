@@ -11,6 +11,8 @@ namespace Lorrania.Services.SalesOrders.Service
         [OperationContract(Name = "FindBySalesOrderIdByReference")]
         List<SalesOrderLine> FindBySalesOrderId(int id);
 
+        List<SalesOrderLine> FindBySalesOrderNumber(int salesOrderNumber);
+
         SalesOrderLine FindByJobNumber(int jobNumber);
 
         List<SalesOrderLine> FindByDatesAndItemId(int itemId, DateTime fromDate, DateTime toDate);

@@ -26,6 +26,12 @@ namespace Lorrania.Services.SalesOrders.ServiceImpl
             return returnList;
         }
 
+        public List<SalesOrderLine> FindBySalesOrderNumber(int salesOrderNumber)
+        {
+            ISalesOrderLineDao ds = (ISalesOrderLineDao)base.Dao;
+            return ds.FindBySalesOrderNumber(salesOrderNumber);
+        }
+
         public SalesOrderLine FindByJobNumber(int jobNumber)
         {
             ISalesOrderLineDao ds = (ISalesOrderLineDao)base.Dao;

@@ -315,7 +315,7 @@ namespace Lorrania.WorkOrders.Scheduling.CellControls
         {
             Cell c = cObject as Cell;
             List<WorkOrderReleaseData> woSkipList = new List<WorkOrderReleaseData>();
-            foreach (WorkOrderReleaseData wor in _availableWorkOrderReleases)
+            foreach (WorkOrderReleaseData wor in Dispatcher.Invoke(() => _availableWorkOrderReleases.ToList()))
             {
                 if (wor.WOAssemblyDataOrderedList == null)
                     wor.WOAssemblyDataOrderedList = _woaManager.FindWorkOrderAssemblyDataByCondition(null,
@@ -346,6 +346,8 @@ namespace Lorrania.WorkOrders.Scheduling.CellControls
             for (int w = 0; w < woaDataList.Count; w++)
             {
                 WorkOrderAssemblyData woa = woaDataList[w];
+                if (start == cell.CellMachineList.Count)
+                    return false;
                 for (int i = start; i < cell.CellMachineList.Count; i++)
                 {
                     CellMachine cm = cell.CellMachineList[i];
@@ -399,7 +401,8 @@ namespace Lorrania.WorkOrders.Scheduling.CellControls
                 for (int j = start; j < _selectedCellItem.Cell.CellMachineList.Count; j++)
                 {
                     CellMachine cm = _selectedCellItem.Cell.CellMachineList[j];
-                    if (cm.Machine.WorkCenterFK == woa.WorkOrderAssembly_WorkCenterFK)
+                    if (cm.Machine.WorkCenterFK == woa.WorkOrderAssembly_WorkCenterFK
+                        && ScheduledTabControl.Items.Cast<MachineScheduleTabItem>().Any(tabItem => tabItem.Machine.Equals(cm.Machine)))
                     {
                         tempMachine = cm.Machine;
                         start = j + 1;
